@@ -1,0 +1,28 @@
+using RestSharp.Portable;
+using SolnoLor.SAL.Security;
+
+namespace SolnoLor.SAL.Requests.Base
+{
+	public abstract class ValnozoRequestBase : RequestBase
+	{
+		/// <summary>
+		/// The bearer authenticator is attached only when the session holds a non-blank token.
+		/// </summary>
+		protected override void SetAuthenticationCookie(RestRequest request)
+		{
+			if (!string.IsNullOrWhiteSpace(Session.Instance.AccessToken))
+			{
+				SetBearerAuthorization(Session.Instance.AccessToken);
+			}
+		}
+
+		/// <summary>
+		/// The token argument is not used, and the authenticator reads the session when the request
+		/// is sent.
+		/// </summary>
+		public void SetBearerAuthorization(string accesToken)
+		{
+			Client.Authenticator = new BearerAuthenticator();
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using SolnoLor.SAL.Requests.Base;
+using SolnoLor.SAL.Serializer;
+using SolnoLor.Utilities;
+
+namespace SolnoLor.SAL.Requests.Profile
+{
+    /// <summary>
+    /// Removes the avatar; the resource path matches the upload request.
+    /// </summary>
+    public class DeleteAvatarBodyRequest : DeleteValnozoRequestBase
+    {
+        public override string Resource => RequestUrls.Profile.AvatarResource;
+        public override string Url => RequestUrls.ValnozoRsApiPublicV1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace SolnoLor.Business.Droid.Bootstrap
+{
+	using MvvmCross.Platform.Plugins;
+
+    public class ColorPluginBootstrap : MvxPluginBootstrapAction<MvvmCross.Plugins.Color.PluginLoader>{
+	}
+}

@@ -1,0 +1,34 @@
+using SolnoLor.Entities.Orgs;
+using System;
+using System.Globalization;
+using MvvmCross.Platform.Converters;
+
+namespace SolnoLor.Business.Droid.Converters
+{
+	/// <summary>
+	/// Maps a contact confirmation state to its email icon; other values give null.
+	/// </summary>
+	public class OrganisationEmailStateConverter : IMvxValueConverter
+	{
+		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			switch (value)
+			{
+				case ContactState.Accepted:
+					return SolnoLor.Client.Android.Resource.Drawable.emailactive;
+				case ContactState.NotConfirmed:
+					return SolnoLor.Client.Android.Resource.Drawable.noconfirmemail;
+				case ContactState.Waiting:
+					return SolnoLor.Client.Android.Resource.Drawable.emailwait;
+			}
+
+			return null;
+		}
+
+		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+		{
+			// Always returns Waiting, whatever the view value.
+			return ContactState.Waiting;
+		}
+	}
+}

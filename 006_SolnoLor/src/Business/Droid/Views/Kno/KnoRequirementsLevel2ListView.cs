@@ -1,0 +1,75 @@
+using System.ComponentModel;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Support.V7.Widget;
+using CheeseBind;
+using SolnoLor.Business.Droid.Extensions.Adapters.Kno;
+using SolnoLor.Business.Droid.Views.Base;
+using SolnoLor.Common.Business.ViewModels.Kno.Requirements;
+using SolnoLor.Common.ViewModels;
+using MvvmCross.Droid.Shared.Attributes;
+using MvvmCross.Binding.Droid.BindingContext;
+using Android.Flexbox;
+
+namespace SolnoLor.Business.Droid.Views.Kno
+{
+    [MvxFragment(typeof(RootViewModel), Resource.Id.ContentFrame, AddToBackStack = true, IsCacheableFragment = true)]
+    [Register("solnolor.business.droid.views.kno.KnoRequirementsLevel2ListView")]
+    public class KnoRequirementsLevel2ListView : BusyCapableMvxFragment<KnoRequirementsLevel2ListViewModel>
+    {
+
+        [BindView(Resource.Id.knoListAgencyList)]
+        protected RecyclerView knoList { get; set; }
+
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            var ignore = base.OnCreateView(inflater, container, savedInstanceState);
+            var view = this.BindingInflate(Resource.Layout.KnoRequirementDetailLayout, null);
+            // Binds knoList; it is null until this call.
+            Cheeseknife.Bind(this, view);
+            ViewModel.PropertyChanged += PropertyChanged;
+            return view;
+        }
+
+        public override void OnViewCreated(View view, Bundle savedInstanceState)
+        {
+            base.OnViewCreated(view, savedInstanceState);
+
+            (knoList.GetLayoutManager() as FlexboxLayoutManager).JustifyContent = JustifyContent.Center;
+            knoList.SetAdapter(new KnoDetailsAdapter(ViewModel.Sections));
+            // With no item animator, UpdateItems redraws without change animations.
+            knoList.SetItemAnimator(null);
+        }
+
+        public override void OnDestroyView()
+        {
+            base.OnDestroyView();
+            (knoList.GetAdapter() as KnoDetailsAdapter)?.OnDestroy();
+        }
+
+        private void PropertyChanged(object o, PropertyChangedEventArgs args)
+        {
+            switch (args.PropertyName)
+            {
+                // nameof yields only the name "Sections", so this matches this screen's Sections
+                // changes.
+                case nameof(KnoRequirementsListViewModel.Sections):
+                    RefreshAdapter();
+                    break;
+            }
+        }
+
+        private void RefreshAdapter()
+        {
+            ((KnoDetailsAdapter)knoList.GetAdapter()).UpdateItems(ViewModel.Sections);
+        }
+
+        public override void OnStart()
+        {
+            base.OnStart();
+            // Rebinds all items each time the fragment becomes visible again.
+            knoList.GetAdapter().NotifyDataSetChanged();
+        }
+    }
+}

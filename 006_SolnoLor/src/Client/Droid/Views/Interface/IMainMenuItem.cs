@@ -1,0 +1,9 @@
+using SolnoLor.Common.ViewModels.Common;
+
+namespace SolnoLor.Client.Droid.Views.Interface
+{
+    public interface IMainMenuItem
+    {
+        Section Section { get; }
+    }
+}

@@ -1,0 +1,7 @@
+public enum ConsentsState
+{
+    None,
+    Accept,
+    Revoke,
+    Reject
+}

@@ -1,0 +1,7 @@
+namespace SolnoLor.Common.CustomPlugins
+{
+    public interface IBadgePlugin
+    {
+        int Badge { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace SolnoLor.Common.CustomPlugins
+{
+    public interface IConsentsPopupPlugin
+    {
+        void ShowPopup();
+
+        void Close();
+    }
+}

@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+
+namespace SolnoLor.Common.CustomPlugins
+{
+    /// <summary>
+    /// Like is zero; members follow declaration order.
+    /// </summary>
+    public enum RateType
+    {
+        Like,
+        Rate,
+        Review,
+        StillLike
+    }
+
+    public interface IRatePopupPlugin
+    {
+        void GoToAppStore();
+
+        void ShowPopup(RateType rateType, string title, IEnumerable<RateOption> options);
+
+        void Close();
+    }
+}

@@ -1,0 +1,14 @@
+namespace SolnoLor.Common.CustomPlugins
+{
+    public enum MobilePaymentSystemType
+    {
+        /// <summary>
+        /// ApplePay is zero and the default.
+        /// </summary>
+        ApplePay,
+
+        AndroidPay,
+
+        SamsungPay
+    }
+}

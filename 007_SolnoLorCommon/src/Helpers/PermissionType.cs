@@ -1,0 +1,13 @@
+namespace SolnoLor.Common.Helpers
+{
+    public enum PermissionType
+    {
+        /// <summary>
+        /// Notification is zero and the default.
+        /// </summary>
+        Notification,
+        Location,
+        Storage,
+        Camera
+    }
+}

@@ -1,0 +1,7 @@
+namespace SolnoLor.Common
+{
+    public interface IReloadableOnEnterForeground
+    {
+        void ReloadableOnEnterForeground();
+    }
+}

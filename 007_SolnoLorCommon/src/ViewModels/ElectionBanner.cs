@@ -1,0 +1,12 @@
+namespace SolnoLor.Common.ViewModels
+{
+    /// <summary>
+    /// Standard is zero and the default banner.
+    /// </summary>
+    public enum ElectionBanner
+    {
+        Standard,
+        Deg,
+        DegOnline
+    }
+}

@@ -1,0 +1,20 @@
+using SolnoLor.ContentProviders.Face;
+using SolnoLor.ContentProviders.Van;
+using SolnoLor.Entities.Guides;
+using SolnoLor.SAL.Exceptions;
+using SolnoLor.Utilities.Layouts;
+using SolnoLor.Common.ViewModels.Entities;
+using SolnoLor.Data.Misc;
+using MvvmCross.Platform;
+using SolnoLor.Common.ViewModels.Informers;
+using SolnoLor.Common.ViewModels.CustomServices;
+using SolnoLor.Entities.Informers;
+using SolnoLor.SAL.Security;
+using SolnoLor.Common.Helpers;
+using SolnoLor.Common.Services;
+
+namespace SolnoLor.Common.ViewModels.Entities
+{
+    partial class GibddDivisionInitializer
+    {}
+}

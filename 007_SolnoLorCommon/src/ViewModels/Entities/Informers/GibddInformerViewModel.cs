@@ -1,0 +1,162 @@
+using System;
+using System.Threading.Tasks;
+using SolnoLor.Common.ViewModels.CustomServices;
+using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
+using SolnoLor.Entities.Informers;
+using SolnoLor.Entities.Extensions;
+using SolnoLor.Common.Extensions;
+using GibddFine = SolnoLor.Entities.CustomServices.GibddFine;
+
+namespace SolnoLor.Common.ViewModels.Entities.Informers
+{
+    /// <summary>
+    /// Card for traffic fines; always visible, and marked not active when a lite profile has no
+    /// cars.
+    /// </summary>
+    public class GibddInformerViewModel : InformerEntityViewModel
+    {
+        public GibddInformerViewModel(InformersDataProvider informersDataProvider) : base(informersDataProvider)
+        {
+            informersDataProvider.DataLoaded += DataLoaded;
+            informersDataProvider.DataLoadedShort += DataLoadedShort;
+        }
+
+        private void DataLoaded(object sender, Entities.Base.BaseServiceResponse<InformersCommonResponse> e)
+        {
+            var isDataFromCache = ((InformersDataProvider)sender)._isFromLocalCache;
+            // With a cached result, an error on the last network attempt wins over the cached
+            // data; a fresh error always shows Error.
+            if (((InformersDataProvider)sender)._isLastHasError && isDataFromCache || e.HasError)
+                Status = ServiceInformerStatus.Error;
+            else
+            {
+                SetResponse(e.Data.GibddFine);
+                Status = ServiceInformerStatus.Ok;
+            }
+        }
+
+        private void DataLoadedShort(object sender, Entities.Base.BaseServiceResponse<InformerShortResponse> e)
+        {
+            if (e.HasError || e.Data != null && e.Data.HasError)
+            {
+                var error = e.HasError ? e.Error : e.Data.Error;
+                // Code "6001" is shown as the Empty status rather than Error.
+                StatusLite = error.Code.Equals("6001")
+                    ? ServiceInformerStatus.Empty
+                    : ServiceInformerStatus.Error;
+                return;
+            }
+
+            HandleDataLoadedShort(e.Data?.Result?.Fine);
+        }
+
+        #region Props
+
+        private bool _drivingLicenceNotSpecified;
+        private bool _carsNotSpecified;
+        private InformerSection<GibddFine> _response;
+
+        public InformerSection<GibddFine> Response
+        {
+            get { return _response; }
+            protected set { _response = value; }
+        }
+
+        #endregion
+
+        public override string Title
+        {
+            get { return StringResources.Gibdd_AutofinesInformer; }
+        }
+
+        public override int SortIndex
+        {
+            get
+            {
+                // Cards with nothing owed, or when a reset of the order is requested, move to 52,
+                // behind cards with debts at 2.
+                return ShortResult == null || ShortResult.Amount == 0 || Helpers.Settings.NeedResetInformersOrder
+                           ? 52
+                           : 2;
+            }
+        }
+
+        public override bool IsVisible { get { return true; } }
+
+        public bool NoDrivingLicense
+        {
+            get { return _drivingLicenceNotSpecified; }
+            set
+            {
+                _drivingLicenceNotSpecified = value;
+                RaisePropertyChanged(() => NoDrivingLicense);
+            }
+        }
+
+        public bool NoCars
+        {
+            get { return _carsNotSpecified; }
+            set
+            {
+                _carsNotSpecified = value;
+                RaisePropertyChanged(() => NoCars);
+            }
+        }
+
+        public override DebtType InformerType
+        {
+            get
+            {
+                return DebtType.Gibdd;
+            }
+        }
+
+        public override async Task<bool> CheckNotActive()
+        {
+            // Both flags are refreshed on every check so the card can show which profile data is
+            // missing.
+            var drivingLicence = await ProfileComponent.LoadDriverLicence();
+            var cars = await ProfileComponent.LoadCarsInfo();
+
+            var auth = await ProfileComponent.GetPersonalData();
+
+            NoDrivingLicense = !drivingLicence.HasValue();
+            NoCars = cars.IsNullOrEmpty();
+
+            if (auth.IsLiteProfile)
+            {
+                // Reduces to NoCars alone: a lite profile without cars is inactive whether or not
+                // a licence is set, and a full profile is never inactive here.
+                if ((NoDrivingLicense && NoCars) || NoCars)
+                    return true;
+            } 
+            return false;
+        }
+
+        #region Methods
+
+
+        public void SetResponse(InformerSection<GibddFine> response)
+        {
+            try
+            {
+                Response = response;
+                if (Response != null)
+                {
+                    var decorator = new InformersFineDecor(response);
+                    // Only Debts raises a change notification; Groups is updated silently.
+                    _groups = decorator.Groups;
+                    _debts = decorator.Debts;
+                    RaisePropertyChanged(() => Debts);
+                }
+                else
+                    ResetData();
+            }
+            catch (Exception)
+            {
+                MvvmCross.Platform.Mvx.Trace("Unable validate informer");
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,16 @@
+namespace SolnoLor.Common.ViewModels.Entities
+{
+    /// <summary>
+    /// Alert is zero, so an unset status reads as Alert rather than None.
+    /// </summary>
+    public enum ServiceInformerStatus
+    {
+        Alert,
+        Ok,
+        Error,
+        Loading,
+        InitLoading, // loader только первично
+        NotActive, // серенький
+        None // ничего не показываем
+    }
+}

@@ -1,0 +1,9 @@
+namespace SolnoLor.ContentProviders.Base
+{
+    /// <summary>
+    /// Провайдер с кэшированием
+    /// </summary>
+    public class BaseCachedContentProvider
+    {
+    }
+}

@@ -1,0 +1,18 @@
+using Newtonsoft.Json;
+using SolnoLor.Entities.OfflineServices;
+using System.Collections.Generic;
+
+namespace SolnoLor.Entities.Catalog
+{
+    public class PassportSlim
+    {
+        /// <summary>
+        /// Null when the JSON omits the services key.
+        /// </summary>
+        [JsonProperty("services")]
+        public List<CatalogSubservice> Services { get; set; }
+
+        [JsonProperty("epguId")]
+        public string EpguId { get; set; }
+    }
+}

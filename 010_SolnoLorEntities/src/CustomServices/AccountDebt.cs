@@ -1,0 +1,58 @@
+using Newtonsoft.Json;
+using SolnoLor.Entities.JsonConverters;
+
+namespace SolnoLor.Entities.CustomServices
+{
+    /// <summary>
+    /// Debt on a personal account. Its fields match StateDutyDebt, but the two are kept as separate
+    /// classes and must be changed together.
+    /// </summary>
+    public class AccountDebt : BaseDebtEntity
+    {
+        [JsonProperty("actualDate")]
+        public string ActualDate { get; set; }
+
+        [JsonProperty("discountDate")]
+        public string DiscountDate { get; set; }
+
+        /// <summary>
+        /// Amount before any reduction; the payable sum is the inherited Amount.
+        /// </summary>
+        [JsonProperty("originalAmount")]
+        public double OriginalAmount { get; set; }
+
+        [JsonProperty("orderId")]
+        public string OrderId { get; set; }
+
+        [JsonProperty("sourcePhone")]
+        public string SourcePhone { get; set; }
+
+        [JsonProperty("sourceColor")]
+        public string SourceColor { get; set; }
+
+        [JsonProperty("sourceFullName")]
+        public string SourceFullName { get; set; }
+
+        [JsonProperty("sourceFosText")]
+        public string SourceFosText { get; set; }
+
+        [JsonProperty("sourceShortName")]
+        public string SourceShortName { get; set; }
+
+        [JsonProperty("sourceApplication")]
+        public string SourceApplication { get; set; }
+
+        /// <summary>
+        /// Read through JsonBoolConverter, like the other whitelist and photo flags in these
+        /// models.
+        /// </summary>
+        [JsonProperty("selectedByWhiteList"), JsonConverter(typeof(JsonBoolConverter))]
+        public bool SelectedByWhiteList { get; set; }
+
+        [JsonProperty("articleCode")]
+        public string ArticleCode { get; set; }
+
+        [JsonProperty("articleName")]
+        public string ArticleName { get; set; }
+    }
+}

@@ -1,0 +1,26 @@
+using System.Runtime.Serialization;
+
+namespace SolnoLor.Entities.KNO
+{
+    /// <summary>
+    /// The numeric values and the EnumMember strings both have to stay stable, because either form
+    /// may be stored or compared.
+    /// </summary>
+    public enum KnoReqStatusCode
+    {
+        [EnumMember(Value = "unfilled")]
+        Unfilled = 0,
+
+        [EnumMember(Value = "passed")]
+        Passed = 1,
+
+        [EnumMember(Value = "hasViolations")]
+        HasViolations = 2,
+
+        [EnumMember(Value = "sent")]
+        Sent = 3,
+
+        [EnumMember(Value = "declared")]
+        Declared = 4, 
+    }
+}

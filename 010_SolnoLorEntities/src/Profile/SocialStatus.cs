@@ -1,0 +1,28 @@
+using System.Runtime.Serialization;
+
+namespace SolnoLor.Entities.Profile
+{
+    /// <summary>
+    /// Социальный статус пенсионера
+    /// </summary>
+    public enum SocialStatus
+    {
+        /// <summary>
+        /// Действующий
+        /// </summary>
+        [EnumMember(Value = "active")]
+        Active,
+
+        /// <summary>
+        /// Отключенный
+        /// </summary>
+        [EnumMember(Value = "disconnected")]
+        Disconnected,
+
+        /// <summary>
+        /// Отменненный
+        /// </summary>
+        [EnumMember(Value = "disabled")]
+        Disabled
+    }
+}
