@@ -42,7 +42,7 @@ namespace SolnoLor.Common
         /// Returns whether this is a first launch with no stored user id; prepares salt, PIN
         /// addition, session id and server.
         /// </summary>
-        private bool InitSettings()
+        protected virtual bool InitSettings()
         {
             // A stored ValnozoOid means a user logged in before, so it is not treated as first launch
             // even if the flag is still set.

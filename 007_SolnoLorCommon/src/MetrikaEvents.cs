@@ -270,6 +270,30 @@ namespace SolnoLor.Common
         public static string FinishMultipayment = "finish_multipayment";
 
 
+
+        // События бизнес-приложения
+        public static string Authorization = "authorization";
+        public static string AuthorizationFail = "authorization_fail";
+        public static string RegistrationScreen = "Registration_screen";
+        public static string RegistrationScreenOpen = "Registration_screen_open";
+        public static string ChoiceOrganizationScreenOpen = "ChoiceOrganization_screen_open";
+        public static string SelectOrganization = "select_organization";
+        public static string ProfileScreenOpen = "Profile_screen_open";
+        public static string AboutScreenOpen = "About_screen_open";
+        public static string CatalogScreenOpen = "CatalogServices_screen_open";
+        public static string ServiceScreenOpen = "from_AllServices_To_Service";
+        public static string SituationScreenOpen = "GroupOfSituation_activated";
+        public static string MobileParamName = "mobile";
+        public static string SituationParamName = "SituationName";
+        public static string SendReconfirmationEmailClick = "send_reconfirmation_email_click";
+        public static string BannerСlick = "banner_click";
+        public static string InformerAuto = "informer_auto";
+        public static string InformerTax = "informer_tax";
+        public static string InformerFssp = "informer_fssp";
+        public static string InformerKnd = "informer_knd";
+        public static string KndDetailsOpen = "KndDetails_screen_open";
+        public static string AutoDebDetailsOpen = "AutoDebtDetails_screen_open";
+
         #region параметры метрик
         /// <summary>
         /// Parameter keys and values are shared across events. Params mixes both: some fields are
@@ -423,6 +447,46 @@ namespace SolnoLor.Common
             public static string WebFormServiceQueue = "WebFormService_queue";
             //Поиск
             public static string Search = "search";
+
+            // Бизнес-приложение
+            public static string Screen = "screen";
+            public static string From = "from";
+            public static string NavigateTo = "navigate_to";
+            public static string Navigated = "navigated";
+            public static string Menu = "menu";
+            public static string Main = "main";
+            public static string Filter = "filter";
+            public static string Show = "show";
+            public static string Request = "request";
+            public static string Success = "success";
+            public static string Fail = "fail";
+            public static string Start = "start";
+            public static string Auth = "auth";
+            public static string AuthValnozoError = "auth_valnozo_error";
+            public static string Pincode = "pincode";
+            public static string UserType = "user_type";
+            public static string SimplifiedAl10 = "simplified_al10";
+            public static string VerifiedAl15 = "verified_al15";
+            public static string ConfirmedAl20 = "confirmed_al20";
+            public static string SourceScreenParam = "source_screen";
+            public static string Unauthorized = "unauthorized";
+            public static string CreateIp = "create_ip";
+            public static string MpFl = "mp_fl";
+            public static string Market = "market";
+            public static string ViewElectronicSignature = "view_electronic_signature";
+            public static string LicenseAgreement = "license_agreement";
+            public static string PrivacyPolicy = "privacy_policy";
+            public static string AboutRegistration = "about_registration";
+            public static string Profile = "profile";
+            public static string OfficialData = "official_data";
+            public static string OrganizationData = "organization_data";
+            public static string ContactDetails = "contact_details";
+            public static string Employees = "employees";
+            public static string Transport = "transport";
+            public static string Email = "email";
+            public static string Notifications = "notifications";
+            public static string ReceiptDownload = "receipt_download";
+            public static string Parametr = "parametr";
         }
         #endregion параметры метрик
 

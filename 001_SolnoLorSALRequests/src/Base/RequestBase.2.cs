@@ -18,7 +18,6 @@ using SolnoLor.SAL.Serializer;
 using SolnoLor.Utilities;
 using SolnoLor.Utilities.Interfaces;
 using HttpStatusCode = System.Net.HttpStatusCode;
-using SolnoLor.Entities.Authentication.Valnozo.Responses;
 namespace SolnoLor.SAL.Requests.Base
 {
     /// <summary>

@@ -66,7 +66,7 @@ namespace SolnoLor.SAL.Requests.Base
 					// e.g. "204" falls back to the "400" entry.
 					if (code.Contains("4") || code.Contains("5"))
 					{
-						result.Error = Security.Constants.RequestErrors.HttpErrors.ContainsKey(code) ? Security.Constants.RequestErrors.HttpErrors[code] : Security.Constants.RequestErrors.HttpErrors["400"];
+						result.Error = global::SolnoLor.SAL.Security.Constants.RequestErrors.HttpErrors.ContainsKey(code) ? global::SolnoLor.SAL.Security.Constants.RequestErrors.HttpErrors[code] : global::SolnoLor.SAL.Security.Constants.RequestErrors.HttpErrors["400"];
 						// This writes Code onto the shared Error object taken from the table, so
 						// the entry keeps that code afterwards.
 						result.Error.Code = code;
@@ -86,17 +86,17 @@ namespace SolnoLor.SAL.Requests.Base
 				// apart from no network (1001).
 				if (Mvx.Resolve<IMvxReachability>().IsHostReachable("https://ya.ru/"))
 				{
-					result.Error = Security.Constants.RequestErrors.HttpErrors["404"];
+					result.Error = global::SolnoLor.SAL.Security.Constants.RequestErrors.HttpErrors["404"];
 				}
 				else
 				{
-					result.Error = Security.Constants.RequestErrors.HttpErrors["1001"];
+					result.Error = global::SolnoLor.SAL.Security.Constants.RequestErrors.HttpErrors["1001"];
 				}
 			}
 			catch (TaskCanceledException ex)
 			{
 				LogError(ex);
-				result.Error = Security.Constants.RequestErrors.HttpErrors["504"];
+				result.Error = global::SolnoLor.SAL.Security.Constants.RequestErrors.HttpErrors["504"];
 			}
 			catch (HttpRequestException ex)
 			{
@@ -104,7 +104,7 @@ namespace SolnoLor.SAL.Requests.Base
 
 				// The first table key found in the message wins, so the table order decides
 				// between overlapping codes.
-				foreach (KeyValuePair<string, Error> httpError in Security.Constants.RequestErrors.HttpErrors)
+				foreach (KeyValuePair<string, Error> httpError in global::SolnoLor.SAL.Security.Constants.RequestErrors.HttpErrors)
 				{
 					if (ex.Message.Contains(httpError.Key))
 					{
@@ -130,11 +130,11 @@ namespace SolnoLor.SAL.Requests.Base
 				// back to 400.
 				if (ex.Message.Contains("NameResolutionFailure"))
 				{
-					result.Error = Security.Constants.RequestErrors.HttpErrors["1001"];
+					result.Error = global::SolnoLor.SAL.Security.Constants.RequestErrors.HttpErrors["1001"];
 				}
 				else
 				{
-					result.Error = Security.Constants.RequestErrors.HttpErrors["400"];
+					result.Error = global::SolnoLor.SAL.Security.Constants.RequestErrors.HttpErrors["400"];
 				}
 			}
 			catch (Exception ex)
@@ -142,11 +142,11 @@ namespace SolnoLor.SAL.Requests.Base
 				LogError(ex);
 				if (Mvx.Resolve<IMvxReachability>().IsHostReachable("https://ya.ru/"))
 				{
-					result.Error = Security.Constants.RequestErrors.HttpErrors["404"];
+					result.Error = global::SolnoLor.SAL.Security.Constants.RequestErrors.HttpErrors["404"];
 				}
 				else
 				{
-					result.Error = Security.Constants.RequestErrors.HttpErrors["1001"];
+					result.Error = global::SolnoLor.SAL.Security.Constants.RequestErrors.HttpErrors["1001"];
 				}
 			}
 

@@ -3,7 +3,6 @@ using SolnoLor.SAL.Requests.Base;
 using SolnoLor.Utilities;
 using System.Collections.Generic;
 using SolnoLor.Entities.Cache;
-using SolnoLor.Serializer;
 
 namespace SolnoLor.SAL.Requests.Knd
 {

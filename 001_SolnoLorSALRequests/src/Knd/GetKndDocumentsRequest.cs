@@ -1,6 +1,5 @@
 using SolnoLor.Entities.KND;
 using SolnoLor.SAL.Requests.Base;
-using SolnoLor.Serializer;
 using SolnoLor.Utilities;
 
 namespace SolnoLor.SAL.Requests.Knd

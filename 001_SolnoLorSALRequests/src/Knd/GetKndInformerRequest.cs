@@ -1,9 +1,7 @@
-using SolnoLor.Cache;
 using SolnoLor.Entities.Cache;
 using SolnoLor.Entities.KND;
 using SolnoLor.SAL.Requests.Base;
 using SolnoLor.Utilities;
-using SolnoLor.Serializer;
 
 namespace SolnoLor.SAL.Requests.Knd
 {

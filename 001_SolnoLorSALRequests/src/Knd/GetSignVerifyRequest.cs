@@ -2,7 +2,6 @@ using SolnoLor.Entities.KND;
 using SolnoLor.SAL.Requests.Base;
 using SolnoLor.Utilities;
 using SolnoLor.Entities.Cache;
-using SolnoLor.Serializer;
 
 namespace SolnoLor.SAL.Requests.Knd
 {

@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using SolnoLor.Entities.KND;
 using SolnoLor.SAL.Requests.Base;
 using SolnoLor.Utilities;
-using SolnoLor.Configuration.Pipeline;
 
 namespace SolnoLor.SAL.Requests.Knd
 {

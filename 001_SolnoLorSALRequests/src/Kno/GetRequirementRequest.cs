@@ -1,4 +1,3 @@
-using SolnoLor.Cache;
 using SolnoLor.Entities.Cache;
 using SolnoLor.SAL.Requests.Base;
 using SolnoLor.Utilities;

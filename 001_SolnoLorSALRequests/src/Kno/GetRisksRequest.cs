@@ -1,4 +1,3 @@
-using SolnoLor.Cache;
 using SolnoLor.Entities.Cache;
 using SolnoLor.Entities.KNO;
 using SolnoLor.SAL.Requests.Base;

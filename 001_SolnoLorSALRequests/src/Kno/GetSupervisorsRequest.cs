@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Net.Http;
-using SolnoLor.Cache;
-using SolnoLor.Configuration.Pipeline;
 using SolnoLor.Entities.Cache;
 using SolnoLor.Entities.KNO;
 using SolnoLor.SAL.Requests.Base;

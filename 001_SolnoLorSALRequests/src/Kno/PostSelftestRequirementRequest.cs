@@ -2,7 +2,6 @@ using System.Net.Http;
 using SolnoLor.Entities.Cache;
 using SolnoLor.SAL.Requests.Base;
 using SolnoLor.Utilities;
-using SolnoLor.Configuration.Pipeline;
 
 namespace SolnoLor.SAL.Requests.Kno
 {

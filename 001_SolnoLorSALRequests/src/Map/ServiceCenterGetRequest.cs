@@ -1,15 +1,10 @@
 using Newtonsoft.Json;
 using RestSharp.Portable;
-using SolnoLor.Cache;
 using SolnoLor.Entities.Map;
 using SolnoLor.Entities.Cache;
 using SolnoLor.SAL.Requests.Base;
 using SolnoLor.Utilities;
 using System.Net.Http;
-using SolnoLor.Platform.Sal;
-using SolnoLor.Entities.Converters;
-using SolnoLor.Utilities.Caching;
-using SolnoLor.Utilities.Filesystem;
 
 namespace SolnoLor.SAL.Requests.Map
 {

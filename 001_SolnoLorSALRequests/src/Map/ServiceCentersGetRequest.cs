@@ -5,9 +5,6 @@ using SolnoLor.Entities.Map;
 using SolnoLor.Entities.Cache;
 using SolnoLor.SAL.Requests.Base;
 using SolnoLor.Utilities;
-using SolnoLor.Entities.Converters;
-using SolnoLor.Utilities.Caching;
-using SolnoLor.Utilities.Filesystem;
 
 namespace SolnoLor.SAL.Requests.Map
 {

@@ -1,9 +1,7 @@
 using RestSharp.Portable;
-using SolnoLor.Configuration;
 using SolnoLor.Entities.Cache;
 using SolnoLor.SAL.Requests.Base;
 using SolnoLor.Utilities;
-using SolnoLor.Utilities.Logging;
 
 namespace SolnoLor.SAL.Requests.Orders
 {

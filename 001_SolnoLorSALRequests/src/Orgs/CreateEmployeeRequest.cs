@@ -8,7 +8,6 @@ using SolnoLor.Entities.Map;
 using SolnoLor.SAL.Requests.Base;
 using SolnoLor.Entities.Orgs;
 using Newtonsoft.Json;
-using SolnoLor.Utilities.Logging;
 
 namespace SolnoLor.SAL.Requests.Orgs
 {

@@ -3,8 +3,6 @@ using SolnoLor.Entities.Orgs;
 using SolnoLor.SAL.Requests.Base;
 using SolnoLor.Entities.Base;
 using SolnoLor.Entities.Profile;
-using SolnoLor.Utilities.Caching;
-using SolnoLor.Utilities.Filesystem;
 
 namespace SolnoLor.SAL.Requests.Profile
 {

@@ -1,6 +1,7 @@
 namespace SolnoLor.SAL.Requests.Profile
 {
     using Entities;
+    using Entities.Profile;
     using RestSharp.Portable;
     using System.Net.Http;
     using Base;

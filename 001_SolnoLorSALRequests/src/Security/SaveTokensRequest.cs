@@ -1,7 +1,5 @@
 using RestSharp.Portable;
-using SolnoLor.Entities.Errors;
 using SolnoLor.Entities.Security;
-using SolnoLor.SAL.Errors;
 using SolnoLor.SAL.Requests.Base;
 using SolnoLor.SAL.Security;
 using SolnoLor.Utilities;

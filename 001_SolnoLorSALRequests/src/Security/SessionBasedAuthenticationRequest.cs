@@ -1,5 +1,4 @@
 using RestSharp.Portable;
-using SolnoLor.Entities.Errors;
 using SolnoLor.Entities.Security;
 using SolnoLor.SAL.Requests.Base;
 using SolnoLor.SAL.Security;

@@ -21,7 +21,7 @@ namespace SolnoLor.Common.Component
 {
     public class ProfileComponent : IProfileComponent
     {
-        private readonly IProfileContentProvider _profileContentProvider;
+        protected readonly IProfileContentProvider _profileContentProvider;
         private readonly ICommonObjectsService _commonObjectsService;
         private readonly IMvxMessenger _mvxMessenger;
         private readonly string _valnozoOid;
@@ -202,7 +202,7 @@ namespace SolnoLor.Common.Component
             }
         }
 
-        public async Task<List<CustomServices.Car>> LoadCarsInfo()
+        public virtual async Task<List<CustomServices.Car>> LoadCarsInfo()
         {
             var vehicles = _commonObjectsService.GetObject<Vehicles>();
             if (vehicles == null)

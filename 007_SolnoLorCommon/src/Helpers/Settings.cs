@@ -978,6 +978,101 @@ namespace SolnoLor.Common.Helpers
             }
         }
 
+        public static bool JudicialDebtPersonalDataBannerVisible
+        {
+            get
+            {
+                return AppSettings.GetValueOrDefault("JudicialDebtPersonalDataBannerVisible_key", true);
+            }
+            set
+            {
+                AppSettings.AddOrUpdateValue("JudicialDebtPersonalDataBannerVisible_key", value);
+            }
+        }
+
+        /// <summary>
+        /// Organisation the business user works for; cleared with the authorization data.
+        /// </summary>
+        public static SolnoLor.Entities.Orgs.UserOrganization UserOrganization
+        {
+            get
+            {
+                var json = GetSharedVaue("UseOrganization_key", null as string);
+                return string.IsNullOrEmpty(json) ? null : JsonConvert.DeserializeObject<SolnoLor.Entities.Orgs.UserOrganization>(json);
+            }
+            set
+            {
+                SharedPrefs.SetSharedVaue("UseOrganization_key", value == null ? null as string : JsonConvert.SerializeObject(value));
+            }
+        }
+
+        public static int UserOrganizationCount
+        {
+            get
+            {
+                return GetSharedVaue("UseOrganizationCount_key", 0);
+            }
+            set
+            {
+                SharedPrefs.SetSharedVaue("UseOrganizationCount_key", value);
+            }
+        }
+
+        public static string UserFirstName
+        {
+            get
+            {
+                return AppSettings.GetValueOrDefault("UserFirstName_key", null as string);
+            }
+            set
+            {
+                AppSettings.AddOrUpdateValue("UserFirstName_key", value);
+            }
+        }
+
+        public static string UserLastName
+        {
+            get
+            {
+                return AppSettings.GetValueOrDefault("UserLastName_key", null as string);
+            }
+            set
+            {
+                AppSettings.AddOrUpdateValue("UserLastName_key", value);
+            }
+        }
+
+        /// <summary>
+        /// Request of the last individual-entrepreneur registration, kept to repeat it.
+        /// </summary>
+        public static SolnoLor.SAL.Requests.Tutorial.Registration.RegistrationIpRequestBody LastRegisterIpRequestBody
+        {
+            get
+            {
+                var json = AppSettings.GetValueOrDefault("LastRegisterIpRequestBody_key", null as string);
+                return string.IsNullOrEmpty(json) ? null : JsonConvert.DeserializeObject<SolnoLor.SAL.Requests.Tutorial.Registration.RegistrationIpRequestBody>(json);
+            }
+            set
+            {
+                AppSettings.AddOrUpdateValue("LastRegisterIpRequestBody_key", value == null ? null as string : JsonConvert.SerializeObject(value));
+            }
+        }
+
+        /// <summary>
+        /// Set once the fingerprint dialog has been offered, so it is not offered again.
+        /// </summary>
+        public static bool AndroidUseFingerPrintDialog
+        {
+            get
+            {
+                return GetSharedVaue("AndroidUseFingerPrintDialog_key", false);
+            }
+            set
+            {
+                SharedPrefs.SetSharedVaue("AndroidUseFingerPrintDialog_key", value);
+            }
+        }
+
         public static long DeviceAvailableMemory
         {
             get

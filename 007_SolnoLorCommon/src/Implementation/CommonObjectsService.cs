@@ -118,7 +118,7 @@ namespace SolnoLor.Common.Implementation
 		/// Caches the Data of the profile and payment responses listed below under their data type,
 		/// and ignores anything else.
 		/// </summary>
-		public void SetObjectIfRequiredType<T>(T value)
+		public virtual void SetObjectIfRequiredType<T>(T value)
 		{
 			if (value is BaseServiceResponse<PersonalData> personalData)
 			{

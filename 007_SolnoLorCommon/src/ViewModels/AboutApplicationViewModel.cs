@@ -69,19 +69,19 @@ namespace SolnoLor.Common.ViewModels
             }
         }
     
-        private void DoShowLicenseAgreement()
+        public virtual void DoShowLicenseAgreement()
         {
             // Passes no url, so HtmlDisplayViewModel stays in HTML mode and renders the resource
             // text as styled HTML.
             ShowViewModel<HtmlDisplayViewModel>(new { text = StringResources.LicenseAgreementBody, header = StringResources.LicenseAgreement });
         }
 
-        private void DoShowPrivacyTerms()
+        public virtual void DoShowPrivacyTerms()
         {
             ShowViewModel<HtmlDisplayViewModel>(new { text = StringResources.PrivatePolicyBody, header = StringResources.ConfidentialityPolitic });
         }
 
-        private void DoShowUsageTerms()
+        public virtual void DoShowUsageTerms()
         {
             ShowViewModel<HtmlDisplayViewModel>(new { text = StringResources.RegistrationUsageTerms, header = StringResources.UsageTerms2 });
         }

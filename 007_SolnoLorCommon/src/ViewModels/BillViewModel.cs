@@ -1171,5 +1171,27 @@ namespace SolnoLor.Common.ViewModels
             base.ViewLoaded();
             IsChecked = false;
         }
+
+        /// <summary>
+        /// Navigation parameters; property names are the Init parameter names.
+        /// </summary>
+        public class Input
+        {
+            public Input(string uin, string billSource, string billId, bool isFromStateFee = false)
+            {
+                this.uin = uin;
+                this.billSource = billSource;
+                this.billId = billId;
+                this.isFromStateFee = isFromStateFee;
+            }
+
+            public string uin { get; }
+
+            public string billSource { get; }
+
+            public string billId { get; }
+
+            public bool isFromStateFee { get; }
+        }
     }
 }

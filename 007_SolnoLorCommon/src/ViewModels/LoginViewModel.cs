@@ -297,7 +297,7 @@ namespace SolnoLor.Common.ViewModels
             ShowViewModel<CatalogDepartmentsViewModel>();
         }
 
-        private void DoShowRegisterFormCommand()
+        protected virtual void DoShowRegisterFormCommand()
         {
             ShowViewModel<RegistrationViewModel>();
         }

@@ -42,6 +42,19 @@ namespace SolnoLor.Common.ViewModels
         }
 
         private List<MvxCoordinates> _coordinates;
+
+        /// <summary>
+        /// Navigation parameters; property names are the Init parameter names.
+        /// </summary>
+        public class NavObject
+        {
+            public NavObject(string serializedCoords)
+            {
+                this.serializedCoords = serializedCoords;
+            }
+
+            public string serializedCoords { get; }
+        }
     }
 
 }

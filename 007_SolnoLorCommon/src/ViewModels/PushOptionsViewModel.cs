@@ -37,8 +37,8 @@ namespace SolnoLor.Common.ViewModels
         /// </summary>
         private const int DEFAULT_TIMEZONE_KEY = 0;
 
-        private bool _periodNeedUpdate;
-        private readonly IPushContentProvider _pushContentProvider;
+        protected bool _periodNeedUpdate;
+        protected readonly IPushContentProvider _pushContentProvider;
         private readonly IProfileContentProvider _profileContentProvider;
         private readonly ISocialLinkContentProvider _socialLinkContentProvider;
         private ContactDetailDecor _emailDetails;
@@ -235,7 +235,7 @@ namespace SolnoLor.Common.ViewModels
         /// </summary>
         public bool CanSave => SettingsChange() || _periodNeedUpdate;
 
-        private bool SettingsChange()
+        protected virtual bool SettingsChange()
         {
             // Until both the current lines and the snapshot exist, nothing counts as changed.
             if (NotificationSettingsLines == null || _initialNotificationSettingsLines == null)
@@ -332,7 +332,7 @@ namespace SolnoLor.Common.ViewModels
             ShowViewModel<MailSettingsViewModel>();
         }
 
-        private void DoUndoCommand()
+        protected virtual void DoUndoCommand()
         {
             // The snapshot is cloned again so Undo can be repeated without the restored lines
             // sharing the snapshot instances.
@@ -344,7 +344,7 @@ namespace SolnoLor.Common.ViewModels
         /// <summary>
         /// This is an async void command handler, so SaveImpl's boolean result is not used here.
         /// </summary>
-        private async void DoSaveCommand()
+        protected async void DoSaveCommand()
         {
             await SaveImpl();
         }
@@ -354,7 +354,7 @@ namespace SolnoLor.Common.ViewModels
         /// updated. On failure the snapshot is left as it was, so the edits remain pending and Save
         /// stays enabled.
         /// </summary>
-        public async Task<bool> SaveImpl()
+        public virtual async Task<bool> SaveImpl()
         {
             // When nothing has been loaded yet, this returns false without showing the indicator
             // or calling the server.
@@ -628,7 +628,7 @@ namespace SolnoLor.Common.ViewModels
             }
         }
 
-        private void SetTimePeriod(GetNotificationPeriodResponse data)
+        protected void SetTimePeriod(GetNotificationPeriodResponse data)
         {
             // Assigning PushFrom, PushTo and SelectedTimezone sets _periodNeedUpdate to true
             // through their setters. The flag is therefore cleared only after all three

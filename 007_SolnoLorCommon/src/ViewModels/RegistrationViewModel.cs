@@ -278,7 +278,7 @@ namespace SolnoLor.Common.ViewModels
                 ShowViewModel<Profile.VerificationContactInfoViewModel>(new
                 {
                     contactInfo = Settings.UserPhoneNumber,
-                    contactType = Entities.Security.VerificationMethod.MobilePhone
+                    contactType = global::SolnoLor.Entities.Security.VerificationMethod.MobilePhone
                 });
             }
         }

@@ -36,18 +36,18 @@ namespace SolnoLor.Common.ViewModels
 	public class RootViewModel : BusyCapableViewModel 
 	{
 		#region Fields
-		readonly ICommonObjectsService _commonObjectsService;
+		protected readonly ICommonObjectsService _commonObjectsService;
 		readonly IProfileContentProvider _profileContentProvider;
 
-		private readonly ITargetPlatform _currentPlatform;
+		protected readonly ITargetPlatform _currentPlatform;
 
-        Section _selectedSection;
+        protected Section _selectedSection;
 		MvxCommand<MenuViewModel> _selectMenuItemCommand;
 		MvxCommand<MenuViewModel> _selectMenuItemBadgeCommand;
 		MvxCommand<string> _selectMenuByStringCommand;
-		MvxCommand _showSupportCommand;
+		protected MvxCommand _showSupportCommand;
 		MvxCommand _showMailCommand;
-        MvxSubscriptionToken _updatePersonalDataToken;
+        protected MvxSubscriptionToken _updatePersonalDataToken;
         private List<MenuViewModel> _menuItems;
         private PersonalDataDecor _pdDecor;
         private MvxCommand<bool> _showUserPincodeCommand;
@@ -310,7 +310,7 @@ namespace SolnoLor.Common.ViewModels
         /// Exit does not change SelectedSection and adds no ID parameter. Every other section sets
         /// the selection first, then passes its integer value under NavigationKeys.ID.
         /// </summary>
-        public void SelectMenuBySection(Section section, bool fromBadge = false, Dictionary<string, string> pms = null)
+        public virtual void SelectMenuBySection(Section section, bool fromBadge = false, Dictionary<string, string> pms = null)
         {
             if (pms == null)
             {
@@ -459,7 +459,7 @@ namespace SolnoLor.Common.ViewModels
                     // there is nothing to attach them to, so the documents fetch is skipped.
                     if (personalData != null)
                     {
-                        if (!_commonObjectsService.Contains<Entities.Profile.Documents>())
+                        if (!_commonObjectsService.Contains<global::SolnoLor.Entities.Profile.Documents>())
                         {
                             isUpdatedProfileData = true;
 
@@ -471,7 +471,7 @@ namespace SolnoLor.Common.ViewModels
                                 wasErrorBefore = response.HasError;
                             }
                         }
-                        personalData.Documents = _commonObjectsService.GetObject<Entities.Profile.Documents>();
+                        personalData.Documents = _commonObjectsService.GetObject<global::SolnoLor.Entities.Profile.Documents>();
                     }
 
                     if (!_commonObjectsService.Contains<Vehicles>())

@@ -700,7 +700,7 @@ namespace SolnoLor.Common.ViewModels
 		/// triggers one forced reload; the flag is cleared first, so the recursion stops after one
 		/// level.
 		/// </summary>
-		private async Task GetFaqs(bool forceReset = false)
+		protected virtual async Task GetFaqs(bool forceReset = false)
 		{
 			if (FaqList == null || forceReset)
 			{
@@ -787,7 +787,7 @@ namespace SolnoLor.Common.ViewModels
 			ShowViewModel<OnlineServicesCatalogViewModel>(new { Index = 11 });
 		}
 
-		private void DoSelectInformerCommand(IInformerEntityViewModel informer)
+		protected virtual void DoSelectInformerCommand(IInformerEntityViewModel informer)
 		{
 			// Informers open in a reduced form unless all three (fines, tax and court debt) report
 			// Ok.

@@ -616,5 +616,18 @@ namespace SolnoLor.Common.ViewModels
                 ShowAlert(StringResources.SurveyView_SendError, null, null, "");
             }
         }
+
+        /// <summary>
+        /// Navigation parameters; property names are the Init parameter names.
+        /// </summary>
+        public class Input
+        {
+            public Input(string serviceBetaId)
+            {
+                betaId = serviceBetaId;
+            }
+
+            public string betaId { get; }
+        }
     }
 }

@@ -40,11 +40,11 @@ namespace SolnoLor.Common.ViewModels
 	{
 		private bool _authInProcess;
 		private const int MAX_ATTEMPTS = 3;
-		private readonly IAuthorizationVALNOZOContentProvider _authorizationVALNOZOContentProvider;
+		protected readonly IAuthorizationVALNOZOContentProvider _authorizationVALNOZOContentProvider;
 		private readonly ITargetPlatform _targetPlatform;
 
 		private MvxCommand _abortEnterCommand;
-		private CheckState _authorizeCheckState;
+		protected CheckState _authorizeCheckState;
 		private bool _completePinSetting;
 		private int _currentAttemp;
 		private string _firstEnteredPin;
@@ -58,7 +58,7 @@ namespace SolnoLor.Common.ViewModels
 		private IPushDataService _pushService;
 		private MvxCommand _resetPinCodeCommand;
         private IProfileContentProvider _profileContentProvider;
-		private string _avatar;
+		protected string _avatar;
 		private bool avatarBlockVisible = true;
         public readonly int MaxPinLengt = 4;
 
@@ -133,7 +133,7 @@ namespace SolnoLor.Common.ViewModels
 
 		public bool IsInitialFromWrongSecond => _inputState == InputStates.InitialFromWrongSecond;
 
-		public string Avatar
+		public virtual string Avatar
 		{
 			get => string.IsNullOrEmpty(_avatar) ? Settings.AvatarUrl : _avatar;
 			set
@@ -145,7 +145,7 @@ namespace SolnoLor.Common.ViewModels
 			}
 		}
 
-		public string AvatarTextFormated
+		public virtual string AvatarTextFormated
 		{
 			get
 			{
@@ -473,13 +473,13 @@ namespace SolnoLor.Common.ViewModels
 				badgePlugin.Badge = 0;
         }
 
-		private void DoRevoke()
+		protected void DoRevoke()
 		{
 			ClearAuthData();
 			ShowViewModel<LoginViewModel>(new ForceLogoutArguments(true));
 		}
 
-		private void ExitToLoginAndClearAuthData()
+		protected void ExitToLoginAndClearAuthData()
 		{
 			ClearAuthData();
 			ShowViewModel<LoginViewModel>();
@@ -828,7 +828,7 @@ namespace SolnoLor.Common.ViewModels
 
 		public Action OnSuccessAuth { get; set; }
 
-		private async Task AfterSuccessfulAuth()
+		protected virtual async Task AfterSuccessfulAuth()
 		{
 
 			if (CheckHostReachability(() => AfterSuccessfulAuth()))
@@ -881,7 +881,7 @@ namespace SolnoLor.Common.ViewModels
 			ShowViewModel<RootViewModel>();
 		}
 
-		private void SetNetworkUnavelableState()
+		protected void SetNetworkUnavelableState()
 		{
 			_authorizeCheckState = CheckState.NetworkUnavailable;
 			Pin = string.Empty;
@@ -899,7 +899,7 @@ namespace SolnoLor.Common.ViewModels
 			return false;
 		}
 
-		private void ProcessPushServiceTokens()
+		protected void ProcessPushServiceTokens()
 		{
 			Settings.PushToken = _pushService.Token;
 			Mvx.Trace($"RefreshFirebaseTokenLifecycle ProcessPushToken : {_pushService.Token}");

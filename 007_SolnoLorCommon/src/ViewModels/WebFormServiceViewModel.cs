@@ -1147,5 +1147,24 @@ namespace SolnoLor.Common.ViewModels
             Info = 1,
             Form = 2
         }
+
+        /// <summary>
+        /// Navigation parameters; property names are the Init parameter names.
+        /// </summary>
+        public class Input
+        {
+            public Input(string epguId, string formQueryParams, bool withoutCard)
+            {
+                this.epguId = epguId;
+                this.formQueryParams = formQueryParams;
+                this.withoutCard = withoutCard;
+            }
+
+            public string epguId { get; }
+
+            public string formQueryParams { get; }
+
+            public bool withoutCard { get; }
+        }
     }
 }

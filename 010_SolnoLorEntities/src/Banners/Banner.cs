@@ -22,7 +22,7 @@ namespace SolnoLor.Entities.Banners
         public string Code { get; set; }
 
         [JsonProperty("level")]
-        public SolnoLor.Entities.BanerLevel Level { get; set; }
+        public BanerLevel Level { get; set; }
 
         [JsonProperty("text")]
         public string Text
@@ -71,7 +71,7 @@ namespace SolnoLor.Entities.Banners
         public Action SecondaryItemSelected { get; set; }
 
         [JsonIgnore]
-        public SolnoLor.Entities.BannerType Type { get; set; }
+        public BannerType Type { get; set; }
 
         [JsonIgnore]
         public bool CanClose

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using SQLite=SQLite.Net.Attributes;
 
 namespace SolnoLor.Entities.Cache
 {

@@ -1,6 +1,5 @@
 using System;
 using SQLite.Net;
-using SQLite = SQLite.Net.Attributes;
 
 namespace SolnoLor.Entities.Cache
 {

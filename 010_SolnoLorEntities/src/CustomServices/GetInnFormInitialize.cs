@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using SolnoLor.Entities.CustomServices.Inn;
 
 namespace SolnoLor.Entities.CustomServices
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Newtonsoft.Json;
-using SolnoLor.Entities.Bookmark;
 using SolnoLor.Entities.JsonConverters;
 using SolnoLor.Utilities.Helpers;
 

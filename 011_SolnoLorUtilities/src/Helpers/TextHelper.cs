@@ -58,7 +58,7 @@ namespace SolnoLor.Utilities.Helpers
         /// Обработка строковых полей на удаление дубликатов, которые произошли при смешивании латиницы и кириллицы
         /// </summary>
         /// <param name="s">Строка для обработки</param>
-        public static string ReplaceLatinWithCyrillic(string s)
+        public static string ReplaceLatinWithCyrillic(this string s)
         {
             if (s == null)
             {
@@ -254,7 +254,7 @@ namespace SolnoLor.Utilities.Helpers
 			return dt.ToString("dd.MM.yyyy");
 		}
 
-        public static string CommonGuDateTimeFormat2(DateTime dt, bool shortYear = false)
+        public static string CommonGuDateTimeFormat2(this DateTime dt, bool shortYear = false)
         {
             // The input is treated as UTC or unspecified and converted to local time before
             // comparing with DateTime.Now.
@@ -320,7 +320,7 @@ namespace SolnoLor.Utilities.Helpers
 		    return $"{dt.ToLocalTime().ToString(shortYear ? "dd.MM.yy HH:mm" : "dd.MM.yyyy HH:mm")}";
 		}
 
-        public static string CommonGuDateFormat(DateTime dt, bool shortYear = false)
+        public static string CommonGuDateFormat(this DateTime dt, bool shortYear = false)
         {
             // No conversion is done here, so dt is compared as given, while the fallback below
             // converts it with ToLocalTime.
@@ -389,7 +389,25 @@ namespace SolnoLor.Utilities.Helpers
 			return s;
 		}
 
-		public static string SumToStringFrendly(double sum, bool round = true, bool whiteSpaceDelimeter = false)
+		/// <summary>
+		/// Raises the first letter, e.g. "январь 2020" gives "Январь 2020"; the rest is kept as is.
+		/// Null and empty strings are returned unchanged.
+		/// </summary>
+		public static string FirstLetterToUpper(this string s)
+		{
+			if (string.IsNullOrEmpty(s))
+			{
+				return s;
+			}
+			return char.ToUpper(s[0]) + s.Substring(1);
+		}
+
+		public static string CapitalizeFirst(this string s)
+		{
+			return FirstLetterToUpper(s);
+		}
+
+		public static string SumToStringFrendly(this double sum, bool round = true, bool whiteSpaceDelimeter = false)
 		{
 		    // "N" adds digit group separators and "F" does not. With round set, the culture
 		    // default of two decimals applies, and ",00" is trimmed below.
@@ -457,7 +475,7 @@ namespace SolnoLor.Utilities.Helpers
             return result;
         }
 
-        public static string ClearHtmlTags2(string inputHtml, bool replaceBrWithNewline)
+        public static string ClearHtmlTags2(this string inputHtml, bool replaceBrWithNewline)
         {
             if (string.IsNullOrWhiteSpace(inputHtml))
             {
@@ -570,7 +588,7 @@ namespace SolnoLor.Utilities.Helpers
 		/// <param name="genetiv">2,3,4 - дня</param>
 		/// <param name="plural">5,6,7,8,9,0 - дней</param>
 		/// <returns></returns>
-		public static string GetDeclension(int number, string nominativ, string genetiv, string plural)
+		public static string GetDeclension(this int number, string nominativ, string genetiv, string plural)
 		{
 			// Negative numbers keep a negative remainder, fall into default and get the plural
 			// form.

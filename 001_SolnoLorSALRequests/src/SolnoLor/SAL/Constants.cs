@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using SolnoLor.Entities;
 
-namespace SolnoLor.SAL
+namespace SolnoLor.SAL.Security
 {
   /// <summary>
   /// Shared literals for the service-access layer: fallback error texts, authentication parsing

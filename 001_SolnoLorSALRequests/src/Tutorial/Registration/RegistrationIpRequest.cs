@@ -1,10 +1,8 @@
 using RestSharp.Portable;
 using Newtonsoft.Json;
-using SolnoLor.Entities.Registration;
 using SolnoLor.SAL.Requests.Base;
 using SolnoLor.Utilities;
 using SolnoLor.Entities.Tutorial.Registration;
-using SolnoLor.Utilities.Logging;
 
 namespace SolnoLor.SAL.Requests.Tutorial.Registration
 {

@@ -934,7 +934,7 @@ namespace SolnoLor.Common.ViewModels.Banners
 			}
 		}
 
-		private void RaiseBannersProperyChanged()
+		protected void RaiseBannersProperyChanged()
 		{
 			if (_lastUpdateBannersCollectionVersion == _bannersCollectionVersion)
 			{

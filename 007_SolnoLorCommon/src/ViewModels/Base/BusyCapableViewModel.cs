@@ -84,7 +84,7 @@ namespace SolnoLor.Common.ViewModels.Base
         private bool _isDataLoaded;
         private bool _isVisible;
 
-        private int _newMessageLock;
+        protected int _newMessageLock;
 
         protected bool _regionChangeAttempted;
 

@@ -5,7 +5,7 @@ using System.Windows.Input;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
 using MvvmCross.Plugins.WebBrowser;
-using SolnoLor.Common.Helpers.Settings;
+using static SolnoLor.Common.Helpers.Settings;
 using SolnoLor.Utilities;
 using SolnoLor.Common.ViewModels.Support;
 

@@ -18,6 +18,33 @@ namespace SolnoLor.Common.ViewModels.Common
         Geps,
         Catalog,
         Debts,
-        Exit
+        Exit,
+        Login,
+        Knd,
+        KnoAgency,
+        Settings,
+        Header,
+        Dashboard,
+        Debt,
+        Mgkh,
+        MarkerCheckup,
+        Mvd,
+        GIBDD,
+        ZendatraFl,
+        Notification,
+        Appeal,
+
+        // Other names of the sections above.
+        None = Unknown,
+        Main = Services,
+        MyApplications = Services,
+        Profiles = Profile,
+        Map = OnMap,
+        About = AboutApp,
+        AboutApplication = AboutApp,
+        ServicesCatalog = Catalog,
+        CustomServices = Debts,
+        kndListView = Knd,
+        KnoAgencyList = KnoAgency
     }
 }

@@ -29,18 +29,18 @@ namespace SolnoLor.Common.ViewModels.CustomServices
 {
     public class DebtsViewModel : BusyCapableViewModel
     {
-        private readonly InformersContainer _informersContainer;
+        protected internal InformersContainer _informersContainer;
         private readonly IProfileContentProvider _profileContentProvider;
         private readonly IMvxMessenger _messenger;
         private MvxCommand<object> _filterCommand;
         private MvxCommand _loadDebtPortionCommand;
         private MvxCommand _clearFilterCommand;
         private MvxCommand _payByUINCommand;
-        private DebtType? _currentFilter;
+        protected DebtType? _currentFilter;
         private DebtType? _lastFilter;
         private MvxSubscriptionToken _updateFilterSubscriptionToken;
         private MvxCommand<object> _changeGroupingCommand;
-        private string _openTab;
+        protected string _openTab;
         private bool _verifInProg;
         private bool _verifFailed;
         private int _id;
@@ -61,14 +61,14 @@ namespace SolnoLor.Common.ViewModels.CustomServices
         /// </summary>
         private static Dictionary<DebtType, bool> _lastGrouped = new Dictionary<DebtType, bool>() { { DebtType.Gibdd, true }, { DebtType.Bill, true }, { DebtType.All, true } };
 
-        public DebtsViewModel(IMvxMessenger messenger, IProfileContentProvider profileContentProvider, InformersContainer informersContainer, IPaymentContentProvider paymentContentProvider)
+        public DebtsViewModel(IMvxMessenger messenger, IProfileContentProvider profileContentProvider, InformersContainer informersContainer, IPaymentContentProvider paymentContentProvider, SolnoLor.Common.Services.ICommonObjectsService commonObjectsService)
         {
             _profileContentProvider = profileContentProvider;
             _informersContainer = informersContainer;
             _messenger = messenger;
         }
 
-        public DebtType? CurrentFilter
+        public virtual DebtType? CurrentFilter
         {
             get { return _currentFilter; }
             set
@@ -94,7 +94,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices
             }
         }
 
-        public List<BaseDebtsTab> TabsList
+        public virtual List<BaseDebtsTab> TabsList
         {
             get { return _tabsList; }
             set
@@ -215,7 +215,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices
         /// </summary>
         public bool AllRegionalDebts => _informersContainer?.Gibdd?.Debts?.All(x => x.SelectedByWhiteList) ?? false;
 
-        public string OpenTab
+        public virtual string OpenTab
         {
             get { return _openTab; }
             set
@@ -283,7 +283,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices
         /// Expects CurrentFilter to have a value. Init sets one, and the setter never stores null.
         /// Grouping is offered only on the debts tab and only for filters listed in GroupedByType.
         /// </summary>
-        public bool IsGroupingVisible => GroupedByType.ContainsKey(CurrentFilter.Value) && OpenTab == TAB_DEBTS;
+        public virtual bool IsGroupingVisible => GroupedByType.ContainsKey(CurrentFilter.Value) && OpenTab == TAB_DEBTS;
 
         public override string PageTitle
         {
@@ -355,7 +355,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices
         /// True only when all three informers are present and each lacks its search data: no
         /// licence and no cars, no INN on a lite profile, and no birth date.
         /// </summary>
-        public bool NoSearchParams => _informersContainer.Gibdd != null &&
+        public virtual bool NoSearchParams => _informersContainer.Gibdd != null &&
                                       _informersContainer.Gibdd.NoDrivingLicense && _informersContainer.Gibdd.NoCars &&
                                       _informersContainer.Tax != null && _informersContainer.Tax.NoInn && _informersContainer.Tax.IsLiteProfile &&
                                       _informersContainer.Judicial != null && _informersContainer.Judicial.NoBirthDate;
@@ -478,7 +478,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices
             }
         }
 
-        private async Task CheckVerificationIfRequired()
+        protected virtual async Task CheckVerificationIfRequired()
         {
             // The flags are only ever raised here while a verification is pending. A finished
             // successful check leaves them as they were. A failed status request is not shown to
@@ -512,7 +512,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices
         /// This returns 0 when the informer, its response or its result is missing. Any exception
         /// is logged and also gives 0, so a tab label never fails to build.
         /// </summary>
-        private int GetUnpaidDeptsForTab(string tabCode)
+        protected int GetUnpaidDeptsForTab(string tabCode)
         {
             try
             {
@@ -592,7 +592,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices
             LoadDebtPortion?.Invoke();
         }
 
-        public Dictionary<DebtType, ActionSheetOption> GetOptionsDebt()
+        public virtual Dictionary<DebtType, ActionSheetOption> GetOptionsDebt()
         {
             return new Dictionary<DebtType, ActionSheetOption>()
             {

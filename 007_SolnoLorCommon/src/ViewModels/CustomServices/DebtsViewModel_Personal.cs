@@ -258,7 +258,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices
             // The two flags are only set here and never cleared inside this branch. A finished
             // successful check therefore leaves earlier values in place until the in-progress
             // setting turns off.
-            if (Settings.VerifiationInProgress)
+            if (Settings.VerifiсationInProgress)
             {
                 var response =
                     await _profileContentProvider.GetVerificationProcessStatus(Settings.VerificationRequestId);

@@ -698,5 +698,21 @@ namespace SolnoLor.Common.ViewModels.CustomServices
         }
       }
     }
+
+    /// <summary>
+    /// Navigation parameters; property names are the Init parameter names.
+    /// </summary>
+    public class Input
+    {
+      public Input(string serializedFine, bool fromFssp)
+      {
+        this.serializedFine = serializedFine;
+        this.fromFssp = fromFssp;
+      }
+
+      public string serializedFine { get; }
+
+      public bool fromFssp { get; }
+    }
   }
 }

@@ -473,7 +473,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices
 			}
 		}
 
-		protected override void OnError(Entities.Error error, Action onError = null)
+		protected override void OnError(global::SolnoLor.Entities.Error error, Action onError = null)
 		{
 			// Code "2" shows the service-unavailable text; code "5" means no debt was found. Both
 			// replace the base error handling.

@@ -163,6 +163,7 @@ namespace SolnoLor.Common.ViewModels.Entities
     /// Values are single bits so they can be combined in Settings.InformationBlocksEnabledMask, and
     /// None is zero.
     /// </summary>
+    [Flags]
     public enum InformationBlockType
     {
         None = 0x0,

@@ -227,7 +227,7 @@ namespace SolnoLor.Common.ViewModels.Entities
       get { return TextHelper.CommonGuDateTimeFormat2(UpdatedDate); }
     }
 
-    public StatusHistoryEvents LastStatus
+    public global::SolnoLor.Entities.Support.StatusHistory LastStatus
     {
       get
       {
@@ -242,7 +242,7 @@ namespace SolnoLor.Common.ViewModels.Entities
 
     public string LastStatusCreatedFormatted => LastStatus?.CreatedFormatted;
 
-    public IList<StatusHistoryEvents> StatusHistory
+    public IList<global::SolnoLor.Entities.Support.StatusHistory> StatusHistory
     {
       get
       {

@@ -44,7 +44,7 @@ namespace SolnoLor.Common.ViewModels.Feed
 {
     public class FeedViewModel : BusyCapableViewModel
     {
-        private readonly IFeedContentProvider _feedContentProvider;
+        protected readonly IFeedContentProvider _feedContentProvider;
         private readonly IGepsContentProvider _gepsContentProvider;
         private readonly InformersContainer _informersContainer;
         private IMvxMessenger _messenger;
@@ -69,20 +69,20 @@ namespace SolnoLor.Common.ViewModels.Feed
         private string _searhText;
         private string _passCode;
         private string _epguCode;
-        private readonly int COUNT_PER_PAGE = 20;
+        protected readonly int COUNT_PER_PAGE = 20;
         private FeedType _currentFilter;
         private bool _isSearchVisible = true;
         private GetFeedCountersResponse _feedCounters;
         private MvxSubscriptionToken _updateFeedItemSubscriptionToken;
         private PersonalDataDecor _personalData;
         private int _unreadCount;
-        private bool _searching;
-        private bool _dataUpdated;
+        protected bool _searching;
+        protected bool _dataUpdated;
         private bool _isGepsTurnedOn;
-        private bool _isFromSupport;
+        protected bool _isFromSupport;
         private bool _viewOnlyUnread;
-        private List<string> _orderPaymentsFilter;
-        private ObservableCollection<FeedItemDecor> _feedItems = new ObservableCollection<FeedItemDecor>();
+        protected List<string> _orderPaymentsFilter;
+        protected ObservableCollection<FeedItemDecor> _feedItems = new ObservableCollection<FeedItemDecor>();
         public EventHandler<bool> DeleteRestore;
         private bool _unpaidMetricaReported;
 
@@ -104,7 +104,7 @@ namespace SolnoLor.Common.ViewModels.Feed
         /// </summary>
         public bool IsHeaderVisible => !IsDisclaimerVisible && IsDataLoaded;
 
-        public bool IsBannerVisible =>
+        public virtual bool IsBannerVisible =>
             NotificationType == FeedNotificationType.BannerGepsOnlineDelivery
             || NotificationType == FeedNotificationType.BannerGepsUserLevel0
             || NotificationType == FeedNotificationType.BannerGepsUserLevel1
@@ -210,7 +210,7 @@ namespace SolnoLor.Common.ViewModels.Feed
             }
         }
 
-        public string DisclaimerText
+        public virtual string DisclaimerText
         {
             get
             {
@@ -644,7 +644,7 @@ namespace SolnoLor.Common.ViewModels.Feed
             RaisePropertyChanged(() => DisclaimerText);
         }
 
-        private void DoSelectNotificationCommand()
+        protected virtual void DoSelectNotificationCommand()
         {
             switch (NotificationType)
             {
@@ -870,7 +870,7 @@ namespace SolnoLor.Common.ViewModels.Feed
             }
         }
 
-        public async Task LoadFeed()
+        public virtual async Task LoadFeed()
         {
             if (CheckHostReachability(() => LoadFeed()) == false)
                 return;
@@ -936,7 +936,7 @@ namespace SolnoLor.Common.ViewModels.Feed
             RaiseBannerProperties();
         }
 
-        private void RaiseBannerProperties()
+        protected void RaiseBannerProperties()
         {
             RaisePropertyChanged(() => BannerText);
             RaisePropertyChanged(() => BannerHeader);
@@ -1076,7 +1076,7 @@ namespace SolnoLor.Common.ViewModels.Feed
         /// Keys are filter types, so each filter appears once. All goes first on iOS tablets and
         /// last on Android phones; on other platforms it is absent.
         /// </summary>
-        public Dictionary<FeedType, ActionSheetOption> GetOptionsFeed()
+        public virtual Dictionary<FeedType, ActionSheetOption> GetOptionsFeed()
         {
             Dictionary<FeedType, ActionSheetOption> options = new Dictionary<FeedType, ActionSheetOption>();
 
@@ -1164,7 +1164,7 @@ namespace SolnoLor.Common.ViewModels.Feed
             });
         }
 
-        private void DoSelectFeedItemCommand(FeedItemDecor feedItemDecor)
+        protected virtual void DoSelectFeedItemCommand(FeedItemDecor feedItemDecor)
         {
             Navigator.Instance.Navigate(feedItemDecor);
         }
@@ -1208,7 +1208,7 @@ namespace SolnoLor.Common.ViewModels.Feed
             }
         }
 
-        private void DoDeleteItemCommand(FeedItemDecor entityToDelete)
+        protected virtual void DoDeleteItemCommand(FeedItemDecor entityToDelete)
         {
             Mvx.Resolve<IUserDialogs>().Confirm(new ConfirmConfig
             {
@@ -1278,7 +1278,7 @@ namespace SolnoLor.Common.ViewModels.Feed
 
         #region debts
 
-        private bool CheckUnpaidDebs()
+        protected virtual bool CheckUnpaidDebs()
         {
             // Any tax debt counts. Traffic-police and court debts count when unpaid or when their
             // number was not paid in this session.
@@ -1288,5 +1288,21 @@ namespace SolnoLor.Common.ViewModels.Feed
         }
 
         #endregion
+
+        /// <summary>
+        /// Navigation parameters; property names are the Init parameter names.
+        /// </summary>
+        public class Input
+        {
+            public Input(int id, string currentFilter)
+            {
+                Id = id.ToString();
+                this.currentFilter = currentFilter;
+            }
+
+            public string Id { get; }
+
+            public string currentFilter { get; }
+        }
     }
 }

@@ -39,11 +39,11 @@ namespace SolnoLor.Common.ViewModels.Informers
         private readonly IPaymentContentProvider _paymentContentProvider;
         private readonly IProfileContentProvider _profileContentProvider;
         private List<Payment> _payments;
-        private string _userOid;
-        private IInformersContentProvider _informersContentProvider;
+        protected string _userOid;
+        protected IInformersContentProvider _informersContentProvider;
         private bool _isUpdateFailed;
-        private int _updatedInformersCount;
-        private Timer _updateFailedNotificationTimer;
+        protected int _updatedInformersCount;
+        protected Timer _updateFailedNotificationTimer;
         private IProfileComponent _profileComponent;
         private DateTime? _orderPaymentsLastCheckTime;
         private bool _needForceUpdate;
@@ -52,7 +52,7 @@ namespace SolnoLor.Common.ViewModels.Informers
 
         public event EventHandler<InformerStatusEventArgs> InformerStatusChanged;
 
-        private ObservableCollection<IInformerEntityViewModel> _informers =
+        protected ObservableCollection<IInformerEntityViewModel> _informers =
             new ObservableCollection<IInformerEntityViewModel>();
         public InformersContainer()
         {
@@ -184,7 +184,7 @@ namespace SolnoLor.Common.ViewModels.Informers
         /// Returns the first panel of the given type, or null if the type is null or no such panel
         /// has been created yet.
         /// </summary>
-        public IInformerEntityViewModel GetInformerByType(DebtType? type)
+        public virtual IInformerEntityViewModel GetInformerByType(DebtType? type)
         {
             if (type != null)
             {
@@ -193,7 +193,7 @@ namespace SolnoLor.Common.ViewModels.Informers
             return null;
         }
 
-        public void CreateInformers()
+        public virtual void CreateInformers()
         {
             // When the signed-in user differs from the one the panels were built for, the old
             // user's debts are wiped before anything is reused, so they never show under the new
@@ -318,7 +318,7 @@ namespace SolnoLor.Common.ViewModels.Informers
         /// Метод для обновления информаторов прямо в контейнере
         /// </summary>
         /// <param name="withMetricaLog">запись в метрику</param>
-        public async Task RefreshStates(bool withMetricaLog, DebtType debtType = DebtType.All)
+        public virtual async Task RefreshStates(bool withMetricaLog, DebtType debtType = DebtType.All)
         {
             try
             {

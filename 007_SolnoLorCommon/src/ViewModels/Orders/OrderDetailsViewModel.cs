@@ -1717,5 +1717,18 @@ namespace SolnoLor.Common.ViewModels.Orders
             }
         }
         #endregion
+
+        /// <summary>
+        /// Navigation parameters; property names are the Init parameter names.
+        /// </summary>
+        public class Input
+        {
+            public Input(string orderId)
+            {
+                this.orderId = orderId;
+            }
+
+            public string orderId { get; }
+        }
     }
 }

@@ -23,9 +23,9 @@ namespace SolnoLor.Common.ViewModels.Payments
 
         private readonly IPaymentContentProvider _paymentContentProvider;
         private MvxCommand _loadPaymentPortionCommand;
-        private System.Collections.Generic.List<Entities.Payment.Payment> _payments;
+        private System.Collections.Generic.List<global::SolnoLor.Entities.Payment.Payment> _payments;
         private bool _paymentsSet;
-        private MvxCommand<Entities.Payment.Payment> _selectFineDetailsCommand;
+        private MvxCommand<global::SolnoLor.Entities.Payment.Payment> _selectFineDetailsCommand;
         /// <summary>
         /// Holds the number of the next page to request, not a count of pages shown; it starts at 1
         /// and goes up by one after each successful load.
@@ -38,7 +38,7 @@ namespace SolnoLor.Common.ViewModels.Payments
             _paymentContentProvider = paymentContentProvider;
         }
 
-        public System.Collections.Generic.List<Entities.Payment.Payment> Payments
+        public System.Collections.Generic.List<global::SolnoLor.Entities.Payment.Payment> Payments
         {
             get { return _payments; }
             set
@@ -54,14 +54,14 @@ namespace SolnoLor.Common.ViewModels.Payments
             }
         }
 
-        public System.Collections.Generic.List<Entities.Payment.Payment> IsPaidPayments
+        public virtual System.Collections.Generic.List<global::SolnoLor.Entities.Payment.Payment> IsPaidPayments
         {
             // The list is rebuilt on every read. An item whose IsPaid is neither true nor false
             // appears in neither list.
             get { return _payments?.Where(x => x.IsPaid == true).ToList(); }
         }
 
-        public System.Collections.Generic.List<Entities.Payment.Payment> ForPaidPayments
+        public virtual System.Collections.Generic.List<global::SolnoLor.Entities.Payment.Payment> ForPaidPayments
         {
             get { return _payments?.Where(x => x.IsPaid == false).ToList(); }
         }
@@ -107,7 +107,7 @@ namespace SolnoLor.Common.ViewModels.Payments
         {
             get
             {
-                _selectFineDetailsCommand = _selectFineDetailsCommand ?? new MvxCommand<Entities.Payment.Payment>(DoSelectFineDetailsCommand);
+                _selectFineDetailsCommand = _selectFineDetailsCommand ?? new MvxCommand<global::SolnoLor.Entities.Payment.Payment>(DoSelectFineDetailsCommand);
                 return _selectFineDetailsCommand;
             }
         }
@@ -174,7 +174,7 @@ namespace SolnoLor.Common.ViewModels.Payments
         }
 
 
-        private void DoSelectFineDetailsCommand(Entities.Payment.Payment payment)
+        private void DoSelectFineDetailsCommand(global::SolnoLor.Entities.Payment.Payment payment)
         {
             // A null selection is ignored and does not navigate.
             if (payment == null)

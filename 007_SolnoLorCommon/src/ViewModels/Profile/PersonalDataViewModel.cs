@@ -718,7 +718,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 			// While a verification request is pending, editing stays blocked until the server
 			// reports the process is over. If that status check fails, _isEditAllowed keeps its
 			// previous value.
-			if (Settings.VerifiationInProgress)
+			if (Settings.VerifiсationInProgress)
 			{
 				ShowIndicator();
 				var serviceResponse = await ProfileContentProvider.GetVerificationProcessStatus(Settings.VerificationRequestId);

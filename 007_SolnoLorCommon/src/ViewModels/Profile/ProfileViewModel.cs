@@ -46,7 +46,7 @@ namespace SolnoLor.Common.ViewModels.Profile
         private readonly List<ProfileListItem> _documentation;
         private readonly List<ProfileListItem> _additionalInformation;
 
-        private string _userOid;
+        protected string _userOid;
 
         private MvxCommand<FirstVerificationScreen> _additionalPersonalDataCommand;
         private MvxCommand _logoutCommand;
@@ -216,7 +216,7 @@ namespace SolnoLor.Common.ViewModels.Profile
         /// marked as not new. If there is no avatar, or the download fails, the photo or gallery
         /// choice is offered instead.
         /// </summary>
-        private async void DoEditAvatarCommand()
+        public virtual async void DoEditAvatarCommand()
         {
             if (PersonalData?.AvatarUuid?.HasValue() == true &&
                 PersonalData.Avatar.HasValue())
@@ -340,7 +340,7 @@ namespace SolnoLor.Common.ViewModels.Profile
             ShowViewModel<SocialListViewModel>(new { updateDate = DateTime.Now });
         }
 
-        private void DoPushOptionsCommand()
+        protected virtual void DoPushOptionsCommand()
         {
             ShowViewModel<PushOptionsViewModel>();
         }
@@ -432,7 +432,7 @@ namespace SolnoLor.Common.ViewModels.Profile
                 return $"{LastName} {FirstName} {MiddleName}";
             }
         }
-        public string FirstName
+        public virtual string FirstName
         {
             get
             {
@@ -443,7 +443,7 @@ namespace SolnoLor.Common.ViewModels.Profile
                 return _personalData.FirstName;
             }
         }
-        public string LastName
+        public virtual string LastName
         {
             get
             {
@@ -454,7 +454,7 @@ namespace SolnoLor.Common.ViewModels.Profile
                 return _personalData.LastName;
             }
         }
-        public string MiddleName
+        public virtual string MiddleName
         {
             get
             {
@@ -474,7 +474,7 @@ namespace SolnoLor.Common.ViewModels.Profile
             }
         }
 
-        public string ChangeUserButtonText
+        public virtual string ChangeUserButtonText
         {
             get
             {
@@ -1074,7 +1074,7 @@ namespace SolnoLor.Common.ViewModels.Profile
         /// Picture size and quality depend on the platform. Android asks for storage permission
         /// first, and the chooser opens only when permission is granted.
         /// </summary>
-        private async void ChooseFromGallery()
+        protected async void ChooseFromGallery()
         {
             var chooserTask = Mvx.Resolve<IMvxPictureChooserTask>();
             switch (Mvx.Resolve<ITargetPlatform>().Platform)
@@ -1129,7 +1129,7 @@ namespace SolnoLor.Common.ViewModels.Profile
         /// Checks camera permission again before opening the camera. Size and quality differ by
         /// platform in the same way as the gallery.
         /// </summary>
-        private async void TakePhoto()
+        protected async void TakePhoto()
         {
             if (await PermissionsCheckHelper.GetInstance().CheckPermissions(PermissionType.Camera))
             {

@@ -10,8 +10,8 @@ namespace SolnoLor.Common.ViewModels.Profile
 	using MvvmCross.Core.ViewModels;
 	using MvvmCross.Plugins.Messenger;
 
-	using Common.ViewModels.Entities.DecoratedEntities;
-	using Common.Services;
+	using global::SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
+	using global::SolnoLor.Common.Services;
 
 	using SolnoLor.ContentProviders;
 	using SolnoLor.Utilities.TargetPlatform;
@@ -340,7 +340,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 		/// </summary>
 		private void DoAdditionalPersonalDataCommand(FirstVerificationScreen screen)
 		{
-			if (Helpers.Settings.VerifiationInProgress)
+			if (Helpers.Settings.VerifiсationInProgress)
 			{
 				ShowViewModel<Verification.AutoVerificationViewModel>();
 				return;

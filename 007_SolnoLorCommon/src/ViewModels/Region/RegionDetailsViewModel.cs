@@ -56,7 +56,7 @@ namespace SolnoLor.Common.ViewModels.Region
 					  Helpers.Settings.RegionEntry.Code != "00000000000";}
 		}
 
-        public Entities.Map.RegionEntry SelectedRegion
+        public global::SolnoLor.Entities.Map.RegionEntry SelectedRegion
         {
             get { return Helpers.Settings.RegionEntry; }
         }

@@ -203,7 +203,7 @@ namespace SolnoLor.Common.ViewModels.Region
             {
                 ShowIndicator(StringResources.Saving);
                 // The second argument is true only for signed-in users.
-                await Settings.SetUserRegionManually(region, !IsUnauthorized);
+                await frv.SetUserRegionManually(region, !IsUnauthorized);
                 HideIndicator();
                 Close(this);
             }

@@ -191,5 +191,18 @@ namespace SolnoLor.Common.ViewModels.Support
             }
             Close(this);
         }
+
+		/// <summary>
+		/// Navigation parameters; property names are the Init parameter names.
+		/// </summary>
+		public class NavObject
+		{
+			public NavObject(string code)
+			{
+				this.code = code;
+			}
+
+			public string code { get; }
+		}
     }
 }

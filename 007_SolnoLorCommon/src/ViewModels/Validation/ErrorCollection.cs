@@ -5,7 +5,7 @@ namespace SolnoLor.Common.ViewModels.Validation
     using System.Linq;
 
     using Base;
-    using Entities.Validation;
+    using global::SolnoLor.Entities.Validation;
 
     public class ErrorCollection : Collection<IErrorInfo>, IErrorCollection
     {

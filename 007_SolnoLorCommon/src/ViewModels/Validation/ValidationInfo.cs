@@ -3,7 +3,7 @@ namespace SolnoLor.Common.ViewModels.Validation
     using System.Collections.ObjectModel;
     using System.Reflection;
 
-    using Entities.Validation;
+    using global::SolnoLor.Entities.Validation;
 
     /// <summary>
     /// Pairs one property with one of its validation attributes. A property with several attributes

@@ -5,7 +5,7 @@ namespace SolnoLor.Common.ViewModels.Validation
     using System.Linq;
     using System.Reflection;
 
-    using Entities.Validation;
+    using global::SolnoLor.Entities.Validation;
 
     public class Validator : IValidator
     {

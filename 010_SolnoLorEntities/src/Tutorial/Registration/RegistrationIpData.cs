@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using SolnoLor.Entities.Base;
-using SolnoLor.Entities.Base.Interfaces;
 
 namespace SolnoLor.Entities.Tutorial.Registration
 {

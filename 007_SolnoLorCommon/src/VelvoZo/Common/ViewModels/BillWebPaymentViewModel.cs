@@ -6,22 +6,22 @@ using System.Windows.Input;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
 using MvvmCross.Plugins.Messenger;
-using VelvoZo.Common.Helpers;
-using VelvoZo.Common.Hints;
-using VelvoZo.Common.ViewModels.Base;
-using VelvoZo.Common.ViewModels.Informers;
-using VelvoZo.ContentProviders.Face;
-using VelvoZo.ContentProviders.Payment.Parameters;
-using VelvoZo.Data.Repository;
-using VelvoZo.Entities;
-using VelvoZo.Entities.Cache;
-using VelvoZo.Entities.Extensions;
-using VelvoZo.Entities.Feed;
-using VelvoZo.Entities.Payment;
-using VelvoZo.Utilities;
-using VelvoZo.Utilities.TargetPlatform;
+using SolnoLor.Common.Helpers;
+using SolnoLor.Common.Hints;
+using SolnoLor.Common.ViewModels.Base;
+using SolnoLor.Common.ViewModels.Informers;
+using SolnoLor.ContentProviders.Face;
+using SolnoLor.ContentProviders.Payment.Parameters;
+using SolnoLor.Data.Repository;
+using SolnoLor.Entities;
+using SolnoLor.Entities.Cache;
+using SolnoLor.Entities.Extensions;
+using SolnoLor.Entities.Feed;
+using SolnoLor.Entities.Payment;
+using SolnoLor.Utilities;
+using SolnoLor.Utilities.TargetPlatform;
 
-namespace VelvoZo.Common.ViewModels
+namespace SolnoLor.Common.ViewModels
 {
     public class BillWebPaymentViewModel : BusyCapableViewModel
     {        
@@ -343,7 +343,7 @@ namespace VelvoZo.Common.ViewModels
             // Without an address there is no page to open, so a blocking error is shown instead.
             if (result == null || string.IsNullOrWhiteSpace(result.Url))
             {
-                ShowBlockingPopup(new Entities.Error
+                ShowBlockingPopup(new global::SolnoLor.Entities.Error
                 {
                     Title = StringResources.ApiError
                 });

@@ -11,11 +11,11 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
     /// Adapts one support ticket history event to the shared message interface used by the ticket
     /// view.
     /// </summary>
-    public class StatusHistoryDecor : BaseDecoratedEntity<StatusHistoryEvents>, ISupportMessage
+    public class StatusHistoryDecor : BaseDecoratedEntity<global::SolnoLor.Entities.Support.StatusHistory>, ISupportMessage
     {
         private const string EVENT_TYPE_OUT = "event_out";
         private const string EVENT_TYPE_IN = "event_in";
-        public StatusHistoryDecor(StatusHistoryEvents entity) : base(entity)
+        public StatusHistoryDecor(global::SolnoLor.Entities.Support.StatusHistory entity) : base(entity)
         {
             // A null or empty file list becomes an empty list, so FilesDecor is never null.
             FilesDecor = Entity.Files?.Any() == true

@@ -24,14 +24,14 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
             _isVisible = false;
         }
 
-        private InformerSection<Entities.CustomServices.AccountDebt> _response;
-        public InformerSection<Entities.CustomServices.AccountDebt> Response
+        private InformerSection<global::SolnoLor.Entities.CustomServices.AccountDebt> _response;
+        public InformerSection<global::SolnoLor.Entities.CustomServices.AccountDebt> Response
         {
             get { return _response; }
             protected set { _response = value; }
         }
 
-        private void DataLoaded(object sender, Entities.Base.BaseServiceResponse<InformersCommonResponse> e)
+        private void DataLoaded(object sender, global::SolnoLor.Entities.Base.BaseServiceResponse<InformersCommonResponse> e)
         {
             var isDataFromCache = ((InformersDataProvider)sender)._isFromLocalCache;
             // With a cached result, an error on the last network attempt wins over the cached
@@ -45,7 +45,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
             }
         }
 
-        private void DataLoadedShort(object sender, Entities.Base.BaseServiceResponse<InformerShortResponse> e)
+        private void DataLoadedShort(object sender, global::SolnoLor.Entities.Base.BaseServiceResponse<InformerShortResponse> e)
         {
             // Hidden again on every short load, so an error or a missing account section leaves
             // the card invisible.
@@ -91,7 +91,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
             get { return _isVisible; }
         }
 
-        public void SetResponse(InformerSection<Entities.CustomServices.AccountDebt> response)
+        public void SetResponse(InformerSection<global::SolnoLor.Entities.CustomServices.AccountDebt> response)
         {
             try
             {

@@ -19,7 +19,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
             informersDataProvider.DataLoaded += DataLoaded;
         }
 
-        private void DataLoaded(object sender, Entities.Base.BaseServiceResponse<InformersCommonResponse> e)
+        private void DataLoaded(object sender, global::SolnoLor.Entities.Base.BaseServiceResponse<InformersCommonResponse> e)
         {
             var isDataFromCache = ((InformersDataProvider)sender)._isFromLocalCache;
 
@@ -29,7 +29,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
                 FillGroups(e);
         }
 
-        private void FillGroups(Entities.Base.BaseServiceResponse<InformersCommonResponse> response)
+        private void FillGroups(global::SolnoLor.Entities.Base.BaseServiceResponse<InformersCommonResponse> response)
         {
             // Rebuilt from scratch on every load, so groups from an earlier response never
             // accumulate.

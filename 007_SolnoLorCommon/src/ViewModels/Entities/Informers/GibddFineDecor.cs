@@ -23,7 +23,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
 
         public DebtSource DebtSourse => DebtSource.GibddFine;
 
-        public Interfaces.IBaseDebtGroup ParentGroup { get; set; }
+        public global::SolnoLor.Common.Interfaces.IBaseDebtGroup ParentGroup { get; set; }
 
         /// <summary>
         /// Parameterless constructor leaves Entity null, so every pass-through property would throw
@@ -401,7 +401,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
 
         public ICommand SelectDebtCommand { get; set; }
 
-        public void SetParentGroup(Interfaces.IBaseDebtGroup parent)
+        public void SetParentGroup(global::SolnoLor.Common.Interfaces.IBaseDebtGroup parent)
         {
             ParentGroup = parent;
         }

@@ -21,7 +21,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
             informersDataProvider.DataLoadedShort += DataLoadedShort;
         }
 
-        private void DataLoaded(object sender, Entities.Base.BaseServiceResponse<InformersCommonResponse> e)
+        private void DataLoaded(object sender, global::SolnoLor.Entities.Base.BaseServiceResponse<InformersCommonResponse> e)
         {
             var isDataFromCache = ((InformersDataProvider)sender)._isFromLocalCache;
             // With a cached result, an error on the last network attempt wins over the cached
@@ -35,7 +35,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
             }
         }
 
-        private void DataLoadedShort(object sender, Entities.Base.BaseServiceResponse<InformerShortResponse> e)
+        private void DataLoadedShort(object sender, global::SolnoLor.Entities.Base.BaseServiceResponse<InformerShortResponse> e)
         {
             if (e.HasError || e.Data != null && e.Data.HasError)
             {

@@ -262,7 +262,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
 		/// <summary>
 		/// Intentionally does nothing, so IsSelected here never notifies a parent group.
 		/// </summary>
-		public void SetParentGroup(Interfaces.IBaseDebtGroup parent)
+		public void SetParentGroup(global::SolnoLor.Common.Interfaces.IBaseDebtGroup parent)
 		{
 		}
 

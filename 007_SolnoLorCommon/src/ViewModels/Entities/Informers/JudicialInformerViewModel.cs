@@ -21,7 +21,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
             informersDataProvider.DataLoadedShort += DataLoadedShort;
         }
 
-        private void DataLoaded(object sender, Entities.Base.BaseServiceResponse<InformersCommonResponse> e)
+        private void DataLoaded(object sender, global::SolnoLor.Entities.Base.BaseServiceResponse<InformersCommonResponse> e)
         {
             var isDataFromCache = ((InformersDataProvider)sender)._isFromLocalCache;
             // With a cached result, an error on the last network attempt wins over the cached
@@ -35,7 +35,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
             }
         }
 
-        private void DataLoadedShort(object sender, Entities.Base.BaseServiceResponse<InformerShortResponse> e)
+        private void DataLoadedShort(object sender, global::SolnoLor.Entities.Base.BaseServiceResponse<InformerShortResponse> e)
         {
             if (e.HasError || e.Data != null && e.Data.HasError)
             {
@@ -73,7 +73,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
             get { return DebtType.Fssp; }
         }
 
-        public InformerSection<Entities.CustomServices.JudicalDebt> Response { get; protected set; }
+        public InformerSection<global::SolnoLor.Entities.CustomServices.JudicalDebt> Response { get; protected set; }
 
         private bool _noBirthDate;
         public bool NoBirthDate
@@ -101,7 +101,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
         }
 
 
-        public void SetResponse(InformerSection<Entities.CustomServices.JudicalDebt> response)
+        public void SetResponse(InformerSection<global::SolnoLor.Entities.CustomServices.JudicalDebt> response)
         {
             try
             {

@@ -1,0 +1,8 @@
+using Newtonsoft.Json;
+
+namespace SolnoLor.Entities.Banners
+{
+    public class TargetingBannersGroup
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using Newtonsoft.Json;
+using SolnoLor.Entities.Base;
+
+namespace SolnoLor.Entities.Informers
+{
+    public class JudicialDebtInformerReadResult : BaseResponse
+    {
+    }
+}

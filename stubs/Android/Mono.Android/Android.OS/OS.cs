@@ -1,0 +1,313 @@
+// Stand-in for Mono.Android (plain host stand-in): Android.OS (Bundle, Build, Environment, Handler/Looper on the one UI queue, Parcel).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Runtime;
+
+namespace Android.OS
+{
+    public enum BuildVersionCodes
+    {
+        Base = 1,
+        Cupcake = 3,
+        Donut = 4,
+        Eclair = 5,
+        Froyo = 8,
+        Gingerbread = 9,
+        Honeycomb = 11,
+        HoneycombMr1 = 12,
+        HoneycombMr2 = 13,
+        IceCreamSandwich = 14,
+        IceCreamSandwichMr1 = 15,
+        JellyBean = 16,
+        JellyBeanMr1 = 17,
+        JellyBeanMr2 = 18,
+        Kitkat = 19,
+        KitkatWatch = 20,
+        Lollipop = 21,
+        LollipopMr1 = 22,
+        M = 23,
+        N = 24,
+        NMr1 = 25,
+        O = 26,
+        OMr1 = 27,
+        P = 28,
+    }
+
+    public static class Build
+    {
+        public static readonly string Brand = "generic";
+        public static readonly string Device = "generic";
+        public static readonly string Manufacturer = "unknown";
+        public static readonly string Model = "Android SDK built for x86";
+        public static readonly string Product = "sdk";
+        public static readonly string Tags = "release-keys";
+        public static readonly string Fingerprint = "generic/sdk/generic:8.0.0/OSR1/1:user/release-keys";
+        public static readonly string Hardware = "ranchu";
+        public static readonly string Serial = "unknown";
+
+        public static class VERSION
+        {
+            public static BuildVersionCodes SdkInt { get { return BuildVersionCodes.O; } }
+            public static readonly string Release = "8.0";
+            public static readonly string Sdk = "26";
+        }
+    }
+
+    public static class Environment
+    {
+        public static readonly string DirectoryDocuments = "Documents";
+        public static readonly string DirectoryPictures = "Pictures";
+        public static readonly string DirectoryDownloads = "Download";
+        public static readonly string DirectoryDcim = "DCIM";
+        public static readonly string DirectoryMovies = "Movies";
+        public static readonly string DirectoryMusic = "Music";
+        public static readonly string MediaMounted = "mounted";
+
+        public static Java.IO.File ExternalStorageDirectory
+        {
+            get { return Android.App.Application.GetDataFolder("external"); }
+        }
+
+        public static string ExternalStorageState { get { return MediaMounted; } }
+
+        public static Java.IO.File GetExternalStoragePublicDirectory(string type)
+        {
+            return new Java.IO.File(ExternalStorageDirectory, type);
+        }
+    }
+
+    public interface IBinder : IJavaObject
+    {
+    }
+
+    public interface IParcelable : IJavaObject
+    {
+        int DescribeContents();
+        void WriteToParcel(Parcel dest, ParcelableWriteFlags flags);
+    }
+
+    public interface IParcelableCreator : IJavaObject
+    {
+        Java.Lang.Object CreateFromParcel(Parcel source);
+        Java.Lang.Object[] NewArray(int size);
+    }
+
+    [Flags]
+    public enum ParcelableWriteFlags
+    {
+        None = 0,
+        ReturnValue = 1,
+    }
+
+    public sealed class Parcel : Java.Lang.Object
+    {
+        readonly List<object> values = new List<object>();
+        int position;
+
+        public static Parcel Obtain() { return new Parcel(); }
+        public void Recycle() { values.Clear(); position = 0; }
+        public int DataPosition() { return position; }
+        public void SetDataPosition(int pos) { position = pos; }
+
+        void Write(object value) { values.Add(value); }
+        T Read<T>() { return position < values.Count ? (T)values[position++] : default(T); }
+
+        public void WriteString(string val) { Write(val); }
+        public string ReadString() { return Read<string>(); }
+        public void WriteInt(int val) { Write(val); }
+        public int ReadInt() { return Read<int>(); }
+        public void WriteLong(long val) { Write(val); }
+        public long ReadLong() { return Read<long>(); }
+        public void WriteFloat(float val) { Write(val); }
+        public float ReadFloat() { return Read<float>(); }
+        public void WriteDouble(double val) { Write(val); }
+        public double ReadDouble() { return Read<double>(); }
+        public void WriteByte(sbyte val) { Write(val); }
+        public sbyte ReadByte() { return Read<sbyte>(); }
+        public void WriteParcelable(IParcelable p, ParcelableWriteFlags flags) { Write(p); }
+        public Java.Lang.Object ReadParcelable(Java.Lang.ClassLoader loader) { return Read<Java.Lang.Object>(); }
+        public void WriteBundle(Bundle val) { Write(val); }
+        public Bundle ReadBundle() { return Read<Bundle>(); }
+    }
+
+    public class Bundle : Java.Lang.Object, IParcelable
+    {
+        readonly Dictionary<string, object> map = new Dictionary<string, object>();
+
+        public Bundle() { }
+
+        public Bundle(Bundle b)
+        {
+            if (b != null)
+                foreach (var kv in b.map)
+                    map[kv.Key] = kv.Value;
+        }
+
+        public Bundle(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
+
+        public ICollection<string> KeySet() { return map.Keys.ToList(); }
+        public bool ContainsKey(string key) { return key != null && map.ContainsKey(key); }
+        public bool IsEmpty { get { return map.Count == 0; } }
+        public int Size() { return map.Count; }
+        public void Clear() { map.Clear(); }
+        public void Remove(string key) { map.Remove(key); }
+        public void PutAll(Bundle bundle) { foreach (var kv in bundle.map) map[kv.Key] = kv.Value; }
+        public Java.Lang.Object Get(string key) { return GetValue<object>(key, null) as Java.Lang.Object ?? ToJava(GetValue<object>(key, null)); }
+
+        internal object GetRaw(string key) { return GetValue<object>(key, null); }
+        internal void PutRaw(string key, object value) { map[key] = value; }
+
+        static Java.Lang.Object ToJava(object value)
+        {
+            switch (value)
+            {
+                case null: return null;
+                case string s: return s;
+                case int i: return i;
+                case long l: return l;
+                case bool b: return b;
+                case float f: return f;
+                case double d: return d;
+                default: return null;
+            }
+        }
+
+        T GetValue<T>(string key, T defaultValue)
+        {
+            if (key != null && map.TryGetValue(key, out var value) && value is T t)
+                return t;
+            return defaultValue;
+        }
+
+        public void PutString(string key, string value) { map[key] = value; }
+        public string GetString(string key) { return GetValue<string>(key, null); }
+        public string GetString(string key, string defaultValue) { return GetValue(key, defaultValue); }
+        public void PutInt(string key, int value) { map[key] = value; }
+        public int GetInt(string key) { return GetValue(key, 0); }
+        public int GetInt(string key, int defaultValue) { return GetValue(key, defaultValue); }
+        public void PutLong(string key, long value) { map[key] = value; }
+        public long GetLong(string key) { return GetValue(key, 0L); }
+        public long GetLong(string key, long defaultValue) { return GetValue(key, defaultValue); }
+        public void PutBoolean(string key, bool value) { map[key] = value; }
+        public bool GetBoolean(string key) { return GetValue(key, false); }
+        public bool GetBoolean(string key, bool defaultValue) { return GetValue(key, defaultValue); }
+        public void PutFloat(string key, float value) { map[key] = value; }
+        public float GetFloat(string key) { return GetValue(key, 0f); }
+        public void PutDouble(string key, double value) { map[key] = value; }
+        public double GetDouble(string key) { return GetValue(key, 0d); }
+        public void PutByteArray(string key, byte[] value) { map[key] = value; }
+        public byte[] GetByteArray(string key) { return GetValue<byte[]>(key, null); }
+        public void PutStringArray(string key, string[] value) { map[key] = value; }
+        public string[] GetStringArray(string key) { return GetValue<string[]>(key, null); }
+        public void PutIntArray(string key, int[] value) { map[key] = value; }
+        public int[] GetIntArray(string key) { return GetValue<int[]>(key, null); }
+        public void PutStringArrayList(string key, IList<string> value) { map[key] = value; }
+        public IList<string> GetStringArrayList(string key) { return GetValue<IList<string>>(key, null); }
+        public void PutBundle(string key, Bundle value) { map[key] = value; }
+        public Bundle GetBundle(string key) { return GetValue<Bundle>(key, null); }
+        public void PutParcelable(string key, IParcelable value) { map[key] = value; }
+        public Java.Lang.Object GetParcelable(string key) { return GetValue<object>(key, null) as Java.Lang.Object; }
+        public void PutSerializable(string key, Java.IO.ISerializable value) { map[key] = value; }
+        public Java.IO.ISerializable GetSerializable(string key) { return GetValue<Java.IO.ISerializable>(key, null); }
+
+        public int DescribeContents() { return 0; }
+        public void WriteToParcel(Parcel dest, ParcelableWriteFlags flags) { dest.WriteBundle(this); }
+    }
+
+    public sealed class Looper : Java.Lang.Object
+    {
+        static readonly Looper main = new Looper();
+
+        public static Looper MainLooper { get { return main; } }
+
+        public static Looper MyLooper() { return main; }
+
+        public static void Prepare() { }
+
+        public Java.Lang.Thread Thread { get { return null; } }
+    }
+
+    public class Message : Java.Lang.Object
+    {
+        public int What { get; set; }
+        public int Arg1 { get; set; }
+        public int Arg2 { get; set; }
+        public Java.Lang.Object Obj { get; set; }
+        public Bundle Data { get; set; } = new Bundle();
+        public Handler Target { get; set; }
+
+        public static Message Obtain() { return new Message(); }
+        public static Message Obtain(Handler h, int what) { return new Message { Target = h, What = what }; }
+        public void SendToTarget() { Target?.SendMessage(this); }
+    }
+
+    public class Handler : Java.Lang.Object
+    {
+        readonly Action<Message> handler;
+
+        public Handler() { }
+        public Handler(Looper looper) { }
+        public Handler(Action<Message> handler) { this.handler = handler; }
+        public Handler(Looper looper, Action<Message> handler) { this.handler = handler; }
+        public Handler(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
+
+        public Looper Looper { get { return Looper.MainLooper; } }
+
+        public virtual void HandleMessage(Message msg)
+        {
+            handler?.Invoke(msg);
+        }
+
+        public bool Post(Action action) { Android.App.Application.UiQueue.Post(action, 0, this); return true; }
+        public bool Post(Java.Lang.IRunnable r) { Android.App.Application.UiQueue.Post(r.Run, 0, this, r); return true; }
+        public bool PostDelayed(Action action, long delayMillis) { Android.App.Application.UiQueue.Post(action, delayMillis, this); return true; }
+        public bool PostDelayed(Java.Lang.IRunnable r, long delayMillis) { Android.App.Application.UiQueue.Post(r.Run, delayMillis, this, r); return true; }
+        public void RemoveCallbacks(Java.Lang.IRunnable r) { Android.App.Application.UiQueue.Remove(this, r); }
+        public void RemoveCallbacksAndMessages(Java.Lang.Object token) { Android.App.Application.UiQueue.Remove(this, null); }
+        public bool SendMessage(Message msg) { return SendMessageDelayed(msg, 0); }
+
+        public bool SendMessageDelayed(Message msg, long delayMillis)
+        {
+            msg.Target = this;
+            Android.App.Application.UiQueue.Post(() => HandleMessage(msg), delayMillis, this);
+            return true;
+        }
+
+        public bool SendEmptyMessage(int what) { return SendMessage(new Message { What = what }); }
+        public bool SendEmptyMessageDelayed(int what, long delayMillis) { return SendMessageDelayed(new Message { What = what }, delayMillis); }
+        public Message ObtainMessage(int what) { return new Message { Target = this, What = what }; }
+        public Message ObtainMessage(int what, Java.Lang.Object obj) { return new Message { Target = this, What = what, Obj = obj }; }
+    }
+
+    public static class SystemClock
+    {
+        public static long ElapsedRealtime() { return System.Environment.TickCount64; }
+        public static long UptimeMillis() { return System.Environment.TickCount64; }
+        public static void Sleep(long ms) { System.Threading.Thread.Sleep((int)ms); }
+    }
+
+    public class CancellationSignal : Java.Lang.Object
+    {
+        public bool IsCanceled { get; private set; }
+        public void Cancel() { IsCanceled = true; }
+    }
+
+    public class ParcelFileDescriptor : Java.Lang.Object
+    {
+        public void Close() { }
+    }
+
+    public class Vibrator : Java.Lang.Object
+    {
+        public virtual bool HasVibrator { get { return false; } }
+        public virtual void Vibrate(long milliseconds) { }
+        public virtual void Cancel() { }
+    }
+
+    public static class Process
+    {
+        public static int MyPid() { return System.Environment.ProcessId; }
+        public static void KillProcess(int pid) { }
+    }
+}
