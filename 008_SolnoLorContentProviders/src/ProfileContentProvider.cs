@@ -72,7 +72,7 @@ namespace SolnoLor.ContentProviders
             // Dashes are stripped from phone and mobile values before either request is sent, so a
             // new and an updated phone are both submitted as bare digits and symbols. The caller's
             // object is changed in place, and a null Value on a phone contact would throw here.
-            if (data.ContactType == PersonalContactType.Phone || data.ContactType == PersonalContactType.Mobile) {
+            if (data.ContactType == Entities.Profile.PersonalContactType.HomePhone || data.ContactType == Entities.Profile.PersonalContactType.Mobile) {
                 data.Value = data.Value.Replace("-", "");
             }
             
@@ -392,6 +392,34 @@ namespace SolnoLor.ContentProviders
             // The OGRN is passed without an explicit parameter type, so where it is placed in the
             // request is left to the library default.
             return await new CheckOgrnExistRequest(personOid).Execute(new Parameter() { Name = "ogrn", Value = ogrn});
+        }
+
+        public async Task<BaseServiceResponse<PostConfirmEmailResult>> ConfirmEmail(string userOid, string verifyId)
+        {
+            var request = new PostConfirmEmailRequest();
+            return await request.Execute(
+                new Parameter { Name = "prn_oid", Value = userOid, Type = ParameterType.UrlSegment },
+                new Parameter { Name = "verify_id", Value = verifyId, Type = ParameterType.UrlSegment });
+        }
+
+        public async Task<BaseServiceResponse<ProfileConfig>> GetConfig()
+        {
+            return await new ProfileConfigRequest().Execute();
+        }
+
+        public async Task<BaseServiceResponse<UserData>> GetUserData()
+        {
+            return await new GetUserDataRequest().Execute();
+        }
+
+        public async Task<BaseServiceResponse<UserRegion>> GetUserRegion()
+        {
+            return await new GetUserRegionRequest().Execute();
+        }
+
+        public async Task<BaseServiceResponse<List<UserUiks>>> GetUserUiks()
+        {
+            return await new GetUserUiksRequest().Execute();
         }
     }
 }

@@ -610,5 +610,14 @@ namespace SolnoLor.Utilities {
                 return ResourceManager.GetString("ServiceNotAvailable_Kids", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на Срок прохождения опроса истек.
+        /// </summary>
+        public static string SurveyViewModel_QuizExpired {
+            get {
+                return ResourceManager.GetString("SurveyViewModel_QuizExpired", resourceCulture);
+            }
+        }
     }
 }

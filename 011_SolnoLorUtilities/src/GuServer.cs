@@ -1,7 +1,7 @@
 namespace SolnoLor.Utilities
 {
     /// <summary>
-    /// Members take the implicit values 0 to 7 in declaration order. Prod is 0, so
+    /// Members take the implicit values 0 to 9 in declaration order (Custom is 7). Prod is 0, so
     /// default(GuServer) is Prod.
     /// </summary>
     public enum GuServer
@@ -13,6 +13,8 @@ namespace SolnoLor.Utilities
         Express,
         Demo1,
         Rc,
-        Custom
+        Custom,
+        Test,
+        Specified
     }
 }

@@ -249,6 +249,7 @@ namespace SolnoLor.Utilities
             public static string GetTargetingBanners => $"{BaseApi}quadrupel/v1/mobile/banners";
             public static string GetDisclaimers => $"{BaseApi}cms/v1/disclaimers/mobile";
             public static string SubscribeDisclaimer => $"{BaseApi}notification/v1/subscribe/mobile/disclaimer/";
+            public static string GetElectionBanners => $"{BaseApi}cms/v1/elections/mobile";
         }
 
         public static class Catalog
@@ -313,6 +314,11 @@ namespace SolnoLor.Utilities
             /// </summary>
             public static string ServiceLocationDependendency => $"{RequestUrls.BaseApiNsiV1}";
             public static string ServiceLocationDependendencyResource => $"epgu/region/{{region_id}}/service/{{service_id}}";
+
+            /// <summary>
+            /// Relative to BaseGuUrl, like OnlineServiceNewResource.
+            /// </summary>
+            public static string CheckServiceNewResource => $@"/api/catalog/v3/services/{{passport_id}}/online";
         }
 
         public static class CustomServices
@@ -357,6 +363,7 @@ namespace SolnoLor.Utilities
             public static string Authmd => $"{BaseValnozo}valnozo-rs/api/public/v1/trm/authmd";
 
             public static string CheckConfirmMobileResource => $"{ValnozoRsApiPublicV1}ctt/check-cfm-mobile";
+            public static string DictCountries => $"{ValnozoRsApiPublicV1}dict/countries";
         }
 
         public static class Geps
@@ -382,6 +389,14 @@ namespace SolnoLor.Utilities
             public static string SetAddresses => $"{BaseGepsNewMethods}addresses";
 
             public static string GetGepsFileResource => @"/api/lk/geps/file/download/{attachment_id}";
+            public static string GetGepsFileSignatureResource => @"/api/lk/geps/file/signature/{attachment_id}";
+
+            /// <summary>
+            /// The file resources start with "/", so they are resolved against the portal host.
+            /// </summary>
+            public static string GetGepsFile => BaseGuUrl;
+            public static string GetAgreemenInfo => $"{BaseGepsNewMethods}agreement/info";
+            public static string GetGepsRegionalStatus => $"{BaseGepsNewMethods}region/status";
 
             public static string GetGepsNotification => $"{BaseApiSfV1}delayed/wsapi";
         }
@@ -408,6 +423,12 @@ namespace SolnoLor.Utilities
             public static string GibddFinesRead => $"{BaseRead}gibdd";
             public static string TaxDebtRead => $"{BaseRead}zendatra";
             public static string JudicialDebtRead => $"{BaseRead}fssp";
+
+            public static string PayInformer => $"{BaseApiLkV1}informers/pay";
+            public static string GibddDetails => $"{BaseApiLkV1}informers/gibdd/details/";
+            public static string GibddDetailsResource => @"{uin}/{md5}";
+            public static string GibddDetail => $"{BaseApiLkV1}informers/gibdd/detail/";
+            public static string GibddPhoto => $"{BaseApiLkV1}informers/gibdd/photo";
         }
 
         public static class Kladr
@@ -433,6 +454,15 @@ namespace SolnoLor.Utilities
             public static string List => $"{BaseValnozo}rs/rcs";
             public static string Details => $"{BaseValnozo}rs/rcs";
             public static string GetOkatoByGeoposition => $"{BaseGatewayWsapi}geoQueryService/getOkatoByPosition/";
+
+            /// <summary>
+            /// Layers is appended to BaseMap; FilterByLayerResource is relative to BaseGuUrl.
+            /// </summary>
+            public static string BaseMap => $"{BaseApi}map/v1/";
+            public static string Layers => "layers";
+            public static string FilterByLayerResource => @"api/map/v1/layers/{layer_id}/filters";
+            public static string Points => $"{BaseMap}points";
+            public static string PointsByLayer => $"{BaseMap}layers/points";
         }
 
         public static class Notification
@@ -453,6 +483,11 @@ namespace SolnoLor.Utilities
             /// This holds the same value as NotificationDaytimePeriod.
             /// </summary>
             public static string SetNotificationDaytimePeriod => $"{BaseApi}lk/v1/settings/notifications/notificationperiod";
+
+            /// <summary>
+            /// "subscribe" or "unsubscribe" is appended.
+            /// </summary>
+            public static string SetAllNotifications => $"{BaseApiLkV1}settings/notifications/all/";
         }
 
         public static class Orders
@@ -501,6 +536,11 @@ namespace SolnoLor.Utilities
             public static string SignDocuments => $"{BaseApiLkV1}orders/";
             public static string SignDocumentsResource => "{orderId}/edsResult";
             public static string SignCheckDocumentsResource => "{orderId}/edsCheck";
+
+            public static string Create => $"{ApiLkV1Orders}create";
+            public static string CancelOrderSMSResource => "{orderId}/cancel/sms";
+            public static string GetOrderCancelCheckResource => "{orderId}/cancel/sms/{code}";
+            public static string SendInteractionResource => "interaction";
         }
 
         public static class Payment
@@ -582,6 +622,8 @@ namespace SolnoLor.Utilities
             /// https://example.pririvan.ru/gateway/wsapi/pguPaymentInstrumentService/deleteInstrument
             /// </summary>
             public static string DeleteInstrumentService => $"{RequestUrls.BaseGatewayWsapi}pguPaymentInstrumentService/deleteInstrument";
+            public static string PaymentInstrumentApi => $"{RequestUrls.BaseApiLkV1PaygateBeta}";
+            public static string DeleteInstrumentResource => "instruments";
             #endregion
 
             #region Avatar
@@ -592,6 +634,13 @@ namespace SolnoLor.Utilities
             public static string Avatar => $"{RequestUrls.BaseValnozo}valnozo-rs/api/public/v1/pso/{{0}}/avt/circle";
             public static string AvatarSource => $"{RequestUrls.BaseValnozo}valnozo-rs/api/public/v1/pso/{{0}}/avt/square";
             public static string AvatarSet => $"{RequestUrls.BaseValnozo}valnozo-rs/api/public/v1/pso/{{0}}/avt";
+
+            /// <summary>
+            /// The same avatar paths, relative to ValnozoRsApiPublicV1 with a {user_oid} segment.
+            /// </summary>
+            public static string AvatarCircle => "pso/{user_oid}/avt/circle";
+            public static string AvatarSquare => "pso/{user_oid}/avt/square";
+            public static string AvatarResource => "pso/{user_oid}/avt";
             #endregion
 
             public static string ApiLkV1Users => $"{BaseApiLkV1}users/";
@@ -612,6 +661,14 @@ namespace SolnoLor.Utilities
             public static string CheckIpInOgrip => $"{BaseValnozo}valnozo-rs/api/public/v1/prns/{{0}}";
 
             public static string CheckOgrnExist => $"{BaseValnozo}valnozo-rs/api/public/v1/prns/{{0}}/org/exists";
+
+            /// <summary>
+            /// ConfigResource is relative to BaseValnozo, ConfirmEmailResource to PersonalData.
+            /// </summary>
+            public static string ConfigResource => "valnozo-rs/api/public/v1/cfg/profile";
+            public static string ConfirmEmailResource => "{prn_oid}/ctts/verify/{verify_id}";
+            public static string GetUserData => $"{ApiLkV1Users}data";
+            public static string GetUserUiks => $"{ApiLkV1Users}uiks";
         }
 
         public static class Employee
@@ -720,6 +777,14 @@ namespace SolnoLor.Utilities
             public static string MarkAsVisibleResource => "api/lk/v1/feeds/markAsVisibleMultiplierPaymentFeeds";
 
             public static string FeedItemDetailsByExtResource => @"{feed_type}/{feed_ext_id}";
+
+            public static string FeedsService => $"{BaseFeeds}service/";
+            public static string FeedServiceResource => @"{pass_code}/{epgu_code}";
+
+            /// <summary>
+            /// Relative to BaseGuUrl; the payment id goes in the query.
+            /// </summary>
+            public static string MarkAsVisibleMultiResource => "api/lk/v1/feeds/markAsVisibleMultipayment";
         }
 
         public static class Quiz
@@ -744,6 +809,7 @@ namespace SolnoLor.Utilities
             public static string KidsFormat => @"/rs/prns/{user_id}/kids/{child_id}";
             public static string DocumentsResource => @"/rs/prns/{user_id}/kids/{child_id}/docs";
             public static string ChildUpdate => @"/rs/prns/{user_id}/kids/{child_id}";
+            public static string ChildResource => ChildUpdate;
         }
 
         public static class Kno
@@ -824,6 +890,41 @@ namespace SolnoLor.Utilities
             public static string CertificationCentersWeb => @"http://minsvyaz.ru/ru/activity/govservices/certification_authority/";
             public static string CreateIPExternal => $"{BaseValnozo}m/profile/user/";
             public static string RegisterIP => $"{BaseValnozo}valnozo-rs/api/public/v1/prns/{{0}}/ie";
+        }
+
+        /// <summary>
+        /// Consents of the person; relative to BaseValnozo, with {prn_oid} and the consent {id}.
+        /// </summary>
+        public static class Consents
+        {
+            public static string GetWaitingConsentsResource => "rs/prns/{prn_oid}/scts/waiting";
+            public static string GetActiveAndArchivedConsentsResource => "rs/prns/{prn_oid}/scts";
+            public static string AcceptConsentsResource => "rs/prns/{prn_oid}/scts/{id}/accept";
+            public static string DenyConsentsResource => "rs/prns/{prn_oid}/scts/{id}/deny";
+            public static string RevokeConsentsResource => "rs/prns/{prn_oid}/scts/{id}";
+            public static string DigitalProfilePermissionsResource => "rs/prns/{prn_oid}/dp/perms";
+            public static string ApproveDigitalProfilePermissionsResource => "rs/prns/{prn_oid}/dp/perms/approve";
+        }
+
+        /// <summary>
+        /// Linked social networks; relative to BaseValnozo, with {user_id} and {social_id}.
+        /// </summary>
+        public static class Social
+        {
+            public static string GetStatusListResource => "rs/prns/{user_id}/socs";
+            public static string DetailsResource => "rs/prns/{user_id}/socs/{social_id}";
+            public static string DeleteCodeResource => "rs/prns/{user_id}/socs/{social_id}/code";
+        }
+
+        public static class Search
+        {
+            static string BaseSearch => $"{BaseApi}search/v1/";
+            public static string SearchQuery => $"{BaseSearch}query";
+            public static string Suggest => $"{BaseSearch}suggest";
+            public static string DetailedSearch => $"{BaseSearch}detailed";
+            public static string GetResultTabs => $"{BaseSearch}tabs";
+            public static string SearchFeedback => $"{BaseSearch}feedback";
+            public static string FeedbackPing => $"{BaseSearch}feedback/ping";
         }
 
         public static class Google

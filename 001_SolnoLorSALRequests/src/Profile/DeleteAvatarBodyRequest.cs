@@ -1,6 +1,7 @@
 using SolnoLor.SAL.Requests.Base;
 using SolnoLor.SAL.Serializer;
 using SolnoLor.Utilities;
+using RestSharp.Portable;
 
 namespace SolnoLor.SAL.Requests.Profile
 {
@@ -9,6 +10,11 @@ namespace SolnoLor.SAL.Requests.Profile
     /// </summary>
     public class DeleteAvatarBodyRequest : DeleteValnozoRequestBase
     {
+        public DeleteAvatarBodyRequest(string userOid)
+        {
+            Request.AddParameter("user_oid", userOid, ParameterType.UrlSegment);
+        }
+
         public override string Resource => RequestUrls.Profile.AvatarResource;
         public override string Url => RequestUrls.ValnozoRsApiPublicV1;
     }

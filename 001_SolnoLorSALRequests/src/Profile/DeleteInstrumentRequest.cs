@@ -1,4 +1,5 @@
 using SolnoLor.Entities.Cache;
+using SolnoLor.Entities.Payment;
 using SolnoLor.SAL.Requests.Base;
 using SolnoLor.Utilities;
 using RestSharp.Portable;
@@ -9,7 +10,7 @@ namespace SolnoLor.SAL.Requests.Profile
     /// <summary>
     /// Deletes a payment instrument from the payment-instrument API rather than the VALNOZO host.
     /// </summary>
-    public class DeleteInstrumentRequest : RequestBase
+    public class DeleteInstrumentRequest : RequestBase<CardsResponse>
     {
         public override HttpMethod Method => HttpMethod.Delete;
         public override string Url => RequestUrls.Profile.PaymentInstrumentApi;

@@ -12,6 +12,12 @@ namespace SolnoLor.SAL.Requests.Profile
     public class DocumentsRequest : GetValnozoRequestBase<Documents>
     {
         private readonly string _url;
+
+        public DocumentsRequest(string userOid)
+        {
+            Request.AddParameter("user_id", userOid, ParameterType.UrlSegment);
+        }
+
         public override string Url => RequestUrls.BaseValnozo;
         public override string Resource => RequestUrls.Profile.DocumentsResource;
     }

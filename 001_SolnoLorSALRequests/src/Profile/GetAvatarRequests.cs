@@ -12,6 +12,11 @@ namespace SolnoLor.SAL.Requests.Profile
     /// </summary>
     public class GetAvatarRequests: GetValnozoRequestBase<AvatarResponse>
     {
+        public GetAvatarRequests(string userOid)
+        {
+            Request.AddParameter("user_oid", userOid, ParameterType.UrlSegment);
+        }
+
         public override string Resource => RequestUrls.Profile.AvatarCircle;
         public override string Url => RequestUrls.ValnozoRsApiPublicV1;
     }

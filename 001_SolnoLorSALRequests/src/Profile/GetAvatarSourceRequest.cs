@@ -2,6 +2,7 @@ using SolnoLor.Entities.Profile;
 using SolnoLor.SAL.Requests.Base;
 using SolnoLor.SAL.Serializer;
 using SolnoLor.Utilities;
+using RestSharp.Portable;
 
 namespace SolnoLor.SAL.Requests.Profile
 {
@@ -13,8 +14,9 @@ namespace SolnoLor.SAL.Requests.Profile
         public override string Resource => RequestUrls.Profile.AvatarSquare;
         public override string Url => RequestUrls.ValnozoRsApiPublicV1;
 
-        public GetAvatarSourceRequest()
+        public GetAvatarSourceRequest(string userOid)
         {
+            Request.AddParameter("user_oid", userOid, ParameterType.UrlSegment);
             // Registering the handler for every content type lets a non-JSON image body reach
             // BytesDeserializer.
             Client.AddHandler("*", new BytesDeserializer());

@@ -10,7 +10,7 @@ namespace SolnoLor.SAL.Requests.Profile
     /// </summary>
     public class GetVehiclesRequest : GetValnozoRequestBase<Vehicles>
     {
-        private readonly string _url;
+        protected string _url;
 
         public GetVehiclesRequest(string userOid)
         {

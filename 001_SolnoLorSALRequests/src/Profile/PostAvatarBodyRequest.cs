@@ -10,6 +10,11 @@ namespace SolnoLor.SAL.Requests.Profile
     /// </summary>
     public class PostAvatarBodyRequest : PostValnozoRequestBase<AvatarResponse>
     {
+        public PostAvatarBodyRequest(string userOid)
+        {
+            Request.AddParameter("user_oid", userOid, ParameterType.UrlSegment);
+        }
+
         public override string Resource => RequestUrls.Profile.AvatarResource;
         public override string Url => RequestUrls.ValnozoRsApiPublicV1;
     }

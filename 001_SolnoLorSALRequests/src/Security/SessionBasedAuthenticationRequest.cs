@@ -13,10 +13,11 @@ namespace SolnoLor.SAL.Requests.Security
         /// overwritten and the clear flag reset. AccessToken and UserId are set only when
         /// accessToken is not blank, otherwise they keep their earlier values.
         /// </summary>
-        public void Execute(string sessionId, string accessToken, string userId)
+        public void Execute(string sessionId, string accessToken, string userId, string orgId = null)
         {
             var session = Session.Instance;
             session.SessionId = sessionId;
+            session.OrgId = orgId;
             session.NeedClearSession = false;
 
             if (!string.IsNullOrWhiteSpace(accessToken))

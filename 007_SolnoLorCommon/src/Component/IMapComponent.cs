@@ -1,4 +1,3 @@
-using SolnoLor.Common.ContentManager;
 using SolnoLor.Common.ViewModels.Geps;
 using SolnoLor.Entities;
 using SolnoLor.Entities.AuthData;

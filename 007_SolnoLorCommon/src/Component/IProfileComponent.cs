@@ -1,4 +1,3 @@
-using SolnoLor.Common.ContentManager;
 using SolnoLor.Common.ViewModels.Entities;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
 using SolnoLor.Entities;

@@ -8,6 +8,11 @@ namespace SolnoLor.Common.Helpers
         Notification,
         Location,
         Storage,
-        Camera
+        Camera,
+        GeoForFastWork,
+        Biometrics,
+        Contacts,
+        Microphone,
+        AccessWriteStorage
     }
 }

@@ -17,8 +17,6 @@ using SolnoLor.Common.ViewModels.Feed;
 using SolnoLor.Common.ViewModels.Geps;
 using SolnoLor.Common.ViewModels.Orders;
 using SolnoLor.Common.ViewModels.Payments;
-using SolnoLor.Common.ViewModels.Popups;
-using SolnoLor.Common.ViewModels.Results;
 using SolnoLor.Common.ViewModels.Support;
 using SolnoLor.ContentProviders.Face;
 using SolnoLor.Entities.Base;
@@ -90,7 +88,7 @@ namespace SolnoLor.Common.Navigation
 						// Tells subscribers to refresh this item, since opening it may change its
 						// read state.
 						_messenger.Publish(new UpdateFeedItemMessage(this, item.Entity.Id.ToString()));
-						if (item.Status > FeedItemStatus.NotApplicable && detailsResponse != null && detailsResponse.Data != null
+						if (item.Status > FeedStatus.NotApplicable && detailsResponse != null && detailsResponse.Data != null
 							&& detailsResponse.Data.Status != item.Status)
 						{
 							Settings.NeedFeedUpdate = true;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using MvvmCross.Core.ViewModels;
 using SolnoLor.Common.ViewModels;
-using SolnoLor.Common.ViewModels.ServiceDetails;
 using SolnoLor.Common.ViewModels.Services;
 using SolnoLor.Entities.OnlineCatalog;
 

@@ -12,15 +12,12 @@ using SolnoLor.Common.CustomPlugins;
 using SolnoLor.Common.Extensions;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.Hints;
-using SolnoLor.Common.Models.Feeds;
 using SolnoLor.Common.Navigation;
-using SolnoLor.Common.Utils;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Common.ViewModels.Catalog;
 using SolnoLor.Common.ViewModels.Common;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
-using SolnoLor.Common.ViewModels.Passport;
 using SolnoLor.Common.ViewModels.Profile;
 using SolnoLor.Common.ViewModels.Support;
 using SolnoLor.ContentProviders.Face;
@@ -33,26 +30,18 @@ using SolnoLor.Utilities.Files;
 using SolnoLor.Utilities.Interfaces;
 using SolnoLor.Utilities.TargetPlatform;
 using Settings = SolnoLor.Common.Helpers.Settings;
-using SolnoLor.Common.Services.Http;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Base;
 using SolnoLor.Entities.Catalog;
 using SolnoLor.Entities.Profile;
 using SolnoLor.Common.ViewModels.Services;
-using SolnoLor.Common.ViewModels.Services.Categories;
-using SolnoLor.Common.ViewModels.Common.Filters;
 using SolnoLor.Entities.Faq;
-using SolnoLor.Common.ViewModels.Faq;
 using SolnoLor.Entities.Feed;
-using SolnoLor.Common.ViewModels.Passport.Common;
 using SolnoLor.Entities.Attachments;
 using MvvmCross.Core.Navigation;
-using SolnoLor.Common.CacheObjects;
 using SolnoLor.Common.ViewModels.Payments;
 using SolnoLor.Entities.Account;
 using MvvmCross.Plugins.PhoneCall;
-using SolnoLor.Common.CallbackObjects;
-using SolnoLor.Common.Validation;
 
 namespace SolnoLor.Common.Services
 {
@@ -363,7 +352,7 @@ namespace SolnoLor.Common.Services
                 // This reads RegionEntry.Code without a null check on RegionEntry.
                 if (!Settings.RegionEntry.Code.HasValue())
                 {
-                    var r = await Mvx.Resolve<ProfileContentProvider>().DetectRegion();
+                    var r = await Mvx.Resolve<SolnoLor.ContentProviders.IProfileContentProvider>().DetectRegion();
 
                     if (!r.HasError && r.Data != null)
                         Settings.RegionEntry = r.Data;
@@ -371,7 +360,7 @@ namespace SolnoLor.Common.Services
 
                 catalog = await catalogServicesContainer.LoadCatalog();
             }
-			Passport passport = catalogServicesContainer.GetPassportsByEpguId(prms["epguId"], catalog);
+			var passport = catalogServicesContainer.GetPassportsByEpguId(prms["epguId"], catalog);
 			if (passport != null)
             {
                 Navigator.Instance.NavigatePassport(passport, prms);

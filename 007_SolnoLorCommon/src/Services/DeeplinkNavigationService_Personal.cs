@@ -10,7 +10,6 @@ using SolnoLor.Common.ViewModels.Services;
 using SolnoLor.Common.ViewModels.Support;
 using SolnoLor.Common.ViewModels.Verification;
 using SolnoLor.Utilities;
-using SolnoLor.Common.ViewModels.Feedback;
 
 namespace SolnoLor.Common.Services
 {

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using MvvmCross.Platform;
 using SolnoLor.Common.CustomPlugins;
 using SolnoLor.Common.Extensions;
-using SolnoLor.Common.Models.Attachments;
 using SolnoLor.Common.ViewModels.Catalog;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
 using SolnoLor.ContentProviders.Face;

@@ -18,6 +18,7 @@ using MvvmCross.Platform;
 using MvvmCross.Platform.Platform;
 using SolnoLor.ContentProviders.Payment.Parameters;
 using Acr.UserDialogs;
+using PersonalDataContactsResult = SolnoLor.Entities.Profile.PersonalDataContactsResult;
 
 namespace SolnoLor.Common.ViewModels
 {

@@ -443,7 +443,7 @@ namespace SolnoLor.Common.ViewModels
             {
                 ShowViewModel<SupportQuestionDetailsViewModel>(new
                 {
-                    faqLink = HardFaqLinks.Discount30Payment
+                    code = HardFaqLinks.Discount30Payment
                 });
             }
         }

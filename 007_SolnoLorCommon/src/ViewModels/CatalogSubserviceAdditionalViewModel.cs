@@ -81,7 +81,7 @@ namespace SolnoLor.Common.ViewModels
             ReportMetricaEvent(MetrikaEvents.FgisDoPanel, 
                                 MetrikaEvents.Params.ServiceAdditionalInfo, 
                                 MetrikaEvents.Params.HelpButton);
-			ShowViewModel<SupportQuestionDetailsViewModel>(new { faqLink = HardFaqLinks.FgisDo });
+			ShowViewModel<SupportQuestionDetailsViewModel>(new { code = HardFaqLinks.FgisDo });
         }
 
         private MvxCommand _showFgisdoCommand;

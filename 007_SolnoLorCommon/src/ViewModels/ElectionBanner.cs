@@ -7,6 +7,12 @@ namespace SolnoLor.Common.ViewModels
     {
         Standard,
         Deg,
-        DegOnline
+        DegOnline,
+        AllRussianVoting,
+        AllRussianVotingKdoVRFPSch,
+        AllRussianVotingWhoVoting,
+        Voted,
+        Aggregate,
+        NotVote
     }
 }

@@ -61,7 +61,7 @@ namespace SolnoLor.Common.ViewModels
                 Mvx.Resolve<IUserDialogs>().Alert(config);
                 _isRevokeDialogShown = true;
 
-                Common.Helpers.Settings.ClearAuthorizationData();
+                Helpers.Settings.ClearAuthorizationData();
                 OnRevoke?.Invoke();
 
             }
@@ -365,7 +365,7 @@ namespace SolnoLor.Common.ViewModels
                 ShowViewModel<SupportQuestionDetailsViewModel>(
                     new
                     {
-                        categoryId = faq.Id,
+                        questionId = faq.Id,
                         date = DateTime.Now.Millisecond,
                         code = faq.Code,
                     });
@@ -410,7 +410,7 @@ namespace SolnoLor.Common.ViewModels
         {
             RequestUrls.CurrentServer = server;
             // The chosen server is saved to settings as well as to RequestUrls.
-            Common.Helpers.Settings.ServerType = RequestUrls.CurrentServer;
+            Helpers.Settings.ServerType = RequestUrls.CurrentServer;
             await BannersContainer.GetUnauthorizedBanners();
             // Help topics are loaded only after the banners have finished, so DataLoaded runs once
             // both are done.

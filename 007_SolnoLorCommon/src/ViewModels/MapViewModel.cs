@@ -9,7 +9,6 @@ using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
 using MvvmCross.Platform.Platform;
 using MvvmCross.Plugins.Location;
-using SolnoLor.Common.Entities.Cache;
 using SolnoLor.Common.Extensions;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.Services;
@@ -20,6 +19,7 @@ using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Map;
 using SolnoLor.Entities.Profile;
 using SolnoLor.Utilities.TargetPlatform;
+using SolnoLor.Entities;
 
 // ReSharper disable once CheckNamespace
 namespace SolnoLor.Common.ViewModels
@@ -558,7 +558,7 @@ namespace SolnoLor.Common.ViewModels
 				// element for each Oid, the freshly loaded copy (with its new DynamicId and
 				// distance) replaces the old one.
 				newSCs.AddRange(_serviceCenters);
-				newSCs = newSCs.DistinctBy(center => center.Oid).ToList();
+				newSCs = LinqExt.DistinctBy(newSCs, center => center.Oid).ToList();
 
 				// Once the merged list holds more than 150 centres, it is reordered by DynamicId
 				// and the 20 oldest are dropped, so the oldest loaded centres go first. Example:

@@ -386,15 +386,10 @@ namespace SolnoLor.Common.ViewModels
                 // be sent.
                 if (list.Any())
                 {
-                    var bunch = new NotificationSaveBunch
-                    {
-                        Settings = list.Select(x => new NotificationChangedLine(x)).ToList()
-                    };
-
-                    var result = await _pushContentProvider.SetNotificationSettings(bunch);
+                    var result = await _pushContentProvider.SetNotificationSettings(list);
 
                     // A null result is treated the same as an error response.
-                    if (result == null || result.IsError)
+                    if (result == null || result.HasError)
                     {
                         HideIndicator();
                         return false;
@@ -407,7 +402,7 @@ namespace SolnoLor.Common.ViewModels
                     // the screen then shows 22:00 after SetTimePeriod below.
                     var result = await _pushContentProvider.SetNotificationPeriod(PushFrom.Hours, PushTo.Hours, SelectedTimezone.Key);
 
-                    if (result == null || result.IsError)
+                    if (result == null || result.HasError)
                     {
                         HideIndicator();
                         return false;

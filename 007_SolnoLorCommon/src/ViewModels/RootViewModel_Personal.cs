@@ -16,6 +16,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using SolnoLor.Data;
+using SolnoLor.Entities;
 
 namespace SolnoLor.Common.ViewModels
 {

@@ -16,6 +16,7 @@ using SolnoLor.Entities.Catalog;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.OnlineCatalog;
 using SolnoLor.Utilities;
+using Passport = SolnoLor.Entities.OnlineCatalog.Passport;
 
 namespace SolnoLor.Common.ViewModels
 {

@@ -9,7 +9,6 @@ using MvvmCross.Platform;
 using MvvmCross.Plugins.WebBrowser;
 using SolnoLor.Common.Component;
 using SolnoLor.Common.CustomPlugins;
-using SolnoLor.Common.Data.Container;
 using SolnoLor.Common.Extensions;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.Messages;
@@ -533,7 +532,7 @@ namespace SolnoLor.Common.ViewModels
 				await BannersContainer.GetBanners().ConfigureAwait(true);
 			}
 
-			_informerContainer.RefreshStates(refresh: true, debt: DebtType.All);
+			_informerContainer.RefreshStates(withMetricaLog: true, debtType: DebtType.All);
 
 			await GetFaqs().ConfigureAwait(true);
 
@@ -776,7 +775,7 @@ namespace SolnoLor.Common.ViewModels
 				{
 					Documents = _commonObjectsService.GetObject<Documents>(),
 				};
-				_informerContainer.RefreshStates(refresh: true, debt: DebtType.All);
+				_informerContainer.RefreshStates(withMetricaLog: true, debtType: DebtType.All);
 				RaisePropertyChanged(() => IsBusy);
 			}
 		}
@@ -832,7 +831,7 @@ namespace SolnoLor.Common.ViewModels
 
 				// The current millisecond is passed as Timestamp, so two successive openings of
 				// the same question carry different parameters.
-				ShowViewModel<SupportQuestionDetailsViewModel>(new { Id = faq.Id, Timestamp = DateTime.Now.Millisecond, Code = faq.Code });
+				ShowViewModel<SupportQuestionDetailsViewModel>(new { questionId = faq.Id, Timestamp = DateTime.Now.Millisecond, code = faq.Code });
 			}
 		}
 

@@ -577,7 +577,7 @@ namespace SolnoLor.Common.ViewModels
             var response =
                 await
                     _quizContentProvider.SubmitQuiz(_orderId, _quizDetails.QuizCode, _quizDetails.TargetId,
-                        Mvx.Resolve<ITargetPlatform>().IsIosPlatform() ? "MOBILE-IOS" : "MOBILE-ANDROID", answers);
+                        answers);
 
             HideIndicator();
 

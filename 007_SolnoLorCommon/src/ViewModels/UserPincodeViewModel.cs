@@ -32,7 +32,6 @@ using System.Threading.Tasks;
 using SolnoLor.Specification.Core;
 using SolnoLor.Specification.Core.Extensions;
 using System.Linq;
-using SolnoLor.Common.PackageHelpers;
 
 namespace SolnoLor.Common.ViewModels
 {

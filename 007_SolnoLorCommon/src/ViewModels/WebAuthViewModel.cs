@@ -245,7 +245,7 @@ namespace SolnoLor.Common.ViewModels
                 OnError(StringResources.SessionExpired, () =>
                 {
                     Close(this);
-                }, error: "");
+                }, title: "");
             }
 
 	        // _isShowPopup lets the timeout popup appear only once per activation. Activated
@@ -260,7 +260,7 @@ namespace SolnoLor.Common.ViewModels
 	            OnError(StringResources.WebAuthTimeoutError, () =>
 	            {
 	                IsWebViewVisible = true;
-	            }, cancelText: StringResources.OK);
+	            }, okText: StringResources.OK);
 				_isShowPopup = true;
 	        }
 

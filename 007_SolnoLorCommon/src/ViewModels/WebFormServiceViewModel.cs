@@ -9,7 +9,6 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using SolnoLor.Common.CustomPlugins;
-using SolnoLor.Common.Enums;
 using SolnoLor.Common.Extensions;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.Hints;
@@ -43,7 +42,6 @@ using Newtonsoft.Json;
 using SolnoLor.ContentProviders.Face;
 using SolnoLor.Data.Repository;
 using Acr.UserDialogs;
-using SolnoLor.Common.Factories;
 using SolnoLor.Common.ViewModels.Feed;
 using SolnoLor.Common.ViewModels.Map;
 using SolnoLor.Common.ViewModels.Orders;
@@ -641,7 +639,7 @@ namespace SolnoLor.Common.ViewModels
                             if (notification.EventParameters.ContainsKey("faq_key") &&
                                 notification.EventParameters["faq_key"] == "140")
                             {
-                                ShowViewModel<SupportQuestionDetailsViewModel>(new { Id = HardFaqLinks.Discount30Payment });
+                                ShowViewModel<SupportQuestionDetailsViewModel>(new { code = HardFaqLinks.Discount30Payment });
                             }
 
                             break;

@@ -6,20 +6,20 @@ namespace SolnoLor.ContentProviders.Helpers
     public static class MapHelper
     {
         /// <summary>
-        /// None yields null rather than a code; a value outside the four listed cases throws
+        /// All yields null rather than a code; a value outside the four listed cases throws
         /// ArgumentOutOfRangeException.
         /// </summary>
         public static String CenterTypeToString(ServiceCenterType centerType)
         {
             switch (centerType)
             {
-                case ServiceCenterType.None:
+                case ServiceCenterType.All:
                     return null;
-                case ServiceCenterType.Registratura:
+                case ServiceCenterType.Registration:
                     return "reg";
-                case ServiceCenterType.ServiceCenter:
+                case ServiceCenterType.Confirmation:
                     return "cfm";
-                case ServiceCenterType.Department:
+                case ServiceCenterType.AccessRecovery:
                     return "rcr";
             }
             throw new ArgumentOutOfRangeException("centerType");

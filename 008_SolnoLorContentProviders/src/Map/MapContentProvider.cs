@@ -108,7 +108,7 @@ namespace SolnoLor.ContentProviders.Map
 			parameters.Add (pointsCountParameter);
 
 			// None sends no type filter at all, so centres of every type are returned.
-			if (centerType != ServiceCenterType.None)
+			if (centerType != ServiceCenterType.All)
 			{
 				parameters.Add (centerTypeParameter);
 			}
@@ -173,7 +173,7 @@ namespace SolnoLor.ContentProviders.Map
 			parameters.Add (longitudeParameter);
 			parameters.Add (latitudeParameter);
 
-			if (centerType != ServiceCenterType.None)
+			if (centerType != ServiceCenterType.All)
 			{
 				parameters.Add (centerTypeParameter);
 			}

@@ -10,7 +10,6 @@ using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Quiz;
 using SolnoLor.SAL.Requests.Pushes;
 using SolnoLor.SAL.Requests.Quiz;
-using SolnoLor.Utilities.App;
 
 namespace SolnoLor.ContentProviders.Quiz
 {

@@ -122,9 +122,9 @@ namespace SolnoLor.ContentProviders.Search
                 parameters.Add(new Parameter { Name = "serviceType", Value = admLevel, Type = ParameterType.QueryString });
             }
 
-            // EpguType.Empty means no type filter, so epguType is added only for other values,
+            // EpguType.All means no type filter, so epguType is added only for other values,
             // using their GetTypeName() text.
-            if (type != EpguType.Empty)
+            if (type != EpguType.All)
             {
                 parameters.Add(new Parameter { Name = "epguType", Value = type.GetTypeName(), Type = ParameterType.QueryString });
             }

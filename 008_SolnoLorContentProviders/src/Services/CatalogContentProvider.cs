@@ -7,7 +7,6 @@ using SolnoLor.ContentProviders.Face;
 using SolnoLor.Entities.Base;
 using SolnoLor.Entities.OfflineServices;
 using SolnoLor.Entities.Common;
-using SolnoLor.Entities.Enums;
 using SolnoLor.SAL.Requests.Catalog;
 using SolnoLor.Entities.Catalog;
 using System;
@@ -414,6 +413,18 @@ namespace SolnoLor.ContentProviders.Services
                 });
                 return result;
 
+        }
+
+        public async Task<BaseServiceResponse<CheckServiceDetails>> CheckOnlineServiceNew(string passportServiceId)
+        {
+            var request = new CheckServiceOnlinePostRequest();
+            return await request.Execute(new Parameter { Name = "passport_id", Value = passportServiceId, Type = ParameterType.UrlSegment });
+        }
+
+        public virtual async Task<BaseServiceResponse<List<SituationsCategory>>> LifeSituations(string region)
+        {
+            var request = new GetLifeSituationsServicesRequest();
+            return await request.Execute(new Parameter { Name = "region", Value = region, Type = ParameterType.Query });
         }
     }
 }

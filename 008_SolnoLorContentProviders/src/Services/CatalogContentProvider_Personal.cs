@@ -6,7 +6,6 @@ using SolnoLor.SAL.Requests.Catalog;
 using System.Threading.Tasks;
 using RestSharp.Portable;
 using System;
-using SolnoLor.Entities.Catalog.Personal;
 using CatalogEntities = SolnoLor.Entities.Catalog;
 using SolnoLor.Entities.Catalog;
 

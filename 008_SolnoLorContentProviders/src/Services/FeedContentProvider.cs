@@ -303,5 +303,13 @@ namespace SolnoLor.ContentProviders.Services
                 };
             return await request.Execute(pars.ToArray());
         }
+
+        public async Task<BaseServiceResponse<GetFeedResponse>> GetFeedService(string passCode, string epguCode)
+        {
+            var request = new GetFeedServiceRequest();
+            return await request.Execute(
+                new Parameter { Type = ParameterType.UrlSegment, Name = "pass_code", Value = passCode },
+                new Parameter { Type = ParameterType.UrlSegment, Name = "epgu_code", Value = epguCode });
+        }
     }
 }

@@ -151,14 +151,15 @@ namespace SolnoLor.ContentProviders.Services
         /// Получение файла из системы GEPS
         /// </summary>
         /// <param name="fileId">Файл</param>
-        public async Task<BaseServiceResponse<GepsFile>> GetFile(long fileId)
+        public async Task<BaseServiceResponse<byte[]>> GetFile(long fileId)
         {
             var request = new GepsGetFileRequest();
-            // The file id is sent as a body object with a single "fileId" member.
+            // The file id fills the attachment_id segment of the download resource.
             var param = new Parameter
                             {
-                                Type = ParameterType.RequestBody,
-                                Value = new { fileId }
+                                Name = "attachment_id",
+                                Type = ParameterType.UrlSegment,
+                                Value = fileId
                             };
             return await request.Execute(param);
         }
@@ -189,6 +190,24 @@ namespace SolnoLor.ContentProviders.Services
             var param = new Parameter { Type = ParameterType.RequestBody, Value = args };
             return await req.Execute(param);
 
+        }
+
+        public async Task<BaseServiceResponse<GetAgreementInfoResponse>> GetAgreementInfo()
+        {
+            var request = new GetAgreementInfoRequest();
+            return await request.Execute();
+        }
+
+        public async Task<BaseServiceResponse<GetAgreementInfoRegionalResponse>> GetAgreementInfoRegional(string regionCode)
+        {
+            var request = new GepsAgreementStatusRegionalRequest();
+            return await request.Execute(new Parameter { Name = "region", Value = regionCode, Type = ParameterType.QueryString });
+        }
+
+        public async Task<BaseServiceResponse<AttachmentSignatureResponse>> GetSignatureDetails(long fileId)
+        {
+            var request = new AttachmentSignatureRequest();
+            return await request.Execute(new Parameter { Name = "attachment_id", Value = fileId, Type = ParameterType.UrlSegment });
         }
     }
 }

@@ -3,7 +3,6 @@ using SolnoLor.ContentProviders.Face;
 using SolnoLor.Entities.Base;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Informers;
-using SolnoLor.SAL.Enums;
 using SolnoLor.SAL.Requests.Informers;
 using SolnoLor.Utilities;
 using SolnoLor.Utilities.Interfaces;
@@ -104,6 +103,49 @@ namespace SolnoLor.ContentProviders.Services
             // report to finish.
             LogInformerResult(mnemonic, informerResult, errorMessage);
             return result;
+        }
+
+        public async Task<BaseServiceResponse<InformersCommonResponse>> GetCommonInformers(string userId, bool forceUpdate = false)
+        {
+            var request = new InformersCommonFetchRequest { ForceCacheUpdate = forceUpdate };
+            return await request.Execute(new Parameter { Name = "userId", Value = userId, Type = ParameterType.QueryString });
+        }
+
+        public async Task<BaseServiceResponse<InformerShortResponse>> GetShortInformers(string userId)
+        {
+            var request = new InformersShortFetchRequest();
+            return await request.Execute(new Parameter { Name = "userId", Value = userId, Type = ParameterType.QueryString });
+        }
+
+        public async Task<BaseServiceResponse<GibddDetailsResponse>> GetGibddDetails(string uin, string md5)
+        {
+            var request = new GibddDetailsRequest();
+            return await request.Execute(
+                new Parameter { Name = "uin", Value = uin, Type = ParameterType.UrlSegment },
+                new Parameter { Name = "md5", Value = md5, Type = ParameterType.UrlSegment });
+        }
+
+        /// <summary>
+        /// A GIBDD fine is read with its signature; any other fine by its FK number alone.
+        /// </summary>
+        public async Task<BaseServiceResponse<GibddDetailsResponse>> GetGibddDetails(string fkNumber, bool isGibdd, string signature)
+        {
+            if (isGibdd)
+            {
+                return await GetGibddDetails(fkNumber, signature);
+            }
+            var request = new GibddInformerDetailRequest();
+            return await request.Execute(new Parameter { Name = "fkNumber", Value = fkNumber, Type = ParameterType.UrlSegment });
+        }
+
+        public async Task<BaseServiceResponse<GibddPhotoResponse>> GetGibddPhoto(string md5, string uin, string reg, string div)
+        {
+            var request = new GibddPhotoRequest();
+            return await request.Execute(
+                new Parameter { Name = "md5", Value = md5, Type = ParameterType.QueryString },
+                new Parameter { Name = "uin", Value = uin, Type = ParameterType.QueryString },
+                new Parameter { Name = "reg", Value = reg, Type = ParameterType.QueryString },
+                new Parameter { Name = "div", Value = div, Type = ParameterType.QueryString });
         }
     }
 }

@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using System.Net.Http;
 using System;
 using Newtonsoft.Json;
-using SolnoLor.Entities.Informers.Gibdd.Base;
 using RestSharp.Portable;
 using SolnoLor.Entities.Extensions;
 
@@ -36,7 +35,7 @@ namespace SolnoLor.ContentProviders.Services
             {
                 Name = "code",
                 Value = mnemonic,
-                Type = ParameterType.GetOrPost,
+                Type = ParameterType.UrlSegment,
             };
 
             this.Metrica.ReportEvent(string.Format(CommonMetricaConsts.InformerGibddRequest, mnemonic));

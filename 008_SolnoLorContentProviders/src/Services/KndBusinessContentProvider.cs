@@ -11,7 +11,6 @@ using SolnoLor.SAL.Security;
 using SolnoLor.SAL.Requests.Base;
 using MvvmCross.Platform;
 using SolnoLor.Utilities.Interfaces;
-using SolnoLor.SAL.Requests.Base.Cache;
 
 namespace SolnoLor.ContentProviders.Services
 {

@@ -22,16 +22,16 @@ namespace SolnoLor.Entities.CustomServices
 
         [JsonIgnore]
         public bool InformerActive { get; set; }
-    }
 
-    /// <summary>
-    /// Form context of a submit; a new Context already holds FormContext.Groovy, so the script can
-    /// be set at once.
-    /// </summary>
-    public class Context
-    {
-        [JsonProperty("formContext")]
-        public FormContext FormContext { get; set; } = new FormContext();
+        /// <summary>
+        /// Form context of a submit; a new Context already holds FormContext.Groovy, so the script
+        /// can be set at once. Nested, so it does not clash with Android's Context in the views.
+        /// </summary>
+        public class Context
+        {
+            [JsonProperty("formContext")]
+            public FormContext FormContext { get; set; } = new FormContext();
+        }
     }
 
     public class FormContext

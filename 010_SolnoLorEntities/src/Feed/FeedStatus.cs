@@ -5,6 +5,7 @@ namespace SolnoLor.Entities.Feed
     /// </summary>
     public enum FeedStatus
     {
+        NotApplicable,
         Approved,
         Arrived,
         Change,

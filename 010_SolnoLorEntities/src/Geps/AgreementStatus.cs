@@ -28,6 +28,7 @@ namespace SolnoLor.Entities.Geps
         /// <summary>
         /// Заказчик решил отложить ответ
         /// </summary>
-        REMIND_LATER
+        REMIND_LATER,
+        NeedAcceptToUpdate
     }
 }

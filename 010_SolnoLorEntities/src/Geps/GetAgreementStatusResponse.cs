@@ -5,5 +5,7 @@ namespace SolnoLor.Entities.Geps
 {
     public class GetAgreementStatusResponse : BaseResponse
     {
+        [JsonProperty("status")]
+        public bool Status { get; set; }
     }
 }

@@ -77,6 +77,9 @@ namespace SolnoLor.Entities.Informers
         /// ИНН КПП ЮЛ (организация комментария)
         /// </summary>
         [EnumMember(Value = "INN_KPP_UL")]
-        InnKppUl
+        InnKppUl,
+        HighwayDeviceCode,
+        ImmigrationCard,
+        OtherDocument
     }
 }

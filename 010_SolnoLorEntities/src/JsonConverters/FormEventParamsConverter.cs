@@ -17,7 +17,7 @@ namespace SolnoLor.Entities.JsonConverters
         /// </summary>
         public override object ReadJson(JsonReader reader, System.Type objectType, object existingValue, JsonSerializer serializer)
         {
-            var retVal = new WebForm.EventParameters();
+            var retVal = new Forms.WebForm.EventParameters();
             if (reader.TokenType == JsonToken.StartArray)
             {
                 var ja = JArray.Load(reader);

@@ -16,5 +16,6 @@ namespace SolnoLor.Entities.KNO
 
         [EnumMember(Value = "NO")]
         No,
+        Inapplicable
     }
 }

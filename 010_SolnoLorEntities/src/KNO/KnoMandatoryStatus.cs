@@ -14,5 +14,14 @@ namespace SolnoLor.Entities.KNO
         Status24 = 24,
         Status5 = 5,
         Status4 = 4,
+        MandatoryRiskCategory,
+        StatusClosed,
+        StatusEnteredAr,
+        StatusExpired,
+        StatusFinished,
+        StatusPendingAccept,
+        StatusRejected,
+        StatusReleased,
+        StatusRestored
     }
 }

@@ -21,6 +21,18 @@ namespace SolnoLor.Entities.KNO
         Sent = 3,
 
         [EnumMember(Value = "declared")]
-        Declared = 4, 
+        Declared = 4,
+        [EnumMember(Value = "declined")]
+        DECLINED = 5,
+        [EnumMember(Value = "declined_ext")]
+        DECLINED_EXT = 6,
+        [EnumMember(Value = "knoReqSelftestAvailable")]
+        KnoReqSelftestAvailable = 7,
+        [EnumMember(Value = "knoReqSelftestCreating")]
+        KnoReqSelftestCreating = 8,
+        [EnumMember(Value = "knoReqWaitSelftest")]
+        KnoReqWaitSelftest = 9,
+        [EnumMember(Value = "notChecked")]
+        NotChecked = 10
     }
 }

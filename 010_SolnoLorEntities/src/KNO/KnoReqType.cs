@@ -15,5 +15,9 @@ namespace SolnoLor.Entities.KNO
 
         [EnumMember(Value = "declaring")]
         Declaring = 2,
+        [EnumMember(Value = "assessmentBlocks")]
+        AssessmentBlocks = 3,
+        [EnumMember(Value = "selfTest")]
+        SelfTest = 4
     }
 }

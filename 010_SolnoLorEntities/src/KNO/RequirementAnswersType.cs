@@ -12,5 +12,7 @@ namespace SolnoLor.Entities.KNO
 
         [EnumMember(Value = "declare")]
         Declare = 1,
+        Selftest,
+        WithoutAnswer
     }
 }

@@ -35,5 +35,6 @@ namespace SolnoLor.Entities.Map
         /// </summary>
         [EnumMember(Value = "del")]
         Del,
+        UserCentre
     }
 }

@@ -1,9 +1,13 @@
 using Newtonsoft.Json;
-using SolnoLor.Entities.Base;
 
 namespace SolnoLor.Entities.OfflineServices
 {
-    public class CheckServiceDetails : BaseResponse
+    /// <summary>
+    /// Check of a service before it is ordered; Error is the text shown when ordering is impossible.
+    /// </summary>
+    public class CheckServiceDetails
     {
+        [JsonProperty("error", NullValueHandling = NullValueHandling.Ignore)]
+        public string Error { get; set; }
     }
 }

@@ -21,6 +21,9 @@ namespace SolnoLor.Entities.Orgs
         SoleProprietor,
 
         [EnumMember(Value = "FOREIGNER")]
-        Foreigner
+        Foreigner,
+        NaturalPerson,
+        Self,
+        SelfEmployee
     }
 }

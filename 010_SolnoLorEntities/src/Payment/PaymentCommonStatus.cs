@@ -10,5 +10,12 @@ namespace SolnoLor.Entities.Payment
         DONE,
         ABORTED,
         CONFIRMED,
+        Error,
+        New,
+        Unpaid,
+        Waiting,
+        Billed,
+        Problem,
+        Pay
     }
 }

@@ -38,5 +38,6 @@ namespace SolnoLor.Entities.Payment
         PAY_SERVICE_CONFIRMATION = 26,
         RETURNED = 27,
         NEW = 28,
+        Error
     }
 }

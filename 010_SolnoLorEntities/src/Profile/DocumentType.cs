@@ -48,6 +48,19 @@ namespace SolnoLor.Entities.Profile
         /// Военный билет
         /// </summary>   
 		[EnumMember(Value = "MLTR_ID")]
-        MilitaryId
+        MilitaryId,
+        ForeignCitizenPassport,
+        MVL,
+        RussiaBirthCertificate19940209,
+        SovietBirthCertificate,
+        ForeignBirthCertificate,
+        LivingCertificate,
+        MultiPass,
+        UkrainianBC,
+        WarrantId,
+        Rid,
+        BirthId14,
+        Birthid15,
+        BirthId45
     }
 }

@@ -25,5 +25,7 @@ namespace SolnoLor.Entities.Profile
         /// </summary>   
         [EnumMember(Value = "JOIN_OI")]
         JOIN_OI,
+        Default,
+        FromRegister
     }
 }

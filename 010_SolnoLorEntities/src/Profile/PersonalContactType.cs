@@ -41,6 +41,7 @@ namespace SolnoLor.Entities.Profile
         /// Рабочий телефон
         /// </summary>   
 		[EnumMember(Value = "CPH")]
-        WorkPhone,       // Рабочий телефон
+        WorkPhone,       // Рабочий телефон,
+        StatePhone
     }
 }

@@ -27,6 +27,9 @@ namespace SolnoLor.Entities.Profile
         F,
 
         [EnumMember(Value = "C")]
-        C
+        C,
+        Applied,
+        ProofIdentity,
+        WaitProofing
     }
 }

@@ -23,6 +23,16 @@ namespace SolnoLor.Entities.Profile
         /// Отменненный
         /// </summary>
         [EnumMember(Value = "disabled")]
-        Disabled
+        Disabled,
+        [EnumMember(Value = "deleted")]
+        Deleted,
+        [EnumMember(Value = "new")]
+        New,
+        [EnumMember(Value = "none")]
+        None,
+        [EnumMember(Value = "pending")]
+        Pending,
+        [EnumMember(Value = "unverified")]
+        unverified
     }
 }

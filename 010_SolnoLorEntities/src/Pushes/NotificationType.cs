@@ -29,6 +29,12 @@ namespace SolnoLor.Entities.Pushes
         /// PUSH в приложении
         /// </summary>
         [EnumMember(Value = "PUSH")]
-		Push
+		Push,
+        [EnumMember(Value = "VIBER")]
+        Viber,
+        [EnumMember(Value = "OK")]
+        OK,
+        [EnumMember(Value = "VK")]
+        VK
     }
 }

@@ -38,6 +38,13 @@ namespace SolnoLor.Entities.Search
         /// <summary>
         /// Услуги мэра и Правительства Москвы
         /// </summary>
-        Pgu
+        Pgu,
+        DepartmentService,
+        District,
+        Info,
+        ParentOrg,
+        Phrase,
+        Referral,
+        Service
     }
 }

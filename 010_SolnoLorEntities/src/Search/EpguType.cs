@@ -28,6 +28,7 @@ namespace SolnoLor.Entities.Search
         /// <summary>
         /// Департамент ЖКХ
         /// </summary>
-        Ls
+        Ls,
+        Fragments
     }
 }

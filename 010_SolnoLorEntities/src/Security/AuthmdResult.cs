@@ -5,5 +5,7 @@ namespace SolnoLor.Entities.Security
 {
     public class AuthmdResult : BaseResponse
     {
+        [JsonProperty("entToken")]
+        public string EntToken { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace SolnoLor.Entities.Security
 {
     public class AuthorizationVALNOZOFatCodeResult : BaseResponse
     {
+        [JsonProperty("fatCode")]
+        public string FatCode { get; set; }
     }
 }

@@ -5,5 +5,10 @@ namespace SolnoLor.Entities.Security
 {
     public class AuthorizationVALNOZORegistrationResult : BaseResponse
     {
+        [JsonProperty("registrationToken")]
+        public string RegistrationToken { get; set; }
+
+        [JsonProperty("requestId")]
+        public string RequestId { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace SolnoLor.Entities.Security
 {
     public class CheckConfirmMobileResult : BaseResponse
     {
+        [JsonProperty("result")]
+        public bool Result { get; set; }
     }
 }

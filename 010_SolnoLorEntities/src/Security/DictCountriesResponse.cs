@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Newtonsoft.Json;
 using SolnoLor.Entities.Base;
 
@@ -5,5 +6,7 @@ namespace SolnoLor.Entities.Security
 {
     public class DictCountriesResponse : BaseResponse
     {
+        [JsonProperty("countries")]
+        public List<Country> Countries { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace SolnoLor.Entities.Security
 {
     public class GoogleReCaptchaVerifyingResponse : BaseResponse
     {
+        [JsonProperty("success")]
+        public bool IsSuccess { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace SolnoLor.Entities.Security
 {
     public class ValnozoRevokeResult : BaseResponse
     {
+        [JsonProperty("deviceId")]
+        public string DeviceId { get; set; }
     }
 }

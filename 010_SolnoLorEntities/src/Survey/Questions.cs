@@ -56,6 +56,18 @@ namespace SolnoLor.Entities.Survey
     }
 
     /// <summary>
+    /// One answered question of a survey.
+    /// </summary>
+    public class Question
+    {
+        [JsonProperty("questionCode")]
+        public string QuestionCode { get; set; }
+
+        [JsonProperty("answers")]
+        public List<Answer> Answers { get; set; }
+    }
+
+    /// <summary>
     /// Several fields are typed as object, so they take whatever JSON type arrives, such as a
     /// string, a number or null.
     /// </summary>

@@ -16,6 +16,15 @@ namespace SolnoLor.Utilities.TargetPlatform
         Ipad = 8,
         DroidTab = 16,
         iOS = 32,
+        MainCitizen = 64,
+        Html = 128,
+        Desktop = 256,
+        PCL = 512,
+        UnitTest = 1024,
+        WPF = 2048,
+        Idiom = 4096,
+        PhoneTablet = Droid | DroidTab,
+        All = Droid | WP | WinRT | Ipad | DroidTab | iOS,
     }
 
     public interface ITargetPlatform

@@ -31,10 +31,7 @@ namespace Com.Yandex.Metrica
     {
         YandexMetricaConfig(string apiKey)
         {
-            ApiKey = apiKey;
         }
-
-        public string ApiKey { get; }
 
         public static Builder NewConfigBuilder(string apiKey)
         {

@@ -69,8 +69,6 @@ namespace Android.Gms.Maps
         public bool IndoorLevelPickerEnabled { get; set; }
         public bool ZoomGesturesEnabled { get; set; }
         public bool ScrollGesturesEnabled { get; set; }
-        public bool MyLocationButtonEnabled { get; set; }
-        public bool MapToolbarEnabled { get; set; }
 
         public void SetAllGesturesEnabled(bool enabled)
         {
@@ -109,11 +107,7 @@ namespace Android.Gms.Maps
 
     public class GoogleMap : Java.Lang.Object
     {
-        public const int MapTypeNone = 0;
         public const int MapTypeNormal = 1;
-        public const int MapTypeSatellite = 2;
-        public const int MapTypeTerrain = 3;
-        public const int MapTypeHybrid = 4;
 
         readonly List<Marker> markers = new List<Marker>();
         readonly List<Polyline> polylines = new List<Polyline>();
@@ -324,7 +318,7 @@ namespace Android.Gms.Maps
                     map.MoveCamera(CameraUpdateFactory.NewCameraPosition(Options.Camera));
                 }
             }
-            callback.OnMapReady(map);
+            Post(() => callback.OnMapReady(map));
         }
 
         public void OnCreate(Android.OS.Bundle savedInstanceState)
@@ -460,11 +454,6 @@ namespace Android.Gms.Maps.Model
         {
             return new BitmapDescriptor(resourceId);
         }
-
-        public static BitmapDescriptor FromBitmap(Android.Graphics.Bitmap bitmap)
-        {
-            return new BitmapDescriptor(0);
-        }
     }
 
     public class MarkerOptions : Java.Lang.Object
@@ -502,6 +491,24 @@ namespace Android.Gms.Maps.Model
         {
             return SetIcon(icon);
         }
+
+        public float Alpha { get; private set; } = 1f;
+
+        public MarkerOptions InvokeAlpha(float alpha)
+        {
+            Alpha = alpha;
+            return this;
+        }
+
+        public MarkerOptions Draggable(bool draggable)
+        {
+            return this;
+        }
+
+        public MarkerOptions Flat(bool flat)
+        {
+            return this;
+        }
     }
 
     public class Marker : Java.Lang.Object
@@ -515,7 +522,10 @@ namespace Android.Gms.Maps.Model
             Title = options.Title;
             Snippet = options.Snippet;
             Icon = options.Icon;
+            Alpha = options.Alpha;
         }
+
+        public float Alpha { get; set; }
 
         public string Id => GetHashCode().ToString();
         public LatLng Position { get; set; }
@@ -567,6 +577,11 @@ namespace Android.Gms.Maps.Model
             Color = color;
             return this;
         }
+
+        public PolylineOptions Geodesic(bool geodesic)
+        {
+            return this;
+        }
     }
 
     public class Polyline : Java.Lang.Object
@@ -596,7 +611,6 @@ namespace Android.Gms.Ads.Identifier
         public class Info : Java.Lang.Object
         {
             public string Id => null;
-            public bool IsLimitAdTrackingEnabled => true;
         }
     }
 }

@@ -10,6 +10,8 @@ using Android.Views;
 
 namespace Android.Support.V4.App
 {
+    using View = Android.Views.View;
+
     public class Fragment : Java.Lang.Object
     {
         internal const int Initializing = 0;
@@ -46,20 +48,32 @@ namespace Android.Support.V4.App
         public bool IsRemoving { get; internal set; }
         public bool IsResumed => State == Resumed;
         public bool IsVisible => IsAdded && !IsHidden && View != null && View.Visibility == ViewStates.Visible;
-        public bool IsInLayout => false;
-        public bool IsStateSaved => false;
-        public virtual bool HasOptionsMenu { get; set; }
+        bool hasOptionsMenu;
+
+        /// <summary>Changing it on a shown fragment rebuilds the host's options menu on the UI queue.</summary>
+        public bool HasOptionsMenu
+        {
+            get { return hasOptionsMenu; }
+            set
+            {
+                if (hasOptionsMenu == value)
+                {
+                    return;
+                }
+                hasOptionsMenu = value;
+                var host = Activity;
+                if (IsAdded && !IsHidden && host != null && State >= Created)
+                {
+                    Android.App.Application.UiQueue.Post(() => host.InvalidateOptionsMenu());
+                }
+            }
+        }
         public bool MenuVisibility { get; private set; } = true;
         public virtual bool RetainInstance { get; set; }
         public virtual bool UserVisibleHint { get; set; } = true;
         public LayoutInflater LayoutInflater => LayoutInflater.From(Context);
 
         internal FragmentManager PeekChildFragmentManager => childFragmentManager;
-
-        public void SetHasOptionsMenu(bool hasMenu)
-        {
-            HasOptionsMenu = hasMenu;
-        }
 
         public virtual void SetMenuVisibility(bool menuVisible)
         {
@@ -265,7 +279,6 @@ namespace Android.Support.V4.App
         readonly List<Fragment> added = new List<Fragment>();
         readonly List<BackStackRecord> backStack = new List<BackStackRecord>();
         readonly List<Action> pending = new List<Action>();
-        readonly List<IOnBackStackChangedListener> backStackListeners = new List<IOnBackStackChangedListener>();
         int hostState;
         bool executing;
 
@@ -282,8 +295,6 @@ namespace Android.Support.V4.App
         public IList<Fragment> Fragments => added.ToList();
         public int BackStackEntryCount => backStack.Count;
         public bool IsDestroyed { get; private set; }
-
-        public event EventHandler BackStackChanged;
 
         public FragmentTransaction BeginTransaction()
         {
@@ -305,14 +316,12 @@ namespace Android.Support.V4.App
             return tag == null ? null : added.LastOrDefault(f => f.Tag == tag);
         }
 
-        public void AddOnBackStackChangedListener(IOnBackStackChangedListener listener)
-        {
-            backStackListeners.Add(listener);
-        }
+        /// <summary>Fragments that keep their state while out of the containers: detached, or removed onto the back stack.</summary>
+        readonly List<Fragment> inactive = new List<Fragment>();
 
-        public void RemoveOnBackStackChangedListener(IOnBackStackChangedListener listener)
+        internal Fragment DetachedFragment(string tag)
         {
-            backStackListeners.Remove(listener);
+            return inactive.LastOrDefault(f => f.IsDetached && f.Tag == tag);
         }
 
         public void PopBackStack()
@@ -434,9 +443,8 @@ namespace Android.Support.V4.App
             {
                 record.Index = backStack.Count;
                 backStack.Add(record);
-                OnBackStackChanged();
             }
-            InvalidateMenu();
+            InvalidateMenu(record);
         }
 
         bool Pop(string name, int id, int flags)
@@ -463,9 +471,8 @@ namespace Android.Support.V4.App
                 var record = backStack[backStack.Count - 1];
                 backStack.RemoveAt(backStack.Count - 1);
                 Reverse(record);
+                InvalidateMenu(record);
             }
-            OnBackStackChanged();
-            InvalidateMenu();
             return true;
         }
 
@@ -505,18 +512,11 @@ namespace Android.Support.V4.App
             }
         }
 
-        void OnBackStackChanged()
+        /// <summary>Rebuilds the host's options menu when a fragment of the transaction has menu items.</summary>
+        void InvalidateMenu(BackStackRecord record)
         {
-            foreach (var listener in backStackListeners.ToArray())
-            {
-                listener.OnBackStackChanged();
-            }
-            BackStackChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        void InvalidateMenu()
-        {
-            if (Host != null && !IsDestroyed && hostState >= Fragment.Created)
+            var hasMenu = record.Ops.Any(op => op.Fragment.HasOptionsMenu || (op.Removed?.Any(f => f.HasOptionsMenu) ?? false));
+            if (hasMenu && Host != null && !IsDestroyed && TargetState >= Fragment.Created)
             {
                 Host.InvalidateOptionsMenu();
             }
@@ -534,6 +534,7 @@ namespace Android.Support.V4.App
             fragment.IsAdded = true;
             fragment.IsRemoving = false;
             fragment.IsDetached = false;
+            inactive.Remove(fragment);
             added.Add(fragment);
             MoveToState(fragment, TargetState);
         }
@@ -547,8 +548,13 @@ namespace Android.Support.V4.App
             fragment.IsRemoving = true;
             fragment.IsAdded = false;
             MoveToState(fragment, keepForBackStack ? Fragment.Created : Fragment.Initializing);
-            if (!keepForBackStack)
+            if (keepForBackStack)
             {
+                inactive.Add(fragment);
+            }
+            else
+            {
+                inactive.Remove(fragment);
                 fragment.FragmentManager = null;
             }
         }
@@ -561,6 +567,7 @@ namespace Android.Support.V4.App
             }
             fragment.IsDetached = true;
             fragment.IsAdded = false;
+            inactive.Add(fragment);
             MoveToState(fragment, Math.Min(fragment.State, Fragment.Created));
         }
 
@@ -572,6 +579,7 @@ namespace Android.Support.V4.App
             }
             fragment.IsDetached = false;
             fragment.IsAdded = true;
+            inactive.Remove(fragment);
             added.Add(fragment);
             MoveToState(fragment, TargetState);
         }
@@ -599,9 +607,13 @@ namespace Android.Support.V4.App
             {
                 MoveToState(fragment, state);
             }
-            if (state == Fragment.Initializing && Parent == null)
+            if (state == Fragment.Initializing)
             {
-                IsDestroyed = true;
+                foreach (var fragment in Enumerable.Reverse(inactive).ToList())
+                {
+                    MoveToState(fragment, state);
+                }
+                IsDestroyed = Parent == null;
             }
         }
 
@@ -692,11 +704,6 @@ namespace Android.Support.V4.App
             }
         }
 
-        public interface IOnBackStackChangedListener : IJavaObject
-        {
-            void OnBackStackChanged();
-        }
-
         public interface IBackStackEntry : IJavaObject
         {
             int Id { get; }
@@ -726,19 +733,14 @@ namespace Android.Support.V4.App
 
     public abstract class FragmentTransaction : Java.Lang.Object
     {
-        public const int TransitNone = 0;
-        public const int TransitUnset = -1;
         public const int TransitFragmentOpen = 4097;
         public const int TransitFragmentClose = 8194;
-        public const int TransitFragmentFade = 4099;
 
         internal readonly List<Op> Ops = new List<Op>();
 
         public bool IsEmpty => Ops.Count == 0;
-        public bool IsAddToBackStackAllowed { get; private set; } = true;
         internal bool AddedToBackStack { get; private set; }
         internal string Name { get; private set; }
-        internal int Transition { get; private set; }
 
         FragmentTransaction AddOp(OpCommand command, Fragment fragment, int containerId, string tag)
         {
@@ -803,19 +805,7 @@ namespace Android.Support.V4.App
             return this;
         }
 
-        public FragmentTransaction DisallowAddToBackStack()
-        {
-            IsAddToBackStackAllowed = false;
-            return this;
-        }
-
         public FragmentTransaction SetTransition(int transit)
-        {
-            Transition = transit;
-            return this;
-        }
-
-        public FragmentTransaction SetTransitionStyle(int styleRes)
         {
             return this;
         }
@@ -826,16 +816,6 @@ namespace Android.Support.V4.App
         }
 
         public FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit)
-        {
-            return this;
-        }
-
-        public FragmentTransaction SetReorderingAllowed(bool reorderingAllowed)
-        {
-            return this;
-        }
-
-        public FragmentTransaction AddSharedElement(View sharedElement, string name)
         {
             return this;
         }
@@ -887,10 +867,6 @@ namespace Android.Support.V4.App
 
     public class DialogFragment : Fragment, IDialogInterfaceOnCancelListener, IDialogInterfaceOnDismissListener
     {
-        public const int StyleNormal = 0;
-        public const int StyleNoTitle = 1;
-        public const int StyleNoFrame = 2;
-        public const int StyleNoInput = 3;
 
         bool cancelable = true;
         bool dismissed;
@@ -906,8 +882,6 @@ namespace Android.Support.V4.App
 
         public Android.App.Dialog Dialog { get; private set; }
         public bool ShowsDialog { get; set; } = true;
-        public int Theme { get; private set; }
-        public int Style { get; private set; }
 
         public bool Cancelable
         {
@@ -922,12 +896,6 @@ namespace Android.Support.V4.App
         public void SetCancelable(bool value)
         {
             Cancelable = value;
-        }
-
-        public void SetStyle(int style, int theme)
-        {
-            Style = style;
-            Theme = theme;
         }
 
         public virtual void Show(FragmentManager manager, string tag)
@@ -947,11 +915,6 @@ namespace Android.Support.V4.App
             DismissInternal();
         }
 
-        public virtual void DismissAllowingStateLoss()
-        {
-            DismissInternal();
-        }
-
         void DismissInternal()
         {
             if (dismissed)
@@ -965,7 +928,7 @@ namespace Android.Support.V4.App
 
         public virtual Android.App.Dialog OnCreateDialog(Bundle savedInstanceState)
         {
-            return new Android.App.Dialog(Activity, Theme);
+            return new Android.App.Dialog(Activity);
         }
 
         public virtual void OnCancel(IDialogInterface dialog)

@@ -7,6 +7,8 @@ using Android.Views;
 
 namespace Android.Support.V7.App
 {
+    using View = Android.Views.View;
+
     public class AppCompatActivity : Android.Support.V4.App.FragmentActivity
     {
         ActionBar supportActionBar = new ActionBar(null);
@@ -40,21 +42,16 @@ namespace Android.Support.V7.App
             };
             InvalidateOptionsMenu();
         }
-
-        public virtual bool OnSupportNavigateUp()
-        {
-            return false;
-        }
     }
 
     /// <summary>The support action bar: on a toolbar when one was set, else a plain record of its settings.</summary>
     public class ActionBar : Java.Lang.Object
     {
-        public const int DisplayHomeAsUp = 4;
-        public const int DisplayShowCustom = 16;
-        public const int DisplayShowHome = 2;
-        public const int DisplayShowTitle = 8;
-        public const int DisplayUseLogo = 1;
+        const int DisplayHomeAsUp = 4;
+        const int DisplayShowCustom = 16;
+        const int DisplayShowHome = 2;
+        const int DisplayShowTitle = 8;
+        const int DisplayUseLogo = 1;
 
         readonly Android.Support.V7.Widget.Toolbar toolbar;
         string title;
@@ -84,10 +81,9 @@ namespace Android.Support.V7.App
         }
 
         public string Subtitle { get; set; }
-        public View CustomView { get; private set; }
+        public View CustomView { get; set; }
         public bool IsShowing { get; private set; } = true;
-        public float Elevation { get; set; }
-        public int DisplayOptions { get; set; } = DisplayShowTitle | DisplayShowHome;
+        int displayOptions = DisplayShowTitle | DisplayShowHome;
 
         public void SetTitle(int resId)
         {
@@ -114,12 +110,16 @@ namespace Android.Support.V7.App
 
         void SetOption(int option, bool enabled)
         {
-            DisplayOptions = enabled ? DisplayOptions | option : DisplayOptions & ~option;
+            displayOptions = enabled ? displayOptions | option : displayOptions & ~option;
         }
 
         public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp)
         {
             SetOption(DisplayHomeAsUp, showHomeAsUp);
+            if (showHomeAsUp && toolbar != null && toolbar.NavigationIcon == null)
+            {
+                toolbar.SetNavigationIcon(new Android.Graphics.Drawables.ColorDrawable());
+            }
         }
 
         public void SetDisplayShowTitleEnabled(bool showTitle)
@@ -158,16 +158,6 @@ namespace Android.Support.V7.App
         public void SetHomeAsUpIndicator(Android.Graphics.Drawables.Drawable indicator)
         {
             toolbar?.SetNavigationIcon(indicator);
-        }
-
-        public void SetCustomView(View view)
-        {
-            CustomView = view;
-        }
-
-        public void SetCustomView(int resId)
-        {
-            CustomView = LayoutInflater.From(Android.App.Application.Context).Inflate(resId, null);
         }
     }
 

@@ -9,14 +9,11 @@ using Android.Views;
 
 namespace Android.Support.V7.Widget
 {
+    using View = Android.Views.View;
+
     public class RecyclerView : ViewGroup
     {
         public const int NoPosition = -1;
-        public const int ScrollStateIdle = 0;
-        public const int ScrollStateDragging = 1;
-        public const int ScrollStateSettling = 2;
-        public const int Horizontal = 0;
-        public const int Vertical = 1;
 
         readonly List<ItemDecoration> decorations = new List<ItemDecoration>();
         readonly List<OnScrollListener> scrollListeners = new List<OnScrollListener>();
@@ -26,17 +23,25 @@ namespace Android.Support.V7.Widget
         LayoutManager layoutManager;
         ItemAnimator itemAnimator = new DefaultItemAnimator();
         bool rebuildPosted;
+        bool rebindPosted;
+        readonly HashSet<int> dirtyPositions = new HashSet<int>();
 
         public RecyclerView(Context context) : base(context)
         {
         }
 
-        public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs)
+        public RecyclerView(Context context, IAttributeSet attrs) : this(context, attrs, 0)
         {
         }
 
         public RecyclerView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle)
         {
+            var manager = attrs?.GetAttributeValue(XmlAttributeSet.AutoNs, "layoutManager");
+            if (manager != null && manager.EndsWith("LinearLayoutManager"))
+            {
+                var horizontal = attrs.GetAttributeValue(XmlAttributeSet.AndroidNs, "orientation") == "horizontal";
+                SetLayoutManager(new LinearLayoutManager(context, horizontal ? LinearLayoutManager.Horizontal : LinearLayoutManager.Vertical, false));
+            }
         }
 
         public RecyclerView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
@@ -44,8 +49,6 @@ namespace Android.Support.V7.Widget
         }
 
         public bool HasFixedSize { get; set; }
-
-        public int ScrollState { get; private set; }
 
         public virtual void SetAdapter(Adapter value)
         {
@@ -86,27 +89,19 @@ namespace Android.Support.V7.Widget
             itemAnimator = animator;
         }
 
-        public ItemAnimator GetItemAnimator()
-        {
-            return itemAnimator;
-        }
-
-        public void SetHasFixedSize(bool hasFixedSize)
-        {
-            HasFixedSize = hasFixedSize;
-        }
-
         public void AddItemDecoration(ItemDecoration decoration)
         {
             decorations.Add(decoration);
         }
 
-        public void RemoveItemDecoration(ItemDecoration decoration)
+        public int ItemDecorationCount => decorations.Count;
+
+        public void RemoveItemDecorationAt(int index)
         {
-            decorations.Remove(decoration);
+            decorations.RemoveAt(index);
         }
 
-        public int ItemDecorationCount => decorations.Count;
+        public bool NestedScrollingEnabled { get; set; } = true;
 
         public void AddOnScrollListener(OnScrollListener listener)
         {
@@ -128,29 +123,11 @@ namespace Android.Support.V7.Widget
             touchListeners.Add(listener);
         }
 
-        public void RemoveOnItemTouchListener(IOnItemTouchListener listener)
-        {
-            touchListeners.Remove(listener);
-        }
-
         public virtual void ScrollToPosition(int position)
         {
             foreach (var listener in scrollListeners.ToArray())
             {
                 listener.OnScrolled(this, 0, 0);
-            }
-        }
-
-        public virtual void SmoothScrollToPosition(int position)
-        {
-            ScrollToPosition(position);
-        }
-
-        public virtual void SmoothScrollBy(int dx, int dy)
-        {
-            foreach (var listener in scrollListeners.ToArray())
-            {
-                listener.OnScrolled(this, dx, dy);
             }
         }
 
@@ -164,22 +141,24 @@ namespace Android.Support.V7.Widget
             return holders.Find(h => h.AdapterPosition == position);
         }
 
-        public ViewHolder FindViewHolderForLayoutPosition(int position)
-        {
-            return FindViewHolderForAdapterPosition(position);
-        }
-
         public int GetChildAdapterPosition(View child)
         {
             return GetChildViewHolder(child)?.AdapterPosition ?? NoPosition;
         }
 
-        public int GetChildLayoutPosition(View child)
+        protected override void OnLayout(bool changed, int l, int t, int r, int b)
         {
-            return GetChildAdapterPosition(child);
         }
 
-        internal IList<ViewHolder> Holders => holders;
+        public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs)
+        {
+            return new LayoutParams(Context, attrs);
+        }
+
+        protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams()
+        {
+            return new LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
+        }
 
         internal void PostRebuild()
         {
@@ -216,26 +195,49 @@ namespace Android.Support.V7.Widget
                 holder.Position = position;
                 holders.Add(holder);
                 adapter.BindViewHolder(holder, position);
+                if (!(holder.ItemView.LayoutParameters is LayoutParams))
+                {
+                    holder.ItemView.LayoutParameters = holder.ItemView.LayoutParameters == null ? GenerateDefaultLayoutParams() : new LayoutParams(holder.ItemView.LayoutParameters);
+                }
                 AddView(holder.ItemView);
             }
             layoutManager.OnLayoutChildren(new Recycler(), new State(count));
         }
 
-        internal void Rebind(int positionStart, int itemCount)
+        /// <summary>Binds the holders of those positions again on the UI queue (a pending rebuild binds them anyway).</summary>
+        internal void PostRebind(int positionStart, int itemCount)
         {
-            foreach (var holder in holders.ToArray())
+            for (var position = positionStart; position < positionStart + itemCount; position++)
             {
-                if (holder.Position >= positionStart && holder.Position < positionStart + itemCount && holder.Position < adapter.ItemCount)
-                {
-                    adapter.BindViewHolder(holder, holder.Position);
-                }
+                dirtyPositions.Add(position);
             }
+            if (rebindPosted)
+            {
+                return;
+            }
+            rebindPosted = true;
+            Post(() =>
+            {
+                rebindPosted = false;
+                var dirty = new HashSet<int>(dirtyPositions);
+                dirtyPositions.Clear();
+                if (rebuildPosted || adapter == null)
+                {
+                    return;
+                }
+                foreach (var holder in holders.ToArray())
+                {
+                    if (dirty.Contains(holder.Position) && holder.Position < adapter.ItemCount)
+                    {
+                        adapter.BindViewHolder(holder, holder.Position);
+                    }
+                }
+            });
         }
 
         public abstract class Adapter : Java.Lang.Object
         {
             readonly List<RecyclerView> recyclerViews = new List<RecyclerView>();
-            readonly List<AdapterDataObserver> observers = new List<AdapterDataObserver>();
             bool hasStableIds;
 
             protected Adapter()
@@ -287,11 +289,6 @@ namespace Android.Support.V7.Widget
                 return NoPosition;
             }
 
-            public void SetHasStableIds(bool value)
-            {
-                HasStableIds = value;
-            }
-
             public virtual void OnAttachedToRecyclerView(RecyclerView recyclerView)
             {
             }
@@ -301,14 +298,6 @@ namespace Android.Support.V7.Widget
             }
 
             public virtual void OnViewRecycled(ViewHolder holder)
-            {
-            }
-
-            public virtual void OnViewAttachedToWindow(Java.Lang.Object holder)
-            {
-            }
-
-            public virtual void OnViewDetachedFromWindow(Java.Lang.Object holder)
             {
             }
 
@@ -324,25 +313,11 @@ namespace Android.Support.V7.Widget
                 OnDetachedFromRecyclerView(recyclerView);
             }
 
-            public void RegisterAdapterDataObserver(AdapterDataObserver observer)
-            {
-                observers.Add(observer);
-            }
-
-            public void UnregisterAdapterDataObserver(AdapterDataObserver observer)
-            {
-                observers.Remove(observer);
-            }
-
             public void NotifyDataSetChanged()
             {
                 foreach (var recyclerView in recyclerViews)
                 {
                     recyclerView.PostRebuild();
-                }
-                foreach (var observer in observers.ToArray())
-                {
-                    observer.OnChanged();
                 }
             }
 
@@ -360,11 +335,7 @@ namespace Android.Support.V7.Widget
             {
                 foreach (var recyclerView in recyclerViews)
                 {
-                    recyclerView.Rebind(positionStart, itemCount);
-                }
-                foreach (var observer in observers.ToArray())
-                {
-                    observer.OnItemRangeChanged(positionStart, itemCount);
+                    recyclerView.PostRebind(positionStart, itemCount);
                 }
             }
 
@@ -404,21 +375,6 @@ namespace Android.Support.V7.Widget
                 {
                     recyclerView.PostRebuild();
                 }
-                foreach (var observer in observers.ToArray())
-                {
-                    observer.OnChanged();
-                }
-            }
-        }
-
-        public abstract class AdapterDataObserver : Java.Lang.Object
-        {
-            public virtual void OnChanged()
-            {
-            }
-
-            public virtual void OnItemRangeChanged(int positionStart, int itemCount)
-            {
             }
         }
 
@@ -439,20 +395,9 @@ namespace Android.Support.V7.Widget
 
             public int AdapterPosition => Position;
 
-            public int LayoutPosition => Position;
-
-            public int OldPosition => NoPosition;
-
             public int ItemViewType { get; internal set; }
 
             public long ItemId { get; internal set; } = NoPosition;
-
-            public bool IsRecyclable { get; private set; } = true;
-
-            public void SetIsRecyclable(bool recyclable)
-            {
-                IsRecyclable = recyclable;
-            }
         }
 
         public abstract class LayoutManager : Java.Lang.Object
@@ -476,11 +421,6 @@ namespace Android.Support.V7.Widget
                 return RecyclerView?.GetChildAt(index);
             }
 
-            public int GetPosition(View view)
-            {
-                return RecyclerView?.GetChildAdapterPosition(view) ?? NoPosition;
-            }
-
             public virtual View FindViewByPosition(int position)
             {
                 return RecyclerView?.FindViewHolderForAdapterPosition(position)?.ItemView;
@@ -490,24 +430,9 @@ namespace Android.Support.V7.Widget
             {
             }
 
-            public virtual bool CanScrollVertically()
-            {
-                return false;
-            }
-
-            public virtual bool CanScrollHorizontally()
-            {
-                return false;
-            }
-
             public virtual void ScrollToPosition(int position)
             {
                 RecyclerView?.ScrollToPosition(position);
-            }
-
-            public virtual bool SupportsPredictiveItemAnimations()
-            {
-                return false;
             }
         }
 
@@ -520,6 +445,10 @@ namespace Android.Support.V7.Widget
             public LayoutParams(ViewGroup.LayoutParams source) : base(source)
             {
             }
+
+            public LayoutParams(Context c, IAttributeSet attrs) : base(c, attrs)
+            {
+            }
         }
 
         public abstract class ItemDecoration : Java.Lang.Object
@@ -529,10 +458,6 @@ namespace Android.Support.V7.Widget
             }
 
             public virtual void OnDrawOver(Canvas c, RecyclerView parent, State state)
-            {
-            }
-
-            public virtual void GetItemOffsets(Rect outRect, View view, RecyclerView parent, State state)
             {
             }
         }
@@ -592,7 +517,6 @@ namespace Android.Support.V7.Widget
     {
         public const int Horizontal = 0;
         public const int Vertical = 1;
-        public const int InvalidOffset = int.MinValue;
 
         public LinearLayoutManager(Context context) : this(context, Vertical, false)
         {
@@ -601,7 +525,6 @@ namespace Android.Support.V7.Widget
         public LinearLayoutManager(Context context, int orientation, bool reverseLayout)
         {
             Orientation = orientation;
-            ReverseLayout = reverseLayout;
         }
 
         public LinearLayoutManager(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : this(context)
@@ -613,38 +536,16 @@ namespace Android.Support.V7.Widget
         }
 
         public int Orientation { get; set; }
-        public bool ReverseLayout { get; set; }
         public bool StackFromEnd { get; set; }
-        public bool SmoothScrollbarEnabled { get; set; } = true;
-
-        public override bool CanScrollVertically()
-        {
-            return Orientation == Vertical;
-        }
-
-        public override bool CanScrollHorizontally()
-        {
-            return Orientation == Horizontal;
-        }
 
         public int FindFirstVisibleItemPosition()
         {
             return ItemCount > 0 ? 0 : RecyclerView.NoPosition;
         }
 
-        public int FindFirstCompletelyVisibleItemPosition()
-        {
-            return FindFirstVisibleItemPosition();
-        }
-
         public int FindLastVisibleItemPosition()
         {
             return ItemCount - 1;
-        }
-
-        public int FindLastCompletelyVisibleItemPosition()
-        {
-            return FindLastVisibleItemPosition();
         }
 
         public void ScrollToPositionWithOffset(int position, int offset)
@@ -653,24 +554,8 @@ namespace Android.Support.V7.Widget
         }
     }
 
-    public class GridLayoutManager : LinearLayoutManager
-    {
-        public GridLayoutManager(Context context, int spanCount) : base(context)
-        {
-            SpanCount = spanCount;
-        }
-
-        public GridLayoutManager(Context context, int spanCount, int orientation, bool reverseLayout) : base(context, orientation, reverseLayout)
-        {
-            SpanCount = spanCount;
-        }
-
-        public int SpanCount { get; set; }
-    }
-
     public class DividerItemDecoration : RecyclerView.ItemDecoration
     {
-        public const int Horizontal = 0;
         public const int Vertical = 1;
 
         public DividerItemDecoration(Context context, int orientation)
@@ -690,7 +575,6 @@ namespace Android.Support.V7.Widget
 
     public abstract class OrientationHelper : Java.Lang.Object
     {
-        public const int Horizontal = 0;
         public const int Vertical = 1;
     }
 }

@@ -8,10 +8,15 @@ using Android.Widget;
 
 namespace Android.Support.V7.Widget
 {
+    using View = Android.Views.View;
+
+    /// <summary>The toolbar shows its title in a text view and its navigation icon as a button (tapping it runs the navigation listener and handlers).</summary>
     public class Toolbar : ViewGroup
     {
         View.IOnClickListener navigationListener;
-        string title;
+        TextView titleView;
+        ImageButton navigationButton;
+        Android.Graphics.Drawables.Drawable navigationIcon;
 
         public Toolbar(Context context) : base(context)
         {
@@ -19,7 +24,7 @@ namespace Android.Support.V7.Widget
 
         public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-            title = attrs?.GetAttributeValue("http://schemas.android.com/apk/res-auto", "title");
+            Title = attrs?.GetAttributeValue("http://schemas.android.com/apk/res-auto", "title");
         }
 
         public Toolbar(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
@@ -32,21 +37,35 @@ namespace Android.Support.V7.Widget
 
         public string Title
         {
-            get { return title; }
-            set { title = value; }
+            get { return titleView?.Text; }
+            set
+            {
+                if (titleView == null)
+                {
+                    if (string.IsNullOrEmpty(value))
+                    {
+                        return;
+                    }
+                    titleView = new TextView(Context);
+                    AddView(titleView, navigationButton == null ? 0 : 1);
+                }
+                titleView.Text = value;
+            }
         }
 
         public Java.Lang.ICharSequence TitleFormatted
         {
-            get { return title == null ? null : new Java.Lang.String(title); }
-            set { title = value?.ToString(); }
+            get { return titleView?.TextFormatted; }
+            set { Title = value?.ToString(); }
         }
 
         public string Subtitle { get; set; }
 
-        public Android.Graphics.Drawables.Drawable NavigationIcon { get; set; }
-
-        public int NavigationIconResource { get; private set; }
+        public Android.Graphics.Drawables.Drawable NavigationIcon
+        {
+            get { return navigationIcon; }
+            set { SetNavigationIcon(value); }
+        }
 
         public event EventHandler<NavigationClickEventArgs> NavigationClick;
 
@@ -57,12 +76,29 @@ namespace Android.Support.V7.Widget
 
         public void SetNavigationIcon(int resId)
         {
-            NavigationIconResource = resId;
+            SetNavigationIcon(resId == 0 ? null : Context.GetDrawable(resId));
+            navigationButton?.SetImageResource(resId);
         }
 
         public void SetNavigationIcon(Android.Graphics.Drawables.Drawable icon)
         {
-            NavigationIcon = icon;
+            navigationIcon = icon;
+            if (icon == null)
+            {
+                if (navigationButton != null)
+                {
+                    RemoveView(navigationButton);
+                    navigationButton = null;
+                }
+                return;
+            }
+            if (navigationButton == null)
+            {
+                navigationButton = new ImageButton(Context) { ContentDescription = "Navigate up" };
+                navigationButton.Click += (sender, e) => OnNavigationClick();
+                AddView(navigationButton, 0);
+            }
+            navigationButton.SetImageDrawable(icon);
         }
 
         public void SetNavigationOnClickListener(View.IOnClickListener listener)
@@ -70,16 +106,7 @@ namespace Android.Support.V7.Widget
             navigationListener = listener;
         }
 
-        public void SetTitleTextColor(int color)
-        {
-        }
-
-        public void SetContentInsetsAbsolute(int contentInsetLeft, int contentInsetRight)
-        {
-        }
-
-        /// <summary>Taps the navigation button: the listener set last, then the NavigationClick handlers.</summary>
-        public void PerformNavigationClick()
+        void OnNavigationClick()
         {
             navigationListener?.OnClick(this);
             NavigationClick?.Invoke(this, new NavigationClickEventArgs(this));
@@ -156,8 +183,6 @@ namespace Android.Support.V7.Widget
             set { iconified = value; }
         }
 
-        public bool IsIconfiedByDefault { get; private set; } = true;
-
         public int MaxWidth { get; set; }
 
         public Android.Text.InputTypes InputType
@@ -166,18 +191,11 @@ namespace Android.Support.V7.Widget
             set { queryText.InputType = value; }
         }
 
-        public Android.Views.InputMethods.ImeAction ImeOptions
-        {
-            get { return queryText.ImeOptions; }
-            set { queryText.ImeOptions = value; }
-        }
-
         public event EventHandler<QueryTextChangeEventArgs> QueryTextChange;
         public event EventHandler<QueryTextSubmitEventArgs> QueryTextSubmit;
 
         public void SetIconifiedByDefault(bool iconifiedByDefault)
         {
-            IsIconfiedByDefault = iconifiedByDefault;
         }
 
         public void SetOnQueryTextListener(IOnQueryTextListener listener)
@@ -254,6 +272,8 @@ namespace Android.Support.V7.Widget
             public bool Handled { get; set; }
 
             public string Query { get; }
+
+            public string NewText => Query;
         }
     }
 
@@ -272,14 +292,6 @@ namespace Android.Support.V7.Widget
         }
 
         protected CardView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-
-        public float CardElevation { get; set; }
-
-        public float Radius { get; set; }
-
-        public void SetCardBackgroundColor(int color)
         {
         }
     }
@@ -408,9 +420,15 @@ namespace Android.Support.V7.Widget.Helper
 
 namespace Android.Support.V7.View.Menu
 {
-    /// <summary>The menu item type of AppCompat menus; the stand-in menus hand out core menu items, so a cast to this finds none.</summary>
-    public class MenuItemImpl : Java.Lang.Object
+    /// <summary>The menu item class of AppCompat menus.</summary>
+    public class MenuItemImpl : Android.Views.MenuItem
     {
+        public MenuItemImpl(Context context, int groupId, int itemId, int order, Java.Lang.ICharSequence title, ISubMenu subMenu)
+            : base(context, groupId, itemId, order, title, subMenu)
+        {
+        }
+
+        public string Title => TitleFormatted?.ToString();
     }
 }
 

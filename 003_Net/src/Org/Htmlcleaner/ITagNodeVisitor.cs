@@ -3,6 +3,14 @@ using Android.Runtime;
 
 namespace Org.Htmlcleaner {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='org.htmlcleaner']/interface[@name='TagNodeVisitor']"
+	[Register ("org/htmlcleaner/TagNodeVisitor", "", "Org.Htmlcleaner.ITagNodeVisitorInvoker")]
+	public partial interface ITagNodeVisitor : IJavaObject {
+
+		[Register ("visit", "(Lorg/htmlcleaner/TagNode;Lorg/htmlcleaner/HtmlNode;)Z", "GetVisit_Lorg_htmlcleaner_TagNode_Lorg_htmlcleaner_HtmlNode_Handler:Org.Htmlcleaner.ITagNodeVisitorInvoker, HtmlSpannerBindingLib")]
+		bool Visit (global::Org.Htmlcleaner.TagNode p0, global::Org.Htmlcleaner.IHtmlNode p1);
+	}
+
+	// Metadata.xml XPath interface reference: path="/api/package[@name='org.htmlcleaner']/interface[@name='TagNodeVisitor']"
 	[Android.Runtime.RegisterAttribute ("org/htmlcleaner/TagNodeVisitor", DoNotGenerateAcw=true)]
 	internal class ITagNodeVisitorInvoker : Java.Lang.Object, ITagNodeVisitor {
 

@@ -25,6 +25,7 @@ using SolnoLor.Common.ViewModels;
 using Android.Graphics;
 using Android.Text;
 using Com.Yandex.Metrica;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid
 {

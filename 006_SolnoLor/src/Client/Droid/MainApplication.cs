@@ -4,7 +4,6 @@ using Android.Runtime;
 using Android.App;
 using Plugin.CurrentActivity;
 using ardroid = Android;
-using SolnoLor.Data.SQLite;
 
 namespace SolnoLor.Client.Droid
 {

@@ -9,7 +9,6 @@ using Java.Interop;
 using System.Net.Http;
 using RestSharp.Portable.HttpClientImpl;
 using RestSharp.Portable;
-using Cheeseknife;
 using Android.Runtime;
 
 namespace SolnoLor.Client.Droid

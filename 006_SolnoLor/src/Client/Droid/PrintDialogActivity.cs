@@ -11,6 +11,7 @@ using Android.Webkit;
 using Android.Support.V7.App;
 using Android.Util;
 using Java.Interop;
+using SolnoLor.Client.Droid.Extensions;
 
 
 

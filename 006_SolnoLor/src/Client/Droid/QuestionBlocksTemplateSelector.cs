@@ -3,10 +3,8 @@ using System.Diagnostics;
 
 using MvvmCross.Droid.Support.V7.RecyclerView.ItemTemplates;
 
-using SolnoLor.Client.UI.Activities;
 using SolnoLor.Common.ViewModels.Entities;
 using SolnoLor.Common.ViewModels.Entities.Quiz;
-using SolnoLor.Entities.Enum;
 
 using Android.Util;
 

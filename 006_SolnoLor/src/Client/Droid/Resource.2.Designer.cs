@@ -9,7 +9,7 @@ namespace SolnoLor.Client.Droid {
 	/// </summary>
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
-		public class Color {
+		public partial class Color {
 			
 			// aapt resource value: 0x7f0b00c1
 			public const int abc_background_cache_hint_selector_material_dark = 2131427521;
@@ -727,7 +727,7 @@ namespace SolnoLor.Client.Droid {
 			}
 		}
 		
-		public class Dimension {
+		public partial class Dimension {
 			
 			// aapt resource value: 0x7f0d0015
 			public const int abc_action_bar_content_inset_material = 2131558421;

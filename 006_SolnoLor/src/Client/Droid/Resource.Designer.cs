@@ -11,7 +11,7 @@ namespace SolnoLor.Client.Droid {
 		public Resource() {
 		}
 		
-		public class Animation {
+		public partial class Animation {
 			
 			static Animation() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -2,6 +2,7 @@ using System;
 using Android.Content.Res;
 using Android.Support.V7.Widget;
 using Android.Views;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid
 {

@@ -6,6 +6,7 @@ using SolnoLor.Entities.Profile;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
 using MvvmCross.Core.ViewModels;
 using SolnoLor.Common.ViewModels.Verification;
+using SolnoLor.Entities;
 
 namespace SolnoLor.Common.ViewModels.Banners
 {
@@ -45,7 +46,7 @@ namespace SolnoLor.Common.ViewModels.Banners
 
                 // Only a lite profile gets the critical banner that leads to SNILS verification.
                 var shownSnils = personalData.IsLiteProfile;
-                var fineShop = personalData.IsStandartProfile;
+                var fineShop = personalData.IsStandardProfile;
 
                 var btype = BannerType.DeepLink;
 

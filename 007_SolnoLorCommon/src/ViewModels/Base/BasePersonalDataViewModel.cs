@@ -150,8 +150,19 @@ namespace SolnoLor.Common.ViewModels.Base
         /// Both copies must exist; before the baseline loads the data is never reported as
         /// modified.
         /// </summary>
-        public virtual bool IsDataModified => PersonalData != null && TempPersData != null &&
+        public virtual bool IsDataModified
+        {
+            get => _otherDataModified || PersonalData != null && TempPersData != null &&
                                               !PersonalData.CompareByTrackChangesAttribute(TempPersData);
+            // Set by screens whose other fields (contacts) changed.
+            set
+            {
+                _otherDataModified = value;
+                RaisePropertyChanged(() => IsDataModified);
+            }
+        }
+
+        private bool _otherDataModified;
 
         public PersonalDataDecor TempPersData
         {

@@ -10,7 +10,6 @@ using Plugin.Permissions;
 using Plugin.Permissions.Abstractions;
 using SolnoLor.Common.Component;
 using SolnoLor.Common.CustomPlugins;
-using SolnoLor.Common.Entities.SearchItems;
 using SolnoLor.Common.Extensions;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.Hints;
@@ -27,7 +26,6 @@ using SolnoLor.Common.ViewModels.Interfaces;
 using SolnoLor.Common.ViewModels.Region;
 using SolnoLor.Common.ViewModels.Support;
 using SolnoLor.Common.ViewModels.Validation;
-using SolnoLor.Common.Views.SupportFormGenerator;
 using SolnoLor.ContentProviders.Support.OmniChat;
 using SolnoLor.Data.Profile;
 using SolnoLor.Data.Security;
@@ -512,7 +510,7 @@ namespace SolnoLor.Common.ViewModels.Base
                 if (commonObjects.Contains<PersonalDataContactsResult>())
                 {
                     var pdc = commonObjects.GetObject<PersonalDataContactsResult>();
-                    var email = pdc.Elements.FirstOrDefault(x => x.ContactType == PersonalContactType.EMAIL);
+                    var email = pdc.Elements.FirstOrDefault(x => x.ContactType == PersonalContactType.Email);
                     if (email != null)
                         sb.AppendLine($"Email: {email.ValueString}");
 
@@ -827,7 +825,7 @@ namespace SolnoLor.Common.ViewModels.Base
             return CheckServiceResponseInternal(response, onError, null, blockingPopup, title);
         }
 
-        public virtual bool CheckServiceResponse(BaseServiceResponse response, Action onRepeat, string title = null)
+        public virtual bool CheckServiceResponse(BaseServiceResponse response, Action onRepeat, string title)
         {
             return CheckServiceResponseInternal(response, null, onRepeat, true, title);
         }

@@ -1,5 +1,4 @@
 using SolnoLor.Common.Extensions.Attributes;
-using SolnoLor.Common.Validation;
 using System.Windows.Input;
 using SolnoLor.Common.Messages;
 using MvvmCross.Core.ViewModels;

@@ -16,6 +16,7 @@ using SolnoLor.Entities.Catalog;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.OfflineServices;
 using SolnoLor.Utilities;
+using LocationService = SolnoLor.Common.ServiceLogicLayers.LocationWatcher;
 
 namespace SolnoLor.Common.ViewModels.Catalog
 {

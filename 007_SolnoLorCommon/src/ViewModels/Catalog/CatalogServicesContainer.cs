@@ -74,7 +74,7 @@ namespace SolnoLor.Common.ViewModels.Catalog
             {
                 // The stored update date is sent with the request, and on success it is replaced
                 // by the response's Updated value.
-                var res = await Mvx.Resolve<IServiceContentProvider>().GetOnlineCatalog(Helpers.Settings.RegionEntry.Code, Helpers.Settings.LastCatalogUpdateDate, false, "main,catalog");
+                var res = await Mvx.Resolve<IServiceContentProvider>().GetOnlineCatalog(Helpers.Settings.RegionEntry.Code, "main,catalog", Helpers.Settings.LastCatalogUpdateDate, false);
                 if (res != null && res.Data != null && res.Data.Category != null && !res.HasError)
                 {
                     var mainTmp = res.Data.Category.FirstOrDefault(x => x.Name == "main");

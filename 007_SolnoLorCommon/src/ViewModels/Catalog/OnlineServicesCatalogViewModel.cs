@@ -92,7 +92,7 @@ namespace SolnoLor.Common.ViewModels.Catalog
 
                 if (isDirty)
                 {
-                    await System.Threading.Tasks.Task.WhenAny(AutoDetectRegion(), Task.Delay(1000));
+                    await System.Threading.Tasks.Task.WhenAny(frv.TryAutodefineRegionInSettings(!IsUnauthorized), Task.Delay(1000));
                 }
 
                 RaisePropertyChanged(() => RegionNotSelected);

@@ -137,7 +137,7 @@ namespace SolnoLor.Common.ViewModels.Common
 
                         lock (_lock)
                         {
-                            FeedCount = response.Data.NeededUnreadTotal;
+                            FeedCount = response.Data.NeededUnreadTotal(Mvx.Resolve<IFeedContentProvider>().UNREAD_FEED_TYPES);
                         }
                     }
                     else

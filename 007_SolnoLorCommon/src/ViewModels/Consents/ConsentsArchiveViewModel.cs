@@ -70,7 +70,7 @@ namespace SolnoLor.Common.ViewModels.Consents
         {
             switch (e.State)
             {
-                case ConsentsState.OnClick:
+                case ConsentsState.None:
                     // A sender that is not a ConsentsItemDecor becomes null and is ignored by the
                     // null check in the command handler.
                     DoOpenDetailedConsentsCommand(sender as ConsentsItemDecor);

@@ -119,7 +119,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices
 
         private void DoQuizCommand()
         {
-            ShowViewModel<SurveyViewModel>(new { serviceBetaId = GetServiceBetaId() });
+            ShowViewModel<SurveyViewModel>(new { betaId = GetServiceBetaId() });
         }
 
         protected abstract void DoBillCommand();

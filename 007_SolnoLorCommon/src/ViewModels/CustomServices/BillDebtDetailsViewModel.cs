@@ -4,7 +4,6 @@ using MvvmCross.Platform;
 using MvvmCross.Platform.Platform;
 using SolnoLor.Common.ViewModels.Entities.Informers;
 using SolnoLor.Entities.Extensions;
-using SolnoLor.Common.ViewModels.Zendatra;
 using SolnoLor.Common.ViewModels.Support;
 using SolnoLor.Entities.CustomServices;
 using SolnoLor.Entities.Navigation;

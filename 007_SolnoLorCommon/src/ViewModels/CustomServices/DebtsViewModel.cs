@@ -9,10 +9,7 @@ using MvvmCross.Platform;
 using MvvmCross.Platform.Platform;
 using MvvmCross.Plugins.Messenger;
 using SolnoLor.Common.CustomPlugins;
-using SolnoLor.Common.Entities;
-using SolnoLor.Common.Entities.Diagnostics;
 using SolnoLor.Common.Helpers;
-using SolnoLor.Common.Helpers.DebtsRequest;
 using SolnoLor.Common.Messages;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Common.ViewModels.CustomServices.DebtsTabs;
@@ -486,7 +483,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices
             if (Settings.VerifiсationInProgress)
             {
                 var getProcessStatus = await _profileContentProvider.GetVerificationProcessStatus(Settings.VerificationRequestId);
-                if (CheckServiceResponse(getProcessStatus, showErrorAlert: false))
+                if (getProcessStatus != null && !getProcessStatus.HasError)
                 {
                     if (!getProcessStatus.Data.VerificationIsOver)
                     {

@@ -501,12 +501,12 @@ namespace SolnoLor.Common.ViewModels.CustomServices
       if (_fine.SourceApplication.HasValue())
         Mvx.Resolve<IDeeplinkNavigationService>().Navigate(_fine.SourceApplication, false, true);
       else
-        ShowViewModel<SupportQuestionDetailsViewModel>(new { viewModel = HardFaqLinks.HowAppealFineOrViolation });
+        ShowViewModel<SupportQuestionDetailsViewModel>(new { code = HardFaqLinks.HowAppealFineOrViolation });
     }
 
     private void DoGoFaqCarInspectionCommand()
     {
-      ShowViewModel<SupportQuestionDetailsViewModel>(new { viewModel = HardFaqLinks.CarTakenOffTheRegister });
+      ShowViewModel<SupportQuestionDetailsViewModel>(new { code = HardFaqLinks.CarTakenOffTheRegister });
     }
 
     private void DoShowFaqCommand()
@@ -514,7 +514,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices
       ReportMetricaEvent(MetrikaEvents.NavigatedByFaqGibdd);
       ReportMetricaEvent(MetrikaEvents.FromGibddScreenTo, MetrikaEvents.Params.ToSupport);
 
-      ShowViewModel<SupportQuestionDetailsViewModel>(new { viewModel = HardFaqLinks.JudicialGibddDebt });
+      ShowViewModel<SupportQuestionDetailsViewModel>(new { code = HardFaqLinks.JudicialGibddDebt });
     }
 
     /// <summary>
@@ -625,7 +625,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices
 
       ReportMetricaEvent(MetrikaEvents.FromGibddScreenTo, MetrikaEvents.Params.ToJudicalDetails);
 
-      ShowViewModel<JudicialDebtDetailsViewModel>(new { serializedJudicalDebt });
+      ShowViewModel<JudicialDebtDetailsViewModel>(new { serializedDebt = serializedJudicalDebt });
     }
 
     #endregion

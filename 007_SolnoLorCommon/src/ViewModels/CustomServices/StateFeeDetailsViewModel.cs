@@ -98,6 +98,12 @@ namespace SolnoLor.Common.ViewModels.CustomServices
 
         protected override string GetFaqCategoryCode() => HardCategories.Payments;
 
+        protected override string GetServiceBetaId()
+        {
+            // This screen offers no survey.
+            throw new System.NotSupportedException();
+        }
+
         protected override void DoBillCommand()
         {
             // Payment needs a bill id; otherwise the command silently does nothing.

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using MvvmCross.Platform;
 using MvvmCross.Plugins.WebBrowser;
 using MvvmCross.Platform.Platform;
-using SolnoLor.Common.Resources;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Common.ViewModels.Entities.Informers;
 using SolnoLor.Common.ViewModels.Support;

@@ -6,7 +6,6 @@ using SolnoLor.Common.ViewModels.Base;
 using System.Threading.Tasks;
 using MvvmCross.Platform;
 using SolnoLor.Common.Helpers;
-using SolnoLor.Common.Resources;
 using SolnoLor.Common.Services;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
 using SolnoLor.ContentProviders;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using SolnoLor.Common.ViewModels.Base;
-using SolnoLor.Common.Resources;
 using SolnoLor.Common.Hints;
 using SolnoLor.Entities.Extensions;
 using System.Globalization;

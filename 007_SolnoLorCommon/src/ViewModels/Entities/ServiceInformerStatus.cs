@@ -11,6 +11,34 @@ namespace SolnoLor.Common.ViewModels.Entities
         Loading,
         InitLoading, // loader только первично
         NotActive, // серенький
-        None // ничего не показываем
+        None, // ничего не показываем
+        Absence,
+        Content,
+        Correct,
+        Data,
+        DataError,
+        DataOk,
+        Debt,
+        Empty,
+        Expired,
+        FsspNotActive,
+        GibddNotActivated,
+        HasInfo,
+        HasRisks,
+        Hidden,
+        Initial,
+        Message,
+        NoContent,
+        NoInfo,
+        NotFound,
+        Order,
+        OuterError,
+        Overdue,
+        Paid,
+        Prepayment,
+        ScreenFlow,
+        ServiceError,
+        Unknown,
+        Updating
     }
 }

@@ -46,7 +46,7 @@ namespace SolnoLor.Common.ViewModels.Entities
       }
       if (FeedDetails.Detail == null)
       {
-        FeedDetails.Detail = new Detail();
+        FeedDetails.Detail = new global::SolnoLor.Entities.Feed.Detail();
       }
       if (FeedDetails.Detail.SupportMessage == null)
       {

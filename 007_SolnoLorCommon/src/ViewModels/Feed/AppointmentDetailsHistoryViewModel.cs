@@ -5,7 +5,6 @@ using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
 using MvvmCross.Platform.Platform;
 using Newtonsoft.Json;
-using SolnoLor.Common.Localization;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Common.ViewModels.Support;
 using SolnoLor.Data;

@@ -479,7 +479,7 @@ namespace SolnoLor.Common.ViewModels.Feed
                 // view. For example, with 20 items loaded and a total of 45, more can load; at 45
                 // it stops.
                 if (CurrentFilter == FeedType.All)
-                    return FeedItems.Count < (ViewOnlyUnread ? _feedCounters.NeededUnreadTotal : _feedCounters.Total);
+                    return FeedItems.Count < (ViewOnlyUnread ? _feedCounters.NeededUnreadTotal(_feedContentProvider.UNREAD_FEED_TYPES) : _feedCounters.Total);
                 var currentCounter = _feedCounters.Counter.FirstOrDefault(x => x.Type == CurrentFilter);
                 if (currentCounter != null)
                     return FeedItems.Count < (ViewOnlyUnread ? currentCounter.Unread : currentCounter.Total);
@@ -1036,7 +1036,7 @@ namespace SolnoLor.Common.ViewModels.Feed
             // cached counters are reused.
             if (refresh || _feedCounters == null)
             {
-                var feedInfo = await _feedContentProvider.GetFeedCounters(refresh: refresh);
+                var feedInfo = await _feedContentProvider.GetFeedCounters(forceUpdate: refresh);
 
                 if (feedInfo != null && feedInfo.Data != null && !feedInfo.HasError)
                 {
@@ -1044,7 +1044,7 @@ namespace SolnoLor.Common.ViewModels.Feed
                     GetCurrentCounter();
                     // The app badge always shows the all-feed unread total, whatever filter is
                     // active.
-                    Mvx.Resolve<BadgeContainer>().SetCounter(BadgeType.Feed, _feedCounters.NeededUnreadTotal);
+                    Mvx.Resolve<BadgeContainer>().SetCounter(BadgeType.Feed, _feedCounters.NeededUnreadTotal(_feedContentProvider.UNREAD_FEED_TYPES));
                 }
             }
             else
@@ -1056,7 +1056,7 @@ namespace SolnoLor.Common.ViewModels.Feed
             // The All filter uses the overall unread total.
             if (CurrentFilter == FeedType.All)
             {
-                UnreadCount = _feedCounters.NeededUnreadTotal;
+                UnreadCount = _feedCounters.NeededUnreadTotal(_feedContentProvider.UNREAD_FEED_TYPES);
                 return;
             }
 

@@ -2,7 +2,7 @@ namespace SolnoLor.Common.ViewModels.Geps
 {
     using System.Threading.Tasks;
     using System.Windows.Input;
-    using global::Gosuslugi.Common;
+    using global::SolnoLor.Common;
     using MvvmCross.Core.ViewModels;
     using SolnoLor.Common.ViewModels.Base;
     using SolnoLor.ContentProviders.Face;

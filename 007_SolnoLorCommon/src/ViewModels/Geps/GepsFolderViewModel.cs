@@ -3,7 +3,7 @@ namespace SolnoLor.Common.ViewModels.Geps
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Input;
-    using global::Gosuslugi.Common;
+    using global::SolnoLor.Common;
     using MvvmCross.Core.ViewModels;
     using MvvmCross.Platform;
     using SolnoLor.Common.Component;

@@ -280,7 +280,7 @@ namespace SolnoLor.Common.ViewModels.Geps
 			{
 				if (Helpers.Settings.VerifiсationInProgress)
 				{
-					ShowViewModel<ProfileViewModel>(new {type = (int)ProfileViewModel.ShowType.ShowInfo});
+					ShowViewModel<ProfileViewModel>();
 					return;
 				}
 
@@ -306,7 +306,7 @@ namespace SolnoLor.Common.ViewModels.Geps
 				DeleteRestore(this, value);
 				RaisePropertyChanged(() => EmptyMessagesString);
 			}
-			Mvx.Resolve<BadgeContainer>().UpdateCounters(refreshCache: true, badgeTypesToRefresh: BadgeType.Geps);
+			Mvx.Resolve<BadgeContainer>().UpdateCounters(forceUpdate: true, badgeType: BadgeType.Geps);
 		}
 
 		/// <summary>

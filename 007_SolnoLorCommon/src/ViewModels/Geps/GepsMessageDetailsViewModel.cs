@@ -466,7 +466,7 @@ namespace SolnoLor.Common.ViewModels.Geps
 
         private void DoShowFaqCommand()
         {
-            ShowViewModel<SupportQuestionDetailsViewModel>(new{link = HardFaqLinks.HowAppealFineOrViolation});
+            ShowViewModel<SupportQuestionDetailsViewModel>(new{code = HardFaqLinks.HowAppealFineOrViolation});
         }
 
         private async void DoGoToViolationInfoCommand()

@@ -1,4 +1,3 @@
-using SolnoLor.Common.ViewModels.Subscription.MyAppeals.Base;
 
 namespace SolnoLor.Common.ViewModels.Geps
 {

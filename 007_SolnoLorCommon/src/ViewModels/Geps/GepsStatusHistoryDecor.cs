@@ -1,6 +1,5 @@
 using System;
 using SolnoLor.Common.ViewModels.Entities.Base;
-using SolnoLor.Common.ViewModels.Subscription.MyAppeals.Base;
 using SolnoLor.Entities.Geps;
 
 namespace SolnoLor.Common.ViewModels.Geps

@@ -22,12 +22,10 @@ using SolnoLor.Entities.Profile;
 using SolnoLor.Entities.ServiceMessages;
 using SolnoLor.Utilities;
 using SolnoLor.Utilities.Interfaces;
-using SolnoLor.Common.ViewModels.Dictionaries;
 using SolnoLor.Entities.Dictionaries;
-using SolnoLor.Common.Common;
 using SolnoLor.Common.Extensions;
 using SolnoLor.Common.Helpers;
-using StringResources = SolnoLor.Common.Common.StringResources;
+using StringResources = SolnoLor.Common.StringResources;
 using Acr.UserDialogs;
 using MvvmCross.Platform;
 using MvvmCross.Platform.Platform;
@@ -146,7 +144,7 @@ namespace SolnoLor.Common.ViewModels.Geps
                         // The status is refreshed first, so that SetUserAddresses sends the
                         // current agreement status.
                         await LoadSwitcherInfo();
-                        var response = await _gepsContentProvider.SetUserAddresses(currentStatus, Addresses.Select(x => x.ToGosMailAddress()).ToList());
+                        var response = await _gepsContentProvider.SetUserAddresses(Addresses.Select(x => x.ToGosMailAddress()).ToList());
                         // A response with error code "204" counts as success even when HasError is
                         // set. Only other errors close the screen.
                         if (response?.Error?.Code != "204" && response?.HasError == true)
@@ -541,7 +539,7 @@ namespace SolnoLor.Common.ViewModels.Geps
         {
             ShowIndicator(StringResources.Loading);
 
-            var response = await _gepsContentProvider.SetUserAddresses(currentStatus, addresses.Select(x => x.ToGosMailAddress()).ToList());
+            var response = await _gepsContentProvider.SetUserAddresses(addresses.Select(x => x.ToGosMailAddress()).ToList());
             if (response?.Error?.Code == "204" || response?.Error?.Code == "200" || response?.HasError == false)
             {
                 //ok
@@ -651,7 +649,7 @@ namespace SolnoLor.Common.ViewModels.Geps
         /// </summary>
         private async Task<bool> LoadRuMailAddresses(bool silent = false)
         {
-            var result = await _gepsContentProvider.GetUserAddresses(silent);
+            var result = await _gepsContentProvider.GetUserAddresses();
             if (result.Error?.Code == "403")
             {
                 UserRegistered = false;

@@ -325,10 +325,10 @@ namespace SolnoLor.Common.ViewModels.Orders
             if (profileResponse.HasError == false)
             {
                 if (
-                    profileResponse?.Data?.Elements?.Any(x => x.ContactType == PersonalContactType.PhoneNumber) ??
+                    profileResponse?.Data?.Elements?.Any(x => x.ContactType == PersonalContactType.Mobile) ??
                     false)
                 {
-                    var mobile = profileResponse?.Data?.Elements?.Find(x => x.ContactType == PersonalContactType.PhoneNumber);
+                    var mobile = profileResponse?.Data?.Elements?.Find(x => x.ContactType == PersonalContactType.Mobile);
                     // Only the first phone contact is checked, and only the exact text "verified"
                     // in any letter case counts.
                     _isVerifyMobile = mobile.Verifed.ToLower().Equals("verified");
@@ -688,7 +688,7 @@ namespace SolnoLor.Common.ViewModels.Orders
         private void DoShowFaqCommand()
         {
             ReportMetricaEvent(MetrikaEvents.FgisDoPanel, MetrikaEvents.Params.OrderDetail, MetrikaEvents.Params.HelpButton);
-            ShowViewModel<SupportQuestionDetailsViewModel>(new { url = HardFaqLinks.FgisDo });
+            ShowViewModel<SupportQuestionDetailsViewModel>(new { code = HardFaqLinks.FgisDo });
         }
 
         private void DoShowOrderSignDetailsCommand(OrderResultFileDecor decor)

@@ -147,7 +147,7 @@ namespace SolnoLor.Common.ViewModels.Orders
                 if (_isValid)
                 {
                     ShowIndicator();
-                    var result = await _orderContentProvider.EmailResults(_orderId, _statusHistoryId, _links, _email);
+                    var result = await _orderContentProvider.EmailResults(_orderId, (int)_statusHistoryId, _links, _email);
 
                     // On a failed response CheckServiceResponse gets DoSubmitCommand, which lets a
                     // retry resubmit with the same fields.

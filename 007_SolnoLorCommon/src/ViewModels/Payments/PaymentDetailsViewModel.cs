@@ -588,7 +588,7 @@ namespace SolnoLor.Common.ViewModels.Payments
             {
                 if (Payment?.QuittanceStatusFK == "1")
                 {
-                    ShowViewModel<SupportQuestionDetailsViewModel>(new { faqId = HardFaqLinks.GisGmp });
+                    ShowViewModel<SupportQuestionDetailsViewModel>(new { code = HardFaqLinks.GisGmp });
                     return;
                 }
             }
@@ -596,7 +596,7 @@ namespace SolnoLor.Common.ViewModels.Payments
             {
                 if (PaymentItem.Supplier.Code.ToLower().Equals(SupplierCode.Gibdd) || Payment.FeeDiscountSize != null)
                 {
-                    ShowViewModel<SupportQuestionDetailsViewModel>(new { faqId = HardFaqLinks.GisGmp });
+                    ShowViewModel<SupportQuestionDetailsViewModel>(new { code = HardFaqLinks.GisGmp });
                     return;
                 }
             }
@@ -644,7 +644,7 @@ namespace SolnoLor.Common.ViewModels.Payments
         private void DoShowFaqCommand()
         {
             ReportMetricaEvent(MetrikaEvents.FromPaymentScreenTo, MetrikaEvents.Params.ToSupport, "parameter");
-            ShowViewModel<SupportQuestionDetailsViewModel>(new { faqId = HardFaqLinks.Discount30Payment });
+            ShowViewModel<SupportQuestionDetailsViewModel>(new { code = HardFaqLinks.Discount30Payment });
         }
 
         private void DoGoToGibddBillSourceContactCommand(GIBDDBillSource source)

@@ -155,7 +155,7 @@ namespace SolnoLor.Common.ViewModels.Payments
 
             if (CheckHostReachability())
             {
-                var response = await _paymentContentProvider.GetPaymentList(pageSize: PAYMENT_ITEMS_PER_PAGE, pageNumber: PaymentPagesLoaded, forceUpdate: isRefreshing);
+                var response = await _paymentContentProvider.GetPaymentList(null, null, itemsPerPage: PAYMENT_ITEMS_PER_PAGE, pageNumber: PaymentPagesLoaded, forceUpdate: isRefreshing);
                 if (CheckServiceResponse(response))
                 {
                     // Replaces the list with the items of the page just received.
@@ -183,7 +183,7 @@ namespace SolnoLor.Common.ViewModels.Payments
             // The payment is passed to the details screen as a JSON string, because navigation
             // parameters are carried as simple values.
             var paymentAsString = SerializeHelper.SerializeToJson(payment);
-            ShowViewModel<PaymentDetailsViewModel>(new { payment = paymentAsString });
+            ShowViewModel<PaymentDetailsViewModel>(new { paymentJson = paymentAsString });
         }
     }
 }

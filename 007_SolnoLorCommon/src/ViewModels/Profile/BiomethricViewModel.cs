@@ -52,7 +52,7 @@ namespace SolnoLor.Common.ViewModels.Profile
         private void DoGoToFaqCommand()
         {
             // The FAQ item is found by its title string, not by an id.
-            ShowViewModel<SupportQuestionDetailsViewModel>(new {questionTitle = HardFaqLinks.BioMethric});
+            ShowViewModel<SupportQuestionDetailsViewModel>(new {code = HardFaqLinks.BioMethric});
         }
     }
 }

@@ -34,6 +34,15 @@ namespace SolnoLor.Common.ViewModels.Profile
 		private readonly IUserDialogs _userDialogService;
 		private readonly ICommonObjectsService _commonObjectsService;
 
+		public BirthCertificateViewModel(IUserDialogs userDialogService,
+			IProfileContentProvider profileContentProvider, ICommonObjectsService commonObjectsService)
+			: base(profileContentProvider, commonObjectsService)
+		{
+			_profileContentProvider = profileContentProvider;
+			_commonObjectsService = commonObjectsService;
+			_userDialogService = userDialogService;
+		}
+
 		private readonly DocumentType[] _docTypes = new[]
 		{
 			DocumentType.BirthCertificate,
@@ -256,7 +265,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 			{
 				// Any load failure is logged and the screen closes instead of showing partial
 				// data.
-				Platform.MvxTrace.Error(ex.Message);
+				MvvmCross.Platform.Platform.MvxTrace.Error(ex.Message);
 				Close(this);
 			}
 		}

@@ -204,7 +204,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 							if (driverLicence.ValidateDriverLicenceFields(out errorText))
 							{
 								ShowIndicator(StringResources.SavingData);
-								var response = await ProfileContentProvider.CreateOrUpdateDocument(driverLicence.Entity, UserOid);
+								var response = await ProfileContentProvider.CreateOrUpdateDocument(driverLicence.Entity, UserOid, _parerntEtag);
 								HideIndicator();
 								if (CheckServiceResponse(response, DoSaveCommand,
 									CommonStrings.ServiceNotAvailable_DriverLicenseEdit))

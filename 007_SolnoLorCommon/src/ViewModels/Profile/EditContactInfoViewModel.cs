@@ -5,7 +5,6 @@ using SolnoLor.Common.Helpers;
 using SolnoLor.Common.Services;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
-using SolnoLor.Common.ViewModels.Message;
 using SolnoLor.ContentProviders;
 using SolnoLor.Entities;
 using SolnoLor.Entities.Base;
@@ -16,6 +15,8 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using PersonalContact = SolnoLor.Entities.Profile.PersonalContact;
+using PersonalDataContactsResult = SolnoLor.Entities.Profile.PersonalDataContactsResult;
 
 namespace SolnoLor.Common.ViewModels.Profile
 {
@@ -249,7 +250,7 @@ namespace SolnoLor.Common.ViewModels.Profile
             RestoreAccessVisible = false;
             // Every activation reloads contacts and resets the initial value; if the load fails
             // the screen closes itself.
-            if (!CheckServiceResponse(await GetContactsCollection(), checkIsExpiredData: false)) Close(this);
+            if (!CheckServiceResponse(await GetContactsCollection())) Close(this);
             // Cleared after loading because setting EmailText or MobileText during the load runs
             // validation and may set an error.
             ErrorText = null;

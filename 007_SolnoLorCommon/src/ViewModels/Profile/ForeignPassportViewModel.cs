@@ -10,7 +10,6 @@ using MvvmCross.Platform;
 using MvvmCross.Platform.Platform;
 using SolnoLor.Common.Component;
 using SolnoLor.Common.Helpers;
-using SolnoLor.Common.Resources;
 using SolnoLor.Common.Services;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities.DocumentsDecors;
@@ -303,7 +302,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 
         private void DoShowFaqCommand()
         {
-            ShowViewModel<SupportQuestionDetailsViewModel>(new { id = HardFaqLinks.LatinTranslateForeignpass });
+            ShowViewModel<SupportQuestionDetailsViewModel>(new { code = HardFaqLinks.LatinTranslateForeignpass });
         }
     }
 }

@@ -6,7 +6,6 @@ using Acr.UserDialogs;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
 using MvvmCross.Platform.Platform;
-using SolnoLor.Common.Helpers.Extensions;
 using SolnoLor.Common.Services;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities.DocumentsDecors;
 using SolnoLor.ContentProviders;

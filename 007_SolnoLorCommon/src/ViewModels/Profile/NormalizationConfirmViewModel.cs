@@ -9,7 +9,6 @@ using SolnoLor.Common.Hints;
 using SolnoLor.Common.Messages;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Common.ViewModels.Support;
-using SolnoLor.Common.ViewModels.Habitation;
 
 
 namespace SolnoLor.Common.ViewModels.Profile
@@ -66,7 +65,7 @@ namespace SolnoLor.Common.ViewModels.Profile
         }
 
         private void DoGoToFaqCommand() {
-			ShowViewModel<SupportQuestionDetailsViewModel>(new { id = HardFaqLinks.WeltelinAbout });
+			ShowViewModel<SupportQuestionDetailsViewModel>(new { code = HardFaqLinks.WeltelinAbout });
         }
 
         /// <summary>

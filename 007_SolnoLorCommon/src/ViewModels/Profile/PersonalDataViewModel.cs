@@ -453,7 +453,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 					Mobile.ETag = mobile.ETag;
 				}
 
-				var phone = response.Data.Elements.FirstOrDefault(x => x.ContactType == PersonalContactType.Home);
+				var phone = response.Data.Elements.FirstOrDefault(x => x.ContactType == PersonalContactType.HomePhone);
 				if (phone != null)
 				{
 					HomePhone.ETag = phone.ETag;
@@ -578,12 +578,12 @@ namespace SolnoLor.Common.ViewModels.Profile
 
 			// If no tracked field of the personal data has changed, the method stops after saving
 			// contacts and the screen stays open.
-			if (PersonalData.CompareByTrackChangesAttribute(InitialPersData))
+			if (PersonalData.CompareByTrackChangesAttribute(TempPersData))
 				return;
 
 			// Personal data is sent only for a lite profile that is neither confirmed nor
 			// standard, which matches the rule behind IsEditAllowed.
-			if (!PersonalData.IsConfirmedProfile && !PersonalData.IsStandartProfile && PersonalData.IsLiteProfile)
+			if (!PersonalData.IsConfirmedProfile && !PersonalData.IsStandardProfile && PersonalData.IsLiteProfile)
 			{
 				if (Validate(PersonalData))
 				{
@@ -652,7 +652,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 				{
 					switch (element.ContactType)
 					{
-						case PersonalContactType.Home:
+						case PersonalContactType.HomePhone:
 							HomePhone = new PersonalContactDecor(element);
 							break;
 
@@ -669,7 +669,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 				// all three being non-null. This happens only when Elements is not null.
 				if (HomePhone == null)
 				{
-					HomePhone = new PersonalContactDecor { ContactType = PersonalContactType.Home };
+					HomePhone = new PersonalContactDecor { ContactType = PersonalContactType.HomePhone };
 				}
 				if (Email == null)
 				{

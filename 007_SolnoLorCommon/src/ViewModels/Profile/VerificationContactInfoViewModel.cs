@@ -19,7 +19,6 @@ using System.Collections.Generic;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Common.ViewModels.Common;
-using SolnoLor.Common.ViewModels.Menu;
 using SolnoLor.Common.ViewModels.Catalog;
 using SolnoLor.Common.ViewModels.Verification;
 

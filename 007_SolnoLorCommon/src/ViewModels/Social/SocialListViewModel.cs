@@ -149,7 +149,7 @@ namespace SolnoLor.Common.ViewModels.Social
 
         private void DoHowAddSocialCommand()
         {
-            ShowViewModel<SupportQuestionDetailsViewModel>(new { linkInBrowser = HardFaqLinks.HowAddSocialNetworks });
+            ShowViewModel<SupportQuestionDetailsViewModel>(new { code = HardFaqLinks.HowAddSocialNetworks });
         }
     }
 }

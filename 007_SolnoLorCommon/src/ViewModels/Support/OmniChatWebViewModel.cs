@@ -2,7 +2,6 @@ using MvvmCross.Core.ViewModels;
 using MvvmCross.Plugins.WebBrowser;
 using Newtonsoft.Json;
 using SolnoLor.Common.Helpers;
-using SolnoLor.Common.Interfaces.Notification;
 using SolnoLor.Common.Services;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Data.Support;
@@ -18,8 +17,6 @@ using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using MvvmCross.Platform;
-using SolnoLor.Common.Controls.NavDrawer;
-using SolnoLor.Common.Controls.NavDrawer.MenuItems;
 
 namespace SolnoLor.Common.ViewModels.Support
 {
@@ -147,7 +144,7 @@ namespace SolnoLor.Common.ViewModels.Support
                                     switch (notification.EventParameters["faq_key"])
                                     {
                                         case "140":
-                                            ShowViewModel<SupportQuestionDetailsViewModel>(new { questionId = HardFaqLinks.Discount30Payment });
+                                            ShowViewModel<SupportQuestionDetailsViewModel>(new { code = HardFaqLinks.Discount30Payment });
                                             break;
                                         default:
                                             break;

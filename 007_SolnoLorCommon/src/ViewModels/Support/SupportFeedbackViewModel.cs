@@ -105,7 +105,7 @@ namespace SolnoLor.Common.ViewModels.Support
             // response or any other error shows the alert and returns false.
             if (response == null || (response.HasError && response.Error.Code != "401" && response.Error.Code != "6"))
             {
-                ShowAlert(StringResources.SupportFeedback_NetworkError, text: StringResources.Close, title: StringResources.NetworkErrorTitle);
+                ShowAlert(StringResources.SupportFeedback_NetworkError, okText: StringResources.Close, title: StringResources.NetworkErrorTitle);
                 return false;
             }
             return base.CheckServiceResponse(response, blockingPopup);

@@ -6,6 +6,7 @@ using MvvmCross.Plugins.PictureChooser;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Plugins.Email;
 using SolnoLor.Common.CustomPlugins;
+using File = SolnoLor.Entities.Support.File;
 using SolnoLor.Common.Extensions;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.ViewModels.Entities;
@@ -75,7 +76,7 @@ namespace SolnoLor.Common.ViewModels.Support
         public event EventHandler<Exception> OnErrorException;
         public SupportMessageDetailsViewModel(ISupportContentProvider supportContentProvider, IFeedContentProvider feedContentProvider, IUserDialogs userDialogService):base(supportContentProvider)
         {
-            Attachments = new ObservableCollection<Attachment>();
+            Attachments = new ObservableCollection<BaseSupportMessageViewModel.Attachment>();
             _userDialogService = userDialogService;
             _targetPlatform = Mvx.Resolve<ITargetPlatform>();
             _version = GetType().GetTypeInfo().Assembly.GetName().Version.ToString();
@@ -506,7 +507,7 @@ namespace SolnoLor.Common.ViewModels.Support
             }
             if (Attachments == null)
             {
-                Attachments = new ObservableCollection<Attachment>();
+                Attachments = new ObservableCollection<BaseSupportMessageViewModel.Attachment>();
             }
             if (Messages == null)
             {
@@ -1016,7 +1017,7 @@ namespace SolnoLor.Common.ViewModels.Support
                                     : $"IMG_{Attachments.Count}.jpg";
 
 
-                        var att = new Attachment
+                        var att = new BaseSupportMessageViewModel.Attachment
                         {
                             Content = content,
                             FileName = fileName,

@@ -140,7 +140,7 @@ namespace SolnoLor.Common.ViewModels.Support
 				{
 					var kids = response.Data.Content;
 					FaqsPlain = SupportFaqHelper.GetFaqsPlain(kids.Children);
-					_commonObjectsService.SetObject(kids);
+					_commonObjectsService.SetObject(kids.Children.ToList());
 				}
 			}
 			if(FaqsPlain != null)

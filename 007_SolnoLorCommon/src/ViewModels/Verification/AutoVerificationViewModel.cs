@@ -15,6 +15,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using PersonalContact = SolnoLor.Entities.Profile.PersonalContact;
+using PersonalDataContactsResult = SolnoLor.Entities.Profile.PersonalDataContactsResult;
 
 namespace SolnoLor.Common.ViewModels.Verification
 {
@@ -402,7 +404,7 @@ namespace SolnoLor.Common.ViewModels.Verification
 
                 // The mobile number comes from the cached contacts object. When there is no cache
                 // or no mobile contact, the field keeps its previous value.
-                if (Mvx.Resolve<ICommonObjectsService>().GetObject<PersonalDataContactsResult>()?.Elements?.FirstOrDefault(x => x.ContactType == PersonalContactType.MobilePhone) is PersonalContact mp)
+                if (Mvx.Resolve<ICommonObjectsService>().GetObject<PersonalDataContactsResult>()?.Elements?.FirstOrDefault(x => x.ContactType == PersonalContactType.Mobile) is PersonalContact mp)
                     _mobileNumber = mp.Value;
 
                 if (Settings.VerificationPersonalData != null)

@@ -14,16 +14,16 @@ namespace SolnoLor.ContentProviders.Services.Business
 	{
 		/// <summary>
 		/// Loads life-situation service categories for the given region, filtered by legal-entity
-		/// type; both values go into URL segments.
+		/// type; both values go into the query string.
 		/// </summary>
 		public async Task< BaseServiceResponse< List< SituationsCategory > > > LifeSituations( string region, Type legalType )
 		{
 			var request = new GetLifeSituationsServicesRequest();
-			var regionParameter = new Parameter() { Name = "region", Value = region, Type = ParameterType.UrlSegment };
+			var regionParameter = new Parameter() { Name = "region", Value = region, Type = ParameterType.Query };
 
-			// The legal-entity type is sent as its request string in the personTypes URL segment.
+			// The legal-entity type is sent as its request string in the personTypes query parameter.
 			var personTypesValue = legalType.ToRequestString();
-			var personTypes = new Parameter() { Name = "personTypes", Value = personTypesValue, Type = ParameterType.UrlSegment };
+			var personTypes = new Parameter() { Name = "personTypes", Value = personTypesValue, Type = ParameterType.Query };
 			return await request.Execute( regionParameter, personTypes );
 		}
 	}

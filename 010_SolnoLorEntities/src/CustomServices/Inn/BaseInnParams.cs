@@ -10,6 +10,15 @@ namespace SolnoLor.Entities.CustomServices.Inn
 	/// </summary>
 	public class BaseInnParams
 	{
+		/// <summary>
+		/// Form context of a submit, as in BaseCustomForm.Context.
+		/// </summary>
+		public class Context
+		{
+			[JsonProperty("formContext")]
+			public FormContext FormContext { get; set; } = new FormContext();
+		}
+
 		[JsonProperty("sessionAttributes")]
 		public IList<SessionAttribute> SessionAttributes { get; set; }
 

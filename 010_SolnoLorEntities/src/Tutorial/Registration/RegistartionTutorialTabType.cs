@@ -10,6 +10,8 @@ namespace SolnoLor.Entities.Tutorial.Registration
         [EnumMember(Value = "employee")]
         Employee = 0,
         [EnumMember(Value = "manager")]
-        Manager = 1 
+        Manager = 1,
+        AllItemsForRegistartion,
+        ReceptionItemsForRegistartion
     }
 }

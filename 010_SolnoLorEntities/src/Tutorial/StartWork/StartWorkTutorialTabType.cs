@@ -15,6 +15,10 @@ namespace SolnoLor.Entities.Tutorial.StartWork
         /// <summary>
         /// Wait has no EnumMember, so only the other four members have explicit wire strings.
         /// </summary>
-        Wait = 4  
+        Wait = 4,
+        Ip,
+        Ip61,
+        Ip62,
+        Sp
     }
 }

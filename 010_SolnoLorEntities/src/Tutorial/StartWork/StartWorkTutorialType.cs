@@ -13,6 +13,10 @@ namespace SolnoLor.Entities.Tutorial.StartWork
             /// <summary>
             /// Organization_Wait has no EnumMember wire string, unlike the other three members.
             /// </summary>
-            Organization_Wait = 3  
-        }
+            Organization_Wait = 3,
+        ConfirmedContinue,
+        Ip,
+        Sp,
+        UnconfirmedLite
+    }
 }

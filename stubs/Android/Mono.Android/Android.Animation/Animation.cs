@@ -1,6 +1,5 @@
 // Stand-in for Mono.Android (plain host stand-in): Android.Animation (animators jump to their end values on the UI queue and report start and end).
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Android.OS;
 using Android.Runtime;
@@ -22,9 +21,6 @@ namespace Android.Animation
             void OnAnimationStart(Animator animation);
         }
 
-        readonly List<IAnimatorListener> listeners = new List<IAnimatorListener>();
-        bool cancelled;
-
         protected Animator()
         {
         }
@@ -35,13 +31,9 @@ namespace Android.Animation
 
         public event EventHandler AnimationStart;
         public event EventHandler AnimationEnd;
-        public event EventHandler AnimationCancel;
-        public event EventHandler AnimationRepeat;
 
         public virtual long Duration { get; set; } = 300;
-        public virtual long StartDelay { get; set; }
-        public virtual bool IsRunning { get; private set; }
-        public virtual bool IsStarted { get { return IsRunning; } }
+        public bool IsRunning { get; private set; }
         public ITimeInterpolator Interpolator { get; private set; }
 
         public virtual Animator SetDuration(long duration)
@@ -55,62 +47,27 @@ namespace Android.Animation
             Interpolator = value;
         }
 
-        public void AddListener(IAnimatorListener listener) { listeners.Add(listener); }
-        public void RemoveListener(IAnimatorListener listener) { listeners.Remove(listener); }
-        public void RemoveAllListeners() { listeners.Clear(); }
-
         /// <summary>
         /// Reports the start now and posts the jump to the end values to the UI queue.
         /// </summary>
         public virtual void Start()
         {
-            cancelled = false;
             IsRunning = true;
             AnimationStart?.Invoke(this, EventArgs.Empty);
-            foreach (var l in listeners.ToList()) l.OnAnimationStart(this);
             new Handler(Looper.MainLooper).Post(() =>
             {
-                if (!cancelled && IsRunning)
+                if (IsRunning)
                 {
-                    End();
+                    ApplyEnd();
+                    IsRunning = false;
+                    AnimationEnd?.Invoke(this, EventArgs.Empty);
                 }
             });
-        }
-
-        public virtual void Cancel()
-        {
-            if (!IsRunning) return;
-            cancelled = true;
-            AnimationCancel?.Invoke(this, EventArgs.Empty);
-            foreach (var l in listeners.ToList()) l.OnAnimationCancel(this);
-            Finish();
-        }
-
-        public virtual void End()
-        {
-            if (!IsRunning) Start();
-            ApplyEnd();
-            Finish();
-        }
-
-        void Finish()
-        {
-            IsRunning = false;
-            AnimationEnd?.Invoke(this, EventArgs.Empty);
-            foreach (var l in listeners.ToList()) l.OnAnimationEnd(this);
         }
 
         internal virtual void ApplyEnd()
         {
         }
-    }
-
-    public abstract class AnimatorListenerAdapter : Java.Lang.Object, Animator.IAnimatorListener
-    {
-        public virtual void OnAnimationCancel(Animator animation) { }
-        public virtual void OnAnimationEnd(Animator animation) { }
-        public virtual void OnAnimationRepeat(Animator animation) { }
-        public virtual void OnAnimationStart(Animator animation) { }
     }
 
     public class ValueAnimator : Animator
@@ -130,7 +87,6 @@ namespace Android.Animation
             public ValueAnimator Animation { get; private set; }
         }
 
-        readonly List<IAnimatorUpdateListener> updateListeners = new List<IAnimatorUpdateListener>();
         int[] intValues;
         float[] floatValues;
 
@@ -141,7 +97,6 @@ namespace Android.Animation
         public event EventHandler<AnimatorUpdateEventArgs> Update;
 
         public Java.Lang.Object AnimatedValue { get; private set; }
-        public float AnimatedFraction { get; private set; }
 
         public static ValueAnimator OfInt(params int[] values)
         {
@@ -150,44 +105,32 @@ namespace Android.Animation
             return animator;
         }
 
-        public static ValueAnimator OfFloat(params float[] values)
-        {
-            var animator = new ValueAnimator();
-            animator.SetFloatValues(values);
-            return animator;
-        }
-
-        public virtual void SetIntValues(params int[] values)
+        internal void SetIntValues(params int[] values)
         {
             intValues = values;
             floatValues = null;
             AnimatedValue = values.Length > 0 ? values[0] : 0;
         }
 
-        public virtual void SetFloatValues(params float[] values)
+        internal void SetFloatValues(params float[] values)
         {
             floatValues = values;
             intValues = null;
             AnimatedValue = values.Length > 0 ? values[0] : 0f;
         }
 
-        public override Animator SetDuration(long duration)
+        public override ValueAnimator SetDuration(long duration)
         {
             Duration = duration;
             return this;
         }
 
-        public void AddUpdateListener(IAnimatorUpdateListener listener) { updateListeners.Add(listener); }
-        public void RemoveAllUpdateListeners() { updateListeners.Clear(); }
-
         internal override void ApplyEnd()
         {
-            AnimatedFraction = 1f;
             if (intValues != null && intValues.Length > 0) AnimatedValue = intValues[intValues.Length - 1];
             if (floatValues != null && floatValues.Length > 0) AnimatedValue = floatValues[floatValues.Length - 1];
             ApplyValue();
             Update?.Invoke(this, new AnimatorUpdateEventArgs(this));
-            foreach (var l in updateListeners.ToList()) l.OnAnimationUpdate(this);
         }
 
         internal virtual void ApplyValue()
@@ -207,14 +150,7 @@ namespace Android.Animation
             return animator;
         }
 
-        public static ObjectAnimator OfInt(Java.Lang.Object target, string propertyName, params int[] values)
-        {
-            var animator = new ObjectAnimator { Target = target, PropertyName = propertyName };
-            animator.SetIntValues(values);
-            return animator;
-        }
-
-        public override Animator SetDuration(long duration)
+        public override ObjectAnimator SetDuration(long duration)
         {
             Duration = duration;
             return this;
@@ -235,31 +171,11 @@ namespace Android.Animation
                 setter.Invoke(Target, new[] { value });
                 return;
             }
-            var property = Target.GetType().GetProperty(name);
-            if (property != null && property.CanWrite && property.PropertyType == value.GetType())
+            var property = Target.GetType().GetProperties().FirstOrDefault(p => p.Name == name && p.CanWrite && p.PropertyType == value.GetType());
+            if (property != null)
             {
                 property.SetValue(Target, value);
             }
-        }
-    }
-
-    public sealed class AnimatorSet : Animator
-    {
-        readonly List<Animator> children = new List<Animator>();
-
-        public void PlayTogether(params Animator[] items) { children.AddRange(items); }
-        public void PlaySequentially(params Animator[] items) { children.AddRange(items); }
-
-        public override Animator SetDuration(long duration)
-        {
-            Duration = duration;
-            foreach (var c in children) c.SetDuration(duration);
-            return this;
-        }
-
-        internal override void ApplyEnd()
-        {
-            foreach (var c in children) c.End();
         }
     }
 }

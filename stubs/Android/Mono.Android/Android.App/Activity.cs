@@ -11,7 +11,6 @@ namespace Android.App
     public enum Result
     {
         Canceled = 0,
-        FirstUser = 1,
         Ok = -1,
     }
 
@@ -29,15 +28,15 @@ namespace Android.App
         public virtual LayoutInflater LayoutInflater { get { return LayoutInflater.From(this); } }
         public virtual MenuInflater MenuInflater { get { return new MenuInflater(this); } }
         public Application Application { get { return Application.Instance; } }
-        public IWindowManager WindowManager { get { return (IWindowManager)GetSystemService(WindowService); } }
         public virtual ActionBar ActionBar { get; } = new ActionBar();
+        FragmentManager fragmentManager;
+        public FragmentManager FragmentManager { get { return fragmentManager ?? (fragmentManager = new FragmentManager(this)); } }
         public View CurrentFocus { get { return Window.CurrentFocus; } }
         public Activity Parent { get { return null; } }
-        public ComponentName CallingActivity { get; set; }
+        public string LocalClassName { get { return GetType().FullName; } }
         public ComponentName ComponentName { get { return new ComponentName(this, Java.Lang.Class.FromType(GetType())); } }
         public bool IsFinishing { get; private set; }
         public bool IsDestroyed { get; private set; }
-        public bool IsChangingConfigurations { get { return false; } }
         public virtual ScreenOrientation RequestedOrientation { get; set; }
         public Result ResultCode { get; private set; }
         public Intent ResultData { get; private set; }
@@ -129,12 +128,6 @@ namespace Android.App
             Application.ActivityFinisher?.Invoke(this);
         }
 
-        public void FinishAffinity() { Finish(); }
-
-        public void FinishAndRemoveTask() { Finish(); }
-
-        public virtual bool MoveTaskToBack(bool nonRoot) { return true; }
-
         public virtual void InvalidateOptionsMenu()
         {
             var menu = new Menu(this);
@@ -148,8 +141,6 @@ namespace Android.App
                 OptionsMenu = null;
             }
         }
-
-        public void OverridePendingTransition(int enterAnim, int exitAnim) { }
 
         public bool RequestWindowFeature(WindowFeatures featureId) { return true; }
 
@@ -166,10 +157,7 @@ namespace Android.App
         public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) { return false; }
         public virtual bool OnKeyUp(Keycode keyCode, KeyEvent e) { return false; }
         public virtual bool DispatchTouchEvent(MotionEvent ev) { return OnTouchEvent(ev); }
-        public virtual bool DispatchKeyEvent(KeyEvent e) { return false; }
         public virtual bool OnTouchEvent(MotionEvent e) { return false; }
-        public virtual void OnUserInteraction() { }
-        public virtual void OnWindowFocusChanged(bool hasFocus) { }
         public virtual void OnAttachedToWindow() { }
         public virtual void OnConfigurationChanged(Android.Content.Res.Configuration newConfig) { }
         public virtual void OnLowMemory() { }
@@ -193,7 +181,6 @@ namespace Android.App
         protected virtual void OnSaveInstanceState(Bundle outState) { Application.Notify(c => c.OnActivitySaveInstanceState(this, outState)); }
         protected virtual void OnRestoreInstanceState(Bundle savedInstanceState) { }
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
-        protected virtual void OnUserLeaveHint() { }
 
         // Host entry points: the host plays the system and drives the lifecycle through these.
         public void PerformCreate(Bundle savedInstanceState)

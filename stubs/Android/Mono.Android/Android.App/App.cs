@@ -12,13 +12,8 @@ namespace Android.App
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
     public sealed class ActivityAttribute : Attribute
     {
-        public bool AlwaysRetainTaskState { get; set; }
-        public bool ClearTaskOnLaunch { get; set; }
-        public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
         public bool Enabled { get; set; }
         public bool ExcludeFromRecents { get; set; }
-        public bool Exported { get; set; }
-        public bool HardwareAccelerated { get; set; }
         public string Icon { get; set; }
         public string Label { get; set; }
         public Android.Content.PM.LaunchMode LaunchMode { get; set; }
@@ -28,35 +23,23 @@ namespace Android.App
         public Type ParentActivity { get; set; }
         public string RoundIcon { get; set; }
         public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
-        public string TaskAffinity { get; set; }
         public string Theme { get; set; }
-        public SoftInput WindowSoftInputMode { get; set; }
-        public bool ResizeableActivity { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Assembly, AllowMultiple = false, Inherited = false)]
     public sealed class ApplicationAttribute : Attribute
     {
-        public bool AllowBackup { get; set; }
-        public bool Debuggable { get; set; }
-        public bool HardwareAccelerated { get; set; }
         public string Icon { get; set; }
         public string Label { get; set; }
-        public bool LargeHeap { get; set; }
         public string Name { get; set; }
-        public string NetworkSecurityConfig { get; set; }
         public string RoundIcon { get; set; }
-        public bool SupportsRtl { get; set; }
         public string Theme { get; set; }
-        public bool UsesCleartextTraffic { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
     public sealed class ServiceAttribute : Attribute
     {
         public bool Enabled { get; set; }
-        public bool Exported { get; set; }
-        public bool IsolatedProcess { get; set; }
         public string Label { get; set; }
         public string Name { get; set; }
         public string Permission { get; set; }
@@ -67,7 +50,6 @@ namespace Android.App
     public sealed class BroadcastReceiverAttribute : Attribute
     {
         public bool Enabled { get; set; }
-        public bool Exported { get; set; }
         public string Label { get; set; }
         public string Name { get; set; }
         public string Permission { get; set; }
@@ -78,21 +60,9 @@ namespace Android.App
     {
         public IntentFilterAttribute(string[] actions) { Actions = actions; }
         public string[] Actions { get; private set; }
-        public bool AutoVerify { get; set; }
         public string[] Categories { get; set; }
-        public string DataHost { get; set; }
-        public string[] DataHosts { get; set; }
-        public string DataMimeType { get; set; }
-        public string DataPath { get; set; }
-        public string DataPathPattern { get; set; }
-        public string DataPathPrefix { get; set; }
-        public string[] DataPathPrefixes { get; set; }
-        public string DataPort { get; set; }
-        public string DataScheme { get; set; }
-        public string[] DataSchemes { get; set; }
         public string Icon { get; set; }
         public string Label { get; set; }
-        public int Priority { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Assembly, AllowMultiple = true, Inherited = false)]
@@ -146,7 +116,6 @@ namespace Android.App
         public bool RequestWindowFeature(int featureId) { return true; }
         public void SetOnDismissListener(IDialogInterfaceOnDismissListener listener) { dismissListener = listener; }
         public void SetOnCancelListener(IDialogInterfaceOnCancelListener listener) { cancelListener = listener; }
-        public void SetOnShowListener(IDialogInterfaceOnShowListener listener) { showListener = listener; }
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
         protected virtual void OnStart() { }
@@ -154,8 +123,6 @@ namespace Android.App
         public virtual void OnBackPressed() { if (Cancelable) Cancel(); }
         public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) { return false; }
         public virtual bool OnKeyUp(Keycode keyCode, KeyEvent e) { return false; }
-        public virtual bool OnKeyLongPress(Keycode keyCode, KeyEvent e) { return false; }
-        public virtual bool OnKeyMultiple(Keycode keyCode, int count, KeyEvent e) { return false; }
         public virtual bool OnTouchEvent(MotionEvent e) { return false; }
 
         bool created;
@@ -224,13 +191,6 @@ namespace Android.App
         {
             Source = Source ?? new Builder(Context);
             Source.SetButtonInternal(whichButton, text, handler, null);
-        }
-
-        public Button GetButton(int whichButton)
-        {
-            Create();
-            buttons.TryGetValue(whichButton, out var b);
-            return b;
         }
 
         protected override void OnCreate(Bundle savedInstanceState)
@@ -369,8 +329,6 @@ namespace Android.App
     public class ProgressDialog : AlertDialog
     {
         public ProgressDialog(Context context) : base(context) { }
-        public bool Indeterminate { get; set; }
-        public void SetProgressStyle(int style) { }
     }
 
     public class DatePickerDialog : AlertDialog
@@ -454,8 +412,6 @@ namespace Android.App
 
         public TimePickerDialog(Context context, int themeResId, IOnTimeSetListener listener, int hourOfDay, int minute, bool is24HourView) : this(context, listener, hourOfDay, minute, is24HourView) { }
 
-        public void UpdateTime(int hourOfDay, int minuteOfHour) { picker.Hour = hourOfDay; picker.Minute = minuteOfHour; }
-
         void Raise()
         {
             handler?.Invoke(this, new TimeSetEventArgs(picker.Hour, picker.Minute));
@@ -482,17 +438,13 @@ namespace Android.App
 
     public enum StartCommandResult
     {
-        StickyCompatibility = 0,
         Sticky = 1,
         NotSticky = 2,
-        RedeliverIntent = 3,
     }
 
     [Flags]
     public enum StartCommandFlags
     {
-        Redelivery = 1,
-        Retry = 2,
     }
 
     public abstract class Service : ContextWrapper
@@ -504,14 +456,7 @@ namespace Android.App
 
         public abstract IBinder OnBind(Intent intent);
         public virtual void OnCreate() { }
-        public virtual StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId) { return StartCommandResult.Sticky; }
         public virtual void OnDestroy() { }
-        public virtual bool OnUnbind(Intent intent) { return false; }
-        public virtual void OnTaskRemoved(Intent rootIntent) { }
-        public void StopSelf() { }
-        public void StopSelf(int startId) { }
-        public void StartForeground(int id, Notification notification) { }
-        public void StopForeground(bool removeNotification) { }
     }
 
     public abstract class IntentService : Service
@@ -522,23 +467,13 @@ namespace Android.App
 
         public override IBinder OnBind(Intent intent) { return null; }
 
-        public override StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId)
-        {
-            OnHandleIntent(intent);
-            return StartCommandResult.NotSticky;
-        }
-
         protected abstract void OnHandleIntent(Intent intent);
     }
 
     [Flags]
     public enum PendingIntentFlags
     {
-        OneShot = 1073741824,
-        NoCreate = 536870912,
-        CancelCurrent = 268435456,
         UpdateCurrent = 134217728,
-        Immutable = 67108864,
     }
 
     public sealed class PendingIntent : Java.Lang.Object
@@ -546,10 +481,7 @@ namespace Android.App
         PendingIntent(Intent intent) { Intent = intent; }
 
         public Intent Intent { get; private set; }
-
-        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) { return new PendingIntent(intent); }
         public static PendingIntent GetService(Context context, int requestCode, Intent intent, PendingIntentFlags flags) { return new PendingIntent(intent); }
-        public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, PendingIntentFlags flags) { return new PendingIntent(intent); }
         public void Cancel() { }
     }
 
@@ -558,7 +490,6 @@ namespace Android.App
         Unspecified = -1000,
         None = 0,
         Min = 1,
-        Low = 2,
         Default = 3,
         High = 4,
         Max = 5,
@@ -579,21 +510,14 @@ namespace Android.App
         public string Name { get; set; }
         public NotificationImportance Importance { get; set; }
         public string Description { get; set; }
-        public int LightColor { get; set; }
-        public void EnableLights(bool lights) { }
         public void EnableVibration(bool vibration) { }
-        public void SetShowBadge(bool showBadge) { }
         public void SetVibrationPattern(long[] pattern) { }
+        public Android.Net.Uri Sound { get; private set; }
+        public void SetSound(Android.Net.Uri sound, Android.Media.AudioAttributes audioAttributes) { Sound = sound; }
     }
 
     public class Notification : Java.Lang.Object
     {
-        public const int PriorityDefault = 0;
-        public const int PriorityHigh = 1;
-        public const int PriorityMax = 2;
-        public const int DefaultAll = -1;
-        public const int DefaultSound = 1;
-        public const int DefaultVibrate = 2;
         public string Title { get; set; }
         public string Text { get; set; }
         public PendingIntent ContentIntent { get; set; }
@@ -605,9 +529,6 @@ namespace Android.App
         readonly Dictionary<string, NotificationChannel> channels = new Dictionary<string, NotificationChannel>();
 
         protected NotificationManager() { }
-
-        /// <summary>Notifications now posted, by id.</summary>
-        public IDictionary<int, Notification> Posted { get { return posted; } }
 
         public bool AreNotificationsEnabled() { return true; }
         public void Notify(int id, Notification notification) { posted[id] = notification; }
@@ -623,15 +544,12 @@ namespace Android.App
         Visible = 0,
         VisibleNotifyCompleted = 1,
         Hidden = 2,
-        VisibleNotifyOnlyCompletion = 3,
     }
 
     public class DownloadManager : Java.Lang.Object
     {
         public const string ActionDownloadComplete = "android.intent.action.DOWNLOAD_COMPLETE";
-        public const string ActionNotificationClicked = "android.intent.action.DOWNLOAD_NOTIFICATION_CLICKED";
         public const string ActionViewDownloads = "android.intent.action.VIEW_DOWNLOADS";
-        public const string ExtraDownloadId = "extra_download_id";
 
         readonly List<Request> requests = new List<Request>();
 
@@ -656,13 +574,10 @@ namespace Android.App
             public Request SetTitle(Java.Lang.ICharSequence title) { Title = title?.ToString(); return this; }
             public Request SetDescription(string description) { Description = description; return this; }
             public Request SetDescription(Java.Lang.ICharSequence description) { Description = description?.ToString(); return this; }
-            public Request SetMimeType(string mimeType) { MimeType = mimeType; return this; }
             public Request AddRequestHeader(string header, string value) { Headers[header] = value; return this; }
             public Request SetNotificationVisibility(DownloadVisibility visibility) { return this; }
             public Request SetDestinationInExternalPublicDir(string dirType, string subPath) { return this; }
-            public Request SetDestinationInExternalFilesDir(Context context, string dirType, string subPath) { return this; }
             public Request SetVisibleInDownloadsUi(bool isVisible) { return this; }
-            public Request SetAllowedOverMetered(bool allow) { return this; }
             public void AllowScanningByMediaScanner() { }
         }
     }
@@ -670,20 +585,11 @@ namespace Android.App
     public class KeyguardManager : Java.Lang.Object
     {
         protected KeyguardManager() { }
-        public bool IsKeyguardSecure { get { return false; } }
-        public bool IsDeviceSecure { get { return false; } }
-        public bool IsKeyguardLocked { get { return false; } }
-        public Intent CreateConfirmDeviceCredentialIntent(string title, string description) { return null; }
     }
 
     [Flags]
     public enum ActionBarDisplayOptions
     {
-        UseLogo = 1,
-        ShowHome = 2,
-        HomeAsUp = 4,
-        ShowTitle = 8,
-        ShowCustom = 16,
     }
 
     public class ActionBar : Java.Lang.Object
@@ -694,7 +600,6 @@ namespace Android.App
         public View CustomView { get; set; }
         public bool IsShowing { get; private set; } = true;
         public float Elevation { get; set; }
-        public ActionBarDisplayOptions DisplayOptions { get; set; }
         public void SetTitle(int resId) { Title = Application.Context.GetString(resId); }
         public void Show() { IsShowing = true; }
         public void Hide() { IsShowing = false; }
@@ -704,9 +609,6 @@ namespace Android.App
         public void SetDisplayShowHomeEnabled(bool value) { }
         public void SetDisplayShowCustomEnabled(bool value) { }
         public void SetDisplayUseLogoEnabled(bool value) { }
-        public void SetCustomView(View view) { CustomView = view; }
-        public void SetCustomView(View view, LayoutParams layoutParams) { CustomView = view; view.LayoutParameters = layoutParams; }
-        public void SetCustomView(int resId) { CustomView = LayoutInflater.From(Application.Context).Inflate(resId, null); }
         public void SetHomeAsUpIndicator(int resId) { }
         public void SetHomeAsUpIndicator(Android.Graphics.Drawables.Drawable indicator) { }
         public void SetIcon(int resId) { }
@@ -735,6 +637,5 @@ namespace Android.App.Job
 
     public class JobParameters : Java.Lang.Object
     {
-        public int JobId { get; set; }
     }
 }

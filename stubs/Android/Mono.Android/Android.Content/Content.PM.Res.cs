@@ -17,48 +17,27 @@ namespace Android.Content.PM
     public enum ScreenOrientation
     {
         Unspecified = -1,
-        Landscape = 0,
         Portrait = 1,
         User = 2,
-        Behind = 3,
         Sensor = 4,
-        Nosensor = 5,
-        SensorLandscape = 6,
-        SensorPortrait = 7,
-        ReverseLandscape = 8,
-        ReversePortrait = 9,
-        FullSensor = 10,
-        UserLandscape = 11,
-        UserPortrait = 12,
-        FullUser = 13,
         Locked = 14,
     }
 
     public enum LaunchMode
     {
-        Multiple = 0,
         SingleTop = 1,
-        SingleTask = 2,
         SingleInstance = 3,
     }
 
     [Flags]
     public enum ConfigChanges
     {
-        Mcc = 1,
-        Mnc = 2,
         Locale = 4,
-        Touchscreen = 8,
-        Keyboard = 16,
-        KeyboardHidden = 32,
         Navigation = 64,
         Orientation = 128,
         ScreenLayout = 256,
         UiMode = 512,
-        ScreenSize = 1024,
-        SmallestScreenSize = 2048,
         LayoutDirection = 8192,
-        FontScale = 1073741824,
     }
 
     [Flags]
@@ -68,20 +47,13 @@ namespace Android.Content.PM
         Receivers = 2,
         Services = 4,
         Providers = 8,
-        Instrumentation = 16,
         Intent = 32,
-        Signatures = 64,
-        MetaData = 128,
-        GidS = 256,
-        Configurations = 16384,
         MatchDefaultOnly = 65536,
     }
 
     public class ApplicationInfo : Java.Lang.Object
     {
         public string PackageName { get; set; }
-        public string DataDir { get { return Android.App.Application.GetDataFolder(string.Empty).Path; } }
-        public Android.OS.Bundle MetaData { get; set; } = new Android.OS.Bundle();
     }
 
     public class ActivityInfo : Java.Lang.Object
@@ -95,8 +67,6 @@ namespace Android.Content.PM
         public string PackageName { get; set; }
         public string VersionName { get; set; }
         public int VersionCode { get; set; }
-        public long FirstInstallTime { get; set; }
-        public long LastUpdateTime { get; set; }
     }
 
     public class ResolveInfo : Java.Lang.Object
@@ -107,10 +77,6 @@ namespace Android.Content.PM
     public class PackageManager : Java.Lang.Object
     {
         internal static readonly PackageManager Instance = new PackageManager();
-
-        public const string FeatureCamera = "android.hardware.camera";
-        public const string FeatureFingerprint = "android.hardware.fingerprint";
-        public const string FeatureTelephony = "android.hardware.telephony";
 
         public virtual PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
@@ -123,11 +89,6 @@ namespace Android.Content.PM
             };
         }
 
-        public virtual ApplicationInfo GetApplicationInfo(string packageName, PackageInfoFlags flags)
-        {
-            return new ApplicationInfo { PackageName = packageName };
-        }
-
         public virtual ResolveInfo ResolveActivity(Intent intent, PackageInfoFlags flags)
         {
             return null;
@@ -137,16 +98,6 @@ namespace Android.Content.PM
         {
             return new List<ResolveInfo>();
         }
-
-        public virtual bool HasSystemFeature(string name)
-        {
-            return false;
-        }
-
-        public virtual Intent GetLaunchIntentForPackage(string packageName)
-        {
-            return null;
-        }
     }
 }
 
@@ -154,28 +105,19 @@ namespace Android.Content.Res
 {
     public enum Orientation
     {
-        Undefined = 0,
         Portrait = 1,
-        Landscape = 2,
-        Square = 3,
     }
 
     [Flags]
     public enum ScreenLayout
     {
-        SizeMask = 15,
-        SizeSmall = 1,
         SizeNormal = 2,
-        SizeLarge = 3,
-        SizeXlarge = 4,
     }
 
     [Flags]
     public enum UiMode
     {
-        NightMask = 48,
         NightNo = 16,
-        NightYes = 32,
     }
 
     public class Configuration : Java.Lang.Object
@@ -183,13 +125,8 @@ namespace Android.Content.Res
         public Orientation Orientation { get; set; } = Orientation.Portrait;
         public ScreenLayout ScreenLayout { get; set; } = ScreenLayout.SizeNormal;
         public UiMode UiMode { get; set; } = UiMode.NightNo;
-        public float FontScale { get; set; } = 1f;
-        public int ScreenWidthDp { get; set; } = 360;
-        public int ScreenHeightDp { get; set; } = 640;
-        public int SmallestScreenWidthDp { get; set; } = 360;
         public int DensityDpi { get; set; } = 160;
         public Java.Util.Locale Locale { get; set; } = Java.Util.Locale.Default;
-        public void SetLocale(Java.Util.Locale locale) { Locale = locale; }
     }
 
     public sealed class AssetManager : Java.Lang.Object
@@ -226,13 +163,10 @@ namespace Android.Content.Res
         public float GetFloat(int index, float defValue) { return defValue; }
         public float GetDimension(int index, float defValue) { return defValue; }
         public int GetDimensionPixelSize(int index, int defValue) { return defValue; }
-        public int GetDimensionPixelOffset(int index, int defValue) { return defValue; }
-        public int GetLayoutDimension(int index, int defValue) { return defValue; }
         public Android.Graphics.Color GetColor(int index, Android.Graphics.Color defValue) { return defValue; }
         public int GetColor(int index, int defValue) { return defValue; }
         public int GetResourceId(int index, int defValue) { return defValue; }
         public int GetIndex(int at) { return at; }
-        public int IndexCount { get { return 0; } }
         public Android.Graphics.Drawables.Drawable GetDrawable(int index) { return null; }
         public ColorStateList GetColorStateList(int index) { return null; }
         public void Recycle() { }
@@ -247,8 +181,6 @@ namespace Android.Content.Res
         public static ColorStateList ValueOf(Android.Graphics.Color color) { return new ColorStateList(null, new[] { color.ToArgb() }); }
 
         public int DefaultColor { get { return color; } }
-
-        public int GetColorForState(int[] stateSet, Android.Graphics.Color defaultColor) { return color; }
     }
 
     public class Resources : Java.Lang.Object
@@ -378,8 +310,6 @@ namespace Android.Content.Res
 
         public virtual string GetText(int id) { return GetString(id); }
 
-        public virtual Java.Lang.ICharSequence GetTextFormatted(int id) { return new Java.Lang.String(GetString(id)); }
-
         public virtual string GetQuantityString(int id, int quantity, params Java.Lang.Object[] formatArgs)
         {
             return JavaFormat(Value("plurals", GetResourceName("Plurals", id) ?? string.Empty) ?? string.Empty, formatArgs?.Select(a => (object)a?.ToString()).ToArray());
@@ -402,8 +332,6 @@ namespace Android.Content.Res
 
         public virtual int GetDimensionPixelSize(int id) { return (int)(GetDimension(id) + 0.5f); }
 
-        public virtual int GetDimensionPixelOffset(int id) { return (int)GetDimension(id); }
-
         public virtual Android.Graphics.Color GetColor(int id) { return new Android.Graphics.Color(0); }
 
         public virtual Android.Graphics.Color GetColor(int id, Theme theme) { return GetColor(id); }
@@ -419,10 +347,6 @@ namespace Android.Content.Res
             var kind = defType == null ? null : char.ToUpperInvariant(defType[0]) + defType.Substring(1);
             return kind == null ? 0 : GetResourceId(kind, name);
         }
-
-        public virtual string GetResourceEntryName(int resid) { return GetResourceName("Id", resid) ?? GetResourceName("Drawable", resid); }
-
-        public virtual global::System.IO.Stream OpenRawResource(int id) { return new global::System.IO.MemoryStream(); }
 
         public Theme NewTheme() { return new Theme(); }
 

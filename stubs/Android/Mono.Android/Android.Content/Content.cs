@@ -16,55 +16,35 @@ namespace Android.Content
         NoHistory = 0x40000000,
         SingleTop = 0x20000000,
         NewTask = 0x10000000,
-        MultipleTask = 0x08000000,
-        ClearTop = 0x04000000,
-        ForwardResult = 0x02000000,
-        PreviousIsTop = 0x01000000,
         ExcludeFromRecents = 0x00800000,
         BroughtToFront = 0x00400000,
-        ResetTaskIfNeeded = 0x00200000,
-        LaunchedFromHistory = 0x00100000,
         ClearWhenTaskReset = 0x00080000,
-        NewDocument = 0x00080000,
-        NoUserAction = 0x00040000,
         ReorderToFront = 0x00020000,
-        NoAnimation = 0x00010000,
-        ClearTask = 0x00008000,
-        TaskOnHome = 0x00004000,
     }
 
     public enum IntentUriType
     {
         None = 0,
         Scheme = 1,
-        AndroidAppScheme = 2,
     }
 
     [Flags]
     public enum FileCreationMode
     {
         Private = 0,
-        WorldReadable = 1,
-        WorldWriteable = 2,
         Append = 32768,
-        MultiProcess = 4,
     }
 
     [Flags]
     public enum Bind
     {
         None = 0,
-        AutoCreate = 1,
     }
 
     public enum TrimMemory
     {
-        Complete = 80,
         Moderate = 60,
         Background = 40,
-        UiHidden = 20,
-        RunningCritical = 15,
-        RunningLow = 10,
         RunningModerate = 5,
     }
 
@@ -81,8 +61,6 @@ namespace Android.Content
 
     public interface IServiceConnection : IJavaObject
     {
-        void OnServiceConnected(ComponentName name, IBinder service);
-        void OnServiceDisconnected(ComponentName name);
     }
 
     public abstract class Context : Java.Lang.Object
@@ -144,22 +122,10 @@ namespace Android.Content
         public virtual Android.Content.Res.Resources.Theme Theme { get { return Resources.NewTheme(); } }
         public virtual Android.Content.PM.ApplicationInfo ApplicationInfo { get { return new Android.Content.PM.ApplicationInfo { PackageName = PackageName }; } }
         public virtual Java.IO.File FilesDir { get { return Android.App.Application.GetDataFolder("files"); } }
-        public virtual Java.IO.File CacheDir { get { return Android.App.Application.GetDataFolder("cache"); } }
-        public virtual Java.IO.File ExternalCacheDir { get { return Android.App.Application.GetDataFolder("external/cache"); } }
 
         public virtual Java.IO.File GetExternalFilesDir(string type)
         {
             return Android.App.Application.GetDataFolder(type == null ? "external/files" : "external/files/" + type);
-        }
-
-        public virtual Java.IO.File GetDatabasePath(string name)
-        {
-            return new Java.IO.File(Android.App.Application.GetDataFolder("databases"), name);
-        }
-
-        public virtual Java.IO.File GetDir(string name, FileCreationMode mode)
-        {
-            return Android.App.Application.GetDataFolder("app_" + name);
         }
 
         public virtual Java.Lang.Object GetSystemService(string name)
@@ -214,25 +180,6 @@ namespace Android.Content
             StartActivity(intent);
         }
 
-        public virtual ComponentName StartService(Intent service)
-        {
-            Android.App.Application.StartedServices.Add(service);
-            return service.Component;
-        }
-
-        public virtual bool StopService(Intent name) { return true; }
-
-        public virtual bool BindService(Intent service, IServiceConnection conn, Bind flags) { return false; }
-
-        public virtual void UnbindService(IServiceConnection conn) { }
-
-        public virtual void SendBroadcast(Intent intent)
-        {
-            foreach (var entry in Android.App.Application.Receivers.ToList())
-                if (entry.Value == null || entry.Value.Matches(intent))
-                    entry.Key.OnReceive(this, intent);
-        }
-
         public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter)
         {
             if (receiver != null)
@@ -250,29 +197,7 @@ namespace Android.Content
             return Android.Content.PM.Permission.Granted;
         }
 
-        public virtual void GrantUriPermission(string toPackage, Android.Net.Uri uri, ActivityFlags modeFlags) { }
-
-        public virtual void RevokeUriPermission(Android.Net.Uri uri, ActivityFlags modeFlags) { }
-
-        public virtual System.IO.Stream OpenFileOutput(string name, FileCreationMode mode)
-        {
-            var path = new Java.IO.File(FilesDir, name).Path;
-            return new System.IO.FileStream(path, mode.HasFlag(FileCreationMode.Append) ? System.IO.FileMode.Append : System.IO.FileMode.Create);
-        }
-
-        public virtual System.IO.Stream OpenFileInput(string name)
-        {
-            return System.IO.File.OpenRead(new Java.IO.File(FilesDir, name).Path);
-        }
-
-        public virtual bool DeleteFile(string name)
-        {
-            return new Java.IO.File(FilesDir, name).Delete();
-        }
-
         public virtual void RegisterComponentCallbacks(IComponentCallbacks callback) { }
-
-        public virtual void UnregisterComponentCallbacks(IComponentCallbacks callback) { }
     }
 
     public class ContextWrapper : Context
@@ -284,8 +209,6 @@ namespace Android.Content
         protected ContextWrapper(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
 
         public Context BaseContext { get { return baseContext; } }
-
-        protected virtual void AttachBaseContext(Context @base) { baseContext = @base; }
     }
 
     public sealed class ComponentName : Java.Lang.Object
@@ -306,8 +229,6 @@ namespace Android.Content
 
         public string PackageName { get; private set; }
         public string ClassName { get; private set; }
-        public string ShortClassName { get { return ClassName; } }
-        public string FlattenToString() { return PackageName + "/" + ClassName; }
     }
 
     public class Intent : Java.Lang.Object, IParcelable, Java.Lang.ICloneable
@@ -316,21 +237,12 @@ namespace Android.Content
         public const string ActionView = "android.intent.action.VIEW";
         public const string ActionEdit = "android.intent.action.EDIT";
         public const string ActionDial = "android.intent.action.DIAL";
-        public const string ActionCall = "android.intent.action.CALL";
         public const string ActionSend = "android.intent.action.SEND";
-        public const string ActionSendMultiple = "android.intent.action.SEND_MULTIPLE";
         public const string ActionSendto = "android.intent.action.SENDTO";
         public const string ActionInsert = "android.intent.action.INSERT";
-        public const string ActionPick = "android.intent.action.PICK";
         public const string ActionGetContent = "android.intent.action.GET_CONTENT";
         public const string ActionOpenDocument = "android.intent.action.OPEN_DOCUMENT";
         public const string ActionChooser = "android.intent.action.CHOOSER";
-        public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
-        public const string ActionTimezoneChanged = "android.intent.action.TIMEZONE_CHANGED";
-        public const string ActionTimeChanged = "android.intent.action.TIME_SET";
-        public const string ActionScreenOn = "android.intent.action.SCREEN_ON";
-        public const string ActionScreenOff = "android.intent.action.SCREEN_OFF";
-        public const string ActionMediaScannerScanFile = "android.intent.action.MEDIA_SCANNER_SCAN_FILE";
         public const string CategoryDefault = "android.intent.category.DEFAULT";
         public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
         public const string CategoryLauncher = "android.intent.category.LAUNCHER";
@@ -339,15 +251,10 @@ namespace Android.Content
         public const string ExtraText = "android.intent.extra.TEXT";
         public const string ExtraSubject = "android.intent.extra.SUBJECT";
         public const string ExtraEmail = "android.intent.extra.EMAIL";
-        public const string ExtraCc = "android.intent.extra.CC";
         public const string ExtraStream = "android.intent.extra.STREAM";
         public const string ExtraTitle = "android.intent.extra.TITLE";
         public const string ExtraInitialIntents = "android.intent.extra.INITIAL_INTENTS";
         public const string ExtraIntent = "android.intent.extra.INTENT";
-        public const string ExtraAllowMultiple = "android.intent.extra.ALLOW_MULTIPLE";
-        public const string ExtraMimeTypes = "android.intent.extra.MIME_TYPES";
-        public const string ExtraLocalOnly = "android.intent.extra.LOCAL_ONLY";
-        public const string ExtraPhoneNumber = "android.intent.extra.PHONE_NUMBER";
 
         Bundle extras;
         readonly List<string> categories = new List<string>();
@@ -392,12 +299,13 @@ namespace Android.Content
 
         public string Action { get; set; }
         public Android.Net.Uri Data { get; set; }
-        public string DataString { get { return Data?.ToString(); } }
         public string Type { get; set; }
         public string Package { get; set; }
         public ActivityFlags Flags { get; set; }
         public ComponentName Component { get; set; }
         public ICollection<string> Categories { get { return categories; } }
+        public Intent Selector { get; set; }
+        public void SetSelector(Intent selector) { Selector = selector; }
 
         /// <summary>The managed type named by SetClass / the (Context, Type) constructor, for the host to start.</summary>
         public Type ComponentType { get; private set; }
@@ -412,9 +320,6 @@ namespace Android.Content
             Component = new ComponentName(packageContext, Java.Lang.Class.FromType(type));
             return this;
         }
-
-        public Intent SetClassName(Context packageContext, string className) { Component = new ComponentName(packageContext, className); return this; }
-        public Intent SetClassName(string packageName, string className) { Component = new ComponentName(packageName, className); return this; }
         public Intent SetComponent(ComponentName component) { Component = component; return this; }
         public Intent SetAction(string action) { Action = action; return this; }
         public Intent SetData(Android.Net.Uri data) { Data = data; Type = null; return this; }
@@ -426,10 +331,8 @@ namespace Android.Content
         public Intent AddCategory(string category) { if (!categories.Contains(category)) categories.Add(category); return this; }
         public bool HasCategory(string category) { return categories.Contains(category); }
         public bool HasExtra(string name) { return extras != null && extras.ContainsKey(name); }
-        public void RemoveExtra(string name) { extras?.Remove(name); }
         public Intent PutExtras(Bundle extras) { E.PutAll(extras); return this; }
         public Intent PutExtras(Intent src) { if (src.extras != null) E.PutAll(src.extras); return this; }
-        public Intent ReplaceExtras(Bundle extras) { this.extras = extras == null ? null : new Bundle(extras); return this; }
 
         public Intent PutExtra(string name, string value) { E.PutString(name, value); return this; }
         public Intent PutExtra(string name, int value) { E.PutInt(name, value); return this; }
@@ -445,21 +348,10 @@ namespace Android.Content
         public Intent PutExtra(string name, IParcelable[] value) { E.PutRaw(name, value); return this; }
         public Intent PutExtra(string name, Java.IO.ISerializable value) { E.PutSerializable(name, value); return this; }
         public Intent PutExtra(string name, Java.Lang.ICharSequence value) { E.PutString(name, value?.ToString()); return this; }
-        public Intent PutStringArrayListExtra(string name, IList<string> value) { E.PutStringArrayList(name, value); return this; }
-        public Intent PutParcelableArrayListExtra(string name, IList<IParcelable> value) { E.PutRaw(name, value); return this; }
 
         public string GetStringExtra(string name) { return extras?.GetString(name); }
         public int GetIntExtra(string name, int defaultValue) { return extras == null ? defaultValue : extras.GetInt(name, defaultValue); }
-        public long GetLongExtra(string name, long defaultValue) { return extras == null ? defaultValue : extras.GetLong(name, defaultValue); }
         public bool GetBooleanExtra(string name, bool defaultValue) { return extras == null ? defaultValue : extras.GetBoolean(name, defaultValue); }
-        public double GetDoubleExtra(string name, double defaultValue) { return extras != null && extras.ContainsKey(name) ? extras.GetDouble(name) : defaultValue; }
-        public float GetFloatExtra(string name, float defaultValue) { return extras != null && extras.ContainsKey(name) ? extras.GetFloat(name) : defaultValue; }
-        public byte[] GetByteArrayExtra(string name) { return extras?.GetByteArray(name); }
-        public string[] GetStringArrayExtra(string name) { return extras?.GetStringArray(name); }
-        public int[] GetIntArrayExtra(string name) { return extras?.GetIntArray(name); }
-        public Bundle GetBundleExtra(string name) { return extras?.GetBundle(name); }
-        public Java.Lang.Object GetParcelableExtra(string name) { return extras?.GetParcelable(name); }
-        public Java.IO.ISerializable GetSerializableExtra(string name) { return extras?.GetSerializable(name); }
         public IList<string> GetStringArrayListExtra(string name) { return extras?.GetStringArrayList(name); }
 
         public ComponentName ResolveActivity(Android.Content.PM.PackageManager pm)
@@ -525,10 +417,7 @@ namespace Android.Content
 
         public IntentFilter() { }
         public IntentFilter(string action) { actions.Add(action); }
-        public void AddAction(string action) { actions.Add(action); }
         public void AddCategory(string category) { }
-        public int Priority { get; set; }
-        public bool HasAction(string action) { return actions.Contains(action); }
         internal bool Matches(Intent intent) { return actions.Contains(intent.Action); }
     }
 
@@ -537,13 +426,17 @@ namespace Android.Content
         protected BroadcastReceiver() { }
         protected BroadcastReceiver(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
         public abstract void OnReceive(Context context, Intent intent);
-        public bool IsInitialStickyBroadcast { get { return false; } }
     }
 
     public abstract class ContentProvider : Java.Lang.Object
     {
         public Context Context { get { return Android.App.Application.Context; } }
         public abstract bool OnCreate();
+        public abstract Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder);
+        public abstract string GetType(Android.Net.Uri uri);
+        public abstract Android.Net.Uri Insert(Android.Net.Uri uri, ContentValues values);
+        public abstract int Delete(Android.Net.Uri uri, string selection, string[] selectionArgs);
+        public abstract int Update(Android.Net.Uri uri, ContentValues values, string selection, string[] selectionArgs);
     }
 
     public class ContentProviderClient : Java.Lang.Object
@@ -552,13 +445,18 @@ namespace Android.Content
 
     public sealed class ContentValues : Java.Lang.Object
     {
-        readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        readonly Dictionary<string, Java.Lang.Object> values = new Dictionary<string, Java.Lang.Object>();
         public void Put(string key, string value) { values[key] = value; }
         public void Put(string key, int value) { values[key] = value; }
         public void Put(string key, long value) { values[key] = value; }
         public void Put(string key, bool value) { values[key] = value; }
+        public void Put(string key, float value) { values[key] = value; }
         public void Put(string key, double value) { values[key] = value; }
+        public void PutNull(string key) { values[key] = null; }
+        public Java.Lang.Object Get(string key) { values.TryGetValue(key, out var v); return v; }
         public string GetAsString(string key) { return values.TryGetValue(key, out var v) ? v?.ToString() : null; }
+        public bool ContainsKey(string key) { return values.ContainsKey(key); }
+        public ICollection<string> KeySet() { return values.Keys.ToList(); }
         public int Size() { return values.Count; }
     }
 
@@ -572,21 +470,19 @@ namespace Android.Content
             return path != null && System.IO.File.Exists(path) ? System.IO.File.OpenRead(path) : null;
         }
 
-        public System.IO.Stream OpenOutputStream(Android.Net.Uri uri)
+        public string GetType(Android.Net.Uri uri) { return null; }
+
+        public Android.OS.ParcelFileDescriptor OpenFileDescriptor(Android.Net.Uri uri, string mode)
         {
             var path = uri?.Path;
-            return path == null ? null : new System.IO.FileStream(path, System.IO.FileMode.Create);
+            return path != null && System.IO.File.Exists(path) ? new Android.OS.ParcelFileDescriptor(new System.IO.FileInfo(path).Length) : throw new Java.IO.FileNotFoundException(uri?.ToString());
         }
-
-        public string GetType(Android.Net.Uri uri) { return null; }
 
         public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) { return null; }
 
         public Android.Net.Uri Insert(Android.Net.Uri url, ContentValues values) { return null; }
 
         public int Delete(Android.Net.Uri url, string where, string[] selectionArgs) { return 0; }
-
-        public void NotifyChange(Android.Net.Uri uri, Android.Database.ContentObserver observer) { }
     }
 
     public sealed class UriMatcher : Java.Lang.Object
@@ -640,7 +536,6 @@ namespace Android.Content
     {
         protected ClipboardManager() { }
         public ClipData PrimaryClip { get; set; }
-        public bool HasPrimaryClip { get { return PrimaryClip != null; } }
         public string Text { get { return PrimaryClip?.GetItemAt(0).Text; } set { PrimaryClip = ClipData.NewPlainText("text", value); } }
     }
 
@@ -670,23 +565,11 @@ namespace Android.Content
         void OnShow(IDialogInterface dialog);
     }
 
-    public interface IDialogInterfaceOnKeyListener : IJavaObject
-    {
-        bool OnKey(IDialogInterface dialog, Android.Views.Keycode keyCode, Android.Views.KeyEvent e);
-    }
-
     public static class DialogInterface
     {
         public const int ButtonPositive = -1;
         public const int ButtonNegative = -2;
         public const int ButtonNeutral = -3;
-    }
-
-    public enum DialogButtonType
-    {
-        Positive = -1,
-        Negative = -2,
-        Neutral = -3,
     }
 
     public class DialogClickEventArgs : EventArgs
@@ -710,9 +593,6 @@ namespace Android.Content
         int GetInt(string key, int defValue);
         long GetLong(string key, long defValue);
         string GetString(string key, string defValue);
-        ICollection<string> GetStringSet(string key, ICollection<string> defValues);
-        void RegisterOnSharedPreferenceChangeListener(ISharedPreferencesOnSharedPreferenceChangeListener listener);
-        void UnregisterOnSharedPreferenceChangeListener(ISharedPreferencesOnSharedPreferenceChangeListener listener);
     }
 
     public interface ISharedPreferencesEditor : IJavaObject
@@ -725,7 +605,6 @@ namespace Android.Content
         ISharedPreferencesEditor PutInt(string key, int value);
         ISharedPreferencesEditor PutLong(string key, long value);
         ISharedPreferencesEditor PutString(string key, string value);
-        ISharedPreferencesEditor PutStringSet(string key, ICollection<string> values);
         ISharedPreferencesEditor Remove(string key);
     }
 
@@ -803,9 +682,6 @@ namespace Android.Content
         public int GetInt(string key, int defValue) { return Get(key, defValue); }
         public long GetLong(string key, long defValue) { return Get(key, defValue); }
         public string GetString(string key, string defValue) { return Get(key, defValue); }
-        public ICollection<string> GetStringSet(string key, ICollection<string> defValues) { return Get(key, defValues); }
-        public void RegisterOnSharedPreferenceChangeListener(ISharedPreferencesOnSharedPreferenceChangeListener listener) { listeners.Add(listener); }
-        public void UnregisterOnSharedPreferenceChangeListener(ISharedPreferencesOnSharedPreferenceChangeListener listener) { listeners.Remove(listener); }
 
         sealed class Editor : Java.Lang.Object, ISharedPreferencesEditor
         {
@@ -847,7 +723,6 @@ namespace Android.Content
             public ISharedPreferencesEditor PutInt(string key, int value) { return Put(key, value); }
             public ISharedPreferencesEditor PutLong(string key, long value) { return Put(key, value); }
             public ISharedPreferencesEditor PutString(string key, string value) { return Put(key, value); }
-            public ISharedPreferencesEditor PutStringSet(string key, ICollection<string> values) { return Put(key, values == null ? null : new List<string>(values)); }
             public ISharedPreferencesEditor Remove(string key) { changes[key] = removed; return this; }
         }
     }

@@ -17,19 +17,13 @@ namespace Android.Database
     public interface ICursor : IJavaObject
     {
         int Count { get; }
-        int Position { get; }
-        bool IsClosed { get; }
         bool MoveToFirst();
-        bool MoveToNext();
-        bool MoveToPosition(int position);
         int GetColumnIndex(string columnName);
         FieldType GetType(int columnIndex);
-        bool IsNull(int columnIndex);
         string GetString(int columnIndex);
         int GetInt(int columnIndex);
         long GetLong(int columnIndex);
         float GetFloat(int columnIndex);
-        double GetDouble(int columnIndex);
         void Close();
     }
 
@@ -53,7 +47,6 @@ namespace Android.Database
         {
         }
 
-        public virtual bool DeliverSelfNotifications() { return false; }
         public virtual void OnChange(bool selfChange) { }
         public virtual void OnChange(bool selfChange, Android.Net.Uri uri) { OnChange(selfChange); }
     }
@@ -68,9 +61,9 @@ namespace Android.Database
             columns = columnNames;
         }
 
+        int position = -1;
+
         public int Count { get { return rows.Count; } }
-        public int Position { get; private set; } = -1;
-        public bool IsClosed { get; private set; }
 
         public RowBuilder NewRow()
         {
@@ -79,24 +72,15 @@ namespace Android.Database
             return new RowBuilder(row);
         }
 
-        public void AddRow(Java.Lang.Object[] columnValues)
+        public bool MoveToFirst()
         {
-            var row = new Java.Lang.Object[columns.Length];
-            Array.Copy(columnValues, row, System.Math.Min(columnValues.Length, row.Length));
-            rows.Add(row);
+            position = 0;
+            return rows.Count > 0;
         }
 
-        public bool MoveToPosition(int position)
-        {
-            Position = System.Math.Max(-1, System.Math.Min(position, rows.Count));
-            return Position >= 0 && Position < rows.Count;
-        }
-
-        public bool MoveToFirst() { return MoveToPosition(0); }
-        public bool MoveToNext() { return MoveToPosition(Position + 1); }
         public int GetColumnIndex(string columnName) { return Array.IndexOf(columns, columnName); }
 
-        Java.Lang.Object Value(int column) { return rows[Position][column]; }
+        Java.Lang.Object Value(int column) { return rows[position][column]; }
 
         public FieldType GetType(int columnIndex)
         {
@@ -107,7 +91,6 @@ namespace Android.Database
             return FieldType.String;
         }
 
-        public bool IsNull(int columnIndex) { return Value(columnIndex) == null; }
         public string GetString(int columnIndex) { return Value(columnIndex)?.ToString(); }
 
         public long GetLong(int columnIndex)
@@ -120,15 +103,14 @@ namespace Android.Database
 
         public int GetInt(int columnIndex) { return (int)GetLong(columnIndex); }
 
-        public double GetDouble(int columnIndex)
+        public float GetFloat(int columnIndex)
         {
             var value = Value(columnIndex);
-            if (value is Java.Lang.Number n) return n.DoubleValue();
-            return value == null ? 0 : double.Parse(value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+            if (value is Java.Lang.Number n) return n.FloatValue();
+            return value == null ? 0 : float.Parse(value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
         }
 
-        public float GetFloat(int columnIndex) { return (float)GetDouble(columnIndex); }
-        public void Close() { IsClosed = true; }
+        public void Close() { }
 
         public class RowBuilder : Java.Lang.Object
         {

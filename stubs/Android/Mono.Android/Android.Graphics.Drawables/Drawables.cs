@@ -16,9 +16,6 @@ namespace Android.Graphics.Drawables
         }
 
         public Rect Bounds { get; set; } = new Rect();
-        public virtual int IntrinsicWidth { get { return -1; } }
-        public virtual int IntrinsicHeight { get { return -1; } }
-        public virtual int Alpha { get; set; } = 255;
         public ColorFilter ColorFilter { get; private set; }
 
         public void SetBounds(int left, int top, int right, int bottom)
@@ -34,6 +31,11 @@ namespace Android.Graphics.Drawables
         public void SetColorFilter(Color color, PorterDuff.Mode mode)
         {
             SetColorFilter(new PorterDuffColorFilter(color, mode));
+        }
+
+        public void ClearColorFilter()
+        {
+            SetColorFilter(null);
         }
 
         public virtual Drawable Mutate()
@@ -64,8 +66,6 @@ namespace Android.Graphics.Drawables
         }
 
         public Bitmap Bitmap { get; private set; }
-        public override int IntrinsicWidth { get { return Bitmap?.Width ?? -1; } }
-        public override int IntrinsicHeight { get { return Bitmap?.Height ?? -1; } }
     }
 
     public class InsetDrawable : Drawable

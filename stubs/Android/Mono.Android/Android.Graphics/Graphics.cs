@@ -34,7 +34,6 @@ namespace Android.Graphics
 
         public static Color Argb(int alpha, int red, int green, int blue) { return new Color(red, green, blue, alpha); }
         public static Color Rgb(int red, int green, int blue) { return new Color(red, green, blue); }
-        public static int GetAlphaComponent(int color) { return (color >> 24) & 0xff; }
         public static int GetRedComponent(int color) { return (color >> 16) & 0xff; }
         public static int GetGreenComponent(int color) { return (color >> 8) & 0xff; }
         public static int GetBlueComponent(int color) { return color & 0xff; }
@@ -108,8 +107,6 @@ namespace Android.Graphics
     public enum PaintFlags
     {
         AntiAlias = 1,
-        FilterBitmap = 2,
-        Dither = 4,
         UnderlineText = 8,
         StrikeThruText = 16,
         FakeBoldText = 32,
@@ -129,24 +126,16 @@ namespace Android.Graphics
 
         public string Family { get; private set; }
         public TypefaceStyle Style { get; private set; }
-        public bool IsBold { get { return (Style & TypefaceStyle.Bold) != 0; } }
-        public bool IsItalic { get { return (Style & TypefaceStyle.Italic) != 0; } }
 
-        public static Typeface Default { get; } = new Typeface("sans-serif", TypefaceStyle.Normal);
-        public static Typeface DefaultBold { get; } = new Typeface("sans-serif", TypefaceStyle.Bold);
         public static Typeface SansSerif { get; } = new Typeface("sans-serif", TypefaceStyle.Normal);
-        public static Typeface Serif { get; } = new Typeface("serif", TypefaceStyle.Normal);
-        public static Typeface Monospace { get; } = new Typeface("monospace", TypefaceStyle.Normal);
 
         public static Typeface Create(string familyName, TypefaceStyle style) { return new Typeface(familyName ?? "sans-serif", style); }
         public static Typeface Create(Typeface family, TypefaceStyle style) { return new Typeface(family?.Family ?? "sans-serif", style); }
-        public static Typeface DefaultFromStyle(TypefaceStyle style) { return new Typeface("sans-serif", style); }
 
         /// <summary>
         /// No font file is read: the typeface only remembers the asset path it came from.
         /// </summary>
         public static Typeface CreateFromAsset(AssetManager mgr, string path) { return new Typeface(path, TypefaceStyle.Normal); }
-        public static Typeface CreateFromFile(string path) { return new Typeface(path, TypefaceStyle.Normal); }
     }
 
     public class Paint : Java.Lang.Object
@@ -186,49 +175,23 @@ namespace Android.Graphics
         public Style GetStyle() { return style; }
         public void SetStyle(Style style) { this.style = style; }
 
-        /// <summary>
-        /// Width as if every character were half the text size wide (no font metrics here).
-        /// </summary>
-        public float MeasureText(string text) { return (text?.Length ?? 0) * TextSize / 2; }
-
-        public ColorFilter SetColorFilter(ColorFilter filter) { return filter; }
-
         public sealed class Style : Java.Lang.Object
         {
             readonly string name;
             Style(string name) { this.name = name; }
             public static Style Fill { get; } = new Style("FILL");
             public static Style Stroke { get; } = new Style("STROKE");
-            public static Style FillAndStroke { get; } = new Style("FILL_AND_STROKE");
             public override string ToString() { return name; }
         }
     }
 
     public class Canvas : Java.Lang.Object
     {
-        public Canvas()
-        {
-        }
-
-        public Canvas(Bitmap bitmap)
-        {
-            Width = bitmap.Width;
-            Height = bitmap.Height;
-        }
-
-        public int Width { get; private set; }
-        public int Height { get; private set; }
-
         public int Save() { return 1; }
         public void Restore() { }
         public void Translate(float dx, float dy) { }
         public void DrawText(string text, float x, float y, Paint paint) { }
         public void DrawCircle(float cx, float cy, float radius, Paint paint) { }
-        public void DrawRect(float left, float top, float right, float bottom, Paint paint) { }
-        public void DrawRect(Rect r, Paint paint) { }
-        public void DrawRect(RectF r, Paint paint) { }
-        public void DrawBitmap(Bitmap bitmap, float left, float top, Paint paint) { }
-        public void DrawColor(Color color) { }
     }
 
     public class ColorFilter : Java.Lang.Object
@@ -253,10 +216,6 @@ namespace Android.Graphics
         {
             readonly string name;
             Mode(string name) { this.name = name; }
-            public static Mode Clear { get; } = new Mode("CLEAR");
-            public static Mode Src { get; } = new Mode("SRC");
-            public static Mode SrcIn { get; } = new Mode("SRC_IN");
-            public static Mode SrcOver { get; } = new Mode("SRC_OVER");
             public static Mode SrcAtop { get; } = new Mode("SRC_ATOP");
             public static Mode Multiply { get; } = new Mode("MULTIPLY");
             public override string ToString() { return name; }
@@ -267,30 +226,21 @@ namespace Android.Graphics
     {
         readonly byte[] data;
 
-        Bitmap(int width, int height, Config config, byte[] data)
+        Bitmap(int width, int height, byte[] data)
         {
             Width = width;
             Height = height;
-            config = config ?? Config.Argb8888;
             this.data = data;
         }
 
-        readonly Config config;
-
         public int Width { get; private set; }
         public int Height { get; private set; }
-        public bool IsRecycled { get; private set; }
-        public int ByteCount { get { return Width * Height * 4; } }
-        public Config GetConfig() { return config; }
 
-        public void Recycle() { IsRecycled = true; }
+        public void Recycle() { }
 
-        public static Bitmap CreateBitmap(int width, int height, Config config) { return new Bitmap(width, height, config, null); }
-        public static Bitmap CreateBitmap(Bitmap source) { return new Bitmap(source.Width, source.Height, source.config, source.data); }
-        public static Bitmap CreateBitmap(Bitmap source, int x, int y, int width, int height) { return new Bitmap(width, height, source.config, null); }
-        public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) { return new Bitmap(dstWidth, dstHeight, src.config, null); }
+        public static Bitmap CreateScaledBitmap(Bitmap src, int dstWidth, int dstHeight, bool filter) { return new Bitmap(dstWidth, dstHeight, null); }
 
-        internal static Bitmap FromData(byte[] data, int width, int height) { return new Bitmap(width, height, null, data); }
+        internal static Bitmap FromData(byte[] data, int width, int height) { return new Bitmap(width, height, data); }
 
         /// <summary>
         /// Nothing is encoded: a bitmap decoded from bytes writes those bytes back, a blank one writes nothing.
@@ -304,28 +254,11 @@ namespace Android.Graphics
             return true;
         }
 
-        public Task<bool> CompressAsync(CompressFormat format, int quality, Stream stream)
-        {
-            return Task.FromResult(Compress(format, quality, stream));
-        }
-
-        public sealed class Config : Java.Lang.Object
-        {
-            readonly string name;
-            Config(string name) { this.name = name; }
-            public static Config Argb8888 { get; } = new Config("ARGB_8888");
-            public static Config Rgb565 { get; } = new Config("RGB_565");
-            public static Config Alpha8 { get; } = new Config("ALPHA_8");
-            public override string ToString() { return name; }
-        }
-
         public sealed class CompressFormat : Java.Lang.Object
         {
             readonly string name;
             CompressFormat(string name) { this.name = name; }
             public static CompressFormat Jpeg { get; } = new CompressFormat("JPEG");
-            public static CompressFormat Png { get; } = new CompressFormat("PNG");
-            public static CompressFormat Webp { get; } = new CompressFormat("WEBP");
             public override string ToString() { return name; }
         }
     }
@@ -340,10 +273,8 @@ namespace Android.Graphics
         {
             public bool InJustDecodeBounds { get; set; }
             public int InSampleSize { get; set; }
-            public Bitmap.Config InPreferredConfig { get; set; }
             public int OutWidth { get; set; }
             public int OutHeight { get; set; }
-            public string OutMimeType { get; set; }
         }
 
         public static Bitmap DecodeByteArray(byte[] data, int offset, int length)
@@ -359,23 +290,13 @@ namespace Android.Graphics
             }
             var bytes = new byte[length];
             Array.Copy(data, offset, bytes, 0, length);
-            string mime = ReadSize(bytes, out int width, out int height);
-            return Result(mime == null ? null : bytes, width, height, mime, opts);
-        }
-
-        public static Task<Bitmap> DecodeByteArrayAsync(byte[] data, int offset, int length)
-        {
-            return Task.FromResult(DecodeByteArray(data, offset, length, null));
+            bool known = ReadSize(bytes, out int width, out int height);
+            return Result(known ? bytes : null, width, height, opts);
         }
 
         public static Task<Bitmap> DecodeByteArrayAsync(byte[] data, int offset, int length, Options opts)
         {
             return Task.FromResult(DecodeByteArray(data, offset, length, opts));
-        }
-
-        public static Bitmap DecodeFile(string pathName)
-        {
-            return DecodeFile(pathName, null);
         }
 
         public static Bitmap DecodeFile(string pathName, Options opts)
@@ -388,27 +309,17 @@ namespace Android.Graphics
             return DecodeByteArray(bytes, 0, bytes.Length, opts);
         }
 
-        public static Task<Bitmap> DecodeFileAsync(string pathName)
-        {
-            return Task.FromResult(DecodeFile(pathName, null));
-        }
-
         public static Task<Bitmap> DecodeFileAsync(string pathName, Options opts)
         {
             return Task.FromResult(DecodeFile(pathName, opts));
         }
 
-        public static Bitmap DecodeResource(Resources res, int id)
-        {
-            return DecodeResource(res, id, null);
-        }
-
         public static Bitmap DecodeResource(Resources res, int id, Options opts)
         {
-            return Result(new byte[0], 1, 1, "image/png", opts);
+            return Result(new byte[0], 1, 1, opts);
         }
 
-        static Bitmap Result(byte[] bytes, int width, int height, string mime, Options opts)
+        static Bitmap Result(byte[] bytes, int width, int height, Options opts)
         {
             if (bytes == null)
             {
@@ -421,7 +332,6 @@ namespace Android.Graphics
             {
                 opts.OutWidth = width;
                 opts.OutHeight = height;
-                opts.OutMimeType = mime;
                 if (opts.InJustDecodeBounds)
                 {
                     return null;
@@ -430,20 +340,20 @@ namespace Android.Graphics
             return Bitmap.FromData(bytes.Length > 0 ? bytes : null, width, height);
         }
 
-        static string ReadSize(byte[] b, out int width, out int height)
+        static bool ReadSize(byte[] b, out int width, out int height)
         {
             width = height = 0;
             if (b.Length >= 24 && b[0] == 0x89 && b[1] == 'P' && b[2] == 'N' && b[3] == 'G')
             {
                 width = (b[16] << 24) | (b[17] << 16) | (b[18] << 8) | b[19];
                 height = (b[20] << 24) | (b[21] << 16) | (b[22] << 8) | b[23];
-                return "image/png";
+                return true;
             }
             if (b.Length >= 10 && b[0] == 'G' && b[1] == 'I' && b[2] == 'F')
             {
                 width = b[6] | (b[7] << 8);
                 height = b[8] | (b[9] << 8);
-                return "image/gif";
+                return true;
             }
             if (b.Length >= 4 && b[0] == 0xff && b[1] == 0xd8)
             {
@@ -457,12 +367,12 @@ namespace Android.Graphics
                     {
                         height = (b[i + 5] << 8) | b[i + 6];
                         width = (b[i + 7] << 8) | b[i + 8];
-                        return "image/jpeg";
+                        return true;
                     }
                     i += 2 + len;
                 }
             }
-            return null;
+            return false;
         }
     }
 
@@ -487,40 +397,6 @@ namespace Android.Graphics
 
         public int Width() { return Right - Left; }
         public int Height() { return Bottom - Top; }
-        public int CenterX() { return (Left + Right) / 2; }
-        public int CenterY() { return (Top + Bottom) / 2; }
-        public bool Contains(int x, int y) { return Left < Right && Top < Bottom && x >= Left && x < Right && y >= Top && y < Bottom; }
-
-        public void Set(int left, int top, int right, int bottom)
-        {
-            Left = left;
-            Top = top;
-            Right = right;
-            Bottom = bottom;
-        }
-    }
-
-    public class RectF : Java.Lang.Object
-    {
-        public RectF()
-        {
-        }
-
-        public RectF(float left, float top, float right, float bottom)
-        {
-            Left = left;
-            Top = top;
-            Right = right;
-            Bottom = bottom;
-        }
-
-        public float Left { get; set; }
-        public float Top { get; set; }
-        public float Right { get; set; }
-        public float Bottom { get; set; }
-
-        public float Width() { return Right - Left; }
-        public float Height() { return Bottom - Top; }
     }
 
     public class Point : Java.Lang.Object
@@ -537,12 +413,6 @@ namespace Android.Graphics
 
         public int X { get; set; }
         public int Y { get; set; }
-
-        public void Set(int x, int y)
-        {
-            X = x;
-            Y = y;
-        }
     }
 
     public class PointF : Java.Lang.Object

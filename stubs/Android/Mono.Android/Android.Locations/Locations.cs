@@ -22,15 +22,12 @@ namespace Android.Locations
         public string Provider { get; private set; }
         public double Latitude { get; set; }
         public double Longitude { get; set; }
-        public float Accuracy { get; set; }
-        public long Time { get; set; }
     }
 
     public class LocationManager : Java.Lang.Object
     {
         public const string GpsProvider = "gps";
         public const string NetworkProvider = "network";
-        public const string PassiveProvider = "passive";
 
         LocationManager()
         {

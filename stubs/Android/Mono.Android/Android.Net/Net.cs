@@ -32,13 +32,11 @@ namespace Android.Net
         }
 
         public abstract string Scheme { get; }
-        public abstract string EncodedSchemeSpecificPart { get; }
         public abstract string EncodedAuthority { get; }
         public abstract string EncodedPath { get; }
         public abstract string EncodedQuery { get; }
         public abstract string EncodedFragment { get; }
 
-        public string SchemeSpecificPart { get { return Decode(EncodedSchemeSpecificPart); } }
         public string Authority { get { return Decode(EncodedAuthority); } }
         public string Path { get { return Decode(EncodedPath); } }
         public string Query { get { return Decode(EncodedQuery); } }
@@ -73,20 +71,6 @@ namespace Android.Net
         }
 
         public string LastPathSegment { get { return PathSegments.LastOrDefault(); } }
-
-        public string GetQueryParameter(string key)
-        {
-            foreach (var pair in (EncodedQuery ?? string.Empty).Split('&'))
-            {
-                int eq = pair.IndexOf('=');
-                var name = eq < 0 ? pair : pair.Substring(0, eq);
-                if (Decode(name) == key)
-                {
-                    return eq < 0 ? string.Empty : Decode(pair.Substring(eq + 1).Replace('+', ' '));
-                }
-            }
-            return null;
-        }
 
         public Builder BuildUpon()
         {
@@ -158,7 +142,6 @@ namespace Android.Net
             }
 
             public override string Scheme { get { return SchemeEnd < 0 ? null : text.Substring(0, SchemeEnd); } }
-            public override string EncodedSchemeSpecificPart { get { return Hierarchical; } }
 
             public override string EncodedAuthority
             {
@@ -220,10 +203,6 @@ namespace Android.Net
         readonly DetailedState state_;
 
         public bool IsConnected { get { return state_ == DetailedState.Connected; } }
-        public bool IsConnectedOrConnecting { get { return state_ == DetailedState.Connected || state_ == DetailedState.Connecting; } }
-        public bool IsAvailable { get { return true; } }
-        public ConnectivityType Type { get { return ConnectivityType.Wifi; } }
-        public string TypeName { get { return "WIFI"; } }
 
         public DetailedState GetDetailedState() { return state_; }
 
@@ -246,12 +225,6 @@ namespace Android.Net
             public static DetailedState CaptivePortalCheck { get; } = new DetailedState("CAPTIVE_PORTAL_CHECK");
             public override string ToString() { return name; }
         }
-    }
-
-    public enum ConnectivityType
-    {
-        Mobile = 0,
-        Wifi = 1,
     }
 
     public class ConnectivityManager : Java.Lang.Object
@@ -309,7 +282,6 @@ namespace Android.Net
         }
 
         public string To { get { return Get("to"); } }
-        public string Cc { get { return Get("cc"); } }
         public string Subject { get { return Get("subject"); } }
         public string Body { get { return Get("body"); } }
 

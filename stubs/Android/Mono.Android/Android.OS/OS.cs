@@ -9,34 +9,18 @@ namespace Android.OS
     public enum BuildVersionCodes
     {
         Base = 1,
-        Cupcake = 3,
-        Donut = 4,
-        Eclair = 5,
-        Froyo = 8,
-        Gingerbread = 9,
-        Honeycomb = 11,
-        HoneycombMr1 = 12,
-        HoneycombMr2 = 13,
         IceCreamSandwich = 14,
-        IceCreamSandwichMr1 = 15,
         JellyBean = 16,
-        JellyBeanMr1 = 17,
         JellyBeanMr2 = 18,
         Kitkat = 19,
-        KitkatWatch = 20,
         Lollipop = 21,
-        LollipopMr1 = 22,
         M = 23,
         N = 24,
-        NMr1 = 25,
         O = 26,
-        OMr1 = 27,
-        P = 28,
     }
 
     public static class Build
     {
-        public static readonly string Brand = "generic";
         public static readonly string Device = "generic";
         public static readonly string Manufacturer = "unknown";
         public static readonly string Model = "Android SDK built for x86";
@@ -44,13 +28,11 @@ namespace Android.OS
         public static readonly string Tags = "release-keys";
         public static readonly string Fingerprint = "generic/sdk/generic:8.0.0/OSR1/1:user/release-keys";
         public static readonly string Hardware = "ranchu";
-        public static readonly string Serial = "unknown";
 
         public static class VERSION
         {
             public static BuildVersionCodes SdkInt { get { return BuildVersionCodes.O; } }
             public static readonly string Release = "8.0";
-            public static readonly string Sdk = "26";
         }
     }
 
@@ -59,9 +41,6 @@ namespace Android.OS
         public static readonly string DirectoryDocuments = "Documents";
         public static readonly string DirectoryPictures = "Pictures";
         public static readonly string DirectoryDownloads = "Download";
-        public static readonly string DirectoryDcim = "DCIM";
-        public static readonly string DirectoryMovies = "Movies";
-        public static readonly string DirectoryMusic = "Music";
         public static readonly string MediaMounted = "mounted";
 
         public static Java.IO.File ExternalStorageDirectory
@@ -107,8 +86,6 @@ namespace Android.OS
 
         public static Parcel Obtain() { return new Parcel(); }
         public void Recycle() { values.Clear(); position = 0; }
-        public int DataPosition() { return position; }
-        public void SetDataPosition(int pos) { position = pos; }
 
         void Write(object value) { values.Add(value); }
         T Read<T>() { return position < values.Count ? (T)values[position++] : default(T); }
@@ -117,18 +94,9 @@ namespace Android.OS
         public string ReadString() { return Read<string>(); }
         public void WriteInt(int val) { Write(val); }
         public int ReadInt() { return Read<int>(); }
-        public void WriteLong(long val) { Write(val); }
-        public long ReadLong() { return Read<long>(); }
-        public void WriteFloat(float val) { Write(val); }
-        public float ReadFloat() { return Read<float>(); }
-        public void WriteDouble(double val) { Write(val); }
-        public double ReadDouble() { return Read<double>(); }
-        public void WriteByte(sbyte val) { Write(val); }
-        public sbyte ReadByte() { return Read<sbyte>(); }
         public void WriteParcelable(IParcelable p, ParcelableWriteFlags flags) { Write(p); }
         public Java.Lang.Object ReadParcelable(Java.Lang.ClassLoader loader) { return Read<Java.Lang.Object>(); }
         public void WriteBundle(Bundle val) { Write(val); }
-        public Bundle ReadBundle() { return Read<Bundle>(); }
     }
 
     public class Bundle : Java.Lang.Object, IParcelable
@@ -221,25 +189,18 @@ namespace Android.OS
 
         public static Looper MainLooper { get { return main; } }
 
-        public static Looper MyLooper() { return main; }
-
-        public static void Prepare() { }
-
         public Java.Lang.Thread Thread { get { return null; } }
     }
 
     public class Message : Java.Lang.Object
     {
         public int What { get; set; }
-        public int Arg1 { get; set; }
-        public int Arg2 { get; set; }
         public Java.Lang.Object Obj { get; set; }
         public Bundle Data { get; set; } = new Bundle();
         public Handler Target { get; set; }
 
         public static Message Obtain() { return new Message(); }
         public static Message Obtain(Handler h, int what) { return new Message { Target = h, What = what }; }
-        public void SendToTarget() { Target?.SendMessage(this); }
     }
 
     public class Handler : Java.Lang.Object
@@ -263,8 +224,6 @@ namespace Android.OS
         public bool Post(Java.Lang.IRunnable r) { Android.App.Application.UiQueue.Post(r.Run, 0, this, r); return true; }
         public bool PostDelayed(Action action, long delayMillis) { Android.App.Application.UiQueue.Post(action, delayMillis, this); return true; }
         public bool PostDelayed(Java.Lang.IRunnable r, long delayMillis) { Android.App.Application.UiQueue.Post(r.Run, delayMillis, this, r); return true; }
-        public void RemoveCallbacks(Java.Lang.IRunnable r) { Android.App.Application.UiQueue.Remove(this, r); }
-        public void RemoveCallbacksAndMessages(Java.Lang.Object token) { Android.App.Application.UiQueue.Remove(this, null); }
         public bool SendMessage(Message msg) { return SendMessageDelayed(msg, 0); }
 
         public bool SendMessageDelayed(Message msg, long delayMillis)
@@ -273,18 +232,6 @@ namespace Android.OS
             Android.App.Application.UiQueue.Post(() => HandleMessage(msg), delayMillis, this);
             return true;
         }
-
-        public bool SendEmptyMessage(int what) { return SendMessage(new Message { What = what }); }
-        public bool SendEmptyMessageDelayed(int what, long delayMillis) { return SendMessageDelayed(new Message { What = what }, delayMillis); }
-        public Message ObtainMessage(int what) { return new Message { Target = this, What = what }; }
-        public Message ObtainMessage(int what, Java.Lang.Object obj) { return new Message { Target = this, What = what, Obj = obj }; }
-    }
-
-    public static class SystemClock
-    {
-        public static long ElapsedRealtime() { return System.Environment.TickCount64; }
-        public static long UptimeMillis() { return System.Environment.TickCount64; }
-        public static void Sleep(long ms) { System.Threading.Thread.Sleep((int)ms); }
     }
 
     public class CancellationSignal : Java.Lang.Object
@@ -295,6 +242,8 @@ namespace Android.OS
 
     public class ParcelFileDescriptor : Java.Lang.Object
     {
+        internal ParcelFileDescriptor(long statSize) { StatSize = statSize; }
+        public long StatSize { get; private set; }
         public void Close() { }
     }
 
@@ -307,7 +256,5 @@ namespace Android.OS
 
     public static class Process
     {
-        public static int MyPid() { return System.Environment.ProcessId; }
-        public static void KillProcess(int pid) { }
     }
 }

@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Android.Runtime
 {
@@ -9,7 +10,6 @@ namespace Android.Runtime
     {
         DoNotTransfer = 0,
         TransferLocalRef = 1,
-        TransferGlobalRef = 2,
     }
 
     public interface IJavaObject : IDisposable
@@ -36,7 +36,6 @@ namespace Android.Runtime
         public string Signature { get; set; }
         public string Connector { get; set; }
         public bool DoNotGenerateAcw { get; set; }
-        public int ApiSince { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Enum | AttributeTargets.Parameter | AttributeTargets.ReturnValue | AttributeTargets.Field)]
@@ -47,26 +46,24 @@ namespace Android.Runtime
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface)]
     public class PreserveAttribute : Attribute
     {
-        public bool AllMembers { get; set; }
-        public bool Conditional { get; set; }
     }
 
     public struct JValue
     {
         public static readonly JValue Zero = new JValue(IntPtr.Zero);
 
-        readonly object value;
+        readonly long value;
 
-        public JValue(bool value) { this.value = value; }
+        public JValue(bool value) { this.value = value ? 1 : 0; }
         public JValue(sbyte value) { this.value = value; }
         public JValue(char value) { this.value = value; }
         public JValue(short value) { this.value = value; }
         public JValue(int value) { this.value = value; }
         public JValue(long value) { this.value = value; }
-        public JValue(float value) { this.value = value; }
-        public JValue(double value) { this.value = value; }
-        public JValue(IntPtr value) { this.value = value; }
-        public JValue(IJavaObject value) { this.value = value; }
+        public JValue(float value) { this.value = BitConverter.SingleToInt32Bits(value); }
+        public JValue(double value) { this.value = BitConverter.DoubleToInt64Bits(value); }
+        public JValue(IntPtr value) { this.value = (long)value; }
+        public JValue(IJavaObject value) { this.value = value == null ? 0 : (long)value.Handle; }
     }
 
     public static class JNINativeWrapper
@@ -101,7 +98,6 @@ namespace Android.Runtime
         public static IntPtr NewString(string text) { return IntPtr.Zero; }
         public static IntPtr NewString(Java.Lang.ICharSequence text) { return IntPtr.Zero; }
         public static string GetString(IntPtr value, JniHandleOwnership transfer) { return null; }
-        public static string GetCharSequence(IntPtr jobject, JniHandleOwnership transfer) { return null; }
 
         public static IntPtr StartCreateInstance(Type type, string jniCtorSignature, params JValue[] constructorParameters) { return IntPtr.Zero; }
         public static unsafe IntPtr StartCreateInstance(Type type, string jniCtorSignature, JValue* constructorParameters) { return IntPtr.Zero; }
@@ -121,10 +117,8 @@ namespace Android.Runtime
         public static unsafe bool CallBooleanMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) { return false; }
         public static int CallIntMethod(IntPtr jobject, IntPtr jmethod, params JValue[] parms) { return 0; }
         public static unsafe int CallIntMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) { return 0; }
-        public static long CallLongMethod(IntPtr jobject, IntPtr jmethod, params JValue[] parms) { return 0; }
         public static float CallFloatMethod(IntPtr jobject, IntPtr jmethod, params JValue[] parms) { return 0; }
         public static unsafe float CallFloatMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) { return 0; }
-        public static double CallDoubleMethod(IntPtr jobject, IntPtr jmethod, params JValue[] parms) { return 0; }
 
         public static IntPtr CallNonvirtualObjectMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue[] parms) { return IntPtr.Zero; }
         public static unsafe IntPtr CallNonvirtualObjectMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { return IntPtr.Zero; }
@@ -176,39 +170,10 @@ namespace Android.Runtime
         public static void UpdateIdValues() { }
     }
 
-    public class JavaList : Java.Lang.Object, IList
+    public class JavaList : Java.Lang.Object
     {
-        readonly List<object> items = new List<object>();
-
-        public JavaList() { }
-        public JavaList(IEnumerable items) { foreach (var i in items) this.items.Add(i); }
-
         public static IList FromJniHandle(IntPtr handle, JniHandleOwnership transfer) { return null; }
         public static IntPtr ToLocalJniHandle(IList items) { return IntPtr.Zero; }
-
-        public object this[int index] { get { return items[index]; } set { items[index] = value; } }
-        public bool IsReadOnly { get { return false; } }
-        public bool IsFixedSize { get { return false; } }
-        public int Count { get { return items.Count; } }
-        public object SyncRoot { get { return this; } }
-        public bool IsSynchronized { get { return false; } }
-        public int Add(object value) { items.Add(value); return items.Count - 1; }
-        public void Clear() { items.Clear(); }
-        public bool Contains(object value) { return items.Contains(value); }
-        public int IndexOf(object value) { return items.IndexOf(value); }
-        public void Insert(int index, object value) { items.Insert(index, value); }
-        public void Remove(object value) { items.Remove(value); }
-        public void RemoveAt(int index) { items.RemoveAt(index); }
-        public void CopyTo(Array array, int index) { ((ICollection)items).CopyTo(array, index); }
-        public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
-    }
-
-    public class JavaList<T> : List<T>
-    {
-        public JavaList() { }
-        public JavaList(IEnumerable<T> items) : base(items) { }
-        public static IList<T> FromJniHandle(IntPtr handle, JniHandleOwnership transfer) { return null; }
-        public static IntPtr ToLocalJniHandle(IList<T> items) { return IntPtr.Zero; }
     }
 
     public class JavaDictionary : Java.Lang.Object
@@ -217,7 +182,7 @@ namespace Android.Runtime
         public static IntPtr ToLocalJniHandle(IDictionary dictionary) { return IntPtr.Zero; }
     }
 
-    public class JavaDictionary<K, V> : Dictionary<K, V>
+    public class JavaDictionary<K, V> : Java.Lang.Object
     {
         public static IDictionary<K, V> FromJniHandle(IntPtr handle, JniHandleOwnership transfer) { return null; }
         public static IntPtr ToLocalJniHandle(IDictionary<K, V> dictionary) { return IntPtr.Zero; }
@@ -248,6 +213,11 @@ namespace Android.Runtime
         public static TResult JavaCast<TResult>(this IJavaObject instance) where TResult : class, IJavaObject
         {
             return instance as TResult;
+        }
+
+        public static T[] ToArray<T>(this Java.Lang.Object value)
+        {
+            return (value as Java.Lang.JavaObjectArray)?.Items.Cast<T>().ToArray();
         }
     }
 }

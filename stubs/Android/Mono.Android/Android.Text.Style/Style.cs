@@ -124,21 +124,6 @@ namespace Android.Text.Style
         }
     }
 
-    public class BackgroundColorSpan : CharacterStyle, IUpdateAppearance
-    {
-        public BackgroundColorSpan(Color color)
-        {
-            BackgroundColor = color.ToArgb();
-        }
-
-        public virtual int BackgroundColor { get; private set; }
-
-        public override void UpdateDrawState(TextPaint ds)
-        {
-            ds.BgColor = BackgroundColor;
-        }
-    }
-
     public class UnderlineSpan : CharacterStyle, IUpdateAppearance
     {
         public override void UpdateDrawState(TextPaint ds)

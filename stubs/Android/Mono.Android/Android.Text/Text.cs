@@ -58,7 +58,6 @@ namespace Android.Text
         int GetSpanStart(Java.Lang.Object tag);
         int GetSpanEnd(Java.Lang.Object tag);
         SpanTypes GetSpanFlags(Java.Lang.Object tag);
-        int NextSpanTransition(int start, int limit, Class type);
     }
 
     public interface ISpannable : ISpanned
@@ -71,15 +70,10 @@ namespace Android.Text
     {
         IEditable Append(ICharSequence text);
         IEditable Append(string text);
-        IEditable Insert(int where, ICharSequence text);
         IEditable Insert(int where, string text);
         IEditable Replace(int st, int en, ICharSequence text);
         IEditable Replace(int st, int en, string text);
-        IEditable Delete(int st, int en);
         void Clear();
-        void ClearSpans();
-        IInputFilter[] GetFilters();
-        void SetFilters(IInputFilter[] filters);
     }
 
     public interface INoCopySpan : IJavaObject
@@ -105,22 +99,6 @@ namespace Android.Text
     public class TextChangedEventArgs : EventArgs
     {
         public TextChangedEventArgs(IEnumerable<char> text, int start, int before, int after)
-        {
-            Text = text;
-            Start = start;
-            BeforeCount = before;
-            AfterCount = after;
-        }
-
-        public IEnumerable<char> Text { get; private set; }
-        public int Start { get; private set; }
-        public int BeforeCount { get; private set; }
-        public int AfterCount { get; private set; }
-    }
-
-    public class BeforeTextChangedEventArgs : EventArgs
-    {
-        public BeforeTextChangedEventArgs(IEnumerable<char> text, int start, int before, int after)
         {
             Text = text;
             Start = start;
@@ -220,16 +198,6 @@ namespace Android.Text
         public int GetSpanEnd(Java.Lang.Object tag) { return spans.FirstOrDefault(s => ReferenceEquals(s.What, tag))?.End ?? -1; }
         public SpanTypes GetSpanFlags(Java.Lang.Object tag) { return spans.FirstOrDefault(s => ReferenceEquals(s.What, tag))?.Flags ?? SpanTypes.None; }
 
-        public int NextSpanTransition(int start, int limit, Class type)
-        {
-            foreach (var s in spans.Where(s => IsOf(type, s.What)))
-            {
-                if (s.Start > start && s.Start < limit) limit = s.Start;
-                if (s.End > start && s.End < limit) limit = s.End;
-            }
-            return limit;
-        }
-
         static bool IsOf(Class type, Java.Lang.Object what)
         {
             if (type == null) return true;
@@ -238,11 +206,6 @@ namespace Android.Text
                 if (t.FullName == type.Name) return true;
             }
             return what.GetType().GetInterfaces().Any(i => i.FullName == type.Name);
-        }
-
-        internal void ClearAllSpans()
-        {
-            spans.Clear();
         }
 
         // Moves the spans around a replaced range the way Android does: spans after it shift,
@@ -291,17 +254,10 @@ namespace Android.Text
         protected SpannableString(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
-
-        public static SpannableString ValueOf(ICharSequence source)
-        {
-            return source as SpannableString ?? new SpannableString(source);
-        }
     }
 
     public class SpannableStringBuilder : SpannableStringInternal, IEditable, IGetChars
     {
-        IInputFilter[] filters = new IInputFilter[0];
-
         public SpannableStringBuilder() : base(string.Empty)
         {
         }
@@ -328,11 +284,6 @@ namespace Android.Text
             return (SpannableStringBuilder)Replace(Length(), Length(), text);
         }
 
-        public SpannableStringBuilder Append(char text)
-        {
-            return Append(text.ToString());
-        }
-
         public SpannableStringBuilder Append(ICharSequence text, Java.Lang.Object what, SpanTypes flags)
         {
             int start = Length();
@@ -346,9 +297,7 @@ namespace Android.Text
             return Append(new Java.Lang.String(text), what, flags);
         }
 
-        public IEditable Insert(int where, ICharSequence text) { return Replace(where, where, text); }
         public IEditable Insert(int where, string text) { return Replace(where, where, text); }
-        public IEditable Delete(int st, int en) { return Replace(st, en, string.Empty); }
 
         public IEditable Replace(int st, int en, ICharSequence text)
         {
@@ -371,9 +320,6 @@ namespace Android.Text
         }
 
         public void Clear() { Replace(0, Length(), string.Empty); }
-        public void ClearSpans() { ClearAllSpans(); }
-        public IInputFilter[] GetFilters() { return filters; }
-        public void SetFilters(IInputFilter[] filters) { this.filters = filters ?? new IInputFilter[0]; }
 
         IEditable IEditable.Append(ICharSequence text) { return Append(text); }
         IEditable IEditable.Append(string text) { return Append(text); }
@@ -409,16 +355,12 @@ namespace Android.Text
     public static class TextUtils
     {
         public static bool IsEmpty(string str) { return string.IsNullOrEmpty(str); }
-        public static bool IsEmpty(ICharSequence str) { return str == null || str.Length() == 0; }
 
         public sealed class TruncateAt : Java.Lang.Object
         {
             readonly string name;
             TruncateAt(string name) { this.name = name; }
-            public static TruncateAt Start { get; } = new TruncateAt("START");
-            public static TruncateAt Middle { get; } = new TruncateAt("MIDDLE");
             public static TruncateAt End { get; } = new TruncateAt("END");
-            public static TruncateAt Marquee { get; } = new TruncateAt("MARQUEE");
             public override string ToString() { return name; }
         }
     }
@@ -433,10 +375,7 @@ namespace Android.Text
         {
         }
 
-        public int BgColor { get; set; }
-        public int BaselineShift { get; set; }
         public int LinkColor { get; set; }
-        public float Density { get; set; } = 1f;
     }
 
     public abstract class Layout : Java.Lang.Object
@@ -444,13 +383,9 @@ namespace Android.Text
         protected Layout(ICharSequence text, TextPaint paint, int width, Alignment align, float spacingMult, float spacingAdd)
         {
             Text = text?.ToString() ?? string.Empty;
-            Paint = paint;
-            Width = width;
         }
 
         public string Text { get; private set; }
-        public TextPaint Paint { get; private set; }
-        public int Width { get; private set; }
 
         /// <summary>
         /// Lines are split at line breaks only; there are no font metrics here to wrap by width.
@@ -473,7 +408,6 @@ namespace Android.Text
             readonly string name;
             Alignment(string name) { this.name = name; }
             public static Alignment AlignNormal { get; } = new Alignment("ALIGN_NORMAL");
-            public static Alignment AlignOpposite { get; } = new Alignment("ALIGN_OPPOSITE");
             public static Alignment AlignCenter { get; } = new Alignment("ALIGN_CENTER");
             public override string ToString() { return name; }
         }
@@ -481,11 +415,6 @@ namespace Android.Text
 
     public class StaticLayout : Layout
     {
-        public StaticLayout(ICharSequence source, TextPaint paint, int width, Alignment align, float spacingmult, float spacingadd, bool includepad)
-            : base(source, paint, width, align, spacingmult, spacingadd)
-        {
-        }
-
         public StaticLayout(string source, TextPaint paint, int width, Alignment align, float spacingmult, float spacingadd, bool includepad)
             : base(new Java.Lang.String(source), paint, width, align, spacingmult, spacingadd)
         {
@@ -562,9 +491,8 @@ namespace Android.Text
         }
     }
 
-    public class ClipboardManager : Java.Lang.Object
+    public abstract class ClipboardManager : Java.Lang.Object
     {
-        public virtual string Text { get; set; }
-        public virtual bool HasText { get { return !string.IsNullOrEmpty(Text); } }
+        public abstract string Text { get; set; }
     }
 }

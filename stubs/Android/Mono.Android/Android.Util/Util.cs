@@ -46,7 +46,6 @@ namespace Android.Util
         public static int Error(string tag, string format, params object[] args) { return Write(LogPriority.Error, tag, F(format, args)); }
         public static int Error(string tag, string msg, Java.Lang.Throwable tr) { return Write(LogPriority.Error, tag, msg + " " + tr); }
         public static int Error(string tag, Java.Lang.Throwable tr, string msg) { return Write(LogPriority.Error, tag, msg + " " + tr); }
-        public static int Wtf(string tag, string msg) { return Write(LogPriority.Assert, tag, msg); }
         public static int WriteLine(LogPriority priority, string tag, string msg) { return Write(priority, tag, msg); }
     }
 
@@ -85,16 +84,10 @@ namespace Android.Util
     public enum DataType
     {
         Null = 0,
-        Reference = 1,
         Attribute = 2,
         String = 3,
         Float = 4,
         Dimension = 5,
-        Fraction = 6,
-        IntDec = 16,
-        IntHex = 17,
-        IntBoolean = 18,
-        IntColorArgb8 = 28,
     }
 
     public class TypedValue : Java.Lang.Object
@@ -116,8 +109,6 @@ namespace Android.Util
                 default: return value;
             }
         }
-
-        public static int ComplexToDimensionPixelSize(int data, DisplayMetrics metrics) { return data; }
     }
 
     [Flags]
@@ -126,9 +117,7 @@ namespace Android.Util
         Default = 0,
         NoPadding = 1,
         NoWrap = 2,
-        Crlf = 4,
         UrlSafe = 8,
-        NoClose = 16,
     }
 
     public static class Base64
@@ -150,8 +139,6 @@ namespace Android.Util
             return s;
         }
 
-        public static byte[] Encode(byte[] input, Base64Flags flags) { return System.Text.Encoding.ASCII.GetBytes(EncodeToString(input, flags)); }
-
         public static byte[] Decode(string str, Base64Flags flags)
         {
             var s = new string(str.Where(c => !char.IsWhiteSpace(c)).ToArray()).Replace('-', '+').Replace('_', '/');
@@ -163,17 +150,12 @@ namespace Android.Util
 
     public interface IAttributeSet : IJavaObject
     {
-        int AttributeCount { get; }
         string ClassAttribute { get; }
         string IdAttribute { get; }
-        string PositionDescription { get; }
         int StyleAttribute { get; }
         bool GetAttributeBooleanValue(string namespaceURI, string attribute, bool defaultValue);
         float GetAttributeFloatValue(string namespaceURI, string attribute, float defaultValue);
         int GetAttributeIntValue(string namespaceURI, string attribute, int defaultValue);
-        string GetAttributeName(int index);
-        int GetAttributeNameResource(int index);
-        int GetAttributeResourceValue(string namespaceURI, string attribute, int defaultValue);
         string GetAttributeValue(int index);
         string GetAttributeValue(string namespaceURI, string name);
         int GetIdAttributeResourceValue(int defaultValue);
@@ -196,14 +178,9 @@ namespace Android.Util
         }
 
         public XElement Element { get; private set; }
-        public int AttributeCount { get { return attributes.Count; } }
         public string ClassAttribute { get { return (string)Element.Attribute("class"); } }
         public string IdAttribute { get { return GetAttributeValue(AndroidNs, "id"); } }
-        public string PositionDescription { get { return "<" + Element.Name.LocalName + ">"; } }
         public int StyleAttribute { get { return 0; } }
-        public string GetAttributeName(int index) { return attributes[index].Name.LocalName; }
-        public string GetAttributeNamespace(int index) { return attributes[index].Name.NamespaceName; }
-        public int GetAttributeNameResource(int index) { return 0; }
         public string GetAttributeValue(int index) { return attributes[index].Value; }
 
         public string GetAttributeValue(string namespaceURI, string name)
@@ -228,12 +205,6 @@ namespace Android.Util
         public int GetAttributeIntValue(string namespaceURI, string attribute, int defaultValue)
         {
             return int.TryParse(GetAttributeValue(namespaceURI, attribute), out var i) ? i : defaultValue;
-        }
-
-        public int GetAttributeResourceValue(string namespaceURI, string attribute, int defaultValue)
-        {
-            var v = GetAttributeValue(namespaceURI, attribute);
-            return v == null ? defaultValue : ResourceValue(v, defaultValue);
         }
 
         public int GetIdAttributeResourceValue(int defaultValue)
@@ -302,14 +273,5 @@ namespace Android.Util
     {
         public AndroidException() { }
         public AndroidException(string message) : base(message) { }
-    }
-
-    public class SparseArray : Java.Lang.Object
-    {
-        readonly SortedDictionary<int, Java.Lang.Object> map = new SortedDictionary<int, Java.Lang.Object>();
-        public void Put(int key, Java.Lang.Object value) { map[key] = value; }
-        public Java.Lang.Object Get(int key) { map.TryGetValue(key, out var v); return v; }
-        public void Remove(int key) { map.Remove(key); }
-        public int Size() { return map.Count; }
     }
 }

@@ -44,12 +44,6 @@ namespace Android.Views.Animations
             public Animation Animation { get; private set; }
         }
 
-        public class AnimationRepeatEventArgs : EventArgs
-        {
-            public AnimationRepeatEventArgs(Animation animation) { Animation = animation; }
-            public Animation Animation { get; private set; }
-        }
-
         IAnimationListener listener;
 
         protected Animation()
@@ -62,14 +56,9 @@ namespace Android.Views.Animations
 
         public event EventHandler<AnimationStartEventArgs> AnimationStart;
         public event EventHandler<AnimationEndEventArgs> AnimationEnd;
-        public event EventHandler<AnimationRepeatEventArgs> AnimationRepeat;
 
         public virtual long Duration { get; set; }
-        public virtual long StartOffset { get; set; }
         public virtual bool FillAfter { get; set; }
-        public virtual bool FillBefore { get; set; } = true;
-        public virtual bool FillEnabled { get; set; }
-        public virtual int RepeatCount { get; set; }
         public IInterpolator Interpolator { get; set; }
         public bool HasStarted { get; private set; }
         public bool HasEnded { get; private set; }
@@ -79,10 +68,6 @@ namespace Android.Views.Animations
         public void SetAnimationListener(IAnimationListener listener) { this.listener = listener; }
 
         protected virtual void ApplyTransformation(float interpolatedTime, Transformation t)
-        {
-        }
-
-        public virtual void Initialize(int width, int height, int parentWidth, int parentHeight)
         {
         }
 
@@ -104,8 +89,6 @@ namespace Android.Views.Animations
                 listener?.OnAnimationEnd(this);
             });
         }
-
-        public void StartNow() { Start(); }
 
         public virtual void Cancel()
         {
@@ -135,6 +118,12 @@ namespace Android.Views.Animations
 
     public class ScaleAnimation : Animation
     {
+        public ScaleAnimation(float fromX, float toX, float fromY, float toY)
+        {
+            ToX = toX;
+            ToY = toY;
+        }
+
         public ScaleAnimation(float fromX, float toX, float fromY, float toY, Dimension pivotXType, float pivotXValue, Dimension pivotYType, float pivotYValue)
         {
             ToX = toX;
@@ -192,10 +181,6 @@ namespace Android.Views.Animations
     public class BaseInterpolator : Java.Lang.Object, IInterpolator
     {
         public virtual float GetInterpolation(float input) { return input; }
-    }
-
-    public class LinearInterpolator : BaseInterpolator
-    {
     }
 
     public class DecelerateInterpolator : BaseInterpolator

@@ -40,6 +40,11 @@ namespace Android.Views
             return new LayoutInflater(context);
         }
 
+        public static LayoutInflater FromContext(Context context)
+        {
+            return From(context);
+        }
+
         public virtual LayoutInflater CloneInContext(Context newContext)
         {
             return new LayoutInflater(this, newContext);

@@ -33,7 +33,6 @@ namespace Android.Views
     {
         void AddView(View view, ViewGroup.LayoutParams @params);
         void RemoveView(View view);
-        void UpdateViewLayout(View view, ViewGroup.LayoutParams @params);
     }
 
     public class View : Java.Lang.Object, KeyEvent.ICallback
@@ -103,7 +102,6 @@ namespace Android.Views
         public Java.Lang.Object Tag { get; set; }
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
         public string ContentDescription { get; set; }
-        public Java.Lang.ICharSequence ContentDescriptionFormatted { get { return ContentDescription == null ? null : new Java.Lang.String(ContentDescription); } set { ContentDescription = value?.ToString(); } }
         public ViewTreeObserver ViewTreeObserver { get { return observer ?? (observer = new ViewTreeObserver()); } }
         public virtual bool Clickable { get; set; }
         public virtual bool LongClickable { get; set; }
@@ -111,13 +109,9 @@ namespace Android.Views
         public virtual bool FocusableInTouchMode { get; set; }
         public virtual bool Selected { get; set; }
         public virtual bool Activated { get; set; }
-        public virtual bool Pressed { get; set; }
-        public virtual bool HapticFeedbackEnabled { get; set; }
-        public virtual bool SoundEffectsEnabled { get; set; }
         public virtual bool SaveEnabled { get; set; } = true;
         public virtual bool DrawingCacheEnabled { get; set; }
         public virtual bool VerticalScrollBarEnabled { get; set; }
-        public virtual bool HorizontalScrollBarEnabled { get; set; }
         public virtual bool KeepScreenOn { get; set; }
         public virtual float Alpha { get; set; } = 1f;
         public virtual float TranslationX { get; set; }
@@ -126,14 +120,13 @@ namespace Android.Views
         public virtual float ScaleX { get; set; } = 1f;
         public virtual float ScaleY { get; set; } = 1f;
         public virtual float Rotation { get; set; }
-        public virtual float RotationX { get; set; }
-        public virtual float RotationY { get; set; }
-        public virtual float PivotX { get; set; }
-        public virtual float PivotY { get; set; }
         public virtual float Elevation { get; set; }
         public virtual float X { get { return left + TranslationX; } set { TranslationX = value - left; } }
         public virtual float Y { get { return top + TranslationY; } set { TranslationY = value - top; } }
-        public virtual float Z { get { return Elevation + TranslationZ; } set { TranslationZ = value - Elevation; } }
+        public float GetX() { return X; }
+        public float GetY() { return Y; }
+        public void SetX(float x) { X = x; }
+        public void SetY(float y) { Y = y; }
         public int Left { get { return left; } set { left = value; } }
         public int Top { get { return top; } set { top = value; } }
         public int Right { get { return right; } set { right = value; } }
@@ -142,7 +135,6 @@ namespace Android.Views
         public int Height { get { return bottom - top; } }
         public int MeasuredWidth { get { return measuredWidth; } }
         public int MeasuredHeight { get { return measuredHeight; } }
-        public int MeasuredWidthAndState { get { return measuredWidth; } }
         public int MeasuredHeightAndState { get { return measuredHeight; } }
         public virtual int MinimumWidth { get; set; }
         public virtual int MinimumHeight { get; set; }
@@ -150,26 +142,22 @@ namespace Android.Views
         public int PaddingTop { get; private set; }
         public int PaddingRight { get; private set; }
         public int PaddingBottom { get; private set; }
-        public int PaddingStart { get { return PaddingLeft; } }
-        public int PaddingEnd { get { return PaddingRight; } }
         public virtual int ScrollX { get; set; }
         public virtual int ScrollY { get; set; }
         public virtual LayoutDirection LayoutDirection { get; set; }
         public virtual TextAlignment TextAlignment { get; set; }
-        public virtual SystemUiFlags SystemUiVisibility { get; set; }
         public virtual OverScrollMode OverScrollMode { get; set; }
         public virtual ImportantForAccessibility ImportantForAccessibility { get; set; }
         public virtual Android.Graphics.Drawables.Drawable Background { get; set; }
         public virtual Android.Graphics.Drawables.Drawable Foreground { get; set; }
-        public virtual Android.Content.Res.ColorStateList BackgroundTintList { get; set; }
+        public virtual GravityFlags ForegroundGravity { get; set; }
+        public void SetForegroundGravity(GravityFlags gravity) { ForegroundGravity = gravity; }
         public virtual Android.Views.Animations.Animation Animation { get; set; }
         public Android.OS.IBinder WindowToken { get { return null; } }
-        public bool IsAttachedToWindow { get { return Parent != null; } }
         public bool IsInEditMode { get { return false; } }
         public bool IsLaidOut { get { return true; } }
         public bool HasFocus { get { return IsFocused; } }
         public bool IsFocused { get; private set; }
-        public Android.Graphics.Matrix Matrix { get { return null; } }
 
         public bool Enabled
         {
@@ -198,11 +186,6 @@ namespace Android.Views
                         return false;
                 return true;
             }
-        }
-
-        public Java.Lang.Object GetTag(int key)
-        {
-            return keyedTags != null && keyedTags.TryGetValue(key, out var v) ? v : null;
         }
 
         public void SetTag(int key, Java.Lang.Object tag)
@@ -243,20 +226,14 @@ namespace Android.Views
             PaddingBottom = bottom;
         }
 
-        public virtual void SetPaddingRelative(int start, int top, int end, int bottom) { SetPadding(start, top, end, bottom); }
-
         public virtual void SetBackgroundColor(Android.Graphics.Color color) { }
         public virtual void SetBackgroundResource(int resid) { Background = resid == 0 ? null : Resources.GetDrawable(resid); }
         public virtual void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable background) { Background = background; }
         public void SetMinimumHeight(int minHeight) { MinimumHeight = minHeight; }
-        public void SetMinimumWidth(int minWidth) { MinimumWidth = minWidth; }
-        public void SetLayerType(LayerType layerType, Android.Graphics.Paint paint) { }
-        public void SetWillNotDraw(bool willNotDraw) { }
 
         public virtual void SetOnClickListener(IOnClickListener l) { clickListener = l; if (l != null) Clickable = true; }
         public virtual void SetOnLongClickListener(IOnLongClickListener l) { longClickListener = l; if (l != null) LongClickable = true; }
         public void SetOnTouchListener(IOnTouchListener l) { touchListener = l; }
-        public void SetOnFocusChangeListener(IOnFocusChangeListener l) { focusChangeListener = l; }
         public void SetOnKeyListener(IOnKeyListener l) { keyListener = l; }
         public IOnFocusChangeListener OnFocusChangeListener { get { return focusChangeListener; } set { focusChangeListener = value; } }
         public void AddOnLayoutChangeListener(IOnLayoutChangeListener l) { layoutChangeListeners.Add(l); }
@@ -282,20 +259,6 @@ namespace Android.Views
             return true;
         }
 
-        public bool CallOnClick() { return PerformClick(); }
-
-        public virtual bool PerformLongClick()
-        {
-            var handled = longClickListener != null && longClickListener.OnLongClick(this);
-            if (LongClick != null)
-            {
-                var args = new LongClickEventArgs(true);
-                LongClick(this, args);
-                handled |= args.Handled;
-            }
-            return handled;
-        }
-
         public virtual bool DispatchTouchEvent(MotionEvent e)
         {
             if (touchListener != null && touchListener.OnTouch(this, e))
@@ -317,25 +280,8 @@ namespace Android.Views
             return false;
         }
 
-        public virtual bool DispatchKeyEvent(KeyEvent e)
-        {
-            if (keyListener != null && keyListener.OnKey(this, e.KeyCode, e))
-                return true;
-            if (KeyPress != null)
-            {
-                var args = new KeyEventArgs(true, e.KeyCode, e);
-                KeyPress(this, args);
-                if (args.Handled)
-                    return true;
-            }
-            return e.Action == KeyEventActions.Down ? OnKeyDown(e.KeyCode, e) : OnKeyUp(e.KeyCode, e);
-        }
-
         public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) { return false; }
         public virtual bool OnKeyUp(Keycode keyCode, KeyEvent e) { return false; }
-        public virtual bool OnKeyLongPress(Keycode keyCode, KeyEvent e) { return false; }
-        public virtual bool OnKeyMultiple(Keycode keyCode, int count, KeyEvent e) { return false; }
-        public virtual bool OnKeyPreIme(Keycode keyCode, KeyEvent e) { return false; }
 
         public bool RequestFocus() { return RequestFocus(FocusSearchDirection.Down); }
 
@@ -392,19 +338,10 @@ namespace Android.Views
         public bool Post(Java.Lang.IRunnable action) { Android.App.Application.UiQueue.Post(action.Run, 0, this, action); return true; }
         public bool PostDelayed(Action action, long delayMillis) { Android.App.Application.UiQueue.Post(action, delayMillis, this); return true; }
         public bool PostDelayed(Java.Lang.IRunnable action, long delayMillis) { Android.App.Application.UiQueue.Post(action.Run, delayMillis, this, action); return true; }
-        public bool RemoveCallbacks(Java.Lang.IRunnable action) { Android.App.Application.UiQueue.Remove(this, action); return true; }
-        public void PostInvalidate() { }
-        public void PostInvalidateOnAnimation() { }
-        public void PostOnAnimation(Java.Lang.IRunnable action) { Post(action); }
-        public void PostOnAnimation(Action action) { Post(action); }
 
         public virtual void Invalidate() { }
         public virtual void RequestLayout() { }
-        public void ForceLayout() { }
-        public virtual void RefreshDrawableState() { }
         protected virtual void DrawableStateChanged() { }
-        public int[] GetDrawableState() { return new int[0]; }
-        public virtual void JumpDrawablesToCurrentState() { }
         public virtual void Draw(Android.Graphics.Canvas canvas) { OnDraw(canvas); }
         protected virtual void OnDraw(Android.Graphics.Canvas canvas) { }
         protected virtual void OnFinishInflate() { }
@@ -413,7 +350,6 @@ namespace Android.Views
         protected virtual void OnDetachedFromWindow() { }
         protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh) { }
         protected virtual void OnScrollChanged(int l, int t, int oldl, int oldt) { }
-        public virtual void OnWindowFocusChanged(bool hasWindowFocus) { }
         protected virtual Android.OS.IParcelable OnSaveInstanceState() { return null; }
         protected virtual void OnRestoreInstanceState(Android.OS.IParcelable state) { }
 
@@ -454,8 +390,6 @@ namespace Android.Views
             return mode == MeasureSpecMode.Exactly ? specSize : mode == MeasureSpecMode.AtMost ? Math.Min(size, specSize) : size;
         }
 
-        public static int ResolveSizeAndState(int size, int measureSpec, int childMeasuredState) { return ResolveSize(size, measureSpec); }
-
         public void Layout(int l, int t, int r, int b)
         {
             var changed = l != left || t != top || r != right || b != bottom;
@@ -486,8 +420,6 @@ namespace Android.Views
         }
 
         public virtual void ScrollBy(int x, int y) { ScrollTo(ScrollX + x, ScrollY + y); }
-        public virtual bool CanScrollVertically(int direction) { return false; }
-        public virtual bool CanScrollHorizontally(int direction) { return false; }
         public void GetLocationOnScreen(int[] location) { GetLocationInWindow(location); }
 
         public void GetLocationInWindow(int[] location)
@@ -504,17 +436,29 @@ namespace Android.Views
                 location[1] = y;
             }
         }
+        public event EventHandler AnimationStart;
+        public event EventHandler AnimationEnd;
 
-        public bool GetGlobalVisibleRect(Android.Graphics.Rect r) { return IsShown; }
-        public bool GetLocalVisibleRect(Android.Graphics.Rect r) { return IsShown; }
-        public void GetHitRect(Android.Graphics.Rect outRect) { }
-        public void GetDrawingRect(Android.Graphics.Rect outRect) { }
+        /// <summary>The view animation runs in no time: start, then end from the UI queue.</summary>
+        public virtual void StartAnimation(Android.Views.Animations.Animation animation)
+        {
+            Animation = animation;
+            OnAnimationStart();
+            Android.App.Application.UiQueue.Post(() =>
+            {
+                if (Animation == animation)
+                    OnAnimationEnd();
+            });
+        }
 
-        public ViewPropertyAnimator Animate() { return new ViewPropertyAnimator(this); }
-        public virtual void StartAnimation(Android.Views.Animations.Animation animation) { Animation = animation; }
-        public void ClearAnimation() { Animation = null; }
-        public bool PerformHapticFeedback(FeedbackConstants feedbackConstant) { return true; }
-        public void BringToFront() { (Parent as ViewGroup)?.BringChildToFront(this); }
+        protected virtual void OnAnimationStart() { AnimationStart?.Invoke(this, EventArgs.Empty); }
+        protected virtual void OnAnimationEnd() { AnimationEnd?.Invoke(this, EventArgs.Empty); }
+
+        public class BaseSavedState : AbsSavedState
+        {
+            public BaseSavedState(Android.OS.IParcelable superState) : base(superState) { }
+            public BaseSavedState(Android.OS.Parcel source) : base(source) { }
+        }
 
         public static class MeasureSpec
         {
@@ -551,12 +495,6 @@ namespace Android.Views
         public interface IOnLayoutChangeListener : IJavaObject
         {
             void OnLayoutChange(View v, int left, int top, int right, int bottom, int oldLeft, int oldTop, int oldRight, int oldBottom);
-        }
-
-        public interface IOnAttachStateChangeListener : IJavaObject
-        {
-            void OnViewAttachedToWindow(View attachedView);
-            void OnViewDetachedFromWindow(View detachedView);
         }
 
         public class LongClickEventArgs : EventArgs
@@ -648,15 +586,10 @@ namespace Android.Views
         public virtual bool ClipChildren { get; set; } = true;
         public virtual bool ClipToPadding { get; set; } = true;
         public DescendantFocusability DescendantFocusability { get; set; }
-        public Android.Animation.LayoutTransition LayoutTransition { get; set; }
-        public View FocusedChild { get { return children.FirstOrDefault(c => c.FindFocusInTree() != null); } }
-        public bool MotionEventSplittingEnabled { get; set; }
+        public Android.Views.Animations.LayoutAnimationController LayoutAnimation { get; set; }
 
         public event EventHandler<ChildViewAddedEventArgs> ChildViewAdded;
         public event EventHandler<ChildViewRemovedEventArgs> ChildViewRemoved;
-
-        public void SetClipChildren(bool clipChildren) { ClipChildren = clipChildren; }
-        public void SetClipToPadding(bool clipToPadding) { ClipToPadding = clipToPadding; }
 
         public virtual View GetChildAt(int index)
         {
@@ -700,14 +633,6 @@ namespace Android.Views
             RequestLayout();
         }
 
-        protected bool AddViewInLayout(View child, int index, LayoutParams @params)
-        {
-            AddView(child, index, @params);
-            return true;
-        }
-
-        public void UpdateViewLayout(View view, LayoutParams @params) { view.LayoutParameters = @params; }
-
         public virtual void RemoveView(View view)
         {
             var index = children.IndexOf(view);
@@ -724,14 +649,6 @@ namespace Android.Views
             ChildViewRemoved?.Invoke(this, new ChildViewRemovedEventArgs(this, child));
             child.DispatchDetached();
             RequestLayout();
-        }
-
-        public void RemoveViewInLayout(View view) { RemoveView(view); }
-
-        public virtual void RemoveViews(int start, int count)
-        {
-            for (var i = start + count - 1; i >= start; i--)
-                RemoveViewAt(i);
         }
 
         public virtual void RemoveAllViews()
@@ -752,31 +669,15 @@ namespace Android.Views
         public virtual void OnViewRemoved(View child) { }
         public virtual void RequestDisallowInterceptTouchEvent(bool disallowIntercept) { Parent?.RequestDisallowInterceptTouchEvent(disallowIntercept); }
         public virtual bool OnInterceptTouchEvent(MotionEvent ev) { return false; }
-        public virtual bool ShouldDelayChildPressedState() { return true; }
 
         public override bool DispatchTouchEvent(MotionEvent e)
         {
             return base.DispatchTouchEvent(e);
         }
 
-        protected virtual void DispatchDraw(Android.Graphics.Canvas canvas) { }
-
-        protected virtual bool DrawChild(Android.Graphics.Canvas canvas, View child, long drawingTime) { return false; }
-
         protected override abstract void OnLayout(bool changed, int l, int t, int r, int b);
 
-        protected virtual void MeasureChildren(int widthMeasureSpec, int heightMeasureSpec)
-        {
-            foreach (var c in children)
-                MeasureChild(c, widthMeasureSpec, heightMeasureSpec);
-        }
-
         protected virtual void MeasureChild(View child, int parentWidthMeasureSpec, int parentHeightMeasureSpec)
-        {
-            child.Measure(parentWidthMeasureSpec, parentHeightMeasureSpec);
-        }
-
-        protected virtual void MeasureChildWithMargins(View child, int parentWidthMeasureSpec, int widthUsed, int parentHeightMeasureSpec, int heightUsed)
         {
             child.Measure(parentWidthMeasureSpec, parentHeightMeasureSpec);
         }
@@ -826,7 +727,6 @@ namespace Android.Views
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int FillParent = -1;
             public const int WrapContent = -2;
 
             public LayoutParams(int width, int height)

@@ -25,7 +25,6 @@ namespace Android.Widget
 
     public interface IListAdapter : IAdapter
     {
-        bool AreAllItemsEnabled();
         bool IsEnabled(int position);
     }
 
@@ -55,7 +54,6 @@ namespace Android.Widget
         public virtual bool IsEmpty { get { return Count == 0; } }
         public virtual int ViewTypeCount { get { return 1; } }
         public virtual int GetItemViewType(int position) { return 0; }
-        public virtual bool AreAllItemsEnabled() { return true; }
         public virtual bool IsEnabled(int position) { return true; }
         public virtual View GetDropDownView(int position, View convertView, ViewGroup parent) { return GetView(position, convertView, parent); }
         public virtual void RegisterDataSetObserver(Android.Database.DataSetObserver observer) { observers.Add(observer); }
@@ -65,13 +63,6 @@ namespace Android.Widget
         {
             foreach (var o in observers.ToList())
                 o.OnChanged();
-            Changed?.Invoke(this, EventArgs.Empty);
-        }
-
-        public virtual void NotifyDataSetInvalidated()
-        {
-            foreach (var o in observers.ToList())
-                o.OnInvalidated();
             Changed?.Invoke(this, EventArgs.Empty);
         }
     }
@@ -127,8 +118,6 @@ namespace Android.Widget
 
         public override long GetItemId(int position) { return position; }
 
-        public void SetDropDownViewResource(int resource) { dropDownResource = resource; }
-
         internal void Changed() { if (NotifyOnChange) NotifyDataSetChanged(); }
 
         public void Clear() { items.Clear(); Changed(); }
@@ -174,7 +163,6 @@ namespace Android.Widget
         public void AddAll(ICollection<T> collection) { items.AddRange(collection.Cast<object>()); Changed(); }
         public void Insert(T item, int index) { items.Insert(index, item); Changed(); }
         public void Remove(T item) { items.Remove(item); Changed(); }
-        public void Sort(IComparer<T> comparer) { var sorted = items.Cast<T>().OrderBy(x => x, comparer).Cast<object>().ToList(); items.Clear(); items.AddRange(sorted); Changed(); }
     }
 
     public abstract class AdapterView : ViewGroup
@@ -195,35 +183,16 @@ namespace Android.Widget
         public event EventHandler<ItemLongClickEventArgs> ItemLongClick;
         public event EventHandler<ItemSelectedEventArgs> ItemSelected;
         public event EventHandler<NothingSelectedEventArgs> NothingSelected;
-
-        public IOnItemClickListener OnItemClickListener { get { return itemClickListener; } set { itemClickListener = value; } }
         public IOnItemSelectedListener OnItemSelectedListener { get { return itemSelectedListener; } set { itemSelectedListener = value; } }
-        public IOnItemLongClickListener OnItemLongClickListener { get { return itemLongClickListener; } set { itemLongClickListener = value; } }
         public View EmptyView { get; set; }
         public abstract View SelectedView { get; }
         public virtual int SelectedItemPosition { get; protected set; } = InvalidPosition;
-        public virtual long SelectedItemId { get { return SelectedItemPosition < 0 ? InvalidRowId : RawAdapter.GetItemId(SelectedItemPosition); } }
         public virtual Java.Lang.Object SelectedItem { get { return SelectedItemPosition < 0 || RawAdapter == null || SelectedItemPosition >= RawAdapter.Count ? null : RawAdapter.GetItem(SelectedItemPosition); } }
         public int Count { get { return RawAdapter?.Count ?? 0; } }
         public virtual int FirstVisiblePosition { get { return 0; } }
-        public virtual int LastVisiblePosition { get { return Count - 1; } }
         internal abstract IAdapter RawAdapter { get; }
 
         public abstract void SetSelection(int position);
-
-        public void SetOnItemClickListener(IOnItemClickListener listener) { itemClickListener = listener; }
-        public void SetOnItemLongClickListener(IOnItemLongClickListener listener) { itemLongClickListener = listener; }
-        public void SetOnItemSelectedListener(IOnItemSelectedListener listener) { itemSelectedListener = listener; }
-
-        public Java.Lang.Object GetItemAtPosition(int position) { return RawAdapter == null || position < 0 || position >= RawAdapter.Count ? null : RawAdapter.GetItem(position); }
-        public long GetItemIdAtPosition(int position) { return RawAdapter == null || position < 0 ? InvalidRowId : RawAdapter.GetItemId(position); }
-        public int GetPositionForView(View view)
-        {
-            for (var v = view; v != null; v = v.Parent as View)
-                if (v.Parent == this)
-                    return IndexOfChild(v);
-            return InvalidPosition;
-        }
 
         /// <summary>Clicks item N (as a tap on its row): runs the listener and the ItemClick event.</summary>
         public virtual bool PerformItemClick(View view, int position, long id)
@@ -238,18 +207,6 @@ namespace Android.Widget
             {
                 ItemClick(this, new ItemClickEventArgs(this, view, position, id));
                 handled = true;
-            }
-            return handled;
-        }
-
-        public bool PerformItemLongClick(View view, int position, long id)
-        {
-            var handled = itemLongClickListener != null && itemLongClickListener.OnItemLongClick(this, view, position, id);
-            if (ItemLongClick != null)
-            {
-                var args = new ItemLongClickEventArgs(true, this, view, position, id);
-                ItemLongClick(this, args);
-                handled |= args.Handled;
             }
             return handled;
         }
@@ -437,16 +394,12 @@ namespace Android.Widget
     public enum ScrollState
     {
         Idle = 0,
-        TouchScroll = 1,
-        Fling = 2,
     }
 
     public enum ChoiceMode
     {
         None = 0,
         Single = 1,
-        Multiple = 2,
-        MultipleModal = 3,
     }
 
     public abstract class AbsListView : AdapterView<IListAdapter>
@@ -463,20 +416,10 @@ namespace Android.Widget
         public event EventHandler<ScrollStateChangedEventArgs> ScrollStateChanged;
 
         public ChoiceMode ChoiceMode { get; set; }
-        public bool FastScrollEnabled { get; set; }
-        public bool SmoothScrollbarEnabled { get; set; }
-        public bool StackFromBottom { get; set; }
         public TranscriptMode TranscriptMode { get; set; }
         public int CheckedItemPosition { get { return checkedItems.Count == 0 ? InvalidPosition : checkedItems.Min(); } }
-        public int CheckedItemCount { get { return checkedItems.Count; } }
-
-        public void SetOnScrollListener(IOnScrollListener l) { scrollListener = l; }
         public void SetSelector(int resID) { }
         public void SetSelector(Android.Graphics.Drawables.Drawable sel) { }
-        public void SmoothScrollToPosition(int position) { }
-        public void SmoothScrollToPositionFromTop(int position, int offset) { }
-        public bool IsItemChecked(int position) { return checkedItems.Contains(position); }
-        public void ClearChoices() { checkedItems.Clear(); }
 
         public void SetItemChecked(int position, bool value)
         {
@@ -541,7 +484,6 @@ namespace Android.Widget
     {
         Disabled = 0,
         Normal = 1,
-        AlwaysScroll = 2,
     }
 
     public class ListView : AbsListView
@@ -553,12 +495,7 @@ namespace Android.Widget
         public ListView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public ListView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
         protected ListView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
-        public int HeaderViewsCount { get { return headers.Count; } }
-        public int FooterViewsCount { get { return footers.Count; } }
         public Android.Graphics.Drawables.Drawable Divider { get; set; }
-        public int DividerHeight { get; set; }
-        public bool ItemsCanFocus { get; set; }
 
         internal override int FirstItemChild { get { return headers.Count; } }
         internal override int ItemChildCount { get { return ChildCount - headers.Count - footers.Count; } }
@@ -578,11 +515,7 @@ namespace Android.Widget
             AddView(v);
             footers.Add(v);
         }
-
-        public bool RemoveHeaderView(View v) { if (!headers.Remove(v)) return false; RemoveView(v); return true; }
-        public bool RemoveFooterView(View v) { if (!footers.Remove(v)) return false; RemoveView(v); return true; }
         public override void SetSelection(int position) { base.SetSelection(position); }
-        public void SetSelectionFromTop(int position, int y) { SetSelection(position); }
     }
 
     public class GridView : AbsListView
@@ -590,7 +523,6 @@ namespace Android.Widget
         public GridView(Context context) : base(context) { }
         public GridView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected GridView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-        public int NumColumns { get; set; }
     }
 
     public abstract class AbsSpinner : AdapterView<ISpinnerAdapter>
@@ -643,7 +575,6 @@ namespace Android.Widget
     public enum SpinnerMode
     {
         Dialog = 0,
-        Dropdown = 1,
     }
 
     public class Spinner : AbsSpinner
@@ -655,11 +586,7 @@ namespace Android.Widget
         protected Spinner(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public string Prompt { get; set; }
-        public int DropDownWidth { get; set; }
-        public int DropDownVerticalOffset { get; set; }
         public GravityFlags Gravity { get; set; }
-        public void SetPopupBackgroundResource(int resId) { }
-        public void SetPopupBackgroundDrawable(Android.Graphics.Drawables.Drawable background) { }
     }
 
     public interface IExpandableListAdapter : IJavaObject
@@ -695,12 +622,7 @@ namespace Android.Widget
         public abstract long GetGroupId(int groupPosition);
         public abstract View GetGroupView(int groupPosition, bool isExpanded, View convertView, ViewGroup parent);
         public abstract bool IsChildSelectable(int groupPosition, int childPosition);
-        public virtual int GroupTypeCount { get { return 1; } }
-        public virtual int ChildTypeCount { get { return 1; } }
-        public virtual int GetGroupType(int groupPosition) { return 0; }
-        public virtual int GetChildType(int groupPosition, int childPosition) { return 0; }
         public virtual void NotifyDataSetChanged() { Changed?.Invoke(this, EventArgs.Empty); }
-        public virtual void NotifyDataSetInvalidated() { Changed?.Invoke(this, EventArgs.Empty); }
         public virtual void OnGroupExpanded(int groupPosition) { }
         public virtual void OnGroupCollapsed(int groupPosition) { }
     }
@@ -722,8 +644,6 @@ namespace Android.Widget
         public event EventHandler<GroupExpandEventArgs> GroupExpand;
         public event EventHandler<GroupCollapseEventArgs> GroupCollapse;
 
-        public IExpandableListAdapter ExpandableListAdapter { get { return expandableAdapter; } }
-
         public void SetAdapter(IExpandableListAdapter adapter)
         {
             if (expandableAdapter is BaseExpandableListAdapter oldAdapter)
@@ -735,9 +655,6 @@ namespace Android.Widget
         }
 
         void OnChanged(object sender, EventArgs e) { Rebuild(); }
-
-        public void SetGroupIndicator(Android.Graphics.Drawables.Drawable groupIndicator) { }
-        public void SetChildIndicator(Android.Graphics.Drawables.Drawable childIndicator) { }
         public bool IsGroupExpanded(int groupPosition) { return expanded.Contains(groupPosition); }
 
         public bool ExpandGroup(int groupPosition)
@@ -861,16 +778,6 @@ namespace Android.Widget
             public GroupCollapseEventArgs(int groupPosition) { GroupPosition = groupPosition; }
             public int GroupPosition { get; private set; }
         }
-
-        public interface IOnGroupClickListener : IJavaObject
-        {
-            bool OnGroupClick(ExpandableListView parent, View v, int groupPosition, long id);
-        }
-
-        public interface IOnChildClickListener : IJavaObject
-        {
-            bool OnChildClick(ExpandableListView parent, View v, int groupPosition, int childPosition, long id);
-        }
     }
 
     public abstract class Filter : Java.Lang.Object
@@ -888,6 +795,23 @@ namespace Android.Widget
         }
 
         public void InvokeFilter(string constraint) { InvokeFilter(constraint == null ? null : new Java.Lang.String(constraint)); }
+
+        public void InvokeFilter(Java.Lang.ICharSequence constraint, IFilterListener listener)
+        {
+            Android.App.Application.UiQueue.Post(() =>
+            {
+                var results = PerformFiltering(constraint);
+                PublishResults(constraint, results);
+                listener?.OnFilterComplete(results?.Count ?? 0);
+            });
+        }
+
+        public void InvokeFilter(string constraint, IFilterListener listener) { InvokeFilter(constraint == null ? null : new Java.Lang.String(constraint), listener); }
+
+        public interface IFilterListener : IJavaObject
+        {
+            void OnFilterComplete(int count);
+        }
 
         public class FilterResults : Java.Lang.Object
         {
@@ -925,7 +849,6 @@ namespace Android.Widget
 
         public void SetText(string s) { Text = s; }
         public void SetText(int resId) { Text = Context.GetString(resId); }
-        public void SetGravity(GravityFlags gravity, int xOffset, int yOffset) { }
 
         public virtual void Show()
         {
@@ -961,7 +884,6 @@ namespace Android.Widget
         public event EventHandler<DismissEventArgs> DismissEvent;
 
         public void Inflate(int menuRes) { MenuInflater.Inflate(menuRes, Menu); }
-        public void SetOnMenuItemClickListener(IOnMenuItemClickListener l) { listener = l; }
         public void Show() { Showing = this; }
 
         public void Dismiss()
@@ -1029,17 +951,11 @@ namespace Android.Widget
         public int Width { get; set; }
         public int Height { get; set; }
         public bool Focusable { get; set; }
-        public bool OutsideTouchable { get; set; }
-        public bool Touchable { get; set; } = true;
         public bool IsShowing { get; private set; }
-        public int AnimationStyle { get; set; }
         public float Elevation { get; set; }
         public event EventHandler DismissEvent;
 
         public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable background) { }
-        public void ShowAsDropDown(View anchor) { IsShowing = true; }
-        public void ShowAsDropDown(View anchor, int xoff, int yoff) { IsShowing = true; }
-        public void ShowAtLocation(View parent, GravityFlags gravity, int x, int y) { IsShowing = true; }
         public void Update() { }
 
         public void Dismiss()

@@ -17,36 +17,16 @@ namespace Android.Widget
 
     public enum LayoutRules
     {
-        LeftOf = 0,
-        RightOf = 1,
         Above = 2,
-        Below = 3,
-        AlignBaseline = 4,
-        AlignLeft = 5,
-        AlignTop = 6,
-        AlignRight = 7,
-        AlignBottom = 8,
-        AlignParentLeft = 9,
-        AlignParentTop = 10,
         AlignParentRight = 11,
-        AlignParentBottom = 12,
-        CenterInParent = 13,
         CenterHorizontal = 14,
         CenterVertical = 15,
-        StartOf = 16,
-        EndOf = 17,
-        AlignStart = 18,
-        AlignEnd = 19,
-        AlignParentStart = 20,
-        AlignParentEnd = 21,
     }
 
     [Flags]
     public enum ShowDividers
     {
         None = 0,
-        Beginning = 1,
-        Middle = 2,
         End = 4,
     }
 
@@ -57,9 +37,6 @@ namespace Android.Widget
         public FrameLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
         public FrameLayout(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes) { }
         protected FrameLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
-        public GravityFlags ForegroundGravity { get; set; }
-        public bool MeasureAllChildren { get; set; }
 
         protected override void OnLayout(bool changed, int l, int t, int r, int b) { }
         public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) { return new LayoutParams(Context, attrs); }
@@ -79,6 +56,9 @@ namespace Android.Widget
 
     public class LinearLayout : ViewGroup
     {
+        public const int Horizontal = 0;
+        public const int Vertical = 1;
+
         public LinearLayout(Context context) : base(context) { }
         public LinearLayout(Context context, IAttributeSet attrs) : this(context, attrs, 0) { }
         public LinearLayout(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs, defStyleAttr, 0) { }
@@ -92,15 +72,8 @@ namespace Android.Widget
         protected LinearLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public virtual Orientation Orientation { get; set; }
-        public float WeightSum { get; set; }
         public ShowDividers ShowDividers { get; set; }
-        public Android.Graphics.Drawables.Drawable DividerDrawable { get; set; }
-        public int DividerPadding { get; set; }
-        public bool BaselineAligned { get; set; }
         public GravityFlags Gravity { get; private set; }
-        public void SetGravity(GravityFlags gravity) { Gravity = gravity; }
-        public void SetHorizontalGravity(GravityFlags gravity) { Gravity = gravity; }
-        public void SetVerticalGravity(GravityFlags gravity) { Gravity = gravity; }
 
         protected override void OnLayout(bool changed, int l, int t, int r, int b) { }
         public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) { return new LayoutParams(Context, attrs); }
@@ -140,7 +113,6 @@ namespace Android.Widget
         protected RelativeLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public GravityFlags Gravity { get; private set; }
-        public void SetGravity(GravityFlags gravity) { Gravity = gravity; }
 
         protected override void OnLayout(bool changed, int l, int t, int r, int b) { }
         public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) { return new LayoutParams(Context, attrs); }
@@ -158,17 +130,22 @@ namespace Android.Widget
 
             public void AddRule(LayoutRules verb) { rules[(int)verb] = True; }
             public void AddRule(LayoutRules verb, int subject) { rules[(int)verb] = subject; }
-            public void RemoveRule(LayoutRules verb) { rules[(int)verb] = 0; }
-            public int[] GetRules() { return rules; }
         }
+    }
+
+    public class AbsoluteLayout : ViewGroup
+    {
+        public AbsoluteLayout(Context context) : base(context) { }
+        public AbsoluteLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public AbsoluteLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+        protected AbsoluteLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+        protected override void OnLayout(bool changed, int l, int t, int r, int b) { }
     }
 
     public class GridLayout : ViewGroup
     {
         public GridLayout(Context context) : base(context) { }
         public GridLayout(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public int ColumnCount { get; set; }
-        public int RowCount { get; set; }
         protected override void OnLayout(bool changed, int l, int t, int r, int b) { }
     }
 
@@ -195,16 +172,12 @@ namespace Android.Widget
         public ScrollView(Context context) : base(context) { }
         public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public ScrollView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
+        public ScrollView(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes) { }
         protected ScrollView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
-        public bool FillViewport { get; set; }
-        public bool SmoothScrollingEnabled { get; set; } = true;
         public event EventHandler<ScrollChangeEventArgs> ScrollChange;
 
         public void SmoothScrollTo(int x, int y) { ScrollTo(x, y); }
-        public void SmoothScrollBy(int dx, int dy) { ScrollBy(dx, dy); }
         public bool FullScroll(FocusSearchDirection direction) { ScrollTo(0, direction == FocusSearchDirection.Up ? 0 : int.MaxValue / 2); return true; }
-        public bool PageScroll(FocusSearchDirection direction) { return FullScroll(direction); }
 
         protected override void OnScrollChanged(int l, int t, int oldl, int oldt)
         {
@@ -219,10 +192,7 @@ namespace Android.Widget
         public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public HorizontalScrollView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
         protected HorizontalScrollView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
-        public bool FillViewport { get; set; }
         public void SmoothScrollTo(int x, int y) { ScrollTo(x, y); }
-        public void SmoothScrollBy(int dx, int dy) { ScrollBy(dx, dy); }
         public bool FullScroll(FocusSearchDirection direction) { return true; }
     }
 
@@ -261,9 +231,6 @@ namespace Android.Widget
         public int ImageResourceId { get; private set; }
         public Android.Graphics.Drawables.Drawable Drawable { get; private set; }
         public Android.Graphics.Bitmap Bitmap { get; private set; }
-        public ScaleType GetScaleType() { return scaleType; }
-        public int ImageAlpha { get; set; } = 255;
-        public Android.Graphics.Matrix ImageMatrix { get; set; }
         public Android.Content.Res.ColorStateList ImageTintList { get; set; }
         public bool AdjustViewBounds { get; set; }
         ScaleType scaleType = ScaleType.FitCenter;
@@ -290,27 +257,17 @@ namespace Android.Widget
         }
 
         public virtual void SetImageURI(Android.Net.Uri uri) { ImageResourceId = 0; }
-        public void SetScaleType(ScaleType scaleType) { this.scaleType = scaleType; }
-        public void SetAdjustViewBounds(bool adjustViewBounds) { AdjustViewBounds = adjustViewBounds; }
         public void SetColorFilter(Android.Graphics.Color color) { }
         public void SetColorFilter(Android.Graphics.Color color, Android.Graphics.PorterDuff.Mode mode) { }
         public void SetColorFilter(Android.Graphics.ColorFilter cf) { }
         public void ClearColorFilter() { }
-        public void SetMaxHeight(int maxHeight) { }
-        public void SetMaxWidth(int maxWidth) { }
 
         public sealed class ScaleType : Java.Lang.Object
         {
             readonly string name;
             ScaleType(string name) { this.name = name; }
             public static readonly ScaleType Center = new ScaleType("CENTER");
-            public static readonly ScaleType CenterCrop = new ScaleType("CENTER_CROP");
-            public static readonly ScaleType CenterInside = new ScaleType("CENTER_INSIDE");
             public static readonly ScaleType FitCenter = new ScaleType("FIT_CENTER");
-            public static readonly ScaleType FitEnd = new ScaleType("FIT_END");
-            public static readonly ScaleType FitStart = new ScaleType("FIT_START");
-            public static readonly ScaleType FitXy = new ScaleType("FIT_XY");
-            public static readonly ScaleType Matrix = new ScaleType("MATRIX");
             public override string ToString() { return name; }
         }
     }
@@ -333,12 +290,7 @@ namespace Android.Widget
         protected ProgressBar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public virtual int Max { get; set; } = 100;
-        public virtual int SecondaryProgress { get; set; }
-        public virtual bool Indeterminate { get; set; }
-        public Android.Graphics.Drawables.Drawable ProgressDrawable { get; set; }
         public Android.Graphics.Drawables.Drawable IndeterminateDrawable { get; set; }
-        public Android.Content.Res.ColorStateList ProgressTintList { get; set; }
-        public Android.Content.Res.ColorStateList IndeterminateTintList { get; set; }
 
         public virtual int Progress
         {
@@ -354,9 +306,6 @@ namespace Android.Widget
         }
 
         internal virtual void OnProgressSet(int value) { }
-
-        public void IncrementProgressBy(int diff) { Progress += diff; }
-        public void SetProgress(int progress, bool animate) { Progress = progress; }
     }
 
     public abstract class AbsSeekBar : ProgressBar
@@ -364,7 +313,6 @@ namespace Android.Widget
         protected AbsSeekBar(Context context) : base(context) { }
         protected AbsSeekBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected AbsSeekBar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-        public Android.Graphics.Drawables.Drawable Thumb { get; set; }
     }
 
     public class SeekBar : AbsSeekBar
@@ -377,8 +325,6 @@ namespace Android.Widget
 
         public event EventHandler<ProgressChangedEventArgs> ProgressChanged;
 
-        public void SetOnSeekBarChangeListener(IOnSeekBarChangeListener l) { listener = l; }
-
         internal override void OnProgressSet(int value)
         {
             listener?.OnProgressChanged(this, value, true);
@@ -388,8 +334,6 @@ namespace Android.Widget
         public interface IOnSeekBarChangeListener : IJavaObject
         {
             void OnProgressChanged(SeekBar seekBar, int progress, bool fromUser);
-            void OnStartTrackingTouch(SeekBar seekBar);
-            void OnStopTrackingTouch(SeekBar seekBar);
         }
 
         public class ProgressChangedEventArgs : EventArgs
@@ -414,10 +358,6 @@ namespace Android.Widget
         public RatingBar(Context context) : base(context) { }
         public RatingBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected RatingBar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
-        public int NumStars { get; set; } = 5;
-        public float StepSize { get; set; } = 0.5f;
-        public bool IsIndicator { get; set; }
         public event EventHandler<RatingBarChangeEventArgs> RatingBarChange;
 
         public float Rating
@@ -460,8 +400,6 @@ namespace Android.Widget
         public DateTime DateTime { get { return date; } set { date = value.Date; } }
         public long MinDate { get; set; }
         public long MaxDate { get; set; }
-        public bool CalendarViewShown { get; set; }
-        public bool SpinnersShown { get; set; }
         public event EventHandler<DateChangedEventArgs> DateChanged;
 
         public void UpdateDate(int year, int month, int dayOfMonth)
@@ -477,7 +415,6 @@ namespace Android.Widget
 
         public interface IOnDateChangedListener : IJavaObject
         {
-            void OnDateChanged(DatePicker view, int year, int monthOfYear, int dayOfMonth);
         }
 
         public class DateChangedEventArgs : EventArgs
@@ -502,10 +439,7 @@ namespace Android.Widget
 
         public int Hour { get; set; }
         public int Minute { get; set; }
-        public Java.Lang.Integer CurrentHour { get { return new Java.Lang.Integer(Hour); } set { Hour = value.IntValue(); } }
-        public Java.Lang.Integer CurrentMinute { get { return new Java.Lang.Integer(Minute); } set { Minute = value.IntValue(); } }
         public bool Is24HourView { get; private set; }
-        public void SetIs24HourView(Java.Lang.Boolean is24HourView) { Is24HourView = is24HourView.BooleanValue(); }
     }
 
     public class NumberPicker : LinearLayout
@@ -517,11 +451,7 @@ namespace Android.Widget
 
         public int MinValue { get; set; }
         public int MaxValue { get; set; }
-        public bool WrapSelectorWheel { get; set; }
-        public string[] GetDisplayedValues() { return displayed; }
         string[] displayed;
-        public void SetDisplayedValues(string[] values) { displayed = values; }
-        public DescendantFocusability DescendantFocusabilityValue { get; set; }
         public event EventHandler<ValueChangeEventArgs> ValueChanged;
 
         public int Value
@@ -565,8 +495,6 @@ namespace Android.Widget
         }
 
         protected RadioGroup(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
-        public int CheckedRadioButtonId { get { return checkedId; } }
         public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 
         public void SetOnCheckedChangeListener(IOnCheckedChangeListener l) { listener = l; }
@@ -649,9 +577,6 @@ namespace Android.Widget
             get { for (var i = 0; i < ChildCount; i++) if (GetChildAt(i).Visibility == ViewStates.Visible) return i; return 0; }
             set { for (var i = 0; i < ChildCount; i++) GetChildAt(i).Visibility = i == value ? ViewStates.Visible : ViewStates.Gone; }
         }
-
-        public void ShowNext() { DisplayedChild = (DisplayedChild + 1) % Math.Max(1, ChildCount); }
-        public void ShowPrevious() { DisplayedChild = (DisplayedChild - 1 + ChildCount) % Math.Max(1, ChildCount); }
     }
 
     public class ViewFlipper : ViewAnimator
@@ -712,6 +637,5 @@ namespace Android.Widget
         public TabWidget(Context context) : base(context) { }
         public TabWidget(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public int TabCount { get { return ChildCount; } }
-        public View GetChildTabViewAt(int index) { return GetChildAt(index); }
     }
 }

@@ -56,30 +56,19 @@ namespace Android.Widget
             set { hint = value == null ? null : new Java.Lang.String(value); }
         }
 
-        public Java.Lang.ICharSequence HintFormatted
-        {
-            get { return hint; }
-            set { hint = value; }
-        }
-
         public virtual IEditable EditableText { get { return new SpannableStringBuilder(text); } }
         public int Length() { return Text.Length; }
         public virtual float TextSize { get; set; } = 14f;
         public virtual GravityFlags Gravity { get; set; }
         public virtual Android.Text.InputTypes InputType { get; set; }
-        public virtual Android.Views.InputMethods.ImeAction ImeOptions { get; set; }
         public virtual int MaxLines { get; set; } = int.MaxValue;
         public virtual int MinLines { get; set; }
         public virtual int LineCount { get { return Text.Split('\n').Length; } }
-        public virtual int LineHeight { get { return (int)TextSize; } }
         public virtual Android.Graphics.Typeface Typeface { get; set; }
         public virtual Android.Graphics.PaintFlags PaintFlags { get; set; }
         public TextPaint Paint { get; } = new TextPaint();
         public virtual Android.Text.Method.IMovementMethod MovementMethod { get; set; }
-        public virtual Android.Text.Method.ITransformationMethod TransformationMethod { get; set; }
         public virtual TextUtils.TruncateAt Ellipsize { get; set; }
-        public virtual bool LinksClickable { get; set; } = true;
-        public virtual Android.Text.Util.MatchOptions AutoLinkMask { get; set; }
         public virtual Android.Text.Layout Layout { get { return null; } }
         public virtual int CurrentTextColor { get; private set; }
         public virtual Android.Content.Res.ColorStateList TextColors { get; private set; }
@@ -90,8 +79,8 @@ namespace Android.Widget
         public virtual Java.Lang.ICharSequence ErrorFormatted { get { return Error == null ? null : new Java.Lang.String(Error); } set { Error = value?.ToString(); } }
         public virtual int SelectionStart { get; protected set; }
         public virtual int SelectionEnd { get; protected set; }
-        public virtual bool HasSelection { get { return SelectionStart != SelectionEnd; } }
         public IInputFilter[] Filters { get; private set; } = new IInputFilter[0];
+        public ActionMode.ICallback CustomSelectionActionModeCallback { get; set; }
         public Android.Graphics.Drawables.Drawable[] GetCompoundDrawables() { return new Android.Graphics.Drawables.Drawable[4]; }
 
         public event EventHandler<TextChangedEventArgs> BeforeTextChanged;
@@ -136,7 +125,6 @@ namespace Android.Widget
 
         public void Append(string value) { Text = Text + value; }
         public void Append(Java.Lang.ICharSequence value) { Text = Text + value; }
-        public void SetHint(int resid) { Hint = Context.GetString(resid); }
         public void AddTextChangedListener(ITextWatcher watcher) { watchers.Add(watcher); }
         public void RemoveTextChangedListener(ITextWatcher watcher) { watchers.Remove(watcher); }
         public void SetOnEditorActionListener(IOnEditorActionListener l) { editorActionListener = l; }
@@ -161,36 +149,18 @@ namespace Android.Widget
         public void SetHintTextColor(Android.Content.Res.ColorStateList colors) { }
         public void SetLinkTextColor(Android.Graphics.Color color) { }
         public void SetTextSize(ComplexUnitType unit, float size) { TextSize = TypedValue.ApplyDimension(unit, size, Resources.DisplayMetrics); }
-        public void SetTextAppearance(Context context, int resId) { }
-        public void SetTextAppearance(int resId) { }
         public virtual void SetTypeface(Android.Graphics.Typeface tf, Android.Graphics.TypefaceStyle style) { Typeface = tf; }
         public virtual void SetTypeface(Android.Graphics.Typeface tf) { Typeface = tf; }
         public virtual void SetMaxLines(int maxLines) { MaxLines = maxLines; }
-        public virtual void SetLines(int lines) { MaxLines = MinLines = lines; }
-        public virtual void SetMinLines(int minLines) { MinLines = minLines; }
         public virtual void SetSingleLine(bool singleLine) { if (singleLine) MaxLines = 1; }
         public void SetSingleLine() { SetSingleLine(true); }
         public virtual void SetLineSpacing(float add, float mult) { }
-        public virtual void SetAllCaps(bool allCaps) { }
-        public virtual void SetEms(int ems) { }
-        public virtual void SetMaxEms(int maxems) { }
         public virtual void SetWidth(int pixels) { }
         public virtual void SetHeight(int pixels) { }
-        public virtual void SetMaxWidth(int maxpixels) { }
-        public virtual void SetMinWidth(int minpixels) { }
-        public virtual void SetMinHeight(int minHeight) { }
         public virtual void SetTextIsSelectable(bool selectable) { TextIsSelectable = selectable; }
         public virtual void SetCursorVisible(bool visible) { CursorVisible = visible; }
-        public virtual void SetError(string error, Android.Graphics.Drawables.Drawable icon) { Error = error; }
-        public virtual void SetRawInputType(Android.Text.InputTypes type) { InputType = type; }
-        public virtual void SetHorizontallyScrolling(bool whether) { }
         public virtual void SetCompoundDrawablesWithIntrinsicBounds(int left, int top, int right, int bottom) { }
         public virtual void SetCompoundDrawablesWithIntrinsicBounds(Android.Graphics.Drawables.Drawable left, Android.Graphics.Drawables.Drawable top, Android.Graphics.Drawables.Drawable right, Android.Graphics.Drawables.Drawable bottom) { }
-        public virtual void SetCompoundDrawablesRelativeWithIntrinsicBounds(int start, int top, int end, int bottom) { }
-        public virtual void SetCompoundDrawables(Android.Graphics.Drawables.Drawable left, Android.Graphics.Drawables.Drawable top, Android.Graphics.Drawables.Drawable right, Android.Graphics.Drawables.Drawable bottom) { }
-        public virtual void SetShadowLayer(float radius, float dx, float dy, Android.Graphics.Color color) { }
-        public virtual void SetLetterSpacing(float letterSpacing) { }
-        public virtual void SetHighlightColor(Android.Graphics.Color color) { }
 
         public enum BufferType
         {
@@ -234,10 +204,6 @@ namespace Android.Widget
             SelectionStart = Math.Max(0, Math.Min(start, Length()));
             SelectionEnd = Math.Max(0, Math.Min(stop, Length()));
         }
-
-        public void SelectAll() { SetSelection(0, Length()); }
-
-        public void ExtendSelection(int index) { SelectionEnd = index; }
     }
 
     public class AutoCompleteTextView : EditText
@@ -248,13 +214,10 @@ namespace Android.Widget
         protected AutoCompleteTextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public IListAdapter Adapter { get; set; }
-        public int Threshold { get; set; } = 2;
         public bool IsPopupShowing { get; private set; }
         public event EventHandler<AdapterView.ItemClickEventArgs> ItemClick;
 
         public void SetAdapter(IListAdapter adapter) { Adapter = adapter; }
-        public void ShowDropDown() { IsPopupShowing = true; }
-        public void DismissDropDown() { IsPopupShowing = false; }
         public void PerformItemClick(int position) { ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(null, null, position, position)); }
     }
 
@@ -319,7 +282,6 @@ namespace Android.Widget
         internal Action<CompoundButton, bool> OnCheckedChangedInternal;
 
         public Android.Graphics.Drawables.Drawable ButtonDrawable { get; private set; }
-        public Android.Content.Res.ColorStateList ButtonTintList { get; set; }
 
         public virtual void Toggle() { Checked = !Checked; }
 
@@ -331,8 +293,6 @@ namespace Android.Widget
         }
 
         public void SetOnCheckedChangeListener(IOnCheckedChangeListener listener) { checkedChangeListener = listener; }
-        public virtual void SetButtonDrawable(int resId) { }
-        public virtual void SetButtonDrawable(Android.Graphics.Drawables.Drawable drawable) { ButtonDrawable = drawable; }
 
         public interface IOnCheckedChangeListener : IJavaObject
         {
@@ -374,12 +334,6 @@ namespace Android.Widget
         public Switch(Context context, IAttributeSet attrs) : base(context, attrs) { }
         public Switch(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
         protected Switch(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
-        public string TextOn { get; set; }
-        public string TextOff { get; set; }
-        public Android.Graphics.Drawables.Drawable ThumbDrawable { get; set; }
-        public Android.Graphics.Drawables.Drawable TrackDrawable { get; set; }
-        public bool ShowText { get; set; }
     }
 
     public class ToggleButton : CompoundButton
@@ -387,9 +341,6 @@ namespace Android.Widget
         public ToggleButton(Context context) : base(context) { }
         public ToggleButton(Context context, IAttributeSet attrs) : base(context, attrs) { }
         protected ToggleButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
-        public string TextOn { get; set; }
-        public string TextOff { get; set; }
     }
 
     public class CheckedTextView : TextView, ICheckable

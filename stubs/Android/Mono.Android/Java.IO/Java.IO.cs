@@ -17,7 +17,6 @@ namespace Java.IO
     public class File : Java.Lang.Object, ISerializable, Java.Lang.IComparable
     {
         public static readonly string Separator = "/";
-        public static readonly char SeparatorChar = '/';
 
         readonly string path;
 
@@ -44,7 +43,6 @@ namespace Java.IO
         public string Path { get { return path; } }
         public string AbsolutePath { get { return System.IO.Path.GetFullPath(path); } }
         public string CanonicalPath { get { return System.IO.Path.GetFullPath(path).TrimEnd('/'); } }
-        public File AbsoluteFile { get { return new File(AbsolutePath); } }
         public string Name { get { return System.IO.Path.GetFileName(path.TrimEnd('/')); } }
         public string Parent { get { return System.IO.Path.GetDirectoryName(AbsolutePath.TrimEnd('/')); } }
         public File ParentFile { get { return Parent == null ? null : new File(Parent); } }

@@ -10,8 +10,6 @@ namespace Java.Interop
         public ExportAttribute() { }
         public ExportAttribute(string name) { Name = name; }
         public string Name { get; set; }
-        public Type[] Throws { get; set; }
-        public string SuperArgumentsString { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = false)]
@@ -19,5 +17,39 @@ namespace Java.Interop
     {
         public ExportFieldAttribute(string name) { Name = name; }
         public string Name { get; set; }
+    }
+}
+
+namespace Java.Interop
+{
+    /// <summary>Binding event plumbing: one listener implementor per event, made on the first handler and dropped with the last.</summary>
+    public static class EventHelper
+    {
+        public static void AddEventHandler<TInterface, TImplementor>(ref WeakReference implementor, Func<TImplementor> creator, Action<TInterface> setListener, Action<TImplementor> add)
+            where TImplementor : class, TInterface
+        {
+            var impl = implementor?.Target as TImplementor;
+            if (impl == null)
+            {
+                impl = creator();
+                implementor = new WeakReference(impl, true);
+                setListener(impl);
+            }
+            add(impl);
+        }
+
+        public static void RemoveEventHandler<TInterface, TImplementor>(ref WeakReference implementor, Func<TImplementor, bool> empty, Action<TInterface> unsetListener, Action<TImplementor> remove)
+            where TImplementor : class, TInterface
+        {
+            var impl = implementor?.Target as TImplementor;
+            if (impl == null)
+                return;
+            remove(impl);
+            if (empty(impl))
+            {
+                unsetListener(impl);
+                implementor = null;
+            }
+        }
     }
 }

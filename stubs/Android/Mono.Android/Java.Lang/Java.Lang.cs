@@ -28,10 +28,6 @@ namespace Java.Lang
     {
     }
 
-    public interface IIterable : IJavaObject
-    {
-    }
-
     public interface IAppendable : IJavaObject
     {
     }
@@ -100,12 +96,20 @@ namespace Java.Lang
         public static implicit operator Object(bool value) { return new Boolean(value); }
         public static implicit operator Object(float value) { return new Float(value); }
         public static implicit operator Object(double value) { return new Double(value); }
+        public static implicit operator Object(Object[] value) { return value == null ? null : new JavaObjectArray(value); }
         public static explicit operator string(Object value) { return value?.ToString(); }
         public static explicit operator int(Object value) { return ((Integer)value).IntValue(); }
         public static explicit operator long(Object value) { return ((Long)value).LongValue(); }
         public static explicit operator bool(Object value) { return ((Boolean)value).BooleanValue(); }
         public static explicit operator float(Object value) { return ((Float)value).FloatValue(); }
         public static explicit operator double(Object value) { return ((Double)value).DoubleValue(); }
+    }
+
+    /// <summary>A Java array held as one object (what an Object[] converts to).</summary>
+    public sealed class JavaObjectArray : Object
+    {
+        public JavaObjectArray(Object[] items) { Items = items; }
+        public Object[] Items { get; private set; }
     }
 
     public sealed class String : Object, ICharSequence, IComparable
@@ -150,7 +154,6 @@ namespace Java.Lang
         public override double DoubleValue() { return value; }
         public override int IntValue() { return value; }
         public int CompareTo(Object o) { return value.CompareTo(((Integer)o).value); }
-        public static int ParseInt(string s) { return int.Parse(s); }
         public static Integer ValueOf(int i) { return new Integer(i); }
         public override string ToString() { return value.ToString(); }
         public override bool Equals(object obj) { return obj is Integer i && i.value == value; }
@@ -197,7 +200,6 @@ namespace Java.Lang
     {
         readonly bool value;
         public static readonly Boolean True = new Boolean(true);
-        public static readonly Boolean False = new Boolean(false);
         public Boolean(bool value) { this.value = value; }
         public bool BooleanValue() { return value; }
         public int CompareTo(Object o) { return value.CompareTo(((Boolean)o).value); }
@@ -229,12 +231,16 @@ namespace Java.Lang
         }
 
         public string Name { get { return type.FullName; } }
-        public string SimpleName { get { return type.Name; } }
         public ClassLoader ClassLoader { get { return new ClassLoader(); } }
 
         public Reflect.Field GetDeclaredField(string name)
         {
             return new Reflect.Field(name);
+        }
+
+        public Reflect.Method GetMethod(string name, params Class[] parameterTypes)
+        {
+            return new Reflect.Method(name);
         }
     }
 
@@ -280,24 +286,6 @@ namespace Java.Lang
         }
     }
 
-    public static class JavaSystem
-    {
-        public static long CurrentTimeMillis()
-        {
-            return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
-        }
-
-        public static long NanoTime()
-        {
-            return System.Diagnostics.Stopwatch.GetTimestamp() * (1000000000L / System.Diagnostics.Stopwatch.Frequency);
-        }
-
-        public static void Gc()
-        {
-            GC.Collect();
-        }
-    }
-
     public class StringBuilder : Object, ICharSequence, IAppendable
     {
         readonly System.Text.StringBuilder builder = new System.Text.StringBuilder();
@@ -326,12 +314,12 @@ namespace Java.Lang
         public Throwable(string message, Throwable cause) : base(message, cause) { }
         public Throwable(IntPtr handle, JniHandleOwnership transfer) { Handle = handle; }
         public IntPtr Handle { get; private set; }
-        public virtual string LocalizedMessage { get { return Message; } }
-        public Throwable Cause { get { return InnerException as Throwable; } }
+        protected virtual IntPtr ThresholdClass { get { return IntPtr.Zero; } }
+        protected virtual Type ThresholdType { get { return typeof(Throwable); } }
+        protected void SetHandle(IntPtr value, JniHandleOwnership transfer) { Handle = value; }
         public Class Class { get { return Class.FromType(GetType()); } }
         public void PrintStackTrace() { Console.Error.WriteLine(ToString()); }
         public void Dispose() { }
-        public static Throwable FromException(System.Exception e) { return e as Throwable ?? new Throwable(e.Message); }
     }
 
     public class Exception : Throwable
@@ -425,5 +413,14 @@ namespace Java.Lang.Reflect
         public bool Accessible { get; set; }
         public Java.Lang.Object Get(Java.Lang.Object obj) { return null; }
         public void Set(Java.Lang.Object obj, Java.Lang.Object value) { }
+        public void SetBoolean(Java.Lang.Object obj, bool value) { }
+    }
+
+    public sealed class Method : Java.Lang.Object
+    {
+        public Method(string name) { Name = name; }
+        public string Name { get; private set; }
+        public bool Accessible { get; set; }
+        public Java.Lang.Object Invoke(Java.Lang.Object receiver, params Java.Lang.Object[] args) { return null; }
     }
 }

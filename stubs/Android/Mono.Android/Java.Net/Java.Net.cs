@@ -15,7 +15,6 @@ namespace Java.Net
 
         public string Host { get { return uri.Host; } }
         public string Path { get { return uri.AbsolutePath; } }
-        public string Protocol { get { return uri.Scheme; } }
         public string Query { get { return uri.Query.TrimStart('?'); } }
         public int Port { get { return uri.IsDefaultPort ? -1 : uri.Port; } }
         public override string ToString() { return uri.ToString(); }
@@ -47,15 +46,5 @@ namespace Java.Net
     {
         public MalformedURLException() { }
         public MalformedURLException(string message) : base(message) { }
-    }
-
-    public class URLDecoder : Java.Lang.Object
-    {
-        public static string Decode(string s, string enc) { return Uri.UnescapeDataString(s.Replace('+', ' ')); }
-    }
-
-    public class URLEncoder : Java.Lang.Object
-    {
-        public static string Encode(string s, string enc) { return Uri.EscapeDataString(s).Replace("%20", "+"); }
     }
 }

@@ -7,25 +7,17 @@ namespace Java.Util
 {
     public enum CalendarField
     {
-        Era = 0,
         Year = 1,
         Month = 2,
-        WeekOfYear = 3,
-        WeekOfMonth = 4,
         Date = 5,
         DayOfMonth = 5,
         DayOfYear = 6,
         DayOfWeek = 7,
-        AmPm = 9,
         Hour = 10,
         HourOfDay = 11,
         Minute = 12,
         Second = 13,
         Millisecond = 14,
-    }
-
-    public interface IEventListener : IJavaObject
-    {
     }
 
     public class Calendar : Java.Lang.Object
@@ -113,13 +105,14 @@ namespace Java.Util
         public Locale(string language) { tag = language; }
         public Locale(string language, string country) { tag = language + "_" + country; }
         public static Locale Default { get { return new Locale(System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName); } }
-        public string Language { get { return tag.Split('_')[0]; } }
         public override string ToString() { return tag; }
     }
 
     public class HashMap : Java.Lang.Object
     {
         readonly Dictionary<Java.Lang.Object, Java.Lang.Object> map = new Dictionary<Java.Lang.Object, Java.Lang.Object>();
+        public HashMap() { }
+        protected HashMap(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
         public Java.Lang.Object Put(Java.Lang.Object key, Java.Lang.Object value) { map.TryGetValue(key, out var old); map[key] = value; return old; }
         public Java.Lang.Object Get(Java.Lang.Object key) { map.TryGetValue(key, out var v); return v; }
         public int Size() { return map.Count; }
@@ -137,16 +130,6 @@ namespace Java.Util
 
 namespace Java.Util.Concurrent
 {
-    public enum TimeUnit
-    {
-        Nanoseconds,
-        Microseconds,
-        Milliseconds,
-        Seconds,
-        Minutes,
-        Hours,
-        Days,
-    }
 }
 
 namespace Java.Util.Concurrent.Atomic
@@ -158,15 +141,5 @@ namespace Java.Util.Concurrent.Atomic
         public AtomicBoolean(bool initialValue) { value = initialValue; }
         public bool Get() { return value; }
         public void Set(bool newValue) { value = newValue; }
-        public bool CompareAndSet(bool expect, bool update)
-        {
-            lock (this)
-            {
-                if (value != expect)
-                    return false;
-                value = update;
-                return true;
-            }
-        }
     }
 }

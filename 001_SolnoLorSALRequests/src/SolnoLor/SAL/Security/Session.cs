@@ -57,6 +57,11 @@ namespace SolnoLor.SAL.Security
         public string UserId { get; set; }
 
         /// <summary>
+        /// The organisation the session works for; null for a personal session.
+        /// </summary>
+        public string OrgId { get; set; }
+
+        /// <summary>
         /// Разница со временем сервера
         /// </summary>
         public TimeSpan ServerTimeDiff { get; internal set; }

@@ -8,6 +8,38 @@ using Java.Util;
 
 namespace Net.Braremex.Htmlspanner {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='net.braremex.htmlspanner']/interface[@name='FontResolver']"
+	[global::Android.Runtime.Register ("net/braremex/htmlspanner/FontResolver", "", "Net.Braremex.Htmlspanner.IFontResolverInvoker")]
+	public partial interface IFontResolver : IJavaObject {
+
+		global::Net.Braremex.Htmlspanner.FontFamily DefaultFont {
+			[global::Android.Runtime.Register ("getDefaultFont", "()Lnet/braremex/htmlspanner/FontFamily;", "GetGetDefaultFontHandler:Net.Braremex.Htmlspanner.IFontResolverInvoker, HtmlSpannerBindingLib")] get;
+		}
+
+		global::Net.Braremex.Htmlspanner.FontFamily MonoSpaceFont {
+			[global::Android.Runtime.Register ("getMonoSpaceFont", "()Lnet/braremex/htmlspanner/FontFamily;", "GetGetMonoSpaceFontHandler:Net.Braremex.Htmlspanner.IFontResolverInvoker, HtmlSpannerBindingLib")] get;
+		}
+
+		global::Net.Braremex.Htmlspanner.FontFamily SansSerifFont {
+			[global::Android.Runtime.Register ("getSansSerifFont", "()Lnet/braremex/htmlspanner/FontFamily;", "GetGetSansSerifFontHandler:Net.Braremex.Htmlspanner.IFontResolverInvoker, HtmlSpannerBindingLib")] get;
+		}
+
+		global::Net.Braremex.Htmlspanner.FontFamily SerifFont {
+			[global::Android.Runtime.Register ("getSerifFont", "()Lnet/braremex/htmlspanner/FontFamily;", "GetGetSerifFontHandler:Net.Braremex.Htmlspanner.IFontResolverInvoker, HtmlSpannerBindingLib")] get;
+		}
+
+		[global::Android.Runtime.Register ("getFont", "(Ljava/lang/String;)Lnet/braremex/htmlspanner/FontFamily;", "GetGetFont_Ljava_lang_String_Handler:Net.Braremex.Htmlspanner.IFontResolverInvoker, HtmlSpannerBindingLib")]
+		global::Net.Braremex.Htmlspanner.FontFamily GetFont (string p0);
+	}
+
+	// Metadata.xml XPath interface reference: path="/api/package[@name='net.braremex.htmlspanner']/interface[@name='SpanCallback']"
+	[global::Android.Runtime.Register ("net/braremex/htmlspanner/SpanCallback", "", "Net.Braremex.Htmlspanner.ISpanCallbackInvoker")]
+	public partial interface ISpanCallback : IJavaObject {
+
+		[global::Android.Runtime.Register ("applySpan", "(Lnet/braremex/htmlspanner/HtmlSpanner;Landroid/text/SpannableStringBuilder;)V", "GetApplySpan_Lnet_braremex_htmlspanner_HtmlSpanner_Landroid_text_SpannableStringBuilder_Handler:Net.Braremex.Htmlspanner.ISpanCallbackInvoker, HtmlSpannerBindingLib")]
+		void ApplySpan (global::Net.Braremex.Htmlspanner.HtmlSpanner p0, global::Android.Text.SpannableStringBuilder p1);
+	}
+
+	// Metadata.xml XPath interface reference: path="/api/package[@name='net.braremex.htmlspanner']/interface[@name='FontResolver']"
 	[global::Android.Runtime.Register ("net/braremex/htmlspanner/FontResolver", DoNotGenerateAcw=true)]
 	internal class IFontResolverInvoker : global::Java.Lang.Object, IFontResolver {
 	

@@ -9,7 +9,7 @@ using Android.Util;
 using Firebase.Messaging;
 using Java.Lang;
 using MvvmCross.Platform;
-using SolnoLor.Business.Droid.ContentProvider.SharedPrefsContentProvider;
+using static SolnoLor.Business.Droid.ContentProvider.SharedPrefsContentProvider;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Feed;

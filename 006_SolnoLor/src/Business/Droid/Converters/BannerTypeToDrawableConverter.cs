@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using MvvmCross.Platform.Converters;
 using SolnoLor.Entities.Banners;
-using Resource = SolnoLor.Client.Android.Resource;
+using Resource = SolnoLor.Business.Droid.Resource;
 
 namespace SolnoLor.Business.Droid.Converters
 {

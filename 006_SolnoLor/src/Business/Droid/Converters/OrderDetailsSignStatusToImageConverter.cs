@@ -18,7 +18,7 @@ namespace SolnoLor.Business.Droid.Converters
 				switch ((SignStatus)value)
 				{
 					case SignStatus.Problem:
-						return SolnoLor.Client.Android.Resource.Drawable.services_filings_item_error_icon;
+						return SolnoLor.Business.Droid.Resource.Drawable.services_filings_item_error_icon;
                     // In progress
                     case SignStatus.Processing:
                     case SignStatus.ValnozoAccessRequestSending:
@@ -37,10 +37,10 @@ namespace SolnoLor.Business.Droid.Converters
                     case SignStatus.PgSended:
                     case SignStatus.PgSendError:
                     case SignStatus.WaitingForPaymentByCourier:
-						return SolnoLor.Client.Android.Resource.Drawable.loading;
+						return SolnoLor.Business.Droid.Resource.Drawable.loading;
 					// Any status not listed, including future ones, shows as sent.
 					default:
-						return SolnoLor.Client.Android.Resource.Drawable.certificate_sent_icon;
+						return SolnoLor.Business.Droid.Resource.Drawable.certificate_sent_icon;
 				}
 			}
 

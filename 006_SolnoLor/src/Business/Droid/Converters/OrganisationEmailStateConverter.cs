@@ -15,11 +15,11 @@ namespace SolnoLor.Business.Droid.Converters
 			switch (value)
 			{
 				case ContactState.Accepted:
-					return SolnoLor.Client.Android.Resource.Drawable.emailactive;
+					return SolnoLor.Business.Droid.Resource.Drawable.emailactive;
 				case ContactState.NotConfirmed:
-					return SolnoLor.Client.Android.Resource.Drawable.noconfirmemail;
+					return SolnoLor.Business.Droid.Resource.Drawable.noconfirmemail;
 				case ContactState.Waiting:
-					return SolnoLor.Client.Android.Resource.Drawable.emailwait;
+					return SolnoLor.Business.Droid.Resource.Drawable.emailwait;
 			}
 
 			return null;

@@ -1,7 +1,7 @@
 using Android.App;
 using Android.Content;
 using Android.Content.Res;
-using SolnoLor.Common.Business.ViewModels.Knd.DetailSection;
+using static SolnoLor.Common.Business.ViewModels.Knd.DetailSection;
 
 namespace SolnoLor.Business.Droid.Extensions
 {

@@ -2,7 +2,7 @@ using Android.App;
 using MvvmCross.Platform;
 using Plugin.Settings;
 using Plugin.Settings.Abstractions;
-using SolnoLor.Business.Droid.ContentProvider.SharedPrefsContentProvider;
+using static SolnoLor.Business.Droid.ContentProvider.SharedPrefsContentProvider;
 using SolnoLor.Common.CustomPlugins;
 using System;
 using s = SolnoLor.Common.Helpers.GuCrossSettings;

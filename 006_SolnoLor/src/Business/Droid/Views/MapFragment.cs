@@ -101,7 +101,7 @@ namespace SolnoLor.Business.Droid.Views
 
             _locWatcher = Mvx.Resolve<IMvxLocationWatcher>();
             ViewModel.CoordinatesChanged += OnCoordChanged;
-            ((DriodLocationWatcher) _locWatcher).StatusChanged += LocationStatusChanged;
+            ((DroidLocationWatcher) _locWatcher).StatusChanged += LocationStatusChanged;
 
             PrepareTitle();
             ShowServiceCenters();
@@ -270,7 +270,7 @@ namespace SolnoLor.Business.Droid.Views
             }
 
             if (_locWatcher != null)
-                ((DriodLocationWatcher) _locWatcher).StatusChanged -= LocationStatusChanged;
+                ((DroidLocationWatcher) _locWatcher).StatusChanged -= LocationStatusChanged;
 
             base.OnDestroy();
         }

@@ -3,7 +3,7 @@ using Android.Content;
 using Android.Net;
 using MvvmCross.Droid.Platform;
 using MvvmCross.Platform;
-using SolnoLor.Client.Droid.ContentProvider.SharedPrefsContentProvider;
+using static SolnoLor.Client.Droid.ContentProvider.SharedPrefsContentProvider;
 using SolnoLor.Client.Droid.Views;
 using SolnoLor.Common;
 using SolnoLor.Common.Helpers;

@@ -1,7 +1,6 @@
 using MvvmCross.Platform.Converters;
 using System;
 using System.Globalization;
-using SolnoLor.Client.Droid.Resources;
 
 namespace SolnoLor.Client.Droid.Converters
 {

@@ -3,6 +3,7 @@ using System.Globalization;
 using Android.OS;
 using Android.Text;
 using MvvmCross.Platform.Converters;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Converters
 {

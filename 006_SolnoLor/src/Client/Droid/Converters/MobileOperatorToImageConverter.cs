@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using MvvmCross.Platform.Converters;
-using SolnoLor.Client.Droid.Resources;
 
 namespace SolnoLor.Client.Droid.Converters
 {

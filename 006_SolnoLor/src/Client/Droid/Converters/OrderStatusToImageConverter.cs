@@ -2,7 +2,6 @@ using MvvmCross.Platform.Converters;
 using SolnoLor.Entities.Common;
 using System;
 using System.Globalization;
-using SolnoLor.Client.Droid.Resources;
 
 namespace SolnoLor.Client.Droid.Converters
 {

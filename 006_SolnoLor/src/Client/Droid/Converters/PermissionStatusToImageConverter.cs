@@ -3,7 +3,6 @@ using System.Globalization;
 using MvvmCross.Platform.Converters;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
-using SolnoLor.Client.Droid.Resources;
 
 namespace SolnoLor.Client.Droid.Converters
 {

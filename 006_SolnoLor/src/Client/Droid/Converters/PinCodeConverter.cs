@@ -3,7 +3,6 @@ using Android.Graphics.Drawables;
 using Android.Text;
 using Android.Text.Style;
 using MvvmCross.Platform.Converters;
-using SolnoLor.Client.Droid.Resources;
 using System;
 using Plugin.Settings.Abstractions;
 using SolnoLor.Common;

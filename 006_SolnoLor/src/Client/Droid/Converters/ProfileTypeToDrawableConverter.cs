@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using MvvmCross.Platform.Converters;
 using SolnoLor.Common.ViewModels.Profile;
-using SolnoLor.Client.Droid.Resources;
 using System.Collections.Generic;
 using SolnoLor.Common;
 

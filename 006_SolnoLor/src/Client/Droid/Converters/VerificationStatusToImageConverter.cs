@@ -2,7 +2,6 @@ using MvvmCross.Platform.Converters;
 using System;
 using System.Globalization;
 using SolnoLor.Entities;
-using SolnoLor.Client.Droid.Resources;
 
 namespace SolnoLor.Client.Droid.Converters
 {

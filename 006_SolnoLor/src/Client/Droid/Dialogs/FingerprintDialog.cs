@@ -24,6 +24,7 @@ using System.Linq;
 using MvvmCross.Binding.BindingContext;
 using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Common.ViewModels.Base;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Dialogs
 {

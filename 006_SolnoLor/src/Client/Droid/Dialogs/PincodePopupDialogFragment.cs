@@ -6,7 +6,6 @@ using Android.Text.Style;
 using Android.Views;
 using Android.Widget;
 using MvvmCross.Binding.Droid.BindingContext;
-using SolnoLor.Client.Droid.Common;
 using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Common;
 using SolnoLor.Common.ViewModels;

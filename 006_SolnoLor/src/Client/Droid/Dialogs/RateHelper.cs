@@ -4,6 +4,7 @@ using Android.Views;
 using Android.Widget;
 using SolnoLor.Common.CustomPlugins;
 using System.Collections.Generic;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Dialogs
 {

@@ -6,7 +6,6 @@ using MvvmCross.Binding.Droid.Views;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Droid.Support.V4;
 using SolnoLor.Client.Droid.Views;
-using SolnoLor.Common.Services.Interfaces;
 using SolnoLor.Common.ViewModels.Base;
 
 namespace SolnoLor.Client.Droid.Dialogs

@@ -10,6 +10,7 @@ using Android.Views;
 using Android.Widget;
 using SolnoLor.Client.Droid;
 using Object = Java.Lang.Object;
+using SolnoLor.Entities.Extensions;
 
 namespace SolnoLor.Client.Droid.Extensions
 {

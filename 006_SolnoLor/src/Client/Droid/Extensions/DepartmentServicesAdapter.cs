@@ -32,7 +32,7 @@ namespace SolnoLor.Client.Droid.Extensions
             set { _items = value; }
         }
 
-        public DepartmentServicesAdapter(Pririvan.Client.Droid.Views.CatalogDepartmentServicesView context)
+        public DepartmentServicesAdapter(SolnoLor.Client.Droid.Views.CatalogDepartmentServicesView context)
         {
             _context = context.ParentActivity;
             _viewModel = context.ViewModel;

@@ -15,7 +15,6 @@ using Android.Widget;
 using CheeseBind;
 using MvvmCross.Binding.Droid.Views;
 using MvvmCross.Platform;
-using SolnoLor.Common.CustomFiles;
 using SolnoLor.Common.CustomPlugins;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.Interfaces;

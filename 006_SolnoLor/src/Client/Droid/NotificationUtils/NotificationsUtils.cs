@@ -8,7 +8,6 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 using Java.Lang.Reflect;
-using SolnoLor.Client.Droid.Logging;
 
 namespace SolnoLor.Client.Droid.NotificationUtils
 {

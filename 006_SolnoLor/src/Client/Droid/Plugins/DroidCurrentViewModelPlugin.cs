@@ -1,12 +1,7 @@
 using SolnoLor.Client.Droid.Views;
 using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Common.CustomPlugins;
-using SolnoLor.Common.ViewModels.Admin;
-using SolnoLor.Common.ViewModels.AskNew;
 using SolnoLor.Common.ViewModels.Base;
-using SolnoLor.Common.ViewModels.Mfc;
-using SolnoLor.Common.ViewModels.Requests;
-using SolnoLor.Common.ViewModels.Settings;
 using Android.Support.V7.App;
 using MvvmCross.Droid.Support.V7.AppCompat;
 using MvvmCross.Platform.Core;

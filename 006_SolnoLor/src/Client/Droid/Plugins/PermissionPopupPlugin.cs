@@ -10,7 +10,6 @@ using SolnoLor.Common;
 using SolnoLor.Common.CustomPlugins;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
-using SolnoLor.Utilities.Extensions;
 using System;
 
 namespace SolnoLor.Client.Droid.Plugins

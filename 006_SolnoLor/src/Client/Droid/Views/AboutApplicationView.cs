@@ -4,7 +4,6 @@ using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Droid.Shared.Attributes;
 using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Client.Droid.Views.Interface;
-using SolnoLor.Client.Droid.Views.NavigationDrawer;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Common;
 

@@ -10,6 +10,7 @@ using Android.Views;
 using Android.Widget;
 using SolnoLor.Common.ViewModels.Support;
 using SolnoLor.Utilities.Helpers;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views
 {

@@ -5,10 +5,8 @@ using SolnoLor.Common.ViewModels;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using SolnoLor.Common.ViewModels.MvxObservableCollection;
 using SolnoLor.Client.Droid.Converters;
 using SolnoLor.Client.Droid.Extensions;
-using SolnoLor.Common.ViewModels.Payment;
 using Android.Content;
 
 namespace SolnoLor.Client.Droid.Views

@@ -21,6 +21,7 @@ using Android.Graphics;
 using Android.Support.V4.Content;
 using SolnoLor.Common.ViewModels.Base;
 using Com.Bumptech.Glide;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views
 {

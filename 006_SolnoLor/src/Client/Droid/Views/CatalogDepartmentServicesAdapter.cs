@@ -13,6 +13,7 @@ using SolnoLor.Entities.OfflineServices;
 using Context = Android.Content.Context;
 using View = Android.Views.View;
 using ViewGroup = Android.Views.ViewGroup;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views
 {

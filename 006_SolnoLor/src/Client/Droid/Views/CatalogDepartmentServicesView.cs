@@ -21,6 +21,7 @@ using Android.Runtime;
 using Android.App;
 using Android.Speech;
 using Com.Bumptech.Glide;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views
 {

@@ -14,6 +14,7 @@ using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Common;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Base;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views
 {

@@ -20,6 +20,7 @@ using SolnoLor.Common.ViewModels.Interfaces;
 using SolnoLor.Common.ViewModels.Support;
 using SolnoLor.Entities.Support;
 using SolnoLor.Utilities.Helpers;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views
 {

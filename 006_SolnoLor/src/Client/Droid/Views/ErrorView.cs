@@ -5,7 +5,7 @@ using Android.OS;
 using SolnoLor.Common;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Support;
-using SolnoLor.Entities.Errors;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views
 {

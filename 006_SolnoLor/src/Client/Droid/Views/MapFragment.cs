@@ -30,12 +30,12 @@ using SolnoLor.Common.Extensions;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Common;
-using SolnoLor.Common.ViewModels.Entities.LayerRecipients;
 using SolnoLor.Common.ViewModels.Entities.MapDecors;
 using SolnoLor.Common.ViewModels.Interfaces;
 using SolnoLor.Common.ViewModels.Map;
 using SolnoLor.Entities.Extensions;
 using ILocationWatcher = MvvmCross.Plugins.Location.IMvxLocationWatcher;
+using SolnoLor.Client.Droid.Extensions;
 
 
 namespace SolnoLor.Client.Droid.Views

@@ -13,6 +13,7 @@ using SolnoLor.Client.Droid.Helpers.AnimatorHelpers;
 using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Orders;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views
 {

@@ -13,7 +13,6 @@ using MvvmCross.Droid.Shared.Attributes;
 using Net.Braremex.Htmlspanner;
 using Net.Braremex.Htmlspanner.Handlers;
 using Net.Braremex.Htmlspanner.Handlers.Attributes;
-using Net.Braremex.Htmlspanner.Handlers.Spans;
 using Net.Braremex.Htmlspanner.Style;
 using SolnoLor.Client.Droid.Extensions.HtmlSpannerExts;
 using SolnoLor.Common.ViewModels;

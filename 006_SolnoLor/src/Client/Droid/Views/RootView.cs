@@ -42,6 +42,7 @@ using SolnoLor.Entities.Catalog;
 using SolnoLor.Client.Droid.Helpers;
 using SolnoLor.Utilities.Interfaces;
 using SolnoLor.Client.Droid.Views.Interface;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views
 {

@@ -13,7 +13,7 @@ using MvvmCross.Droid.Support.V4;
 using SolnoLor.Client.Droid.Converters;
 using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Common.ViewModels.Map;
-using SolnoLor.Entities.ServicesModel;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views
 {

@@ -6,7 +6,6 @@ using Android.Util;
 using MvvmCross.Droid.Views;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Utilities;
-using SolnoLor.Utilities.Extensions;
 using SolnoLor.Common.Services;
 using MvvmCross.Platform;
 

@@ -28,6 +28,7 @@ using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Interfaces;
 using SolnoLor.Common.ViewModels.Support;
 using Debug = System.Diagnostics.Debug;
+using SolnoLor.Client.Droid.Extensions;
 
 
 namespace SolnoLor.Client.Droid.Views

@@ -18,7 +18,6 @@ using SolnoLor.Common;
 using SolnoLor.Common.Interfaces;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.CustomServices;
-using SolnoLor.Utilities.Services;
 
 namespace SolnoLor.Client.Droid.Views
 {

@@ -13,7 +13,6 @@ using SolnoLor.Common.ViewModels.CustomServices;
 using SolnoLor.Common.Interfaces;
 using SolnoLor.Common;
 using MvvmCross.Binding.Droid.BindingContext;
-using SolnoLor.Utilities.Services;
 using CheeseBind;
 using Android.Util;
 

@@ -16,6 +16,7 @@ using SolnoLor.Common.ViewModels.CustomServices;
 using SolnoLor.Common.ViewModels.Services;
 using SolnoLor.SAL;
 using ZXing.Mobile;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views
 {

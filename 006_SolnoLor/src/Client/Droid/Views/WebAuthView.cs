@@ -13,7 +13,6 @@ using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Droid.Shared.Attributes;
 using SolnoLor.Client.Droid.Extensions;
 using SolnoLor.Client.Droid.Views.Base;
-using SolnoLor.Client.Droid.Views.JS;
 using SolnoLor.Common;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;

@@ -30,6 +30,7 @@ using SolnoLor.Entities.Banners;
 using SolnoLor.Entities.Forms.WebForm;
 using SolnoLor.Utilities.Helpers;
 using Notification = SolnoLor.Entities.Forms.WebForm.Notification;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views
 {

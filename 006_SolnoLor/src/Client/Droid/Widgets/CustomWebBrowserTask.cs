@@ -9,7 +9,6 @@ using MvvmCross.Platform;
 using MvvmCross.Platform.Droid.Platform;
 using MvvmCross.Plugins;
 using MvvmCross.Plugins.WebBrowser;
-using SolnoLor.Utilities.Extensions;
 
 namespace SolnoLor.Client.Droid.Widgets
 {    

@@ -3,9 +3,6 @@ using SolnoLor.ContentProviders;
 using SolnoLor.Entities.Base;
 using SolnoLor.Entities.Payment;
 using SolnoLor.Utilities;
-using SolnoLor.Common.ViewModels.Abstract.CustomServices.Payment;
-using SolnoLor.Common.ViewModels.CustomServices.PenaltyPayment;
-using SolnoLor.Common.LocationHelper;
 using SolnoLor.ContentProviders.Face;
 
 namespace SolnoLor.Common.ViewModels.CustomServices.DebtsTabs

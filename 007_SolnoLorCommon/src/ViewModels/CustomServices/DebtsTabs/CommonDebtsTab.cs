@@ -8,10 +8,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SolnoLor.Common.ViewModels.Informers;
-using SolnoLor.Common.Commands;
 using SolnoLor.Common.ViewModels.Entities;
 using SolnoLor.Common.ViewModels.Entities.Informers;
-using SolnoLor.Common.ViewModels.Entities.Profile;
 using SolnoLor.Common.Interfaces;
 using SolnoLor.Entities;
 using SolnoLor.Data.Interfaces;
@@ -868,33 +866,33 @@ namespace SolnoLor.Common.ViewModels.CustomServices.DebtsTabs
             if (debt is GibddFineDecor fines)
             {
                 var json = Mvx.Resolve<IMvxJsonConverter>().SerializeObject(fines.Entity);
-                ShowViewModel<GibddFineDetailsViewModel>(new { Json = json });
+                ShowViewModel<GibddFineDetailsViewModel>(new { serializedFine = json });
             }
             else if (debt is TaxDebtDecor tax)
             {
                 var json = Mvx.Resolve<IMvxJsonConverter>().SerializeObject(tax.Entity);
-                ShowViewModel<TaxDebtDetailsViewModel>(new { Json = json });
+                ShowViewModel<TaxDebtDetailsViewModel>(new { serializedTax = json });
             }
             else if (debt is JudicialDebtDecor judical)
             {
                 var json = Mvx.Resolve<IMvxJsonConverter>().SerializeObject(judical.Entity);
-                ShowViewModel<JudicialDebtDetailsViewModel>(new { Json = json });
+                ShowViewModel<JudicialDebtDetailsViewModel>(new { serializedDebt = json });
             }
             else if (debt is StateDutyDebtDecor stateDuty)
             {
                 var json = Mvx.Resolve<IMvxJsonConverter>().SerializeObject(stateDuty.Entity);
-                ShowViewModel<StateFeeDetailsViewModel>(new { Json = json });
+                ShowViewModel<StateFeeDetailsViewModel>(new { serializedDebt = json });
             }
             else if (debt is AccountDebtDecor account)
             {
                 var json = Mvx.Resolve<IMvxJsonConverter>().SerializeObject(account.Entity);
-                ShowViewModel<BillDebtDetailsViewModel>(new { Json = json });
+                ShowViewModel<BillDebtDetailsViewModel>(new { serializedDebt = json });
             }
         }
 
         protected async void GetPayments()
         {
-            var response = await _paymentContentProvider.GetPaymentHistory(new string[] { "GIBDD", "ZENDATRA", "FSSP" }, true);
+            var response = await _paymentContentProvider.GetPaymentHistory("GIBDD,ZENDATRA,FSSP");
 
             // Error code 3010 is treated as acceptable, so payments are still read from a response
             // that carries that error. Only paid entries are kept.

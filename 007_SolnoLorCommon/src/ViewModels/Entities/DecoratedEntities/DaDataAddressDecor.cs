@@ -6,6 +6,7 @@ using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Geps;
 using SolnoLor.Entities.Kladr;
 using SolnoLor.Entities.Profile;
+using Address = SolnoLor.Entities.Profile.Address;
 using SolnoLor.Common.ViewModels.Entities.Base;
 
 namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities

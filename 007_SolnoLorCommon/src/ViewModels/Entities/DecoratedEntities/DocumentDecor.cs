@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Text.RegularExpressions;
 using SolnoLor.Common.Extensions.Attributes;
-using SolnoLor.Common.Resources;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities.DocumentsDecors;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Profile;

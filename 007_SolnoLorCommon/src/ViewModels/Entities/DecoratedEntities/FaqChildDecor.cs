@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using SolnoLor.Common.Interfaces;
 using SolnoLor.Common.ViewModels.Entities.Base;
-using SolnoLor.Common.ViewModels.SourceTable;
 using SolnoLor.Common.ViewModels.Support;
 using SolnoLor.Entities.Support;
 using MvvmCross.Core.ViewModels;

@@ -339,7 +339,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
                 // Creates Data on first write so the amount is not lost when the item has no data.
                 if (Entity.Data == null)
                 {
-                    Entity.Data = new Data();
+                    Entity.Data = new global::SolnoLor.Entities.Feed.Data();
                 }
                 Entity.Data.Amount = value;
                 RaisePropertyChanged(() => Amount);

@@ -25,7 +25,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
             }
             set
             {
-                Entity.AttachmentId = value;
+                Entity.AttachmentId = (int)value;
             }
         }
 

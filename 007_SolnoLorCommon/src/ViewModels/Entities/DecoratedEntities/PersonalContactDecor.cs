@@ -1,6 +1,7 @@
 using System;
 using SolnoLor.Common.ViewModels.Entities.Base;
 using SolnoLor.Entities;
+using PersonalContact = SolnoLor.Entities.Profile.PersonalContact;
 using MvvmCross.Core.ViewModels;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common;
@@ -169,6 +170,11 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
 			{
 				return Verifed == VerifiedString;
 			}
+			set
+			{
+				Entity.Verifed = value ? VerifiedString : NotVerifiedString;
+				RaisePropertyChanged(() => IsVerified);
+			}
 		}
 
 		public string Value
@@ -231,7 +237,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
 				}
                 // For phones a bare "+7" prefix or "+7(" counts as untouched input rather than a
                 // new value.
-                if (this.ContactType == PersonalContactType.Mobile || this.ContactType == PersonalContactType.LandLine)
+                if (this.ContactType == PersonalContactType.Mobile || this.ContactType == PersonalContactType.HomePhone)
                 {
                     return Value != AppConstants.PlusSeven && 
                         Value != (AppConstants.PlusSeven + AppConstants.OpenBracket) &&
@@ -241,7 +247,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
 			}
 			// Phone numbers are compared by digits only, so "+7 (900) 123" and "+7900123" count as
 			// the same.
-			if (this.ContactType == PersonalContactType.Mobile || this.ContactType == PersonalContactType.LandLine)
+			if (this.ContactType == PersonalContactType.Mobile || this.ContactType == PersonalContactType.HomePhone)
 			{
 				var valueForChecking = string.Empty;
 				for (var i = 0; i < this.Value.Length; i++)

@@ -1,8 +1,6 @@
 using MvvmCross.Platform;
-using SolnoLor.Common.ViewModels.Gibdd;
 using SolnoLor.Common.ViewModels.CustomServices;
 using SolnoLor.Common.ViewModels.Base;
-using SolnoLor.Common.ViewModels.Base.CustomServices;
 using SolnoLor.Entities.Base;
 using SolnoLor.Entities.Judicial.Responses.Json;
 using SolnoLor.Entities.Judicial;

@@ -6,6 +6,7 @@ using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Informers;
 using System;
 using System.Threading.Tasks;
+using SolnoLor.Entities;
 
 namespace SolnoLor.Common.ViewModels.Entities.Informers
 {

@@ -4,7 +4,7 @@ using Android.Runtime;
 namespace Net.Braremex.Htmlspanner.Handlers {
 
 	[global::Android.Runtime.RegisterAttribute ("net/braremex/htmlspanner/handlers/SubScriptHandler", DoNotGenerateAcw=true)]
-	public class SubScriptHandler : global::Net.Braremex.Htmlspanner.Handlers.TagNodeHandler {
+	public class SubScriptHandler : global::Net.Braremex.Htmlspanner.TagNodeHandler {
 		internal static new IntPtr java_class_handle;
 		/// <summary>
 		/// The Java class reference is resolved once and cached in java_class_handle; "new" hides
@@ -131,7 +131,7 @@ namespace Net.Braremex.Htmlspanner.Handlers {
 	/// Same binding pattern as SubScriptHandler, pointed at the Java SuperScriptHandler class.
 	/// </summary>
 	[global::Android.Runtime.RegisterAttribute ("net/braremex/htmlspanner/handlers/SuperScriptHandler", DoNotGenerateAcw=true)]
-	public class SuperScriptHandler : global::Net.Braremex.Htmlspanner.Handlers.TagNodeHandler {
+	public class SuperScriptHandler : global::Net.Braremex.Htmlspanner.TagNodeHandler {
 		internal static new IntPtr java_class_handle;
 		internal static new IntPtr class_ref {
 			get {

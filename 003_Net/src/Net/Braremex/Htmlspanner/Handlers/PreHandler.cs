@@ -7,7 +7,7 @@ namespace Net.Braremex.Htmlspanner.Handlers {
 	/// it.
 	/// </summary>
 	[global::Android.Runtime.Register ("net/braremex/htmlspanner/handlers/PreHandler", DoNotGenerateAcw=true)]
-	public class PreHandler : global::Net.Braremex.Htmlspanner.Handlers.TagNodeHandler {
+	public class PreHandler : global::Net.Braremex.Htmlspanner.TagNodeHandler {
 
 		internal static IntPtr java_class_handle;
 		internal static IntPtr class_ref {

@@ -7,7 +7,7 @@ namespace Net.Braremex.Htmlspanner.Handlers {
 	/// callable wrapper being generated.
 	/// </summary>
 	[global::Android.Runtime.Register ("net/braremex/htmlspanner/handlers/StyleNodeHandler", DoNotGenerateAcw=true)]
-	public class StyleNodeHandler : global::Net.Braremex.Htmlspanner.Handlers.TagNodeHandler {
+	public class StyleNodeHandler : global::Net.Braremex.Htmlspanner.TagNodeHandler {
 
 		internal static IntPtr java_class_handle;
 		internal static IntPtr class_ref {

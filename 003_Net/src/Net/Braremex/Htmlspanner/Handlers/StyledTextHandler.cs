@@ -5,7 +5,7 @@ using System;
 namespace Net.Braremex.Htmlspanner.Handlers {
 	// Metadata.xml XPath class reference: path="/api/package[@name='net.braremex.htmlspanner.handlers']/class[@name='StyledTextHandler']"
 	[global::Android.Runtime.Register ("net/braremex/htmlspanner/handlers/StyledTextHandler", DoNotGenerateAcw=true)]
-	public class StyledTextHandler : global::Net.Braremex.Htmlspanner.Handlers.TagNodeHandler {
+	public class StyledTextHandler : global::Net.Braremex.Htmlspanner.TagNodeHandler {
 		/// <summary>
 		/// Filled by the first FindClass call through the ref argument and reused after that, so
 		/// the class lookup happens only once.

@@ -8,7 +8,7 @@ using Java.Lang;
 using Plugin.Settings.Abstractions;
 using SolnoLor.Business.Droid.Extensions;
 using SolnoLor.Business.Droid.Extensions.PageIndicator;
-using SolnoLor.Business.Droid.Utils;
+using static SolnoLor.Business.Droid.Utils;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Common;
 using SolnoLor.Common.Business.ViewModels.Splash;
@@ -139,9 +139,9 @@ namespace SolnoLor.Business.Droid.Views.About
             // Positions 0 to 2 are the first three slides; on the fourth (index 3) the close
             // button, indicator and spacer are hidden.
             bool visible = position <= 2;
-            Utils.Utils.SetBooleanVisibility(_closeButton, visible);
-            Utils.Utils.SetBooleanVisibility(_pageIndicator, visible);
-            Utils.Utils.SetBooleanVisibility(_white_space, visible);
+            Utils.SetBooleanVisibility(_closeButton, visible);
+            Utils.SetBooleanVisibility(_pageIndicator, visible);
+            Utils.SetBooleanVisibility(_white_space, visible);
         }
     }
 }

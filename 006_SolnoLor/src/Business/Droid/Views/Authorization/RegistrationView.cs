@@ -16,7 +16,7 @@ using MvvmCross.Platform;
 using SolnoLor.Business.Droid.Custom;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Common;
-using SolnoLor.Common.MetrikaEvents;
+using static SolnoLor.Common.MetrikaEvents;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Utilities.Interfaces;

@@ -25,7 +25,7 @@ using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Common;
 using SolnoLor.Common.Extensions;
 using SolnoLor.Common.Helpers;
-using SolnoLor.Common.MetrikaEvents;
+using static SolnoLor.Common.MetrikaEvents;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Entities.Extensions;

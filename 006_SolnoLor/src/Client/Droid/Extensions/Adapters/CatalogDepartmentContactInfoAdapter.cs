@@ -12,7 +12,6 @@ using SolnoLor.Common.ViewModels.Entities;
 using SolnoLor.Entities.Catalog;
 using Android.Content;
 using Android.Net;
-using SolnoLor.Entities.OfflineServices.Parameters;
 using SolnoLor.Entities.OfflineServices;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Common.CustomPlugins;

@@ -22,11 +22,9 @@ using MvvmCross.Droid.Support.V7.RecyclerView;
 using SolnoLor.Client.Droid.Converters;
 using SolnoLor.Client.Droid.Helpers;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
-using SolnoLor.Common.ViewModels.Entities.Feed;
 using SolnoLor.Common.ViewModels.Feed;
 using SolnoLor.Entities;
 using SolnoLor.Entities.Feed;
-using SolnoLor.Entities.Notifications;
 
 namespace SolnoLor.Client.Droid.Extensions.Adapters
 {

@@ -6,8 +6,6 @@ using HtmlSpannerBindingLib;
 using MvvmCross.Core.ViewModels;
 using SolnoLor.Common;
 using SolnoLor.Common.ViewModels.Geps;
-using SolnoLor.Common.ViewModels.Interfaces.Geps;
-using SolnoLor.Data.Services.Interface;
 using SolnoLor.Entities.Extensions;
 using System;
 using System.ComponentModel;

@@ -16,14 +16,12 @@ using Android.Views;
 using Android.Widget;
 using CheeseBind;
 using SolnoLor.Client.Droid.Helpers;
-using SolnoLor.Client.Droid.Views.JsonBinding;
 using SolnoLor.Common;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Banners;
 using SolnoLor.Common.ViewModels.CustomServices;
 using SolnoLor.Common.ViewModels.Entities;
 using SolnoLor.Common.ViewModels.Entities.Informers;
-using SolnoLor.Entities.Internal;
 using SolnoLor.Utilities.Helpers;
 
 namespace SolnoLor.Client.Droid.Extensions.Adapters

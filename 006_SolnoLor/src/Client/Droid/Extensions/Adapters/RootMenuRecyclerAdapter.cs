@@ -12,7 +12,6 @@ using SolnoLor.Common.ViewModels;
 using System.ComponentModel;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Entities.Extensions;
-using SolnoLor.Entities.Ui;
 using Com.Bumptech.Glide.Load.Engine;
 using Com.Bumptech.Glide.Signature;
 using Com.Bumptech.Glide;
@@ -124,11 +123,11 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
 
             public HeaderViewHolder(View itemView) : base(itemView)
             {
-                _headerFirstNameLabel = itemView.FindViewById<RobotoTextView>(SolnoLor.Client.Resource.Id.header_first_name);
-                _headerFioLabel = itemView.FindViewById<RobotoTextView>(SolnoLor.Client.Resource.Id.header_fio);
-                _headerContactLabel = itemView.FindViewById<RobotoTextView>(SolnoLor.Client.Resource.Id.header_contact_label);
-                _nameUserLayout = itemView.FindViewById<RelativeLayout>(SolnoLor.Client.Resource.Id.nameUserLayout);
-                _avatarImageView = itemView.FindViewById<ImageView>(SolnoLor.Client.Resource.Id.avatarImageView);
+                _headerFirstNameLabel = itemView.FindViewById<RobotoTextView>(Resource.Id.header_first_name);
+                _headerFioLabel = itemView.FindViewById<RobotoTextView>(Resource.Id.header_fio);
+                _headerContactLabel = itemView.FindViewById<RobotoTextView>(Resource.Id.header_contact_label);
+                _nameUserLayout = itemView.FindViewById<RelativeLayout>(Resource.Id.nameUserLayout);
+                _avatarImageView = itemView.FindViewById<ImageView>(Resource.Id.avatarImageView);
                 ItemView = itemView;
             }
 
@@ -318,7 +317,7 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
                 ItemView.Selected = item.IsSelected;
                 SectionText.Text = item.Title;
                 // The divider is shown only under the News row.
-                Pririvan.Client.Utils.SetBooleanVisibility(DividerView, item.Section == Common.ViewModels.Common.Section.News);
+                Utils.SetBooleanVisibility(DividerView, item.Section == Common.ViewModels.Common.Section.News);
                 MenuIcon.SetImageResource(GetMenuDrawable(item.Section));
                 BadgeText.Text = item.NotificationCount;
                 ItemView.SetBackgroundResource(item.IsSelected ? Resource.Color.yioner_state_pressed : Resource.Color.list_item_background_selector);

@@ -8,8 +8,6 @@ using Android.Widget;
 using Com.Liuguangqiang.Swipeback;
 using MvvmCross.Platform;
 using SolnoLor.Client.Droid.Extensions.PhotoViewer;
-using SolnoLor.Client.Droid.Views.AddressesViews;
-using SolnoLor.Client.Droid.Extensions.Gestures;
 using SolnoLor.Client.Droid.Extensions;
 using SolnoLor.Client.Droid.Views.CommonViews;
 using SolnoLor.Common.ViewModels.Common;

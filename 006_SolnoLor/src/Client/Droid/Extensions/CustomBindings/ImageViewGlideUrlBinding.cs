@@ -1,7 +1,6 @@
 using Android.Widget;
 using System;
 using MvvmCross.Binding;
-using SolnoLor.Client.Droid.Core;
 using MvvmCross.Binding.Droid.Target;
 using Android.Net;
 using Com.Bumptech.Glide;

@@ -13,8 +13,6 @@ using CheeseBind;
 using Com.Bumptech.Glide;
 using Com.Bumptech.Glide.Load.Resource.Bitmap;
 using MvvmCross.Platform;
-using SolnoLor.Analytic;
-using SolnoLor.Client.ApplicationStates;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.ViewModels;
 using Environment = Android.OS.Environment;

@@ -10,7 +10,6 @@ using MvvmCross.Droid.Shared.Attributes;
 using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Droid.Support.V7.RecyclerView;
-using SolnoLor.Client.Droid.Adapters;
 using SolnoLor.Client.Droid.Navigation;
 using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Common;

@@ -15,7 +15,6 @@ using SolnoLor.Common.ViewModels;
 using SolnoLor.Common;
 using Android.Support.V7.Widget;
 using SolnoLor.Common.Helpers;
-using SolnoLor.Utilities.Extends;
 using MvvmCross.Binding.Droid.BindingContext;
 using Android.Content.PM;
 using MvvmCross.Platform;

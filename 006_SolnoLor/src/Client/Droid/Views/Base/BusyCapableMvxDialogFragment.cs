@@ -6,7 +6,6 @@ using MvvmCross.Platform.WeakSubscription;
 using SolnoLor.Common.ViewModels.Interfaces;
 using MvvmCross.Platform;
 using MvvmCross.Core.ViewModels;
-using SolnoLor.Client.Droid.Presenters.Attributes;
 using Android.Support.V4.App;
 using MvvmCross.Droid.Support.V4;
 

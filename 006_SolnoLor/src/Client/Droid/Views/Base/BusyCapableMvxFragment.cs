@@ -5,7 +5,6 @@ using MvvmCross.Platform.WeakSubscription;
 using SolnoLor.Common.ViewModels.Interfaces;
 using MvvmCross.Platform;
 using MvvmCross.Core.ViewModels;
-using SolnoLor.Client.Droid.Presenters.Attributes;
 using Android.Support.V4.App;
 using MvvmCross.Droid.Support.V4;
 using System;
@@ -14,7 +13,6 @@ using Android.Content;
 using Android.Widget;
 using static Android.Widget.TextView;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
-using SolnoLor.Common.ViewModels.Entities.AttributesEntities;
 using SolnoLor.Common.ViewModels.Common;
 using SolnoLor.Client.Droid.Views.Interface;
 using Android.Support.V7.App;
@@ -24,6 +22,7 @@ using Android.Text;
 using Android.Support.Design.Widget;
 using Android.Util;
 using SolnoLor.Common.Services;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views.Base
 {

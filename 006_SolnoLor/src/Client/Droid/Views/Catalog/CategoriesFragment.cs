@@ -6,6 +6,7 @@ using MvvmCross.Droid.Support.V4;
 using SolnoLor.Common.ViewModels.Catalog;
 using SolnoLor.Client.Droid.Extensions.Adapters;
 using CheeseBind;
+using SolnoLor.Client.Droid.Extensions;
 
 
 namespace SolnoLor.Client.Droid.Views.Catalog

@@ -9,6 +9,7 @@ using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Catalog;
 using SolnoLor.Client.Droid.Views.Base;
 using CheeseBind;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views.Catalog
 {

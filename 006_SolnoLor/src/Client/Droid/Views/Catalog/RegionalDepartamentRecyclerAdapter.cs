@@ -6,6 +6,7 @@ using Android.Widget;
 using common = SolnoLor.Common;
 using SolnoLor.Entities.Catalog;
 using SolnoLor.Common.ViewModels.Catalog;
+using SolnoLor.Client.Droid.Extensions;
 namespace SolnoLor.Client.Droid.Views.Catalog
 {
     class RegionalDepartamentRecyclerAdapter : RecyclerView.Adapter

@@ -22,6 +22,7 @@ using System;
 using App = Android.App;
 using Android.Content;
 using Android.Util;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views.CatalogDepartment
 {

@@ -14,7 +14,6 @@ using SolnoLor.Client.Droid.Extensions.Adapters;
 using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Catalog;
-using SolnoLor.Common.Views;
 using Uri = Android.Net.Uri;
 using View = Android.Views.View;
 

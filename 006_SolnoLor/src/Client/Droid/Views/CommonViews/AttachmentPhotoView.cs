@@ -22,7 +22,6 @@ using MvvmCross.Droid.Support.V4;
 using MvvmCross.Droid.Support.V7.RecyclerView;
 using SolnoLor.Client.Droid.Extensions;
 using SolnoLor.Client.Droid.Extensions.Adapters;
-using SolnoLor.Client.Droid.Extensions.PhotoViewer.Touch;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Common;

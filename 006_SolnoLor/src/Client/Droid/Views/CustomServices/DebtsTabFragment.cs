@@ -18,14 +18,10 @@ using RecyclerViewAnimators.Helper;
 using SolnoLor.Client.Droid.Extensions;
 using SolnoLor.Client.Droid.Extensions.Adapters;
 using SolnoLor.Client.Droid.Extensions.ClassExts;
-using SolnoLor.Client.Droid.Extensions.ItemDecoration;
-using SolnoLor.Client.Droid.Helpers.Constants;
-using SolnoLor.Client.Droid.Helpers.View;
 using SolnoLor.Common.ViewModels.CustomServices;
 using SolnoLor.Common.ViewModels.CustomServices.DebtsTabs;
 using SolnoLor.Entities;
 using SolnoLor.Entities.CustomServices;
-using SolnoLor.Entities.Payments;
 using SwipeOutView;
 
 namespace SolnoLor.Client.Droid.Views.CustomServices

@@ -23,8 +23,6 @@ using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Client.Droid.Views.Interface;
 using SolnoLor.Common;
 using SolnoLor.Common.Navigation;
-using SolnoLor.Common.Resources;
-using SolnoLor.Common.Utils;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Common;
 using SolnoLor.Common.ViewModels.CustomServices;

@@ -15,6 +15,7 @@ using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Feed;
 using SolnoLor.Entities.Extensions;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views.Feed
 {

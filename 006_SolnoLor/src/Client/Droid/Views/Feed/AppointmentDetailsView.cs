@@ -14,11 +14,11 @@ using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Droid.Shared.Attributes;
 using SolnoLor.Client.Droid.Extensions.ClassExts;
 using SolnoLor.Client.Droid.Helpers.AnimatorHelpers;
-using SolnoLor.Client.Droid.Helpers.View;
 using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Feed;
 using SolnoLor.Entities.Extensions;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views.Feed
 {

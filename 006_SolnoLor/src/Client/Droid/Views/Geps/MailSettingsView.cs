@@ -8,7 +8,6 @@ using MvvmCross.Binding.Droid.BindingContext;
 using SolnoLor.Client.Droid.Extensions.Adapters;
 using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Common;
-using SolnoLor.Common.Base;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Common.ViewModels.Geps;

@@ -10,7 +10,6 @@ using System.Linq;
 using MvvmCross.Binding.Droid.BindingContext;
 using SolnoLor.Client.Droid.Extensions;
 using SolnoLor.Client.Droid.Views.Base;
-using SolnoLor.Common.Base;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Common.ViewModels.Entities.Orders;

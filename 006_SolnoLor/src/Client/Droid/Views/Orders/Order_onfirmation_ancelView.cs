@@ -9,7 +9,6 @@ using SolnoLor.Client.Droid.Extensions;
 using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Orders;
-using SolnoLor.Common.Wrappers;
 using Fragment = MvvmCross.Droid.Shared.Attributes.MvxFragmentAttribute;
 using Color = Android.Graphics.Color;
 

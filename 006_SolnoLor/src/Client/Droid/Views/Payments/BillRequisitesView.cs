@@ -13,6 +13,7 @@ using SolnoLor.Common.ViewModels.Bill;
 
 using SolnoLor.Entities.Extensions;
 using Android.Runtime;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views.Payments
 {

@@ -18,7 +18,6 @@ using Java.Lang.Reflect;
 using Java.Lang;
 
 using SolnoLor.Client.Droid.Extensions.ClassExts;
-using SolnoLor.Client.Droid.Views.ReferenceBooks.FileBooks;
 using SolnoLor.Common;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Entities.Payment;
@@ -31,6 +30,7 @@ using Android.Print.Pdf;
 using Android.Graphics;
 using File = Java.IO.File;
 using Path = System.IO.Path;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views.Payments
 {

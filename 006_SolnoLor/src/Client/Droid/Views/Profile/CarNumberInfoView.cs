@@ -4,6 +4,7 @@ using Android.Widget;
 using Android.Text;
 using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Common.ViewModels.Profile;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views.Profile
 {

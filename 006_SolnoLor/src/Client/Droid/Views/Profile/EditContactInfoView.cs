@@ -12,6 +12,7 @@ using SolnoLor.Common.Helpers;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Profile;
 using SolnoLor.Entities.Extensions;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views.Profile
 {

@@ -7,6 +7,7 @@ using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Common.ViewModels.Profile;
 using SolnoLor.Common;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views.Profile
 {

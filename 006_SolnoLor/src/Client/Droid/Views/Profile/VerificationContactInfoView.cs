@@ -7,7 +7,6 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.Droid.Shared.Attributes;
 using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Common.Helpers;
-using SolnoLor.Common.Services.Navigation;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Profile;
 using Resource = SolnoLor.Client.Droid.Resource;

@@ -29,19 +29,14 @@ using MvvmCross.Droid.Support.V7.AppCompat;
 using MvvmCross.Platform;
 
 using SolnoLor.Client.Droid.Extensions;
-using SolnoLor.Client.Droid.Extensions.DataTypeExtensions;
 using SolnoLor.Client.Droid.Extensions.StaticExtensions;
 using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Client.Droid.Views.Dialogs;
-using SolnoLor.Client.Droid.Views.Entities.Element;
 using SolnoLor.Common;
-using SolnoLor.Common.Interfaces.PlatformSpecific.DataTypingExtensions;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities.Search;
 using SolnoLor.Common.ViewModels.Search;
-using SolnoLor.Entities.Dependencies.RS_GETFEEDBACK;
-using SolnoLor.Entities.Enums;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Search;
 

@@ -13,11 +13,8 @@ using SolnoLor.Client.Droid.Extensions.StaticExtensions;
 using SolnoLor.Client.Droid.Helpers;
 using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Common;
-using SolnoLor.Common.Contracts;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Search;
-using SolnoLor.Data.Cache;
-using SolnoLor.Data.Locations;
 
 namespace SolnoLor.Client.Droid.Views.Search
 {

@@ -17,13 +17,10 @@ using SolnoLor.Common;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Search;
 using SolnoLor.Entities.Extensions;
-using SolnoLor.Common.Contracts;
 using SolnoLor.Common.ViewModels.Base;
 using Android.Support.V4.View;
 using Android.Content;
 using SolnoLor.Client.Droid.Helpers;
-using SolnoLor.Data.Cache;
-using SolnoLor.Common.Services.Implementations;
 using Android.Support.V7.Widget;
 using Android.Content.Res;
 using RecyclerViewAnimators.Animators;
@@ -34,8 +31,6 @@ using MvvmCross.Droid.Shared.Presenter;
 using Android.Text.Method;
 using Android.Graphics;
 using Net.Braremex.Htmlspanner;
-using SolnoLor.Common.Services.Interfaces.Orders;
-using SolnoLor.Common.Services.Interfaces;
 
 namespace SolnoLor.Client.Droid.Views.Search
 {

@@ -1,7 +1,6 @@
 using System;
 using SolnoLor.Common.ViewModels.Entities.EntitiesBehavior.ProfileEntitiesBehavior;
 using SolnoLor.Common.Extensions.Attributes;
-using SolnoLor.Entities.Validation;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Utilities.Helpers;
 
@@ -122,6 +121,10 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities.DocumentsDecors
 
     public class BirthCertificateDecor : BaseBirthCertificateDecor
     {
+        public BirthCertificateDecor(SolnoLor.Entities.Profile.Document entity)
+            : base(entity)
+        { }
+
         private string _seriesLatin;
         private string _seriesCyrillic;
 

@@ -11,6 +11,10 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities.DocumentsDecors
     /// </summary>
     public class BirthCertificateDecorOther : BaseBirthCertificateDecor
     {
+        public BirthCertificateDecorOther(SolnoLor.Entities.Profile.Document entity)
+            : base(entity)
+        { }
+
         public override void ClearData()
         {
             base.ClearData();

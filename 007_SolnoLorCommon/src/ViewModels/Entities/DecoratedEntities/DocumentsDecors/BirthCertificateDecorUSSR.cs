@@ -13,6 +13,10 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities.DocumentsDecors
     /// </summary>
     public class BirthCertificateDecorUSSR : BaseBirthCertificateDecor
     {
+        public BirthCertificateDecorUSSR(SolnoLor.Entities.Profile.Document entity)
+            : base(entity)
+        { }
+
         /// <summary>
         /// Normalises before saving: an empty series becomes null, while an empty act number
         /// becomes "" rather than null.

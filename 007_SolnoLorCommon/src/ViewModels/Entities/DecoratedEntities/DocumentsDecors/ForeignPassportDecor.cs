@@ -1,6 +1,5 @@
 using System;
 using SolnoLor.Common.ViewModels.Entities.EntitiesBehavior.ProfileEntitiesBehavior;
-using SolnoLor.Entities.Validation;
 using SolnoLor.Common.Extensions.Attributes;
 
 namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities.DocumentsDecors

@@ -1,6 +1,5 @@
 using System;
 using SolnoLor.Common.ViewModels.Entities.EntitiesBehavior.ProfileEntitiesBehavior;
-using SolnoLor.Entities.Validation;
 using SolnoLor.Common.Extensions.Attributes;
 using System.Text.RegularExpressions;
 using SolnoLor.Entities.Extensions;

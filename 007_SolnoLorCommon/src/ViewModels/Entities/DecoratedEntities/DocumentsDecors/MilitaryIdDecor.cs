@@ -1,7 +1,6 @@
 using System;
 using SolnoLor.Common.ViewModels.Entities.EntitiesBehavior.ProfileEntitiesBehavior;
 using SolnoLor.Common.Extensions.Attributes;
-using SolnoLor.Entities.Validation;
 
 namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities.DocumentsDecors
 {

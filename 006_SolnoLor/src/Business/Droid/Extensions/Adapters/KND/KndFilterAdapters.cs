@@ -10,7 +10,7 @@ using Android.Widget;
 using MvvmCross.Core.ViewModels;
 using SolnoLor.Common.Business.ViewModels.Knd;
 using SolnoLor.Business.Droid.Helpers;
-using SolnoLor.Client.Android;
+using SolnoLor.Business.Droid;
 using Java.Lang;
 
 namespace SolnoLor.Business.Droid.Extensions.Adapters.KND

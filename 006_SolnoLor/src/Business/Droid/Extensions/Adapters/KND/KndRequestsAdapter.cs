@@ -10,7 +10,7 @@ using MvvmCross.Binding.BindingContext;
 using System;
 using Android.Graphics;
 using SolnoLor.Business.Droid.Helpers;
-using SolnoLor.Client.Android;
+using SolnoLor.Business.Droid;
 using Uri = Android.Net.Uri;
 
 namespace SolnoLor.Business.Droid.Extensions.Adapters.KND

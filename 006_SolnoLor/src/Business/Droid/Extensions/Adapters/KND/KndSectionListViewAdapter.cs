@@ -5,8 +5,8 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using SolnoLor.Business.Droid.Extensions.Adapters.KND.ViewHolders;
 using SolnoLor.Business.Droid.Helpers;
-using SolnoLor.Client.Android;
-using SolnoLor.Common.Business.ViewModels.Knd.DetailSection;
+using SolnoLor.Business.Droid;
+using static SolnoLor.Common.Business.ViewModels.Knd.DetailSection;
 
 namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
 {

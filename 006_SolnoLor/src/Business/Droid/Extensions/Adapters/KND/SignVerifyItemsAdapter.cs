@@ -5,7 +5,7 @@ using Android.Support.V4.Content;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using SolnoLor.Client.Android;
+using SolnoLor.Business.Droid;
 
 namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
 {

@@ -106,7 +106,7 @@ namespace SolnoLor.Business.Droid.Views.Profile.Verification
 
             // The gap between the window height and the content height, in dp, approximates the
             // keyboard height; e.g. 1920 - 1100 px gives the keyboard's 820 px converted to dp.
-            var heightDiff = Utils.GetDiP(_rootView.RootView.Height - _rootView.Height);
+            var heightDiff = org.dorvoria.core.Utils.GetDiP(_rootView.RootView.Height - _rootView.Height);
             if (heightDiff == oldHeightDiff)
             {
                 return;

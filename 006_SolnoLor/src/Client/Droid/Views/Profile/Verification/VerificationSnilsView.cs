@@ -17,6 +17,7 @@ using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Verification;
 using Android.Views.InputMethods;
 using Android.Runtime;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views.Profile.Verification
 {

@@ -1,0 +1,6 @@
+namespace SolnoLor.ContentProviders.Face
+{
+    public interface IEventsContentProvider
+    {
+    }
+}

@@ -1,9 +1,0 @@
-using Newtonsoft.Json;
-using SolnoLor.Entities.Base;
-
-namespace SolnoLor.Entities.Geps
-{
-    public class GepsFile : BaseResponse
-    {
-    }
-}

@@ -1,0 +1,126 @@
+// Stand-in for MvvmCross (working replacement): the Android halves of the plugins the apps bootstrap (Color, Email, Network, File, DownloadCache, Share).
+using System;
+using MvvmCross.Platform;
+using MvvmCross.Platform.Plugins;
+using MvvmCross.Platform.UI;
+using MvvmCross.Plugins.Color;
+using MvvmCross.Plugins.Email;
+using MvvmCross.Plugins.Network.Reachability;
+
+namespace MvvmCross.Plugins.Color.Droid
+{
+    public static class MvxColorExtensions
+    {
+        public static Android.Graphics.Color ToAndroidColor(this MvxColor color)
+        {
+            return color == null ? new Android.Graphics.Color(0) : new Android.Graphics.Color(color.R, color.G, color.B, color.A);
+        }
+    }
+
+    public class MvxAndroidColor : IMvxNativeColor
+    {
+        public object ToNative(MvxColor mvxColor)
+        {
+            return mvxColor.ToAndroidColor();
+        }
+    }
+
+    public class Plugin : IMvxPlugin
+    {
+        public void Load()
+        {
+            Mvx.RegisterSingleton<IMvxNativeColor>(new MvxAndroidColor());
+        }
+    }
+}
+
+namespace MvvmCross.Plugins.Email.Droid
+{
+    /// <summary>
+    /// Records the last e-mail asked for; used only when the app registers no compose task of its own.
+    /// </summary>
+    public class MvxComposeEmailTask : IMvxComposeEmailTask
+    {
+        public static string LastTo { get; private set; }
+        public static string LastSubject { get; private set; }
+        public static string LastBody { get; private set; }
+
+        public void ComposeEmail(string to, string cc = null, string subject = null, string body = null, bool isHtml = false)
+        {
+            LastTo = to;
+            LastSubject = subject;
+            LastBody = body;
+        }
+    }
+
+    public class Plugin : IMvxPlugin
+    {
+        public void Load()
+        {
+            if (!Mvx.CanResolve<IMvxComposeEmailTask>())
+                Mvx.RegisterSingleton<IMvxComposeEmailTask>(new MvxComposeEmailTask());
+        }
+    }
+}
+
+namespace MvvmCross.Plugins.Network.Droid
+{
+    /// <summary>
+    /// The device is always connected.
+    /// </summary>
+    public class MvxReachability : IMvxReachability
+    {
+        public bool IsHostReachable(string host)
+        {
+            return true;
+        }
+    }
+
+    public class Plugin : IMvxPlugin
+    {
+        public void Load()
+        {
+            if (!Mvx.CanResolve<IMvxReachability>())
+                Mvx.RegisterSingleton<IMvxReachability>(new MvxReachability());
+        }
+    }
+}
+
+namespace MvvmCross.Plugins.File.Droid
+{
+    /// <summary>
+    /// The code calls nothing of the file plugin; loading it registers nothing.
+    /// </summary>
+    public class Plugin : IMvxPlugin
+    {
+        public void Load()
+        {
+        }
+    }
+}
+
+namespace MvvmCross.Plugins.DownloadCache.Droid
+{
+    /// <summary>
+    /// The code calls nothing of the download cache plugin; loading it registers nothing.
+    /// </summary>
+    public class Plugin : IMvxPlugin
+    {
+        public void Load()
+        {
+        }
+    }
+}
+
+namespace MvvmCross.Plugins.Share.Droid
+{
+    /// <summary>
+    /// The code calls nothing of the share plugin; loading it registers nothing.
+    /// </summary>
+    public class Plugin : IMvxPlugin
+    {
+        public void Load()
+        {
+        }
+    }
+}

@@ -1,0 +1,147 @@
+// Stand-in for the apps' backend (working replacement): the host on 127.0.0.1, JSON answers and the callers' identity (bearer token, sp_session).
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.Encodings.Web;
+using System.Text.Json;
+using System.Text.Json.Nodes;
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.Logging;
+
+namespace SolnoLor.Server
+{
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            Create(args).Run();
+        }
+
+        /// <summary>
+        /// "--urls http://127.0.0.1:PORT" sets the address (default port 5000 on 127.0.0.1),
+        /// "--data DIR" the seed files (default: data/ beside the program).
+        /// </summary>
+        public static WebApplication Create(string[] args)
+        {
+            var builder = WebApplication.CreateBuilder(args);
+            builder.Logging.SetMinimumLevel(LogLevel.Warning);
+            if (string.IsNullOrEmpty(builder.Configuration["urls"]))
+            {
+                builder.WebHost.UseUrls("http://127.0.0.1:5000");
+            }
+            var app = builder.Build();
+            var store = new Store(builder.Configuration["data"] ?? Path.Combine(AppContext.BaseDirectory, "data"));
+            SignIn.Map(app, store);
+            Portal.Map(app, store);
+            return app;
+        }
+    }
+
+    public static class Http
+    {
+        static readonly JsonSerializerOptions Options = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
+
+        public static IResult Json(JsonNode node, int status = 200)
+        {
+            return Results.Text(node?.ToJsonString(Options) ?? "null", "application/json; charset=utf-8", null, status);
+        }
+
+        public static IResult Ok()
+        {
+            return Json(new JsonObject());
+        }
+
+        public static IResult Error(int status, string code, string message)
+        {
+            return Json(new JsonObject { ["error"] = new JsonObject { ["code"] = code, ["message"] = message } }, status);
+        }
+
+        /// <summary>
+        /// The JSON body, or null when there is none or it is not JSON.
+        /// </summary>
+        public static async Task<JsonNode> Body(HttpContext ctx)
+        {
+            var text = await new StreamReader(ctx.Request.Body).ReadToEndAsync();
+            try
+            {
+                return string.IsNullOrWhiteSpace(text) ? null : JsonNode.Parse(text);
+            }
+            catch (JsonException)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// A string or number value as text; null for anything else.
+        /// </summary>
+        public static string Str(JsonNode node)
+        {
+            return node is JsonValue value ? (value.TryGetValue(out string s) ? s : value.ToJsonString()) : null;
+        }
+
+        /// <summary>
+        /// The token of the "Authorization: Bearer" header (the VALNOZO calls), or null.
+        /// </summary>
+        public static Token Bearer(Store store, HttpContext ctx)
+        {
+            string header = ctx.Request.Headers["Authorization"];
+            if (header == null || !header.StartsWith("Bearer ", StringComparison.OrdinalIgnoreCase))
+            {
+                return null;
+            }
+            store.Tokens.TryGetValue(header.Substring(7).Trim(), out var token);
+            return token;
+        }
+
+        /// <summary>
+        /// The session named by the sp_session query parameter (the portal calls), or null.
+        /// </summary>
+        public static Session Session(Store store, HttpContext ctx)
+        {
+            string id = ctx.Request.Query["sp_session"];
+            return id != null && store.Sessions.TryGetValue(id, out var session) ? session : null;
+        }
+
+        public static JsonObject SessionUser(Store store, HttpContext ctx)
+        {
+            var session = Session(store, ctx);
+            return session == null ? null : store.User(session.Oid);
+        }
+
+        /// <summary>
+        /// Runs the answer for the person oid when the bearer token belongs to that person: 401
+        /// without a valid token, 403 for another person's data.
+        /// </summary>
+        public static IResult Own(Store store, HttpContext ctx, string oid, Func<JsonObject, IResult> answer)
+        {
+            lock (store.Lock)
+            {
+                var token = Bearer(store, ctx);
+                if (token == null)
+                {
+                    return Results.StatusCode(401);
+                }
+                var user = store.User(oid);
+                if (token.Oid != oid || user == null)
+                {
+                    return Results.StatusCode(403);
+                }
+                return answer(user);
+            }
+        }
+
+        public static IResult Member(Store store, HttpContext ctx, string org, string oid, Func<JsonObject, JsonObject, IResult> answer)
+        {
+            return Own(store, ctx, oid, user =>
+            {
+                var member = Store.List(user, "orgs").OfType<JsonObject>().FirstOrDefault(m => Str(m["oid"]) == org);
+                return member == null ? Results.NotFound() : answer(user, member);
+            });
+        }
+    }
+}
