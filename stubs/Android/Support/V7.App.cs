@@ -1,4 +1,4 @@
-// Stand-in for the Android Support v7 AppCompat library (plain host stand-in): AppCompatActivity with its support action bar (kept on the toolbar when one is set) and the AppCompat alert dialog.
+// Stand-in for the Android Support v7 AppCompat library (plain host stand-in): AppCompatActivity with its support action bar (kept on the toolbar when one is set), the drawer toggle and the AppCompat alert dialog.
 using System;
 using Android.Content;
 using Android.OS;
@@ -35,12 +35,25 @@ namespace Android.Support.V7.App
             {
                 toolbar.Title = Title;
             }
-            toolbar.NavigationClick += (sender, e) =>
-            {
-                var home = new Android.Views.MenuItem(this, 0, Android.Resource.Id.Home, 0, new Java.Lang.String(string.Empty), null);
-                OnMenuItemSelected(0, home);
-            };
+            toolbar.SetNavigationOnClickListener(new HomeListener(this));
             InvalidateOptionsMenu();
+        }
+
+        /// <summary>The toolbar's navigation button as the action bar's home item.</summary>
+        sealed class HomeListener : Java.Lang.Object, View.IOnClickListener
+        {
+            readonly AppCompatActivity activity;
+
+            public HomeListener(AppCompatActivity activity)
+            {
+                this.activity = activity;
+            }
+
+            public void OnClick(View v)
+            {
+                var home = new Android.Views.MenuItem(activity, 0, Android.Resource.Id.Home, 0, new Java.Lang.String(string.Empty), null);
+                activity.OnMenuItemSelected(0, home);
+            }
         }
     }
 
@@ -158,6 +171,96 @@ namespace Android.Support.V7.App
         public void SetHomeAsUpIndicator(Android.Graphics.Drawables.Drawable indicator)
         {
             toolbar?.SetNavigationIcon(indicator);
+        }
+    }
+
+    /// <summary>Opens and closes the drawer from the toolbar's navigation button while the indicator is on.</summary>
+    public class ActionBarDrawerToggle : Java.Lang.Object, Android.Support.V4.Widget.DrawerLayout.IDrawerListener
+    {
+        readonly Android.Support.V4.Widget.DrawerLayout drawerLayout;
+        readonly Android.Support.V7.Widget.Toolbar toolbar;
+
+        public ActionBarDrawerToggle(Android.App.Activity activity, Android.Support.V4.Widget.DrawerLayout drawerLayout, int openDrawerContentDescRes, int closeDrawerContentDescRes)
+            : this(activity, drawerLayout, null, openDrawerContentDescRes, closeDrawerContentDescRes)
+        {
+        }
+
+        public ActionBarDrawerToggle(Android.App.Activity activity, Android.Support.V4.Widget.DrawerLayout drawerLayout, Android.Support.V7.Widget.Toolbar toolbar, int openDrawerContentDescRes, int closeDrawerContentDescRes)
+        {
+            this.drawerLayout = drawerLayout;
+            this.toolbar = toolbar;
+            toolbar?.SetNavigationOnClickListener(new NavigationListener(this));
+        }
+
+        public bool DrawerIndicatorEnabled { get; set; } = true;
+
+        public void SyncState()
+        {
+            if (toolbar != null && DrawerIndicatorEnabled && toolbar.NavigationIcon == null)
+            {
+                toolbar.SetNavigationIcon(new Android.Graphics.Drawables.ColorDrawable());
+            }
+        }
+
+        public void OnConfigurationChanged(Android.Content.Res.Configuration newConfig)
+        {
+            SyncState();
+        }
+
+        public bool OnOptionsItemSelected(IMenuItem item)
+        {
+            if (item?.ItemId != Android.Resource.Id.Home || !DrawerIndicatorEnabled)
+            {
+                return false;
+            }
+            Toggle();
+            return true;
+        }
+
+        void Toggle()
+        {
+            if (drawerLayout.IsDrawerOpen((int)GravityFlags.Left))
+            {
+                drawerLayout.CloseDrawer((int)GravityFlags.Left);
+            }
+            else
+            {
+                drawerLayout.OpenDrawer((int)GravityFlags.Left);
+            }
+        }
+
+        public virtual void OnDrawerOpened(View drawerView)
+        {
+        }
+
+        public virtual void OnDrawerClosed(View drawerView)
+        {
+        }
+
+        public virtual void OnDrawerSlide(View drawerView, float slideOffset)
+        {
+        }
+
+        public virtual void OnDrawerStateChanged(int newState)
+        {
+        }
+
+        sealed class NavigationListener : Java.Lang.Object, View.IOnClickListener
+        {
+            readonly ActionBarDrawerToggle toggle;
+
+            public NavigationListener(ActionBarDrawerToggle toggle)
+            {
+                this.toggle = toggle;
+            }
+
+            public void OnClick(View v)
+            {
+                if (toggle.DrawerIndicatorEnabled)
+                {
+                    toggle.Toggle();
+                }
+            }
         }
     }
 

@@ -10,7 +10,7 @@ namespace Android.Support.V7.Widget
 {
     using View = Android.Views.View;
 
-    /// <summary>The toolbar shows its title in a text view and its navigation icon as a button (tapping it runs the navigation listener and handlers).</summary>
+    /// <summary>The toolbar shows its title in a text view and its navigation icon as a button (tapping it runs the navigation listener).</summary>
     public class Toolbar : ViewGroup
     {
         View.IOnClickListener navigationListener;
@@ -67,8 +67,6 @@ namespace Android.Support.V7.Widget
             set { SetNavigationIcon(value); }
         }
 
-        public event EventHandler<NavigationClickEventArgs> NavigationClick;
-
         public void SetTitle(int resId)
         {
             Title = Context.GetString(resId);
@@ -95,7 +93,7 @@ namespace Android.Support.V7.Widget
             if (navigationButton == null)
             {
                 navigationButton = new ImageButton(Context) { ContentDescription = "Navigate up" };
-                navigationButton.Click += (sender, e) => OnNavigationClick();
+                navigationButton.Click += (sender, e) => navigationListener?.OnClick(this);
                 AddView(navigationButton, 0);
             }
             navigationButton.SetImageDrawable(icon);
@@ -106,24 +104,8 @@ namespace Android.Support.V7.Widget
             navigationListener = listener;
         }
 
-        void OnNavigationClick()
-        {
-            navigationListener?.OnClick(this);
-            NavigationClick?.Invoke(this, new NavigationClickEventArgs(this));
-        }
-
         protected override void OnLayout(bool changed, int l, int t, int r, int b)
         {
-        }
-
-        public class NavigationClickEventArgs : EventArgs
-        {
-            public NavigationClickEventArgs(View view)
-            {
-                View = view;
-            }
-
-            public View View { get; }
         }
     }
 

@@ -346,9 +346,24 @@ namespace MvvmCross.Droid.Support.V4
             if (view != null)
             {
                 view.ViewModel = info.ViewModel
-                                 ?? (info.ViewModelType == null ? null : Mvx.Resolve<IMvxViewModelLoader>().LoadViewModel(MvxViewModelRequest.GetDefaultRequest(info.ViewModelType), null));
+                                 ?? (info.ViewModelType == null ? null : Mvx.Resolve<IMvxViewModelLoader>().LoadViewModel(
+                                     new MvxViewModelRequest(info.ViewModelType, new MvxBundle(ToStrings(info.ParameterValuesObject)), null), null));
             }
             return fragment;
+        }
+
+        private static IDictionary<string, string> ToStrings(object parameters)
+        {
+            var values = new Dictionary<string, string>();
+            if (parameters == null)
+                return values;
+            foreach (var property in parameters.GetType().GetProperties().Where(p => p.CanRead && p.GetIndexParameters().Length == 0))
+            {
+                var value = property.GetValue(parameters);
+                if (value != null)
+                    values[property.Name] = Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
+            }
+            return values;
         }
 
         public override Java.Lang.ICharSequence GetPageTitleFormatted(int position)
@@ -372,8 +387,18 @@ namespace MvvmCross.Droid.Support.V4
                 ViewModelType = viewModel?.GetType();
             }
 
+            public FragmentInfo(string title, string tag, Type fragmentType, Type viewModelType, object parameterValuesObject = null)
+            {
+                Title = title;
+                Tag = tag ?? title;
+                FragmentType = fragmentType;
+                ViewModelType = viewModelType;
+                ParameterValuesObject = parameterValuesObject;
+            }
+
             public string Title { get; set; }
             public string Tag { get; set; }
+            public object ParameterValuesObject { get; set; }
             public Type FragmentType { get; set; }
             public Type ViewModelType { get; set; }
             public IMvxViewModel ViewModel { get; set; }

@@ -66,6 +66,8 @@ using MvvmCross.Droid.Support.V7.AppCompat.Widget;
 using Android.App;
 using Android.OS;
 using Xamarin;
+using SolnoLor.Client.Droid.Widgets;
+using SolnoLor.Client.Droid.Views.Base;
 
 namespace SolnoLor.Client.Droid
 {

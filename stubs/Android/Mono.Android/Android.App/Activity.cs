@@ -154,8 +154,6 @@ namespace Android.App
         public virtual bool OnOptionsItemSelected(IMenuItem item) { return false; }
         public virtual bool OnCreatePanelMenu(int featureId, IMenu menu) { return OnCreateOptionsMenu(menu); }
         public virtual bool OnMenuItemSelected(int featureId, IMenuItem item) { return OnOptionsItemSelected(item); }
-        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) { return false; }
-        public virtual bool OnKeyUp(Keycode keyCode, KeyEvent e) { return false; }
         public virtual bool DispatchTouchEvent(MotionEvent ev) { return OnTouchEvent(ev); }
         public virtual bool OnTouchEvent(MotionEvent e) { return false; }
         public virtual void OnAttachedToWindow() { }

@@ -121,8 +121,6 @@ namespace Android.App
         protected virtual void OnStart() { }
         protected virtual void OnStop() { }
         public virtual void OnBackPressed() { if (Cancelable) Cancel(); }
-        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) { return false; }
-        public virtual bool OnKeyUp(Keycode keyCode, KeyEvent e) { return false; }
         public virtual bool OnTouchEvent(MotionEvent e) { return false; }
 
         bool created;
@@ -436,17 +434,6 @@ namespace Android.App
         }
     }
 
-    public enum StartCommandResult
-    {
-        Sticky = 1,
-        NotSticky = 2,
-    }
-
-    [Flags]
-    public enum StartCommandFlags
-    {
-    }
-
     public abstract class Service : ContextWrapper
     {
         protected Service() : base(Application.Context) { }
@@ -587,11 +574,6 @@ namespace Android.App
         protected KeyguardManager() { }
     }
 
-    [Flags]
-    public enum ActionBarDisplayOptions
-    {
-    }
-
     public class ActionBar : Java.Lang.Object
     {
         public string Title { get; set; }
@@ -599,7 +581,6 @@ namespace Android.App
         public string Subtitle { get; set; }
         public View CustomView { get; set; }
         public bool IsShowing { get; private set; } = true;
-        public float Elevation { get; set; }
         public void SetTitle(int resId) { Title = Application.Context.GetString(resId); }
         public void Show() { IsShowing = true; }
         public void Hide() { IsShowing = false; }

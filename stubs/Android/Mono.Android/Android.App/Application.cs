@@ -74,9 +74,6 @@ namespace Android.App
         /// <summary>Every intent passed to StartActivity, in order.</summary>
         public static IList<Intent> StartedActivities { get; } = new List<Intent>();
 
-        /// <summary>Every intent passed to StartService, in order.</summary>
-        public static IList<Intent> StartedServices { get; } = new List<Intent>();
-
         /// <summary>Dialogs now showing, the newest last.</summary>
         public static IList<Dialog> ShowingDialogs { get; } = new List<Dialog>();
 

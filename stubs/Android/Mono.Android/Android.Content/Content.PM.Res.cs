@@ -30,17 +30,6 @@ namespace Android.Content.PM
     }
 
     [Flags]
-    public enum ConfigChanges
-    {
-        Locale = 4,
-        Navigation = 64,
-        Orientation = 128,
-        ScreenLayout = 256,
-        UiMode = 512,
-        LayoutDirection = 8192,
-    }
-
-    [Flags]
     public enum PackageInfoFlags
     {
         Activities = 1,
@@ -125,7 +114,6 @@ namespace Android.Content.Res
         public Orientation Orientation { get; set; } = Orientation.Portrait;
         public ScreenLayout ScreenLayout { get; set; } = ScreenLayout.SizeNormal;
         public UiMode UiMode { get; set; } = UiMode.NightNo;
-        public int DensityDpi { get; set; } = 160;
         public Java.Util.Locale Locale { get; set; } = Java.Util.Locale.Default;
     }
 

@@ -59,10 +59,6 @@ namespace Android.Content
         void OnTrimMemory(TrimMemory level);
     }
 
-    public interface IServiceConnection : IJavaObject
-    {
-    }
-
     public abstract class Context : Java.Lang.Object
     {
         public const string AccessibilityService = "accessibility";
@@ -121,7 +117,6 @@ namespace Android.Content
         public virtual Android.Content.Res.AssetManager Assets { get { return Android.Content.Res.AssetManager.Instance; } }
         public virtual Android.Content.Res.Resources.Theme Theme { get { return Resources.NewTheme(); } }
         public virtual Android.Content.PM.ApplicationInfo ApplicationInfo { get { return new Android.Content.PM.ApplicationInfo { PackageName = PackageName }; } }
-        public virtual Java.IO.File FilesDir { get { return Android.App.Application.GetDataFolder("files"); } }
 
         public virtual Java.IO.File GetExternalFilesDir(string type)
         {

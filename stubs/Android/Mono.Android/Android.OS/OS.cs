@@ -165,19 +165,13 @@ namespace Android.OS
         public void PutDouble(string key, double value) { map[key] = value; }
         public double GetDouble(string key) { return GetValue(key, 0d); }
         public void PutByteArray(string key, byte[] value) { map[key] = value; }
-        public byte[] GetByteArray(string key) { return GetValue<byte[]>(key, null); }
         public void PutStringArray(string key, string[] value) { map[key] = value; }
         public string[] GetStringArray(string key) { return GetValue<string[]>(key, null); }
         public void PutIntArray(string key, int[] value) { map[key] = value; }
-        public int[] GetIntArray(string key) { return GetValue<int[]>(key, null); }
-        public void PutStringArrayList(string key, IList<string> value) { map[key] = value; }
         public IList<string> GetStringArrayList(string key) { return GetValue<IList<string>>(key, null); }
         public void PutBundle(string key, Bundle value) { map[key] = value; }
-        public Bundle GetBundle(string key) { return GetValue<Bundle>(key, null); }
         public void PutParcelable(string key, IParcelable value) { map[key] = value; }
-        public Java.Lang.Object GetParcelable(string key) { return GetValue<object>(key, null) as Java.Lang.Object; }
         public void PutSerializable(string key, Java.IO.ISerializable value) { map[key] = value; }
-        public Java.IO.ISerializable GetSerializable(string key) { return GetValue<Java.IO.ISerializable>(key, null); }
 
         public int DescribeContents() { return 0; }
         public void WriteToParcel(Parcel dest, ParcelableWriteFlags flags) { dest.WriteBundle(this); }
@@ -195,7 +189,6 @@ namespace Android.OS
     public class Message : Java.Lang.Object
     {
         public int What { get; set; }
-        public Java.Lang.Object Obj { get; set; }
         public Bundle Data { get; set; } = new Bundle();
         public Handler Target { get; set; }
 
@@ -215,23 +208,10 @@ namespace Android.OS
 
         public Looper Looper { get { return Looper.MainLooper; } }
 
-        public virtual void HandleMessage(Message msg)
-        {
-            handler?.Invoke(msg);
-        }
-
         public bool Post(Action action) { Android.App.Application.UiQueue.Post(action, 0, this); return true; }
         public bool Post(Java.Lang.IRunnable r) { Android.App.Application.UiQueue.Post(r.Run, 0, this, r); return true; }
         public bool PostDelayed(Action action, long delayMillis) { Android.App.Application.UiQueue.Post(action, delayMillis, this); return true; }
         public bool PostDelayed(Java.Lang.IRunnable r, long delayMillis) { Android.App.Application.UiQueue.Post(r.Run, delayMillis, this, r); return true; }
-        public bool SendMessage(Message msg) { return SendMessageDelayed(msg, 0); }
-
-        public bool SendMessageDelayed(Message msg, long delayMillis)
-        {
-            msg.Target = this;
-            Android.App.Application.UiQueue.Post(() => HandleMessage(msg), delayMillis, this);
-            return true;
-        }
     }
 
     public class CancellationSignal : Java.Lang.Object

@@ -15,7 +15,6 @@ namespace Android.Util
         Info = 4,
         Warn = 5,
         Error = 6,
-        Assert = 7,
     }
 
     /// <summary>Log lines go to Log.Writer when the host sets one; otherwise nowhere.</summary>
@@ -52,23 +51,8 @@ namespace Android.Util
     public class DisplayMetrics : Java.Lang.Object
     {
         public float Density { get; set; } = 1f;
-        public int DensityDpi { get; set; } = 160;
         public float ScaledDensity { get; set; } = 1f;
-        public int WidthPixels { get; set; } = 720;
-        public int HeightPixels { get; set; } = 1280;
         public float Xdpi { get; set; } = 160f;
-        public float Ydpi { get; set; } = 160f;
-
-        public void SetTo(DisplayMetrics o)
-        {
-            Density = o.Density;
-            DensityDpi = o.DensityDpi;
-            ScaledDensity = o.ScaledDensity;
-            WidthPixels = o.WidthPixels;
-            HeightPixels = o.HeightPixels;
-            Xdpi = o.Xdpi;
-            Ydpi = o.Ydpi;
-        }
     }
 
     public enum ComplexUnitType

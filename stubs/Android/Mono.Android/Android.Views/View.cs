@@ -120,7 +120,6 @@ namespace Android.Views
         public virtual float ScaleX { get; set; } = 1f;
         public virtual float ScaleY { get; set; } = 1f;
         public virtual float Rotation { get; set; }
-        public virtual float Elevation { get; set; }
         public virtual float X { get { return left + TranslationX; } set { TranslationX = value - left; } }
         public virtual float Y { get { return top + TranslationY; } set { TranslationY = value - top; } }
         public float GetX() { return X; }
@@ -243,7 +242,6 @@ namespace Android.Views
         public event EventHandler<LongClickEventArgs> LongClick;
         public event EventHandler<TouchEventArgs> Touch;
         public event EventHandler<FocusChangeEventArgs> FocusChange;
-        public event EventHandler<KeyEventArgs> KeyPress;
         public event EventHandler<LayoutChangeEventArgs> LayoutChange;
         public event EventHandler<ViewAttachedToWindowEventArgs> ViewAttachedToWindow;
         public event EventHandler<ViewDetachedFromWindowEventArgs> ViewDetachedFromWindow;
@@ -279,9 +277,6 @@ namespace Android.Views
                 return PerformClick();
             return false;
         }
-
-        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) { return false; }
-        public virtual bool OnKeyUp(Keycode keyCode, KeyEvent e) { return false; }
 
         public bool RequestFocus() { return RequestFocus(FocusSearchDirection.Down); }
 
@@ -383,13 +378,6 @@ namespace Android.Views
             return MeasureSpec.GetMode(measureSpec) == MeasureSpecMode.Unspecified ? size : MeasureSpec.GetSize(measureSpec);
         }
 
-        public static int ResolveSize(int size, int measureSpec)
-        {
-            var mode = MeasureSpec.GetMode(measureSpec);
-            var specSize = MeasureSpec.GetSize(measureSpec);
-            return mode == MeasureSpecMode.Exactly ? specSize : mode == MeasureSpecMode.AtMost ? Math.Min(size, specSize) : size;
-        }
-
         public void Layout(int l, int t, int r, int b)
         {
             var changed = l != left || t != top || r != right || b != bottom;
@@ -418,8 +406,6 @@ namespace Android.Views
             ScrollY = y;
             OnScrollChanged(x, y, ox, oy);
         }
-
-        public virtual void ScrollBy(int x, int y) { ScrollTo(ScrollX + x, ScrollY + y); }
         public void GetLocationOnScreen(int[] location) { GetLocationInWindow(location); }
 
         public void GetLocationInWindow(int[] location)
@@ -489,7 +475,6 @@ namespace Android.Views
 
         public interface IOnKeyListener : IJavaObject
         {
-            bool OnKey(View v, Keycode keyCode, KeyEvent e);
         }
 
         public interface IOnLayoutChangeListener : IJavaObject
@@ -583,8 +568,6 @@ namespace Android.Views
         protected ViewGroup(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public int ChildCount { get { return children.Count; } }
-        public virtual bool ClipChildren { get; set; } = true;
-        public virtual bool ClipToPadding { get; set; } = true;
         public DescendantFocusability DescendantFocusability { get; set; }
         public Android.Views.Animations.LayoutAnimationController LayoutAnimation { get; set; }
 
@@ -659,12 +642,6 @@ namespace Android.Views
 
         public void RemoveAllViewsInLayout() { RemoveAllViews(); }
 
-        public virtual void BringChildToFront(View child)
-        {
-            if (children.Remove(child))
-                children.Add(child);
-        }
-
         public virtual void OnViewAdded(View child) { }
         public virtual void OnViewRemoved(View child) { }
         public virtual void RequestDisallowInterceptTouchEvent(bool disallowIntercept) { Parent?.RequestDisallowInterceptTouchEvent(disallowIntercept); }
@@ -676,11 +653,6 @@ namespace Android.Views
         }
 
         protected override abstract void OnLayout(bool changed, int l, int t, int r, int b);
-
-        protected virtual void MeasureChild(View child, int parentWidthMeasureSpec, int parentHeightMeasureSpec)
-        {
-            child.Measure(parentWidthMeasureSpec, parentHeightMeasureSpec);
-        }
 
         public static int GetChildMeasureSpec(int spec, int padding, int childDimension)
         {

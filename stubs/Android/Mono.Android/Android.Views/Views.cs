@@ -58,12 +58,6 @@ namespace Android.Views
         ActionBar = 8,
     }
 
-    [Flags]
-    public enum SystemUiFlags
-    {
-        Visible = 0,
-    }
-
     public enum LayoutDirection
     {
         Rtl = 1,
@@ -88,12 +82,6 @@ namespace Android.Views
         Down = 130,
     }
 
-    public enum LayerType
-    {
-        None = 0,
-        Hardware = 2,
-    }
-
     public enum OverScrollMode
     {
         Always = 0,
@@ -104,15 +92,6 @@ namespace Android.Views
         Auto = 0,
         Yes = 1,
         No = 2,
-    }
-
-    public enum FeedbackConstants
-    {
-    }
-
-    public enum SurfaceOrientation
-    {
-        Rotation0 = 0,
     }
 
     [Flags]
@@ -137,7 +116,6 @@ namespace Android.Views
     public enum MetaKeyStates
     {
         None = 0,
-        ShiftOn = 1,
     }
 
     public enum Keycode
@@ -189,8 +167,6 @@ namespace Android.Views
 
         public interface ICallback : IJavaObject
         {
-            bool OnKeyDown(Keycode keyCode, KeyEvent e);
-            bool OnKeyUp(Keycode keyCode, KeyEvent e);
         }
     }
 
@@ -272,20 +248,6 @@ namespace Android.Views
         public float VerticalMargin { get; set; }
     }
 
-    public class Display : Java.Lang.Object
-    {
-        public int Width { get { return Android.Content.Res.Resources.System.DisplayMetrics.WidthPixels; } }
-        public int Height { get { return Android.Content.Res.Resources.System.DisplayMetrics.HeightPixels; } }
-        public SurfaceOrientation Rotation { get { return SurfaceOrientation.Rotation0; } }
-        public void GetMetrics(DisplayMetrics outMetrics) { outMetrics.SetTo(Android.Content.Res.Resources.System.DisplayMetrics); }
-
-        public void GetSize(Android.Graphics.Point outSize)
-        {
-            outSize.X = Width;
-            outSize.Y = Height;
-        }
-    }
-
     /// <summary>An activity's or dialog's window: the decor view holding the content frame.</summary>
     public class Window : Java.Lang.Object
     {
@@ -307,7 +269,6 @@ namespace Android.Views
         public View CurrentFocus { get { return decor.FindFocus(); } }
         public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams();
         public int StatusBarColor { get; set; }
-        public int NavigationBarColor { get; set; }
 
         public void SetContentView(int layoutResID)
         {
@@ -355,14 +316,6 @@ namespace Android.Views
         ISubMenu SetIcon(int iconRes);
     }
 
-    public interface IContextMenu : IMenu
-    {
-    }
-
-    public interface IContextMenuContextMenuInfo : IJavaObject
-    {
-    }
-
     public interface IMenuItem : IJavaObject
     {
         View ActionView { get; }
@@ -378,7 +331,6 @@ namespace Android.Views
         int Order { get; }
         ISubMenu SubMenu { get; }
         Java.Lang.ICharSequence TitleFormatted { get; }
-        Java.Lang.ICharSequence TitleCondensedFormatted { get; }
         bool CollapseActionView();
         bool ExpandActionView();
         IMenuItem SetActionView(View view);
@@ -391,7 +343,6 @@ namespace Android.Views
         void SetShowAsAction(ShowAsAction actionEnum);
         IMenuItem SetTitle(Java.Lang.ICharSequence title);
         IMenuItem SetTitle(int title);
-        IMenuItem SetTitleCondensed(Java.Lang.ICharSequence title);
         IMenuItem SetVisible(bool visible);
     }
 
@@ -490,7 +441,6 @@ namespace Android.Views
         public int Order { get; private set; }
         public ISubMenu SubMenu { get; private set; }
         public Java.Lang.ICharSequence TitleFormatted { get; private set; }
-        public Java.Lang.ICharSequence TitleCondensedFormatted { get; private set; }
         public ShowAsAction ShowAsAction { get; private set; }
 
         /// <summary>Runs the item's click listener; true when it handled the click.</summary>
@@ -508,7 +458,6 @@ namespace Android.Views
         public void SetShowAsAction(ShowAsAction actionEnum) { ShowAsAction = actionEnum; }
         public IMenuItem SetTitle(Java.Lang.ICharSequence title) { TitleFormatted = title; return this; }
         public IMenuItem SetTitle(int title) { TitleFormatted = new Java.Lang.String(context.GetString(title)); return this; }
-        public IMenuItem SetTitleCondensed(Java.Lang.ICharSequence title) { TitleCondensedFormatted = title; return this; }
         public IMenuItem SetVisible(bool visible) { IsVisible = visible; return this; }
         public override string ToString() { return TitleFormatted?.ToString(); }
     }

@@ -129,12 +129,6 @@ namespace Android.Webkit
         public abstract void Proceed(Java.Security.IPrivateKey privateKey, Java.Security.Cert.X509Certificate[] chain);
     }
 
-    public class HttpAuthHandler : Android.OS.Handler
-    {
-        public virtual void Cancel() { }
-        public virtual void Proceed(string username, string password) { }
-    }
-
     public class WebViewClient : Java.Lang.Object
     {
         public WebViewClient() { }
@@ -180,20 +174,6 @@ namespace Android.Webkit
         public string Message() { return MessageText; }
     }
 
-    public class JsResult : Java.Lang.Object
-    {
-        public void Cancel() { }
-        public void Confirm() { }
-    }
-
-    public class GeolocationPermissions : Java.Lang.Object
-    {
-        public interface ICallback : IJavaObject
-        {
-            void Invoke(string origin, bool allow, bool retain);
-        }
-    }
-
     public class WebChromeClient : Java.Lang.Object
     {
         public WebChromeClient() { }
@@ -214,12 +194,6 @@ namespace Android.Webkit
     {
         Open = 0,
         Save = 3,
-    }
-
-    public enum CacheModes
-    {
-        Default = -1,
-        Normal = 0,
     }
 
     public enum MixedContentHandling
@@ -251,16 +225,6 @@ namespace Android.Webkit
         public enum LayoutAlgorithm
         {
             Normal = 0,
-        }
-
-        public enum RenderPriority
-        {
-            Normal = 0,
-            High = 1,
-        }
-
-        public enum PluginState
-        {
         }
     }
 
@@ -297,13 +261,6 @@ namespace Android.Webkit
         {
             foreach (Cookie c in Container.GetAllCookies())
                 c.Expired = true;
-        }
-
-        public void RemoveSessionCookie()
-        {
-            foreach (Cookie c in Container.GetAllCookies())
-                if (c.Expires == DateTime.MinValue)
-                    c.Expired = true;
         }
     }
 

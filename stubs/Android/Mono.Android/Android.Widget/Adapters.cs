@@ -177,7 +177,6 @@ namespace Android.Widget
         protected AdapterView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public const int InvalidPosition = -1;
-        public const long InvalidRowId = long.MinValue;
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
         public event EventHandler<ItemLongClickEventArgs> ItemLongClick;
@@ -234,7 +233,6 @@ namespace Android.Widget
 
         public interface IOnItemLongClickListener : IJavaObject
         {
-            bool OnItemLongClick(AdapterView parent, View view, int position, long id);
         }
 
         public interface IOnItemSelectedListener : IJavaObject
@@ -952,7 +950,6 @@ namespace Android.Widget
         public int Height { get; set; }
         public bool Focusable { get; set; }
         public bool IsShowing { get; private set; }
-        public float Elevation { get; set; }
         public event EventHandler DismissEvent;
 
         public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable background) { }

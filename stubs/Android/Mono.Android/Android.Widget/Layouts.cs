@@ -177,7 +177,6 @@ namespace Android.Widget
         public event EventHandler<ScrollChangeEventArgs> ScrollChange;
 
         public void SmoothScrollTo(int x, int y) { ScrollTo(x, y); }
-        public bool FullScroll(FocusSearchDirection direction) { ScrollTo(0, direction == FocusSearchDirection.Up ? 0 : int.MaxValue / 2); return true; }
 
         protected override void OnScrollChanged(int l, int t, int oldl, int oldt)
         {
@@ -193,7 +192,6 @@ namespace Android.Widget
         public HorizontalScrollView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
         protected HorizontalScrollView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public void SmoothScrollTo(int x, int y) { ScrollTo(x, y); }
-        public bool FullScroll(FocusSearchDirection direction) { return true; }
     }
 
     public class ScrollChangeEventArgs : EventArgs
@@ -232,7 +230,6 @@ namespace Android.Widget
         public Android.Graphics.Drawables.Drawable Drawable { get; private set; }
         public Android.Graphics.Bitmap Bitmap { get; private set; }
         public Android.Content.Res.ColorStateList ImageTintList { get; set; }
-        public bool AdjustViewBounds { get; set; }
         ScaleType scaleType = ScaleType.FitCenter;
 
         public virtual void SetImageResource(int resId)
@@ -439,7 +436,6 @@ namespace Android.Widget
 
         public int Hour { get; set; }
         public int Minute { get; set; }
-        public bool Is24HourView { get; private set; }
     }
 
     public class NumberPicker : LinearLayout
@@ -571,12 +567,6 @@ namespace Android.Widget
     {
         public ViewAnimator(Context context) : base(context) { }
         public ViewAnimator(Context context, IAttributeSet attrs) : base(context, attrs) { }
-
-        public int DisplayedChild
-        {
-            get { for (var i = 0; i < ChildCount; i++) if (GetChildAt(i).Visibility == ViewStates.Visible) return i; return 0; }
-            set { for (var i = 0; i < ChildCount; i++) GetChildAt(i).Visibility = i == value ? ViewStates.Visible : ViewStates.Gone; }
-        }
     }
 
     public class ViewFlipper : ViewAnimator

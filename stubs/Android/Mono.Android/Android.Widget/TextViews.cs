@@ -62,7 +62,6 @@ namespace Android.Widget
         public virtual GravityFlags Gravity { get; set; }
         public virtual Android.Text.InputTypes InputType { get; set; }
         public virtual int MaxLines { get; set; } = int.MaxValue;
-        public virtual int MinLines { get; set; }
         public virtual int LineCount { get { return Text.Split('\n').Length; } }
         public virtual Android.Graphics.Typeface Typeface { get; set; }
         public virtual Android.Graphics.PaintFlags PaintFlags { get; set; }
@@ -214,7 +213,6 @@ namespace Android.Widget
         protected AutoCompleteTextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public IListAdapter Adapter { get; set; }
-        public bool IsPopupShowing { get; private set; }
         public event EventHandler<AdapterView.ItemClickEventArgs> ItemClick;
 
         public void SetAdapter(IListAdapter adapter) { Adapter = adapter; }
@@ -280,8 +278,6 @@ namespace Android.Widget
         }
 
         internal Action<CompoundButton, bool> OnCheckedChangedInternal;
-
-        public Android.Graphics.Drawables.Drawable ButtonDrawable { get; private set; }
 
         public virtual void Toggle() { Checked = !Checked; }
 

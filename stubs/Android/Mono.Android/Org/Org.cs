@@ -138,12 +138,6 @@ namespace Org.Xml.Sax
         Java.Lang.Object GetProperty(string name);
     }
 
-    public interface IAttributes : IJavaObject
-    {
-        int Length { get; }
-        string GetValue(string qName);
-    }
-
     public class InputSource : Java.Lang.Object
     {
         public InputSource() { }

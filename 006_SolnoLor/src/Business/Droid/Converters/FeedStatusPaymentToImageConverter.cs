@@ -19,20 +19,20 @@ namespace SolnoLor.Business.Droid.Converters
 				switch ((PaymentCommonStatus)value)
 				{
 					case PaymentCommonStatus.Error:
-						imageResource = Client.Android.Resource.Drawable.payment_cancel;
+						imageResource = Resource.Drawable.payment_cancel;
 						break;
 					case PaymentCommonStatus.New:
-						imageResource = Client.Android.Resource.Drawable.loading;
+						imageResource = Resource.Drawable.loading;
 						break;
 					case PaymentCommonStatus.Completed:
 					// InProgress shares the check icon with Completed.
 					case PaymentCommonStatus.InProgress:
-						imageResource = Client.Android.Resource.Drawable.ic_check;
+						imageResource = Resource.Drawable.ic_check;
 						break;
 
 					// Unknown statuses fall back to the same loading icon as New.
 					default:
-						imageResource = Client.Android.Resource.Drawable.loading;
+						imageResource = Resource.Drawable.loading;
 						break;
 				}
 

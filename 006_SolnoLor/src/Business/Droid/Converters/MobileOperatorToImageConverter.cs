@@ -15,13 +15,13 @@ namespace SolnoLor.Business.Droid.Converters
             switch ((string)value)
             {
                 case "Билайн":
-					return Client.Android.Resource.Drawable.services_beeline;
+					return Resource.Drawable.services_beeline;
                 case "МТС":
-					return Client.Android.Resource.Drawable.services_mts;
+					return Resource.Drawable.services_mts;
                 case "Мегафон":
-					return Client.Android.Resource.Drawable.services_megafon;
+					return Resource.Drawable.services_megafon;
                 case "TELE2":
-					return Client.Android.Resource.Drawable.services_tele2;
+					return Resource.Drawable.services_tele2;
                 // Unknown operators give null, so no logo is set.
                 default:
                     return null;

@@ -18,11 +18,11 @@ namespace SolnoLor.Business.Droid.Converters
                 switch ((ServiceNotAvailableViewModel.ImageType)value)
                 {
                     case ServiceNotAvailableViewModel.ImageType.Mail:
-                        return Client.Android.Resource.Drawable.not_available_mail;
+                        return Resource.Drawable.not_available_mail;
                     case ServiceNotAvailableViewModel.ImageType.Triangle:
-                        return Client.Android.Resource.Drawable.not_available_error;
+                        return Resource.Drawable.not_available_error;
                     case ServiceNotAvailableViewModel.ImageType.Payments:
-                        return Client.Android.Resource.Drawable.not_available_payment;
+                        return Resource.Drawable.not_available_payment;
                 }
             }
             return null;

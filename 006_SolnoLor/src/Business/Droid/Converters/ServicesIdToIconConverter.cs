@@ -16,16 +16,16 @@ namespace SolnoLor.Business.Droid.Converters
 			switch (value as string)
 			{
 				case "36325":
-					return Client.Android.Resource.Drawable.pension_services_manage_small_kids_card_icon;
+					return Resource.Drawable.pension_services_manage_small_kids_card_icon;
 
 				case "169122":
-					return Client.Android.Resource.Drawable.pension_services_organization_pension_payout_icon;
+					return Resource.Drawable.pension_services_organization_pension_payout_icon;
 
 				case "169121":
-					return Client.Android.Resource.Drawable.pension_services_manage_pension_payout_icon;
+					return Resource.Drawable.pension_services_manage_pension_payout_icon;
 			}
 
-			return Client.Android.Resource.Drawable.pension_services_manage_small_kids_card_icon;
+			return Resource.Drawable.pension_services_manage_small_kids_card_icon;
 		}
 
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -17,6 +17,7 @@ using MvvmCross.Platform;
 using SolnoLor.Business.Droid.Extensions;
 using SolnoLor.Business.Droid.Extensions.Adapters.Tabs;
 using SolnoLor.Business.Droid.Helpers;
+using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Business.Droid.Views.Interface;
 using SolnoLor.Common.Services;
 using SolnoLor.Common.Business.ViewModels.Catalog;

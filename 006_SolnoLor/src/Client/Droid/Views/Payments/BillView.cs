@@ -279,7 +279,7 @@ namespace SolnoLor.Client.Droid.Views.Payments
 
                 if (file != null)
                 {
-                    var uri = file.SaveAttachmentAndGetPath();
+                    var uri = FileOperationsPlugin.SaveAttachmentAndGetPath(file);
                     var sendIntent = new AndroidNativeIntent(AndroidNativeIntent.ActionSend);
                     sendIntent.PutExtra(AndroidNativeIntent.ExtraStream, uri);
                     sendIntent.SetType("application/pdf");
