@@ -10,13 +10,10 @@ using SolnoLor.Common.Business.ViewModels.Kno.Agency;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.Messages;
 using SolnoLor.Common.Services;
-using SolnoLor.Common.Services.Facades;
-using SolnoLor.Common.Services.Models;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Common;
 using SolnoLor.Common.ViewModels.CustomServices;
 using SolnoLor.Common.ViewModels.Feed;
-using SolnoLor.Common.ViewModels.Orgs;
 using SolnoLor.Common.ViewModels.Profile;
 using SolnoLor.Common.ViewModels.Services;
 using SolnoLor.Common.ViewModels.Support;
@@ -25,7 +22,6 @@ using SolnoLor.ContentProviders.Face;
 using SolnoLor.ContentProviders.Orgs;
 using SolnoLor.Entities.Base;
 using SolnoLor.Entities.Catalog;
-using SolnoLor.Entities.Enumarations;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.KND;
 using SolnoLor.Entities.Orgs;
@@ -268,7 +264,7 @@ namespace SolnoLor.Common.Business.ViewModels
                     ViewModelType = typeof(ServicesViewModel),
                     Section = Section.Services,
                     Title = StringResources.Main,
-                    TargetPlatform = Platform.AndroidPhone | Platform.AndroidTablet | Platform.WindowsPhone | Platform.WindowsTablet,
+                    TargetPlatform = Platform.Droid | Platform.DroidTab | Platform.WP | Platform.WinRT,
                     IsActive = true
                 },
 
@@ -285,7 +281,7 @@ namespace SolnoLor.Common.Business.ViewModels
                     ViewModelType = typeof(ServicesTabListViewModel),
                     Section = Section.Catalog,
                     Title = StringResources.ServiceCatalog,
-                    TargetPlatform = Platform.AndroidPhone | Platform.AndroidTablet | Platform.WindowsPhone | Platform.WindowsTablet,
+                    TargetPlatform = Platform.Droid | Platform.DroidTab | Platform.WP | Platform.WinRT,
                     IsActive = true
                 });
             }
@@ -302,7 +298,7 @@ namespace SolnoLor.Common.Business.ViewModels
                     ViewModelType = typeof(DebtsViewModel),
                     Section = Section.Debts,
                     Title = StringResources.Debts,
-                    TargetPlatform = Platform.WindowsPhone | Platform.WindowsTablet | Platform.AndroidTablet,
+                    TargetPlatform = Platform.WP | Platform.WinRT | Platform.DroidTab,
                     IsActive = true
                 });
                 items.Add(new MenuItemViewModel_Business()
@@ -310,7 +306,7 @@ namespace SolnoLor.Common.Business.ViewModels
                     ViewModelType = typeof(KndTabListViewModel),
                     Section = Section.Knd,
                     Title = StringResources_Business.Knd_Title,
-                    TargetPlatform = Platform.AndroidPhone | Platform.AndroidTablet | Platform.WindowsPhone | Platform.WindowsTablet, 
+                    TargetPlatform = Platform.Droid | Platform.DroidTab | Platform.WP | Platform.WinRT, 
                     IsActive = true
                 });
             }
@@ -325,7 +321,7 @@ namespace SolnoLor.Common.Business.ViewModels
                     ViewModelType = typeof(KnoAgencyListViewModel),
                     Section = Section.KnoAgency,
                     Title = StringResources_Business.Kno_Menu_Title,
-                    TargetPlatform = Platform.AndroidPhone | Platform.AndroidTablet | Platform.WindowsPhone | Platform.WindowsTablet,
+                    TargetPlatform = Platform.Droid | Platform.DroidTab | Platform.WP | Platform.WinRT,
                     IsActive = true
                 });
             }
@@ -335,7 +331,7 @@ namespace SolnoLor.Common.Business.ViewModels
                 ViewModelType = typeof(FeedViewModel),
                 Section = Section.Feed,
                 Title = StringResources.MyEvents,
-                TargetPlatform = Platform.AndroidPhone | Platform.AndroidTablet | Platform.WindowsPhone | Platform.WindowsTablet,
+                TargetPlatform = Platform.Droid | Platform.DroidTab | Platform.WP | Platform.WinRT,
                 IsActive = true
             });
 
@@ -344,7 +340,7 @@ namespace SolnoLor.Common.Business.ViewModels
                 ViewModelType = typeof(SupportViewModel),
                 Section = Section.Support,
                 Title = StringResources.Support_Faq,
-                TargetPlatform = Platform.WindowsPhone | Platform.WindowsTablet | Platform.AndroidTablet,
+                TargetPlatform = Platform.WP | Platform.WinRT | Platform.DroidTab,
                 IsActive = true
             });
 
@@ -353,7 +349,7 @@ namespace SolnoLor.Common.Business.ViewModels
                 ViewModelType = typeof(AboutApplicationViewModel),
                 Section = Section.About,
                 Title = StringResources.AboutApp,
-                TargetPlatform = Platform.AndroidPhone | Platform.AndroidTablet | Platform.WindowsPhone | Platform.WindowsTablet,
+                TargetPlatform = Platform.Droid | Platform.DroidTab | Platform.WP | Platform.WinRT,
                 IsActive = true
             });
 
@@ -361,7 +357,7 @@ namespace SolnoLor.Common.Business.ViewModels
             // exists only on Windows.
             items.Add(new MenuItemViewModel_Business()
             {
-                TargetPlatform = Platform.WindowsPhone | Platform.WindowsTablet,
+                TargetPlatform = Platform.WP | Platform.WinRT,
                 Section = Section.Settings,
                 Title = StringResources_Business.Exit_Business,
                 IsActive = true
@@ -380,7 +376,7 @@ namespace SolnoLor.Common.Business.ViewModels
         /// <summary>
         /// Defaults to NoAccess, which leaves only the items that need no rights.
         /// </summary>
-        private void InitializeMenu(EmployeeAccessRights accessRights = EmployeeAccessRights.NoAccess)
+        private void InitializeMenu(EmployeeAccessRights accessRights = EmployeeAccessRights.WithoutAccess)
         {
             List<MenuItemViewModel_Business> items = CreateMenuItems(accessRights);
 

@@ -4,13 +4,9 @@ using System.Windows.Input;
 using System.Collections.Specialized;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Plugins.Messenger;
-using SolnoLor.Common.Business.Helper;
 using SolnoLor.Common.Business.Messages;
 using SolnoLor.Common.Business.ViewModels.Catalog;
-using SolnoLor.Common.Business.ViewModels.Entity;
 using SolnoLor.Common.Business.ViewModels.Informers;
-using SolnoLor.Common.ContentProviders.Entity;
-using SolnoLor.Common.ContentProviders.Face;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.Services;
 using SolnoLor.Common.ViewModels;
@@ -19,10 +15,6 @@ using SolnoLor.Common.ViewModels.Entities;
 using SolnoLor.Common.ViewModels.Informers;
 using SolnoLor.ContentProviders.Face;
 using SolnoLor.Entities.Orgs;
-using SolnoLor.Entities.Public;
-using SolnoLor.Entities.SolnoLor.Entities.Landavex.Faq;
-using SolnoLor.Entities.SolnoLor.Entities.Landavex.Informers;
-using SolnoLor.Routine;
 using System.Threading.Tasks;
 
 namespace SolnoLor.Common.Business.ViewModels
@@ -107,7 +99,7 @@ namespace SolnoLor.Common.Business.ViewModels
         {
             // The rights are read fresh from the service on each change instead of being cached
             // from Activated.
-            var accessRights = _commonObjectsService.Contains<AccessRights>() ? _commonObjectsService.GetObject<AccessRights>().Rights : EmployeeAccessRights.NoRights;
+            var accessRights = _commonObjectsService.Contains<AccessRights>() ? _commonObjectsService.GetObject<AccessRights>().Rights : EmployeeAccessRights.WithoutAccess;
             this.SetScreenStateByAccessRights(accessRights);
         }
 
@@ -123,7 +115,7 @@ namespace SolnoLor.Common.Business.ViewModels
 
             // Without a stored AccessRights object the state falls back to NoRights, which hides
             // informers and services.
-            var accessRights = _commonObjectsService.Contains<AccessRights>() ? _commonObjectsService.GetObject<AccessRights>().Rights : EmployeeAccessRights.NoRights;
+            var accessRights = _commonObjectsService.Contains<AccessRights>() ? _commonObjectsService.GetObject<AccessRights>().Rights : EmployeeAccessRights.WithoutAccess;
             // The subscription lives only while the view is active and is released in Deactivated.
             // Each activation replaces the token.
             _token = _messenger.SubscribeOnMainThread<OrgDataLoaded>(this.OnOrgDataLoaded);
@@ -159,16 +151,16 @@ namespace SolnoLor.Common.Business.ViewModels
             // listed hide both.
             switch (rights)
             {
-                case EmployeeAccessRights.Draftable:
+                case EmployeeAccessRights.EmployeeWithDraftsAccess:
                     {
                         this.ShowInformers = false;
                         this.ShowServices = true;
 
                         break;
                     }
-                case EmployeeAccessRights.Admin:
+                case EmployeeAccessRights.ProfileAdmin:
                 case EmployeeAccessRights.User:
-                case EmployeeAccessRights.Chief:
+                case EmployeeAccessRights.OrganisationChief:
                     {
                         this.ShowInformers = hasInformers;
                         this.ShowServices = true;
@@ -198,20 +190,20 @@ namespace SolnoLor.Common.Business.ViewModels
             {
                 this.ShowIndicator();
 
-                var rights = _commonObjectsService.Contains<AccessRights>() ? _commonObjectsService.GetObject<AccessRights>().Rights : EmployeeAccessRights.NoRights;
+                var rights = _commonObjectsService.Contains<AccessRights>() ? _commonObjectsService.GetObject<AccessRights>().Rights : EmployeeAccessRights.WithoutAccess;
                 string accessCode = null;
 
                 // User has no case of its own, so it gets the same code as NoRights and any
                 // unlisted value.
                 switch (rights)
                 {
-                    case EmployeeAccessRights.Chief:
+                    case EmployeeAccessRights.OrganisationChief:
                         accessCode = "main_mpbiz_chief";
                         break;
-                    case EmployeeAccessRights.Admin:
+                    case EmployeeAccessRights.ProfileAdmin:
                         accessCode = "main_mpbiz_admin";
                         break;
-                    case EmployeeAccessRights.Draftable:
+                    case EmployeeAccessRights.EmployeeWithDraftsAccess:
                         accessCode = "main_mpbiz_draftable";
                         break;
                     default:

@@ -1,18 +1,14 @@
 using System;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
-using SolnoLor.Catalogs.Enums;
 using SolnoLor.Common.Business.ViewModels.Tutorial.StartWork;
-using SolnoLor.Common.Cross.Helpers;
 using SolnoLor.Common.ViewModels.Informers;
-using SolnoLor.Common.Cross.ViewModels;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.Services;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.ContentProviders;
 using SolnoLor.Entities.Base;
-using SolnoLor.Entities.Exceptions;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Profile;
 using SolnoLor.Entities.Security;
@@ -28,7 +24,6 @@ using Newtonsoft.Json;
 using SolnoLor.Common.Business;
 using Settings = SolnoLor.Common.Helpers.Settings;
 using SolnoLor.Entities.Orgs;
-using SolnoLor.Entities.Security.Identity;
 
 namespace SolnoLor.Common.Business.ViewModels
 {
@@ -201,7 +196,7 @@ namespace SolnoLor.Common.Business.ViewModels
                 // показывались в залогиненном состоянии
                 Mvx.Resolve<InformersContainer>().ClearInformersState();
 
-                    if (_targetPlatform.IsIosPlatform() && InputState == InputStates.InputRepeatPin)
+                    if (_targetPlatform.IsIosPlatform() && InputState == InputStates.SecondInput)
                     {
                         // On iOS, after the repeated PIN is entered, a short delay comes before
                         // the profile check continues.
@@ -276,10 +271,10 @@ namespace SolnoLor.Common.Business.ViewModels
                 else
                 {
                     // В остальных случаях переходим в начало авторизации, т.е. обратиться за смс-кодом
-                    _authorizeCheckState = CheckState.Start;
+                    _authorizeCheckState = CheckState.Unknown;
                     // All PIN fields are reset so the user starts PIN entry again from the first
                     // step.
-                    State = InputStates.InputPin1;
+                    State = InputStates.InitialInput;
                     CanSkip = false;
                     Pin = string.Empty;
                     Pin1 = string.Empty;
@@ -383,7 +378,7 @@ namespace SolnoLor.Common.Business.ViewModels
                 }
                 else
                 {
-                    if (_targetPlatform.Platform != Platform.Android)
+                    if (_targetPlatform.Platform != Platform.Droid)
                     {
                         return StringResources.UserPincode_NoAvatarText;
                     }

@@ -1,11 +1,8 @@
 using MvvmCross.Platform;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.Services;
-using SolnoLor.Common.Services.SystemService;
-using SolnoLor.Common.Support;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Base;
-using SolnoLor.Common.ViewModels.Services.General;
 using SolnoLor.ContentProviders;
 using SolnoLor.ContentProviders.Face;
 using SolnoLor.Entities.Security;

@@ -5,20 +5,14 @@ using System.Windows.Input;
 using MvvmCross.Plugins.WebBrowser;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
-using SolnoLor.Common.Business.Components;
-using SolnoLor.Common.Business.ViewModels.Support;
 using SolnoLor.Common.Component;
-using SolnoLor.Common.Designer;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.Services;
 using SolnoLor.Common.TargetPlatform;
 using SolnoLor.Common.ViewModels.Support;
 using SolnoLor.ContentProviders;
-using SolnoLor.ContentProviders.Ams;
 using SolnoLor.ContentProviders.Orgs;
-using SolnoLor.ContentProviders.Sal;
 using SolnoLor.Entities.Orgs;
-using SolnoLor.Entities.Profile.Sal;
 using SolnoLor.Utilities;
 
 namespace SolnoLor.Common.Business.ViewModels
@@ -248,7 +242,7 @@ namespace SolnoLor.Common.Business.ViewModels
                         case EmployeeAccessRights.EDIT:
                             HintType = FormHintType.EditRights;
                             return false;
-                        case EmployeeAccessRights.NONE:
+                        case EmployeeAccessRights.WithoutAccess:
                             HintType = FormHintType.Undefined;
                             return false;
                     }
@@ -312,7 +306,7 @@ namespace SolnoLor.Common.Business.ViewModels
                             return true;
                         // show hint and return false;
 
-                        case EmployeeAccessRights.NONE:
+                        case EmployeeAccessRights.WithoutAccess:
                             HintType = FormHintType.Undefined;
                             return false;
                     }

@@ -31,7 +31,6 @@ using SolnoLor.ContentProviders.Utility;
 using SolnoLor.ContentProviders.Yandex;
 using SolnoLor.Data.Context;
 using SolnoLor.Data.Repository;
-using SolnoLor.Entities.Administration;
 using SolnoLor.Entities.Cache;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.OfflineServices;
@@ -44,6 +43,7 @@ using System.Linq;
 using Acr.UserDialogs;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
+using SolnoLor.Entities.Administration;
 
 namespace SolnoLor.Common
 {

@@ -1,7 +1,5 @@
 using SolnoLor.ContentProviders;
 using SolnoLor.Entities.Base;
-using SolnoLor.Entities.Catalogue;
-using SolnoLor.Utilities.Logger;
 using System;
 using SolnoLor.Common.Helpers;
 using System.Reflection;

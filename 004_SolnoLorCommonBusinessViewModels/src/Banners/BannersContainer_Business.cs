@@ -1,4 +1,3 @@
-using SolnoLor.Common.Business.ViewModels.Education;
 using SolnoLor.Common.ViewModels.Banners;
 using MvvmCross.Core.ViewModels;
 using SolnoLor.Common.ViewModels.Base;
@@ -12,19 +11,12 @@ using SolnoLor.Common.Messages;
 using SolnoLor.Entities.Catalog;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Utilities.Interfaces;
-using SolnoLor.Extensions;
 using SolnoLor.Utilities.TargetPlatform;
 using SolnoLor.Utilities;
 using System;
 using System.Linq;
 using SolnoLor.Common.Business.ViewModels.Kno;
-using SolnoLor.Common.ViewModels.Kno;
-using SolnoLor.Common.Entities;
-using SolnoLor.Common.Services.PersonalAgent;
-using SolnoLor.Utilities.Log;
-using SolnoLor.Common.Entities.Inspections;
 using SolnoLor.Entities.Profile;
-using SolnoLor.Common.Tasks;
 using SolnoLor.Entities.Orgs;
 
 namespace SolnoLor.Common.Business.ViewModels.Banners 
@@ -61,7 +53,7 @@ namespace SolnoLor.Common.Business.ViewModels.Banners
 		    {
 		        var userRights = s.GetObject<AccessRights>().Rights;
 		        // Only FullAccess, ChangeSettings or RegisterDocs rights show the email banners.
-		        return  userRights == EmployeeAccessRights.FullAccess 
+		        return  userRights == EmployeeAccessRights.FULL 
 		                || userRights == EmployeeAccessRights.ChangeSettings
 		                || userRights == EmployeeAccessRights.RegisterDocs;
 		    }

@@ -1,16 +1,12 @@
 using System;
 using SolnoLor.Common.ViewModels.Informers;
 using SolnoLor.Common.Business.ViewModels.Informers;
-using SolnoLor.Common.Business.ViewModels.Debt;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Entities.OnlineCatalog;
-using SolnoLor.Entities.Services.Param.Values;
 using SolnoLor.Common.ViewModels.Base;
-using SolnoLor.Common.Entities;
 using SolnoLor.Common.Helpers;
 using SolnoLor.ContentProviders.Face;
 using Newtonsoft.Json;
-using SolnoLor.Extensions;
 using SolnoLor.ContentProviders;
 using SolnoLor.Entities.Services;
 using SolnoLor.SAL;
@@ -18,8 +14,6 @@ using MvvmCross.Plugins.Messenger;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform.Platform;
 using SolnoLor.Common.Business.Messages;
-using SolnoLor.Common.Api;
-using SolnoLor.Entities.Mobile.Payment;
 using MvvmCross.Platform;
 
 namespace SolnoLor.Common.Business.ViewModels.Bill

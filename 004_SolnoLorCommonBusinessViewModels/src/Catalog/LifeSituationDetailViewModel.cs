@@ -16,7 +16,6 @@ using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Common.ViewModels.Orders;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Forms.WebForm;
-using SolnoLor.Entities.Migration;
 using SolnoLor.SAL.Security;
 using SolnoLor.Utilities;
 using SolnoLor.Utilities.TargetPlatform;
@@ -248,7 +247,7 @@ namespace SolnoLor.Common.Business.ViewModels.Catalog
 		private void ShowOrder(string orderId)
 		{
 			var platform = Mvx.Resolve<ITargetPlatform>().Platform;
-			if (platform == Utilities.TargetPlatform.Platform.Ios || platform == Utilities.TargetPlatform.Platform.Wp81)
+			if (platform == Utilities.TargetPlatform.Platform.iOS || platform == Utilities.TargetPlatform.Platform.WP)
 			{
 				// On iOS and WP the link would otherwise start loading again from the beginning
 				// when the user comes back to this screen.

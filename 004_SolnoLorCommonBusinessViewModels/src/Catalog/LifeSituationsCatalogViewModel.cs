@@ -169,18 +169,18 @@ namespace SolnoLor.Common.Business.ViewModels.Catalog
 
 	        // Tries to auto-define the region only when none is set and location is available;
 	        // otherwise the fallback region code below is used.
-	        if(!_mapComponent.IsRegionDefined && _mapComponent.CheckLocationAvailability(false))
-	            await _mapComponent.TryAutodefineRegionInSettings(!IsUnauthorized);
+	        if(!frv.IsRegionDefined && frv.CheckLocationAvailability(false))
+	            await frv.TryAutodefineRegionInSettings(!IsUnauthorized);
 
-	        IsRegionDefined = _mapComponent.IsRegionDefined;
+	        IsRegionDefined = frv.IsRegionDefined;
             _regionId = IsRegionDefined ? Settings.RegionEntry.Code : "00000000000";
 
 
-			Entities.Orgs.OrgDetails orgDetails; 
+			global::SolnoLor.Entities.Orgs.OrgDetails orgDetails; 
 			// Reuses cached organisation details when present and only falls back to a network
 			// request otherwise.
-			if (_commonObjectsService.Contains<Entities.Orgs.OrgDetails>())
-				orgDetails = _commonObjectsService.GetObject<Entities.Orgs.OrgDetails>();
+			if (_commonObjectsService.Contains<global::SolnoLor.Entities.Orgs.OrgDetails>())
+				orgDetails = _commonObjectsService.GetObject<global::SolnoLor.Entities.Orgs.OrgDetails>();
 			else
 			{
                 ShowIndicator(StringResources.Loading);
@@ -224,7 +224,7 @@ namespace SolnoLor.Common.Business.ViewModels.Catalog
 	    {
 	        // Location watching may be started by the region check in Activated, so it is stopped
 	        // when the screen leaves.
-	        _mapComponent.ShutDownLocationWatch();
+	        frv.ShutDownLocationWatch();
 	        base.Deactivated();
 	    }
 

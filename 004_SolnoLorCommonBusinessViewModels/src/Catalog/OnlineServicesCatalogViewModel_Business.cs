@@ -60,15 +60,15 @@ namespace SolnoLor.Common.Business.ViewModels.Catalog
 			                // Rights values not listed here lead to no navigation at all.
 			                switch (rights)
 			                {
-			                    case EmployeeAccessRights.OnlyDrafts:
+			                    case EmployeeAccessRights.EmployeeWithDraftsAccess:
 			                    case EmployeeAccessRights.Allow:
 			                    case EmployeeAccessRights.Limited:
 			                        GoToNotAvailable(passport, ServiceNotAvailableViewModel.Variant.SoleProprietorWithDraftsAccess);
 			                        break;
-			                    case EmployeeAccessRights.Admin:
+			                    case EmployeeAccessRights.ProfileAdmin:
 			                        GoToNotAvailable(passport, ServiceNotAvailableViewModel.Variant.SoleProprietorAdmin);
 			                        break;
-			                    case EmployeeAccessRights.Forbidden:
+			                    case EmployeeAccessRights.WithoutAccess:
 			                        GoToNotAvailable(passport, ServiceNotAvailableViewModel.Variant.SoleProprietorWithoutAccess);
 			                        break;
 			                }

@@ -90,7 +90,7 @@ namespace SolnoLor.Common.Business.ViewModels.Catalog
 		/// </summary>
 		protected override void DoGoBackCommand()
 		{
-			if (_targetPlatform.Platform == Platform.Phone || _targetPlatform.Platform == Platform.Windows)
+			if (_targetPlatform.Platform == Platform.Droid || _targetPlatform.Platform == Platform.DroidTab)
 			{
 				var parameters = new Dictionary<string, string> { { "Id", "1" }};
 				ShowViewModel<ServicesViewModel>(parameters);

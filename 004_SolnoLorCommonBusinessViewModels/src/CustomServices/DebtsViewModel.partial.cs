@@ -16,8 +16,6 @@ using SolnoLor.Common.Extensions;
 using SolnoLor.ContentProviders;
 using SolnoLor.ContentProviders.Face;
 using SolnoLor.Entities;
-using SolnoLor.Entities.Entities.Eais;
-using SolnoLor.Entities.Entities.Pays;
 using SolnoLor.Utilities.Helpers;
 using System.Windows.Input;
 using MvvmCross.Core.ViewModels;
@@ -58,8 +56,8 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
     {
       _informersContainer.InformerStatusChanged -= _informerStatusChangedHandler;
 #if !__iOS__ && !__ANDROID__
-      if (Mvx.Resolve<SolnoLor.Utilities.TargetPlatform.ITargetPlatform>().Platform != SolnoLor.Utilities.TargetPlatform.Platform.WindowsPhone8 &&
-          Mvx.Resolve<SolnoLor.Utilities.TargetPlatform.ITargetPlatform>().Platform != SolnoLor.Utilities.TargetPlatform.Platform.UWP)
+      if (Mvx.Resolve<SolnoLor.Utilities.TargetPlatform.ITargetPlatform>().Platform != SolnoLor.Utilities.TargetPlatform.Platform.WP &&
+          Mvx.Resolve<SolnoLor.Utilities.TargetPlatform.ITargetPlatform>().Platform != SolnoLor.Utilities.TargetPlatform.Platform.WinRT)
       {
         Close(this);
       }
@@ -93,15 +91,15 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
     {
       return new Dictionary<DebtType, ActionSheetOption>
       {
-        [DebtType.Гибдд] = new ActionSheetOption(StringResources.Gibdd_Autofines, () => { this.CurrentFilter = DebtType.Гибдд; }),
-        [DebtType.Судебные] = new ActionSheetOption(StringResources.DebtFsspFilter, () => { this.CurrentFilter = DebtType.Судебные; }),
-        [DebtType.Зарегистрированное] = new ActionSheetOption(StringResources.DebtsFilterAll, () => { this.CurrentFilter = DebtType.Зарегистрированное; ReportMetricaEvent(MetrikaEvents.ClearInformerFilter); })
+        [DebtType.Gibdd] = new ActionSheetOption(StringResources.Gibdd_Autofines, () => { this.CurrentFilter = DebtType.Gibdd; }),
+        [DebtType.Fssp] = new ActionSheetOption(StringResources.DebtFsspFilter, () => { this.CurrentFilter = DebtType.Fssp; }),
+        [DebtType.All] = new ActionSheetOption(StringResources.DebtsFilterAll, () => { this.CurrentFilter = DebtType.All; ReportMetricaEvent(MetrikaEvents.ClearInformerFilter); })
       };
     }
 
-    public override bool IsGroupingVisible => CurrentFilter == DebtType.Гибдд;
+    public override bool IsGroupingVisible => CurrentFilter == DebtType.Gibdd;
     
-    public override bool FilterDisabled => !_currentFilter.HasValue || _currentFilter == DebtType.Зарегистрированное;
+    public override bool FilterDisabled => !_currentFilter.HasValue || _currentFilter == DebtType.All;
 
     public override bool IsHintVisible => !Debts.Any();
 
@@ -112,7 +110,7 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
         double total = 0;
         if (InformersContainerBusiness.OrgOid == Settings.UserOrganization?.Oid)
         {
-          var tmpInformer = InformersContainerBusiness.GetInformerByType(_currentFilter ?? DebtType.Зарегистрированное);
+          var tmpInformer = InformersContainerBusiness.GetInformerByType(_currentFilter ?? DebtType.All);
           if (tmpInformer != null)
           {
             if (tmpInformer.Status == ServiceInformerStatus.ServiceError || tmpInformer.Status == ServiceInformerStatus.OuterError)
@@ -157,7 +155,7 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
         double total = 0;
         if (InformersContainerBusiness.OrgOid == Settings.UserOrganization?.Oid)
         {
-          var tmpInformer = InformersContainerBusiness.GetInformerByType(_currentFilter ?? DebtType.Зарегистрированное);
+          var tmpInformer = InformersContainerBusiness.GetInformerByType(_currentFilter ?? DebtType.All);
           if (tmpInformer != null)
           {
             if (tmpInformer.Status == ServiceInformerStatus.ServiceError || tmpInformer.Status == ServiceInformerStatus.OuterError)
@@ -225,13 +223,13 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
 
     public override DebtType? CurrentFilter
     {
-      get { return _currentFilter ?? (_currentFilter = DebtType.Зарегистрированное); }
+      get { return _currentFilter ?? (_currentFilter = DebtType.All); }
       set
       {
         if (value == _currentFilter) return;
 
         _currentFilter = value;
-        if (_informersContainer.IsDebtTypeLoading(_currentFilter ?? DebtType.Зарегистрированное))
+        if (_informersContainer.IsDebtTypeLoading(_currentFilter ?? DebtType.All))
         {
           ShowIndicator();
         }
@@ -243,10 +241,10 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
         {
           switch (_currentFilter)
           {
-            case DebtType.Гибдд:
+            case DebtType.Gibdd:
               ReportMetricaEvent(MetrikaEvents.InformerAuto, MetrikaEvents.Params.Filter, MetrikaEvents.Params.Navigated);
               break;
-            case DebtType.Судебные:
+            case DebtType.Fssp:
               ReportMetricaEvent(MetrikaEvents.InformerFssp, MetrikaEvents.Params.Filter, MetrikaEvents.Params.Navigated);
               break;
           }
@@ -264,11 +262,11 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
       get
       {
         this.GetUnpaidDeptsForTab(OpenTab ?? "debts");
-        var dInf = _informersContainer.GetInformerByType(_currentFilter ?? DebtType.Гибдд);
+        var dInf = _informersContainer.GetInformerByType(_currentFilter ?? DebtType.Gibdd);
 
         switch (CurrentFilter)
         {
-          case DebtType.Гибдд:
+          case DebtType.Gibdd:
 #pragma warning disable 1720
             if (HasRegionalDebts)
 #pragma warning restore 1720
@@ -311,10 +309,10 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
           return new ObservableCollection<IDebt>();
         }
 
-        var summaryInf = _informersContainer.GetInformerByType(_currentFilter ?? DebtType.Зарегистрированное);
+        var summaryInf = _informersContainer.GetInformerByType(_currentFilter ?? DebtType.All);
         if (summaryInf != null)
         {
-          if (_currentFilter == DebtType.Гибдд)
+          if (_currentFilter == DebtType.Gibdd)
           {
             if (OpenTab == "regional")
             {
@@ -381,7 +379,7 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
       {
         if (IsDataLoaded == true )
         {
-          if (CurrentFilter == DebtType.Гибдд)
+          if (CurrentFilter == DebtType.Gibdd)
           {
             if (!IsGrouped)
             {

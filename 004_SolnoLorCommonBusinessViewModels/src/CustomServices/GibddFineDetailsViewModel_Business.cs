@@ -202,10 +202,10 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
 			{
 				// On UWP and Android the existing debts screen is reused via back navigation with
 				// a preset filter; other platforms open a new one.
-				if (Mvx.Resolve<ITargetPlatform>().Platform == Utilities.TargetPlatform.Platform.Uwp ||
-					Mvx.Resolve<ITargetPlatform>().Platform == Utilities.TargetPlatform.Platform.Android)
+				if (Mvx.Resolve<ITargetPlatform>().Platform == Utilities.TargetPlatform.Platform.WinRT ||
+					Mvx.Resolve<ITargetPlatform>().Platform == Utilities.TargetPlatform.Platform.Droid)
 				{
-					Settings.ChangeDebtsFilter = DebtType.Parking;
+					Settings.ChangeDebtsFilter = DebtType.Gibdd;
 					ChangePresentation(new BackNavigationHint
 					{
 						ViewModelTypes = new List<Type> { typeof(DebtsViewModel) }

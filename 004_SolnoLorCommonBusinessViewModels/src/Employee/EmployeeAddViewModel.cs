@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using MvvmCross.Core.ViewModels;
-using SolnoLor.Common.Business.Helpers;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.Services;
 using SolnoLor.Common.ViewModels.Base;

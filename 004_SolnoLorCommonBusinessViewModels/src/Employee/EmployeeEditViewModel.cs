@@ -15,7 +15,6 @@ using SolnoLor.Common.Services;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Common.ViewModels.Validation;
 using SolnoLor.ContentProviders.Employee;
-using SolnoLor.Entities.Messaging;
 using SolnoLor.Entities.Orgs;
 
 namespace SolnoLor.Common.Business.ViewModels.Employee

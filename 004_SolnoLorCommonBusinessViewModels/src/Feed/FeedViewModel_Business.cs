@@ -15,14 +15,9 @@ using SolnoLor.Common.ViewModels.CustomServices;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
 using SolnoLor.Common.ViewModels.Feed;
 using SolnoLor.ContentProviders.Face;
-using SolnoLor.Entities.CustomService;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Feed;
-using SolnoLor.Entities.Geps.Dictionaries;
-using SolnoLor.Entities.Order_v3.Enums;
-using SolnoLor.SAL.Geps;
 using SolnoLor.Utilities;
-using SolnoLor.Utilities.Exceptions;
 using SolnoLor.Utilities.Interfaces;
 
 namespace SolnoLor.Common.Business.ViewModels.Feed
@@ -69,10 +64,10 @@ namespace SolnoLor.Common.Business.ViewModels.Feed
         {
             get
             {
-                return NotificationType == FeedNotificationType.RequiredConfirmationValnozoBanner ||
-                       NotificationType == FeedNotificationType.ConfirmUserValnozoInfo ||
-                       NotificationType == FeedNotificationType.PpnaBanner ||
-                        NotificationType ==  FeedNotificationType.NewDebtBanner;
+                return NotificationType == FeedNotificationType.BannerGepsUserLevel0 ||
+                       NotificationType == FeedNotificationType.BannerGepsUserLevel1 ||
+                       NotificationType == FeedNotificationType.BannerWriteToSupport ||
+                        NotificationType ==  FeedNotificationType.BannerHasUnpaidDebts;
             }
         }
 
@@ -86,34 +81,34 @@ namespace SolnoLor.Common.Business.ViewModels.Feed
 
                 switch (NotificationType)
                 {
-                    case FeedNotificationType.Feedback:
+                    case FeedNotificationType.FeedbackNoData:
                         return StringResources_Business.Feed_FeedbackNoData;
 
-                    case FeedNotificationType.Level0UserTag:
+                    case FeedNotificationType.GepsUserLevel0:
                         return StringResources_Business.Feed_GepsUserLevel0;
 
-                    case FeedNotificationType.Level1UserTag:
+                    case FeedNotificationType.GepsUserLevel1:
                         return StringResources_Business.Feed_GepsUserLevel1;
 
-                    case FeedNotificationType.GepsOnlineDeliveryBanner:
+                    case FeedNotificationType.GepsOnlineDelivery:
                         return StringResources_Business.Feed_GepsOnlineDelivery;
 
-                    case FeedNotificationType.GepsStateBanner:
+                    case FeedNotificationType.GepsNoData:
                         return StringResources_Business.Feed_GepsNoData;
 
-                    case FeedNotificationType.DebtBanner:
+                    case FeedNotificationType.PaymentNoData:
                         return StringResources_Business.Feed_PaymentNoData;
 
-                    case FeedNotificationType.DsDraftsBanner:
+                    case FeedNotificationType.DraftsNoData:
                         return StringResources_Business.Feed_DraftsNoData;
 
-                    case FeedNotificationType.DbAppointmentBanner:
+                    case FeedNotificationType.AppointmentNoData:
                         return StringResources_Business.Feed_AppointmentNoData;
 
-                    case FeedNotificationType.OrdersBanner:
+                    case FeedNotificationType.OrdersNoData:
                         return StringResources_Business.Feed_OrdersNoData;
 
-                    case FeedNotificationType.FeedNotifications:
+                    case FeedNotificationType.AllNoData:
                         return StringResources.Feed_YouHaveNoFeeds;
 
                     default:
@@ -234,14 +229,14 @@ namespace SolnoLor.Common.Business.ViewModels.Feed
 
             switch (NotificationType)
             {
-                case FeedNotificationType.DebtBanner:
+                case FeedNotificationType.PaymentNoData:
                     ShowViewModel<DebtsViewModel>();
                     break;
-                case FeedNotificationType.PpnaBanner:
-                case FeedNotificationType.Feedback:
+                case FeedNotificationType.BannerWriteToSupport:
+                case FeedNotificationType.FeedbackNoData:
                     DoWriteToSupportCommand(string.Empty);
                     break;
-                case FeedNotificationType.NewDebtBanner:
+                case FeedNotificationType.BannerHasUnpaidDebts:
                     Mvx.Resolve<IMetrica>().ReportEvent(MetrikaEvents.FeedDebtsBannerClick);
 
                     ShowViewModel<DebtsViewModel>();

@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using MvvmCross.Platform;
 
 using SolnoLor.Common.Business.ViewModels.Entities.Informers;
-using SolnoLor.Common.Business.ViewModels.StaffOrRepresentative;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.ViewModels.CustomServices;
 using SolnoLor.Common.ViewModels.Entities;
@@ -66,8 +65,8 @@ namespace SolnoLor.Common.Business.ViewModels.Informers
                     return _informers.FirstOrDefault(x => x.InformerType == DebtType.Gibdd);
                 case DebtType.Audit:
                     return _informers.FirstOrDefault(x => x.InformerType == DebtType.Audit);
-                case DebtType.Judicial:
-                    return _informers.FirstOrDefault(x => x.InformerType == DebtType.Judicial);
+                case DebtType.Fssp:
+                    return _informers.FirstOrDefault(x => x.InformerType == DebtType.Fssp);
                     case DebtType.KnoRisk:
                     return _informers.FirstOrDefault(x => x.InformerType == DebtType.KnoRisk);
             }
@@ -111,7 +110,7 @@ namespace SolnoLor.Common.Business.ViewModels.Informers
                 }
 
                 //Показать ФССП
-                if (_informers.All(x => x.InformerType != DebtType.Judicial))
+                if (_informers.All(x => x.InformerType != DebtType.Fssp))
                 {
                     _informers.Add(new JudicialInformerViewModel_Business
                     {
@@ -205,9 +204,9 @@ namespace SolnoLor.Common.Business.ViewModels.Informers
 
                 if (Judicial != null)
                 {
-                    _tasks[DebtType.Judicial] = LoadInformer(Judicial, withMetricaLog).ContinueWith(d =>
+                    _tasks[DebtType.Fssp] = LoadInformer(Judicial, withMetricaLog).ContinueWith(d =>
                     {
-                        _tasks.Remove(DebtType.Judicial);
+                        _tasks.Remove(DebtType.Fssp);
                     });
                 }
 
@@ -219,9 +218,9 @@ namespace SolnoLor.Common.Business.ViewModels.Informers
                 });
 
                 //Отдельно от остальных. Определим, пригласили ли нас в какую-нибудь организацию.
-                var employeeRights = _commonObjectsService.Contains<AccessRights>() ? _commonObjectsService.GetObject<AccessRights>().Rights : EmployeeAccessRights.None;
+                var employeeRights = _commonObjectsService.Contains<AccessRights>() ? _commonObjectsService.GetObject<AccessRights>().Rights : EmployeeAccessRights.WithoutAccess;
                 if (employeeRights == EmployeeAccessRights.Declarations ||
-                    employeeRights == EmployeeAccessRights.FullAccess ||
+                    employeeRights == EmployeeAccessRights.FULL ||
                     employeeRights == EmployeeAccessRights.Payments)
                 {
                     _tasks[DebtType.KnoRisk] = CheckKno().ContinueWith(d =>

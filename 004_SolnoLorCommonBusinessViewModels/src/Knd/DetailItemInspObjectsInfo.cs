@@ -110,7 +110,7 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
                 {
                     Type = DetailSection.ViewType.TitleValueSwapStyles,
                     Title = $"{numerate}{item.ObjectType}",
-                    Subtitle = TextHelper.GetStringForPair(item.ObjAddrType, item.ObjAddr),
+                    Subtitle = TextHelper.GetStringForPair(item.ObjAddrType, item.ObjAddr, ", "),
                     ColorStyle = DetailSection.ViewStyle.Light,
                 });
 

@@ -37,7 +37,11 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
         public enum DisclosureImageType
         {
             GreenClock,
-            RedClock
+            RedClock,
+            CancelSmall,
+            Right,
+            Error,
+            Arrow
         }
     }
 }

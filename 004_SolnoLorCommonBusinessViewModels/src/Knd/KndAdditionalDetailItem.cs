@@ -627,7 +627,7 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
                         "situationTitle", StringResources_Business.LifeSituationDetailTitle
                     }
                 };
-                ShowViewModel<Common.Business.ViewModels.Catalog.LifeSituationDetailViewModel>(pageParams);
+                ShowViewModel<global::SolnoLor.Common.Business.ViewModels.Catalog.LifeSituationDetailViewModel>(pageParams);
             }
         }
 

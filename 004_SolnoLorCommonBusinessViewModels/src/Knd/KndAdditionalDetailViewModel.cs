@@ -2,7 +2,6 @@ using System;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
 using MvvmCross.Platform.Platform;
-using SolnoLor.Common.Metrica;
 using SolnoLor.Entities.KND;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Utilities.Helpers;

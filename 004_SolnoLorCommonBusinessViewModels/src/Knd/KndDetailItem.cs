@@ -162,7 +162,7 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
             // the "дата" prefix only when a date exists.
             if ((_originalItem.Classification?.NoticeWay != null) || (_originalItem.Classification?.NoticeDate != null))
             {
-                var subtitle = TextHelper.GetStringForPair(_originalItem.Classification?.NoticeWay, _originalItem.Classification?.NoticeDate != null ? $"дата {(_originalItem.Classification?.NoticeDate)?.ToLocalString()}" : null);
+                var subtitle = TextHelper.GetStringForPair(_originalItem.Classification?.NoticeWay, _originalItem.Classification?.NoticeDate != null ? $"дата {(_originalItem.Classification?.NoticeDate)?.ToLocalString()}" : null, ", ");
                 rows.Add(new DetailRow
                 {
                     Title = StringResources_Business.KndDetail_NoticeType,
@@ -174,7 +174,7 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
             // joins whatever is present.
             if ((_originalItem.Classification?.SpendingType != null) || (_originalItem.Classification?.SpendingDescription != null))
             {
-                var subtitle = TextHelper.GetStringForPair(_originalItem.Classification?.SpendingType, _originalItem.Classification?.SpendingDescription);
+                var subtitle = TextHelper.GetStringForPair(_originalItem.Classification?.SpendingType, _originalItem.Classification?.SpendingDescription, ", ");
                 rows.Add(new DetailRow
                 {
                     Title = StringResources_Business.KndDetail_SpendingType,

@@ -330,7 +330,7 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
 
         private bool skipStatus;
 
-        private void ParseStatuses(Entities.Base.BaseServiceResponse<List<KNDStatusItemResponse>> statusData)
+        private void ParseStatuses(global::SolnoLor.Entities.Base.BaseServiceResponse<List<KNDStatusItemResponse>> statusData)
         {
             FilterStatuses.Clear();
             if (CheckServiceResponse(statusData)
@@ -367,7 +367,7 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
             }
         }
 
-        private void ParseSections(Entities.Base.BaseServiceResponse<List<KndDateItemResponse>> responseData)
+        private void ParseSections(global::SolnoLor.Entities.Base.BaseServiceResponse<List<KndDateItemResponse>> responseData)
         {
             // On a failed or empty response the previous sections are kept instead of being
             // cleared.

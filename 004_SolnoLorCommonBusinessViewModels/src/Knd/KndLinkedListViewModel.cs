@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using MvvmCross.Platform;
 using MvvmCross.Platform.Platform;
 using MvvmCross.Core.ViewModels;
-using SolnoLor.Common.Metrica;
 using System.Windows.Input;
 using SolnoLor.Entities.KND;
 using SolnoLor.Common.ViewModels.Base;

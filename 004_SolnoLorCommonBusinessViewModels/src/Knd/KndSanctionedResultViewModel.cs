@@ -86,7 +86,7 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
         {
             // Android and WP use the base activation; other platforms run the inlined push and
             // deeplink handling below.
-            if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.Android
+            if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.Droid
                 || Mvx.Resolve<ITargetPlatform>().Platform == Platform.WP)
             {
                 base.Activated();

@@ -13,7 +13,6 @@ using SolnoLor.Common.Helpers;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Common.ViewModels.Support;
 using SolnoLor.ContentProviders.Face;
-using SolnoLor.Entities.Attributes;
 using SolnoLor.Entities.KND;
 using SolnoLor.Entities.Validation;
 
@@ -78,8 +77,8 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
         /// The same message is used on every rule, because the format check gives the user only one
         /// hint.
         /// </summary>
-        [Entities.Validation.IsRequired("", "Номер проверки может состоять из 12 или 14 цифр. У 12-значных номеров третий или четвертый символ может быть \"Y\"", 0)]
-        [Entities.Validation.Length(14, 12, "", "Номер проверки может состоять из 12 или 14 цифр. У 12-значных номеров третий или четвертый символ может быть \"Y\"")]
+        [global::SolnoLor.Entities.Validation.IsRequired("", "Номер проверки может состоять из 12 или 14 цифр. У 12-значных номеров третий или четвертый символ может быть \"Y\"", 0)]
+        [global::SolnoLor.Entities.Validation.Length(14, 12, "", "Номер проверки может состоять из 12 или 14 цифр. У 12-значных номеров третий или четвертый символ может быть \"Y\"")]
         [Regex(ErpIdFormat, "Номер проверки может состоять из 12 или 14 цифр. У 12-значных номеров третий или четвертый символ может быть \"Y\"")]
         public string Erpid
         {
@@ -234,7 +233,7 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
             IsShowScanPageButtonEnabled = true;
         }
         
-        private void ParseResponse(Entities.Base.BaseServiceResponse<System.Collections.Generic.List<KndItemNew>> response)
+        private void ParseResponse(global::SolnoLor.Entities.Base.BaseServiceResponse<System.Collections.Generic.List<KndItemNew>> response)
         {
             IsErrorVisible = false;
             var item = response.Data?.FirstOrDefault();

@@ -466,7 +466,7 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
 			if (!_onFilterScreen && _commonObjectsService.Contains<KndFilterItem>())
 				_commonObjectsService.Remove<KndFilterItem>();
 
-			if (_targetPlatform.Platform == SolnoLor.Utilities.TargetPlatform.Platform.Android || _targetPlatform.Platform == SolnoLor.Utilities.TargetPlatform.Platform.Android_Debug)
+			if (_targetPlatform.Platform == SolnoLor.Utilities.TargetPlatform.Platform.Droid || _targetPlatform.Platform == SolnoLor.Utilities.TargetPlatform.Platform.DroidTab)
 			{
 				var parameters = new Dictionary<string, string>
 				{

@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using SolnoLor.Common.Hints;
 using SolnoLor.Common.Services;
-using SolnoLor.Common.ViewModels.Compatibility;
 using SolnoLor.Common.ViewModels.Orders;
 using SolnoLor.ContentProviders;
 using SolnoLor.ContentProviders.Face;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Catalog;
-using SolnoLor.Common.ViewModels.Feed.Cards;
 using SolnoLor.Common.Business.ViewModels.Catalog;
 using SolnoLor.Common.Business.ViewModels.Kno.Agency;
 using MvvmCross.Core.ViewModels;
@@ -54,7 +52,7 @@ namespace SolnoLor.Common.Business.ViewModels.Orders
             {
                 typeof(ServicesViewModel),
                 typeof(OnlineServicesCatalogViewModel),
-                typeof(Common.ViewModels.Feed.FeedViewModel)
+                typeof(global::SolnoLor.Common.ViewModels.Feed.FeedViewModel)
             };
 
             viewModelTypes.Add(typeof(OnlineServicesCatalogViewModel_Business));

@@ -60,13 +60,13 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
         /// Collapses server state into one display state: a confirmed or unconfirmed email with a
         /// verification under way shows as Verifying; no contact or any other state gives Unknown.
         /// </summary>
-        public ContactState OrganizationEmailState => _orgEmail?.State == ContactState.Confirmed ? (_orgEmail.VerifyingInProcess == false ? ContactState.Confirmed : ContactState.Verifying) : 
-                                                          _orgEmail?.State == ContactState.NeedConfirmation ? (_orgEmail.VerifyingInProcess == false ? ContactState.NeedConfirmation : ContactState.Verifying) : 
-                                                          _orgEmail?.State == ContactState.Verifying ? ContactState.Verifying : ContactState.Unknown;
+        public ContactState OrganizationEmailState => _orgEmail?.State == ContactState.Verified ? (_orgEmail.VerifyingInProcess == false ? ContactState.Verified : ContactState.Verifying) : 
+                                                          _orgEmail?.State == ContactState.NotVerified ? (_orgEmail.VerifyingInProcess == false ? ContactState.NotVerified : ContactState.Verifying) : 
+                                                          _orgEmail?.State == ContactState.Verifying ? ContactState.Verifying : ContactState.Undefined;
         /// <summary>
         /// HasEmail is checked first so _orgEmail is known to be non-null before State is read.
         /// </summary>
-        public bool IsEmailConfirmed => HasEmail && _orgEmail.State == ContactState.Confirmed;
+        public bool IsEmailConfirmed => HasEmail && _orgEmail.State == ContactState.Verified;
         public bool HasEmail => !string.IsNullOrEmpty(_orgEmail?.Value);
 
         public string OrganizationEmail
@@ -96,7 +96,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
             {
                 switch (OrganizationEmailState)
                 {
-                    case ContactState.NeedConfirmation:
+                    case ContactState.NotVerified:
                         // Value.HasValue() is read after the state switch, so _orgEmail is
                         // non-null here.
                         if (_orgEmail.Value.HasValue() &&
@@ -128,7 +128,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
                 }
                 switch (OrganizationEmailState)
                 {
-                    case ContactState.NeedConfirmation:
+                    case ContactState.NotVerified:
                         return StringResources_Business.Email_Hint_Unconfirmed;
                     case ContactState.Verifying:
                         return StringResources_Business.Email_Hint_Verifying;
@@ -241,7 +241,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
 
                 switch (_orgEmail?.State)
                 {
-                    case ContactState.NeedConfirmation:
+                    case ContactState.NotVerified:
                     {
                         // An unconfirmed email with a finished verification is left out of the
                         // field when a verification state is recorded, keeping the previous text.
@@ -251,7 +251,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
                         }
                         break;
                     }
-                    case ContactState.Confirmed:
+                    case ContactState.Verified:
                         OrganizationEmail = _orgEmail?.Value;
                         break;
                     default:

@@ -83,11 +83,11 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
             {
                 foreach (var address in details.Addresses.Elements)
                 {
-                    if (address.Type == OrgAddressType.Legal)
+                    if (address.Type == OrgAddressType.LegalAddress)
                     {
                         legalAddress = address;
                     } 
-                    if (address.Type == OrgAddressType.Actual)
+                    if (address.Type == OrgAddressType.ActualAddress)
                     {
                         actualAddress = address;
                     }

@@ -1,6 +1,5 @@
 using SolnoLor.ContentProviders.Orgs;
 using SolnoLor.Common.Helpers;
-using SolnoLor.Common.Interfaces.ViewModels.Profile;
 using SolnoLor.Common.Services;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Orgs;

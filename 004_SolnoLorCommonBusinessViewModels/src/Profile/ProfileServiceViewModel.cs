@@ -12,7 +12,6 @@ using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Orgs;
 using SolnoLor.Entities.Profile;
 using SolnoLor.Utilities;
-using Splat;
 
 namespace SolnoLor.Common.Business.ViewModels.Profile
 {
@@ -96,12 +95,12 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
             {
                 switch (_accessRights)
                 {
-                    case EmployeeAccessRights.OrgAdmin:
-                    case EmployeeAccessRights.EmployeeAdmin:
+                    case EmployeeAccessRights.ProfileAdmin:
+                    case EmployeeAccessRights.ProfileAdminWithDraftsAccess:
                         return StringResources_Business.Profile_Admin;
-                    case EmployeeAccessRights.OrgChief:
+                    case EmployeeAccessRights.OrganisationChief:
                         return StringResources_Business.Profile_Chief;
-                    case EmployeeAccessRights.DraftEmployee:
+                    case EmployeeAccessRights.EmployeeWithDraftsAccess:
                         return StringResources_Business.Profile_Draft_Employee;
                     default:
                         return StringResources_Business.Profile_Employee_Full;
@@ -118,7 +117,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
         {
             // IsAdminGroup is always false, so this depends only on _accessRights. A chief counts
             // as admin here even though the role text shows chief.
-            get { return _accessRights == EmployeeAccessRights.OrgChief || _accessRights == EmployeeAccessRights.OrgAdmin || _accessRights == EmployeeAccessRights.EmployeeAdmin || IsAdminGroup; }
+            get { return _accessRights == EmployeeAccessRights.OrganisationChief || _accessRights == EmployeeAccessRights.ProfileAdmin || _accessRights == EmployeeAccessRights.ProfileAdminWithDraftsAccess || IsAdminGroup; }
         }
 
         public bool IsAdminGroup
@@ -176,7 +175,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
             // Chief status is set before groups are processed because UpdateAccessGroups leaves
             // OrgChief untouched and recomputes rights only otherwise.
             if (empl.Chief)
-                _accessRights = EmployeeAccessRights.OrgChief;
+                _accessRights = EmployeeAccessRights.OrganisationChief;
 
             EmployeeGroups employeeGroups;
 
@@ -233,23 +232,23 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
 
         private void UpdateAccessGroups(IEnumerable<string> groups)
         {
-            if (_accessRights != EmployeeAccessRights.OrgChief)
+            if (_accessRights != EmployeeAccessRights.OrganisationChief)
             {
                 // Rights are rebuilt from Undefined so a repeated load keeps no flags from the
                 // previous run. Flags combine with OR, so membership in both groups yields
                 // OrgAdmin | DraftEmployee.
-                _accessRights = EmployeeAccessRights.Undefined;
+                _accessRights = EmployeeAccessRights.WithoutAccess;
 
                 foreach (var group in groups)
                 {
                     // This is a substring match, so any group name containing this text counts.
                     if (group.Contains("ORG_ADMIN"))
                     {
-                        _accessRights |= EmployeeAccessRights.OrgAdmin;
+                        _accessRights |= EmployeeAccessRights.ProfileAdmin;
                     }
                     if (group.Contains("PGU.ORG_CAB.ACCESS"))
                     {
-                        _accessRights |= EmployeeAccessRights.DraftEmployee;
+                        _accessRights |= EmployeeAccessRights.EmployeeWithDraftsAccess;
                     }
                 }
             }

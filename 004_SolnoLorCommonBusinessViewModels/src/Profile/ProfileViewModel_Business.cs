@@ -23,9 +23,7 @@ using SolnoLor.Entities.Profile;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Common.Business.Extensions;
 using SolnoLor.Utilities.TargetPlatform;
-using SolnoLor.Common.Helpers.UIP;
 using MvvmCross.Plugins.Messenger;
-using SolnoLor.Common.Business.Helpers;
 
 namespace SolnoLor.Common.Business.ViewModels.Profile
 {
@@ -105,20 +103,20 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
         public string UserRoleString =>
             !IsDataLoaded ? "" : _accessRights switch
             {
-                EmployeeAccessRights.DraftRight => StringResources_Business.Profile_Draft_Employee.ToUpper(),
-                EmployeeAccessRights.AdminRight or
+                EmployeeAccessRights.EmployeeWithDraftsAccess => StringResources_Business.Profile_Draft_Employee.ToUpper(),
+                EmployeeAccessRights.ProfileAdmin or
                 EmployeeAccessRights.ChiefRight => StringResources_Business.Profile_Admin.ToUpper(),
-                EmployeeAccessRights.ChiefFlag => StringResources_Business.Profile_Chief.ToUpper(),
+                EmployeeAccessRights.OrganisationChief => StringResources_Business.Profile_Chief.ToUpper(),
                 _ => StringResources_Business.Profile_Employee.ToUpper(),
             };
 
         public string UserRoleActionString =>
             !IsDataLoaded ? "" : _accessRights switch
             {
-                EmployeeAccessRights.DraftRight => StringResources_Business.Profile_Draft_Employee_Actions,
-                EmployeeAccessRights.AdminRight or
+                EmployeeAccessRights.EmployeeWithDraftsAccess => StringResources_Business.Profile_Draft_Employee_Actions,
+                EmployeeAccessRights.ProfileAdmin or
                 EmployeeAccessRights.ChiefRight => StringResources_Business.Profile_Admin_Actions,
-                EmployeeAccessRights.ChiefFlag => StringResources_Business.Profile_Chief_Actions,
+                EmployeeAccessRights.OrganisationChief => StringResources_Business.Profile_Chief_Actions,
                 _ => StringResources_Business.Profile_Employee_Actions,
             };
 
@@ -137,7 +135,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
         /// VerifyingInProcess, unlike OrganisationEmailState.
         /// </summary>
         public string OrganisationEmailTitle =>
-            _orgEmail != null && !string.IsNullOrEmpty(_orgEmail.Value) && _orgEmail.State == ContactState.Unverified
+            _orgEmail != null && !string.IsNullOrEmpty(_orgEmail.Value) && _orgEmail.State == ContactState.NotVerified
                 ? StringResources_Business.Email_Unconfirmed_Title
                 : StringResources_Business.Email_Confirmed_Title;
 
@@ -165,7 +163,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
                                     }
                                     break;
                                 }
-                            case ContactState.Unverified:
+                            case ContactState.NotVerified:
                                 {
                                     if (_orgEmail.VerifyingInProcess || _orgEmail.VerifyingState == null)
                                     {
@@ -209,10 +207,10 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
                             {
                                 return ContactState.Verifying;
                             }
-                        case ContactState.Unverified:
+                        case ContactState.NotVerified:
                             if (!_orgEmail.VerifyingInProcess)
                             {
-                                return ContactState.Unverified;
+                                return ContactState.NotVerified;
                             }
                             else
                             {
@@ -222,7 +220,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
                             return ContactState.Verifying;
                     }
                 }
-                return ContactState.Empty;
+                return ContactState.Undefined;
             }
         }
 
@@ -237,7 +235,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
             {
                 if (!HasEmail)
                     return StringResources_Business.Email_Not_Help;
-                if (_orgEmail?.VerifyingState == null && HasEmail && OrganisationEmailState == ContactState.Unverified)
+                if (_orgEmail?.VerifyingState == null && HasEmail && OrganisationEmailState == ContactState.NotVerified)
                     return StringResources_Business.Email_Unconfirmed_Help;
 
                 return string.Empty;
@@ -254,8 +252,8 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
         /// Also an exact-value match. AdminRight combined with DraftRight does not show the admin
         /// items.
         /// </summary>
-        public bool IsAdminItemsVisible => _accessRights is EmployeeAccessRights.ChiefFlag or
-                                                      EmployeeAccessRights.AdminRight or
+        public bool IsAdminItemsVisible => _accessRights is EmployeeAccessRights.OrganisationChief or
+                                                      EmployeeAccessRights.ProfileAdmin or
                                                       EmployeeAccessRights.ChiefRight;
 
         public string OrganizationOgrn
@@ -506,7 +504,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
             _isChief = employeeAttributes.Chief;
             if (_isChief)
             {
-                _accessRights = EmployeeAccessRights.ChiefFlag;
+                _accessRights = EmployeeAccessRights.OrganisationChief;
                 RaisePropertyChanged(() => IsAdminItemsVisible);
             }
 
@@ -532,26 +530,26 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
         /// </summary>
         private void UpdateAccessGroups(IEnumerable<string> groups)
         {
-            if (_accessRights == EmployeeAccessRights.ChiefFlag)
+            if (_accessRights == EmployeeAccessRights.OrganisationChief)
             {
                 return;
             }
 
-            _accessRights = EmployeeAccessRights.None;
+            _accessRights = EmployeeAccessRights.WithoutAccess;
             foreach (var group in groups)
             {
                 if (group.Contains("ORG_ADMIN"))
                 {
-                    _accessRights |= EmployeeAccessRights.AdminRight;
+                    _accessRights |= EmployeeAccessRights.ProfileAdmin;
                 }
 
                 // DraftRight is added only while the accumulated rights are not exactly
                 // AdminRight. So a group list of admin then access gives AdminRight alone, while
                 // access then admin gives both flags together. The switch expressions map that
                 // combination to their default branch.
-                if (_accessRights != EmployeeAccessRights.AdminRight && group.Contains("PGU.ORG_CAB.ACCESS"))
+                if (_accessRights != EmployeeAccessRights.ProfileAdmin && group.Contains("PGU.ORG_CAB.ACCESS"))
                 {
-                    _accessRights |= EmployeeAccessRights.DraftRight;
+                    _accessRights |= EmployeeAccessRights.EmployeeWithDraftsAccess;
                 }
             }
 
@@ -588,12 +586,12 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
             foreach (var addr in orgDetails.Addresses.Elements)
             {
                 // legal address
-                if (IsBranch && addr.Type == OrgAddressType.Legal)
+                if (IsBranch && addr.Type == OrgAddressType.LegalAddress)
                 {
                     address = addr;
                 }
 
-                if (addr.Type == OrgAddressType.Post)
+                if (addr.Type == OrgAddressType.PostAddress)
                 {
                     address = addr;
                 }
@@ -749,10 +747,10 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
         {
             var id = _accessRights switch
             {
-                EmployeeAccessRights.DraftRight => HardFaqLinks.PravaSotrudnikov,
-                EmployeeAccessRights.AdminRight or
+                EmployeeAccessRights.EmployeeWithDraftsAccess => HardFaqLinks.PravaSotrudnikov,
+                EmployeeAccessRights.ProfileAdmin or
                 EmployeeAccessRights.ChiefRight => HardFaqLinks.PravaAdmin,
-                EmployeeAccessRights.ChiefFlag => HardFaqLinks.PravaChief,
+                EmployeeAccessRights.OrganisationChief => HardFaqLinks.PravaChief,
                 _ => HardFaqLinks.PravaSotrudnikov,
             };
 
@@ -795,7 +793,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
             ShowViewModel<PushOptionsViewModel>(new
             {
                 IsChief = IsAdminItemsVisible,
-                IsEmployee = _accessRights != EmployeeAccessRights.None
+                IsEmployee = _accessRights != EmployeeAccessRights.WithoutAccess
             });
         }
     }

@@ -6,16 +6,13 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using MvvmCross.Core.ViewModels;
 using SolnoLor.Common.Business.ViewModels.Entities.NotificationSettings;
-using SolnoLor.Common.Ext;
 using SolnoLor.Common.Helpers;
-using SolnoLor.Common.Strings;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Support;
 using SolnoLor.ContentProviders.Face;
 using SolnoLor.ContentProviders.Orgs;
 using SolnoLor.Entities.Base;
 using SolnoLor.Entities.Extensions;
-using SolnoLor.Entities.Offices;
 using SolnoLor.Entities.Orgs;
 using SolnoLor.Entities.Pushes;
 using SolnoLor.Utilities;
@@ -57,14 +54,14 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
                 // process; a missing contact or any other state gives NoData.
                 switch (_orgEmail?.State)
                 {
-                    case ContactState.Confirmed:
-                        return _orgEmail.VerifyingInProcess ? ContactState.InProcess : ContactState.Confirmed;
-                    case ContactState.Unconfirmed:
-                        return _orgEmail.VerifyingInProcess ? ContactState.InProcess : ContactState.Unconfirmed;
-                    case ContactState.InProcess:
-                        return ContactState.InProcess;
+                    case ContactState.Verified:
+                        return _orgEmail.VerifyingInProcess ? ContactState.Verifying : ContactState.Verified;
+                    case ContactState.NotVerified:
+                        return _orgEmail.VerifyingInProcess ? ContactState.Verifying : ContactState.NotVerified;
+                    case ContactState.Verifying:
+                        return ContactState.Verifying;
                 }
-                return ContactState.NoData;
+                return ContactState.Undefined;
             }
         }
 
@@ -85,7 +82,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
                 // falls back to the confirmed title.
                 if (_orgEmail != null && _orgEmail.Value.HasValue())
                 {
-                    if (_orgEmail.State == ContactState.Unconfirmed)
+                    if (_orgEmail.State == ContactState.NotVerified)
                     {
                         return StringResources_Business.Email_Unconfirmed_Title;
                     }
@@ -101,7 +98,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
                 {
                     // While an unconfirmed address is being verified, or has no verifying state,
                     // the verifying process state is shown when the value itself is null.
-                    if (_orgEmail.State == ContactState.Unconfirmed &&
+                    if (_orgEmail.State == ContactState.NotVerified &&
                         (_orgEmail.VerifyingInProcess || _orgEmail.VerifyingState == null))
                     {
                         return _orgEmail.Value ?? _orgEmail.VerifyingProcessState;
@@ -110,7 +107,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
                 return _orgEmail?.Value ?? StringResources_Business.Org_Email_Empty;
             }
         }
-        public bool IsEmailConfirmed => HasEmail && _orgEmail?.State == ContactState.Confirmed;
+        public bool IsEmailConfirmed => HasEmail && _orgEmail?.State == ContactState.Verified;
         public bool HasEmail => !String.IsNullOrEmpty(_orgEmail?.Value);
         public string WhileNotConfirmedHint => HasEmail
             ? StringResources_Business.Push_Option_While_Not_Confirmed_Email
@@ -128,7 +125,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
                 // derived state is plainly Unconfirmed, not InProcess.
                 if (_orgEmail?.VerifyingState == null 
                     && HasEmail 
-                    && OrganisationEmailState == ContactState.Unconfirmed)
+                    && OrganisationEmailState == ContactState.NotVerified)
                 {
                     return StringResources_Business.Email_Unconfirmed_Help;
                 }

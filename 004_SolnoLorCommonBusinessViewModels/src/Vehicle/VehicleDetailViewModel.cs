@@ -8,7 +8,6 @@ using SolnoLor.Entities.Orgs;
 using SolnoLor.Entities.Profile;
 using SolnoLor.Common.Helpers;
 using MvvmCross.Platform.Platform;
-using SolnoLor.Common.Business.Helpers;
 using SolnoLor.Common.ViewModels.Validation;
 using MvvmCross.Plugins.Messenger;
 
@@ -17,8 +16,8 @@ namespace SolnoLor.Common.Business.ViewModels.Vehicle
     public class VehicleDetailViewModel : BusyCapableViewModel
     {
         private readonly IProfileContentProvider _profileContentProvider;
-        private Entities.Profile.Vehicle _item;
-        private Entities.Profile.Vehicle _originalEditableItem;
+        private global::SolnoLor.Entities.Profile.Vehicle _item;
+        private global::SolnoLor.Entities.Profile.Vehicle _originalEditableItem;
         private VehicleFormViewModel _itemDecor;
         private bool _isEditMode;
         private string _nameError;
@@ -225,14 +224,14 @@ namespace SolnoLor.Common.Business.ViewModels.Vehicle
                 // The item is deserialized twice so that edits made through the form change only
                 // _item, while _originalEditableItem keeps the values HasChanges and
                 // ClearAllFields compare against and restore.
-                _item = Mvx.Resolve<IMvxJsonConverter>().DeserializeObject<Entities.Profile.Vehicle>(param?.serializedItem);
-                _originalEditableItem = Mvx.Resolve<IMvxJsonConverter>().DeserializeObject<Entities.Profile.Vehicle>(param?.serializedItem);
+                _item = Mvx.Resolve<IMvxJsonConverter>().DeserializeObject<global::SolnoLor.Entities.Profile.Vehicle>(param?.serializedItem);
+                _originalEditableItem = Mvx.Resolve<IMvxJsonConverter>().DeserializeObject<global::SolnoLor.Entities.Profile.Vehicle>(param?.serializedItem);
             }
             else
             {
                 // A new vehicle starts with an empty certificate object, so the form can read and
                 // write the certificate through it from the start.
-                _item = new Entities.Profile.Vehicle { RegCertificate = new RegCertificate() };
+                _item = new global::SolnoLor.Entities.Profile.Vehicle { RegCertificate = new RegCertificate() };
                 _originalEditableItem = null;
             }
 
@@ -369,7 +368,7 @@ namespace SolnoLor.Common.Business.ViewModels.Vehicle
             });
         }
 
-        private async void DeleteVehicle(Entities.Profile.Vehicle vehicle)
+        private async void DeleteVehicle(global::SolnoLor.Entities.Profile.Vehicle vehicle)
         {
             ShowIndicator();
             var response = await _profileContentProvider.DeleteOrgVehicle(vehicle, Settings.UserOrganization.Oid);

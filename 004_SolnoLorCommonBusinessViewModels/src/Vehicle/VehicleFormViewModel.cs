@@ -5,14 +5,14 @@ using SolnoLor.Entities.Validation;
 
 namespace SolnoLor.Common.Business.ViewModels.Vehicle
 {
-    class VehicleFormViewModel : BaseDecoratedEntity<Gosuslugi.Entities.Profile.Vehicle>
+    class VehicleFormViewModel : BaseDecoratedEntity<global::SolnoLor.Entities.Profile.Vehicle>
     {
         public VehicleFormViewModel()
         {
             InitialValues = string.Empty;
         }
 
-        public VehicleFormViewModel(Gosuslugi.Entities.Profile.Vehicle serverEntity) : base(serverEntity)
+        public VehicleFormViewModel(global::SolnoLor.Entities.Profile.Vehicle serverEntity) : base(serverEntity)
         {
             // Takes the server values as the baseline for ValuesModified; the empty constructor
             // starts from an empty baseline instead.
@@ -21,7 +21,7 @@ namespace SolnoLor.Common.Business.ViewModels.Vehicle
 
         string InitialValues { get; set; }
 
-        public long Id
+        public int Id
         {
             get { return Entity.Id; }
             set { Entity.Id = value; }
@@ -110,7 +110,7 @@ namespace SolnoLor.Common.Business.ViewModels.Vehicle
         /// Joins the displayed fields with no separator so one string can be compared for changes;
         /// a null RegCertificate adds nothing.
         /// </summary>
-        string ConcatDisplayedData(Gosuslugi.Entities.Profile.Vehicle serverEntity)
+        string ConcatDisplayedData(global::SolnoLor.Entities.Profile.Vehicle serverEntity)
         {
             return serverEntity.Name + serverEntity.NumberPlate + (serverEntity.RegCertificate != null ? serverEntity.RegCertificate.Series + serverEntity.RegCertificate.Number : string.Empty);
         }

@@ -30,24 +30,24 @@ namespace SolnoLor.Common.Business.ViewModels.Vehicle
 
         private CancellationTokenSource _cancellationToken;
 
-        private MvxCommand<Entities.Profile.Vehicle> _deleteVehicle;
+        private MvxCommand<global::SolnoLor.Entities.Profile.Vehicle> _deleteVehicle;
         public ICommand DeleteVehicleCommand
         {
             get
             {
                 // The command is created on first use and then reused.
-                _deleteVehicle = _deleteVehicle ?? new MvxCommand<Entities.Profile.Vehicle>(ShowConfirmDeleteDialog);
+                _deleteVehicle = _deleteVehicle ?? new MvxCommand<global::SolnoLor.Entities.Profile.Vehicle>(ShowConfirmDeleteDialog);
                 return _deleteVehicle;
             }
         }
 
-        private MvxCommand<Entities.Profile.Vehicle> _selectItem;
+        private MvxCommand<global::SolnoLor.Entities.Profile.Vehicle> _selectItem;
 
         public ICommand SelectItemCommand
         {
             get
             {
-                _selectItem = _selectItem ?? new MvxCommand<Entities.Profile.Vehicle>(GoToDetail);
+                _selectItem = _selectItem ?? new MvxCommand<global::SolnoLor.Entities.Profile.Vehicle>(GoToDetail);
                 return _selectItem;
             }
         }
@@ -137,8 +137,8 @@ namespace SolnoLor.Common.Business.ViewModels.Vehicle
 
         public int CurrentPage => _currentPage;
 
-        private ObservableCollection<Entities.Profile.Vehicle> _items;
-        public ObservableCollection<Entities.Profile.Vehicle> Items
+        private ObservableCollection<global::SolnoLor.Entities.Profile.Vehicle> _items;
+        public ObservableCollection<global::SolnoLor.Entities.Profile.Vehicle> Items
         {
             get { return _items; }
             set
@@ -164,7 +164,7 @@ namespace SolnoLor.Common.Business.ViewModels.Vehicle
         public VehicleListViewModel()
         {
             _currentPage = 1;
-            _items = new ObservableCollection<Entities.Profile.Vehicle>();
+            _items = new ObservableCollection<global::SolnoLor.Entities.Profile.Vehicle>();
         }
 
         public override async void Activated()
@@ -191,7 +191,7 @@ namespace SolnoLor.Common.Business.ViewModels.Vehicle
             {
                 // Items is replaced through the field so no change notice fires here; the view
                 // sees the new list only when LoadData raises Items after a successful page.
-                _items = new ObservableCollection<Entities.Profile.Vehicle>();
+                _items = new ObservableCollection<global::SolnoLor.Entities.Profile.Vehicle>();
                 _currentPage = 1;
                 await LoadData();
             }
@@ -236,7 +236,7 @@ namespace SolnoLor.Common.Business.ViewModels.Vehicle
             await LoadData();
         }
 
-        private void ShowConfirmDeleteDialog(Entities.Profile.Vehicle vehicle)
+        private void ShowConfirmDeleteDialog(global::SolnoLor.Entities.Profile.Vehicle vehicle)
         {
             var dialogs = Mvx.Resolve<IUserDialogs>();
             dialogs.Confirm(new ConfirmConfig
@@ -254,7 +254,7 @@ namespace SolnoLor.Common.Business.ViewModels.Vehicle
             });
         }
 
-        private async void DeleteVehicle(Entities.Profile.Vehicle vehicle)
+        private async void DeleteVehicle(global::SolnoLor.Entities.Profile.Vehicle vehicle)
         {
 			ShowIndicator();
             var response = await _profileContentProvider.DeleteOrgVehicle(vehicle, Helpers.Settings.UserOrganization.Oid);
@@ -279,7 +279,7 @@ namespace SolnoLor.Common.Business.ViewModels.Vehicle
             ShowViewModel<VehicleDetailViewModel>(new VehicleDetailViewModel.Parameter{Time = DateTime.Now.Ticks});
         }
 
-        private void GoToDetail(Entities.Profile.Vehicle selectedItem)
+        private void GoToDetail(global::SolnoLor.Entities.Profile.Vehicle selectedItem)
         {
             // The vehicle is sent to the detail screen as JSON inside the navigation parameter.
             var serializedItem = Mvx.Resolve<IMvxJsonConverter>().SerializeObject(selectedItem);

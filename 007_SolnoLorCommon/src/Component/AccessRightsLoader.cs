@@ -79,11 +79,11 @@ namespace SolnoLor.Common.Component
                     // A chief gets the Chief value alone and the group names are not checked.
                     if (employeeInfo.Chief)
                     {
-                        rights = EmployeeAccessRights.Chief;
+                        rights = EmployeeAccessRights.OrganisationChief;
                     }
                     else
                     {
-                        rights = EmployeeAccessRights.NoRights;
+                        rights = EmployeeAccessRights.WithoutAccess;
                         // No groups or a null list leaves NoRights, which is still cached as the
                         // result.
                         if (employeeGroups?.Elements != null)
@@ -94,7 +94,7 @@ namespace SolnoLor.Common.Component
                                 // both Admin and PersonalLKAccess.
                                 if (group.Contains(AccessRightsConsts.AdminMask))
                                 {
-                                    rights |= EmployeeAccessRights.Admin;
+                                    rights |= EmployeeAccessRights.ProfileAdmin;
                                 }
                                 if (group.Contains(AccessRightsConsts.EmployeeWithDraftRightsMask))
                                 {

@@ -1,8 +1,5 @@
 using SolnoLor.Common.ViewModels.Geps;
 using SolnoLor.Entities;
-using SolnoLor.Entities.AuthData;
-using SolnoLor.Entities.Catalogue;
-using SolnoLor.Entities.Enums;
 using SolnoLor.Entities.Map;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -8,7 +8,6 @@ using SolnoLor.Common.CustomPlugins;
 using SolnoLor.ContentProviders.Face;
 using SolnoLor.Entities;
 using SolnoLor.Entities.Base;
-using SolnoLor.Entities.Enums;
 using SolnoLor.Entities.Map;
 using SolnoLor.Utilities.Interfaces;
 using Newtonsoft.Json;
@@ -19,7 +18,6 @@ using MvvmCross.Plugins.Location;
 using SolnoLor.Utilities.TargetPlatform;
 using SolnoLor.Utilities;
 using SolnoLor.Entities.Extensions;
-using SolnoLor.Entities.YGeocode;
 
 namespace SolnoLor.Common.Component
 {
@@ -132,8 +130,8 @@ namespace SolnoLor.Common.Component
             var platform = Mvx.Resolve<ITargetPlatform>();
             var config = new ConfirmConfig
             {
-                CancelText = platform.Platform == Platform.Android ? StringResources.Close.ToUpper() : StringResources.Close,
-                OkText = platform.Platform == Platform.Android ? StringResources.GoToOptions.ToUpper() : StringResources.GoToOptions,
+                CancelText = platform.Platform == Platform.Droid ? StringResources.Close.ToUpper() : StringResources.Close,
+                OkText = platform.Platform == Platform.Droid ? StringResources.GoToOptions.ToUpper() : StringResources.GoToOptions,
                 Message = StringResources.ApplicationLocationDeniedMessage,
                 OnAction = (c) =>
                 {

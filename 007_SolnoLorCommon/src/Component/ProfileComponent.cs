@@ -167,7 +167,7 @@ namespace SolnoLor.Common.Component
 
             if (docs != null)
             {
-                var license = docs.Elements.FirstOrDefault(x => x.Type == DocumentType.RussianFederationDrivingLicense);
+                var license = docs.Elements.FirstOrDefault(x => x.Type == DocumentType.DriverLicence);
 
                 if (license != null && license.Series.HasValue() && license.Number.HasValue())
                 {

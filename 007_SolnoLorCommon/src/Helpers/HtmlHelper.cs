@@ -53,13 +53,13 @@ namespace SolnoLor.Common.Helpers
 				case Platform.WP:
 					style = StyleWp;
 					break;
-				case Platform.IOS:
+				case Platform.iOS:
 					style = StyleIPhone;
 					break;
-				case Platform.IPad:
+				case Platform.Ipad:
 					style = StyleIPad;
 					break;
-				case Platform.AndroidTablet:
+				case Platform.DroidTab:
 					style = StyleAndroidPad;
 					break;
 				case Platform.WinRT:

@@ -39,6 +39,15 @@ namespace SolnoLor.Common.Helpers
 		}
 
 		/// <summary>
+		/// Escapes the characters a URL may not carry as they are (spaces, non-ASCII letters), keeping
+		/// its scheme, path and query separators.
+		/// </summary>
+		public static string UrlEncode(string url)
+		{
+			return Uri.EscapeUriString(url);
+		}
+
+		/// <summary>
 		/// Everything after the first '?' is parsed; with no '?' the whole string is used. A
 		/// duplicate key makes Add throw, and a pair with no '=' throws as well.
 		/// </summary>

@@ -72,7 +72,7 @@ namespace SolnoLor.Common.Helpers
                 OsVersion = _pushService.OsVersion,
                 Type = _pushService.PlatformType,
                 Uid = _pushService.Uid,
-                TokenVersion = _targetPlatform.Platform == Platform.Android ? 3 : 1
+                TokenVersion = _targetPlatform.Platform == Platform.Droid ? 3 : 1
             };
 
             var response = await Mvx.Resolve<IPushContentProvider>().RegisterDevice(requestObject);

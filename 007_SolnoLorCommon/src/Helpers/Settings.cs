@@ -64,7 +64,7 @@ namespace SolnoLor.Common.Helpers
         private const string UseTouchIdAuthenticationKey = "UseTouchId_key";
 
         private const string ServerTypeKey = "GuServerType_key";
-        const GuServer ServerTypeDefault = GuServer.Production;
+        const GuServer ServerTypeDefault = GuServer.Prod;
 
         private const string DeviceTokenKey = "DeviceToken_key";
 

@@ -4,8 +4,6 @@ using System.Linq;
 using SolnoLor.Common.Services;
 using SolnoLor.Entities;
 using SolnoLor.Entities.Base;
-using SolnoLor.Entities.Bill;
-using SolnoLor.Entities.Payments;
 using SolnoLor.Entities.Profile;
 
 namespace SolnoLor.Common.Implementation

@@ -1,5 +1,4 @@
 using MvvmCross.Plugins.Messenger;
-using SolnoLor.Entities.Payments;
 using SolnoLor.Entities.Profile;
 
 namespace SolnoLor.Common.Messages

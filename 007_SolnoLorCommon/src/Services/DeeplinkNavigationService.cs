@@ -22,11 +22,9 @@ using SolnoLor.Common.ViewModels.Profile;
 using SolnoLor.Common.ViewModels.Support;
 using SolnoLor.ContentProviders.Face;
 using SolnoLor.ContentProviders.Utility;
-using SolnoLor.Entities.BillsAndPayments;
 using SolnoLor.Entities.OnlineCatalog;
 using SolnoLor.Entities.Support;
 using SolnoLor.Utilities;
-using SolnoLor.Utilities.Files;
 using SolnoLor.Utilities.Interfaces;
 using SolnoLor.Utilities.TargetPlatform;
 using Settings = SolnoLor.Common.Helpers.Settings;
@@ -35,12 +33,9 @@ using SolnoLor.Entities.Base;
 using SolnoLor.Entities.Catalog;
 using SolnoLor.Entities.Profile;
 using SolnoLor.Common.ViewModels.Services;
-using SolnoLor.Entities.Faq;
 using SolnoLor.Entities.Feed;
-using SolnoLor.Entities.Attachments;
 using MvvmCross.Core.Navigation;
 using SolnoLor.Common.ViewModels.Payments;
-using SolnoLor.Entities.Account;
 using MvvmCross.Plugins.PhoneCall;
 
 namespace SolnoLor.Common.Services
@@ -284,7 +279,7 @@ namespace SolnoLor.Common.Services
                                 HandleFaqItemNavigation(pattern, outprms, newLink);
                                 break;
                             case DeeplinkPattern.CustomPatternType.Map:
-                                if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.Android)
+                                if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.Droid)
                                 {
                                     outprms.Add(NavigationKeys.ID, ((int)Section.OnMap).ToString());
                                     outprms.Add(NavigationKeys.FROM_DEEPLINK, "true");

@@ -10,7 +10,6 @@ using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
 using SolnoLor.ContentProviders.Face;
 using SolnoLor.Entities.Catalog;
 using SolnoLor.Entities.Extensions;
-using SolnoLor.Entities.Feedback;
 using SolnoLor.Entities.OnlineCatalog;
 
 namespace SolnoLor.Common.Services

@@ -576,7 +576,7 @@ namespace SolnoLor.Common.ViewModels
         /// </summary>
         private async void DoEmailChargePdfCommand()
         {
-            if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.ANDROID)
+            if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.Droid)
             {
                 await PermissionsCheckHelper.GetInstance().CheckPermissions(PermissionType.Storage, EmailFile);
             }
@@ -886,7 +886,7 @@ namespace SolnoLor.Common.ViewModels
                                                                 // On phones the app navigates back to the existing
                                                                 // debts screen with the FSSP filter set. Other
                                                                 // platforms open a new debts screen.
-                                                                if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.ANDROID || Mvx.Resolve<ITargetPlatform>().Platform == Platform.IOS)
+                                                                if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.Droid || Mvx.Resolve<ITargetPlatform>().Platform == Platform.iOS)
                                                                 {
                                                                     Helpers.Settings.ChangeDebtsFilter = DebtType.Fssp;
 

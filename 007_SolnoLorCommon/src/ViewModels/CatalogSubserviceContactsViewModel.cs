@@ -12,7 +12,6 @@ using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.OfflineServices;
 using SolnoLor.Utilities;
 using SolnoLor.Utilities.Helpers;
-using SolnoLor.Utilities.Mvx;
 using SolnoLor.Utilities.TargetPlatform;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Plugins.Email;

@@ -17,7 +17,6 @@ using SolnoLor.Utilities;
 using Acr.UserDialogs;
 using SolnoLor.Common.Extensions;
 using SolnoLor.Utilities.Interfaces;
-using Splat;
 
 namespace SolnoLor.Common.ViewModels
 {
@@ -335,12 +334,12 @@ namespace SolnoLor.Common.ViewModels
                 Options = new List<ActionSheetOption>
                 {
                     new ActionSheetOption("Prod", () => SetServer(GuServer.Prod)),
-                    new ActionSheetOption("Svcdev", () => SetServer(GuServer.Svcdev)),
+                    new ActionSheetOption("Svcdev", () => SetServer(GuServer.SvcDev)),
                     new ActionSheetOption("Devfed", () => SetServer(GuServer.Devfed)),
                     new ActionSheetOption("Uat", () => SetServer(GuServer.Uat)),
                     new ActionSheetOption("Express", () => SetServer(GuServer.Express)),
                     new ActionSheetOption("Demo1", () => SetServer(GuServer.Demo1)),
-                    new ActionSheetOption("RC", () => SetServer(GuServer.RC)),
+                    new ActionSheetOption("RC", () => SetServer(GuServer.Rc)),
                     new ActionSheetOption("Custom", () => ShowViewModel<CustomEnvironmentSettingsViewModel>()),
                 }
             });

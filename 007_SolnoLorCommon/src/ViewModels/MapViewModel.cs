@@ -438,7 +438,7 @@ namespace SolnoLor.Common.ViewModels
 			ServiceCenters = centers;
 			// On Windows Phone platforms ServiceCentresLoaded is also raised when the cached list
 			// is reused; on other platforms it is raised only from FormServicesList.
-			if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.Wp || Mvx.Resolve<ITargetPlatform>().Platform == Platform.WindowsPhone81)
+			if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.WP || Mvx.Resolve<ITargetPlatform>().Platform == Platform.WP)
 			{
 				if (ServiceCentresLoaded != null)
 					ServiceCentresLoaded();
@@ -503,7 +503,7 @@ namespace SolnoLor.Common.ViewModels
 						var centers = centersListResponse.Data.Elements;
 						await FillDistanceBetweenCenters(centers, currentLatitude, currentLongitude);
  
-						if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.WindowsPhone81)
+						if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.WP)
 						{
                             // On Windows Phone 8.1 the list is built on the main thread, because
                             // it replaces a bound collection and raises events.

@@ -13,6 +13,7 @@ using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Security;
 using SolnoLor.Utilities;
 using SolnoLor.Utilities.TargetPlatform;
+using SolnoLor.Entities.Profile;
 using PersonalContact = SolnoLor.Entities.Profile.PersonalContact;
 
 namespace SolnoLor.Common.ViewModels

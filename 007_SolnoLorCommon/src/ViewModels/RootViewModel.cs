@@ -345,7 +345,7 @@ namespace SolnoLor.Common.ViewModels
                 case Section.Geps:
                     // On Windows Phone, Geps opens the folder view with no parameters. Other
                     // platforms open the list with typeNumber 1 plus the section ID.
-                    if (_currentPlatform.Platform == Platform.WindowsPhone)
+                    if (_currentPlatform.Platform == Platform.WP)
                     {
                         ShowViewModel<GepsFolderViewModel>();
                     }
@@ -569,7 +569,7 @@ namespace SolnoLor.Common.ViewModels
                         ViewModelType = typeof (Profile.ProfileViewModel),
                         Section = Section.Profile,
                         Title = StringResources.Profile,
-                        TargetPlatform = Platform.All - Platform.Android - Platform.WindowsPhone
+                        TargetPlatform = Platform.All - Platform.Droid - Platform.WP
                     },
                     new MenuViewModel
                     {
@@ -590,7 +590,7 @@ namespace SolnoLor.Common.ViewModels
                         ViewModelType = typeof(DebtsViewModel),
                         Section = Section.Debts,
                         Title = StringResources.Debts,
-                        TargetPlatform = Platform.Android | Platform.iOS | Platform.WindowsPhone | Platform.UWP
+                        TargetPlatform = Platform.Droid | Platform.iOS | Platform.WP | Platform.WinRT
                     },
                     new MenuViewModel
                     {
@@ -604,7 +604,7 @@ namespace SolnoLor.Common.ViewModels
                         ViewModelType = typeof (Support.SupportViewModel),
                         Section = Section.Support,
                         Title = StringResources.Support_Faq,
-                        TargetPlatform = Platform.Android | Platform.iOS | Platform.WindowsPhone | Platform.UWP
+                        TargetPlatform = Platform.Droid | Platform.iOS | Platform.WP | Platform.WinRT
                     },
                     new MenuViewModel
                     {
@@ -622,7 +622,7 @@ namespace SolnoLor.Common.ViewModels
                     },
                     new MenuViewModel
                     {
-                        TargetPlatform = Platform.All - Platform.Android - Platform.WindowsPhone - Platform.Windows - Platform.UWP,
+                        TargetPlatform = (Platform)(Platform.All - Platform.Droid - Platform.WP - Platform.WinRT),
                         Section = Section.Exit,
                         Title = StringResources.Exit
                     }

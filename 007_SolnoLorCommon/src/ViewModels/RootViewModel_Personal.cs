@@ -120,7 +120,7 @@ namespace SolnoLor.Common.ViewModels
                     ViewModelType = typeof(ProfileViewModel),
                     Section = Section.Profile,
                     Title = StringResources.Profile,
-                    TargetPlatform = Platform.WPhone | Platform.Android | Platform.MainCitizen
+                    TargetPlatform = Platform.WP | Platform.Droid | Platform.MainCitizen
 
                 },
 
@@ -129,7 +129,7 @@ namespace SolnoLor.Common.ViewModels
                     ViewModelType = typeof(ServicesViewModel),
                     Section = Section.Services,
                     Title = StringResources.Main,
-                    TargetPlatform = Platform.Full
+                    TargetPlatform = Platform.All
                 },
 
                  new MenuViewModel
@@ -137,7 +137,7 @@ namespace SolnoLor.Common.ViewModels
                     ViewModelType = typeof(OnlineServicesCatalogViewModel),
                     Section = Section.Frgu,
                     Title = StringResources.ServiceCatalog,
-                    TargetPlatform = Platform.Full
+                    TargetPlatform = Platform.All
                     
                 },
 
@@ -146,7 +146,7 @@ namespace SolnoLor.Common.ViewModels
                     ViewModelType = typeof(DebtsViewModel),
                     Section = Section.Debts,
                     Title = StringResources.Debts,
-                    TargetPlatform = Platform.MainCitizen | Platform.WPhone | Platform.Android
+                    TargetPlatform = Platform.MainCitizen | Platform.WP | Platform.Droid
                     
                 },
 
@@ -155,7 +155,7 @@ namespace SolnoLor.Common.ViewModels
                     ViewModelType = typeof(FeedViewModel),
                     Section = Section.Feed,
                     Title = StringResources.MyEvents,
-                    TargetPlatform = Platform.Full
+                    TargetPlatform = Platform.All
                 },
 
 
@@ -164,7 +164,7 @@ namespace SolnoLor.Common.ViewModels
                     ViewModelType = typeof(MapViewModel),
                     Section = Section.OnMap,
                     Title = StringResources.ServiceCentres,
-                    TargetPlatform = Platform.Full
+                    TargetPlatform = Platform.All
                 },
 
 
@@ -173,7 +173,7 @@ namespace SolnoLor.Common.ViewModels
                     ViewModelType = typeof(SupportViewModel),
                     Section = Section.Support,
                     Title = StringResources.TechnicalSupport,
-                    TargetPlatform = Platform.MainCitizen | Platform.WPhone | Platform.Android
+                    TargetPlatform = Platform.MainCitizen | Platform.WP | Platform.Droid
                     
                 },
 
@@ -182,13 +182,13 @@ namespace SolnoLor.Common.ViewModels
                     ViewModelType = typeof(AboutApplicationViewModel),
                     Section = Section.AboutApp,
                     Title = StringResources.AboutApp,
-                    TargetPlatform = Platform.Full
+                    TargetPlatform = Platform.All
                   
                 },
 
                 new MenuViewModel
                 {
-                    TargetPlatform = Platform.Html | Platform.WPhone,
+                    TargetPlatform = Platform.Html | Platform.WP,
                     Section = Section.Exit,
                     Title = StringResources.Exit
                 }

@@ -87,7 +87,7 @@ namespace SolnoLor.Common.ViewModels
                 // When the passport query fails, the code falls through to the department list.
                 if (CheckServiceResponse(response))
                 {
-                    PassportInfo passportInfo = response.Data?.Passport;
+                    PassportSlim passportInfo = response.Data?.Passport;
 
                     // Type "C" passports have no department info in the app, so the user is
                     // offered the portal page for this EpguId instead of the department list.

@@ -417,7 +417,7 @@ namespace SolnoLor.Common.ViewModels
 			if (Feeds.IsNullOrEmpty<FeedItemDecor>())
 			{
 				if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.iOS
-				    || Mvx.Resolve<ITargetPlatform>().Platform == Platform.Windows)
+				    || Mvx.Resolve<ITargetPlatform>().Platform == Platform.WinRT)
 				{
 					Settings.NeedUpdateDashboardFeed = true;
 				}
@@ -468,7 +468,7 @@ namespace SolnoLor.Common.ViewModels
 					var agreementInfo = await _gepsContentProvider.GetAgreementInfoRegional(Settings.RegionEntry.Code).ConfigureAwait(true);
 					if (!agreementInfo.HasError && agreementInfo.Data.Hint.Available)
 					{
-						if (agreementInfo.Data?.Status == AgreementStatus.Signed)
+						if (agreementInfo.Data?.Status == AgreementStatus.SUBSCRIBED)
 						{
 							Settings.LoginCount = 0;
 							ShowMailPopupEvent?.Invoke(this, agreementInfo.Data.Hint?.MobilePopup ?? String.Empty);

@@ -24,8 +24,8 @@ namespace SolnoLor.Common.ViewModels
         {
             // Back navigation is turned off on every platform except Windows and UWP, so elsewhere
             // the screen can only be left through CloseCommand.
-            if (Mvx.Resolve<ITargetPlatform>().Platform != Platform.Windows &&
-                Mvx.Resolve<ITargetPlatform>().Platform != Platform.UWP)
+            if (Mvx.Resolve<ITargetPlatform>().Platform != Platform.WinRT &&
+                Mvx.Resolve<ITargetPlatform>().Platform != Platform.WinRT)
             {
                 CanGoBack = false;
             }

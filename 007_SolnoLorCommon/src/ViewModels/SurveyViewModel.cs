@@ -303,7 +303,7 @@ namespace SolnoLor.Common.ViewModels
 
             // On iOS and Android the quiz is fetched only while no data is loaded. Other platforms
             // fetch on every ViewLoaded.
-            if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.iOS || Mvx.Resolve<ITargetPlatform>().Platform == Platform.Android)
+            if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.iOS || Mvx.Resolve<ITargetPlatform>().Platform == Platform.Droid)
             {
                 if (!IsDataLoaded)
                 {
@@ -404,8 +404,8 @@ namespace SolnoLor.Common.ViewModels
             if (response?.Error?.Code == "409" && response.Data?.ErrorDetails == "SERVICE_NOT_FOUND")
             {
                 // The survey is closed before the splash is shown only on Windows Phone and UWP.
-                if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.WindowsPhone ||
-                    Mvx.Resolve<ITargetPlatform>().Platform == Platform.UWP)
+                if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.WP ||
+                    Mvx.Resolve<ITargetPlatform>().Platform == Platform.WinRT)
                 {
                     CloseCommand.Execute(null);
                 }
@@ -417,8 +417,8 @@ namespace SolnoLor.Common.ViewModels
             }
             else if (response?.Error?.Code == "409")
             {
-                if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.WindowsPhone ||
-                    Mvx.Resolve<ITargetPlatform>().Platform == Platform.UWP)
+                if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.WP ||
+                    Mvx.Resolve<ITargetPlatform>().Platform == Platform.WinRT)
                 {
                     CloseCommand.Execute(null);
                 }

@@ -15,22 +15,17 @@ using SolnoLor.ContentProviders.Face;
 using SolnoLor.Entities;
 using SolnoLor.Entities.Base;
 using SolnoLor.Entities.Extensions;
-using SolnoLor.Entities.NotFace;
 using SolnoLor.Entities.Profile;
 using SolnoLor.Entities.Pushes;
 using SolnoLor.Entities.Security;
 using SolnoLor.SAL;
 using SolnoLor.SAL.Security;
-using SolnoLor.Utilities.DataStorageProvider;
 using SolnoLor.Utilities.Helpers;
-using SolnoLor.Utilities.LogProvider;
 using SolnoLor.Utilities.TargetPlatform;
 using System;
 using System.Windows.Input;
 using SolnoLor.Common.Services;
 using System.Threading.Tasks;
-using SolnoLor.Specification.Core;
-using SolnoLor.Specification.Core.Extensions;
 using System.Linq;
 
 namespace SolnoLor.Common.ViewModels
@@ -152,7 +147,7 @@ namespace SolnoLor.Common.ViewModels
 				{
 					return string.Format(StringResources.UserPincode_AvatarTextFormat, Settings.FirstName);
 				}
-				if (_targetPlatform.Platform != SolnoLor.Utilities.TargetPlatform.Platform.Android)
+				if (_targetPlatform.Platform != SolnoLor.Utilities.TargetPlatform.Platform.Droid)
 				{
 					return StringResources.UserPincode_NoAvatarText;
 				}
@@ -954,7 +949,7 @@ namespace SolnoLor.Common.ViewModels
 				OsVersion = _pushService.OsVersion,
 				Type = _pushService.PlatformType,
 				Uid = _pushService.Uid,
-				TokenVersion = _targetPlatform.Platform == SolnoLor.Utilities.TargetPlatform.Platform.Android ? 3 : 1
+				TokenVersion = _targetPlatform.Platform == SolnoLor.Utilities.TargetPlatform.Platform.Droid ? 3 : 1
 			};
 
 

@@ -115,7 +115,7 @@ namespace SolnoLor.Common.ViewModels
 
             // Only iOS and Windows Phone reload the start page on activation. Other platforms keep
             // whatever page the web view already has.
-            if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.iOS || Mvx.Resolve<ITargetPlatform>().Platform == Platform.WindowsPhone)
+            if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.iOS || Mvx.Resolve<ITargetPlatform>().Platform == Platform.WP)
                 Url = await InitialUrl();
 
             HideIndicator();

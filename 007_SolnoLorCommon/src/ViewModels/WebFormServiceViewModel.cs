@@ -426,7 +426,7 @@ namespace SolnoLor.Common.ViewModels
                     if (BannersContainer != null)
                     {
                         if (Mvx.Resolve<ITargetPlatform>().IsAndroidPlatform()
-                            || (Mvx.Resolve<ITargetPlatform>().Platform == Platform.Uwp))
+                            || (Mvx.Resolve<ITargetPlatform>().Platform == Platform.WinRT))
                             Banners?.ForceReset();
                     }
 
@@ -1108,7 +1108,7 @@ namespace SolnoLor.Common.ViewModels
                 {
                     ZhkhChrgePdfRetrieved?.Invoke(this, file);
                 }
-                else if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.Android)
+                else if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.Droid)
                 {
                     await PermissionsCheckHelper.GetInstance().CheckPermissions(PermissionType.Storage, () =>
                         Mvx.Resolve<IFileOperationsPlugin>().EmailFile(file));

@@ -14,5 +14,11 @@ namespace SolnoLor.Entities.Catalog
 
         [JsonProperty("epguId")]
         public string EpguId { get; set; }
+
+        /// <summary>
+        /// "C" marks a passport without department info in the app.
+        /// </summary>
+        [JsonProperty("passportType")]
+        public string PassportType { get; set; }
     }
 }

@@ -136,7 +136,7 @@ namespace SolnoLor.Entities.CustomServices
         public string BillName { get; set; }
 
         [JsonProperty("billDate")]
-        public string BillDate { get; set; }
+        public DateTime? BillDate { get; set; }
 
         [JsonProperty("billId")]
         public string BillId { get; set; }

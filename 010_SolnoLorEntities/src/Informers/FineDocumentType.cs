@@ -80,6 +80,7 @@ namespace SolnoLor.Entities.Informers
         InnKppUl,
         HighwayDeviceCode,
         ImmigrationCard,
-        OtherDocument
+        OtherDocument,
+        DocumentOfForeignCitizen
     }
 }

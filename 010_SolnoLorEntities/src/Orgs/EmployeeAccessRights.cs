@@ -28,6 +28,7 @@ namespace SolnoLor.Entities.Orgs
         User = 16384,
         VIEW = 32768,
         EDIT = 65536,
-        FULL = 131072
+        FULL = 131072,
+        ChiefRight = 262144
     }
 }

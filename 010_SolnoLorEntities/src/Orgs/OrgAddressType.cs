@@ -24,5 +24,7 @@ namespace SolnoLor.Entities.Orgs
         /// </summary>   
 		[EnumMember(Value = "OLG")]
         LegalAddress = 2,        
+
+        PostAddress = 3,
     }
 }

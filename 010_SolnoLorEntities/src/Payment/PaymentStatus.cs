@@ -38,6 +38,8 @@ namespace SolnoLor.Entities.Payment
         PAY_SERVICE_CONFIRMATION = 26,
         RETURNED = 27,
         NEW = 28,
-        Error
+        Error,
+        PayExecutionError,
+        PayExecutionTimout
     }
 }

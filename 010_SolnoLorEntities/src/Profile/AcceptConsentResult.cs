@@ -5,5 +5,7 @@ namespace SolnoLor.Entities.Profile
 {
     public class AcceptConsentResult : BaseResponse
     {
+        [JsonProperty("code")]
+        public string Code { get; set; }
     }
 }

@@ -24,5 +24,7 @@ namespace SolnoLor.Entities.Profile
         /// </summary>   
 		[EnumMember(Value = "PRG")]
         AddressOfRegistration = 2,      
+
+        Additional = 3,
     }
 }

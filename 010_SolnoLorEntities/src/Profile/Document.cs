@@ -12,7 +12,7 @@ namespace SolnoLor.Entities.Profile
     public class Document : BaseResponse
     {
         [JsonProperty("id", NullValueHandling = NullValueHandling.Ignore)]
-        public long? Id { get; set; }
+        public int? Id { get; set; }
 
         [JsonProperty("eTag", NullValueHandling = NullValueHandling.Ignore)]
         public string ETag { get; set; }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Newtonsoft.Json;
 using SolnoLor.Entities.Base;
 
@@ -5,5 +6,7 @@ namespace SolnoLor.Entities.Profile
 {
     public class PaymentInstrumentsResponse : BaseResponse
     {
+        [JsonProperty("payInstruments")]
+        public List<PayInstrument> PayInstruments { get; set; }
     }
 }

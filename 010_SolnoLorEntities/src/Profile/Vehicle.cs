@@ -28,5 +28,15 @@ namespace SolnoLor.Entities.Profile
 
         [JsonProperty("message", NullValueHandling = NullValueHandling.Ignore)]
         public string Message { get; set; }
+
+        /// <summary>
+        /// Series and number as shown on the form: joined by a space when a number is present,
+        /// otherwise the series alone.
+        /// </summary>
+        [JsonIgnore]
+        public string RegSertificateString => RegCertificate == null ? null
+            : !string.IsNullOrEmpty(RegCertificate.Number) || !string.IsNullOrEmpty(RegCertificate.Series) && RegCertificate.Series.Length > 4
+                ? RegCertificate.Series + " " + RegCertificate.Number
+                : RegCertificate.Series;
     }
 }

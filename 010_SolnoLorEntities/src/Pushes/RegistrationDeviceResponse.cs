@@ -5,5 +5,7 @@ namespace SolnoLor.Entities.Pushes
 {
     public class RegistrationDeviceResponse : BaseResponse
     {
+        [JsonProperty("mobileId")]
+        public long MobileId { get; set; }
     }
 }

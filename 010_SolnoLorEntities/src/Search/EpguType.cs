@@ -28,7 +28,6 @@ namespace SolnoLor.Entities.Search
         /// <summary>
         /// Департамент ЖКХ
         /// </summary>
-        Ls,
-        Fragments
+        Ls
     }
 }

@@ -5,5 +5,10 @@ namespace SolnoLor.Entities.Search
 {
     public class SearchFeedbackPing : BaseResponse
     {
+        /// <summary>
+        /// Delay before the feedback button shows.
+        /// </summary>
+        [JsonProperty("ping")]
+        public int? Ping { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Newtonsoft.Json;
 using SolnoLor.Entities.Base;
 
@@ -5,5 +6,7 @@ namespace SolnoLor.Entities.Search
 {
     public class SearchSuggestsResp : BaseResponse
     {
+        [JsonProperty("suggests")]
+        public List<SearchSuggest> Suggests { get; set; }
     }
 }

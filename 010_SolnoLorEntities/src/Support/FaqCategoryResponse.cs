@@ -5,5 +5,7 @@ namespace SolnoLor.Entities.Support
 {
     public class FaqCategoryResponse : BaseResponse
     {
+        [JsonProperty("content")]
+        public FaqChild Content { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Newtonsoft.Json;
 using SolnoLor.Entities.Base;
 
@@ -5,5 +6,7 @@ namespace SolnoLor.Entities.Support
 {
     public class FaqChildsResponse : BaseResponse
     {
+        [JsonProperty("content")]
+        public List<FaqChild> Content { get; set; }
     }
 }

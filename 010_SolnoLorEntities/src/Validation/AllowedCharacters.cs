@@ -15,17 +15,17 @@ namespace SolnoLor.Entities.Validation
         private readonly string _errorMessageTemplateMany;
         private readonly string _errorMessageTemplateOne;
         private readonly int _sortOrder;
-        public AllowedCharacters(string allowedCharsRegex,
-            string errorMessageTemplateOne = "Символ <@> недопустим",
-            string errorMessageTemplateMany = "Символы <@> недопустимы",
-            int sortOrder = 0)
+        public AllowedCharacters(string pattern,
+            string errorMessage = "Символ <@> недопустим",
+            string errorMessageForMultipleChars = "Символы <@> недопустимы",
+            int priority = 0)
         {
             // The pattern should match allowed characters, usually one class such as "[0-9]".
             // Whatever it does not match is reported.
-            _allowedCharsRegex = new Regex(allowedCharsRegex);
-            _errorMessageTemplateOne = errorMessageTemplateOne;
-            _errorMessageTemplateMany = errorMessageTemplateMany;
-            _sortOrder = sortOrder;
+            _allowedCharsRegex = new Regex(pattern);
+            _errorMessageTemplateOne = errorMessage;
+            _errorMessageTemplateMany = errorMessageForMultipleChars;
+            _sortOrder = priority;
         }
 
         public IErrorInfo Validate(string propertyName, object value)

@@ -11,6 +11,10 @@ namespace SolnoLor.Entities.Validation
             this._propertyAlias = propertyAlias;
             this._sortOrder = sortOrder;
         }
+
+        public IsRequiredAttribute(string errorMessage, int priority) : this("", errorMessage, priority)
+        {
+        }
         protected string Message { get; set; }
 
         #region IValidateAttribute Members

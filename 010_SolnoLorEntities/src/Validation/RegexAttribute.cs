@@ -21,6 +21,10 @@ namespace SolnoLor.Entities.Validation
                 Regex = new Regex(regex);
         }
 
+        public RegexAttribute(string pattern, string errorMessage, int priority) : this(pattern, errorMessage, "", false, priority)
+        {
+        }
+
         protected Regex Regex { get; set; }
         protected string Message { get; set; }
 

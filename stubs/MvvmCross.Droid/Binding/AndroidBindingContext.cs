@@ -237,7 +237,16 @@ namespace MvvmCross.Binding.Droid.ResourceHelpers
     {
         public MvxAndroidBindingResource(Assembly appAssembly)
         {
-            var styleable = appAssembly?.GetTypes().FirstOrDefault(t => t.Name == "Styleable" && t.DeclaringType?.Name == "Resource");
+            Type[] types;
+            try
+            {
+                types = appAssembly?.GetTypes() ?? new Type[0];
+            }
+            catch (ReflectionTypeLoadException exception)
+            {
+                types = exception.Types.Where(t => t != null).ToArray();
+            }
+            var styleable = types.FirstOrDefault(t => t.Name == "Styleable" && t.DeclaringType?.Name == "Resource");
             var field = styleable?.GetField("MvxListView", BindingFlags.Static | BindingFlags.Public);
             ListViewStylableGroupId = field?.GetValue(null) as int[] ?? new int[0];
         }

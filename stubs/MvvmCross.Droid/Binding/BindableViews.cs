@@ -265,7 +265,7 @@ namespace MvvmCross.Binding.Droid.Views
     }
 
     /// <summary>
-    /// A list whose items come from ItemsSource through MvxItemTemplate; ItemClick/ItemLongClick run with the item.
+    /// A list whose items come from ItemsSource through MvxItemTemplate; ItemClick runs with the item.
     /// </summary>
     public class MvxListView : ListView
     {
@@ -284,7 +284,6 @@ namespace MvvmCross.Binding.Droid.Views
             }
             Adapter = adapter;
             ((AdapterView)this).ItemClick += (sender, args) => ExecuteCommandOnItem(ItemClick, args.Position);
-            ((AdapterView)this).ItemLongClick += (sender, args) => ExecuteCommandOnItem(ItemLongClick, args.Position);
         }
 
         public new IMvxAdapter Adapter
@@ -310,15 +309,7 @@ namespace MvvmCross.Binding.Droid.Views
             set { Adapter.ItemsSource = value; }
         }
 
-        public int ItemTemplateId
-        {
-            get { return Adapter.ItemTemplateId; }
-            set { Adapter.ItemTemplateId = value; }
-        }
-
         public new ICommand ItemClick { get; set; }
-
-        public new ICommand ItemLongClick { get; set; }
 
         protected virtual void ExecuteCommandOnItem(ICommand command, int position)
         {
@@ -376,12 +367,6 @@ namespace MvvmCross.Binding.Droid.Views
         {
             get { return Adapter?.ItemsSource; }
             set { Adapter.ItemsSource = value; }
-        }
-
-        public int ItemTemplateId
-        {
-            get { return Adapter.ItemTemplateId; }
-            set { Adapter.ItemTemplateId = value; }
         }
 
         private void OnDataSetChanged(object sender, NotifyCollectionChangedEventArgs e)

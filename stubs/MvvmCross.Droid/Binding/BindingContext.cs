@@ -13,7 +13,6 @@ namespace MvvmCross.Binding.BindingContext
         object DataContext { get; set; }
         event EventHandler DataContextChanged;
         void RegisterBinding(object target, IMvxUpdateableBinding binding);
-        void DelayBind(Action action);
         void ClearAllBindings();
     }
 
@@ -24,12 +23,10 @@ namespace MvvmCross.Binding.BindingContext
 
     /// <summary>
     /// Holds the bindings made for its views; a new data context is handed to every binding.
-    /// Delayed bind actions run once, when the first data context arrives.
     /// </summary>
     public class MvxBindingContext : IMvxBindingContext
     {
         private readonly List<KeyValuePair<object, IMvxUpdateableBinding>> _bindings = new List<KeyValuePair<object, IMvxUpdateableBinding>>();
-        private readonly List<Action> _delayedActions = new List<Action>();
         private object _dataContext;
 
         public MvxBindingContext(object dataContext = null)
@@ -49,13 +46,6 @@ namespace MvvmCross.Binding.BindingContext
                 _dataContext = value;
                 foreach (var binding in _bindings.ToList())
                     binding.Value.DataContext = value;
-                if (value != null && _delayedActions.Count > 0)
-                {
-                    var actions = _delayedActions.ToList();
-                    _delayedActions.Clear();
-                    foreach (var action in actions)
-                        action();
-                }
                 DataContextChanged?.Invoke(this, EventArgs.Empty);
             }
         }
@@ -64,14 +54,6 @@ namespace MvvmCross.Binding.BindingContext
         {
             if (binding != null)
                 _bindings.Add(new KeyValuePair<object, IMvxUpdateableBinding>(target, binding));
-        }
-
-        public void DelayBind(Action action)
-        {
-            if (_dataContext != null)
-                action();
-            else
-                _delayedActions.Add(action);
         }
 
         public void ClearAllBindings()
@@ -97,16 +79,6 @@ namespace MvvmCross.Binding.BindingContext
             where TOwningTarget : class, IMvxBindingContextOwner
         {
             return new MvxFluentBindingDescriptionSet<TOwningTarget, TSource>(owner);
-        }
-
-        public static void ClearAllBindings(this IMvxBindingContextOwner owner)
-        {
-            owner.BindingContext?.ClearAllBindings();
-        }
-
-        public static void DelayBind(this IMvxBindingContextOwner owner, Action action)
-        {
-            owner.BindingContext.DelayBind(action);
         }
     }
 
@@ -196,34 +168,6 @@ namespace MvvmCross.Binding.BindingContext
             Description.Converter = converter;
             Description.ConverterParameter = converterParameter;
             return this;
-        }
-
-        public MvxFluentBindingDescription<TTarget, TSource> WithFallback(object fallback)
-        {
-            Description.FallbackValue = fallback;
-            Description.HasFallbackValue = true;
-            return this;
-        }
-
-        public MvxFluentBindingDescription<TTarget, TSource> Mode(MvxBindingMode mode)
-        {
-            Description.Mode = mode;
-            return this;
-        }
-
-        public MvxFluentBindingDescription<TTarget, TSource> OneWay()
-        {
-            return Mode(MvxBindingMode.OneWay);
-        }
-
-        public MvxFluentBindingDescription<TTarget, TSource> TwoWay()
-        {
-            return Mode(MvxBindingMode.TwoWay);
-        }
-
-        public MvxFluentBindingDescription<TTarget, TSource> OneTime()
-        {
-            return Mode(MvxBindingMode.OneTime);
         }
 
         /// <summary>

@@ -40,7 +40,8 @@ namespace MvvmCross.Platform.Droid.Platform
 
     /// <summary>
     /// The live activities in the order they were last created or resumed; the top one is the newest
-    /// that is not finishing. Fed by the MvvmCross activities and by the application's lifecycle callbacks.
+    /// not yet destroyed (a finishing activity stays on top until it is destroyed, as on a device).
+    /// Fed by the MvvmCross activities and by the application's lifecycle callbacks.
     /// </summary>
     public class MvxAndroidActivityTracker : Java.Lang.Object, IMvxAndroidCurrentTopActivity, Application.IActivityLifecycleCallbacks
     {
@@ -53,7 +54,7 @@ namespace MvvmCross.Platform.Droid.Platform
             get
             {
                 lock (_activities)
-                    return _activities.LastOrDefault(a => !a.IsFinishing) ?? _activities.LastOrDefault();
+                    return _activities.LastOrDefault(a => !a.IsDestroyed);
             }
         }
 
@@ -201,6 +202,9 @@ namespace MvvmCross.Droid.Views
 
         public static Type FindViewModelType(Type viewType)
         {
+            var attribute = viewType.GetCustomAttributes<MvxFragmentAttribute>(false).FirstOrDefault(a => a.ViewModelType != null);
+            if (attribute != null)
+                return attribute.ViewModelType;
             for (var type = viewType; type != null && type != typeof(object); type = type.BaseType)
             {
                 if (type.IsGenericType)
@@ -210,9 +214,6 @@ namespace MvvmCross.Droid.Views
                         return argument;
                 }
             }
-            var attribute = viewType.GetCustomAttributes<MvxFragmentAttribute>(true).FirstOrDefault(a => a.ViewModelType != null);
-            if (attribute != null)
-                return attribute.ViewModelType;
             IMvxViewModelByNameLookup lookup;
             if (!Mvx.TryResolve(out lookup))
                 return null;

@@ -1,4 +1,4 @@
-// Stand-in for MvvmCross (working replacement): the Android halves of the plugins the apps bootstrap (Color, Email, Network, File, DownloadCache, Share).
+// Stand-in for MvvmCross (working replacement): the Android halves of the plugins the apps bootstrap that register services (Color, Email, Network).
 using System;
 using MvvmCross.Platform;
 using MvvmCross.Platform.Plugins;
@@ -82,45 +82,6 @@ namespace MvvmCross.Plugins.Network.Droid
         {
             if (!Mvx.CanResolve<IMvxReachability>())
                 Mvx.RegisterSingleton<IMvxReachability>(new MvxReachability());
-        }
-    }
-}
-
-namespace MvvmCross.Plugins.File.Droid
-{
-    /// <summary>
-    /// The code calls nothing of the file plugin; loading it registers nothing.
-    /// </summary>
-    public class Plugin : IMvxPlugin
-    {
-        public void Load()
-        {
-        }
-    }
-}
-
-namespace MvvmCross.Plugins.DownloadCache.Droid
-{
-    /// <summary>
-    /// The code calls nothing of the download cache plugin; loading it registers nothing.
-    /// </summary>
-    public class Plugin : IMvxPlugin
-    {
-        public void Load()
-        {
-        }
-    }
-}
-
-namespace MvvmCross.Plugins.Share.Droid
-{
-    /// <summary>
-    /// The code calls nothing of the share plugin; loading it registers nothing.
-    /// </summary>
-    public class Plugin : IMvxPlugin
-    {
-        public void Load()
-        {
         }
     }
 }

@@ -59,15 +59,6 @@ namespace MvvmCross.Droid.Support.V7.RecyclerView.ItemTemplates
 
 namespace MvvmCross.Droid.Support.V7.RecyclerView
 {
-    public interface IMvxRecyclerAdapter
-    {
-        IEnumerable ItemsSource { get; set; }
-        IMvxTemplateSelector ItemTemplateSelector { get; set; }
-        ICommand ItemClick { get; set; }
-        ICommand ItemLongClick { get; set; }
-        object GetItem(int viewPosition);
-    }
-
     public class MvxRecyclerViewHolder : Android.Support.V7.Widget.RecyclerView.ViewHolder, IMvxBindingContextOwner
     {
         public MvxRecyclerViewHolder(View itemView, IMvxAndroidBindingContext context)
@@ -75,14 +66,11 @@ namespace MvvmCross.Droid.Support.V7.RecyclerView
         {
             BindingContext = context;
             itemView.Click += (sender, args) => Click?.Invoke(this, EventArgs.Empty);
-            itemView.LongClick += (sender, args) => LongClick?.Invoke(this, EventArgs.Empty);
         }
 
         public IMvxBindingContext BindingContext { get; set; }
 
         public event EventHandler Click;
-
-        public event EventHandler LongClick;
 
         public object DataContext
         {
@@ -94,7 +82,7 @@ namespace MvvmCross.Droid.Support.V7.RecyclerView
     /// <summary>
     /// Items from ItemsSource, each inflated from the selector's layout and bound to its item.
     /// </summary>
-    public class MvxRecyclerAdapter : Android.Support.V7.Widget.RecyclerView.Adapter, IMvxRecyclerAdapter
+    public class MvxRecyclerAdapter : Android.Support.V7.Widget.RecyclerView.Adapter
     {
         private IEnumerable _itemsSource;
 
@@ -113,8 +101,6 @@ namespace MvvmCross.Droid.Support.V7.RecyclerView
         public IMvxTemplateSelector ItemTemplateSelector { get; set; }
 
         public ICommand ItemClick { get; set; }
-
-        public ICommand ItemLongClick { get; set; }
 
         public virtual IEnumerable ItemsSource
         {
@@ -174,7 +160,6 @@ namespace MvvmCross.Droid.Support.V7.RecyclerView
                 : context.BindingInflate(layoutId, parent, false);
             var holder = new MvxRecyclerViewHolder(view, context);
             holder.Click += (sender, args) => Execute(ItemClick, holder);
-            holder.LongClick += (sender, args) => Execute(ItemLongClick, holder);
             return holder;
         }
 
@@ -211,7 +196,7 @@ namespace MvvmCross.Droid.Support.V7.RecyclerView
         {
         }
 
-        public MvxRecyclerView(Context context, IAttributeSet attrs, int defStyle, IMvxRecyclerAdapter adapter)
+        public MvxRecyclerView(Context context, IAttributeSet attrs, int defStyle, MvxRecyclerAdapter adapter)
             : base(context, attrs, defStyle)
         {
             if (adapter == null)
@@ -233,9 +218,9 @@ namespace MvvmCross.Droid.Support.V7.RecyclerView
                    ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(typeName, false)).FirstOrDefault(t => t != null);
         }
 
-        public new IMvxRecyclerAdapter Adapter
+        public new MvxRecyclerAdapter Adapter
         {
-            get { return GetAdapter() as IMvxRecyclerAdapter; }
+            get { return GetAdapter() as MvxRecyclerAdapter; }
             set
             {
                 var existing = Adapter;
@@ -246,9 +231,8 @@ namespace MvvmCross.Droid.Support.V7.RecyclerView
                     value.ItemsSource = existing.ItemsSource;
                     value.ItemTemplateSelector = existing.ItemTemplateSelector;
                     value.ItemClick = existing.ItemClick;
-                    value.ItemLongClick = existing.ItemLongClick;
                 }
-                SetAdapter(value as Android.Support.V7.Widget.RecyclerView.Adapter);
+                SetAdapter(value);
             }
         }
 
@@ -258,28 +242,10 @@ namespace MvvmCross.Droid.Support.V7.RecyclerView
             set { Adapter.ItemsSource = value; }
         }
 
-        public int ItemTemplateId
-        {
-            get { return (Adapter?.ItemTemplateSelector as MvxDefaultTemplateSelector)?.ItemTemplateId ?? 0; }
-            set { Adapter.ItemTemplateSelector = new MvxDefaultTemplateSelector(value); }
-        }
-
-        public IMvxTemplateSelector ItemTemplateSelector
-        {
-            get { return Adapter?.ItemTemplateSelector; }
-            set { Adapter.ItemTemplateSelector = value; }
-        }
-
         public ICommand ItemClick
         {
             get { return Adapter?.ItemClick; }
             set { Adapter.ItemClick = value; }
-        }
-
-        public ICommand ItemLongClick
-        {
-            get { return Adapter?.ItemLongClick; }
-            set { Adapter.ItemLongClick = value; }
         }
     }
 }

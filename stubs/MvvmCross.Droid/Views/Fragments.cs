@@ -307,16 +307,6 @@ namespace MvvmCross.Droid.Support.V4
         }
     }
 
-    public class MvxDialogFragment<TViewModel> : MvxDialogFragment
-        where TViewModel : class, IMvxViewModel
-    {
-        public new TViewModel ViewModel
-        {
-            get { return base.ViewModel as TViewModel; }
-            set { base.ViewModel = value; }
-        }
-    }
-
     /// <summary>
     /// Pages made from FragmentInfos: each page's fragment gets the info's view model (or one loaded for its type).
     /// </summary>

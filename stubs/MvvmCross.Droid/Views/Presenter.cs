@@ -142,54 +142,6 @@ namespace MvvmCross.Droid.Shared.Presenter
                    ?? entry.Value.FirstOrDefault(a => a.ParentActivityViewModelType.IsAssignableFrom(hostViewModelType));
         }
     }
-
-    /// <summary>
-    /// Fragment view models go to the current host activity (the host is started first, carrying the
-    /// fragment request in its intent); other view models start their activity.
-    /// </summary>
-    public class MvxFragmentsPresenter : MvxAndroidViewPresenter
-    {
-        public const string ViewModelRequestBundleKey = "__mvxViewModelRequest";
-
-        private readonly FragmentHostRegistrationSettings _settings;
-
-        public MvxFragmentsPresenter(IEnumerable<Assembly> androidViewAssemblies)
-            : base(androidViewAssemblies)
-        {
-            _settings = new FragmentHostRegistrationSettings(androidViewAssemblies);
-        }
-
-        public override void Show(MvxViewModelRequest request)
-        {
-            if (!_settings.IsTypeRegisteredAsFragment(request.ViewModelType))
-            {
-                base.Show(request);
-                return;
-            }
-            var serialized = Mvx.Resolve<IMvxNavigationSerializer>().Serializer.SerializeObject(request);
-            if (!_settings.IsActualHostValid(request.ViewModelType))
-            {
-                var intent = CreateIntentForRequest(MvxViewModelRequest.GetDefaultRequest(_settings.GetFragmentHostViewModelType(request.ViewModelType)));
-                intent.PutExtra(ViewModelRequestBundleKey, serialized);
-                Show(intent);
-                return;
-            }
-            var bundle = new Bundle();
-            bundle.PutString(ViewModelRequestBundleKey, serialized);
-            var host = (IMvxFragmentHost)Activity;
-            host.Show(request, bundle, _settings.GetFragmentTypeAssociatedWith(request.ViewModelType),
-                _settings.GetMvxFragmentAttributeAssociatedWithCurrentHost(request.ViewModelType));
-        }
-
-        public override void Close(IMvxViewModel viewModel)
-        {
-            var host = Activity as IMvxFragmentHost;
-            if (_settings.IsTypeRegisteredAsFragment(viewModel.GetType()) && host != null)
-                host.Close(viewModel);
-            else
-                base.Close(viewModel);
-        }
-    }
 }
 
 namespace MvvmCross.Droid.Views

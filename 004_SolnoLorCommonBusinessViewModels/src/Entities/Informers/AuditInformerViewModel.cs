@@ -155,7 +155,7 @@ namespace SolnoLor.Common.Business.ViewModels.Entities.Informers
 
         public override DebtType InformerType
         {
-            get { return DebtType.KIND; }
+            get { return DebtType.Audit; }
         }
 
         public override AuditInformerResult Response

@@ -1,6 +1,5 @@
 using MvvmCross.Platform;
 using MvvmCross.Platform.IoC;
-using SolnoLor.Common.Business.Constants;
 using SolnoLor.Common.Business.Extensions;
 using SolnoLor.Common.Component;
 using SolnoLor.Common.Extensions;
@@ -12,7 +11,6 @@ using SolnoLor.Entities;
 using SolnoLor.Entities.CustomServices;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Informers;
-using SolnoLor.Entities.Mapping.CustomServices;
 using SolnoLor.Utilities;
 using SolnoLor.Utilities.Helpers;
 using SolnoLor.Utilities.Interfaces;
@@ -38,7 +36,7 @@ namespace SolnoLor.Common.Business.ViewModels.Entities.Informers
 			Mvx.Resolve<IMetrica>().ReportEvent(MetrikaEvents.InformerAuto, metricaParameter);
 			ShowViewModel<DebtsViewModel>(new
 			{
-				debtType = DebtType.Auto
+				debtType = DebtType.Gibdd
 			});
 		}
 
@@ -54,7 +52,7 @@ namespace SolnoLor.Common.Business.ViewModels.Entities.Informers
 				switch (this.Status)
 				{
 					case ServiceInformerStatus.HasInfo:
-						return $"{TextHelper.SumToStringFrendly(Total, float_comma_after: true)} ₽";
+						return $"{TextHelper.SumToStringFrendly(Total, round: false)} ₽";
 					case ServiceInformerStatus.NoInfo:
 						if (NoCars)
 							return StringResources.AddCar;

@@ -3,13 +3,10 @@ using MvvmCross.Platform;
 using SolnoLor.Common.Extensions;
 using SolnoLor.Common.ViewModels.CustomServices;
 using SolnoLor.Common.ViewModels.Entities.Informers;
-using SolnoLor.Entities.Debts;
 using SolnoLor.Entities.Informers;
 using SolnoLor.Utilities;
 using SolnoLor.Utilities.Helpers;
 using SolnoLor.Utilities.Interfaces;
-using SolnoLor.Common.SAL;
-using FSSPResult = SolnoLor.Entities.Debts.FSSPResult;
 
 namespace SolnoLor.Common.Business.ViewModels.Entities.Informers
 {
@@ -45,7 +42,7 @@ namespace SolnoLor.Common.Business.ViewModels.Entities.Informers
                     case ServiceInformerStatus.DataOk:
                         // Sum is formatted with a suffix and the rouble sign appended after a
                         // space.
-                        return $"{TextHelper.SumToStringFrendly(Total, withSuffix: true)} ₽";
+                        return $"{TextHelper.SumToStringFrendly(Total, round: true)} ₽";
                     case ServiceInformerStatus.NotFound:
                         return StringResources.Informers_NotFound;
                     case ServiceInformerStatus.Error:

@@ -1,15 +1,11 @@
 using System.Threading.Tasks;
 using MvvmCross.Plugins.WebBrowser;
 using SolnoLor.Common.Business.Extensions;
-using SolnoLor.Common.Business.Managers;
 using SolnoLor.Common.Business.ViewModels.Kno.Agency;
-using SolnoLor.Common.SAL;
 using SolnoLor.Common.ViewModels.CustomServices;
 using SolnoLor.Common.ViewModels.Entities;
 using SolnoLor.Common.ViewModels.Entities.Informers;
 using SolnoLor.Entities.Informers;
-using SolnoLor.Utilities.Helpers.Logger;
-using SolnoLor.Utilities.Locator;
 
 namespace SolnoLor.Common.Business.ViewModels.Entities.Informers
 {
@@ -42,7 +38,7 @@ namespace SolnoLor.Common.Business.ViewModels.Entities.Informers
             ShowViewModel<KnoAgencyListViewModel>();
         }
 
-        public override DebtType InformerType => DebtType.KnoRisks;
+        public override DebtType InformerType => DebtType.KnoRisk;
 
         public override KnoRisksInformerResult Response { get; protected set; }
 

@@ -268,12 +268,12 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Agency
             // response fields keep their previous values, and navigation can still read them.
             if (Item.OrderStatus != null && Item.OrderStatus == KnoMandatoryStatus.StatusReleased)
             {
-                const KnoReqType type = KnoReqType.REQUIREMENT;
+                const KnoReqType type = KnoReqType.Mandatory;
                 // The mandatory list is stored but not shown here. It is passed on when the user
                 // taps the get-requirements row.
                 _mandatoryResponse = await _contentProvider.GetRequirements(Item.AgencyId, type);
 
-                const KnoReqType assessmentType = KnoReqType.ASSESSMENT;
+                const KnoReqType assessmentType = KnoReqType.Assessment;
                 _assessmentResponse = await _contentProvider.GetRequirements(Item.AgencyId, assessmentType);
                 // The cancel check comes after the await, so a cancelled load still makes the
                 // request but adds no section.
@@ -286,7 +286,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Agency
                         _assessmentResponse.Data);
                 }
 
-                const KnoReqType declaringType = KnoReqType.DECLARING;
+                const KnoReqType declaringType = KnoReqType.Declaring;
                 _declaringResponse = await _contentProvider.GetRequirements(Item.AgencyId, declaringType);
                 if (_declaringResponse.Data != null && _declaringResponse.Data.ReqStatuses != null &&
                     !cancelToken.IsCancellationRequested)
@@ -354,13 +354,13 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Agency
         {
             switch (type)
             {
-                case KnoReqType.REQUIREMENT:
+                case KnoReqType.Mandatory:
                     return _mandatoryResponse?.Data;
 
-                case KnoReqType.ASSESSMENT:
+                case KnoReqType.Assessment:
                     return _assessmentResponse?.Data;
 
-                case KnoReqType.DECLARING:
+                case KnoReqType.Declaring:
                     return _declaringResponse?.Data;
 
                 default:
@@ -389,7 +389,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Agency
                 AgencyId = Item.AgencyId,
                 ReqInListId = arg.ReqInListExtId,
                 ReqListId = _assessmentResponse.Data.ReqListId.ToString(),
-                Type = KnoReqType.ASSESSMENT,
+                Type = KnoReqType.Assessment,
                 KnoName = Item.AgencyName,
                 StatusCode = arg.StatusCode,
                 StatusName = arg.StatusName,
@@ -405,7 +405,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Agency
                 AgencyId = Item.AgencyId,
                 ReqInListId = arg.ReqInListExtId,
                 ReqListId = _declaringResponse.Data.ReqListId.ToString(),
-                Type = KnoReqType.DECLARING,
+                Type = KnoReqType.Declaring,
                 StatusCode = arg.StatusCode,
                 StatusName = arg.StatusName,
                 IsNavigatedFromAgencyDetail = true
@@ -425,7 +425,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Agency
                 StatusColor = arg.StatusCode.GetStatusColor()
             };
 
-            if (type == KnoReqType.ASSESSMENT)
+            if (type == KnoReqType.Assessment)
             {
                 // The handler reads the status from the sender's Data, not a captured variable, so
                 // it follows whatever ReqStatus the row holds when tapped.
@@ -456,7 +456,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Agency
                     LeftImage = ImageType.Requirements,
                     ShowDisclosure = true
                 };
-                row.OnSelectItemHandler += (sender, args) => GoToRequirements(KnoReqType.REQUIREMENT);
+                row.OnSelectItemHandler += (sender, args) => GoToRequirements(KnoReqType.Mandatory);
             }
             else
             {

@@ -1,7 +1,6 @@
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
 using MvvmCross.Platform.Platform;
-using SolnoLor.Common.Business.Helpers;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.ContentProviders.Face;

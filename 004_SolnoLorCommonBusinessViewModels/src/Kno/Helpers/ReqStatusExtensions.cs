@@ -15,14 +15,14 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Helpers
         {
             switch (status)
             {
-                case KnoReqStatusCode.NEW:
+                case KnoReqStatusCode.Unfilled:
                     return Colors.WhiteWith50Alpha;
-                case KnoReqStatusCode.PROVED:
+                case KnoReqStatusCode.Passed:
                 case KnoReqStatusCode.DECLINED_EXT:
                     return Colors.Green;
                 case KnoReqStatusCode.DECLINED:
                     return Colors.Red;
-                case KnoReqStatusCode.DECLARED:
+                case KnoReqStatusCode.Declared:
                     return Colors.Orange;
                 default:
                     return Colors.Orange;

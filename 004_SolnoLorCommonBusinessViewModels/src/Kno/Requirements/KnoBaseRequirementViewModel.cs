@@ -203,9 +203,9 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
 
                 // Non-declarative requirements are treated as approved straight after a successful
                 // send.
-                if (KnoType != KnoReqType.Declarative)
+                if (KnoType != KnoReqType.Declaring)
                 {
-                    StatusCode = KnoReqStatusCode.KnoReqApproved;
+                    StatusCode = KnoReqStatusCode.Passed;
                     StatusName = StringResources_Business.Kno_Requirement_Result_StatusText2;
                 }
                 GoToResult(true);
@@ -220,8 +220,8 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
             switch (StatusCode)
             {
                 case KnoReqStatusCode.KnoReqSelftestAvailable:
-                case KnoReqStatusCode.KnoReqApproved:
-                case KnoReqStatusCode.KnoReqRejected:
+                case KnoReqStatusCode.Passed:
+                case KnoReqStatusCode.DECLINED:
                 case KnoReqStatusCode.KnoReqWaitSelftest:
                     result = new ExpandableAnswerRow
                     {

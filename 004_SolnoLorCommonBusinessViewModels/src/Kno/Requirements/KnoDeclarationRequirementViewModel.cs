@@ -51,13 +51,13 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
 			// answers. Any other status throws before the indicator is hidden.
 			switch (StatusCode)
 			{
-				case KnoReqStatusCode.NotFilled:
+				case KnoReqStatusCode.Unfilled:
 					response = await ContentProvider.GetRequirement
 						(AgencyId, ReqListId, ReqInListId,
 						 null, null, null);
 					break;
-				case KnoReqStatusCode.Successful:
-				case KnoReqStatusCode.Wait:
+				case KnoReqStatusCode.Passed:
+				case KnoReqStatusCode.Sent:
 					response = await ContentProvider.GetRequirement
 					(AgencyId, ReqListId, ReqInListId, 
 						RequirementAnswersType.WithoutAnswer, true, null);
@@ -77,7 +77,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
 				// now. Example: DeclDelay 3600 gives now minus 82800 s, i.e. 23 hours ago. It is
 				// null unless the status is Successful.
 				CheckDate = Requirement.DeclDelay.HasValue
-							&& Requirement.DeclStatusCode == KnoReqStatusCode.Successful
+							&& Requirement.DeclStatusCode == KnoReqStatusCode.Passed
 								? (DateTime?) DateTime.UtcNow.AddSeconds(-(86400 - Requirement.DeclDelay.Value))
 								: null;
 				SetupButtons();
@@ -156,7 +156,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
 			// OldStatus keeps the previous status; the local switch to NotFilled clears answers
 			// and shows the send button disabled.
 			OldStatus = StatusCode;
-			StatusCode = KnoReqStatusCode.NotFilled;
+			StatusCode = KnoReqStatusCode.Unfilled;
 			foreach (var reqQuestion in Requirement.QuestionList)
 			{
 				reqQuestion.Answer = null;
@@ -169,13 +169,13 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
 		{
 			switch (StatusCode)
 			{
-				case KnoReqStatusCode.NotFilled:
+				case KnoReqStatusCode.Unfilled:
 					SendToCheckButtonVisible = true;
 					SendToCheckButtonEnabled = false;
 					FillAgainButtonVisible = false;
 					break;
-				case KnoReqStatusCode.Successful:
-				case KnoReqStatusCode.Wait:
+				case KnoReqStatusCode.Passed:
+				case KnoReqStatusCode.Sent:
 					SendToCheckButtonVisible = false;
 					FillAgainButtonVisible = true;
 					FillAgainButtonEnabled = true;
@@ -185,7 +185,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
 			}
 			// For Successful this overrides the enabled flag set in the switch: refilling is
 			// allowed with no check time or after the waiting period.
-			if (StatusCode == KnoReqStatusCode.Successful)
+			if (StatusCode == KnoReqStatusCode.Passed)
 			{
 				FillAgainButtonEnabled = !MinutesAfterCheck.HasValue
 				                         || MinutesAfterCheck > TimeToNewAtempt;

@@ -84,8 +84,8 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
             // there is no check time. Any other status waits until MinutesAfterCheck is greater
             // than TimeToNewAtempt; a null MinutesAfterCheck makes that comparison false.
             IsSelfTestButtonEnabled = _requirement.AsStatusCode == KnoReqStatusCode.Passed ||
-                                      _requirement.AsStatusCode == KnoReqStatusCode.None ||
-                                      _requirement.AsStatusCode == KnoReqStatusCode.Failed ||
+                                      _requirement.AsStatusCode == KnoReqStatusCode.Unfilled ||
+                                      _requirement.AsStatusCode == KnoReqStatusCode.HasViolations ||
                                       (_requirement.AsStatusCode == KnoReqStatusCode.NotChecked && MinutesAfterCheck == null) ||
                                       MinutesAfterCheck > TimeToNewAtempt;
         }
@@ -123,8 +123,8 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
                 // The waiting row is shown only for statuses other than Passed, None and Failed,
                 // and only while fewer than 24 * 60 minutes have passed since CheckDate.
                 if (_requirement.AsStatusCode != KnoReqStatusCode.Passed &&
-                    _requirement.AsStatusCode != KnoReqStatusCode.None &&
-                    _requirement.AsStatusCode != KnoReqStatusCode.Failed &&
+                    _requirement.AsStatusCode != KnoReqStatusCode.Unfilled &&
+                    _requirement.AsStatusCode != KnoReqStatusCode.HasViolations &&
                     CheckDate != null &&
                     (MinutesAfterCheck != null && MinutesAfterCheck < 24 * 60))
                 {
@@ -161,8 +161,8 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
             // This repeats the wait rule because a row handler can fire while the button is
             // disabled. A null CheckDate or MinutesAfterCheck lets the navigation go ahead.
             if (_requirement.AsStatusCode != KnoReqStatusCode.Passed &&
-                _requirement.AsStatusCode != KnoReqStatusCode.None &&
-                _requirement.AsStatusCode != KnoReqStatusCode.Failed &&
+                _requirement.AsStatusCode != KnoReqStatusCode.Unfilled &&
+                _requirement.AsStatusCode != KnoReqStatusCode.HasViolations &&
                 CheckDate != null && (MinutesAfterCheck != null && MinutesAfterCheck < TimeToNewAtempt))
                 return;
 

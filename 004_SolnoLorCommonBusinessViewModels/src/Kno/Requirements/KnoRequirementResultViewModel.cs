@@ -127,7 +127,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
 					return StringResources_Business.KNO_RequirementsList_Mandatory_PageTitle;
 				case KnoReqType.SelfTest:
 					return StringResources_Business.KNO_Detail_AssessmentBlock_Title;
-				case KnoReqType.Declaration:
+				case KnoReqType.Declaring:
 					return StringResources_Business.KNO_DeclarationRequirementt_PageTitle;
 				default:
 					return string.Empty;
@@ -143,7 +143,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
 					return StringResources_Business.Kno_Requirement_Result_ToMandatoryListButtonTitle;
 				case KnoReqType.SelfTest:
 					return StringResources_Business.Kno_Requirement_Result_ToSelftestListButtonTitle;
-				case KnoReqType.Declaration:
+				case KnoReqType.Declaring:
 					return StringResources_Business.Kno_Requirement_Result_ToDeclatarionListButtonTitle;
 				default:
 					return string.Empty;
@@ -163,7 +163,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
 					return Param.IsDeclaring
 							? StringResources_Business.Kno_Requirement_Result_StatusText1
 							: StringResources_Business.Kno_Requirement_Result_StatusText2;
-				case KnoReqType.Declaration:
+				case KnoReqType.Declaring:
 					return StringResources_Business.Kno_Requirement_Result_StatusText1;
 				default:
 					return string.Empty;
@@ -182,7 +182,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
 					return Param.IsDeclaring
 							? string.Format(StringResources_Business.Kno_Requirement_Result_MandatoryText, Param.ReqName)
 							: string.Format(StringResources_Business.Kno_Requirement_Result_SelftestText, Param.ReqName);
-				case KnoReqType.Declaration:
+				case KnoReqType.Declaring:
 					return string.Format(StringResources_Business.Kno_Requirement_Result_DeclarationText, Param.ReqName);
 				default:
 					return string.Empty;

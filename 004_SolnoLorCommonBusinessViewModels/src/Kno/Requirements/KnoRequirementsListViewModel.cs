@@ -99,7 +99,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
             // Statuses are refetched only after the user has opened a requirement and come back,
             // so any status change made there shows in the list. Mandatory requirements carry no
             // statuses, so they are never refetched.
-            if (IsGoneToReqScreen && Type != KnoReqType.MandatoryReqs)
+            if (IsGoneToReqScreen && Type != KnoReqType.Mandatory)
             {
                 await LoadData();
             }
@@ -254,7 +254,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
 
         private void AddRowsToGroupSection(SectionItem section, RequirementGroup requirementGroup)
         {
-            if (Type == KnoReqType.MandatoryReqs)
+            if (Type == KnoReqType.Mandatory)
             {
                 section.Rows.AddRange(requirementGroup.ReqList.Select(ConventToReqItem));
             }
@@ -387,7 +387,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
         {
             switch (Type)
             {
-                case KnoReqType.MandatoryReqs:
+                case KnoReqType.Mandatory:
                     PageTitle = StringResources_Business.KNO_RequirementsList_Mandatory_PageTitle;
                     break;
                 case KnoReqType.AssessmentBlocks:

@@ -24,8 +24,8 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
         /// Only checked or declared requirements show a check date, either as a waiting row or as a
         /// last-checked row.
         /// </summary>
-        private bool NeedCheckDate => StatusCode == KnoReqStatusCode.PROVED || StatusCode == KnoReqStatusCode.DECLINED ||
-                                      StatusCode == KnoReqStatusCode.DECLARED;
+        private bool NeedCheckDate => StatusCode == KnoReqStatusCode.Passed || StatusCode == KnoReqStatusCode.DECLINED ||
+                                      StatusCode == KnoReqStatusCode.Declared;
 
         public string DeclareButtonTitle => StringResources_Business.KNO_SelftestRequirement_SendDeclarationButtonTitle;
 
@@ -74,11 +74,11 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
             // though the declare button handles it.
             switch (StatusCode)
             {
-                case KnoReqStatusCode.NEW:
+                case KnoReqStatusCode.Unfilled:
                     response = await ContentProvider.GetRequirement(AgencyId, ReqListId, ReqInListId);
                     break;
-                case KnoReqStatusCode.PROVED:
-                case KnoReqStatusCode.DECLARED:
+                case KnoReqStatusCode.Passed:
+                case KnoReqStatusCode.Declared:
                     response = await ContentProvider.GetRequirement(AgencyId, ReqListId, ReqInListId,
                         RequirementAnswersType.Selftest, true);
                     break;
@@ -97,16 +97,16 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
                 Requirement = response.Data;
                 switch (StatusCode)
                 {
-                    case KnoReqStatusCode.PROVED:
+                    case KnoReqStatusCode.Passed:
                     case KnoReqStatusCode.DECLINED:
                         // The delay is taken as seconds left of a 24-hour window (86400 s), and
                         // the check time is worked back from it. Example: DeclDelay 3600 gives
                         // UtcNow minus 82800 s, i.e. the check happened 23 hours ago.
-                        CheckDate = Requirement.DeclStatusCode == KnoReqStatusCode.DECLARED && Requirement.DeclDelay.HasValue
+                        CheckDate = Requirement.DeclStatusCode == KnoReqStatusCode.Declared && Requirement.DeclDelay.HasValue
                             ? (DateTime?) DateTime.UtcNow.AddSeconds(-(86400 - Requirement.DeclDelay.Value))
                             : null;
                         break;
-                    case KnoReqStatusCode.DECLARED:
+                    case KnoReqStatusCode.Declared:
                         // A declared requirement uses AsDelay for the same 86400-second sum; a
                         // missing delay leaves CheckDate null.
                         CheckDate = Requirement.AsDelay.HasValue
@@ -134,12 +134,12 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
         {
             switch (StatusCode)
             {
-                case KnoReqStatusCode.PROVED:
+                case KnoReqStatusCode.Passed:
                 case KnoReqStatusCode.DECLINED:
                     FillAgainButtonVisible = true;
                     FillAgainButtonEnabled = true;
                     break;
-                case KnoReqStatusCode.DECLARED:
+                case KnoReqStatusCode.Declared:
                     FillAgainButtonVisible = true;
                     // A missing MinutesAfterCheck counts as the wait being over; an exact match
                     // with TimeToNewAtempt still counts as waiting.
@@ -156,12 +156,12 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
         {
             switch (StatusCode)
             {
-                case KnoReqStatusCode.NEW:
+                case KnoReqStatusCode.Unfilled:
                 case KnoReqStatusCode.DECLINED_EXT:
                     DeclareButtonVisible = true;
                     DeclareButtonEnabled = true;
                     break;
-                case KnoReqStatusCode.PROVED:
+                case KnoReqStatusCode.Passed:
                 case KnoReqStatusCode.DECLINED:
                     DeclareButtonVisible = true;
                     // Declaring again after a check is held back by the same waiting rule as
@@ -177,7 +177,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
 
         private void SetupSendButton()
         {
-            if (StatusCode == KnoReqStatusCode.NEW)
+            if (StatusCode == KnoReqStatusCode.Unfilled)
             {
                 SendToCheckButtonVisible = true;
                 // Sending starts out disabled for a new requirement; nothing in this file enables
@@ -220,7 +220,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
                 }
             }
 
-            if (StatusCode == KnoReqStatusCode.PROVED)
+            if (StatusCode == KnoReqStatusCode.Passed)
             {
                 var passedRow = new TextRow {TitleColor = Colors.Green, TextSize = TextSize.Large, Title = StringResources_Business.KNO_SelftestRequirement_PassedText};
                 var knoNameRow = new TextRow
@@ -253,7 +253,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
                 }
             }
 
-            if (StatusCode == KnoReqStatusCode.PROVED || StatusCode == KnoReqStatusCode.DECLINED)
+            if (StatusCode == KnoReqStatusCode.Passed || StatusCode == KnoReqStatusCode.DECLINED)
             {
                 // For PROVED and DECLINED the questions go into a separate collapsible section;
                 // for other statuses they stay in the title section.
@@ -289,7 +289,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
             DateTime? date = null;
             switch (StatusCode)
             {
-                case KnoReqStatusCode.PROVED:
+                case KnoReqStatusCode.Passed:
                 case KnoReqStatusCode.DECLINED:
                     date = Requirement.DeclStatusDate;
                     break;
@@ -325,10 +325,10 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
 
             switch (StatusCode)
             {
-                case KnoReqStatusCode.NEW:
+                case KnoReqStatusCode.Unfilled:
                     AddSendButton(section, ButtonStyle.Blue);
                     break;
-                case KnoReqStatusCode.PROVED:
+                case KnoReqStatusCode.Passed:
                     AddDeclareButton(section, ButtonStyle.Blue);
                     AddFillAgainButton(section, ButtonStyle.Dark);
                     break;
@@ -336,7 +336,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
                     AddFillAgainButton(section, ButtonStyle.Blue);
                     AddDeclareButton(section, ButtonStyle.Dark);
                     break;
-                case KnoReqStatusCode.DECLARED:
+                case KnoReqStatusCode.Declared:
                     AddFillAgainButton(section, ButtonStyle.Blue);
                     break;
             }
@@ -396,7 +396,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
 
             if (CheckServiceResponse(response))
             {
-                StatusCode = KnoReqStatusCode.DECLARED;
+                StatusCode = KnoReqStatusCode.Declared;
                 StatusName = StringResources_Business.Kno_Requirement_Result_StatusText2;
                 GoToResult(false);
             }
@@ -406,7 +406,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
         {
             // The previous status is saved before it is reset to NEW.
             OldStatus = StatusCode;
-            StatusCode = KnoReqStatusCode.NEW;
+            StatusCode = KnoReqStatusCode.Unfilled;
             foreach (var question in Requirement.QuestionList)
             {
                 // Answers are cleared in place on the loaded questions, so the rebuilt rows start

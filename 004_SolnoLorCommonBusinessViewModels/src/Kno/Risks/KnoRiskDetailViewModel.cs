@@ -240,7 +240,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Risks
             {
                 // The organisation risk is requested once per activation with a fixed page of 20;
                 // only its first item is shown.
-                _orgResponseData = await _contentProvider.GetRisks(_agencyId, KnoRiskType.Org, _supid, 1,
+                _orgResponseData = await _contentProvider.GetRisks(_agencyId, KnoRiskType.Common, _supid, 1,
                     20);
 
                 if (CheckServiceResponse(_orgResponseData) && _orgResponseData.Data != null)
@@ -251,7 +251,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Risks
 
             // The page requested is the one stored before this call; _currentPage only advances
             // after a successful response that reports more items remain.
-            _responseData = await _contentProvider.GetRisks(_agencyId, KnoRiskType.Obj, _supid, lastPage, PageSize);
+            _responseData = await _contentProvider.GetRisks(_agencyId, KnoRiskType.Object, _supid, lastPage, PageSize);
             // The indicator is hidden before the response is checked, so a failed call also clears
             // it.
             HideIndicator();

@@ -33,14 +33,14 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Risks
         {
             switch (RiskItem.RiskCode)
             {
-                case RiskCode.KnoRiskObjVeryHigh:
-                case RiskCode.KnoRiskObjHigh:
-                case RiskCode.KnoRiskObjUncertain:
+                case RiskCode.Class1:
+                case RiskCode.Class2:
+                case RiskCode.Class3:
                     return Colors.Red;
-                case RiskCode.KnoRiskObjMean:
-                case RiskCode.KnoRiskObjLittle:
+                case RiskCode.Class4:
+                case RiskCode.Class5:
                     return Colors.Orange;
-                case RiskCode.KnoRiskObjNecessary:
+                case RiskCode.Class6:
                     return Colors.Green;
                 // Any risk code outside these six throws, so a new code makes building the row
                 // fail.

@@ -4,7 +4,6 @@ using MvvmCross.Platform;
 using MvvmCross.Plugins.WebBrowser;
 using SolnoLor.Common.Business.Extensions;
 using SolnoLor.Common.Helpers;
-using SolnoLor.Common.Helpers.Localization;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Common.ViewModels.Support;
 using SolnoLor.Entities.Tutorial;

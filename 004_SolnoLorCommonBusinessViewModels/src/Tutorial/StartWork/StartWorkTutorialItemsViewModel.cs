@@ -30,7 +30,7 @@ namespace SolnoLor.Common.Business.ViewModels.Tutorial.StartWork
     /// </summary>
     public class StartWorkTutorialItemsViewModel : BusyCapableViewModel, IApplicationRouting, ITutorialItemEntities
     {
-        private readonly Gosuslugi.ContentProviders.IProfileContentProvider _profileCp;
+        private readonly global::SolnoLor.ContentProviders.IProfileContentProvider _profileCp;
         private readonly IMvxMessenger _messanger;
         private ObservableCollection<TutorialItemEntity> _items;
         private bool _isAppInstalled;
@@ -64,7 +64,7 @@ namespace SolnoLor.Common.Business.ViewModels.Tutorial.StartWork
         public StartWorkTutorialItemsViewModel()
         {
             _messanger = Mvx.Resolve<IMvxMessenger>();
-            _profileCp = Mvx.Resolve<Gosuslugi.ContentProviders.IProfileContentProvider>();
+            _profileCp = Mvx.Resolve<global::SolnoLor.ContentProviders.IProfileContentProvider>();
             _items = new MvxObservableCollection<TutorialItemEntity>();
         }
 
@@ -115,7 +115,7 @@ namespace SolnoLor.Common.Business.ViewModels.Tutorial.StartWork
         {
             switch (StartWorkTutorialType)
             {
-                case StartWorkTutorialType.StartOrganizationTutorial:
+                case StartWorkTutorialType.Organization:
                     if (HasOrganisation)
                     {
                         // Uses Ogrnip and Inn, so these must be set before this action runs.
@@ -266,46 +266,46 @@ namespace SolnoLor.Common.Business.ViewModels.Tutorial.StartWork
                 // still called.
                 switch (StartWorkTutorialType)
                 {
-                    case StartWorkTutorialType.StartIpTutorial:
+                    case StartWorkTutorialType.Ip:
                         {
                             switch (StartWorkTutorialTabType)
                             {
-                                case StartWorkTutorialTabType.FrameEmployee:
+                                case StartWorkTutorialTabType.Employee:
                                     LoadAccountEmployeeItems();
                                     break;
-                                case StartWorkTutorialTabType.FrameManager:
+                                case StartWorkTutorialTabType.Manager:
                                     LoadAccountManagerItems();
                                     break;
                             }
                             break;
                         }
-                    case StartWorkTutorialType.StartPersonTutorial:
+                    case StartWorkTutorialType.Person:
                         {
                             switch (StartWorkTutorialTabType)
                             {
-                                case StartWorkTutorialTabType.FrameEmployee:
+                                case StartWorkTutorialTabType.Employee:
                                     LoadPersonEmployeeItems();
                                     break;
-                                case StartWorkTutorialTabType.FrameManager:
+                                case StartWorkTutorialTabType.Manager:
                                     LoadPersonManagerItems();
                                     break;
                             }
                             break;
                         }
-                    case StartWorkTutorialType.StartOrganizationTutorial:
+                    case StartWorkTutorialType.Organization:
                         {
                             switch (StartWorkTutorialTabType)
                             {
-                                case StartWorkTutorialTabType.FrameJoin:
+                                case StartWorkTutorialTabType.Join:
                                     LoadOrganizationJoinItems();
                                     break;
-                                case StartWorkTutorialTabType.FrameCreate:
+                                case StartWorkTutorialTabType.Add:
                                     LoadOrganizationAddItems();
                                     break;
                             }
                             break;
                         }
-                    case StartWorkTutorialType.WaitingFillOrganizationTutorial:
+                    case StartWorkTutorialType.Organization_Wait:
                         LoadWaitItem();
                         break;
                 }

@@ -171,14 +171,14 @@ namespace SolnoLor.Common.Business.ViewModels.Tutorial.StartWork
 				switch (_startWorkTutorialType)
 				{
 					case StartWorkTutorialType.Account:
-					case StartWorkTutorialType.Employee:
+					case StartWorkTutorialType.Person:
 					{
-						_selectedStartWorkTutorialTabType = StartWorkTutorialTabType.EmployeeAdd;
+						_selectedStartWorkTutorialTabType = StartWorkTutorialTabType.Employee;
 						break;
 					}
 					case StartWorkTutorialType.Organization:
 					{
-						_selectedStartWorkTutorialTabType = StartWorkTutorialTabType.OrganizationJoin;
+						_selectedStartWorkTutorialTabType = StartWorkTutorialTabType.Join;
 						break;
 					}
 				}
@@ -217,7 +217,7 @@ namespace SolnoLor.Common.Business.ViewModels.Tutorial.StartWork
 			await CheckOrganisations ();
 			InitTabItems ();
 			InitSubtitle ();
-			if(StartWorkTutorialType==StartWorkTutorialType.WaitingOrganizationReg)
+			if(StartWorkTutorialType==StartWorkTutorialType.Organization_Wait)
 			{
 				await Task.Delay (TimeSpan.FromMinutes (1));
 				UpdateState (cancellationToken);
@@ -260,8 +260,8 @@ namespace SolnoLor.Common.Business.ViewModels.Tutorial.StartWork
 				// organisation and no MapReqs while the last saved request body still holds both
 				// INN and OGRN.
 				if (hasOrgResponse.Data.Reqs.IsNotNullOrEmpty() && hasOrgResponse.Data.Reqs.Exists(req =>
-					    (req.Status.Equals(RequestForServiceStatus.Pending) ||
-					     req.Status.Equals(RequestForServiceStatus.Accepted)) &&
+					    (req.Status.Equals(RequestForServiceStatus.P) ||
+					     req.Status.Equals(RequestForServiceStatus.A)) &&
 					    (req.Marker == Marker.FromRegister || req.Marker == Marker.Default))
 				    || (!hasOrgResponse.Data.HasOrg &&
 				        hasOrgResponse.Data.MapReqs.IsNullOrEmpty() &&
@@ -270,23 +270,23 @@ namespace SolnoLor.Common.Business.ViewModels.Tutorial.StartWork
 					TabBarIsVisible = true;
 					// Leaves the waiting state once the request has failed, so the polling loop
 					// stops and the organisation tabs are shown.
-					if(StartWorkTutorialType == StartWorkTutorialType.WaitingOrganizationReg)
+					if(StartWorkTutorialType == StartWorkTutorialType.Organization_Wait)
 						_startWorkTutorialType = StartWorkTutorialType.Organization;
 					ShowCreateIpFailDialog();
 				}
 				else if(hasOrgResponse.Data.Reqs.IsNotNullOrEmpty() && hasOrgResponse.Data.Reqs.Exists(req =>
 					        (req.Status.Equals(RequestForServiceStatus.Applied) ||
-					         req.Status.Equals(RequestForServiceStatus.WaitConfirmation) ||
+					         req.Status.Equals(RequestForServiceStatus.W) ||
 					         req.Status.Equals(RequestForServiceStatus.WaitProofing) ||
 					         req.Status.Equals(RequestForServiceStatus.ProofIdentity)) &&
 					        (req.Marker == Marker.FromRegister || req.Marker == Marker.Default)))
 					{
-						_startWorkTutorialType = StartWorkTutorialType.WaitingOrganizationReg;
+						_startWorkTutorialType = StartWorkTutorialType.Organization_Wait;
 						TabBarIsVisible = false;
-						_selectedStartWorkTutorialTabType = StartWorkTutorialTabType.WaitingOrganizationReg;
+						_selectedStartWorkTutorialTabType = StartWorkTutorialTabType.Wait;
 					}
 				else if (hasOrgResponse.Data.HasOrg || (hasOrgResponse.Data.Reqs.IsNotNullOrEmpty() && hasOrgResponse.Data.Reqs.Exists(req =>
-					         req.Status.Equals(RequestForServiceStatus.Completed) &&
+					         req.Status.Equals(RequestForServiceStatus.C) &&
 					         (req.Marker == Marker.FromRegister || req.Marker == Marker.Default))))
 					{
 						await CheckCurrentOrganization();
@@ -298,7 +298,7 @@ namespace SolnoLor.Common.Business.ViewModels.Tutorial.StartWork
 						TabBarIsVisible = true;
 						// No pending request remains, so waiting ends and the organisation tabs
 						// are built instead.
-						if(StartWorkTutorialType == StartWorkTutorialType.WaitingOrganizationReg)
+						if(StartWorkTutorialType == StartWorkTutorialType.Organization_Wait)
 							_startWorkTutorialType = StartWorkTutorialType.Organization;
 					}
 			}
@@ -352,7 +352,7 @@ namespace SolnoLor.Common.Business.ViewModels.Tutorial.StartWork
 			
 			switch (_startWorkTutorialType)
 			{
-				case StartWorkTutorialType.WaitingOrganizationReg:
+				case StartWorkTutorialType.Organization_Wait:
 				{
 					_tabItems.Add(StartWorkTutorialTabItem.CreateWaitTabItem());
 					break;
@@ -363,7 +363,7 @@ namespace SolnoLor.Common.Business.ViewModels.Tutorial.StartWork
 					_tabItems.Add(StartWorkTutorialTabItem.CreateAddTabItem());
 					break;
 				}
-				case StartWorkTutorialType.Employee:
+				case StartWorkTutorialType.Person:
 				case StartWorkTutorialType.Account:
 				default:
 				{
@@ -410,7 +410,7 @@ namespace SolnoLor.Common.Business.ViewModels.Tutorial.StartWork
 					HeaderTitle = StringResources_Business.StartworkTutorialSubtitle_Account;
 					break;
 
-				case StartWorkTutorialType.Employee:
+				case StartWorkTutorialType.Person:
 					HeaderTitle = StringResources_Business.StartworkTutorialSubtitle_Person;
 					break;
 				
@@ -418,7 +418,7 @@ namespace SolnoLor.Common.Business.ViewModels.Tutorial.StartWork
 					HeaderTitle = StringResources_Business.StartworkTutorialSubtitle_Organization;
 					break;
 				
-				case StartWorkTutorialType.WaitingOrganizationReg:
+				case StartWorkTutorialType.Organization_Wait:
 					HeaderTitle = StringResources_Business.StartWorkTutorialSubtitle_Organization_Wait;
 					break;
 			}

@@ -308,6 +308,8 @@ namespace SolnoLor.Business.Droid
         public bool IsTablet => _context.Resources.GetBoolean(Resource.Boolean.isTablet);
 
         public bool IsLandscape => _context.Resources.GetBoolean(Resource.Boolean.isLandscape);
+
+        public bool IsPhone => !IsTablet;
                 
         /// <summary>
         /// Only looks for an su binary and does not ask for superuser rights, unlike CheckRoot.

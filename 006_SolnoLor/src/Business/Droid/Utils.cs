@@ -59,7 +59,7 @@ namespace SolnoLor.Business.Droid
         /// <summary>
         /// A plain text view with the tab's title, used as a TabHost tab indicator.
         /// </summary>
-        public static View GetTabIndicator(TabWidget tabWidget, string title)
+        public static View GetTabIndicator(this TabWidget tabWidget, string title)
         {
             return new TextView(tabWidget.Context) { Text = title, Gravity = GravityFlags.Center };
         }

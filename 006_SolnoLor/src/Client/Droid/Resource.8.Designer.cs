@@ -3833,73 +3833,76 @@ namespace SolnoLor.Client.Droid {
 			public const int Carnumber_Info_Link_Text = 2131232650;
 			
 			// aapt resource value: 0x7f08078b
-			public const int Done = 2131232651;
+			public const int Catalog_Search_Text = 2131232651;
 			
 			// aapt resource value: 0x7f08078c
-			public const int SearchQueryHint = 2131232652;
+			public const int Done = 2131232652;
 			
 			// aapt resource value: 0x7f08078d
-			public const int SharedContentLegal = 2131232653;
+			public const int SearchQueryHint = 2131232653;
 			
 			// aapt resource value: 0x7f08078e
-			public const int SharedContentPhys = 2131232654;
+			public const int SharedContentLegal = 2131232654;
 			
 			// aapt resource value: 0x7f08078f
-			public const int action_save = 2131232655;
+			public const int SharedContentPhys = 2131232655;
 			
 			// aapt resource value: 0x7f080790
-			public const int action_support_search_placeholder = 2131232656;
+			public const int action_save = 2131232656;
 			
 			// aapt resource value: 0x7f080791
-			public const int back = 2131232657;
+			public const int action_support_search_placeholder = 2131232657;
 			
 			// aapt resource value: 0x7f080792
-			public const int banners_subscribe = 2131232658;
+			public const int back = 2131232658;
 			
 			// aapt resource value: 0x7f080793
-			public const int btnSave = 2131232659;
+			public const int banners_subscribe = 2131232659;
 			
 			// aapt resource value: 0x7f080794
-			public const int close_drawer = 2131232660;
+			public const int btnSave = 2131232660;
 			
 			// aapt resource value: 0x7f080795
-			public const int contentprovider_appauthority = 2131232661;
+			public const int close_drawer = 2131232661;
 			
 			// aapt resource value: 0x7f080796
-			public const int fingerprint_confirmation_title = 2131232662;
+			public const int contentprovider_appauthority = 2131232662;
 			
 			// aapt resource value: 0x7f080797
-			public const int fingerprint_description_success = 2131232663;
+			public const int fingerprint_confirmation_title = 2131232663;
 			
 			// aapt resource value: 0x7f080798
-			public const int menu_save = 2131232664;
+			public const int fingerprint_description_success = 2131232664;
 			
 			// aapt resource value: 0x7f080799
-			public const int navigation_drawer_close = 2131232665;
+			public const int menu_save = 2131232665;
 			
 			// aapt resource value: 0x7f08079a
-			public const int navigation_drawer_open = 2131232666;
+			public const int navigation_drawer_close = 2131232666;
 			
 			// aapt resource value: 0x7f08079b
-			public const int news_feed_all_events = 2131232667;
+			public const int navigation_drawer_open = 2131232667;
 			
 			// aapt resource value: 0x7f08079c
-			public const int open_drawer = 2131232668;
+			public const int news_feed_all_events = 2131232668;
 			
 			// aapt resource value: 0x7f08079d
-			public const int pref_authority = 2131232669;
+			public const int open_drawer = 2131232669;
 			
 			// aapt resource value: 0x7f08079e
-			public const int save_form = 2131232670;
+			public const int pref_authority = 2131232670;
 			
 			// aapt resource value: 0x7f08079f
-			public const int search_no_query_title = 2131232671;
+			public const int save_form = 2131232671;
 			
 			// aapt resource value: 0x7f0807a0
-			public const int search_query_hint = 2131232672;
+			public const int search_no_query_title = 2131232672;
 			
 			// aapt resource value: 0x7f0807a1
-			public const int support_faq_next = 2131232673;
+			public const int search_query_hint = 2131232673;
+			
+			// aapt resource value: 0x7f0807a2
+			public const int support_faq_next = 2131232674;
 		}
 		
 		public partial class Style {

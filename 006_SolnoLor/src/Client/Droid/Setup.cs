@@ -263,6 +263,7 @@ namespace SolnoLor.Client.Droid
                    .As<ICurrentViewModelPlugin>().SingleInstance();
             builder.RegisterType<BannersContainer>().SingleInstance();
             builder.RegisterType<CallPhone>().As<IMvxPhoneCallTask>().SingleInstance();
+            builder.RegisterType<BadgePlugin>().As<IBadgePlugin>().SingleInstance();
             builder.RegisterType<DroidUserDialogsImpl>().As<IUserDialogs>();
 
             builder.RegisterType<PermissionPlugin>()

@@ -40,7 +40,7 @@ namespace SolnoLor.Client.Droid
             base.OnActivityResult(requestCode, resultCode, data);
             if (requestCode == TZ_RESULT)
             {
-                if (!string.IsNullOrEmpty(TimeZone.Default.ID))
+                if (!string.IsNullOrEmpty(Java.Util.TimeZone.Default.ID))
                     Finish();
             }
         }

@@ -945,7 +945,7 @@ namespace SolnoLor.Common.ViewModels.Banners
 			Mvx.Trace(MvxTraceLevel.Diagnostic, "Banners property changed called");
 			ResettableObservableCollection<Banner> currentCollection = _isUnauthorized ? _unauthorizedBanners : _banners;
 
-			if (_targetPlatform.IsAndroidPlatform() || _targetPlatform.Platform == Platform.UWP)
+			if (_targetPlatform.IsAndroidPlatform() || _targetPlatform.Platform == Platform.WinRT)
 			{
 				currentCollection.ForceReset();
 			}

@@ -26,20 +26,15 @@ using SolnoLor.Common.ViewModels.Interfaces;
 using SolnoLor.Common.ViewModels.Region;
 using SolnoLor.Common.ViewModels.Support;
 using SolnoLor.Common.ViewModels.Validation;
-using SolnoLor.ContentProviders.Support.OmniChat;
-using SolnoLor.Data.Profile;
-using SolnoLor.Data.Security;
 using SolnoLor.Entities;
 using SolnoLor.Entities.Base;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Feed;
 using SolnoLor.Entities.Profile;
-using SolnoLor.Entities.Security.ESoh;
 using SolnoLor.Entities.Validation;
 using SolnoLor.SAL.Security;
 using SolnoLor.Utilities;
 using SolnoLor.Utilities.Interfaces;
-using SolnoLor.Utilities.Interfaces.AppConfigs;
 using SolnoLor.Utilities.TargetPlatform;
 using System;
 using System.Collections;
@@ -351,7 +346,7 @@ namespace SolnoLor.Common.ViewModels.Base
                 // On iOS and WinPhone, push navigation waits 500 ms before navigating from this
                 // activation.
                 if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.iOS
-                    || Mvx.Resolve<ITargetPlatform>().Platform == Platform.WinPhone)
+                    || Mvx.Resolve<ITargetPlatform>().Platform == Platform.WP)
                 {
                     await Task.Delay(500);
                 }

@@ -209,7 +209,7 @@ namespace SolnoLor.Common.ViewModels.Bill
         /// </summary>
         private async void DoShowBillQuitance()
         {
-            if (Mvx.Resolve<ITargetPlatform>().Platform==Utilities.TargetPlatform.Platform.IOS)
+            if (Mvx.Resolve<ITargetPlatform>().Platform==Utilities.TargetPlatform.Platform.iOS)
             {
                 await
                     PermissionsCheckHelper.GetInstance()

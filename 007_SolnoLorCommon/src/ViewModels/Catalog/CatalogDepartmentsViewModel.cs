@@ -4,7 +4,6 @@ using SolnoLor.Common.ServiceLogicLayers;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
 using SolnoLor.ContentProviders.Face;
-using SolnoLor.Data.Enums;
 using SolnoLor.Entities;
 using SolnoLor.Entities.Base;
 using SolnoLor.Entities.Catalog;
@@ -156,7 +155,7 @@ namespace SolnoLor.Common.ViewModels.Catalog
 
                     // On Win8 the search runs on a background task and toggles IsVisible on the
                     // existing wrappers. On other platforms it replaces the bound lists.
-                    if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.Win8)
+                    if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.WinRT)
                     {
                         Task.Run(() => ApplySearchTextWin());
                     }

@@ -10,7 +10,6 @@ using SolnoLor.Common.ViewModels.Region;
 using SolnoLor.ContentProviders.Face;
 using SolnoLor.Entities;
 using SolnoLor.Entities.Catalog;
-using SolnoLor.Entities.Constants;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Utilities;
 using SolnoLor.Utilities.TargetPlatform;
@@ -242,7 +241,7 @@ namespace SolnoLor.Common.ViewModels.Catalog
             }
             else
             {
-                if (Mvx.Resolve<ITargetPlatform>().Platform == Utilities.TargetPlatform.Platform.WindowsPhone81)
+                if (Mvx.Resolve<ITargetPlatform>().Platform == Utilities.TargetPlatform.Platform.WP)
                 {
                     _pageTitle = StringResources.CatalogDepartmentServices_Subdepts_Short_wp;
                 }

@@ -49,7 +49,7 @@ namespace SolnoLor.Common.ViewModels.Common
             }
             set
             {
-                if (_feedCount != value || Mvx.Resolve<ITargetPlatform>().Platform == Platform.UniversalApp || Mvx.Resolve<ITargetPlatform>().Platform == Platform.Phone8)
+                if (_feedCount != value || Mvx.Resolve<ITargetPlatform>().Platform == Platform.WinRT || Mvx.Resolve<ITargetPlatform>().Platform == Platform.WP)
                 {
                     _feedCount = value;
 

@@ -7,13 +7,9 @@ using SolnoLor.Common.CustomPlugins;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.ContentProviders;
 using SolnoLor.ContentProviders.Face;
-using SolnoLor.ContentProviders.PaymentContentProviders;
 using SolnoLor.Entities.Base;
-using SolnoLor.Entities.Enums;
 using SolnoLor.Entities.Feed;
-using SolnoLor.Entities.Territory;
 using SolnoLor.SAL.Security;
-using SolnoLor.Utilities.ApplicationEnviroment;
 using SolnoLor.Utilities.Interfaces;
 using SolnoLor.Utilities.TargetPlatform;
 

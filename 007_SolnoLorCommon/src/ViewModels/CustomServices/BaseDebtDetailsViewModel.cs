@@ -3,7 +3,6 @@ using System.Windows.Input;
 using MvvmCross.Core.ViewModels;
 using SolnoLor.Common.ViewModels.Catalog;
 using SolnoLor.Common.ViewModels.Support;
-using SolnoLor.Entities.Navigation;
 using SolnoLor.Utilities;
 
 namespace SolnoLor.Common.ViewModels.CustomServices

@@ -6,7 +6,6 @@ using SolnoLor.Common.ViewModels.Entities.Informers;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Common.ViewModels.Support;
 using SolnoLor.Entities.CustomServices;
-using SolnoLor.Entities.Navigation;
 
 namespace SolnoLor.Common.ViewModels.CustomServices
 {

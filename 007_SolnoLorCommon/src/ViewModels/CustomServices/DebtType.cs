@@ -16,5 +16,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices
         Fssp = Zendatra << 1,
         Bill = Fssp | Uin,
         All = Fssp << 1,
+        Audit = All << 1,
+        KnoRisk = Audit << 1,
     }
 }

@@ -17,7 +17,6 @@ using SolnoLor.Common.ViewModels.Entities.Informers;
 using SolnoLor.Common.ViewModels.Informers;
 using SolnoLor.ContentProviders;
 using SolnoLor.ContentProviders.Face;
-using SolnoLor.ContentProviders.Queries;
 using SolnoLor.Entities;
 using SolnoLor.Entities.Base;
 using SolnoLor.Entities.Extensions;

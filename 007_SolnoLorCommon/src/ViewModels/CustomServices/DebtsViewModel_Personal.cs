@@ -352,9 +352,9 @@ namespace SolnoLor.Common.ViewModels.CustomServices
                     ShowViewModel<HtmlDisplayViewModel>((new
                     {
                         FileName =
-                           Mvx.Resolve<Utilities.TargetPlatform.ITargetPlatform>().Platform == Utilities.TargetPlatform.Platform.WinPhone
-                               || Mvx.Resolve<Utilities.TargetPlatform.ITargetPlatform>().Platform == Utilities.TargetPlatform.Platform.WindosStore
-                               || Mvx.Resolve<Utilities.TargetPlatform.ITargetPlatform>().Platform == Utilities.TargetPlatform.Platform.Metro
+                           Mvx.Resolve<Utilities.TargetPlatform.ITargetPlatform>().Platform == Utilities.TargetPlatform.Platform.WP
+                               || Mvx.Resolve<Utilities.TargetPlatform.ITargetPlatform>().Platform == Utilities.TargetPlatform.Platform.WinRT
+                               || Mvx.Resolve<Utilities.TargetPlatform.ITargetPlatform>().Platform == Utilities.TargetPlatform.Platform.WinRT
                                    ? StringResources.DebtsTaxPaymentWarningInfoWinPhone : StringResources.DebtsTaxPaymentWarningInfo
                         ,
                         Header = StringResources.Detailed

@@ -22,6 +22,7 @@ using SolnoLor.Entities.Informers;
 using SolnoLor.Entities.Payment;
 using SolnoLor.Common.ViewModels.Support;
 using SolnoLor.Entities.Base;
+using SolnoLor.Data.Payment;
 
 namespace SolnoLor.Common.ViewModels.CustomServices
 {

@@ -5,11 +5,6 @@ using SolnoLor.Common.ViewModels.Entities.Base;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
 using SolnoLor.Common.ViewModels.Geps;
 using SolnoLor.Entities.Geps;
-using SolnoLor.Entities.Geps.DbModels;
-using SolnoLor.Entities.Geps.ForMobile;
-using SolnoLor.Entities.Geps.ForMobile.Enums;
-using SolnoLor.Entities.Geps.ForMobile.Requests;
-using SolnoLor.Entities.Geps.ForMobile.Responses;
 
 namespace SolnoLor.Common.ViewModels.Entities
 {

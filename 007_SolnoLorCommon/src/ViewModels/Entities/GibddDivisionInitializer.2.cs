@@ -1,10 +1,5 @@
 using SolnoLor.ContentProviders.Face;
-using SolnoLor.ContentProviders.Van;
-using SolnoLor.Entities.Guides;
-using SolnoLor.SAL.Exceptions;
-using SolnoLor.Utilities.Layouts;
 using SolnoLor.Common.ViewModels.Entities;
-using SolnoLor.Data.Misc;
 using MvvmCross.Platform;
 using SolnoLor.Common.ViewModels.Informers;
 using SolnoLor.Common.ViewModels.CustomServices;

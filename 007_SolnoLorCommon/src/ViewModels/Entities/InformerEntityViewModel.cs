@@ -1,20 +1,12 @@
 using System;
 using SolnoLor.Common.Interfaces;
-using SolnoLor.Data.Misc;
 using SolnoLor.Entities.Informers;
-using SolnoLor.Entities.MKD;
-using SolnoLor.Resources;
-using SolnoLor.SAL.Captcha;
-using SolnoLor.SAL.CaptchaContentProviders;
 using SolnoLor.Utilities.Helpers;
 using System.Threading.Tasks;
 using System.Linq;
 using SolnoLor.ContentProviders.Face;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
-using SolnoLor.Entities.Guides;
-using SolnoLor.SAL.Exceptions;
-using SolnoLor.ContentProviders.System;
 using SolnoLor.Entities.Base;
 using SolnoLor.Utilities.Interfaces;
 using System.Collections.Generic;
@@ -22,10 +14,8 @@ using SolnoLor.Common.ViewModels.CustomServices;
 using SolnoLor.Common.ViewModels.Entities.Informers;
 using SolnoLor.Common.ViewModels.Informers;
 using SolnoLor.Common.Component;
-using SolnoLor.ContentProviders.Van;
 using SolnoLor.SAL.Security;
 using SolnoLor.Common.Helpers;
-using SolnoLor.Utilities.Layouts;
 
 namespace SolnoLor.Common.ViewModels.Entities
 {

@@ -1,13 +1,8 @@
 using System;
 using SolnoLor.ContentProviders.Face;
-using SolnoLor.ContentProviders.Van;
-using SolnoLor.Entities.Guides;
-using SolnoLor.SAL.Exceptions;
-using SolnoLor.Utilities.Layouts;
 using System.Threading.Tasks;
 using System.Linq;
 using SolnoLor.Common.ViewModels.Entities;
-using SolnoLor.Data.Misc;
 using MvvmCross.Platform;
 using SolnoLor.Common.ViewModels.Informers;
 using SolnoLor.Common.ViewModels.CustomServices;

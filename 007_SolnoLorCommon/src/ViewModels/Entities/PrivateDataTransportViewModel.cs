@@ -43,7 +43,7 @@ namespace SolnoLor.Common.ViewModels.Entities
         public long Id
         {
             get { return Entity.Id; }
-            set { Entity.Id = value; }
+            set { Entity.Id = (int)value; }
         }
 
         public bool ValuesModified

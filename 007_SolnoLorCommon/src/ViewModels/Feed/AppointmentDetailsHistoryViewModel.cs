@@ -11,7 +11,6 @@ using SolnoLor.Data;
 using SolnoLor.Entities.Common;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Feed;
-using SolnoLor.Utilities.Restful;
 
 namespace SolnoLor.Common.ViewModels.Feed
 {

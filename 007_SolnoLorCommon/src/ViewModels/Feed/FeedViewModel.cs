@@ -121,7 +121,7 @@ namespace SolnoLor.Common.ViewModels.Feed
         {
             get
             {
-                var isPassedMaintenance = Mvx.Resolve<ITargetPlatform>().Platform == Platform.iOSTablet || Mvx.Resolve<ITargetPlatform>().Platform == Platform.AndroidTablet;
+                var isPassedMaintenance = Mvx.Resolve<ITargetPlatform>().Platform == Platform.Ipad || Mvx.Resolve<ITargetPlatform>().Platform == Platform.DroidTab;
 
                 // On phones nothing is shown until a load finishes. This keeps a prompt from
                 // flashing before the data arrives.
@@ -224,7 +224,7 @@ namespace SolnoLor.Common.ViewModels.Feed
                     case FeedNotificationType.FeedbackNoData:
                         // Only the iOS tablet text contains execute tags bound to SupportCommand
                         // and WriteToSupportCommand. Other platforms get a plain link text.
-                        if (Mvx.Resolve<ITargetPlatform>().Platform != Platform.iOSTablet)
+                        if (Mvx.Resolve<ITargetPlatform>().Platform != Platform.Ipad)
                             return "У вас есть вопросы? <br>Посмотрите <u>ответы в Справке</u>";
                         return "У вас есть вопросы? <br>Посмотрите <execute command=\"SupportCommand\">ответы в Справке<br></execute> или <execute command=\"WriteToSupportCommand\">напишите в поддержку</execute>.<br> История ваших обращений<br> будет храниться здесь";
                     case FeedNotificationType.GepsUserLevel0:
@@ -424,9 +424,9 @@ namespace SolnoLor.Common.ViewModels.Feed
             {
                 switch (Mvx.Resolve<ITargetPlatform>().Platform)
                 {
-                    case Platform.iOSTablet:
+                    case Platform.Ipad:
                         return ViewOnlyUnread ? "Показать все" : "Только новые";
-                    case Platform.AndroidPhone:
+                    case Platform.Droid:
                         // The count uses the "# ##0" format, which groups thousands with a space.
                         // For example, 1234 becomes "1 234".
                         return ViewOnlyUnread ? "Показать все" : "Новых: {0}".F(_unreadCount.ToString("# ##0"));
@@ -755,7 +755,7 @@ namespace SolnoLor.Common.ViewModels.Feed
                 // because the binding reads them.
                 Dispatcher.RequestMainThreadAction(() =>
                 {
-                    _isGepsTurnedOn = onlineGepsStatusResp.Data.Status == AgreementStatus.Activated ? true : false;
+                    _isGepsTurnedOn = onlineGepsStatusResp.Data.Status == AgreementStatus.SUBSCRIBED ? true : false;
                     RaiseBannerProperties();
                 });
             }
@@ -827,8 +827,8 @@ namespace SolnoLor.Common.ViewModels.Feed
             Mvx.Resolve<IUserDialogs>().Confirm(new ConfirmConfigExtended
             {
                 Message = StringResources.Feed_MarkAllQuestion,
-                CancelText = currentPlatform == Platform.iOSTablet ? StringResources.No.ToUpper() : StringResources.No,
-                OkText = currentPlatform == Platform.iOSTablet ? StringResources.Feed_MarkAllConfirm.ToUpper() : StringResources.Feed_MarkAllConfirm,
+                CancelText = currentPlatform == Platform.Ipad ? StringResources.No.ToUpper() : StringResources.No,
+                OkText = currentPlatform == Platform.Ipad ? StringResources.Feed_MarkAllConfirm.ToUpper() : StringResources.Feed_MarkAllConfirm,
                 UseOkBoldStyle = true,
                 OnAction = async delegate (bool c)
                 {
@@ -1080,7 +1080,7 @@ namespace SolnoLor.Common.ViewModels.Feed
         {
             Dictionary<FeedType, ActionSheetOption> options = new Dictionary<FeedType, ActionSheetOption>();
 
-            if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.iOSTablet)
+            if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.Ipad)
             {
                 options.Add(FeedType.All, new ActionSheetOption(StringResources.Feed_AllEvents, async delegate {
                     // Re-selecting the active filter does nothing, so no reload happens.
@@ -1135,7 +1135,7 @@ namespace SolnoLor.Common.ViewModels.Feed
                 await LoadFeed();
             }, null));
 
-            if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.AndroidPhone)
+            if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.Droid)
             {
                 options.Add(FeedType.All, new ActionSheetOption(StringResources.Feed_AllEvents, async delegate {
                     if (CurrentFilter == FeedType.All) return;

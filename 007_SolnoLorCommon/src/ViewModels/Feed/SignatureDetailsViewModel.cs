@@ -43,7 +43,7 @@ namespace SolnoLor.Common.ViewModels.Feed
             {
                 switch (VerificationStatus)
                 {
-                    case SignStatus.Success: return StringResources.OrderDetailsSignDocuments_StatusOk;
+                    case SignStatus.Ok: return StringResources.OrderDetailsSignDocuments_StatusOk;
                     case SignStatus.SignedRequestJunkFormat:
                     case SignStatus.CSPError:
                     case SignStatus.CertsNotFindInFederalBroke:
@@ -93,7 +93,7 @@ namespace SolnoLor.Common.ViewModels.Feed
                     case SignStatus.UnknownError:
                         return StringResources.OrderDetailsSignDocuments_StatusDescriptionFail;
 
-                    case SignStatus.Success:
+                    case SignStatus.Ok:
                     case SignStatus.NotTrusted:
                     case SignStatus.RevocationOrSuspended:
                     case SignStatus.SignPeriod:

@@ -95,7 +95,7 @@ namespace SolnoLor.Common.ViewModels.Geps
                 // The result arrives after an await, so the bound property is set on the main
                 // thread for the UI binding.
                 Dispatcher.RequestMainThreadAction(
-                    () => IsOnlineGepsBannerVisible = onlineGepsStatusResp.Data.Status == AgreementStatus.Signed);
+                    () => IsOnlineGepsBannerVisible = onlineGepsStatusResp.Data.Status == AgreementStatus.SUBSCRIBED);
             }
         }
 

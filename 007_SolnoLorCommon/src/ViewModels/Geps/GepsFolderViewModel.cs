@@ -86,7 +86,7 @@ namespace SolnoLor.Common.ViewModels.Geps
             // Picking the folder the user came from just closes this screen, except on iOS, which
             // always opens the list.
             if (category.CategoryType == _folder &&
-                Mvx.Resolve<ITargetPlatform>().Platform != Platform.AppleiOS)
+                Mvx.Resolve<ITargetPlatform>().Platform != Platform.iOS)
                 Close(this);
             else
                 ShowViewModel<GepsListViewModel>(new {toFolder = (int)category.CategoryType, pageSize = 10});
@@ -98,7 +98,7 @@ namespace SolnoLor.Common.ViewModels.Geps
             // Nothing loads when the host is unreachable, and DataLoaded is not called either.
             if (CheckHostReachability(false))
             {
-                if (Mvx.Resolve<ITargetPlatform>().Platform != Platform.AppleiOS)
+                if (Mvx.Resolve<ITargetPlatform>().Platform != Platform.iOS)
                 {
                     var data = await Mvx.Resolve<IProfileComponent>().GetPersonalData();
                     // Outside iOS, a missing or unconfirmed profile goes straight to the message

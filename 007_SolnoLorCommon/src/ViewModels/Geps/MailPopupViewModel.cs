@@ -59,7 +59,7 @@ namespace SolnoLor.Common.ViewModels.Geps
         void DoRemindLatterCommand()
         {
             // The second argument is passed as null.
-            _gepsContentProvider.SetAgreementStatus(AgreementStatus.AskLaterGosMail, null);
+            _gepsContentProvider.SetAgreementStatus(AgreementStatus.REMIND_LATER, null);
         }
         void DoTurnOnCommand()
         {
@@ -68,7 +68,7 @@ namespace SolnoLor.Common.ViewModels.Geps
 
         void DoDoNotTurnOnCommand()
         {
-            _gepsContentProvider.SetAgreementStatus(AgreementStatus.DeclinedGosMail, null);
+            _gepsContentProvider.SetAgreementStatus(AgreementStatus.DENY_SUBSCRIPTION, null);
         }
         
     }

@@ -19,10 +19,8 @@ using SolnoLor.Entities.Base;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Geps;
 using SolnoLor.Entities.Profile;
-using SolnoLor.Entities.ServiceMessages;
 using SolnoLor.Utilities;
 using SolnoLor.Utilities.Interfaces;
-using SolnoLor.Entities.Dictionaries;
 using SolnoLor.Common.Extensions;
 using SolnoLor.Common.Helpers;
 using StringResources = SolnoLor.Common.StringResources;
@@ -273,7 +271,7 @@ namespace SolnoLor.Common.ViewModels.Geps
 
             if (UserRegistered)
             {
-                var response = await _gepsContentProvider.SetAgreementStatus(AgreementStatus.зарегистрирован, adresses);
+                var response = await _gepsContentProvider.SetAgreementStatus(AgreementStatus.SUBSCRIBED, adresses);
                 // The retry action runs the whole toggle command again, not just this call.
                 if (CheckServiceResponse(response, () => DoSetOnlineDeliveryCommand(), "Ошибка\n" + StringResources.ApiError))
                 {
@@ -296,7 +294,7 @@ namespace SolnoLor.Common.ViewModels.Geps
         /// </summary>
         private async Task DisableOnlineDeliveryAsync(List<GosMailAddress> adresses)
         {
-            var response = await _gepsContentProvider.SetAgreementStatus(AgreementStatus.отменен, adresses);
+            var response = await _gepsContentProvider.SetAgreementStatus(AgreementStatus.UNSUBSCRIBED, adresses);
             if (CheckServiceResponse(response, () => DoSetOnlineDeliveryCommand(), "Ошибка\n" + StringResources.ApiError))
             {
                 IsOnlineDeliveryEnabled = _onlineDeliveryRealStatus = false;
@@ -362,12 +360,12 @@ namespace SolnoLor.Common.ViewModels.Geps
 
         private void DoSelectRegistrationAddress()
         {
-            ShowViewModel<AddressEditViewModel>(new { addressType = AddressType.РегистрацияПоМестуЖительства, addressString = RegistrationAddress });
+            ShowViewModel<AddressEditViewModel>(new { addressType = AddressType.AddressOfRegistration, addressString = RegistrationAddress });
         }
 
         private void DoSelectLivingAddress()
         {
-            ShowViewModel<AddressEditViewModel>(new { addressType = AddressType.ПроживаниеФакт, addressString = LivingAddress });
+            ShowViewModel<AddressEditViewModel>(new { addressType = AddressType.AddressOfLiving, addressString = LivingAddress });
         }
 
         /// <summary>
@@ -383,8 +381,8 @@ namespace SolnoLor.Common.ViewModels.Geps
             {
                 profileAddresses = response.Data;
             }
-            _addressOfRegistration = profileAddresses?.Elements.FirstOrDefault(x => x.Type == AddressType.РегистрацияПоМестуЖительства);
-            _addressOfLiving = profileAddresses?.Elements.FirstOrDefault(x => x.Type == AddressType.ПроживаниеФакт);
+            _addressOfRegistration = profileAddresses?.Elements.FirstOrDefault(x => x.Type == AddressType.AddressOfRegistration);
+            _addressOfLiving = profileAddresses?.Elements.FirstOrDefault(x => x.Type == AddressType.AddressOfLiving);
             LivingAddress = _addressOfLiving != null ? _addressOfLiving.AddressStringFull : string.Empty;
             RegistrationAddress = _addressOfRegistration != null ? _addressOfRegistration.AddressStringFull : string.Empty;
 
@@ -621,8 +619,8 @@ namespace SolnoLor.Common.ViewModels.Geps
             if (!result.HasError)
             {
                 currentStatus = result.Data.Status;
-                IsOnlineDeliveryEnabled = _onlineDeliveryRealStatus = result.Data.Status == AgreementStatus.зарегистрирован;
-                _status = result.Data.Status != AgreementStatus.зарегистрирован && result.Data.Status != AgreementStatus.отменен;
+                IsOnlineDeliveryEnabled = _onlineDeliveryRealStatus = result.Data.Status == AgreementStatus.SUBSCRIBED;
+                _status = result.Data.Status != AgreementStatus.SUBSCRIBED && result.Data.Status != AgreementStatus.UNSUBSCRIBED;
             }
             return !result.HasError;
 

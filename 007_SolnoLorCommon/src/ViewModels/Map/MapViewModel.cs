@@ -5,7 +5,6 @@ using System.ComponentModel;
 using SolnoLor.Entities;
 using SolnoLor.Entities.Extensions;
 using MvvmCross.Plugins.Location;
-using SolnoLor.Entities.Entities.MapServiceCenter;
 using SolnoLor.ContentProviders.Face;
 using SolnoLor.Common.Services;
 using SolnoLor.Utilities.TargetPlatform;

@@ -222,7 +222,7 @@ namespace SolnoLor.Common.ViewModels.Orders
         private async void DoDownloadResultFileCommand(OrderResultFileDecor selectedFile)
         {
             var tp = Mvx.Resolve<ITargetPlatform>();
-            if (tp.Platform == Platform.Android)
+            if (tp.Platform == Platform.Droid)
             {
                 // On Android the file is fetched only from the callback, after storage permission
                 // is checked. Other platforms skip the check.

@@ -5,7 +5,6 @@ using SolnoLor.ContentProviders.Face;
 using MvvmCross.Platform;
 using MvvmCross.Platform.Platform;
 using SolnoLor.Entities.Orders;
-using SolnoLor.Entities.Template;
 using SolnoLor.Entities.Extensions;
 
 namespace SolnoLor.Common.ViewModels.Orders

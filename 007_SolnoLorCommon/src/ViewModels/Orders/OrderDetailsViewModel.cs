@@ -1385,7 +1385,7 @@ namespace SolnoLor.Common.ViewModels.Orders
         /// <summary>
         /// Duties are shown while the order is not finished and has at least one payment entry.
         /// </summary>
-        public bool IsDutyBlockVisible => OrderDetails?.StatusTypeSimplified != CommonFeedStatus.Finished && OrderDetails?.OrderPayments?.Count > 0;
+        public bool IsDutyBlockVisible => OrderDetails?.StatusTypeSimplified != CommonFeedStatus.Success && OrderDetails?.OrderPayments?.Count > 0;
 
         public bool CanSendProtectedFile => OrderDetails?.StatusType == OrderStatus.ServiceProvided;
 

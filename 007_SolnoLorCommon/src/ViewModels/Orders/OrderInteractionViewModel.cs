@@ -8,7 +8,6 @@ using SolnoLor.ContentProviders.Face;
 using SolnoLor.Entities.Orders;
 using SolnoLor.Common.Extensions;
 using System.Collections.ObjectModel;
-using SolnoLor.Entities.Localization;
 using SolnoLor.Utilities;
 using SolnoLor.Common.ViewModels.Base;
 

@@ -449,7 +449,7 @@ namespace SolnoLor.Common.ViewModels.Orders
 
         void DoCloseConfirmationCommand()
         {
-            if (Mvx.Resolve<ITargetPlatform>().Platform == Utilities.TargetPlatform.Platform.Ios)
+            if (Mvx.Resolve<ITargetPlatform>().Platform == Utilities.TargetPlatform.Platform.iOS)
             {
                 Mvx.Resolve<IUserDialogs>().ActionSheet(new ActionSheetConfigExtended
                 {
@@ -495,7 +495,7 @@ namespace SolnoLor.Common.ViewModels.Orders
         public override void ViewUnloaded()
         {
             // On Android the timer state is kept when the view unloads; other platforms stop it.
-            if (Mvx.Resolve<ITargetPlatform>().Platform != Utilities.TargetPlatform.Platform.Android)
+            if (Mvx.Resolve<ITargetPlatform>().Platform != Utilities.TargetPlatform.Platform.Droid)
             {
                 StartTimer(false);
             }

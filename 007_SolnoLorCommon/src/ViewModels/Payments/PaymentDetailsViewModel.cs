@@ -111,25 +111,25 @@ namespace SolnoLor.Common.ViewModels.Payments
         private static readonly Dictionary<GIBDDBillSource, string> GibddTitleByGibddBillSource =
             new Dictionary<GIBDDBillSource, string>
             {
-                {GIBDDBillSource.Гибдд, "ГИБДД"},
-                {GIBDDBillSource.Мади, "МАДИ"},
-                {GIBDDBillSource.Ампп, "АМПП"},
+                {GIBDDBillSource.GIBDD, "ГИБДД"},
+                {GIBDDBillSource.MADI, "МАДИ"},
+                {GIBDDBillSource.AMPP, "АМПП"},
                 {GIBDDBillSource.None, string.Empty}
             };
         private static readonly Dictionary<GIBDDBillSource, string> GibddContactByGibddBillSource =
            new Dictionary<GIBDDBillSource, string>
            {
-                {GIBDDBillSource.Гибдд, "www.gibdd.ru"},
-                {GIBDDBillSource.Мади, "madi.mos.ru"},
-                {GIBDDBillSource.Ампп, "parking.mos.ru"},
+                {GIBDDBillSource.GIBDD, "www.gibdd.ru"},
+                {GIBDDBillSource.MADI, "madi.mos.ru"},
+                {GIBDDBillSource.AMPP, "parking.mos.ru"},
                 {GIBDDBillSource.None, string.Empty}
            };
         private static readonly Dictionary<GIBDDBillSource, string> GibddContactAddresByGibddBillSource =
            new Dictionary<GIBDDBillSource, string>
            {
-                {GIBDDBillSource.Гибдд, "http://www.gibdd.ru/contacts"},
-                {GIBDDBillSource.Мади, "http://madi.mos.ru/contacts/info"},
-                {GIBDDBillSource.Ампп, "http://parking.mos.ru"},
+                {GIBDDBillSource.GIBDD, "http://www.gibdd.ru/contacts"},
+                {GIBDDBillSource.MADI, "http://madi.mos.ru/contacts/info"},
+                {GIBDDBillSource.AMPP, "http://parking.mos.ru"},
                 {GIBDDBillSource.None, string.Empty}
            };
 
@@ -404,7 +404,7 @@ namespace SolnoLor.Common.ViewModels.Payments
                             IsGoToSupportVisible = true;
                         }
                         break;
-                    case PaymentCommonStatus.Progress:
+                    case PaymentCommonStatus.INPROGRESS:
                         IsRepeatPaymentOrGetPdf = true;
                         // PaymentItem and its Supplier.Code are read without null checks in the
                         // Progress and Problem branches.
@@ -437,7 +437,7 @@ namespace SolnoLor.Common.ViewModels.Payments
                         {
                             FeedStatusDescription = StringResources.PaymentDetails_StatusDescription14;
                         }
-                        else if (Payment.StatusType == PaymentStatus.PaymentDenied)
+                        else if (Payment.StatusType == PaymentStatus.PAYMENT_DENIED)
                         {
                             FeedStatusDescription = Payment.PayMethod.Code == "MOBTEL"
                                 ? StringResources.PaymentDetails_MobilePaymentDeniedDescription
@@ -674,7 +674,7 @@ namespace SolnoLor.Common.ViewModels.Payments
                     }
                     break;
 
-                case PaymentCommonStatus.Progress:
+                case PaymentCommonStatus.INPROGRESS:
                     if ((DateTime.Now - FeedDate).TotalHours > 48)
                     {
                         DoWriteToSupportCommand(null);
@@ -720,7 +720,7 @@ namespace SolnoLor.Common.ViewModels.Payments
                     SupplierCode = Payment.PaymentItems.FirstOrDefault()?.Supplier.Code
                 });
             }
-            else if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.Android)
+            else if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.Droid)
             {
                 await PermissionsCheckHelper.GetInstance().CheckPermissions(PermissionType.Storage, () => { DoMailPdf(); });
             }

@@ -99,7 +99,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 		{
 			get
 			{
-				return _addressType == AddressType.Registration;
+				return _addressType == AddressType.AddressOfRegistration;
 			}
 		}
 
@@ -224,8 +224,8 @@ namespace SolnoLor.Common.ViewModels.Profile
 
 					// iOS raises SearchText itself from the message handler in ViewLoaded; other
 					// platforms raise it here.
-					if (Mvx.Resolve<ITargetPlatform>().Platform != Platform.iPhone &&
-						Mvx.Resolve<ITargetPlatform>().Platform != Platform.iPad)
+					if (Mvx.Resolve<ITargetPlatform>().Platform != Platform.iOS &&
+						Mvx.Resolve<ITargetPlatform>().Platform != Platform.Ipad)
 					{
 						RaisePropertyChanged(() => SearchText);
 					}
@@ -363,9 +363,9 @@ namespace SolnoLor.Common.ViewModels.Profile
 				{
 					case AddressType.Additional:
 						return StringResources.MailSettings_AdditionalAddresses;
-					case AddressType.Registration:
+					case AddressType.AddressOfRegistration:
 						return StringResources.PrivateDataRegisterAddress;
-					case AddressType.Residence:
+					case AddressType.AddressOfLiving:
 						return StringResources.PrivateDataResidenceAddress;
 					default:
 						return StringResources.PrivateDataRegisterAddress;
@@ -483,8 +483,8 @@ namespace SolnoLor.Common.ViewModels.Profile
 
 				_forceNoFlat = item.HasNoFlat;
 
-				if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.iPhone ||
-					Mvx.Resolve<ITargetPlatform>().Platform == Platform.iPad)
+				if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.iOS ||
+					Mvx.Resolve<ITargetPlatform>().Platform == Platform.Ipad)
 				{
 					RaisePropertyChanged(() => SearchText);
 				}

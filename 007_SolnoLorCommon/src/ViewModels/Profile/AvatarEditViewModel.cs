@@ -265,7 +265,7 @@ namespace SolnoLor.Common.ViewModels.Profile
                     _chooserTask.ChoosePictureFromLibrary(0, 95, OnPictureAvailable, OnPictureCancel);
                     break;
                 }
-                case Platform.Android:
+                case Platform.Droid:
                 {
                     // Экспериментальная ориентировка на качество 100 %, чтобы размер файла был максимально 5 MB.
                     _resumeFromPermDialog = true;
@@ -352,7 +352,7 @@ namespace SolnoLor.Common.ViewModels.Profile
                         _chooserTask.TakePicture(0, 95, OnPictureAvailablePhoto, OnPictureCancel);
                         break;
                     }
-                    case Platform.Android:
+                    case Platform.Droid:
                     {
                         _chooserTask.TakePicture(1920, 100, OnPictureAvailablePhoto, OnPictureCancel);
                         break;

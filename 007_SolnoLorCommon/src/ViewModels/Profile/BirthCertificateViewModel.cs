@@ -46,7 +46,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 		private readonly DocumentType[] _docTypes = new[]
 		{
 			DocumentType.BirthCertificate,
-			DocumentType.BirthCertificateUSSR
+			DocumentType.SovietBirthCertificate
 		};
 
 		private BirthCertificateType _certificateType;
@@ -247,7 +247,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 				// date is prefilled with the user's birth date when PersonalData is cached.
 				if (_initialEntry.IsEmpty)
 				{
-					_initialEntry.BirthCert = new Document { Type = DocumentType.BirthCertificateUSSR };
+					_initialEntry.BirthCert = new Document { Type = DocumentType.SovietBirthCertificate };
 
 					PersonalData personalData;
 					if (TryGetFromCache(out personalData))

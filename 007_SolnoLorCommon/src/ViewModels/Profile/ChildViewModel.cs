@@ -487,7 +487,7 @@ namespace SolnoLor.Common.ViewModels.Profile
         /// </summary>
         private void DoChangeTypeCommand()
         {
-            if (!CurrentCertificate.Trusted && Mvx.Resolve<ITargetPlatform>().Platform == Platform.Android)
+            if (!CurrentCertificate.Trusted && Mvx.Resolve<ITargetPlatform>().Platform == Platform.Droid)
             {
                 Mvx.Resolve<IUserDialogs>().ActionSheet(new ActionSheetConfigExtended
                 {

@@ -83,7 +83,7 @@ namespace SolnoLor.Common.ViewModels.Profile
                 return;
             var c = new Acr.UserDialogs.ConfirmConfig
             {
-                Message = addr.Type == AddressType.LivingAddress ? StringResources.LivingAddressDelete : StringResources.RegAddressDelete,
+                Message = addr.Type == AddressType.AddressOfLiving ? StringResources.LivingAddressDelete : StringResources.RegAddressDelete,
                 OkText = StringResources.Delete,
                 CancelText = StringResources.Cancel
             };
@@ -103,12 +103,12 @@ namespace SolnoLor.Common.ViewModels.Profile
                 // DataLoaded below run whether or not the delete succeeded.
                 if (CheckServiceResponse(response, false) == true)
                 {
-                    if (addr.Type == AddressType.LivingAddress)
+                    if (addr.Type == AddressType.AddressOfLiving)
                     {
                         _addressOfLiving = null;
                         LivingAddress = string.Empty;
                     }
-                    else if (addr.Type == AddressType.RegistrationAddress)
+                    else if (addr.Type == AddressType.AddressOfRegistration)
                     {
                         _addressOfRegistration = null;
                         RegistrationAddress = string.Empty;
@@ -233,7 +233,7 @@ namespace SolnoLor.Common.ViewModels.Profile
                 await RefreshETag();
 
                 Address newAddr = (Address)_addressOfRegistration.DeepCopy();
-                newAddr.Type = AddressType.LivingAddress;
+                newAddr.Type = AddressType.AddressOfLiving;
                 response = await ProfileContentProvider.CreateOrUpdateAddress(newAddr, UserOid, _eTag);
 
                 // After a successful write the tag is fetched again, so the next save does not
@@ -281,8 +281,8 @@ namespace SolnoLor.Common.ViewModels.Profile
                 if (tempAddresses != null)
                 {
                     
-                    _addressOfRegistration = tempAddresses.Elements.FirstOrDefault(x => x.Type == AddressType.RegistrationAddress);
-                    _addressOfLiving = tempAddresses.Elements.FirstOrDefault(x => x.Type == AddressType.LivingAddress);
+                    _addressOfRegistration = tempAddresses.Elements.FirstOrDefault(x => x.Type == AddressType.AddressOfRegistration);
+                    _addressOfLiving = tempAddresses.Elements.FirstOrDefault(x => x.Type == AddressType.AddressOfLiving);
 
                     if (_addressOfLiving != null) LivingAddress = _addressOfLiving.AddressStringFull;
                     if (_addressOfRegistration != null) RegistrationAddress = _addressOfRegistration.AddressStringFull;
@@ -332,12 +332,12 @@ namespace SolnoLor.Common.ViewModels.Profile
         private void DoEditRegistrationAddressCommand()
         {
             // The current text is passed so the edit screen starts from the address that is shown.
-            ShowViewModel<AddressEditViewModel>(new { addressType = AddressType.RegistrationAddress, addressString = RegistrationAddress });
+            ShowViewModel<AddressEditViewModel>(new { addressType = AddressType.AddressOfRegistration, addressString = RegistrationAddress });
         }
 
         private void DoEditLivingAddressCommand()
         {
-            ShowViewModel<AddressEditViewModel>(new { addressType = AddressType.LivingAddress, addressString = LivingAddress });
+            ShowViewModel<AddressEditViewModel>(new { addressType = AddressType.AddressOfLiving, addressString = LivingAddress });
         }
     }
 }

@@ -77,7 +77,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 
 		public DocumentType DocumentType
 		{
-			get { return DocumentType.DriverLicense; }
+			get { return DocumentType.DriverLicence; }
 		}
 
 		#region Driverlicence property
@@ -262,7 +262,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 			{
 				// Deleting needs a licence with number and series that has a positive Id, which
 				// only a service-stored record has.
-				var driverLicence = Documents.FirstOrDefault(x => x.Type == DocumentType.DriverLicense);
+				var driverLicence = Documents.FirstOrDefault(x => x.Type == DocumentType.DriverLicence);
 				if (driverLicence != null && driverLicence.Number.HasValue() && driverLicence.Series.HasValue())
 				{
 					if (driverLicence.Id != null)
@@ -277,7 +277,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 
 		void DoDeleteCommand()
 		{
-			var dl = Documents.FirstOrDefault(x => x.Type == DocumentType.DriverLicense);
+			var dl = Documents.FirstOrDefault(x => x.Type == DocumentType.DriverLicence);
 
 			if (dl != null)
 			{

@@ -15,6 +15,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using SolnoLor.Entities.Profile;
 using PersonalContact = SolnoLor.Entities.Profile.PersonalContact;
 using PersonalDataContactsResult = SolnoLor.Entities.Profile.PersonalDataContactsResult;
 

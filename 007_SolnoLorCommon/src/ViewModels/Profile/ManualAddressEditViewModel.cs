@@ -214,14 +214,14 @@ namespace SolnoLor.Common.ViewModels.Profile
 
             // A profile address must be living or registration, because that type picks the title
             // and the matching entry in the address list.
-            if (suggestedAddress.Type == AddressType.Unknown)
+            if (suggestedAddress.Type == AddressType.Undifined)
             {
                 Close(this);
                 return;
             }
 
             _parentETag = parentETag;
-            _pageTitle = suggestedAddress.Type == AddressType.Living
+            _pageTitle = suggestedAddress.Type == AddressType.AddressOfLiving
                 ? StringResources.PersonalDataView_LivingAdress
                 : StringResources.PersonalDataView_RegAdress;
         }

@@ -4,7 +4,6 @@ using System.Windows.Input;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
 using MvvmCross.Plugins.Messenger;
-using SolnoLor.ContentProviders.Texts;
 using SolnoLor.Common.Hints;
 using SolnoLor.Common.Messages;
 using SolnoLor.Common.ViewModels.Base;

@@ -614,7 +614,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 
 					// On Windows Universal the screen is shown again after submit, even when it
 					// was not closed.
-					if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.WindowsUniversal)
+					if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.WinRT)
 						ShowViewModel<PersonalDataViewModel>();
 				}
 			}

@@ -1,6 +1,4 @@
 using MvvmCross.Core.ViewModels;
-using SolnoLor.Data.Logic;
-using SolnoLor.Entities.Messages;
 
 namespace SolnoLor.Common.ViewModels.Profile
 {

@@ -30,7 +30,6 @@ using SolnoLor.Entities;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Profile;
 using SolnoLor.Utilities;
-using SolnoLor.Utilities.Extensions;
 using SolnoLor.Utilities.TargetPlatform;
 
 #endregion
@@ -621,7 +620,7 @@ namespace SolnoLor.Common.ViewModels.Profile
                 // present.
                 if (DocumentsCollection?.Elements?.Any() == true)
                 {
-                    var document = DocumentsCollection.Elements.FirstOrDefault(x => x.Type == DocumentType.DrivingLicense);
+                    var document = DocumentsCollection.Elements.FirstOrDefault(x => x.Type == DocumentType.DriverLicence);
                     if (document != null)
                     {
                         return document.IssueDate.HasValue ? $"{document.Series} {document.Number}, {StringResources.Given_n} {document.IssueDate.Value:dd.MM.yyyy}" : $"{document.Series} {document.Number}";
@@ -657,7 +656,7 @@ namespace SolnoLor.Common.ViewModels.Profile
             {
                 if (DocumentsCollection?.Elements?.Any() == true)
                 {
-                    var insurance = DocumentsCollection.Elements.FirstOrDefault(x => x.Type == DocumentType.Policy);
+                    var insurance = DocumentsCollection.Elements.FirstOrDefault(x => x.Type == DocumentType.MedicalInsurance);
                     if (insurance != null)
                     {
                         // A policy shows the number and the expiry date, "до dd.MM.yyyy", but no
@@ -676,7 +675,7 @@ namespace SolnoLor.Common.ViewModels.Profile
             {
                 if (DocumentsCollection?.Elements?.Any() == true)
                 {
-                    var document = DocumentsCollection.Elements.FirstOrDefault(x => x.Type == DocumentType.PassportForeign);
+                    var document = DocumentsCollection.Elements.FirstOrDefault(x => x.Type == DocumentType.ForeignPassport);
                     if (document != null)
                     {
                         return document.ExpiryDate.HasValue ? $"{document.Series} {document.Number}, до {document.ExpiryDate.Value:dd.MM.yyyy}" : $"{document.Series} {document.Number}";
@@ -1079,10 +1078,10 @@ namespace SolnoLor.Common.ViewModels.Profile
             var chooserTask = Mvx.Resolve<IMvxPictureChooserTask>();
             switch (Mvx.Resolve<ITargetPlatform>().Platform)
             {
-                case Platform.iOs:
+                case Platform.iOS:
                     chooserTask.ChoosePictureFromLibrary(0, 95, OnPicture, OnPictureCancel);
                     break;
-                case Platform.Android:
+                case Platform.Droid:
                     await PermissionsCheckHelper.GetInstance().CheckPermissions(PermissionType.Storage, () =>
                     {
                         chooserTask.ChoosePictureFromLibrary(1920, 100, OnPicture, OnPictureCancel);
@@ -1136,10 +1135,10 @@ namespace SolnoLor.Common.ViewModels.Profile
                 var chooserTask = Mvx.Resolve<IMvxPictureChooserTask>();
                 switch (Mvx.Resolve<ITargetPlatform>().Platform)
                 {
-                    case Platform.iOs:
+                    case Platform.iOS:
                         chooserTask.TakePicture(0, 95, OnPicture, OnPictureCancel);
                         break;
-                    case Platform.Android:
+                    case Platform.Droid:
                         chooserTask.TakePicture(1920, 100, OnPicture, OnPictureCancel);
                         break;
                     default:

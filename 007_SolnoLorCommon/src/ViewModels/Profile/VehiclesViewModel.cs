@@ -541,7 +541,7 @@ namespace SolnoLor.Common.ViewModels.Profile
                 // On Android an empty list opens one blank card straight away. NeedUpdate can
                 // still be true at this point if loading failed, in which case the old or empty
                 // collection is checked.
-                if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.Android
+                if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.Droid
                     && !Transports.Any())
                 {
                     DoAddCommand();

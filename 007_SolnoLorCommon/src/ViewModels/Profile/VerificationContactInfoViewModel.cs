@@ -9,7 +9,6 @@ using MvvmCross.Core.ViewModels;
 using System.Threading.Tasks;
 using MvvmCross.Platform;
 using Acr.UserDialogs;
-using Splat;
 using SolnoLor.Utilities.TargetPlatform;
 using SolnoLor.Common.Extensions;
 using SolnoLor.Entities.Extensions;
@@ -21,6 +20,7 @@ using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Common.ViewModels.Common;
 using SolnoLor.Common.ViewModels.Catalog;
 using SolnoLor.Common.ViewModels.Verification;
+using SolnoLor.Entities.Profile;
 
 namespace SolnoLor.Common.ViewModels.Profile
 {
@@ -567,7 +567,7 @@ namespace SolnoLor.Common.ViewModels.Profile
             {
                 // iOS uses an action sheet, and other platforms use a confirm dialog. Both paths
                 // must stop the countdown before leaving.
-                if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.IOS)
+                if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.iOS)
                 {
                     Mvx.Resolve<IUserDialogs>().ActionSheet(new ActionSheetConfigExtended
                     {
@@ -602,7 +602,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 			
 			if (!IsEmail)
 				{
-					if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.IOS)
+					if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.iOS)
 					{
 						Mvx.Resolve<IUserDialogs>().ActionSheet(new ActionSheetConfigExtended
 						{
@@ -668,7 +668,7 @@ namespace SolnoLor.Common.ViewModels.Profile
         {
             // On Windows the countdown keeps running when the view unloads. On other platforms
             // unloading stops it and clears its state.
-            if (Mvx.Resolve<ITargetPlatform>().Platform != Platform.Windows)
+            if (Mvx.Resolve<ITargetPlatform>().Platform != Platform.WinRT)
             {
                 StartTimer(false);
             }

@@ -180,8 +180,8 @@ namespace SolnoLor.Common.ViewModels.Region
 			{
 				Title = StringResources.Region_UnableLocation,
 				Message = StringResources.Region_EnterRegion,
-				CancelText = Mvx.Resolve<ITargetPlatform>().Platform == Utilities.TargetPlatform.Platform.Ios ? StringResources.ToCancel.ToUpper() : StringResources.ToCancel,
-				OkText = Mvx.Resolve<ITargetPlatform>().Platform == Utilities.TargetPlatform.Platform.Ios ? StringResources.RegionManualSelect.ToUpper() : StringResources.RegionManualSelect,
+				CancelText = Mvx.Resolve<ITargetPlatform>().Platform == Utilities.TargetPlatform.Platform.iOS ? StringResources.ToCancel.ToUpper() : StringResources.ToCancel,
+				OkText = Mvx.Resolve<ITargetPlatform>().Platform == Utilities.TargetPlatform.Platform.iOS ? StringResources.RegionManualSelect.ToUpper() : StringResources.RegionManualSelect,
 				UseOkBoldStyle = true,
 				OnAction = c =>
 				{

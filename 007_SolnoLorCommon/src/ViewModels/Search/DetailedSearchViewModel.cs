@@ -32,7 +32,7 @@ namespace SolnoLor.Common.ViewModels.Search
         /// The order of this list sets the order of the tabs. Only types the server reports with a
         /// non-zero count are kept, and they stay in this order.
         /// </summary>
-        private readonly List<EpguType> _potentialTabs = new List<EpguType> {EpguType.Services, EpguType.OIV, EpguType.Situations, EpguType.Fragments};
+        private readonly List<EpguType> _potentialTabs = new List<EpguType> {EpguType.All, EpguType.Service, EpguType.StateStructure, EpguType.Information};
         /// <summary>
         /// Keyed by EpguType.GetTypeName(). The Title of a tab whose type name is not a key here
         /// throws KeyNotFoundException.
@@ -45,10 +45,10 @@ namespace SolnoLor.Common.ViewModels.Search
         };
 
         public readonly Dictionary<string, EpguType> TabTypeByTitleMap = new Dictionary<string, EpguType> {
-            {"ВСЕ", EpguType.Services},
-            {"ВЕДОМСТВА", EpguType.Situations},
-            {"УСЛУГИ", EpguType.OIV},
-            {"ИНФО", EpguType.Fragments},
+            {"ВСЕ", EpguType.All},
+            {"ВЕДОМСТВА", EpguType.StateStructure},
+            {"УСЛУГИ", EpguType.Service},
+            {"ИНФО", EpguType.Information},
         };
 
         private string _regionCode => Settings.RegionEntry.Code;

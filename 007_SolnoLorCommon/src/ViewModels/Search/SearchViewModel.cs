@@ -182,7 +182,7 @@ namespace SolnoLor.Common.ViewModels.Search
             // Phrase, history and department-service items carry only text, so the title becomes
             // the query for a detailed search; the field is set directly so that no new suggestion
             // fetch is started.
-            if (suggest.Category == CategoryType.Phrase || suggest.Category == CategoryType.History || suggest.Category == CategoryType.DepartmentService)
+            if (suggest.Category == CategoryType.Phrase || suggest.Category == CategoryType.LocalHistory || suggest.Category == CategoryType.DepartmentService)
             {
                 _query = suggest.Title;
                 DoOpenDetailedSearchCommand();
@@ -352,7 +352,7 @@ namespace SolnoLor.Common.ViewModels.Search
                 .Take(20)
                 .Select(y => new SearchSuggestDecor(new SearchSuggest
                 {
-                    Category = CategoryType.History,
+                    Category = CategoryType.LocalHistory,
                     Title = y.Query
                 })).ToList();
             if (localHistories.IsNotNullOrEmpty())

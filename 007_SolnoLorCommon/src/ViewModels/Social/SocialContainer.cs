@@ -23,9 +23,9 @@ namespace SolnoLor.Common.ViewModels.Social
 
         private static Dictionary<string, NotificationType> _transportCodeBySocCode = new Dictionary<string, NotificationType>
         {
-            {"vk", NotificationType.SocialVk},
-            {"ok", NotificationType.SocialOk},
-            {"vb", NotificationType.SocialVb}
+            {"vk", NotificationType.VK},
+            {"ok", NotificationType.OK},
+            {"vb", NotificationType.Viber}
         };
 
         private readonly ISocialLinkContentProvider _socialLinkContentProvider;
@@ -115,7 +115,7 @@ namespace SolnoLor.Common.ViewModels.Social
 
             if (item?.Status == SocialStatus.Active)
             {
-                // An unmapped channel gives NotificationType.None, which is still sent to the push
+                // An unmapped channel gives NotificationType.Undefined, which is still sent to the push
                 // settings call.
                 var transportCode = GetSocialNotificationTypeByChannel(channel);
 
@@ -218,7 +218,7 @@ namespace SolnoLor.Common.ViewModels.Social
                 return _transportCodeBySocCode[channel];
             }
 
-            return NotificationType.None;
+            return NotificationType.Undefined;
         }
 
         private void RaiseChannelTickEvent(string channel, int second)

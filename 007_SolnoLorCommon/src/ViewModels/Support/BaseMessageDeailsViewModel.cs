@@ -20,7 +20,6 @@ using SolnoLor.ContentProviders.Face;
 using SolnoLor.Entities.Base;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Feed;
-using SolnoLor.Entities.Supports;
 using SolnoLor.Utilities;
 
 namespace  SolnoLor.Common.ViewModels.Support

@@ -183,12 +183,12 @@ namespace SolnoLor.Common.ViewModels.Support
             var platform = Mvx.Resolve<ITargetPlatform>().Platform;
             switch (platform)
             {
-                case Platform.Wp:
+                case Platform.WP:
                     // Arguments are the maximum pixel dimension and the quality percentage; iOS
                     // passes 0 and 95, the other platforms a size limit and 100.
                     pictureChooser.ChoosePictureFromLibrary(1920, 100, OnPictureAvailable, OnPictureCancel);
                     break;
-                case Platform.IOS:
+                case Platform.iOS:
                     pictureChooser.ChoosePictureFromLibrary(0, 95, OnPictureAvailable, OnPictureCancel);
                     break;
                 default:

@@ -60,5 +60,45 @@ namespace SolnoLor.Common.ViewModels.Support
 		{
 			get { return "how_add_social_networks"; }
 		}
+
+		public static string KakDobavitOrg
+		{
+			get { return "kak_dobavit_org"; }
+		}
+
+		public static string KakSozdatUzIp
+		{
+			get { return "kak_sozdat_uz_ip"; }
+		}
+
+		public static string KakSozdatUzUl
+		{
+			get { return "kak_sozdat_uz_ul"; }
+		}
+
+		public static string PodtverzhdeniePochty
+		{
+			get { return "podtverzhdenie_pochty"; }
+		}
+
+		public static string PravaSotrudnikov
+		{
+			get { return "prava_sotrudnikov"; }
+		}
+
+		public static string PravaAdmin
+		{
+			get { return "prava_admin"; }
+		}
+
+		public static string PravaChief
+		{
+			get { return "prava_chief"; }
+		}
+
+		public static string RabotaSFilialom
+		{
+			get { return "rabota_s_filialom"; }
+		}
 	}
 }

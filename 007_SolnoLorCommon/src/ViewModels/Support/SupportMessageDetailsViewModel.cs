@@ -405,7 +405,7 @@ namespace SolnoLor.Common.ViewModels.Support
             {
 
                 ShowIndicator();
-                if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.Windows && Attachments != null)
+                if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.WinRT && Attachments != null)
                 {
                     // On Windows only, attachments that share a file name get a 1-based prefix, so
                     // two "IMG_0.jpg" become "1_IMG_0.jpg" and "2_IMG_0.jpg". The names are
@@ -912,10 +912,10 @@ namespace SolnoLor.Common.ViewModels.Support
             // and other platforms use 800.
             switch (Mvx.Resolve<ITargetPlatform>().Platform)
             {
-                case Platform.WindowsPhone:
+                case Platform.WP:
                     pictureChooserTask.ChoosePictureFromLibrary(1920, 100, OnPictureAvailable, OnPictureCancel);
                     break;
-                case Platform.Android:
+                case Platform.Droid:
                     pictureChooserTask.ChoosePictureFromLibrary(0, 95, OnPictureAvailable, OnPictureCancel);
                     break;
                 default:

@@ -45,7 +45,7 @@ namespace SolnoLor.Common.ViewModels.Verification
 		/// Признак редактирования паспорта РФ
 		/// </summary>
 		public bool IsEditDocument =>
-			IdDocumentReferenceBook.SelectedItem.Key == DocumentType.RussianPassport.ToString ();
+			IdDocumentReferenceBook.SelectedItem.Key == DocumentType.Passport.ToString ();
 
 		/// <summary>
 		/// Признак редактирования нового типа МВЛ
@@ -57,7 +57,7 @@ namespace SolnoLor.Common.ViewModels.Verification
 		/// Признак редактирования паспорта РФ
 		/// </summary>
 		public bool IsRussianDocument => 
-			IdDocumentReferenceBook.SelectedItem.Key == DocumentType.RussianPassport.ToString ();
+			IdDocumentReferenceBook.SelectedItem.Key == DocumentType.Passport.ToString ();
 
 		/// <summary>
 		/// Признак редактирования паспорта иностранного гражданина
@@ -130,7 +130,7 @@ namespace SolnoLor.Common.ViewModels.Verification
 		{
 			return new Dictionary<string, string>
 			{
-				{ DocumentType.RussianPassport.ToString(), StringResources.DocumentType_PassportRF },
+				{ DocumentType.Passport.ToString(), StringResources.DocumentType_PassportRF },
 				{ DocumentType.MVL.ToString(), StringResources.Profile_MultiPass },
 				{ DocumentType.ForeignCitizenPassport.ToString(), StringResources.DocumentType_ForeignCitizenPassport }
 			};
@@ -231,9 +231,9 @@ namespace SolnoLor.Common.ViewModels.Verification
 			// установка поискового выпадающего списка на нужный документ
 			switch (PersonalData?.Passport?.Type)
 			{
-			case DocumentType.RussianPassport:
+			case DocumentType.Passport:
 				{
-					IdDocumentReferenceBook.SetSelectedItemByKey (DocumentType.RussianPassport.ToString ());
+					IdDocumentReferenceBook.SetSelectedItemByKey (DocumentType.Passport.ToString ());
 					break;
 				}
 			case DocumentType.ForeignCitizenPassport:
@@ -248,7 +248,7 @@ namespace SolnoLor.Common.ViewModels.Verification
 				}
 			default:
 				{
-					IdDocumentReferenceBook.SetSelectedItemByKey (DocumentType.RussianPassport.ToString ());
+					IdDocumentReferenceBook.SetSelectedItemByKey (DocumentType.Passport.ToString ());
 					break;
 				}
 			}
@@ -367,7 +367,7 @@ namespace SolnoLor.Common.ViewModels.Verification
 							StringResources.DocumentType_PassportRF,
 							() =>
 							{
-								IdDocumentReferenceBook.SetSelectedItemByKey (DocumentType.RussianPassport.ToString ());
+								IdDocumentReferenceBook.SetSelectedItemByKey (DocumentType.Passport.ToString ());
 								FieldsVisibility = true;
 								UpdateProperties ();
 							}),

@@ -9,7 +9,6 @@ using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
 using MvvmCross.Platform.Platform;
 using SolnoLor.ContentProviders;
-using SolnoLor.Data.JsonContent;
 using SolnoLor.Entities;
 using SolnoLor.Entities.Base;
 using SolnoLor.Entities.Extensions;
@@ -487,7 +486,7 @@ namespace SolnoLor.Common.ViewModels.Verification
             {
                 // WindowsPhone also closes the view explicitly before switching to the profile
                 // section.
-                if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.WindowsPhone)
+                if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.WP)
                 {
                     Close(this);
                 }
@@ -504,7 +503,7 @@ namespace SolnoLor.Common.ViewModels.Verification
             // registration.
             if (isDataChanged)
             {
-                if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.WindowsPhone)
+                if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.WP)
                 {
                     Mvx.Resolve<IUserDialogs>().ActionSheet(new ActionSheetConfigExtended
                     {
@@ -550,7 +549,7 @@ namespace SolnoLor.Common.ViewModels.Verification
             }
             else
             {
-                if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.WindowsPhone)
+                if (Mvx.Resolve<ITargetPlatform>().Platform == Platform.WP)
                 {
                     Close(this);
                 }
@@ -575,7 +574,7 @@ namespace SolnoLor.Common.ViewModels.Verification
             // The document list is replaced in every case.
             if (IdentityDocument?.NumberSeries != null)
             {
-                IdentityDocument.Type = DocumentType.RussianFederationInternationalPassport;
+                IdentityDocument.Type = DocumentType.ForeignPassport;
                 DocumentDecor.NumberSerialDivision(IdentityDocument);
             }
             PersonalData.Documents = new Documents { Elements = new List<Document> { IdentityDocument.Entity } };

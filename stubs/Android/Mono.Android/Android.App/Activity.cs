@@ -36,6 +36,8 @@ namespace Android.App
         public string LocalClassName { get { return GetType().FullName; } }
         public ComponentName ComponentName { get { return new ComponentName(this, Java.Lang.Class.FromType(GetType())); } }
         public bool IsFinishing { get; private set; }
+        public bool IsTaskRoot { get; set; } = true;
+        public ISharedPreferences GetPreferences(FileCreationMode mode) { return GetSharedPreferences(LocalClassName, mode); }
         public bool IsDestroyed { get; private set; }
         public virtual ScreenOrientation RequestedOrientation { get; set; }
         public Result ResultCode { get; private set; }

@@ -416,6 +416,20 @@ namespace Android.Content
         internal bool Matches(Intent intent) { return actions.Contains(intent.Action); }
     }
 
+    public class ActivityNotFoundException : Java.Lang.RuntimeException
+    {
+        public ActivityNotFoundException() { }
+        public ActivityNotFoundException(string message) : base(message) { }
+    }
+
+    public static class ContentUris
+    {
+        public static Android.Net.Uri WithAppendedId(Android.Net.Uri contentUri, long id)
+        {
+            return Android.Net.Uri.Parse(contentUri.ToString().TrimEnd('/') + "/" + id);
+        }
+    }
+
     public abstract class BroadcastReceiver : Java.Lang.Object
     {
         protected BroadcastReceiver() { }

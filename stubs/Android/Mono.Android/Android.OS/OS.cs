@@ -233,8 +233,4 @@ namespace Android.OS
         public virtual void Vibrate(long milliseconds) { }
         public virtual void Cancel() { }
     }
-
-    public static class Process
-    {
-    }
 }

@@ -310,6 +310,18 @@ namespace Android.Views
         int Size();
     }
 
+    public static class IMenuExtensions
+    {
+        public static IMenuItem Add(this IMenu menu, string title) { return menu.Add(new Java.Lang.String(title ?? string.Empty)); }
+        public static IMenuItem Add(this IMenu menu, int groupId, int itemId, int order, string title) { return menu.Add(groupId, itemId, order, new Java.Lang.String(title ?? string.Empty)); }
+        public static ISubMenu AddSubMenu(this IMenu menu, string title) { return menu.AddSubMenu(new Java.Lang.String(title ?? string.Empty)); }
+    }
+
+    public static class IMenuItemExtensions
+    {
+        public static IMenuItem SetTitle(this IMenuItem item, string title) { return item.SetTitle(new Java.Lang.String(title ?? string.Empty)); }
+    }
+
     public interface ISubMenu : IMenu
     {
         IMenuItem Item { get; }

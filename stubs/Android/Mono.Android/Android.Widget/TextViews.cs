@@ -127,6 +127,7 @@ namespace Android.Widget
         public void AddTextChangedListener(ITextWatcher watcher) { watchers.Add(watcher); }
         public void RemoveTextChangedListener(ITextWatcher watcher) { watchers.Remove(watcher); }
         public void SetOnEditorActionListener(IOnEditorActionListener l) { editorActionListener = l; }
+        public void SetSelectAllOnFocus(bool selectAllOnFocus) { }
         public void SetFilters(IInputFilter[] filters) { Filters = filters ?? new IInputFilter[0]; }
 
         /// <summary>Runs the editor action (as the IME's action key does); true when it was handled.</summary>

@@ -136,6 +136,21 @@ namespace Java.IO
         public FileNotFoundException(string message) : base(message) { }
     }
 
+    public class DataOutputStream : Java.Lang.Object
+    {
+        readonly System.IO.Stream stream;
+        public DataOutputStream(System.IO.Stream stream) { this.stream = stream; }
+        public void WriteBytes(string s) { foreach (var c in s) stream.WriteByte((byte)c); }
+        public void Flush() { stream.Flush(); }
+    }
+
+    public class DataInputStream : Java.Lang.Object
+    {
+        readonly System.IO.StreamReader reader;
+        public DataInputStream(System.IO.Stream stream) { reader = new System.IO.StreamReader(stream); }
+        public string ReadLine() { return reader.ReadLine(); }
+    }
+
     public abstract class Writer : Java.Lang.Object, ICloseable
     {
         protected Writer() { }

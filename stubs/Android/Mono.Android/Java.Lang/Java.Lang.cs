@@ -355,6 +355,33 @@ namespace Java.Lang
         public IllegalStateException(string message) : base(message) { }
     }
 
+    public class IndexOutOfBoundsException : RuntimeException
+    {
+        public IndexOutOfBoundsException() { }
+        public IndexOutOfBoundsException(string message) : base(message) { }
+    }
+
+    /// <summary>No programs can be started on the host: Exec fails as Android does for a missing binary.</summary>
+    public class Runtime : Object
+    {
+        static readonly Runtime runtime = new Runtime();
+
+        Runtime() { }
+
+        public static Runtime GetRuntime() { return runtime; }
+
+        public Process Exec(string prog)
+        {
+            throw new Java.IO.IOException("Cannot run program \"" + prog + "\": error=2, No such file or directory");
+        }
+    }
+
+    public abstract class Process : Object
+    {
+        public abstract System.IO.Stream InputStream { get; }
+        public abstract System.IO.Stream OutputStream { get; }
+    }
+
     public class IllegalArgumentException : RuntimeException
     {
         public IllegalArgumentException() { }

@@ -360,7 +360,7 @@ namespace SolnoLor.Business.Droid.Views
         {
             base.OnConfigurationChanged(newConfig);
             var fm = SupportFragmentManager;
-            const string fragmentNameToPop = nameof(SolnoLor.Common.ViewModels.KndDetailViewModel);
+            const string fragmentNameToPop = nameof(SolnoLor.Common.Business.ViewModels.Knd.KndDetailViewModel);
             if (BackStackContainFragmentWithName(fragmentNameToPop))
             {
                 while (fm.BackStackEntryCount > 0 &&

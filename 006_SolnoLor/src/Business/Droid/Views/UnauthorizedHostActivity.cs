@@ -5,6 +5,7 @@ using Android.Widget;
 using CheeseBind;
 using MvvmCross.Core.ViewModels;
 using SolnoLor.Common;
+using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Utilities;
 

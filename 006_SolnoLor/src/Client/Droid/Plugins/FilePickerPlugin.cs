@@ -1,5 +1,6 @@
 using System.IO;
 using System.Threading.Tasks;
+using File = SolnoLor.Common.CustomPlugins.File;
 using Android.App;
 using Android.Content;
 using MvvmCross.Platform.Droid.Platform;

@@ -1,4 +1,6 @@
 using SolnoLor.Common.CustomPlugins;
+using System;
+using System.Threading.Tasks;
 
 namespace SolnoLor.Client.Droid.Plugins
 {
@@ -10,6 +12,11 @@ namespace SolnoLor.Client.Droid.Plugins
         public bool IsFeatureAvailable(MobilePaymentSystemType type)
         {
             return false;
+        }
+
+        public async Task<bool> CheckPermission()
+        {
+            throw new NotImplementedException();
         }
     }
 }

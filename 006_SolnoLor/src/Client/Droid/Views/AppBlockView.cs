@@ -21,7 +21,7 @@ namespace SolnoLor.Client.Droid.Views
               Theme = "@style/AppTheme.NoActionBar")]
     public class AppBlockView : BusyCapableView
     {
-        private Button _actionButton;
+        private Android.Widget.Button _actionButton;
         private ImageView _disclamerImage;
 
         private AppBlockViewModel AppBlockVm => ViewModel as AppBlockViewModel;
@@ -31,7 +31,7 @@ namespace SolnoLor.Client.Droid.Views
             base.OnCreate(bundle);
             SetContentView(Resource.Layout.applock_layout);
 
-            _actionButton = FindViewById<Button>(Resource.Id.action_button);
+            _actionButton = FindViewById<Android.Widget.Button>(Resource.Id.action_button);
             _disclamerImage = FindViewById<ImageView>(Resource.Id.disclamer_image);
 
             // None and FalloutUpdate send the user to the store; OldUpdate continues; other levels

@@ -239,7 +239,7 @@ namespace SolnoLor.Client.Droid.Views
 
             MixedExt.PrepareSearchViews(_searchView);
 
-            _searchView.QueryHint = GetString(StringResourcesDroid.Catalog_Search_Text);
+            _searchView.QueryHint = GetString(Resource.String.Catalog_Search_Text);
 
             if (!string.IsNullOrEmpty(ViewModel.SearchText))
             {

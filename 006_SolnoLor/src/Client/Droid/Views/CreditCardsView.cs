@@ -175,7 +175,7 @@ namespace SolnoLor.Client.Droid.Views
                 CardNumber = cardNumber;
                 CardImage = cardImage;
 
-                var builder = SwipeOutView.Builder(view);
+                var builder = org.dorvoria.SwipeOutView.SwipeOutView.Builder(view);
                 builder.Context = view.Context;
                 // The parent list is passed so that a horizontal swipe can take over touches from
                 // the list's vertical scrolling.
@@ -201,7 +201,7 @@ namespace SolnoLor.Client.Droid.Views
                 // convertView, is the SwipeOutView and not the inflated layout.
                 view = builder.Build();
 
-                (view as SwipeOutView).Callback = DismissCallback;
+                (view as org.dorvoria.SwipeOutView.SwipeOutView).Callback = DismissCallback;
 
                 View = view;
             }
@@ -216,7 +216,7 @@ namespace SolnoLor.Client.Droid.Views
                         // every row that was swiped before it.
                         _viewModel.RemoveConfirmed += (s, e) =>
                         {
-                            (sender as SwipeOutView).SetResult(e);
+                            (sender as org.dorvoria.SwipeOutView.SwipeOutView).SetResult(e);
                         };
                         _viewModel.DeleteCommand.Execute(Item);
                     }

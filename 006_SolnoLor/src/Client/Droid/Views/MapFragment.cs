@@ -40,9 +40,9 @@ using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views
 {
-	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, ViewModelType = typeof(MapViewModel), AddToBackStack = true), MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, ViewModelType = typeof(MapViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, ViewModelType = typeof(SolnoLor.Common.ViewModels.Map.MapViewModel), AddToBackStack = true), MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, ViewModelType = typeof(SolnoLor.Common.ViewModels.Map.MapViewModel), AddToBackStack = true, IsCacheableFragment = true)]
 	[Register("solnolor.client.droid.views.MapFragment")]
-	public class MapFragment : BusyCapableMvxFragment<MapViewModel>, IMainMenuItem, IOnMapReadyCallback,
+	public class MapFragment : BusyCapableMvxFragment<SolnoLor.Common.ViewModels.Map.MapViewModel>, IMainMenuItem, IOnMapReadyCallback,
 		GoogleMap.IOnMyLocationButtonClickListener, GoogleMap.ICancelableCallback,
 		GoogleMap.IOnInfoWindowClickListener, GoogleMap.IOnMarkerClickListener, GoogleMap.IOnMapLoadedCallback,
 		View.IOnClickListener
@@ -720,10 +720,10 @@ namespace SolnoLor.Client.Droid.Views
 		{
 			switch (propertyChangedEventArgs.PropertyName)
 			{
-				case nameof(MapViewModel.PageTitle):
+				case nameof(SolnoLor.Common.ViewModels.Map.MapViewModel.PageTitle):
 					this.PrepareTitle();
 					break;
-				case nameof(MapViewModel.SelectedCenter):
+				case nameof(SolnoLor.Common.ViewModels.Map.MapViewModel.SelectedCenter):
 
 					if (base.ViewModel.SelectedCenter != null)
 					{
@@ -735,17 +735,17 @@ namespace SolnoLor.Client.Droid.Views
 					break;
 				// Filter state and the error view decide which menu is inflated, so the menu is
 				// rebuilt when either changes.
-				case nameof(MapViewModel.MapViewState):
-				case nameof(MapViewModel.IsErrorViewShown):
+				case nameof(SolnoLor.Common.ViewModels.Map.MapViewModel.MapViewState):
+				case nameof(SolnoLor.Common.ViewModels.Map.MapViewModel.IsErrorViewShown):
 					AppCondition.Instance.CurrentActivity.InvalidateOptionsMenu();
 					break;
-				case nameof(MapViewModel.MyCoordinates):
+				case nameof(SolnoLor.Common.ViewModels.Map.MapViewModel.MyCoordinates):
 					this.OnCoordChanged();
 					// Once coordinates have been received, the first-status hide in
 					// LocationStatusChanged is switched off.
 					_showError &= base.ViewModel.MyCoordinates == null;
 					break;
-				case nameof(MapViewModel.ServiceUploading):
+				case nameof(SolnoLor.Common.ViewModels.Map.MapViewModel.ServiceUploading):
 
 					if (base.ViewModel.ServiceUploading)
 						this.ShowLoadingIndicator(this, new StringEventArgs { Value = StringResources.Loading });

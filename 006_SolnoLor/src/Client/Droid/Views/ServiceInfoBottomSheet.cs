@@ -13,6 +13,7 @@ using SolnoLor.Common.ViewModels.Map;
 using SolnoLor.Entities.Extensions;
 using System;
 using System.Linq;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views
 {

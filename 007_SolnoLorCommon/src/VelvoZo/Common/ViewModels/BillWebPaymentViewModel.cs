@@ -197,7 +197,7 @@ namespace SolnoLor.Common.ViewModels
                 // Settings and the hint.
                 var target = Mvx.Resolve<ITargetPlatform>().Platform;
 
-                if (target == Platform.ANDROID || target == Platform.WINDOWS)
+                if (target == Platform.Droid || target == Platform.WinRT)
                 {
                     ShowViewModel<Feed.FeedViewModel>(new
                     {

@@ -12,28 +12,11 @@ using SolnoLor.Common.ViewModels.Entities;
 using SolnoLor.Common.ViewModels.Entities.Informers;
 using SolnoLor.Common.Interfaces;
 using SolnoLor.Entities;
-using SolnoLor.Data.Interfaces;
-using SolnoLor.Data.Repositories;
 using SolnoLor.Entities.Base;
-using SolnoLor.Entities.VALNOZO;
-using SolnoLor.Entities.Gibdd;
-using SolnoLor.Entities.Logs;
-using SolnoLor.Entities.Request;
-using SolnoLor.Entities.ContactData;
-using SolnoLor.Entities.ViewModels;
-using SolnoLor.Entities.Request.Profile;
-using SolnoLor.Entities.Request.CustomServices.Gibdd;
 using SolnoLor.Entities.CustomServices;
 using SolnoLor.Entities.Payment;
-using SolnoLor.Entities.SAL;
-using SolnoLor.Entities.Response;
 using SolnoLor.Entities.Extensions;
-using SolnoLor.Entities.Request.CustomServices.Judicial;
-using SolnoLor.Entities.Request.CustomServices.Tax;
-using SolnoLor.Entities.ContentApi;
-using SolnoLor.Entities.FeedBack;
 using SolnoLor.Utilities.Helpers;
-using SolnoLor.Utilities.Network;
 
 namespace SolnoLor.Common.ViewModels.CustomServices.DebtsTabs
 {

@@ -5,8 +5,6 @@ using System.Reflection;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
 using SolnoLor.Common.Extensions.Attributes;
-using SolnoLor.Entities.CoreEntities;
-using SolnoLor.Utilities.Logger;
 
 namespace SolnoLor.Common.ViewModels.Entities.Base
 {

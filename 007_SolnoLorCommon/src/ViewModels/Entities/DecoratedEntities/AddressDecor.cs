@@ -208,7 +208,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
 
                     // Only non-mobile platforms are told to refresh Items here; Android and iOS
                     // pick up the list when Items is assigned.
-                    if (_targetPlatform.Platform != Platform.iOS && _targetPlatform.Platform != Platform.Android)
+                    if (_targetPlatform.Platform != Platform.iOS && _targetPlatform.Platform != Platform.Droid)
                     {
                         RaisePropertyChanged(() => Items);
                     }

@@ -33,10 +33,10 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
         // ReSharper disable once InconsistentNaming
         private readonly List<DocumentType> _bcDocTypes = new List<DocumentType>
         {
-            DocumentType.RussiaBirthCertificate,
+            DocumentType.BirthCertificate,
             DocumentType.RussiaBirthCertificate19940209,
             DocumentType.UkrainianBC,
-            DocumentType.USSRBirthCertificate
+            DocumentType.SovietBirthCertificate
         };
 
         public ChildDecor()
@@ -47,7 +47,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
             SetupInitialEntry();
 
             _initialMedicalInsurance =
-                new MedicalInsuranceDecor(new Document {Type = DocumentType.DmsPolicy});
+                new MedicalInsuranceDecor(new Document {Type = DocumentType.MedicalInsurance});
             _medicalInsurance = SerializeHelper.DeepCopy(_initialMedicalInsurance);
         }
 
@@ -66,7 +66,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
 
                 // mi
                 _initialMedicalInsurance = new MedicalInsuranceDecor(
-                    Documents.Elements.Find(x => x.Type == DocumentType.DmsPolicy) ?? new Document { Type = DocumentType.DmsPolicy });
+                    Documents.Elements.Find(x => x.Type == DocumentType.MedicalInsurance) ?? new Document { Type = DocumentType.MedicalInsurance });
                 _medicalInsurance = SerializeHelper.DeepCopy(_initialMedicalInsurance);
 
                 if (entity.Trusted != null)
@@ -425,8 +425,8 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
                 // _initialMedicalInsurance is left as it was, so MiHasChanges still compares
                 // against it.
                 MedicalInsurance = new MedicalInsuranceDecor(
-                    Documents.Elements.Find(x => x.Type == DocumentType.DmsPolicy) ??
-                    new Document {Type = DocumentType.DmsPolicy});
+                    Documents.Elements.Find(x => x.Type == DocumentType.MedicalInsurance) ??
+                    new Document {Type = DocumentType.MedicalInsurance});
                 RaisePropertyChanged(() => Documents);
             }
         }

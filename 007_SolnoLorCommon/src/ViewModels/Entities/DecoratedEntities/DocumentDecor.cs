@@ -225,7 +225,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
                 Entity.IssueDate = value;
                 // Only internal passports get an expiry derived from the issue date: issued
                 // 2014-03-01 gives 2024-03-01. Other types keep the expiry the user entered.
-                if (Entity.IssueDate.HasValue && Entity.Type == DocumentType.INTERNAL_PASSPORT)
+                if (Entity.IssueDate.HasValue && Entity.Type == DocumentType.Passport)
                 {
                     Entity.ExpiryDate = (Entity.IssueDate.Value).AddYears(10);
                     RaisePropertyChanged(() => ExpiryDate);

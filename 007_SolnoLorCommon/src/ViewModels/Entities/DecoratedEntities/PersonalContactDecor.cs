@@ -5,6 +5,7 @@ using PersonalContact = SolnoLor.Entities.Profile.PersonalContact;
 using MvvmCross.Core.ViewModels;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common;
+using SolnoLor.Entities.Profile;
 
 namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
 {

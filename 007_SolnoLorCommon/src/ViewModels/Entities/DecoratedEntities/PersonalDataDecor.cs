@@ -27,10 +27,10 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
         /// These flags derive from LevelProfile, so they change only when
         /// UpdateProfileLevelBindings raises them.
         /// </summary>
-        public bool IsLiteProfile => LevelProfile == LevelProfileType.Lite;
-        public bool IsInProgressProfile => LevelProfile == LevelProfileType.InProgress;
-        public bool IsStandardProfile => LevelProfile == LevelProfileType.Standard;
-        public bool IsConfirmedProfile => LevelProfile == LevelProfileType.Confirmed;
+        public bool IsLiteProfile => LevelProfile == LevelProfileType.LiteProfile;
+        public bool IsInProgressProfile => LevelProfile == LevelProfileType.InProgressProfile;
+        public bool IsStandardProfile => LevelProfile == LevelProfileType.StandardProfile;
+        public bool IsConfirmedProfile => LevelProfile == LevelProfileType.ConfirmedProfile;
 
         /// <summary>
         /// The pattern accepts a value made wholly of Cyrillic or wholly of Latin characters;
@@ -302,7 +302,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
             get
             {
                 // Shown only at the Confirmed level; a null Entity or null level hides it.
-                return Entity?.LevelProfile == LevelProfileType.Confirmed;
+                return Entity?.LevelProfile == LevelProfileType.ConfirmedProfile;
             }
         }
 
@@ -310,7 +310,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
         {
             get
             {
-                return Entity?.LevelProfile == LevelProfileType.Confirmed;
+                return Entity?.LevelProfile == LevelProfileType.ConfirmedProfile;
             }
         }
 
@@ -345,7 +345,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
             get
             {
                 // A null level on the entity maps to None, so all Is*Profile flags read false.
-                return Entity.LevelProfile ?? LevelProfileType.None;
+                return Entity.LevelProfile ?? LevelProfileType.Undefined;
             }
         }
 

@@ -47,7 +47,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
         {
             if (Entity == null)
             {
-                _socialStatus = SocialStatus.disabled;
+                _socialStatus = SocialStatus.Disabled;
             }
             else
             {
@@ -61,7 +61,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
                 }
                 else if (!((SocialAddResponse)Entity).Code.HasValue() && Entity.Status == SocialStatus.unverified)
                 {
-                    _socialStatus = SocialStatus.disabled;
+                    _socialStatus = SocialStatus.Disabled;
                 }
                 else
                     _socialStatus = Entity.Status;

@@ -27,7 +27,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
                 var social = entity.Elements?.Find(x => x.Channel == socialId);
                 if (social == null)
                 {
-                    social = new SocialItem() { Channel = socialId, Status = SolnoLor.Entities.Profile.SocialStatus.disabled };
+                    social = new SocialItem() { Channel = socialId, Status = SolnoLor.Entities.Profile.SocialStatus.Disabled };
                     _items.Add(new SocialItemDecor(social));
                 }
                 else

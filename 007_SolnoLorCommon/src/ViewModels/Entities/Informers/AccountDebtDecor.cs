@@ -18,7 +18,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
 
         #region OldViewProperties
 
-        public DebtSource DebtSourse => DebtSource.PersonalAccount;
+        public DebtSource DebtSourse => DebtSource.KU;
         public PaymentOld Payment { get; set; }
 
         public string SupplierFullName

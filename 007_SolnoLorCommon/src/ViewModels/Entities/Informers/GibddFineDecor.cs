@@ -21,7 +21,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
         bool canSelect;
         PaymentOld _payment;
 
-        public DebtSource DebtSourse => DebtSource.GibddFine;
+        public DebtSource DebtSourse => DebtSource.GIBDD;
 
         public global::SolnoLor.Common.Interfaces.IBaseDebtGroup ParentGroup { get; set; }
 

@@ -21,7 +21,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
         {
             // Only a GIBDD vehicle registration document gets the combined plate-and-certificate
             // label; every other case uses the entity's own type name.
-            get { return (!_isGibddFine || Type != FineDocumentType.VehicleRegistrationCode) ? Entity.TypeName : StringResources.GosAndStsNumber; }
+            get { return (!_isGibddFine || Type != FineDocumentType.CarRegCertificate) ? Entity.TypeName : StringResources.GosAndStsNumber; }
         }
 
         public string Number
@@ -91,25 +91,25 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
                 // number, organizations show "INN KPP", and unknown types show an empty string.
                 switch (Entity.Type)
                 {
-                    case FineDocumentType.Passport:
+                    case FineDocumentType.RfPassport:
                     case FineDocumentType.ForeignPassport:
-                    case FineDocumentType.BirthCertificate:
-                    case FineDocumentType.DriversLicense:
+                    case FineDocumentType.BirthSertificate:
+                    case FineDocumentType.DriverLicense:
                     case FineDocumentType.ImmigrationCard:
                     case FineDocumentType.DocumentOfForeignCitizen:
                         return $"{Entity.Series} {Entity.Number}";
-                    case FineDocumentType.VehicleRegistrationCode:
+                    case FineDocumentType.CarRegCertificate:
                         {
                             // The plate is shown in front only for GIBDD fines, matching
                             // TypeName's combined label.
                             return !_isGibddFine ? $"{Entity.Series} {Entity.Number}" : $"{Entity.NumberPlate}, {Entity.Series} {Entity.Number}";
                         }
                     case FineDocumentType.HighwayDeviceCode:
-                    case FineDocumentType.PensionInsuranceCertificate:
-                    case FineDocumentType.Inn:
+                    case FineDocumentType.Snils:
+                    case FineDocumentType.InnFl:
                     case FineDocumentType.OtherDocument:
                         return Entity.Number;
-                    case FineDocumentType.Organization:
+                    case FineDocumentType.InnKppUl:
                         return $"{Inn} {Kpp}";
                     default:
                         return string.Empty;

@@ -316,7 +316,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
 
 		public DebtSource DebtSourse
 		{
-			get { return DebtSource.General; }
+			get { return DebtSource.FSSP; }
 		}
 
 		public bool SelectedByWhiteList

@@ -2,8 +2,6 @@ using MvvmCross.Platform;
 using SolnoLor.Common.ViewModels.CustomServices;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Entities.Base;
-using SolnoLor.Entities.Judicial.Responses.Json;
-using SolnoLor.Entities.Judicial;
 using SolnoLor.Entities.CustomServices;
 using SolnoLor.Utilities.Interfaces;
 

@@ -34,7 +34,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
             }
         }
 
-        public DebtSource DebtSourse => DebtSource.StateDuty;
+        public DebtSource DebtSourse => DebtSource.PPO;
 
         public PaymentOld Payment { get; set; }
 

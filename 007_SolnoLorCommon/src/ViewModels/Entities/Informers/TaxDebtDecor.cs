@@ -110,7 +110,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
 
         private bool canSelect = false;
 
-        public DebtSource DebtSourse => DebtSource.Tax;
+        public DebtSource DebtSourse => DebtSource.ZENDATRA;
 
         public bool SelectedByWhiteList => false;
 

@@ -22,7 +22,7 @@ namespace SolnoLor.Common.ViewModels.Entities.NotificationSettings
 		/// The three columns map to Disable, Sms and Push, in that order, matching the indexer's 0,
 		/// 1 and 2.
 		/// </summary>
-		protected const NotificationType FIRST_COLUMN_SETTING = NotificationType.Disable;
+		protected const NotificationType FIRST_COLUMN_SETTING = NotificationType.Undefined;
 		protected const NotificationType SECOND_COLUMN_SETTING = NotificationType.Sms;
 		protected const NotificationType THIRD_COLUMN_SETTING = NotificationType.Push;
 		public const int MaxItems = 3;

@@ -85,9 +85,9 @@ namespace SolnoLor.Common.ViewModels.Entities.NotificationSettings
 						return CommonStrings.NotificationName_Push;
 					case NotificationType.Viber:
 						return StringResources.Viber;
-					case NotificationType.Odnoklassniki:
+					case NotificationType.OK:
 						return StringResources.Odnoklassniki;
-					case NotificationType.VKontakte:
+					case NotificationType.VK:
 						return StringResources.VKontakte;
 					default:
 						// Unknown transport codes are labelled as SMS.

@@ -33,7 +33,7 @@ namespace SolnoLor.Common.ViewModels.Entities.NotificationSettings
         #region CONSTANTS
 
         const NotificationType FIRST_COLUMN_SETTING = NotificationType.Sms;
-        const NotificationType SECOND_COLUMN_SETTING = NotificationType.Mail;
+        const NotificationType SECOND_COLUMN_SETTING = NotificationType.Email;
         const NotificationType THIRD_COLUMN_SETTING = NotificationType.Push;
 
         #endregion
@@ -74,9 +74,9 @@ namespace SolnoLor.Common.ViewModels.Entities.NotificationSettings
             {
                 NotificationEventTypeCode = Code,
                 Value = Plan.SelectedTransports.Any(x => x == SECOND_COLUMN_SETTING),
-                TransportCode = NotificationType.Mail,
-                IsEditAllowed = allowedTransports == null || fixedTransports == null || !allowedTransports.Contains(NotificationType.Mail) || !fixedTransports.Contains(NotificationType.Mail),
-                Visibility = fixedTransports != null && fixedTransports.Contains(NotificationType.Mail) && (allowedTransports == null || !allowedTransports.Contains(NotificationType.Mail)),
+                TransportCode = NotificationType.Email,
+                IsEditAllowed = allowedTransports == null || fixedTransports == null || !allowedTransports.Contains(NotificationType.Email) || !fixedTransports.Contains(NotificationType.Email),
+                Visibility = fixedTransports != null && fixedTransports.Contains(NotificationType.Email) && (allowedTransports == null || !allowedTransports.Contains(NotificationType.Email)),
                 NotAllowedAlertString = StringResources.NotificationSettingLine_EmaiLAlert,
             };
 

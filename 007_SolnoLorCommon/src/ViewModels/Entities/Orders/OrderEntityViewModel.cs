@@ -148,7 +148,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Orders
         /// Buttons depend on the simplified feed status, not on the raw status, so every raw status
         /// that maps to Done enables them.
         /// </summary>
-        public bool IsThirdPartyButtonsVisible => IsThirdPartyOrder && StatusTypeSimplified == CommonFeedStatus.Done;
+        public bool IsThirdPartyButtonsVisible => IsThirdPartyOrder && StatusTypeSimplified == CommonFeedStatus.Success;
 
         public bool IsThirdPartyOrder => Entity?.TpRequestInfo != null;
 

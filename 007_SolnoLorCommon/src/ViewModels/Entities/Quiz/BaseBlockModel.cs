@@ -8,7 +8,6 @@ using SolnoLor.Common.Services;
 using SolnoLor.Common.ViewModels.Entities.Base;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Quiz;
-using SolnoLor.SAL.Sections;
 // ReSharper disable AssignNullToNotNullAttribute
 
 namespace SolnoLor.Common.ViewModels.Entities.Quiz

@@ -21,15 +21,15 @@ namespace SolnoLor.Common.Business.Extensions
 
             switch (tp.Platform)
             {
-                case SolnoLor.Utilities.TargetPlatform.Platform.Phone:
-                case SolnoLor.Utilities.TargetPlatform.Platform.Windows:
+                case SolnoLor.Utilities.TargetPlatform.Platform.Droid:
+                case SolnoLor.Utilities.TargetPlatform.Platform.DroidTab:
                     appId = "ANDROID_APP_ID";
                     // On Phone and Windows the same id is used to open the app and the store.
                     alternativeAppId = appId;
                     break;
 
-                case SolnoLor.Utilities.TargetPlatform.Platform.iPhone:
-                case SolnoLor.Utilities.TargetPlatform.Platform.iPad:
+                case SolnoLor.Utilities.TargetPlatform.Platform.iOS:
+                case SolnoLor.Utilities.TargetPlatform.Platform.Ipad:
                     // On iPhone and iPad the app opens by URL scheme, while the store uses a
                     // separate id.
                     appId = "portalapp://app";
@@ -60,13 +60,13 @@ namespace SolnoLor.Common.Business.Extensions
 
             switch (tp.Platform)
             {
-                case SolnoLor.Utilities.TargetPlatform.Platform.Phone:
-                case SolnoLor.Utilities.TargetPlatform.Platform.Windows:
+                case SolnoLor.Utilities.TargetPlatform.Platform.Droid:
+                case SolnoLor.Utilities.TargetPlatform.Platform.DroidTab:
                     appId = "ANDROID_APP_ID";
                     break;
 
-                case SolnoLor.Utilities.TargetPlatform.Platform.iPhone:
-                case SolnoLor.Utilities.TargetPlatform.Platform.iPad:
+                case SolnoLor.Utilities.TargetPlatform.Platform.iOS:
+                case SolnoLor.Utilities.TargetPlatform.Platform.Ipad:
                     appId = "portalapp://app";
                     break;
             }

@@ -8,7 +8,7 @@ namespace SolnoLor.Common.Business.Messages
 	/// </summary>
 	public class OrgDataLoaded : MvxMessage
 	{
-		public OrgDataLoaded(object sender, EmployeeAccessRights rights = EmployeeAccessRights.None) : base(sender)
+		public OrgDataLoaded(object sender, EmployeeAccessRights rights = EmployeeAccessRights.WithoutAccess) : base(sender)
 		{
 			this.Rights = rights;
 		}

@@ -1,6 +1,4 @@
 using SolnoLor.Common.Business.ViewModels.Catalog;
-using SolnoLor.Common.Entities;
-using SolnoLor.Common.Providers;
 using SolnoLor.Common.Services;
 using SolnoLor.Common.ViewModels.Map;
 using SolnoLor.Common.ViewModels.Support;

@@ -16,7 +16,7 @@ using Android.Widget;
 using Com.Bumptech.Glide;
 using SolnoLor.Business.Droid.Converters;
 using SolnoLor.Business.Droid.Helpers;
-using SolnoLor.Common.Business.ViewModels.Main;
+using SolnoLor.Common;
 using SolnoLor.Common.ViewModels.Banners;
 using SolnoLor.Common.ViewModels.Main;
 using SolnoLor.Entities;

@@ -461,6 +461,17 @@ namespace SolnoLor.Business.Droid.Views.Base
             }
         }
 
+        /// <summary>
+        /// Without a network connection the title is shown in a snackbar over this screen.
+        /// </summary>
+        public void NoNetworkConnection(object sender, string title)
+        {
+            if (View != null)
+            {
+                Snackbar.Make(View, title, Snackbar.LengthLong).Show();
+            }
+        }
+
         public override void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater)
         {
             base.OnCreateOptionsMenu(menu, inflater);

@@ -335,6 +335,23 @@ namespace SolnoLor.Business.Droid.Views.Base
             }
         }
 
+        /// <summary>
+        /// The loading text stays in a snackbar until HideLoadingIndicator dismisses it.
+        /// </summary>
+        public virtual void ShowLoadingIndicator(object sender, StringEventArgs e)
+        {
+            snackbar = Android.Support.Design.Widget.Snackbar.Make(FindViewById(Android.Resource.Id.Content), e.Value, Android.Support.Design.Widget.Snackbar.LengthIndefinite);
+            snackbar.Show();
+        }
+
+        /// <summary>
+        /// This screen as a plain activity, for helpers that take an Activity or a Context.
+        /// </summary>
+        public Android.App.Activity ToActivity()
+        {
+            return this;
+        }
+
         public virtual void HideLoadingIndicator(object sender, EventArgs e)
         {
             Android.Util.Log.Debug("Snack", "Event Hided Fired");

@@ -17,6 +17,7 @@ using MvvmCross.Droid.Shared.Attributes;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Business.Droid.Extensions;
 using SolnoLor.Business.Droid.Extensions.Adapters;
+using SolnoLor.Business.Droid.Extensions.ClassExts;
 using Android.Support.Design.Widget;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Business.Droid.Views.CustomServices.Base;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using Android.Runtime;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
@@ -61,7 +62,7 @@ namespace SolnoLor.Business.Droid.Views.Service
         [BindView(Resource.Id.BannerViewPager)]
         private ViewPager _bannerViewPager;
         [BindView(Resource.Id.BannersIndicator)]
-        private PageIndicator.RoundRectanglePageIndicator _bannersIndicator;
+        private Extensions.PageIndicator.RoundRectanglePageIndicator _bannersIndicator;
         [BindView(Resource.Id.ServicesViewPager)]
         private ViewPager _servicesViewPager;
         [BindView(Resource.Id.TabIndicator)]

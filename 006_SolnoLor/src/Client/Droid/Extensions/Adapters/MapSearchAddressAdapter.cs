@@ -3,6 +3,7 @@ using Android.Views;
 using SolnoLor.Common.ViewModels.Map;
 using SolnoLor.Entities.Kladr;
 using System.Collections.Generic;
+using SolnoLor.Common.ViewModels;
 
 namespace SolnoLor.Client.Droid.Extensions.Adapters
 {

@@ -39,7 +39,7 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
 
 		#endregion
 
-		public RegionsTipsRecyclerAdapter(Context context, ICommand selectCommand, ICommand manualEditCommand)
+		public RegionsTipsRecyclerAdapter(Context context, ICommand selectCommand, ICommand manualEditCommand = null)
 		{
 			SelectCommand = selectCommand;
 			ManualEditCommand = manualEditCommand;

@@ -7,6 +7,7 @@ using Android.Widget;
 using SolnoLor.Common.ViewModels.Map;
 using SolnoLor.Entities.Kladr;
 using static Android.Views.View;
+using SolnoLor.Common.ViewModels;
 
 namespace SolnoLor.Client.Droid.Extensions.Adapters
 {

@@ -46,5 +46,13 @@ namespace SolnoLor.Client.Droid.Extensions.ClassExts
 
 			return -1;
 		}
+
+		/// <summary>
+		/// Runs the action with the object, e.g. scroll?.Let(s => s.SmoothScrollTo(0, y)).
+		/// </summary>
+		public static void Let<T>(this T obj, Action<T> action)
+		{
+			action(obj);
+		}
 	}
 }

@@ -65,7 +65,7 @@ namespace SolnoLor.Client.Droid.Helpers.AnimatorHelpers
         /// Writes every animated value into LayoutParameters.Height; the view must already have
         /// layout params.
         /// </summary>
-        public static ValueAnimator SlideAnimator(View view, int start, int end)
+        public static ValueAnimator SlideAnimator(this View view, int start, int end)
         {
             ValueAnimator animator = ValueAnimator.OfInt(start, end);
             animator.Update += delegate (object sender, ValueAnimator.AnimatorUpdateEventArgs e)

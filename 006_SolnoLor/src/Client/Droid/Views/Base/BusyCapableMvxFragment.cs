@@ -425,6 +425,18 @@ namespace SolnoLor.Client.Droid.Views.Base
             }
         }
 
+        /// <summary>
+        /// The view model's no-connection message, shown in a snackbar over this fragment's view.
+        /// </summary>
+        public void NoNetworkConnection(object sender, string title)
+        {
+            if (View != null)
+            {
+                snackbar = Snackbar.Make(View, title, Snackbar.LengthLong);
+                snackbar.Show();
+            }
+        }
+
         public override void OnCreateOptionsMenu(IMenu menu, Android.Views.MenuInflater inflater)
         {
             base.OnCreateOptionsMenu(menu, inflater);

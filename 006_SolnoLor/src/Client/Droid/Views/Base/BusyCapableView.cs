@@ -450,6 +450,23 @@ namespace SolnoLor.Client.Droid.Views.Base
 
         private Snackbar snackbar;
 
+        /// <summary>
+        /// The loading text stays in a snackbar until HideLoadingIndicator dismisses it.
+        /// </summary>
+        public virtual void ShowLoadingIndicator(object sender, SolnoLor.Common.ViewModels.Interfaces.StringEventArgs e)
+        {
+            snackbar = Snackbar.Make(FindViewById(Android.Resource.Id.Content), e.Value, Snackbar.LengthIndefinite);
+            snackbar.Show();
+        }
+
+        /// <summary>
+        /// This screen as a plain activity, for helpers that take an Activity or a Context.
+        /// </summary>
+        public Android.App.Activity ToActivity()
+        {
+            return this;
+        }
+
         public virtual void HideLoadingIndicator(object sender, System.EventArgs e)
         {
             Log.Debug("Snack", "Event Hided Fired");

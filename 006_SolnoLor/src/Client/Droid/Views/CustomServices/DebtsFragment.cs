@@ -442,7 +442,7 @@ namespace SolnoLor.Client.Droid.Views.CustomServices
             }
             catch (Java.Lang.Exception exc)
             {
-                Android.Util.Log.Debug(nameof(ErrorMessageView), exc.Message);
+                Android.Util.Log.Debug(nameof(ErrorMessage), exc.Message);
             }
         }
 

@@ -135,7 +135,7 @@ namespace SolnoLor.Client.Droid.Views.CustomServices
 		{
 			switch (e.PropertyName)
 			{
-				case nameof(DebtModel.Source):
+				case nameof(BaseDebtsTab.Source):
 					UpdateDebtsRecyclerAdapter();
 					break;
 				case nameof(BaseDebtsTab.TotalSelected):

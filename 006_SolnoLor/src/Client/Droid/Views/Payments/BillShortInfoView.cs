@@ -11,6 +11,7 @@ using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Bill;
 using Android.Graphics;
+using AnimatorHelpers = SolnoLor.Client.Droid.Helpers.AnimatorHelpers;
 
 namespace SolnoLor.Client.Droid.Views.Payments
 {

@@ -22,6 +22,7 @@ using Android.Support.V4.Content;
 using AndroidNativeIntent = Android.Content.Intent;
 using SolnoLor.Common.Helpers;
 using Android.Support.V7.Widget;
+using AnimatorHelpers = SolnoLor.Client.Droid.Helpers.AnimatorHelpers;
 
 namespace SolnoLor.Client.Droid.Views.Payments
 {

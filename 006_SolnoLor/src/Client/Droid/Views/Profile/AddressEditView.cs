@@ -27,6 +27,7 @@ using SolnoLor.Common.ViewModels.Profile;
 using SolnoLor.Entities;
 using SolnoLor.Entities.Extensions;
 using View = Android.Views.View;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views.Profile
 {

@@ -239,11 +239,11 @@ namespace SolnoLor.Client.Droid.Views.Profile
                     InfoBlock.SetBooleanVisibility(ViewModel.InformationBlock.IsVisible);
                     if (ViewModel.InformationBlock.Header != null)
                     {
-                        InfoBlockHeader.TextFormatted = HtmlHelper.FromHtml(ViewModel.InformationBlock.Header);
+                        InfoBlockHeader.TextFormatted = Helpers.HtmlHelper.FromHtml(ViewModel.InformationBlock.Header);
                     }
                     if (ViewModel.InformationBlock.Text != null)
                     {
-                        InfoBlockText.TextFormatted = HtmlHelper.FromHtml(ViewModel.InformationBlock.Text);
+                        InfoBlockText.TextFormatted = Helpers.HtmlHelper.FromHtml(ViewModel.InformationBlock.Text);
                     }
 
                     // Text hides when null; a null header keeps its previous text.

@@ -49,11 +49,11 @@ namespace SolnoLor.Client.Droid.Views.Search
     /// in the same root holder from either one.
     /// </summary>
     [MvxFragment(typeof(RootViewModel), Resource.Id.root_fragment_holder, false,
-        ViewModelType = typeof(DetailedSearchView), AddToBackStack = true, IsCacheableFragment = true)]
+        ViewModelType = typeof(DetailedSearchViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.root_fragment_holder, false,
-        ViewModelType = typeof(DetailedSearchView), AddToBackStack = true, IsCacheableFragment = true)]
+        ViewModelType = typeof(DetailedSearchViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("solnolor.client.droid.views.search.DetailedSearchView")]
-    public class DetailedSearchView : BusyCapableMvxFragment<DetailedSearchViewModel>, TabLayout.IOnTabSelectedListener, MenuItemCompat.IOnActionExpandListener, SearchView.IOnQueryTextListener
+    public class DetailedSearchView : BusyCapableMvxFragment<DetailedSearchViewModel>, TabLayout.IOnTabSelectedListener, MenuItemCompat.IOnActionExpandListener, Android.Support.V7.Widget.SearchView.IOnQueryTextListener
     {
 
 
@@ -86,7 +86,7 @@ namespace SolnoLor.Client.Droid.Views.Search
 
         IMenuItem _searchMenuItem;
         IMenuItem _searchSettingsMenuItem;
-        SearchView _searchView;
+        Android.Support.V7.Widget.SearchView _searchView;
         bool _searchViewReady;
 
         SearchTabAdapter _tabAdapter;
@@ -200,7 +200,7 @@ namespace SolnoLor.Client.Droid.Views.Search
         {
             _searchMenuItem = menu.FindItem(Resource.Id.action_main_search);
 
-            _searchView = _searchMenuItem.ActionView as SearchView;
+            _searchView = _searchMenuItem.ActionView as Android.Support.V7.Widget.SearchView;
 
             MixedExt.PrepareSearchViews(_searchView);
 

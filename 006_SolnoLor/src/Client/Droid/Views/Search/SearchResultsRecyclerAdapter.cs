@@ -16,6 +16,7 @@ using Com.Bumptech.Glide;
 using SolnoLor.Common.Extensions;
 using SolnoLor.Entities.Extensions;
 using Object = Java.Lang.Object;
+using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views.Search
 {

@@ -265,7 +265,7 @@ namespace SolnoLor.Client.Droid.Views.Support
                 var html = (int)Build.VERSION.SdkInt < (int)BuildVersionCodes.Kitkat
                                ? content
                                : HtmlHelper.GetStyledHtml(content).Replace("\n",
-                                                                           string.Empty).Replace(Environment.NewLine,
+                                                                           string.Empty).Replace(System.Environment.NewLine,
                                                                                                  string.Empty);
                 var mimeType = (int)Build.VERSION.SdkInt < (int)BuildVersionCodes.Kitkat ? "text/plain" : "text/html; charset=utf-8";
                 // The portal URL is the base URL, so relative links in the answer resolve against

@@ -95,7 +95,7 @@ namespace SolnoLor.Client.Droid.Views.Support
                 var html = (int)Build.VERSION.SdkInt < (int)BuildVersionCodes.Kitkat
                                ? content
                                : HtmlHelper.GetStyledHtml(content).Replace("\n",
-                                                                           string.Empty).Replace(Environment.NewLine,
+                                                                           string.Empty).Replace(System.Environment.NewLine,
                                                                                                  string.Empty);
                 var mimeType = (int)Build.VERSION.SdkInt < (int)BuildVersionCodes.Kitkat ? "text/plain" : "text/html; charset=utf-8";
                 AnswerWebView.LoadDataWithBaseURL(RequestUrls.BetaPortalUrl, html, mimeType, "UTF-8", RequestUrls.BetaPortalUrl);

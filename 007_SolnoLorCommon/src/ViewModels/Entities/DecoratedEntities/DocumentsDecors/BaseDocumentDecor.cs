@@ -74,9 +74,9 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities.DocumentsDecors
 						return StringResources.Passport;
 					case DocumentType.MultiPass:
 						return StringResources.Profile_MultiPass;
-					case DocumentType.MilitaryServiceCard:
+					case DocumentType.MilitaryId:
 						return StringResources.Profile_MilitaryID;
-					case DocumentType.DriverLicense:
+					case DocumentType.DriverLicence:
 						return StringResources.PrivateDataDriverLicense;
 					case DocumentType.MedicalInsurance:
 						return StringResources.Profile_MedicalInsurance;

@@ -33,7 +33,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities.DocumentsDecors
                 switch (BirthCert?.Type)
                 {
                     case SolnoLor.Entities.Profile.DocumentType.BirthCertificate:
-                    case SolnoLor.Entities.Profile.DocumentType.NewBirthCertificate:
+                    case SolnoLor.Entities.Profile.DocumentType.RussiaBirthCertificate19940209:
                         return BirthCertificateType.Russia;
                     case SolnoLor.Entities.Profile.DocumentType.SovietBirthCertificate:
                         return BirthCertificateType.USSR;

@@ -1,5 +1,4 @@
 using SolnoLor.Common.Extensions.Attributes;
-using SolnoLor.Entities.Constants;
 using SolnoLor.Entities.Profile;
 using SolnoLor.Entities.Validation;
 
@@ -29,7 +28,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities.DocumentsDecors
         public override void SpecifyFields()
         {
             // The type must be set before the base call, which may depend on it.
-            Type = DocumentType.CERT_OF_BIRTH;
+            Type = DocumentType.ForeignBirthCertificate;
             base.SpecifyFields();
             // Foreign certificates keep no act number, so it is dropped straight on the entity
             // after the base setup.

@@ -1,5 +1,4 @@
 using SolnoLor.Common.Extensions.Attributes;
-using SolnoLor.Entities.Constants;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Profile;
 using SolnoLor.Entities.Validation;
@@ -45,7 +44,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities.DocumentsDecors
         public override void SpecifyFields()
         {
             // The type must be set before the base call, which may depend on it.
-            Type = DocumentType.RF_BIRTH_CERT;
+            Type = DocumentType.SovietBirthCertificate;
             base.SpecifyFields();
             // Runs after the base call so the number is always blank once fields are specified.
             Number = null;

@@ -100,8 +100,8 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.Kno
 			// view match the current row.
 			var layout = new FlexboxLayoutManager.LayoutParams
 				(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
-			layout.SetMargins(RowsUtils.GetPixels(itemText.MarginLeft), RowsUtils.GetPixels(itemText.MarginTop),
-				RowsUtils.GetPixels(itemText.MarginRight), RowsUtils.GetPixels(itemText.MarginBottom));
+			layout.SetMargins(Utils.GetPixels(itemText.MarginLeft), Utils.GetPixels(itemText.MarginTop),
+				Utils.GetPixels(itemText.MarginRight), Utils.GetPixels(itemText.MarginBottom));
 			_container.LayoutParameters = layout;
 
 			// All optional images are hidden first and then shown only where the row asks for

@@ -1,0 +1,15 @@
+namespace SolnoLor.Entities.CustomServices
+{
+    /// <summary>
+    /// State of paying a debt from the app.
+    /// </summary>
+    public enum DebtPaymentStatus
+    {
+        None,
+        Offline,
+        UnableToPay,
+        InProcessOrCompleted,
+        Processed,
+        Error
+    }
+}
