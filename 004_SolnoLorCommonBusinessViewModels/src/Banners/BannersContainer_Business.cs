@@ -33,7 +33,7 @@ namespace SolnoLor.Common.Business.ViewModels.Banners
 			if (!isEnabled)
 				return;
 
-			AddHardcoreBanners();
+			AddHardcodeBanners();
 
 			// Raised after the banners are added so the views see the new list.
 			RaiseBannersProperyChanged();

@@ -11,7 +11,7 @@ namespace SolnoLor.Common.Helpers
 		/// Returns the EnumMember value of an enum member when it has one, otherwise the member
 		/// name.
 		/// </summary>
-		public static string ToEnumString<T>(T instance)
+		public static string ToEnumString<T>(this T instance)
 		{
 			string enumString = instance.ToString();
 

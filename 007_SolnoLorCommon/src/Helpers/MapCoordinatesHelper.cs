@@ -52,7 +52,7 @@ namespace SolnoLor.Common.Helpers
 			return EquatorRadius * dis;
 		}
 
-		public static List<MvxCoordinates> ConvertYandexGeocodeResponse(BaseServiceResponse<YandexGeocoderResponse> geoCodeResponse)
+		public static List<MvxCoordinates> ConvertYandexGeocodeResponse(this BaseServiceResponse<YandexGeocoderResponse> geoCodeResponse)
 		{
 			var result = new List<MvxCoordinates>();
 

@@ -8,7 +8,7 @@ namespace SolnoLor.ContentProviders.Face
     public interface IGepsContentProvider
     {
         Task<BaseServiceResponse<GetAgreementStatusResponse>> GetAgreementStatus();
-        Task<BaseServiceResponse> SetAgreementStatus(bool isEnabled);
+        Task<BaseServiceResponse> SetAgreementStatus(AgreementStatus status, List<GosMailAddress> addresses);
         Task<BaseServiceResponse<GetAgreementInfoResponse>> GetAgreementInfo();
         Task<BaseServiceResponse<GetAgreementInfoRegionalResponse>> GetAgreementInfoRegional(string regionCode);
         Task<BaseServiceResponse<GetUserAddressesResponse>> GetUserAddresses();

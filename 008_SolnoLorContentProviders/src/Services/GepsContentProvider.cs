@@ -22,7 +22,7 @@ namespace SolnoLor.ContentProviders.Services
             return await request.Execute(new Parameter[] { });
         }
 
-        public async Task<BaseServiceResponse> SetAgreementStatus(bool isEnabled)
+        public async Task<BaseServiceResponse> SetAgreementStatus(AgreementStatus status, List<GosMailAddress> addresses)
         {
             // The body reuses the status response type, so the flag is sent in the same shape the
             // status query returns.
@@ -30,7 +30,7 @@ namespace SolnoLor.ContentProviders.Services
             var param = new Parameter
                             {
                                 Type = ParameterType.RequestBody,
-                                Value = new GetAgreementStatusResponse { Status = isEnabled }
+                                Value = new GetAgreementStatusResponse { Status = status, Addresses = addresses }
                             };
             return await request.Execute(param);
         }

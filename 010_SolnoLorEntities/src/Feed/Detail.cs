@@ -62,7 +62,7 @@ namespace SolnoLor.Entities.Feed
         /// instead of overwriting it.
         /// </summary>
         [JsonProperty("messages", NullValueHandling = NullValueHandling.Ignore)]
-        public List<CoreMessage> Messages { get; set; }
+        public List<Message> Messages { get; set; }
 
         [JsonProperty("threadId")]
         public long threadId { get; set; }

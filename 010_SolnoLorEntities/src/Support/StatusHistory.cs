@@ -155,7 +155,7 @@ namespace SolnoLor.Entities.Support
             }
         }
 
-        protected class StatusDetails
+        public class StatusDetails
         {
             [JsonProperty("codename")]
             public string Codename { get; set; }
@@ -171,11 +171,10 @@ namespace SolnoLor.Entities.Support
         }
 
         /// <summary>
-        /// This property is protected, so it is picked up only because of JsonProperty, which
-        /// Newtonsoft.Json honours on non-public members.
+        /// Read from the nested "status" object.
         /// </summary>
         [JsonProperty("status")]
-        protected StatusDetails Status { get; set; }
+        public StatusDetails Status { get; set; }
 
 
         [JsonProperty("name")]

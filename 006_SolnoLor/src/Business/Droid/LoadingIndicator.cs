@@ -5,7 +5,6 @@ namespace SolnoLor.Business.Droid
     using RestSharp.Portable;
     using SolnoLor.Common.ViewModels.Base;
     using MvvmCross.Droid.Platform;
-    using SolnoLor.Common.Providers;
     using Android.Support.Design.Widget;
     using Android.Views;
     using Android.Widget;

@@ -196,6 +196,13 @@ namespace SolnoLor.Common.ViewModels.Banners
 
 		private bool _isUnauthorized => !Session.Instance.AccessToken.HasValue();
 
+		protected ITargetPlatform TargetPlatform => _targetPlatform;
+
+		/// <summary>
+		/// Platform part of the disclaimer requests.
+		/// </summary>
+		protected virtual string DisclaimerPlatformMnemonic => _targetPlatform.DeviceType;
+
 		public virtual string MainTargetMnemonic => $"dashboard,dashboard_{Mvx.Resolve<ITargetPlatform>().DeviceType.ToLower()},dashboard_critical";
 
 		public virtual string UnauthorizedTargetMnemonic => $"unauthorized,unauthorized_{Mvx.Resolve<ITargetPlatform>().DeviceType.ToLower()}";
@@ -297,7 +304,7 @@ namespace SolnoLor.Common.ViewModels.Banners
 
 		public async Task<bool> CheckPopupBannersV2()
 		{
-			BaseServiceResponse<List<BannerNewVersion>> v1 = await _bannersContentProvider.GetDisclaimersV2(_targetPlatform.DeviceType, _version, CommonDisclaimersMnemonicV2);
+			BaseServiceResponse<List<BannerNewVersion>> v1 = await _bannersContentProvider.GetDisclaimersV2(DisclaimerPlatformMnemonic, _version, CommonDisclaimersMnemonicV2);
 			if (v1.HasError || v1.Data == null || !v1.Data.Any())
 			{
 				await CheckPopupBanners();
@@ -320,7 +327,7 @@ namespace SolnoLor.Common.ViewModels.Banners
 		private async Task<bool> CheckPopupBanners()
 		{
 
-			BaseServiceResponse<List<Banner>> result = await _bannersContentProvider.GetDisclaimers(_targetPlatform.DeviceType, _version, CommonDisclaimersMnemonic);
+			BaseServiceResponse<List<Banner>> result = await _bannersContentProvider.GetDisclaimers(DisclaimerPlatformMnemonic, _version, CommonDisclaimersMnemonic);
 			if (result.HasError || result.Data == null || !result.Data.Any())
 			{
 				return false;
@@ -766,7 +773,27 @@ namespace SolnoLor.Common.ViewModels.Banners
 			return banners;
 		}
 
-		private async Task AddHardcodeBanners()
+		/// <summary>
+		/// Adds the hardcoded banners when enabled and refreshes the list.
+		/// </summary>
+		protected virtual void InitializeHardcodedBanners(bool isEnabled)
+		{
+			if (!isEnabled)
+				return;
+
+			AddHardcodeBanners();
+			RaiseBannersProperyChanged();
+		}
+
+		/// <summary>
+		/// Every banner is shown unless a subclass decides otherwise.
+		/// </summary>
+		protected virtual bool CheckBannerVisible(Banner banner)
+		{
+			return true;
+		}
+
+		protected async Task AddHardcodeBanners()
 		{
 			try
 			{
@@ -833,6 +860,9 @@ namespace SolnoLor.Common.ViewModels.Banners
 		/// <param name="banner">The banner that should be added.</param>
 		private void AddBanner(Banner banner)
 		{
+			if (!CheckBannerVisible(banner))
+				return;
+
 			lock (_lock)
 			{
 				if (_isUnauthorized && _unauthorizedBanners == null)
@@ -991,7 +1021,7 @@ namespace SolnoLor.Common.ViewModels.Banners
 			}
 
 
-			BaseServiceResponse<List<Banner>> response = await _bannersContentProvider.GetDisclaimers(_targetPlatform.DeviceType, _version, UnauthorizedDisclaimersMnemonic);
+			BaseServiceResponse<List<Banner>> response = await _bannersContentProvider.GetDisclaimers(DisclaimerPlatformMnemonic, _version, UnauthorizedDisclaimersMnemonic);
 			if (!response.HasError && response.Data != null && response.Data.Any())
 			{
 				Banner banner = response.Data.LastOrDefault();

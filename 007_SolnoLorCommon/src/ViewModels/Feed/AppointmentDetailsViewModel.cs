@@ -24,6 +24,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using SolnoLor.Common.ViewModels.Orders;
+using SolnoLor.Common.Component;
 
 namespace SolnoLor.Common.ViewModels.Feed
 {
@@ -364,7 +365,7 @@ namespace SolnoLor.Common.ViewModels.Feed
                 ShowIndicator();
                 // Only the first geocoded match is shown on the map. If nothing matches, the
                 // command does nothing and shows no message.
-                var locations = await AddressHelper.GetCoordinatesFromAddressString(AppointmentDetails.Detail.EqueueAddress);
+                var locations = await Mvx.Resolve<IMapComponent>().GetCoordinatesFromAddressString(AppointmentDetails.Detail.EqueueAddress);
                 HideIndicator();
                 var location = locations.FirstOrDefault();
                 if (location != null)

@@ -1,3 +1,4 @@
+using SolnoLor.Common.Helpers;
 namespace SolnoLor.Common.ViewModels.Social
 {
     using System;

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using MvvmCross.Platform.Converters;
 using SolnoLor.Common;
-using SolnoLor.Common.Helpers.Localizators;
 using SolnoLor.Common.ViewModels.Orders;
 using SolnoLor.Entities.Feed;
 

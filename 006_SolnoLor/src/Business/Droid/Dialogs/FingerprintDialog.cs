@@ -12,7 +12,6 @@ using CheeseBind;
 using Java.Util.Concurrent;
 using SolnoLor.Business.Droid.Helpers;
 using SolnoLor.Common.Helpers;
-using Debug = SolnoLor.Common.Helpers.Debug;
 using SolnoLor.Common;
 
 namespace SolnoLor.Business.Droid.Dialogs {

@@ -10,7 +10,6 @@ using MvvmCross.Binding.Droid.Views;
 using MvvmCross.Core.ViewModels;
 using SolnoLor.Common;
 using SolnoLor.Common.Helpers;
-using SolnoLor.Utilities.Utils;
 
 namespace SolnoLor.Business.Droid.Dialogs
 {

@@ -17,8 +17,6 @@ using Javax.Crypto.Spec;
 using MvvmCross.Platform;
 using Plugin.Permissions;
 using SolnoLor.Common.Helpers;
-using SolnoLor.Common.Shared;
-using SolnoLor.Exceptions;
 using System;
 using System.Text;
 using Application = Android.App.Application;

@@ -8,7 +8,6 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 using Java.Lang.Reflect;
-using SolnoLor.Business.Droid.Logging;
 
 namespace SolnoLor.Business.Droid.NotificationUtils
 {

@@ -1,7 +1,7 @@
 using Android.Support.V7.App;
 using Android.Support.V7.Widget;
 using Android.Widget;
-using Cheeseknife;
+using CheeseBind;
 using MvvmCross.Droid.Support.V7.AppCompat;
 using MvvmCross.Platform;
 using SolnoLor.Common.CustomPlugins;

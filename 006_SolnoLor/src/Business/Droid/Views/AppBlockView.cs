@@ -9,7 +9,6 @@ using Android.Text.Style;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Base.Core.Logging;
 using CheeseBind;
 using Com.Bumptech.Glide;
 using Com.Bumptech.Glide.Load.Engine;

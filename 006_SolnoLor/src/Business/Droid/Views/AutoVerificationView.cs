@@ -9,7 +9,6 @@ using MvvmCross.Droid.Shared.Attributes;
 using SolnoLor.Business.Droid.Extensions;
 using SolnoLor.Business.Droid.Views;
 using SolnoLor.Business.Droid.Views.Base;
-using SolnoLor.Localization.Helper;
 using SolnoLor.Common;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Verification;

@@ -26,7 +26,6 @@ using SolnoLor.Business.Droid.Extensions;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Business.Droid.Views.Interface;
 using SolnoLor.Common.ViewModels;
-using SolnoLor.Common.ViewModels.Interface;
 using MvvmCross.Plugins.Location;
 using Android.Gms.Maps.Model;
 using Android.Gms.Maps;
@@ -41,7 +40,6 @@ using Android.Gms.Common;
 using Android.Support.V4.App;
 using Android.Graphics.Drawables;
 using Android.Support.Design.Widget;
-using SolnoLor.Localization.Helper;
 
 namespace SolnoLor.Business.Droid.Views
 {

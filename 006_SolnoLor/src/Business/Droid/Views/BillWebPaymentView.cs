@@ -8,7 +8,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
-using Base.Ext;
 using MvvmCross.Droid.Shared.Attributes;
 using MvvmCross.Platform;
 using SolnoLor.Business.Droid.Extensions;

@@ -5,7 +5,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Support.V7.Widget;
 using Android.Views;
-using SolnoLor.Common.DataModel;
 using Android.Widget;
 using Android.Support.V7.Widget.Helper;
 using SolnoLor.Business.Droid.Extensions.Adapters;

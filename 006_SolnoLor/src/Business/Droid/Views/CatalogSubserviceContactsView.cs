@@ -10,28 +10,19 @@ using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Droid.Shared.Attributes;
 using MvvmCross.Droid.Support.V4;
 using SolnoLor.Business.Droid.Views.Base;
-using SolnoLor.Common.Business.Messaging;
 using SolnoLor.Common.ViewModels;
 using Acr.UserDialogs;
 using Android.Widget;
 using Android.Graphics;
-using SolnoLor.Business.Droid.Activities.MessageActivity;
 using SolnoLor.Business.Droid.Extensions.ClassExts;
 using SolnoLor.Business.Droid.Helpers;
 using SolnoLor.Business.Droid.Helpers.AnimatorHelpers;
 using Android.Animation;
 using Android.Views.Animations;
 using SolnoLor.Business.Droid.Extensions;
-using SolnoLor.Business.Droid.ViewModels;
 using SolnoLor.Common.Helpers;
-using SolnoLor.Entities.DataContracts.API.Responses;
-using SolnoLor.Utilities.GoogleAnalytics;
-using SolnoLor.Utilities.YandexMetrica;
 using MvvmCross.Droid.Views;
-using App = SolnoLor.Common.Business.App;
-using SolnoLor.Common.Helpers.AppStatisticsEvent;
 using Uri = Android.Net.Uri;
-using SolnoLor.Common.Localization;
 using MvvmCross;
 
 namespace SolnoLor.Business.Droid.Views

@@ -13,20 +13,11 @@ using Android.Net;
 using Android.Support.V4.Content;
 using Android.Support.V7.Widget;
 using Android.Webkit;
-using Base.Ext;
 using CheeseBind;
 using HtmlSpannerBindingLib;
-using MetricaEvents;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Core.Views;
 using MvvmCross.Platform;
-using SolnoLor.Business.Droid.Views.Base.Entity;
-using SolnoLor.Business.Droid.Views.Base.Options;
-using SolnoLor.Common.Presentation;
-using SolnoLor.Common.Presentation.Actions;
-using SolnoLor.Common.Presentation.Types;
-using SolnoLor.Entities.Actions;
-using SolnoLor.Entities.Attributes.ActionParameter;
 
 namespace SolnoLor.Business.Droid.Views
 {

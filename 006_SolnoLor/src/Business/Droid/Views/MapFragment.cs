@@ -13,7 +13,7 @@ using Android.Support.V7.Widget;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Cheeseknife;
+using CheeseBind;
 using SolnoLor.Business.Droid.Plugins;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Business.Droid.Views.Interface;

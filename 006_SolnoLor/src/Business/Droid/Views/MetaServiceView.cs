@@ -4,13 +4,11 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Base.Ext;
 using CheeseBind;
 using Com.Bumptech.Glide;
 using Com.Bumptech.Glide.Request.Target;
 using MvvmCross.Droid.Shared.Attributes;
 using MvvmCross.Platform;
-using SolnoLor.Business.Droid.ViewAdapters;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Common;
 using SolnoLor.Common.ViewModels;
@@ -28,7 +26,6 @@ using Android.Util;
 using MvvmCross.Binding.Droid.Views;
 using MvvmCross.Droid.Support.V7.RecyclerView;
 using SolnoLor.Business.Droid.Converters;
-using SolnoLor.Common.ViewModels.Filters;
 
 namespace SolnoLor.Business.Droid.Views
 {

@@ -18,7 +18,6 @@ using MvvmCross.Droid.Support.V4;
 using MvvmCross.Platform;
 using SolnoLor.Business.Droid.Extensions.Adapters;
 using SolnoLor.Business.Droid.Helpers;
-using SolnoLor.Business.Droid.Provider.DroidMetrica;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Business.Droid.Views.Interface;
 using SolnoLor.Business.Droid.Views.Service;

@@ -8,7 +8,6 @@ using System;
 using System.Net;
 using System.IO;
 using Android.Gms.Maps.Model;
-using SolnoLor.Localization.Helper;
 using SolnoLor.Common.Business;
 using SolnoLor.Business.Droid.Extensions;
 using Android.Util;

@@ -29,7 +29,6 @@ using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Common;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Base;
-using SolnoLor.Common.ViewModels.UserContext;
 using Object = Java.Lang.Object;
 
 namespace SolnoLor.Business.Droid.Views

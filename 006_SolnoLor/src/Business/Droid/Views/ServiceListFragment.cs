@@ -5,10 +5,8 @@ using Android.Views;
 using Android.Widget;
 using MvvmCross.Droid.Support.V4;
 using MvvmCross.Droid.Support.V7.RecyclerView;
-using SolnoLor.Business.Droid.ViewAdapters;
 using SolnoLor.Common.ViewModels;
 using MvvmCross.Binding.Droid.Views;
-using Base.Core.Logging;
 
 namespace SolnoLor.Business.Droid.Views
 {

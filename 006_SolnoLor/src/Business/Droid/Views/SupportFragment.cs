@@ -23,10 +23,8 @@ using MvvmCross.Droid.Shared.Attributes;
 using MvvmCross.Platform;
 using MvvmCross.Platform.Core;
 
-using SolnoLor.Business.Droid.Adapters.ViewHolders;
 using SolnoLor.Business.Droid.Extensions;
 using SolnoLor.Business.Droid.Helpers;
-using SolnoLor.Business.Droid.Tutorial;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Business.Droid.Views.Interface;
 using SolnoLor.Common;
@@ -34,8 +32,6 @@ using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Common.ViewModels.Common;
 using SolnoLor.Common.ViewModels.Support;
-using SolnoLor.Common.ViewModels.UserContext;
-using SolnoLor.Entities.Enums;
 using SolnoLor.Utilities;
 
 using DrawerLayout = Android.Support.V4.Widget.DrawerLayout;

@@ -6,7 +6,6 @@ using MvvmCross.Droid.Shared.Attributes;
 using MvvmCross.Droid.Support.V4;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Common.ViewModels;
-using SolnoLor.Common.ViewModels.BillingServices;
 using Android.OS;
 using MvvmCross.Platform;
 using SolnoLor.Common.Services;

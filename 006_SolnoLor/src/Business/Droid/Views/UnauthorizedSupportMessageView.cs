@@ -1,5 +1,4 @@
 using Android.Views;
-using SolnoLor.Business.Droid.Behaviours;
 using MvvmCross.Droid.Shared.Attributes;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Common.ViewModels;

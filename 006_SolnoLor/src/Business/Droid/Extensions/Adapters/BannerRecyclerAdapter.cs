@@ -18,7 +18,6 @@ using SolnoLor.Business.Droid.Converters;
 using SolnoLor.Business.Droid.Helpers;
 using SolnoLor.Common;
 using SolnoLor.Common.ViewModels.Banners;
-using SolnoLor.Common.ViewModels.Main;
 using SolnoLor.Entities;
 using SolnoLor.Entities.Banners;
 using SolnoLor.Utilities;

@@ -16,7 +16,6 @@ using System.ComponentModel;
 using System.Linq;
 using SolnoLor.Common.Business.ViewModels.Entities.Informers;
 using SolnoLor.Business.Droid.Helpers;
-using SolnoLor.Business.Droid.Helpers.DragHelpers;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Banners;
 using SolnoLor.Common.ViewModels.CustomServices;

@@ -11,8 +11,6 @@ using SolnoLor.Business.Droid.Extensions.PageIndicator;
 using static SolnoLor.Business.Droid.Utils;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Common;
-using SolnoLor.Common.Business.ViewModels.Splash;
-using SolnoLor.Common.Utilities.Extensions;
 using SolnoLor.Entities;
 using System;
 using System.Windows.Input;

@@ -7,7 +7,6 @@ using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Droid.Shared.Attributes;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Common;
-using SolnoLor.Common.Helpers.InternalSettings;
 using SolnoLor.Common.ViewModels;
 using Android.Widget;
 using SolnoLor.Common.CustomPlugins;

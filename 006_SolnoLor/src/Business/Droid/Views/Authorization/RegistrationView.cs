@@ -13,7 +13,6 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Droid.Shared.Attributes;
 using MvvmCross.Platform;
-using SolnoLor.Business.Droid.Custom;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Common;
 using static SolnoLor.Common.MetrikaEvents;

@@ -17,7 +17,6 @@ using CheeseBind;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Droid.Shared.Attributes;
-using SolnoLor.Business.Droid.Custom;
 using SolnoLor.Business.Droid.Dialogs;
 using SolnoLor.Business.Droid.Extensions;
 using SolnoLor.Business.Droid.Helpers;

@@ -12,17 +12,14 @@ using MvvmCross.Droid.Shared.Attributes;
 using MvvmCross.Droid.Support.V4;
 using MvvmCross.Droid.Support.V7.AppCompat;
 using MvvmCross.Platform;
-using SolnoLor.Common.ViewModels.Actions;
 
 using Android.Support.V7.App;
 using Android.Support.V4.Content;
 
 using XmlStrings = SolnoLor.Common.StringResources;
-using SolnoLor.SAL.Service;
 using SolnoLor.Common.ViewModels.Base;
 using Android.Content;
 using MvvmCross.Platform.UI;
-using SolnoLor.Business.Navigation;
 using MvvmCross.Platform.Droid.Platform;
 using SolnoLor.Business.Droid.Extensions;
 using SolnoLor.Utilities;
@@ -43,7 +40,6 @@ using Android.Support.V7.Widget;
 using Plugin.Permissions;
 using Android.Support.Design.Widget;
 using SolnoLor.Business.Droid.Extensions;
-using SolnoLor.Business.Constants;
 
 namespace SolnoLor.Business.Droid.Views.Base
 {

@@ -26,8 +26,6 @@ using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
 using SolnoLor.Common.ViewModels.Interfaces;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.SAL;
-using SolnoLor.SAL.Service;
-using SolnoLor.SAL.ServiceFactory;
 using SolnoLor.Utilities;
 
 using XmlStrings = SolnoLor.Common.StringResources;
@@ -35,8 +33,6 @@ using Android.Support.V7.App;
 using StringResources = SolnoLor.Common.StringResources;
 using Color = Android.Graphics.Color;
 using Android.Content;
-using SolnoLor.Business.Navigation;
-using SolnoLor.Common.ViewModels.Actions;
 using Android.Support.V4.Content;
 using SolnoLor.Business.Droid.Views.Interface;
 using SolnoLor.Common.ViewModels.Common;
@@ -46,7 +42,6 @@ using System.Collections.Generic;
 using Plugin.Permissions;
 using System.Threading.Tasks;
 using Android.Support.V7.Widget;
-using SolnoLor.Business.Constants;
 using Android.Util;
 namespace SolnoLor.Business.Droid.Views.Base
 {

@@ -32,7 +32,6 @@ using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
 using SolnoLor.Entities.CustomServices;
 using SolnoLor.Utilities.Helpers;
 using Environment = System.Environment;
-using ExceptionHelper = SolnoLor.Utilities.Helpers.ExceptionHelper;
 using Object = Java.Lang.Object;
 using CheeseBind;
 using SolnoLor.Common.Business.ViewModels.CustomServices;

@@ -8,7 +8,6 @@ using CheeseBind;
 using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Droid.Shared.Attributes;
 using MvvmCross.Droid.Support.V7.AppCompat;
-using SolnoLor.Business.Droid.Helpers.Adapters.Sliders;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.CustomServices;

@@ -16,7 +16,6 @@ using CheeseBind;
 using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Droid.Shared.Attributes;
 
-using SolnoLor.Business.Droid.Adapters.Recycler;
 using SolnoLor.Business.Droid.Extensions;
 using static SolnoLor.Business.Droid.Extensions.DebtDetailBanner;
 using SolnoLor.Business.Droid.Views.Base;
@@ -27,7 +26,6 @@ using SolnoLor.Common.ViewModels.CustomServices;
 using SolnoLor.Entities.CustomServices;
 using File = SolnoLor.Common.CustomPlugins.File;
 using Uri = Android.Net.Uri;
-using SolnoLor.Business.Droid.Exceptions;
 
 namespace SolnoLor.Business.Droid.Views.CustomServices
 {

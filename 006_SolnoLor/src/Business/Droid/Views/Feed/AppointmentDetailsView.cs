@@ -5,7 +5,6 @@ using SolnoLor.Business.Droid.Extensions;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Common.Extensions;
 using SolnoLor.Common.ViewModels.Feed;
-using SolnoLor.Entities.Equeue;
 using Entities = SolnoLor.Entities;
 using CheeseBind;
 using RelativeLayout = Android.Widget.RelativeLayout;

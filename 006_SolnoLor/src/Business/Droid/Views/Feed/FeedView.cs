@@ -35,7 +35,6 @@ using Android.Graphics.Drawables.Shapes;
 using Android.Support.V4.View;
 using Entities = SolnoLor.Entities;
 using Android.Views.InputMethods;
-using SolnoLor.Common.Extensions.DataModels;
 using Toolbar = Android.Support.V7.Widget.Toolbar;
 using SearchView = Android.Support.V7.Widget.SearchView;
 

@@ -17,7 +17,6 @@ using SolnoLor.Business.Droid.Dialogs;
 using SolnoLor.Business.Droid.Extensions.Adapters.KND;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Common.Business.ViewModels.Knd;
-using SolnoLor.Common.Services.Analytics;
 using SolnoLor.Common.ViewModels;
 using static Android.Support.Design.Widget.TextInputLayout;
 using static Android.App.ActionBar;
@@ -26,8 +25,6 @@ using MvvmCross.Platform;
 using MvvmCross.Platform.Converters;
 using MvvmCross.Platform.Core;
 using SolnoLor.Common.Extensions;
-using SolnoLor.Common.Exceptions;
-using SolnoLor.Common.Services.Logger;
 using SolnoLor.Common.ViewModels.Base;
 
 namespace SolnoLor.Business.Droid.Views.Knd

@@ -10,7 +10,6 @@ using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Droid.Shared.Attributes;
 using MvvmCross.Droid.Support.V4;
 using SolnoLor.Business.Droid.Views.Base;
-using SolnoLor.Business.Droid.Views.Base.UserDialogs;
 using SolnoLor.Common;
 using SolnoLor.Common.Business.ViewModels.Knd;
 using SolnoLor.Common.Extensions;

@@ -8,7 +8,6 @@ using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Common;
 using MvvmCross.Droid.Shared.Attributes;
 using MvvmCross.Binding.Droid.BindingContext;
-using SolnoLor.Common.Business.ViewModels.UserProfiles;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Orders;
 

@@ -13,7 +13,6 @@ using Java.Lang;
 using SolnoLor.Business.Droid.Views.Base;
 using Net.Braremex.Htmlspanner;
 using SolnoLor.Common;
-using SolnoLor.Common.Business.ViewModels.UserProfiles;
 using SolnoLor.Common.ViewModels;
 using MvvmCross.Droid.Shared.Attributes;
 using MvvmCross.Binding.Droid.BindingContext;

@@ -10,18 +10,12 @@ using MvvmCross.Droid.Support.V4;
 using SolnoLor.Business.Droid.Dialogs;
 using SolnoLor.Business.Droid.Extensions;
 using SolnoLor.Business.Droid.Extensions.Adapters;
-using SolnoLor.Business.Droid.Extensions.Adapters.AdapterTemplateSelectors;
-using SolnoLor.Business.Droid.ViewModels.Templates;
 using SolnoLor.Business.Droid.Views.Base;
-using SolnoLor.Business.Droid.Views.CustomView.AnimationItemLayoutManager;
-using SolnoLor.Business.Droid.Views.CustomView.FadeAnimationDecorator;
 using SolnoLor.Common.Business.ViewModels;
 using SolnoLor.Common.ViewModels;
-using SolnoLor.SAL.Api.Converters;
 using Android.Views.InputMethods;
 using SolnoLor.Business.Droid.Helpers;
 using SolnoLor.Common.Helpers;
-using SolnoLor.Entities.User;
 
 namespace SolnoLor.Business.Droid.Views.Organizations
 {

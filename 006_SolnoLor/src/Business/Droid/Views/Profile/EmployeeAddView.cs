@@ -11,13 +11,11 @@ using CheeseBind;
 using MvvmCross.Binding.Droid.BindingContext;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Common.Business.ViewModels.Employee;
-using SolnoLor.Entities.Users;
 using SolnoLor.SAL;
 using RU.Tinkoff.Decoro;
 using RU.Tinkoff.Decoro.Watchers;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Droid.Shared.Attributes;
-using SolnoLor.Business.Droid.Properties;
 using SolnoLor.Common.ViewModels;
 
 namespace SolnoLor.Business.Droid.Views.Profile

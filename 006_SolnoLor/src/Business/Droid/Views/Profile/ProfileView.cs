@@ -18,7 +18,6 @@ using SolnoLor.Common.ViewModels.Entities;
 using SolnoLor.Common.ViewModels.Profile;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Utilities;
-using SolnoLor.Utilities.Extensions;
 using Android.App;
 using Android.Content;
 using Android.Graphics;

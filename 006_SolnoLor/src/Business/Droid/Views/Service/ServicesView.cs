@@ -31,22 +31,14 @@ using SolnoLor.Business.Droid.Extensions.Adapters.Tabs;
 using SolnoLor.Business.Droid.Helpers;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Business.Droid.Views.Interface;
-using SolnoLor.Business.Extensions;
-using SolnoLor.ContentProviders.Managers;
 using SolnoLor.Common;
-using SolnoLor.Common.Business.Controls.Dashboard;
 using SolnoLor.Common.Business.ViewModels;
 using SolnoLor.Common.Extensions;
 using SolnoLor.Common.Interfaces;
-using SolnoLor.Common.Utils;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Base;
-using SolnoLor.Common.ViewModels.Base.Containers;
-using SolnoLor.Common.ViewModels.Base.Controls.Catalog;
 using SolnoLor.Common.ViewModels.Common;
-using SolnoLor.Common.ViewModels.Details;
 using SolnoLor.Common.ViewModels.Entities;
-using SolnoLor.Common.ViewModels.SearchArea;
 using Settings = SolnoLor.Common.Helpers.Settings;
 
 namespace SolnoLor.Business.Droid.Views.Service

@@ -2,7 +2,6 @@ using System.Linq;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using SolnoLor.Business.Droid.Extensions.AddtHelpers.Imagers;
 using SolnoLor.Business.Droid.Extensions.Adapters.Kno;
 using SolnoLor.Common.Business;
 using SolnoLor.Common.Business.ViewModels.Kno.AgencyDetail;
@@ -16,8 +15,6 @@ using Android.Support.V4.Content;
 using MvvmCross.Plugins.Color.Droid;
 using View = Android.Views.View;
 using System;
-using SolnoLor.Business.Droid.Extensions.Helpers.FlexBox;
-using SolnoLor.Business.Droid.Extensions.Adapters.Libs;
 using Android.Support.V7.Widget;
 
 namespace SolnoLor.Business.Droid.Extensions.Adapters.Kno

@@ -10,7 +10,6 @@ using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Droid.Shared.Attributes;
 using SolnoLor.Business.Droid.Extensions.Adapters.KND;
 using SolnoLor.Business.Droid.Views.Base;
-using SolnoLor.Common.Business.Providers;
 using SolnoLor.Common.Business.ViewModels.Knd;
 using SolnoLor.Common.Extensions;
 using SolnoLor.Common.ViewModels;

@@ -8,17 +8,13 @@ using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Droid.Shared.Attributes;
 using SolnoLor.Business.Droid.Extensions.Adapters.KND;
 using SolnoLor.Business.Droid.Views.Base;
-using SolnoLor.Common.Business.ViewModels.Arm.Entities;
 using SolnoLor.Common.Business.ViewModels.Knd;
 using SolnoLor.Common.Extensions;
 using MvvmCross.Binding.BindingContext;
-using SolnoLor.Common.Business.ViewModels.Knd.Entities.Detail;
-using SolnoLor.Common.ContentProviders.Files;
 using SolnoLor.Common.ViewModels;
 using Action = System.Action;
 using File = System.IO.File;
 using Android.Support.V4.Content;
-using SolnoLor.Common.Business.ViewModels.Kno.Requirements.Entities;
 using SolnoLor.Common.Business.ViewModels.Kno.Requirements;
 
 namespace SolnoLor.Business.Droid.Views.Knd.Fragment

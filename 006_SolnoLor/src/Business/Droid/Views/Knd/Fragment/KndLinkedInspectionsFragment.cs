@@ -13,7 +13,6 @@ using SolnoLor.Business.Droid.Extensions.Adapters.KND;
 using SolnoLor.Business.Droid.Navigation;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Common;
-using SolnoLor.Common.Business.ViewModels.Arm.Entities;
 using SolnoLor.Common.Business.ViewModels.Knd;
 using SolnoLor.Common.Extensions;
 using System.Collections.Generic;

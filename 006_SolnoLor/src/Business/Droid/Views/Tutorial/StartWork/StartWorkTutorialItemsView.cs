@@ -20,7 +20,6 @@ using SolnoLor.Common.Helpers;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Entities.Tutorial.StartWork;
 using SolnoLor.Business.Droid.Extensions;
-using SolnoLor.Business.Droid.ViewModels.Templates;
 using ViewStates = Android.Views.ViewStates;
 
 namespace SolnoLor.Business.Droid.Views.Tutorial.StartWork

@@ -17,27 +17,19 @@ using MvvmCross.Core.ViewModels;
 using MvvmCross.Droid.Shared.Attributes;
 using MvvmCross.Droid.Support.V4;
 using CheeseBind;
-using SolnoLor.Business.Droid.Extensions.Adapters.ActionViewsListener;
-using SolnoLor.Business.Droid.Extensions.Adapters.ActionViewsListener.ActionLongClickListeners;
-using SolnoLor.Business.Droid.Extensions.Adapters.ActionViewsListener.ActionClickListeners;
 using SolnoLor.Business.Droid.Extensions.Adapters.Tabs;
-using SolnoLor.Business.Droid.Extensions.UriBinding;
 using SolnoLor.Business.Droid.Helpers;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Business.Droid.Views.CustomView;
-using SolnoLor.Business.Droid.Views.Tutorial.ServiceDetails;
 using SolnoLor.Common.Business.ViewModels.Tutorial.StartWork;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Entities.Tutorial.StartWork;
-using ScreenModel = SolnoLor.Common.Models.ScreenModel;
 using YandexMetrica;
 using SolnoLor.Business.Droid.Extensions;
-using SolnoLor.Business.Droid.ViewModels.Templates;
 using ViewStates = Android.Views.ViewStates;
 using Toolbar = Android.Support.V7.Widget.Toolbar;
 using FragmentInfo = MvvmCross.Droid.Support.V4.MvxCachingFragmentStatePagerAdapter.FragmentInfo;
-using SolnoLor.SAL.Api.Converters;
 
 namespace SolnoLor.Business.Droid.Views.Tutorial.StartWork
 {

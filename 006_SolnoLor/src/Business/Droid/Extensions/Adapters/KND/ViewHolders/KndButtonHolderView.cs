@@ -5,7 +5,7 @@ using Android.Support.V7.Widget;
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
-using Cheeseknife;
+using CheeseBind;
 
 namespace SolnoLor.Business.Droid.Extensions.Adapters.KND.ViewHolders {
 	internal class KndButtonHolderView : RecyclerView.ViewHolder {

@@ -5,7 +5,7 @@ using Android.Support.V7.Widget;
 using Android.Content;
 using Android.Runtime;
 using Android.Util;
-using Cheeseknife;
+using CheeseBind;
 using System.Collections.Generic;
 using SolnoLor.Common.Business.ViewModels.Knd;
 
