@@ -277,13 +277,13 @@ namespace SolnoLor.Common.ViewModels.Feed
 
         private void DoRateCommand()
         {
-            if (AppointmentDetails?.Detail?.Equeue_EqueueOrderId?.HasValue() ?? false)
+            if (AppointmentDetails?.Detail?.EqueueOrderId?.HasValue() ?? false)
             {
                 ReportMetricaEvent(MetrikaEvents.AppointmentDetailsParams.AppointmentDetailsActionRate);
                 // _needRefresh is set before leaving, so the next activation reloads and picks up
                 // any rating made in the survey.
                 _needRefresh = true;
-                ShowViewModel<SurveyViewModel>(new { feedItemKey = AppointmentDetails.Detail.Equeue_EqueueOrderId });
+                ShowViewModel<SurveyViewModel>(new { feedItemKey = AppointmentDetails.Detail.EqueueOrderId });
             }
         }
 
