@@ -1,10 +1,15 @@
 using SolnoLor.Common.ViewModels;
+using SolnoLor.ContentProviders.Face;
 using SolnoLor.Utilities;
 
 namespace SolnoLor.Common.Business.ViewModels
 {
     public class LoginViewModel_Business : LoginViewModel
     {
+        public LoginViewModel_Business(ISupportContentProvider contentProvider) : base(contentProvider)
+        {
+        }
+
         /// <summary>
         /// Opens registration with the start animation turned on, after logging the
         /// registration-start metric.

@@ -20,6 +20,7 @@ using SolnoLor.Common.ViewModels.Support;
 using SolnoLor.ContentProviders;
 using SolnoLor.ContentProviders.Face;
 using SolnoLor.ContentProviders.Orgs;
+using SolnoLor.Entities;
 using SolnoLor.Entities.Base;
 using SolnoLor.Entities.Catalog;
 using SolnoLor.Entities.Extensions;

@@ -35,8 +35,8 @@ namespace SolnoLor.Common.Business.ViewModels
         /// </summary>
         private InformersContainer_Business InformersContainerBusiness => (InformersContainer_Business) _informerContainer;
 
-        public ServicesViewModel_Business(IMvxMessenger messenger, ICommonObjectsService commonObjectsService, InformersContainer informersContainer, CatalogServicesContainer catalogContainer, IFeedContentProvider feedContentProvider, ISupportContentProvider supportContentProvider)
-            : base(commonObjectsService, catalogContainer, feedContentProvider, informersContainer, supportContentProvider)
+        public ServicesViewModel_Business(IMvxMessenger messenger, ICommonObjectsService commonObjectsService, InformersContainer informersContainer, CatalogServicesContainer catalogContainer, IFeedContentProvider feedContentProvider, ISupportContentProvider supportContentProvider, IGepsContentProvider gepsContentProvider, IConsentsContentProvider consentsContentProvider)
+            : base(commonObjectsService, informersContainer, catalogContainer, feedContentProvider, supportContentProvider, gepsContentProvider, consentsContentProvider)
         {            
             _informerContainer = informersContainer;
             _messenger = messenger;

@@ -32,6 +32,11 @@ namespace SolnoLor.Common.Business.ViewModels
         private readonly ITargetPlatform _targetPlatform;
         private readonly IProfileContentProvider _profileContentProvider;
 
+        /// <summary>
+        /// Organization named by a push message; it takes priority over the saved organization.
+        /// </summary>
+        private string OrgId { get; set; }
+
         public string UserCurrentOrganization
         {
             get
@@ -98,7 +103,7 @@ namespace SolnoLor.Common.Business.ViewModels
             ITargetPlatform targetPlatform,
             IProfileContentProvider profileContentProvider,
             IPushDataService pushDataService,
-            PushUseCase pushUseCase) : base(authenticationContentProvider, targetPlatform, profileContentProvider, pushDataService, pushUseCase)
+            PushUseCase pushUseCase) : base(authenticationContentProvider, targetPlatform, profileContentProvider, pushDataService)
         {
             _targetPlatform = targetPlatform;
             _profileContentProvider = profileContentProvider;
@@ -196,7 +201,7 @@ namespace SolnoLor.Common.Business.ViewModels
                 // показывались в залогиненном состоянии
                 Mvx.Resolve<InformersContainer>().ClearInformersState();
 
-                    if (_targetPlatform.IsIosPlatform() && InputState == InputStates.SecondInput)
+                    if (_targetPlatform.IsIosPlatform() && State == InputStates.SecondInput)
                     {
                         // On iOS, after the repeated PIN is entered, a short delay comes before
                         // the profile check continues.
@@ -320,7 +325,7 @@ namespace SolnoLor.Common.Business.ViewModels
                     ReportMetricaEvent(MetrikaEvents.RegistrationScreenOpen, MetrikaEvents.Params.SimplifiedAl10, MetrikaEvents.Params.UserType);
                     ShowViewModel<StartWorkTutorialTabsViewModel>(new { tutorialType = StartWorkTutorialType.UnconfirmedLite, showAvatarLoad = true });
                 }
-                else if (personalData.IsStandartProfile || personalData.IsForeigner)
+                else if (personalData.IsStandardProfile || (personalData.Citizenship.HasValue() && personalData.Citizenship != "RUS"))
                 {
                     ReportMetricaEvent(MetrikaEvents.RegistrationScreenOpen, MetrikaEvents.Params.VerifiedAl15, MetrikaEvents.Params.UserType);
                     ShowViewModel<StartWorkTutorialTabsViewModel>(new { tutorialType = StartWorkTutorialType.ConfirmedContinue, showAvatarLoad = true });
@@ -337,6 +342,41 @@ namespace SolnoLor.Common.Business.ViewModels
             else
             {
                 ErrorAuth();
+            }
+        }
+
+        /// <summary>
+        /// Opens the organization named by a push message or the saved one when the user still
+        /// belongs to it, or the only one; with several the selection screen opens, with none the
+        /// start-work tutorial.
+        /// </summary>
+        private async Task CheckCurrentOrganization()
+        {
+            ShowIndicator();
+            var result = await new SolnoLor.ContentProviders.Orgs.OrganizationsContentProvider().GetUserOrgs(Settings.ValnozoOid);
+            if (!this.CheckServiceResponse(result, false))
+            {
+                ErrorAuth();
+                return;
+            }
+
+            var orgs = result.Data.Elements;
+            Settings.UserOrganizationCount = orgs.Count;
+            HideIndicator();
+            CompletePinSetting = true;
+            var organization = orgs.Count == 1 ? orgs[0] : orgs.FindLast(IsCurrentOrganization);
+            if (organization != null)
+            {
+                await ShowRoot(organization);
+            }
+            else if (orgs.Count > 1)
+            {
+                Settings.UserOrganization = null;
+                ShowViewModel<SelectOrganizationViewModel>(new SelectOrganizationViewModel.Parameter { LeftButtonIsLogout = true });
+            }
+            else
+            {
+                ShowViewModel<StartWorkTutorialTabsViewModel>(new { startWorkTutorialType = StartWorkTutorialType.Organization, isReload = true });
             }
         }
 

@@ -22,7 +22,7 @@ namespace SolnoLor.Common.Business.ViewModels
     /// selected organization's type and the employee's access rights with the service's recipient
     /// list, then picks a hint and action.
     /// </summary>
-    public class WebFormServiceViewModel_Business : Common.ViewModels.WebFormServiceViewModel
+    public class WebFormServiceViewModel_Business : global::SolnoLor.Common.ViewModels.WebFormServiceViewModel
     {
         private ICommand _hintCommand;
         private readonly ICommonObjectsService _commonObjectsService;
@@ -224,13 +224,13 @@ namespace SolnoLor.Common.Business.ViewModels
             // searched below for other account types.
             _orgList = _commonObjectsService.GetObject<UserOrgsListResponse>();
             // In this branch the selected account is a private person.
-            if (org.Data.Type == Entities.Orgs.Type.PRIVATE_PERSON)
+            if (org.Data.Type == global::SolnoLor.Entities.Orgs.Type.NaturalPerson)
             {
                 // The service is for sole proprietors only, and the user has a private-person
                 // account. Whether the form opens depends on the employee's rights.
                 if (!CurrentService.ServiceRecipients.Contains("LEGAL") &&
                     CurrentService.ServiceRecipients.Contains("SOLE_PROPRIETOR") &&
-                    _orgList.Elements.Any(x => x.Type == Entities.Orgs.Type.PRIVATE_PERSON))
+                    _orgList.Elements.Any(x => x.Type == global::SolnoLor.Entities.Orgs.Type.NaturalPerson))
                 {
                     switch (rights)
                     {
@@ -261,7 +261,7 @@ namespace SolnoLor.Common.Business.ViewModels
                 // to switch organization.
                 if (!CurrentService.ServiceRecipients.Contains("SOLE_PROPRIETOR") && CurrentService.ServiceRecipients.Contains("LEGAL"))
                 {
-                    if (_orgList.Elements.All(x => x.Type != Entities.Orgs.Type.SOLE_PROPRIETOR))
+                    if (_orgList.Elements.All(x => x.Type != global::SolnoLor.Entities.Orgs.Type.SoleProprietor))
                     {
                         HintType = FormHintType.HowCreateAcount;
                     }
@@ -281,20 +281,20 @@ namespace SolnoLor.Common.Business.ViewModels
 
                 else if (CurrentService.ServiceRecipients.Contains("FOREIGNER") && !CurrentService.ServiceRecipients.Contains("SOLE_PROPRIETOR") && !CurrentService.ServiceRecipients.Contains("LEGAL") &&
                     !CurrentService.ServiceRecipients.Contains("PERSON") && !CurrentService.ServiceRecipients.Contains("PERSON_CONFIRMED") && !CurrentService.ServiceRecipients.Contains("PERSON_LIGHT")
-                    && _orgList.Elements.Any(x => x.Type == Entities.Orgs.Type.FOREIGN)
+                    && _orgList.Elements.Any(x => x.Type == global::SolnoLor.Entities.Orgs.Type.Foreigner)
                     )
                 {
                     HintType = FormHintType.GoToPortalPlanet;
                     return false;
                 }
             }
-            else if (org.Data.Type == Entities.Orgs.Type.SOLE_PROPRIETOR)
+            else if (org.Data.Type == global::SolnoLor.Entities.Orgs.Type.SoleProprietor)
             {
                 // The service is for legal entities only, and the user has a sole-proprietor
                 // account. FULL, EDIT and VIEW all open the form. NONE shows the Undefined hint.
                 if (CurrentService.ServiceRecipients.Contains("LEGAL") &&
                     !CurrentService.ServiceRecipients.Contains("SOLE_PROPRIETOR") &&
-                    _orgList.Elements.Any(x => x.Type == Entities.Orgs.Type.SOLE_PROPRIETOR)
+                    _orgList.Elements.Any(x => x.Type == global::SolnoLor.Entities.Orgs.Type.SoleProprietor)
                     )
                 {
                     switch (rights)
@@ -320,7 +320,7 @@ namespace SolnoLor.Common.Business.ViewModels
 
                 else if (!CurrentService.ServiceRecipients.Contains("LEGAL") && CurrentService.ServiceRecipients.Contains("SOLE_PROPRIETOR"))
                 {
-                    if (_orgList.Elements.All(x => x.Type != Entities.Orgs.Type.PRIVATE_PERSON))
+                    if (_orgList.Elements.All(x => x.Type != global::SolnoLor.Entities.Orgs.Type.NaturalPerson))
                     {
                         HintType = FormHintType.CreateSoleProprietorAccount;
                     }
@@ -342,7 +342,7 @@ namespace SolnoLor.Common.Business.ViewModels
 
                 else if (CurrentService.ServiceRecipients.Contains("FOREIGNER") && !CurrentService.ServiceRecipients.Contains("SOLE_PROPRIETOR") && !CurrentService.ServiceRecipients.Contains("LEGAL") &&
                     !CurrentService.ServiceRecipients.Contains("PERSON") && !CurrentService.ServiceRecipients.Contains("PERSON_CONFIRMED") && !CurrentService.ServiceRecipients.Contains("PERSON_LIGHT")
-                    && _orgList.Elements.Any(x => x.Type == Entities.Orgs.Type.FOREIGN)
+                    && _orgList.Elements.Any(x => x.Type == global::SolnoLor.Entities.Orgs.Type.Foreigner)
                     )
                 {
                     HintType = FormHintType.GoToPortalPlanet;

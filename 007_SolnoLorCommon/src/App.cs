@@ -119,7 +119,7 @@ namespace SolnoLor.Common
 
             Mvx.RegisterSingleton(new StringResourcesProvider());
 
-            Mvx.RegisterSingleton<ICommonObjectsService>(new Implementation.CommonObjectsService());
+            RegisterCommonObjServ();
 
             Mvx.RegisterType<IMvxJsonConverter, MvxJsonConverter>();
 
@@ -184,6 +184,14 @@ namespace SolnoLor.Common
         }
 
 
+
+        /// <summary>
+        /// Registers the shared common-objects service; an app may register its own variant.
+        /// </summary>
+        protected virtual void RegisterCommonObjServ()
+        {
+            Mvx.RegisterSingleton<ICommonObjectsService>(new Implementation.CommonObjectsService());
+        }
 
         /// <summary>
         /// Virtual so a platform can replace metric startup; does nothing when no IMetrica is

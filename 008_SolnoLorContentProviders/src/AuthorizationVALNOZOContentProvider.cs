@@ -574,6 +574,12 @@ namespace SolnoLor.ContentProviders
             return await request.Execute(para);
         }
 
+        public async Task<BaseServiceResponse<DictCountriesResponse>> GetDictCountriesRequest()
+        {
+            var request = new DictCountriesRequest();
+            return await request.Execute();
+        }
+
         public async Task<BaseServiceResponse<GoogleReCaptchaVerifyingResponse>> VerifyGoogleReCaptchaUserRequest(string token)
         {
             var request = new GoogleReCaptchaVerifyingRequest();

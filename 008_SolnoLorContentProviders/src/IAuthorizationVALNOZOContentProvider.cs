@@ -101,6 +101,8 @@ namespace SolnoLor.ContentProviders
 
         Task<BaseServiceResponse<CheckConfirmMobileResult>> CheckConfirmMobileRequest(string mobile);
 
+        Task<BaseServiceResponse<DictCountriesResponse>> GetDictCountriesRequest();
+
         /// <summary>
         /// Verifies a Google reCAPTCHA token on the server side.
         /// </summary>

@@ -169,4 +169,31 @@ namespace MvvmCross.Binding.ExtensionMethods
             return true;
         }
     }
+
+    public static class MvxEnumerableExtensions
+    {
+        public static int Count(this System.Collections.IEnumerable enumerable)
+        {
+            var collection = enumerable as System.Collections.ICollection;
+            if (collection != null)
+                return collection.Count;
+            var count = 0;
+            var enumerator = enumerable.GetEnumerator();
+            while (enumerator.MoveNext())
+                count++;
+            return count;
+        }
+
+        public static object ElementAt(this System.Collections.IEnumerable enumerable, int position)
+        {
+            var list = enumerable as System.Collections.IList;
+            if (list != null)
+                return list[position];
+            var enumerator = enumerable.GetEnumerator();
+            for (var i = 0; enumerator.MoveNext(); i++)
+                if (i == position)
+                    return enumerator.Current;
+            throw new ArgumentOutOfRangeException(nameof(position));
+        }
+    }
 }

@@ -14,6 +14,7 @@ using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Common.ViewModels.CustomServices;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
 using SolnoLor.Common.ViewModels.Feed;
+using SolnoLor.Common.ViewModels.Informers;
 using SolnoLor.ContentProviders.Face;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Feed;
@@ -28,11 +29,11 @@ namespace SolnoLor.Common.Business.ViewModels.Feed
             IFeedContentProvider feedContentProvider,
             IGepsContentProvider gepsContentProvider,
             MvvmCross.Plugins.Messenger.IMvxMessenger messenger,
-            ICommonObjectsService commonObjectsService) : base(
+            InformersContainer informersContainer) : base(
                 feedContentProvider,
                 gepsContentProvider,
                 messenger,
-                commonObjectsService)
+                informersContainer)
         {
         }
 
@@ -133,7 +134,7 @@ namespace SolnoLor.Common.Business.ViewModels.Feed
 
             var feedResult = await _feedContentProvider.GetFeeds(
                 COUNT_PER_PAGE, null, null, CurrentFilter, SearchText, 
-                forceRefresh: false, viewOnlyUnread:ViewOnlyUnread, paymentMethods: _orderPaymentsFilter);
+                forceUpdate: false, unread:ViewOnlyUnread, orderIds: _orderPaymentsFilter);
             if(CheckServiceResponse(
                 feedResult,
                 () =>
@@ -187,7 +188,7 @@ namespace SolnoLor.Common.Business.ViewModels.Feed
 
         private async Task UpdateActualFeedTypes()
         {
-            var feedCounters = await Mvx.Resolve<IFeedContentProvider>().GetFeedCounters(ignoreCache:true);
+            var feedCounters = await Mvx.Resolve<IFeedContentProvider>().GetFeedCounters(forceUpdate:true);
 
             List<FeedType> feedTypes = new List<FeedType>();
             List<FeedType> feedTypesUnread = new List<FeedType>();

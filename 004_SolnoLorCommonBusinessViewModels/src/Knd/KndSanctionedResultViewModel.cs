@@ -115,7 +115,7 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
             ShowIndicator(StringResources.Loading);
 
             // On an error or empty list the item stays null.
-            var response = await _contentProvider.GetKndItemDetails(_erpId, buildAutority: true);
+            var response = await _contentProvider.GetKndItemDetails(_erpId, intSearch: true);
 
             HideIndicator();
 

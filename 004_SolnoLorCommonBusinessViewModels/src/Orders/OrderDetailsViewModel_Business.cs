@@ -22,8 +22,8 @@ namespace SolnoLor.Common.Business.ViewModels.Orders
         private bool _isFromRequests;
 
         public OrderDetailsViewModel_Business(IOrderContentProvider orderContentProvider,
-            IFeedContentProvider feedContentProvider, IQuizContentProvider quizContentProvider) 
-            : base(orderContentProvider, feedContentProvider, quizContentProvider)
+            IFeedContentProvider feedContentProvider, IQuizContentProvider quizContentProvider, ICatalogContentProvider catalogContentProvider) 
+            : base(orderContentProvider, feedContentProvider, quizContentProvider, catalogContentProvider)
         {
 
         }

@@ -8,6 +8,7 @@ using MvvmCross.Core.ViewModels;
 using SolnoLor.Common.Business.ViewModels.Entities.NotificationSettings;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.ViewModels;
+using SolnoLor.Common.ViewModels.Entities.NotificationSettings;
 using SolnoLor.Common.ViewModels.Support;
 using SolnoLor.ContentProviders.Face;
 using SolnoLor.ContentProviders.Orgs;
@@ -148,8 +149,8 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
         public string GroupAccessText => StringResources_Business.Push_Option_Setup_Your_Own;
 
         public PushOptionsViewModel_Business(IPushContentProvider pushContentProvider,
-            IOrganizationsContentProvider organizationsContentProvider) :
-            base(pushContentProvider)
+            IOrganizationsContentProvider organizationsContentProvider, SolnoLor.ContentProviders.IProfileContentProvider profileContentProvider, ISocialLinkContentProvider socialLinkContentProvider) :
+            base(pushContentProvider, profileContentProvider, socialLinkContentProvider)
         {
             _organizationsContentProvider = organizationsContentProvider;
         }
@@ -197,7 +198,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
             // results are still handled in a fixed order.
             var periodTask = _pushContentProvider.GetNotificationPeriod();
             var settingsTask = _pushContentProvider.GetNotificationSettingsBusiness();
-            var organisationTask = _organizationsContentProvider.GetOrgDetailsWithCache();           
+            var organisationTask = _organizationsContentProvider.GetOrgInfo(Settings.UserOrganization.Oid, Settings.UserOrganization.BranchOid);           
             try
             {
                 var periodResponse = await periodTask;
@@ -205,24 +206,24 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
                 // is skipped while the rest still load.
                 if (CheckServiceResponse(periodResponse, Activated, CommonStrings.ServiceNotAvailable_NotificationEdit))
                 {
-                    var p = periodResponse.Entity;
+                    var p = periodResponse.Data;
                     SetTimePeriod(p);
                 }
 
                 var settingsResponse = await settingsTask;
                 if (CheckServiceResponse(settingsResponse, Activated, CommonStrings.ServiceNotAvailable_NotificationEdit))
                 {
-                    var data = settingsResponse.Entity;
+                    var data = settingsResponse.Data;
                     SetSettings(data);
                 }
 
                 var organisationResponse = await organisationTask;
                 if (CheckServiceResponse(organisationResponse, Activated))
                 {
-                    var organization = organisationResponse.Entity;
+                    var organization = organisationResponse.Data;
                     // Only the first e-mail contact is used; a missing one leaves _orgEmail null
                     // and the e-mail properties show their empty states.
-                    _orgEmail = organization.Contacts.FirstOrDefault(x => x.ContactType == OrgContactType.Email);
+                    _orgEmail = organization.Contacts.Elements.FirstOrDefault(x => x.ContactType == OrgContactType.Email);
                     // The e-mail properties are computed, so the view learns of a new contact only
                     // through these notifications.
                     UpdateProperties();
@@ -378,7 +379,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
         /// </summary>
         private void OnFirstItemPropertyChanged(object o, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == nameof(TimeSettingsLine.Value))
+            if (e.PropertyName == nameof(NotificationPlanDecor.Value))
             {
                 RaisePropertyChanged(() => CanSave);
             }
@@ -386,7 +387,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
 
         private void OnSecondItemPropertyChanged(object o, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == nameof(TimeSettingsLine.Value))
+            if (e.PropertyName == nameof(NotificationPlanDecor.Value))
             {
                 RaisePropertyChanged(() => CanSave);
             }
@@ -394,7 +395,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
 
         private void OnThirdItemPropertyChanged(object o, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == nameof(TimeSettingsLine.Value))
+            if (e.PropertyName == nameof(NotificationPlanDecor.Value))
             {
                 RaisePropertyChanged(() => CanSave);
             }

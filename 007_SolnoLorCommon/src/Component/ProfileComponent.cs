@@ -15,6 +15,7 @@ using SolnoLor.Common.Extensions;
 using SolnoLor.Common.ViewModels.Entities;
 using SolnoLor.Common.Services;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
+using SolnoLor.Entities.Extensions;
 using CustomServices = SolnoLor.Entities.CustomServices;
 
 namespace SolnoLor.Common.Component

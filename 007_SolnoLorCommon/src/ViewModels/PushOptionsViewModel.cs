@@ -285,6 +285,20 @@ namespace SolnoLor.Common.ViewModels
             }
         }
 
+        public ICommand EditContactsCommand
+        {
+            get
+            {
+                _editContactsCommand = _editContactsCommand ?? new MvxCommand(DoEditContactsCommand);
+                return _editContactsCommand;
+            }
+        }
+
+        public virtual void DoEditContactsCommand()
+        {
+            ShowViewModel<ContactsViewModel>();
+        }
+
         public ICommand GoToEditContactInfoCommand
         {
             get

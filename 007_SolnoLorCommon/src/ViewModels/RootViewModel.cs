@@ -254,6 +254,12 @@ namespace SolnoLor.Common.ViewModels
             get { return _selectedSection; }
             set
             {
+                SetSection(value);
+            }
+        }
+
+        protected virtual void SetSection(Section value)
+        {
                 _selectedSection = value;
                 RaisePropertyChanged(() => SelectedSection);
 
@@ -265,7 +271,6 @@ namespace SolnoLor.Common.ViewModels
                     // on this platform clears every highlight.
                     menuItem.IsSelected = _selectedSection == menuItem.Section;
                 }
-            }
         }
 
         #region Public static methods
@@ -486,6 +491,8 @@ namespace SolnoLor.Common.ViewModels
                         }
                     }
 
+                    isUpdatedProfileData |= await LoadAppSpecificData(wasErrorBefore, userOid);
+
                     // This is the only place the indicator is hidden. If a fetch throws, control
                     // jumps to the catch block and the indicator stays shown.
                     HideIndicator();
@@ -529,7 +536,16 @@ namespace SolnoLor.Common.ViewModels
             }
         }
 
-        private void SetPersonalData(PersonalData personalData, PersonalDataContactsResult personlContactsData)
+        /// <summary>
+        /// Loads what only one app needs after the profile data; returns whether anything was
+        /// updated. The personal app has nothing to load.
+        /// </summary>
+        protected virtual System.Threading.Tasks.Task<bool> LoadAppSpecificData(bool wasErrorBefore, string userOid)
+        {
+            return System.Threading.Tasks.Task.FromResult(false);
+        }
+
+        protected virtual void SetPersonalData(PersonalData personalData, PersonalDataContactsResult personlContactsData)
         {
             if (personalData == null || personlContactsData == null)
             {

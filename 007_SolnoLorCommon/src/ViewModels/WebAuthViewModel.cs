@@ -74,7 +74,7 @@ namespace SolnoLor.Common.ViewModels
             get
             {
                 return _showRegisterFormCommand = _showRegisterFormCommand ??
-                                                  new MvxCommand(() => ShowViewModel<RegistrationViewModel>());
+                                                  new MvxCommand(GoToRegistration);
             }
         }
 
@@ -185,7 +185,7 @@ namespace SolnoLor.Common.ViewModels
             {
                 NeedToProceedRedirect = false;
                 FireComplete();
-                ShowViewModel<RegistrationViewModel>();
+                GoToRegistration();
             }
 
             // Check for authorization flow complete
@@ -275,6 +275,11 @@ namespace SolnoLor.Common.ViewModels
             // branches above last only while ParseUrl is running. The early returns are the only
             // way out that leaves it false.
             NeedToProceedRedirect = true;
+        }
+
+        protected virtual void GoToRegistration()
+        {
+            ShowViewModel<RegistrationViewModel>();
         }
 
         protected virtual void OnTimeoutWebAuth(bool e)

@@ -116,9 +116,9 @@ namespace SolnoLor.Common.ViewModels
             }
         }
 
-        public bool IsHintVisible => HintType != FormHintType.Default;
+        public virtual bool IsHintVisible => HintType != FormHintType.Default;
 
-        public string HintText
+        public virtual string HintText
         {
             get {
                 switch (HintType)
@@ -142,7 +142,7 @@ namespace SolnoLor.Common.ViewModels
             }
         }
 
-        public ICommand HintActionCommand
+        public virtual ICommand HintActionCommand
         {
             get
             {
@@ -298,6 +298,7 @@ namespace SolnoLor.Common.ViewModels
                 if (_currentService != null)
                 {
                     _serviceLoaded = true;
+                    await CheckDataAsync();
                     var correctLevel = await CheckValnozoLevel();
                     if (correctLevel)
                     {
@@ -680,7 +681,7 @@ namespace SolnoLor.Common.ViewModels
             }
         }
 
-        public bool ParseUrl(string url)
+        public virtual bool ParseUrl(string url)
         {
             Mvx.Trace(string.Format("Service web form navigating : {0}", url));
 
@@ -1005,7 +1006,17 @@ namespace SolnoLor.Common.ViewModels
             return $"{RequestUrls.BetaPortalUrl}mobile/booking/{(service != _currentService ? service.FullEpguId : _epguId)}";
         }
 
-        private async Task<bool> CheckValnozoLevel()
+        protected Service CurrentService => _currentService;
+
+        /// <summary>
+        /// Loads what the level check needs before it runs; the personal app needs nothing more.
+        /// </summary>
+        protected virtual Task CheckDataAsync()
+        {
+            return Task.CompletedTask;
+        }
+
+        public virtual async Task<bool> CheckValnozoLevel()
         {
             if (_currentService.ServiceRecipients != null && _currentService.ServiceRecipients.Any())
             {
@@ -1120,7 +1131,7 @@ namespace SolnoLor.Common.ViewModels
             }
         }
 
-        private void DoHintActionCommand()
+        public virtual void DoHintActionCommand()
         {
             switch (HintType)
             {

@@ -29,5 +29,11 @@ namespace SolnoLor.ContentProviders.Face
         /// by IP address.
         /// </summary>
         Task<BaseServiceResponse<RegionEntry>> GetRegionByGeoposition(double latitude, double longitude, bool ipDetect = false);
+
+        Task<BaseServiceResponse<LayerList>> GetLayersList();
+
+        Task<BaseServiceResponse<LayerFilter>> GetLayerFilters(string layerCode);
+
+        Task<BaseServiceResponse<ServiceCenters>> GetPointsByServiceUrl(string serviceUrl, List<double> userCoords, int count, List<List<double>> bounds, List<string> oids, bool insideBounds = false);
     }
 }

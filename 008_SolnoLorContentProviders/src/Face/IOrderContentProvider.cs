@@ -54,6 +54,10 @@ namespace SolnoLor.ContentProviders.Face
         /// </summary>
         Task<BaseServiceResponse<CreateDraftFromTemplateResponse>> CreateDraftFromTemplate(long orderId, string description = "-");
         Task<BaseServiceResponse> CancelOrder(long orderId, string reason);
+
+        Task<BaseServiceResponse<int>> CancelOrderSMS(long orderId);
+
+        Task<BaseServiceResponse> CancelOrderSMSCheck(long orderId, string code);
         /// <summary>
         /// These three calls act on a third-party request by its id, not on an order id.
         /// </summary>

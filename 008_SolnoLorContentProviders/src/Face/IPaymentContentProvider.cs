@@ -33,6 +33,7 @@ namespace SolnoLor.ContentProviders.Face
         /// </summary>
         Task<BaseServiceResponse<BillResponse>> BillByParams(Dictionary<string, string> requisites, long? epguOrderId = null);
         Task<BaseServiceResponse<PaymentHistoryGetListResponse>> GetPaymentHistory(string supplierCode);
+        Task<BaseServiceResponse<PaymentHistoryGetListResponse>> GetPaymentHistoryByCategoryCode(string categoryCode, int pageNumber);
         Task<BaseServiceResponse<QrResponse>> ParseQRcodeData(string data);
         /// <summary>
         /// summId is nullable, and the amount is a decimal so money keeps its exact value.

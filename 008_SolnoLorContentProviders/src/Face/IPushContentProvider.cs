@@ -36,6 +36,8 @@ namespace SolnoLor.ContentProviders.Face
         /// </summary>
         Task<BaseServiceResponse> SetNotificationPeriod(int from, int to, int offset);
 
+        Task<BaseServiceResponse<BaseResponse>> SetAllNotificationSettingsByGroup(bool enable, string transportCode);
+
         Task<BaseServiceResponse<GetNotificationSettingsBusinessResponse>> GetNotificationSettingsBusiness();
         
         Task<BaseServiceResponse> SetNotificationSettingsBusiness(NotificationSettingsBusiness data);

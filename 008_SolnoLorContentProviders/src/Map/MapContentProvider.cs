@@ -240,5 +240,34 @@ namespace SolnoLor.ContentProviders.Map
 
 			return await request.Execute (decetIpParameter, latitdue, longitude1);
 		}
+
+		public async Task<BaseServiceResponse<LayerList>> GetLayersList ()
+		{
+			var request = new MapLayersRequest ();
+			return await request.Execute ();
+		}
+
+		public async Task<BaseServiceResponse<LayerFilter>> GetLayerFilters (string layerCode)
+		{
+			var request = new LayerFiltersRequest ();
+			var layerParameter = new Parameter { Name = "layer_id", Value = layerCode, Type = ParameterType.UrlSegment };
+			return await request.Execute (layerParameter);
+		}
+
+		/// <summary>
+		/// Asks the layer's service for count more points near the user; the points already shown
+		/// (oids) are left out.
+		/// </summary>
+		public async Task<BaseServiceResponse<ServiceCenters>> GetPointsByServiceUrl (string serviceUrl, List<double> userCoords, int count,
+			List<List<double>> bounds, List<string> oids, bool insideBounds = false)
+		{
+			var request = new PointsByUrlRequest (serviceUrl);
+			var body = new Parameter
+			{
+				Value = new FramePoints { UserCoords = userCoords, Count = count, Bounds = bounds, Oids = oids, InsideBounds = insideBounds },
+				Type = ParameterType.RequestBody
+			};
+			return await request.Execute (body);
+		}
 	}
 }

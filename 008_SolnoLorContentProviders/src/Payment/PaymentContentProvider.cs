@@ -93,6 +93,18 @@ namespace SolnoLor.ContentProviders.Payment
         }
 
         /// <summary>
+        /// One page (20 entries) of the payment history of a debt category, e.g. "FINE" or "FSSP".
+        /// </summary>
+        public async Task<BaseServiceResponse<PaymentHistoryGetListResponse>> GetPaymentHistoryByCategoryCode(string categoryCode, int pageNumber)
+        {
+            var debtPaymentRequest = new DebtPaymentRequest();
+            var categoryParameter = new Parameter { Name = "categoryCode", Value = categoryCode, Type = ParameterType.QueryString };
+            var pageNumberParameter = new Parameter { Name = "pageNumber", Value = pageNumber, Type = ParameterType.QueryString };
+            var pageSizeParameter = new Parameter { Name = "pageSize", Value = 20, Type = ParameterType.QueryString };
+            return await debtPaymentRequest.Execute(categoryParameter, pageNumberParameter, pageSizeParameter);
+        }
+
+        /// <summary>
         /// Defaults are page 1, 999 items, start at DateTime.MinValue and end at tomorrow's
         /// midnight, so payments made today are included.
         /// </summary>

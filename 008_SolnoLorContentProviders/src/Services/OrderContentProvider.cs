@@ -231,6 +231,25 @@ namespace SolnoLor.ContentProviders.Services
             return await request.Execute(cmd);
         }
 
+        /// <summary>
+        /// Sends a confirmation code for cancelling the order by SMS; Data is the wait in
+        /// milliseconds before another code may be asked for.
+        /// </summary>
+        public async Task<BaseServiceResponse<int>> CancelOrderSMS(long orderId)
+        {
+            var request = new CancelOrderSMSRequest();
+            var orderParameter = new Parameter { Name = "orderId", Value = orderId, Type = ParameterType.UrlSegment };
+            return await request.Execute(orderParameter);
+        }
+
+        public async Task<BaseServiceResponse> CancelOrderSMSCheck(long orderId, string code)
+        {
+            var request = new OrderCancelCheckSMSRequest();
+            var orderParameter = new Parameter { Name = "orderId", Value = orderId, Type = ParameterType.UrlSegment };
+            var codeParameter = new Parameter { Name = "code", Value = code, Type = ParameterType.UrlSegment };
+            return await request.Execute(orderParameter, codeParameter);
+        }
+
         public async Task<BaseServiceResponse<OrderPaymentsShortInfoResponse>> GetOrderPayments()
         {
             var request = new GetOrderPaymentsRequest();

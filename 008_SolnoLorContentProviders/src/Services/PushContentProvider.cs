@@ -63,6 +63,16 @@ namespace SolnoLor.ContentProviders.Services
             var response = await request.Execute(parameters);
             return response;
         }
+
+        /// <summary>
+        /// Turns every notification of one transport (for example a social network) on or off.
+        /// </summary>
+        public async Task<BaseServiceResponse<BaseResponse>> SetAllNotificationSettingsByGroup(bool enable, string transportCode)
+        {
+            var request = new SetAllNotificationsRequest(enable);
+            var transportParameter = new Parameter { Name = "transport", Value = transportCode, Type = ParameterType.QueryString };
+            return await request.Execute(transportParameter);
+        }
         public async Task<BaseServiceResponse<BaseResponse>> SetNotificationSettings(List<NotificationPlan> delta)
         {
             // The list is wrapped in an object under the key "delta". A null list throws on

@@ -309,6 +309,51 @@ namespace SolnoLor.Entities.CustomServices
 
         [JsonProperty("articleCode")]
         public string ArticleCode { get; set; }
+
+        [JsonProperty("articleName")]
+        public string ArticleName { get; set; }
+
+        [JsonProperty("articleText")]
+        public string ArticleText { get; set; }
+
+        [JsonProperty("amount")]
+        public double Amount { get; set; }
+
+        /// <summary>
+        /// The sum before the discount, read from and written to OriginalAmountStr; 0 when that is
+        /// empty or not a number.
+        /// </summary>
+        [JsonIgnore]
+        public double OriginalAmount
+        {
+            get
+            {
+                double amount;
+                return double.TryParse(OriginalAmountStr, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out amount) ? amount : 0;
+            }
+            set { OriginalAmountStr = value.ToString(System.Globalization.CultureInfo.InvariantCulture); }
+        }
+
+        [JsonProperty("document")]
+        public Informers.FineDocument Document { get; set; }
+
+        [JsonProperty("isGibdd"), JsonConverter(typeof(JsonBoolConverter))]
+        public bool IsGibdd { get; set; }
+
+        [JsonProperty("isMessage"), JsonConverter(typeof(JsonBoolConverter))]
+        public bool IsMessage { get; set; }
+
+        [JsonProperty("nameSourceApplication")]
+        public string NameSourceApplication { get; set; }
+
+        [JsonProperty("sourceColor")]
+        public string SourceColor { get; set; }
+
+        [JsonProperty("sourceFosText")]
+        public string SourceFosText { get; set; }
+
+        [JsonProperty("signature")]
+        public string Signature { get; set; }
         [JsonProperty("TaxPaytKind")]
         public string TaxPaytKind { get; set; }
 

@@ -229,5 +229,50 @@ namespace SolnoLor.Entities.CustomServices
 
         [JsonProperty("type")] 
         public string Type { get; set; }
+
+        [JsonProperty("id")]
+        public string Id { get; set; }
+
+        [JsonProperty("ip")]
+        public string Ip { get; set; }
+
+        [JsonProperty("ipDate")]
+        public string IpDate { get; set; }
+
+        [JsonProperty("ipNum")]
+        public string IpNum { get; set; }
+
+        [JsonProperty("depName")]
+        public string DepName { get; set; }
+
+        [JsonProperty("spi")]
+        public string Spi { get; set; }
+
+        [JsonProperty("sourceApplication")]
+        public string SourceApplication { get; set; }
+
+        [JsonProperty("billName")]
+        public string BillName { get; set; }
+
+        [JsonProperty("billDate")]
+        public DateTime? BillDate { get; set; }
+
+        [JsonProperty("series")]
+        public string Series { get; set; }
+
+        [JsonProperty("supplierFullName")]
+        public string SupplierFullName { get; set; }
+
+        [JsonProperty("amount")]
+        public double Amount { get; set; }
+
+        [JsonProperty("originalAmount")]
+        public double? OriginalAmount { get; set; }
+
+        [JsonProperty("document")]
+        public Informers.FineDocument Document { get; set; }
+
+        [JsonProperty("links")]
+        public List<GibddFine> Links { get; set; }
     }
 }

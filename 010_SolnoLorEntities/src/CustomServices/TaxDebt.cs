@@ -121,5 +121,20 @@ namespace SolnoLor.Entities.CustomServices
 		/// </summary>
 		[JsonIgnore]
 		public DateTime CacheDate { get; set; }
+
+		[JsonProperty("zendatraName")]
+		public string ZendatraName { get; set; }
+
+		[JsonProperty("supplierFullName")]
+		public string SupplierFullName { get; set; }
+
+		[JsonProperty("amount")]
+		public double Amount { get; set; }
+
+		[JsonProperty("billDate")]
+		public DateTime? BillDate { get; set; }
+
+		[JsonProperty("document")]
+		public Informers.FineDocument Document { get; set; }
 	}
 }

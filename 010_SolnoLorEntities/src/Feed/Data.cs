@@ -47,5 +47,17 @@ namespace SolnoLor.Entities.Feed
 		[JsonProperty("orderCreator")]
 		[JsonConverter(typeof(JsonStringToObjectConverter<OrderCreator>))]
 		public OrderCreator OrderCreator { get; set; }
+
+		[JsonProperty("channel")]
+		public string Channel { get; set; }
+
+		[JsonProperty("hasRegLetter")]
+		public bool HasRegLetter { get; set; }
+
+		[JsonProperty("unreadThread")]
+		public int? UnreadThread { get; set; }
+
+		[JsonProperty("useAsDraftVisible")]
+		public bool UseAsDraftVisible { get; set; }
 	}
 }

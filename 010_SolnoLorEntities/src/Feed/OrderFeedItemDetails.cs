@@ -89,6 +89,15 @@ namespace SolnoLor.Entities.Feed
 		/// </summary>
 		[JsonProperty("statuses")]
 		public List<Orders.Event> Statuses { get; set; }
+
+		[JsonProperty("infoMessages")]
+		public List<Orders.Event> InfoMessages { get; set; }
+
+		[JsonProperty("textMessages")]
+		public List<OrderEvent> TextMessages { get; set; }
+
+		[JsonProperty("qrLink")]
+		public OrderResultFile QrLink { get; set; }
 		
 		[JsonProperty("updated")]
 		public DateTime? LastUpdateDate { get; set; }

@@ -38,5 +38,8 @@ namespace SolnoLor.Entities.Feed
 
 		[JsonProperty("localDate")]
 		public DateTime LocalDate { get; set; }
+
+		[JsonProperty("statusId")]
+		public int StatusId { get; set; }
 	}
 }

@@ -24,5 +24,8 @@ namespace SolnoLor.Entities.Geps
 
 		[JsonProperty("fileName", NullValueHandling = NullValueHandling.Ignore)]
 		public string FileName { get; set; }
+
+		[JsonProperty("signed", NullValueHandling = NullValueHandling.Ignore)]
+		public bool? Signed { get; set; }
 	}
 }

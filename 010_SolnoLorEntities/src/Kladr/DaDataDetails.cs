@@ -38,5 +38,11 @@ namespace SolnoLor.Entities.Kladr
 
         [JsonProperty("fromCache")]
         public bool FromCache { get; set; }
+
+        [JsonProperty("geoLat")]
+        public string Latitude { get; set; }
+
+        [JsonProperty("geoLon")]
+        public string Longitude { get; set; }
     }
 }

@@ -99,7 +99,7 @@ namespace SolnoLor.Entities.Orders
         public string MimeType { get; set; }
 
         [JsonProperty("orderHistId")]
-        public long OrderHistId { get; set; }
+        public long? OrderHistId { get; set; }
 
         [JsonProperty("mnemonic")]
         public string Mnemonic { get; set; }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Newtonsoft.Json;
 using SolnoLor.Entities.Base;
 
@@ -5,5 +6,7 @@ namespace SolnoLor.Entities.Orders
 {
     public class TextMessagesResponse : BaseResponse
     {
+        [JsonProperty("textMessages")]
+        public List<OrderEvent> TextMessages { get; set; }
     }
 }

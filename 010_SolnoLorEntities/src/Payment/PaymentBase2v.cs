@@ -463,6 +463,8 @@ namespace SolnoLor.Entities.Payment
         public object GepsId { get; set; }
         [JsonProperty("gepsRecipient")]
         public object GepsRecipient { get; set; }
+        [JsonProperty("paidIds")]
+        public PaidIds PaidIds { get; set; }
     }
 
     public class BillDetailsResponse : Base.BaseResponse

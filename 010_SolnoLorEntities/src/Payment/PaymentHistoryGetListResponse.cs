@@ -15,6 +15,9 @@ namespace SolnoLor.Entities.Payment
         [JsonProperty("numPages")]
         public int NumPages { get; set; }
 
+        [JsonProperty("totalSum")]
+        public string TotalSum { get; set; }
+
         /// <summary>
         /// Payment IPaymentsHasPayments
         /// </summary>

@@ -22,5 +22,17 @@ namespace SolnoLor.Entities.Profile
 
         [JsonIgnore]
         public bool MarkedForDelete { get; set; }
+
+        [JsonProperty("settlement", NullValueHandling = NullValueHandling.Ignore)]
+        public string Settlement { get; set; }
+
+        [JsonProperty("area", NullValueHandling = NullValueHandling.Ignore)]
+        public string Area { get; set; }
+
+        [JsonProperty("additionArea", NullValueHandling = NullValueHandling.Ignore)]
+        public string AdditionArea { get; set; }
+
+        [JsonProperty("additionAreaStreet", NullValueHandling = NullValueHandling.Ignore)]
+        public string AdditionAreaStreet { get; set; }
     }
 }

@@ -49,5 +49,21 @@ namespace SolnoLor.Entities.Profile
 
         [JsonProperty("stateFacts", NullValueHandling = NullValueHandling.Ignore)]
         public IList<string> StateFacts { get; set; }
+
+        [JsonProperty("actNo", NullValueHandling = NullValueHandling.Ignore)]
+        public string ActNo { get; set; }
+
+        [JsonProperty("actDate", NullValueHandling = NullValueHandling.Ignore)]
+        public DateTime? ActNumberIssueDate { get; set; }
+
+        /// <summary>
+        /// An identity document: the Russian passport, the foreign citizen's passport or the
+        /// residence document (MVL).
+        /// </summary>
+        [JsonIgnore]
+        public bool IsDul => Type == DocumentType.Passport || Type == DocumentType.ForeignCitizenPassport || Type == DocumentType.MVL;
+
+        [JsonIgnore]
+        public bool IsVerified => VrfStu == "VERIFIED";
     }
 }

@@ -53,5 +53,17 @@ namespace SolnoLor.Entities.Profile
 
         [JsonProperty("vrfStu", NullValueHandling = NullValueHandling.Ignore)]
         public string Verifed { get; set; }
+
+        /// <summary>
+        /// A new value waiting for confirmation, and its verification state.
+        /// </summary>
+        [JsonProperty("vrfValue", NullValueHandling = NullValueHandling.Ignore)]
+        public string VerifyingValue { get; set; }
+
+        [JsonProperty("vrfValStu", NullValueHandling = NullValueHandling.Ignore)]
+        public string VerifyingNewValueStatus { get; set; }
+
+        [JsonProperty("isCfmCodeExpired", NullValueHandling = NullValueHandling.Ignore)]
+        public bool IsCfmCodeExpired { get; set; }
     }
 }

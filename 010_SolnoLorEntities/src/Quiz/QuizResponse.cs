@@ -9,6 +9,9 @@ namespace SolnoLor.Entities.Quiz
     /// </summary>
     public class QuizResponse
     {
+        [JsonProperty("errorDetails", NullValueHandling = NullValueHandling.Ignore)]
+        public string ErrorDetails { get; set; }
+
         /// <summary>
         /// NullValueHandling.Ignore leaves null strings out when writing and skips nulls when
         /// reading.

@@ -5,5 +5,7 @@ namespace SolnoLor.Entities.Security
 {
     public class ValnozoSendPushResult : BaseResponse
     {
+        [JsonProperty("message")]
+        public string Message { get; set; }
     }
 }

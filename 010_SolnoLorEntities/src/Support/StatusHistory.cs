@@ -223,5 +223,11 @@ namespace SolnoLor.Entities.Support
                 return Status.Codename;
             }
         }
+
+        [JsonProperty("text", NullValueHandling = NullValueHandling.Ignore)]
+        public string Text { get; set; }
+
+        [JsonProperty("files", NullValueHandling = NullValueHandling.Ignore)]
+        public List<File> Files { get; set; }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Plugin.CurrentActivity and ModernHttpClient (plain host stand-in): the current activity is kept as set; the native handler is the plain HttpClientHandler.
+// Stand-in for Plugin.CurrentActivity, Plugin.Permissions' Android side and ModernHttpClient (plain host stand-in): the current activity is kept as set; no permission request waits for a result; the native handler is the plain HttpClientHandler.
 using System.Net.Http;
 using Android.App;
 
@@ -25,6 +25,21 @@ namespace Plugin.CurrentActivity
             {
                 Application = application;
             }
+        }
+    }
+}
+
+namespace Plugin.Permissions
+{
+    /// <summary>
+    /// Requests are answered at once (CrossPermissions), so a result from the activity finds nothing pending.
+    /// </summary>
+    public class PermissionsImplementation
+    {
+        public static PermissionsImplementation Current { get; } = new PermissionsImplementation();
+
+        public void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults)
+        {
         }
     }
 }

@@ -1000,6 +1000,11 @@ namespace Android.Support.V4.App
         readonly Dictionary<int, Fragment> permissionRequests = new Dictionary<int, Fragment>();
         FragmentManager fragmentManager;
 
+        static FragmentActivity()
+        {
+            Menu.ItemFactory = (c, g, i, o, t, s) => new Android.Support.V7.View.Menu.MenuItemImpl(c, g, i, o, t, s);
+        }
+
         public FragmentActivity()
         {
         }

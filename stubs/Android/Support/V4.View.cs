@@ -74,6 +74,10 @@ namespace Android.Support.V4.View
             set { SetCurrentItem(value, true); }
         }
 
+        /// <summary>Public on the pager, as in the binding; no view tree state is saved here.</summary>
+        public new virtual Android.OS.IParcelable OnSaveInstanceState() { return base.OnSaveInstanceState(); }
+        public new virtual void OnRestoreInstanceState(Android.OS.IParcelable state) { base.OnRestoreInstanceState(state); }
+
         public void SetCurrentItem(int item, bool smoothScroll)
         {
             if (adapter == null || adapter.Count <= 0)

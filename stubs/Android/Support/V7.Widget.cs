@@ -167,10 +167,10 @@ namespace Android.Support.V7.Widget
 
         public int MaxWidth { get; set; }
 
-        public Android.Text.InputTypes InputType
+        public int InputType
         {
-            get { return queryText.InputType; }
-            set { queryText.InputType = value; }
+            get { return (int)queryText.InputType; }
+            set { queryText.InputType = (Android.Text.InputTypes)value; }
         }
 
         public event EventHandler<QueryTextChangeEventArgs> QueryTextChange;

@@ -158,6 +158,20 @@ namespace SolnoLor.Common.Business.ViewModels.Entities.Informers
             get { return DebtType.Audit; }
         }
 
+        /// <summary>
+        /// The container hides the tile by setting Hidden; the inspections tile stays ahead of the
+        /// debt tiles.
+        /// </summary>
+        public override bool IsVisible
+        {
+            get { return Status != ServiceInformerStatus.Hidden; }
+        }
+
+        public override int SortIndex
+        {
+            get { return 0; }
+        }
+
         public override AuditInformerResult Response
         {
             get;

@@ -2,6 +2,7 @@ using System.Threading.Tasks;
 using MvvmCross.Platform;
 using SolnoLor.Common.Extensions;
 using SolnoLor.Common.ViewModels.CustomServices;
+using SolnoLor.Common.ViewModels.Entities;
 using SolnoLor.Common.ViewModels.Entities.Informers;
 using SolnoLor.Entities.Informers;
 using SolnoLor.Utilities;

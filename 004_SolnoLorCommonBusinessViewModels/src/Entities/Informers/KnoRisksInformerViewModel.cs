@@ -40,6 +40,13 @@ namespace SolnoLor.Common.Business.ViewModels.Entities.Informers
 
         public override DebtType InformerType => DebtType.KnoRisk;
 
+        /// <summary>
+        /// The container hides the tile by setting Hidden; it is inserted first, so it sorts first.
+        /// </summary>
+        public override bool IsVisible => Status != ServiceInformerStatus.Hidden;
+
+        public override int SortIndex => 0;
+
         public override KnoRisksInformerResult Response { get; protected set; }
 
         public int RisksCount { get; private set; }

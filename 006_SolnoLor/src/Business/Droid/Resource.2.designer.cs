@@ -5,7 +5,7 @@ namespace SolnoLor.Business.Droid {
 	
 	public partial class Resource {
 		
-		public class Color {
+		public partial class Color {
 			
 			public const int abc_background_cache_hint_selector_material_dark = 2131493111;
 			

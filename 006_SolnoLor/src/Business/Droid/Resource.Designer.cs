@@ -4,7 +4,6 @@ namespace SolnoLor.Business.Droid {
 	
 	
 	/// <summary>Вспомогательный класс генерации ресурсов.</summary>
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
 		
 		public Resource() {

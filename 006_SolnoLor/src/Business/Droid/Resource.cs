@@ -44,7 +44,7 @@ namespace SolnoLor.Business.Droid
 		/// it is rebuilt. The entry indexes may shift whenever a layout is added or removed, so
 		/// never persist these numbers or compare them across builds. Refer to them only by name.
 		/// </summary>
-		public class Layout
+		public partial class Layout
 		{
 			
 			// aapt resource value: 0x7f040000
@@ -1515,7 +1515,7 @@ namespace SolnoLor.Business.Droid
         /// menu_context_copy at 0 to menu_with_support at 0x10 (16). Adding a menu whose name sorts
         /// in the middle shifts every later number.
         /// </summary>
-        public class Menu
+        public partial class Menu
         {
 
             // aapt resource value: 0x7F110000
@@ -1593,7 +1593,7 @@ namespace SolnoLor.Business.Droid
         /// indexes 0 to 3, one per ic_launcher variant. The background and foreground entries are
         /// separate resources from ic_launcher and ic_launcher_round, each with its own number.
         /// </summary>
-        public class Mipmap
+        public partial class Mipmap
 		{
 			// aapt resource value: 0x7f030000
 			public const int ic_launcher = 2130903040;
@@ -1633,7 +1633,7 @@ namespace SolnoLor.Business.Droid
 		/// Each name carries the number shown in its own comment. Do not work out a value from a
 		/// field's position in the list.
 		/// </summary>
-		public class Plurals
+		public partial class Plurals
 		{
 			
 			// aapt resource value: 0x7f100001

@@ -11,6 +11,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using MvvmCross.Platform.UI;
+using SolnoLor.Common.Business.ViewModels.Kno.Base;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.Validation;
 
@@ -48,6 +49,24 @@ namespace SolnoLor.Business.Droid
         public static int GetPixels(int dp)
         {
             return (int)(dp * Application.Context.Resources.DisplayMetrics.Density + 0.5f);
+        }
+
+        /// <summary>
+        /// A named row margin in screen pixels: Small 4, Short 8, Regular 16, Big 24 dp.
+        /// </summary>
+        public static int GetPixels(MarginValue margin)
+        {
+            switch (margin)
+            {
+                case MarginValue.Small:
+                    return GetPixels(4);
+                case MarginValue.Short:
+                    return GetPixels(8);
+                case MarginValue.Big:
+                    return GetPixels(24);
+                default:
+                    return GetPixels(16);
+            }
         }
 
         public static void Vibrate(int milliseconds)

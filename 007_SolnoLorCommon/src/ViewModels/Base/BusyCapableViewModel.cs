@@ -475,6 +475,15 @@ namespace SolnoLor.Common.ViewModels.Base
         }
 
 
+        /// <summary>
+        /// Empty-state placeholder of the screen: shown when PlaceholderHidden is false.
+        /// </summary>
+        public virtual string PlaceholderImagePath { get; protected set; }
+
+        public virtual string PlaceholderText { get; protected set; }
+
+        public virtual bool PlaceholderHidden { get; protected set; } = true;
+
         protected string GetSupportText(IDebt debt)
         {
             var commonObjects = Mvx.Resolve<ICommonObjectsService>();

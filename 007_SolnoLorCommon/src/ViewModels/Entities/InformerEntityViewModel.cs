@@ -46,6 +46,15 @@ namespace SolnoLor.Common.ViewModels.Entities
         protected InformersDataProvider _informersDataProvider;
         public abstract Task<bool> CheckNotActive();
 
+        /// <summary>
+        /// Whether the parameters the informer was loaded for changed since, which forces a reload;
+        /// by default they never do.
+        /// </summary>
+        public virtual Task<bool> CheckParamsChanged()
+        {
+            return Task.FromResult(false);
+        }
+
         protected readonly IMetrica _metrica;
 
         public InformerEntityViewModel()

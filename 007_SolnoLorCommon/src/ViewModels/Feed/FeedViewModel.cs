@@ -545,6 +545,17 @@ namespace SolnoLor.Common.ViewModels.Feed
             }
         }
 
+        private MvxCommand _closeThisCommand;
+
+        public ICommand CloseThisCommand
+        {
+            get
+            {
+                _closeThisCommand = _closeThisCommand ?? new MvxCommand(DoCloseThisCommand);
+                return _closeThisCommand;
+            }
+        }
+
         public ICommand ShowHideSearchCommand
         {
             get
@@ -642,6 +653,11 @@ namespace SolnoLor.Common.ViewModels.Feed
         public void RaiseSearchHint()
         {
             RaisePropertyChanged(() => DisclaimerText);
+        }
+
+        protected virtual void DoCloseThisCommand()
+        {
+            Close(this);
         }
 
         protected virtual void DoSelectNotificationCommand()

@@ -48,6 +48,14 @@ namespace SolnoLor.Common.ViewModels.Informers
 
         protected ObservableCollection<IInformerEntityViewModel> _informers =
             new ObservableCollection<IInformerEntityViewModel>();
+
+        /// <summary>
+        /// Loads of the current refresh round by debt type; each load removes its own entry when it
+        /// ends. The semaphore lets one round run at a time.
+        /// </summary>
+        protected Dictionary<DebtType, Task> _tasks = new Dictionary<DebtType, Task>();
+        protected readonly System.Threading.SemaphoreSlim _updateSemaphore = new System.Threading.SemaphoreSlim(1, 1);
+        protected readonly SolnoLor.Utilities.Interfaces.IMetrica _metrica;
         public InformersContainer()
         {
             _informersContentProvider = Mvx.Resolve<IInformersContentProvider>();
@@ -56,6 +64,7 @@ namespace SolnoLor.Common.ViewModels.Informers
             _paymentContentProvider = Mvx.Resolve<IPaymentContentProvider>();
             _profileComponent = Mvx.Resolve<IProfileComponent>();
             _informersDataProvider = new InformersDataProvider();
+            _metrica = Mvx.Resolve<SolnoLor.Utilities.Interfaces.IMetrica>();
         }
 
         public ObservableCollection<IInformerEntityViewModel> Informers
@@ -381,6 +390,129 @@ namespace SolnoLor.Common.ViewModels.Informers
                 }
             }
             return null;
+        }
+
+        public virtual IInformerEntityViewModel GetInformerByType(DebtType type)
+        {
+            return GetInformerByType((DebtType?)type);
+        }
+
+        /// <summary>
+        /// True while a refresh round holds the lock and the load of this type (of any type for
+        /// All) has not ended.
+        /// </summary>
+        public virtual bool IsDebtTypeLoading(DebtType debtType = DebtType.All)
+        {
+            if (_updateSemaphore.CurrentCount == 0 && _tasks != null)
+            {
+                return debtType == DebtType.All ? _tasks.Any() : _tasks.ContainsKey(debtType);
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Loads one informer from the server and hands it the answer; a failed answer clears it and
+        /// marks it as Error.
+        /// </summary>
+        protected virtual async Task LoadInformer<TRequestType>(InformerEntityViewModel<TRequestType> informer, bool withMetricaLog)
+            where TRequestType : InformerBaseResponse
+        {
+            var response = await _informersContentProvider.GetInformerV2<TRequestType>(informer.InformerType.ToString(), false);
+            if (response != null && !response.HasError && response.Data != null)
+            {
+                informer.SetResponse(response.Data);
+                informer.LastCheckTime = DateTime.Now;
+                Updated(true);
+            }
+            else
+            {
+                Updated(false);
+                ClearAndSetInformerStatus(informer, ServiceInformerStatus.Error, withMetricaLog);
+            }
+            InvokeDataLoaded(informer.InformerType);
+        }
+
+        /// <summary>
+        /// Reloads an informer bypassing the local cache, as a follow-up to an answer taken from
+        /// it; with loading set the informer shows Loading meanwhile.
+        /// </summary>
+        protected virtual async void UpdateInformer<TResponseType>(InformerEntityViewModel<TResponseType> informer, bool loading, bool withMetricaLog)
+            where TResponseType : InformerBaseResponse
+        {
+            if (loading)
+            {
+                ClearAndSetInformerStatus(informer, ServiceInformerStatus.Loading, withMetricaLog);
+            }
+            var response = await _informersContentProvider.GetInformerV2<TResponseType>(informer.InformerType.ToString(), true);
+            if (response != null && !response.HasError && response.Data != null)
+            {
+                informer.SetResponse(response.Data);
+                informer.LastCheckTime = DateTime.Now;
+                Updated(true);
+                InvokeDataLoaded(informer.InformerType);
+                return;
+            }
+            if (loading)
+            {
+                ClearAndSetInformerStatus(informer, ServiceInformerStatus.Error, withMetricaLog);
+            }
+            Updated(false);
+        }
+
+        /// <summary>
+        /// The order payments come with the shared informers load here; a container that loads its
+        /// cards one by one checks them on its own.
+        /// </summary>
+        protected virtual Task CheckOrderPayments()
+        {
+            return Task.CompletedTask;
+        }
+
+        protected void ClearAndSetInformerStatus(InformerEntityViewModel informer, ServiceInformerStatus status, bool withMetricaLog)
+        {
+            informer.ClearAndSetInformerStatus(status, withMetricaLog);
+        }
+
+        /// <summary>
+        /// Counts an ended informer load; a failed one marks the whole refresh as failed.
+        /// </summary>
+        protected void Updated(bool isSuccess)
+        {
+            _updatedInformersCount++;
+            if (!isSuccess)
+            {
+                IsUpdateFailed = true;
+            }
+        }
+
+        protected void RefreshCompletedAction()
+        {
+            RefreshCompleted?.Invoke(this, new EventArgs());
+        }
+
+        /// <summary>
+        /// Loading is never reported; Ok and Alert count as shown, NotActive as not connected and
+        /// anything else as an error.
+        /// </summary>
+        protected void ReportInformerStatusToMetrica(DebtType informerType, ServiceInformerStatus status)
+        {
+            if (status == ServiceInformerStatus.Loading)
+                return;
+
+            var ok = status == ServiceInformerStatus.Ok || status == ServiceInformerStatus.Alert;
+            var notActive = status == ServiceInformerStatus.NotActive;
+            switch (informerType)
+            {
+                case DebtType.Gibdd:
+                    _metrica.ReportEvent(ok ? MetrikaEvents.InfFineShowOk : notActive ? MetrikaEvents.InfFineShowNo : MetrikaEvents.InfFineShowError);
+                    break;
+                case DebtType.Zendatra:
+                    _metrica.ReportEvent(ok ? MetrikaEvents.InfTaxShowOk : notActive ? MetrikaEvents.InfTaxShowNo : MetrikaEvents.InfTaxShowError);
+                    break;
+                case DebtType.Fssp:
+                    _metrica.ReportEvent(ok ? MetrikaEvents.InfLawShowOk : notActive ? MetrikaEvents.InfLawShowNo : MetrikaEvents.InfLawShowError);
+                    break;
+            }
         }
 
         public void RaiseInformers()

@@ -759,7 +759,7 @@ namespace SolnoLor.Common.ViewModels.Payments
         {
             ShowIndicator();
 
-            var pdfData = await Mvx.Resolve<IPaymentContentProvider>().GetPaymentPdf(Payment.PaymentId.Value,
+            var pdfData = await Mvx.Resolve<IPaymentContentProvider>().GetPaymentPdf(Payment.PaymentId,
                 PaymentItem.PaymentItemId);
 
             HideIndicator();

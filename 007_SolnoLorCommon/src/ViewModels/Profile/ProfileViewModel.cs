@@ -837,7 +837,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 
                 // Always reloads, even when the cache was complete, so cached values are replaced
                 // once the server answers.
-                await LoadAllPersonalData();
+                await LoadDataAction();
 
                 // LoadAllPersonalData may already have hidden the indicator on an error path, so
                 // it is hidden only when still busy.
@@ -966,6 +966,14 @@ namespace SolnoLor.Common.ViewModels.Profile
             }
 
             return needLoadData;
+        }
+
+        /// <summary>
+        /// Loads the screen's data on activation; the personal profile loads all personal data.
+        /// </summary>
+        protected virtual Task LoadDataAction()
+        {
+            return LoadAllPersonalData();
         }
 
         /// <summary>

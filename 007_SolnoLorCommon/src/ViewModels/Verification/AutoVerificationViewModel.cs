@@ -399,7 +399,7 @@ namespace SolnoLor.Common.ViewModels.Verification
 
                 if (Settings.VerificationPersonalData != null)
                 {
-                    _fio = Settings.VerificationPersonalData.Fio;
+                    _fio = Settings.VerificationPersonalData.FullName;
                     RaisePropertyChanged(() => Fio);
                 }
 

@@ -46,15 +46,6 @@ namespace Android.App
         public string Process { get; set; }
     }
 
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
-    public sealed class BroadcastReceiverAttribute : Attribute
-    {
-        public bool Enabled { get; set; }
-        public string Label { get; set; }
-        public string Name { get; set; }
-        public string Permission { get; set; }
-    }
-
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = false)]
     public sealed class IntentFilterAttribute : Attribute
     {
@@ -110,6 +101,7 @@ namespace Android.App
         public T FindViewById<T>(int id) where T : View { return FindViewById(id) as T; }
         public virtual void SetTitle(int titleId) { Title = Context.GetString(titleId); }
         public virtual void SetTitle(Java.Lang.ICharSequence title) { Title = title?.ToString(); }
+        public void SetTitle(string title) { SetTitle(new Java.Lang.String(title ?? string.Empty)); }
         public string Title { get; set; }
         public void SetCancelable(bool flag) { Cancelable = flag; }
         public void SetCanceledOnTouchOutside(bool cancel) { }

@@ -87,6 +87,12 @@ namespace Android.Content.PM
         {
             return new List<ResolveInfo>();
         }
+
+        /// <summary>No other app is installed on this device.</summary>
+        public virtual Intent GetLaunchIntentForPackage(string packageName)
+        {
+            return null;
+        }
     }
 }
 
@@ -152,7 +158,7 @@ namespace Android.Content.Res
         public float GetDimension(int index, float defValue) { return defValue; }
         public int GetDimensionPixelSize(int index, int defValue) { return defValue; }
         public Android.Graphics.Color GetColor(int index, Android.Graphics.Color defValue) { return defValue; }
-        public int GetColor(int index, int defValue) { return defValue; }
+        public Android.Graphics.Color GetColor(int index, int defValue) { return new Android.Graphics.Color(defValue); }
         public int GetResourceId(int index, int defValue) { return defValue; }
         public int GetIndex(int at) { return at; }
         public Android.Graphics.Drawables.Drawable GetDrawable(int index) { return null; }

@@ -118,6 +118,8 @@ namespace Android.Content
         public virtual Android.Content.Res.Resources.Theme Theme { get { return Resources.NewTheme(); } }
         public virtual Android.Content.PM.ApplicationInfo ApplicationInfo { get { return new Android.Content.PM.ApplicationInfo { PackageName = PackageName }; } }
 
+        public virtual Java.IO.File FilesDir { get { return Android.App.Application.GetDataFolder("files"); } }
+
         public virtual Java.IO.File GetExternalFilesDir(string type)
         {
             return Android.App.Application.GetDataFolder(type == null ? "external/files" : "external/files/" + type);
@@ -233,6 +235,7 @@ namespace Android.Content
         public const string ActionEdit = "android.intent.action.EDIT";
         public const string ActionDial = "android.intent.action.DIAL";
         public const string ActionSend = "android.intent.action.SEND";
+        public const string ActionSendMultiple = "android.intent.action.SEND_MULTIPLE";
         public const string ActionSendto = "android.intent.action.SENDTO";
         public const string ActionInsert = "android.intent.action.INSERT";
         public const string ActionGetContent = "android.intent.action.GET_CONTENT";
@@ -246,6 +249,7 @@ namespace Android.Content
         public const string ExtraText = "android.intent.extra.TEXT";
         public const string ExtraSubject = "android.intent.extra.SUBJECT";
         public const string ExtraEmail = "android.intent.extra.EMAIL";
+        public const string ExtraCc = "android.intent.extra.CC";
         public const string ExtraStream = "android.intent.extra.STREAM";
         public const string ExtraTitle = "android.intent.extra.TITLE";
         public const string ExtraInitialIntents = "android.intent.extra.INITIAL_INTENTS";
@@ -343,6 +347,7 @@ namespace Android.Content
         public Intent PutExtra(string name, IParcelable[] value) { E.PutRaw(name, value); return this; }
         public Intent PutExtra(string name, Java.IO.ISerializable value) { E.PutSerializable(name, value); return this; }
         public Intent PutExtra(string name, Java.Lang.ICharSequence value) { E.PutString(name, value?.ToString()); return this; }
+        public Intent PutParcelableArrayListExtra(string name, IList<IParcelable> value) { E.PutRaw(name, value); return this; }
 
         public string GetStringExtra(string name) { return extras?.GetString(name); }
         public int GetIntExtra(string name, int defaultValue) { return extras == null ? defaultValue : extras.GetInt(name, defaultValue); }
@@ -430,6 +435,15 @@ namespace Android.Content
         }
     }
 
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
+    public sealed class BroadcastReceiverAttribute : Attribute
+    {
+        public bool Enabled { get; set; }
+        public string Label { get; set; }
+        public string Name { get; set; }
+        public string Permission { get; set; }
+    }
+
     public abstract class BroadcastReceiver : Java.Lang.Object
     {
         protected BroadcastReceiver() { }
@@ -492,6 +506,8 @@ namespace Android.Content
         public Android.Net.Uri Insert(Android.Net.Uri url, ContentValues values) { return null; }
 
         public int Delete(Android.Net.Uri url, string where, string[] selectionArgs) { return 0; }
+
+        public void TakePersistableUriPermission(Android.Net.Uri uri, ActivityFlags modeFlags) { }
     }
 
     public sealed class UriMatcher : Java.Lang.Object
@@ -541,11 +557,11 @@ namespace Android.Content
         }
     }
 
-    public class ClipboardManager : Java.Lang.Object
+    public class ClipboardManager : Android.Text.ClipboardManager
     {
         protected ClipboardManager() { }
         public ClipData PrimaryClip { get; set; }
-        public string Text { get { return PrimaryClip?.GetItemAt(0).Text; } set { PrimaryClip = ClipData.NewPlainText("text", value); } }
+        public override string Text { get { return PrimaryClip?.GetItemAt(0).Text; } set { PrimaryClip = ClipData.NewPlainText("text", value); } }
     }
 
     public interface IDialogInterface : IJavaObject

@@ -314,6 +314,11 @@ namespace Android.Graphics
             return Task.FromResult(DecodeFile(pathName, opts));
         }
 
+        public static Bitmap DecodeResource(Resources res, int id)
+        {
+            return DecodeResource(res, id, null);
+        }
+
         public static Bitmap DecodeResource(Resources res, int id, Options opts)
         {
             return Result(new byte[0], 1, 1, opts);

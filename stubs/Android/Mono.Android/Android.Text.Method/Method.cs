@@ -12,6 +12,10 @@ namespace Android.Text.Method
     {
     }
 
+    public class TextKeyListener : Java.Lang.Object, IKeyListener
+    {
+    }
+
     public class BaseMovementMethod : Java.Lang.Object, IMovementMethod
     {
     }

@@ -111,6 +111,8 @@ namespace Android.Views
         public virtual bool Activated { get; set; }
         public virtual bool SaveEnabled { get; set; } = true;
         public virtual bool DrawingCacheEnabled { get; set; }
+        /// <summary>What the view shows: an image view's bitmap, else a blank bitmap of the view's size.</summary>
+        public Android.Graphics.Bitmap DrawingCache { get { return DrawingCacheEnabled ? ((this as Android.Widget.ImageView)?.Drawable as Android.Graphics.Drawables.BitmapDrawable)?.Bitmap ?? Android.Graphics.Bitmap.FromData(null, Width, Height) : null; } }
         public virtual bool VerticalScrollBarEnabled { get; set; }
         public virtual bool KeepScreenOn { get; set; }
         public virtual float Alpha { get; set; } = 1f;
@@ -158,7 +160,7 @@ namespace Android.Views
         public bool HasFocus { get { return IsFocused; } }
         public bool IsFocused { get; private set; }
 
-        public bool Enabled
+        public virtual bool Enabled
         {
             get { return enabled; }
             set { enabled = value; }
@@ -279,6 +281,7 @@ namespace Android.Views
         }
 
         public bool RequestFocus() { return RequestFocus(FocusSearchDirection.Down); }
+        public bool RequestFocusFromTouch() { return RequestFocus(); }
 
         public bool RequestFocus(FocusSearchDirection direction)
         {
@@ -422,14 +425,15 @@ namespace Android.Views
                 location[1] = y;
             }
         }
-        public event EventHandler AnimationStart;
-        public event EventHandler AnimationEnd;
+        public event EventHandler<Android.Views.Animations.Animation.AnimationStartEventArgs> AnimationStart;
+        public event EventHandler<Android.Views.Animations.Animation.AnimationEndEventArgs> AnimationEnd;
 
-        /// <summary>The view animation runs in no time: start, then end from the UI queue.</summary>
+        /// <summary>The view animation runs in no time: the animation starts, and its end is reported from the UI queue after its own.</summary>
         public virtual void StartAnimation(Android.Views.Animations.Animation animation)
         {
             Animation = animation;
             OnAnimationStart();
+            animation.Start();
             Android.App.Application.UiQueue.Post(() =>
             {
                 if (Animation == animation)
@@ -437,13 +441,14 @@ namespace Android.Views
             });
         }
 
-        protected virtual void OnAnimationStart() { AnimationStart?.Invoke(this, EventArgs.Empty); }
-        protected virtual void OnAnimationEnd() { AnimationEnd?.Invoke(this, EventArgs.Empty); }
+        protected virtual void OnAnimationStart() { AnimationStart?.Invoke(this, new Android.Views.Animations.Animation.AnimationStartEventArgs(Animation)); }
+        protected virtual void OnAnimationEnd() { AnimationEnd?.Invoke(this, new Android.Views.Animations.Animation.AnimationEndEventArgs(Animation)); }
 
         public class BaseSavedState : AbsSavedState
         {
             public BaseSavedState(Android.OS.IParcelable superState) : base(superState) { }
             public BaseSavedState(Android.OS.Parcel source) : base(source) { }
+            public BaseSavedState(Android.OS.Parcel source, Java.Lang.ClassLoader loader) : base(source) { }
         }
 
         public static class MeasureSpec

@@ -371,6 +371,9 @@ namespace Android.Views
 
         readonly List<IMenuItem> items = new List<IMenuItem>();
 
+        /// <summary>Makes the menus' items; the AppCompat stand-in sets its own item class here.</summary>
+        public static Func<Context, int, int, int, Java.Lang.ICharSequence, ISubMenu, MenuItem> ItemFactory = (c, g, i, o, t, s) => new MenuItem(c, g, i, o, t, s);
+
         public Menu(Context context) { Context = context; }
 
         public Context Context { get; private set; }
@@ -382,7 +385,7 @@ namespace Android.Views
 
         public IMenuItem Add(int groupId, int itemId, int order, Java.Lang.ICharSequence title)
         {
-            var item = new MenuItem(Context, groupId, itemId, order, title, null);
+            var item = ItemFactory(Context, groupId, itemId, order, title, null);
             items.Add(item);
             return item;
         }
@@ -392,7 +395,7 @@ namespace Android.Views
         public ISubMenu AddSubMenu(int groupId, int itemId, int order, Java.Lang.ICharSequence title)
         {
             var sub = new SubMenu(Context);
-            var item = new MenuItem(Context, groupId, itemId, order, title, sub);
+            var item = ItemFactory(Context, groupId, itemId, order, title, sub);
             sub.Item = item;
             items.Add(item);
             return sub;

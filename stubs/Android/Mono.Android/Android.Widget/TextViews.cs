@@ -67,6 +67,7 @@ namespace Android.Widget
         public virtual Android.Graphics.PaintFlags PaintFlags { get; set; }
         public TextPaint Paint { get; } = new TextPaint();
         public virtual Android.Text.Method.IMovementMethod MovementMethod { get; set; }
+        public virtual Android.Text.Method.IKeyListener KeyListener { get; set; }
         public virtual TextUtils.TruncateAt Ellipsize { get; set; }
         public virtual Android.Text.Layout Layout { get { return null; } }
         public virtual int CurrentTextColor { get; private set; }
@@ -196,6 +197,8 @@ namespace Android.Widget
         public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { Focusable = true; }
         public EditText(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes) { Focusable = true; }
         protected EditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public override Android.Text.Method.IKeyListener KeyListener { get; set; } = new Android.Text.Method.TextKeyListener();
 
         public void SetSelection(int index) { SelectionStart = SelectionEnd = Math.Max(0, Math.Min(index, Length())); }
 

@@ -32,6 +32,7 @@ namespace Android
 
         public static class Id
         {
+            public const int Content = 16908290;
             public const int Message = 16908299;
             public const int Text1 = 16908308;
             public const int Home = 16908332;

@@ -68,6 +68,11 @@ namespace Java.Util
             value = new DateTime(year, 1, 1, value.Hour, value.Minute, value.Second).AddMonths(month).AddDays(date - 1);
         }
 
+        public void Set(int year, int month, int date, int hourOfDay, int minute, int second)
+        {
+            value = new DateTime(year, 1, 1, hourOfDay, minute, second).AddMonths(month).AddDays(date - 1).AddMilliseconds(value.Millisecond);
+        }
+
         public void Add(CalendarField field, int amount)
         {
             switch (field)

@@ -10,7 +10,7 @@ namespace SolnoLor.Business.Droid.Converters
 	/// </summary>
 	public class OrganisationEmailStateConverter : IMvxValueConverter
 	{
-		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+		public object Convert(object value, System.Type targetType, object parameter, CultureInfo culture)
 		{
 			switch (value)
 			{
@@ -25,7 +25,7 @@ namespace SolnoLor.Business.Droid.Converters
 			return null;
 		}
 
-		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+		public object ConvertBack(object value, System.Type targetType, object parameter, CultureInfo culture)
 		{
 			// Always returns Waiting, whatever the view value.
 			return ContactState.Waiting;

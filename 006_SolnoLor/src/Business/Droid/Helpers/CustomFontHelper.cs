@@ -17,7 +17,7 @@ namespace SolnoLor.Business.Droid.Helpers
         /// A null TextView is ignored. The cache is a plain Dictionary with no locking, so calls
         /// should stay on one thread.
         /// </summary>
-        public static void ChangeStandartFont(this TextView text, string pathFont, TypefaceStyle typefaceStyle)
+        public static void ChangeStandartFont(this TextView text, string pathFont = "fonts/Roboto-Regular.ttf", TypefaceStyle typefaceStyle = TypefaceStyle.Normal)
         {
             if (text != null)
             {

@@ -114,6 +114,14 @@ namespace SolnoLor.Business.Droid.Helpers
             InitManagers();
         }
 
+        /// <summary>
+        /// For encrypting a new PIN: no callbacks, the keyguard comes from the context.
+        /// </summary>
+        public FingerprintUiHelper(Context context)
+            : this(context, (KeyguardManager)context.GetSystemService(Context.KeyguardService), null, null)
+        {
+        }
+
         public void Initialize()
         {
             try

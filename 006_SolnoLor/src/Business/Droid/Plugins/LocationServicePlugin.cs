@@ -32,6 +32,14 @@ namespace SolnoLor.Business.Droid.Plugins
 
         #region Public properties
 
+        /// <summary>
+        /// Only iOS asks this before a location request; on Android the request always goes ahead.
+        /// </summary>
+        public bool CheckLocationService()
+        {
+            return true;
+        }
+
         public bool IsGlobalLocationServicesEnabled
         {
             get

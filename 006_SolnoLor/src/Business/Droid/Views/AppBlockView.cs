@@ -24,7 +24,7 @@ namespace SolnoLor.Business.Droid.Views
     [Activity(Name = "solnolor.business.droid.views.AppBlockView", Theme = "@style/AppTheme.NoActionBar")]
     public class AppBlockView : BusyCapableView
     {
-        [BindView(Resource.Id.retryButton)] private Button _actionButton;
+        [BindView(Resource.Id.retryButton)] private Android.Widget.Button _actionButton;
         [BindView(Resource.Id.disclamer_Img)] private ImageView _disclamerImage;
 
         private AppBlockViewModel AppBlockVm => ViewModel as AppBlockViewModel;

@@ -21,7 +21,6 @@ namespace SolnoLor.Business.Droid.Views
     using Common.ViewModels;
     using Common.ViewModels.Base;
     using Common.ViewModels.Orders;
-    using YandexMetrica.Xamarin.Binding.Droid;
     using Android.Text;
     using Business.Droid.Extensions.HtmlSpannerExts;
     using MvvmCross.Droid.Shared.Attributes;

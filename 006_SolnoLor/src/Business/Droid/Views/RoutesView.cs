@@ -221,7 +221,7 @@ namespace SolnoLor.Business.Droid.Views
             // walking, so it is empty here.
             var additionalUrls = vehicle == "transit" ? ($"&departure_time={System.DateTime.UtcNow.FromUtcToUnixTime()}") : "";
             // Coordinates use the invariant culture so the decimal separator is always a dot.
-            WebRequest request = new HttpWebRequest(new System.Uri($"http://maps.googleapis.com/maps/api/directions/json?origin={_myLocation.Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture)},{_myLocation.Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture)}&destination={target.Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture)},{target.Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture)}&sensor=true&units=metric&mode={vehicle}" + additionalUrls));
+            WebRequest request = WebRequest.Create(new System.Uri($"http://maps.googleapis.com/maps/api/directions/json?origin={_myLocation.Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture)},{_myLocation.Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture)}&destination={target.Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture)},{target.Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture)}&sensor=true&units=metric&mode={vehicle}" + additionalUrls));
 
             try
             {

@@ -250,7 +250,7 @@ namespace SolnoLor.Business.Droid.Views
             // && binds tighter than ||, so the burger is hidden on landscape tablets or whenever
             // an Id was passed.
             if (AppCondition.Instance.IsTablet && AppCondition.Instance.IsLandscape ||
-                GetInitialRequest()?.ParameterValues?.ContainsKey("Id") ?? false)
+                (GetInitialRequest()?.ParameterValues?.ContainsKey("Id") ?? false))
             {
                 BurgerContainer.Visibility = ViewStates.Gone;
             }

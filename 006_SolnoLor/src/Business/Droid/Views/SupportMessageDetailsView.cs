@@ -86,7 +86,7 @@ namespace SolnoLor.Business.Droid.Views
 			set;
 		}
 
-		private ObservableCollection<SupportMessageDetailsViewModel.Attachment> _attachements;
+		private ObservableCollection<BaseSupportMessageViewModel.Attachment> _attachements;
 		public EventHandler<bool> AttachmentsError;
 		private const string TAG = "BaseNewMessageView";
 		private const int SELECT_PHOTO = 69;
@@ -547,7 +547,7 @@ namespace SolnoLor.Business.Droid.Views
 					{
                      // The content URI string is kept as FullFileName, not a file system path.
                      var path = uri.ToString();
-                     var att = new SupportMessageDetailsViewModel.Attachment()
+                     var att = new BaseSupportMessageViewModel.Attachment()
                         {
                             Content = content, 
                             FileName = filename, 

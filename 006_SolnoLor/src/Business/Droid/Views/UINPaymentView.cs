@@ -18,7 +18,6 @@ using SolnoLor.Business.Droid.Extensions.Adapters;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Common;
 using SolnoLor.Common.ViewModels;
-using Android.OS.Health;
 using ZXing.Mobile;
 using SolnoLor.Common.ViewModels.CustomServices;
 using Android.Text;

@@ -7,7 +7,6 @@ namespace SolnoLor.Business.Droid.Views
     using Android.Runtime;
     using Android.Webkit;
     using Android.Views;
-    using YandexMetrica.Xamarin.Binding.Droid;
     using Android.Content.PM;
     using Android.Util;
     using MvvmCross.Droid.Shared.Attributes;

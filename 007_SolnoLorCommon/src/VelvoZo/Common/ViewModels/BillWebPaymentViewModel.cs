@@ -295,7 +295,7 @@ namespace SolnoLor.Common.ViewModels
                 //Обновляем колокольчик
                 await ClearPaymentCache();
                 
-                Mvx.Resolve<InformersContainer>().SetNeedForceUpdate();
+                UpdateInformersDate();
                 Settings.NeedFeedUpdate = true;
 
                 // Bills paid this session are kept in Settings so screens can treat them as paid
@@ -424,11 +424,19 @@ namespace SolnoLor.Common.ViewModels
             DataLoaded();
         }
 
+        /// <summary>
+        /// Marks the informers' data as stale so they reload after a payment.
+        /// </summary>
+        protected virtual void UpdateInformersDate()
+        {
+            Mvx.Resolve<InformersContainer>().SetNeedForceUpdate();
+        }
+
         async void FakeSuccessfullPayment()
         {            
             await ClearPaymentCache();
 
-            Mvx.Resolve<InformersContainer>().SetNeedForceUpdate();
+            UpdateInformersDate();
             Settings.NeedFeedUpdate = true;
             Settings.FeedFilter = FeedType.Payment;
 

@@ -207,11 +207,11 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
         {
             get
             {
-                return Entity.SourcePhone;
+                return Entity.FineSourcePhone;
             }
             set
             {
-                Entity.SourcePhone = value;
+                Entity.FineSourcePhone = value;
             }
         }
 

@@ -15,6 +15,13 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
     /// </summary>
     public class GibddInformerViewModel : InformerEntityViewModel
     {
+        /// <summary>
+        /// For a card that is loaded on its own rather than through the shared data provider.
+        /// </summary>
+        public GibddInformerViewModel()
+        {
+        }
+
         public GibddInformerViewModel(InformersDataProvider informersDataProvider) : base(informersDataProvider)
         {
             informersDataProvider.DataLoaded += DataLoaded;

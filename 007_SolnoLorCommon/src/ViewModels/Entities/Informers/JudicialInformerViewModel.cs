@@ -14,6 +14,13 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
     /// </summary>
     public class JudicialInformerViewModel : InformerEntityViewModel
     {
+        /// <summary>
+        /// For a card that is loaded on its own rather than through the shared data provider.
+        /// </summary>
+        public JudicialInformerViewModel()
+        {
+        }
+
         public JudicialInformerViewModel(InformersDataProvider informersDataProvider)
             : base(informersDataProvider)
         {

@@ -19,6 +19,13 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
 		private InformerSection<StateDutyDebt> _response;
 		private bool _isVisible = true;
 
+		/// <summary>
+		/// For a card that is loaded on its own rather than through the shared data provider.
+		/// </summary>
+		public OrderPaymentsInformerViewModel()
+		{
+		}
+
 		public OrderPaymentsInformerViewModel(InformersDataProvider informersDataProvider) : base(informersDataProvider)
 		{
 			informersDataProvider.DataLoaded += DataLoaded;

@@ -79,7 +79,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
 
         public bool HasDiscount => false;
 
-        public double? OriginalSum => Entity.OriginalAmount;
+        public double? OriginalSum => Entity.OriginalSum;
 
         public DateTime? DiscountDateTime => null;
 

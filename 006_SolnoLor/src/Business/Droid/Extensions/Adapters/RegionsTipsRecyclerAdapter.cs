@@ -28,7 +28,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
 
         private Context _context;
 
-        public RegionsTipsRecyclerAdapter(Context context, ICommand selectCommand, ICommand manualEditCommand)
+        public RegionsTipsRecyclerAdapter(Context context, ICommand selectCommand, ICommand manualEditCommand = null)
         {
             SelectCommand = selectCommand;
             ManualEditCommand = manualEditCommand;

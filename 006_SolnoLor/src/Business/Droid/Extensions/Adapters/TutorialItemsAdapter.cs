@@ -235,6 +235,24 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
         }
 
         /// <summary>
+        /// Each view type gets its row layout; guide steps get the toggle and action handlers.
+        /// </summary>
+        public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
+        {
+            var inflater = LayoutInflater.From(parent.Context);
+            switch (viewType)
+            {
+                case TUTORIAL_ITEM_WAIT:
+                    return new WaitTutorialItemadapterHolder(inflater.Inflate(Resource.Layout.view_item_tutorial_start_wait, parent, false));
+                case HELP_ITEM_TYPE:
+                    return new HelpTutorialItemAdapterHolder(inflater.Inflate(Resource.Layout.registration_tutorial_help_item, parent, false), _viewModel.DoSupportCommand);
+                default:
+                    return new BaseTutorialItemAdapterHolder(inflater.Inflate(Resource.Layout.registration_tutorial_list_item, parent, false),
+                        ParentToggle, SubToggle, _viewModel.OpenClientApplication, _viewModel.OpenCreateIP, _viewModel.OpenWhereSignLink);
+            }
+        }
+
+        /// <summary>
         /// The extra position is the help row at index Items.Count.
         /// </summary>
         public override int ItemCount => _viewModel.Items.Count + 1;

@@ -125,7 +125,7 @@ namespace SolnoLor.Business.Droid.Views.Authorization
             ViewModel.OnLogoutConfirmed += ViewModelOnOnLogoutConfirmed;
         }
 
-        private void ViewModelOnOnLogoutConfirmed()
+        private void ViewModelOnOnLogoutConfirmed(object sender, bool e)
         {
             // The reference is cleared so the finished activity is not held.
             AppCondition.Instance.CurrentRootActivity?.Finish();

@@ -184,11 +184,11 @@ namespace SolnoLor.Business.Droid.Views.Profile
                     InfoBlock.SetBooleanVisibility(ViewModel.InfoBlock.IsVisible);
                     if (ViewModel.InfoBlock.Header != null)
                     {
-                        InfoBlockHeader.TextFormatted = HtmlHelper.FromHtml(ViewModel.InfoBlock.Header);
+                        InfoBlockHeader.TextFormatted = Helpers.HtmlHelper.FromHtml(ViewModel.InfoBlock.Header);
                     }
                     if (ViewModel.InfoBlock.Text != null)
                     {
-                        InfoBlockText.TextFormatted = HtmlHelper.FromHtml(ViewModel.InfoBlock.Text);
+                        InfoBlockText.TextFormatted = Helpers.HtmlHelper.FromHtml(ViewModel.InfoBlock.Text);
                     }
                     // The text line is hidden when there is no text; the header keeps its earlier
                     // value when Header is null.

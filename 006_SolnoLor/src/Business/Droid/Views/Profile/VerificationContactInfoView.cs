@@ -39,7 +39,7 @@ namespace SolnoLor.Business.Droid.Views.Profile
             var editField = view.FindViewById<org.dorvoria.Masquarade.MaskedEditText>(Resource.Id.keyboardInput_editField);
             editField.RequestFocus();
 
-            var imm = ParentActivity.GetSystemService(Context.InputMethodService) as InputMethodManager;
+            var imm = ParentActivity.GetSystemService(Android.Content.Context.InputMethodService) as InputMethodManager;
             imm?.ShowSoftInput(view, ShowFlags.Implicit);
             // ShowSoftInput may be ignored before the view is attached to a window; the toggle is
             // a second attempt to open the keyboard.

@@ -145,7 +145,7 @@ namespace SolnoLor.Business.Droid.Views.Profile.Verification
 
             // Only the year is set on the current calendar, so the limit is the current moment;
             // dates in the future cannot be picked.
-            Calendar maxDate = Calendar.Instance;
+            Java.Util.Calendar maxDate = Java.Util.Calendar.Instance;
             maxDate.Set(CalendarField.Year, DateTime.Now.Year);
             dialog.SetMaxDate(maxDate.TimeInMillis);
 

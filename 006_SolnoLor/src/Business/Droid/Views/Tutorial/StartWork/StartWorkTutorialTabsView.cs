@@ -25,7 +25,6 @@ using SolnoLor.Common.Business.ViewModels.Tutorial.StartWork;
 using SolnoLor.Common.Helpers;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Entities.Tutorial.StartWork;
-using YandexMetrica;
 using SolnoLor.Business.Droid.Extensions;
 using ViewStates = Android.Views.ViewStates;
 using Toolbar = Android.Support.V7.Widget.Toolbar;

@@ -1,0 +1,327 @@
+// Stand-in for the Android device (host program): starts the app, keeps its activity stack and lifecycle, pumps the UI queue until idle and takes the user's input.
+using System;
+using System.Collections.Generic;
+using Stopwatch = System.Diagnostics.Stopwatch;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using Plugin.Settings;
+
+namespace AndroidHost
+{
+    /// <summary>Plays the device for one app: `Start` it, then `Run` line commands; each answers once the UI is idle again.</summary>
+    public partial class Device
+    {
+        sealed class Entry
+        {
+            public Activity Activity;
+            public Activity Requester;
+            public int RequestCode;
+            public bool Resumed;
+            public bool Stopped;
+        }
+
+        readonly List<Entry> stack = new List<Entry>();
+        readonly List<string> errors = new List<string>();
+        readonly UiContext uiContext = new UiContext();
+        Assembly app;
+        Intent external;
+
+        /// <summary>How long the UI queue and the thread pool must stay still to count as idle.</summary>
+        public TimeSpan Quiet { get; set; } = TimeSpan.FromMilliseconds(300);
+
+        /// <summary>How long delayed posts (PostDelayed, timers) are waited for after a command.</summary>
+        public TimeSpan DelayWait { get; set; } = TimeSpan.FromSeconds(3);
+
+        /// <summary>Longest wait for idle after a command.</summary>
+        public TimeSpan Cap { get; set; } = TimeSpan.FromSeconds(15);
+
+        /// <summary>The activity on top (the one the screen shows), or null once the app has closed.</summary>
+        public Activity Activity { get { return stack.LastOrDefault()?.Activity; } }
+
+        /// <summary>Starts the app: its [Application] class, then its MainLauncher activity. Returns "ok" or error lines.</summary>
+        public string Start(Assembly appAssembly, string resourcesDirectory, string dataDirectory, IEnumerable<KeyValuePair<string, string>> prefs)
+        {
+            app = appAssembly;
+            return OnUiThread(() =>
+            {
+                Application.AppAssembly = app;
+                Application.ResourcesDirectory = resourcesDirectory;
+                Application.DataDirectory = dataDirectory;
+                // The app's home (SpecialFolder.Personal, where it keeps its database) is its files folder, as on a device.
+                var files = Directory.CreateDirectory(Path.Combine(dataDirectory, "files")).FullName;
+                Environment.SetEnvironmentVariable("HOME", files);
+                SettingsImplementation.FilePath = Path.Combine(Directory.CreateDirectory(Path.Combine(dataDirectory, "shared_prefs")).FullName, "settings.txt");
+                Application.ActivityStarter = (from, intent, requestCode, options) => Application.UiQueue.Post(() => Launch(from as Activity, intent, requestCode));
+                Application.ActivityFinisher = activity => Application.UiQueue.Post(() => Finished(activity));
+
+                var appType = Types(app).FirstOrDefault(t => typeof(Application).IsAssignableFrom(t) && t.IsDefined(typeof(ApplicationAttribute), false));
+                var application = appType == null ? new Application()
+                    : (Application)Activator.CreateInstance(appType, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { IntPtr.Zero, JniHandleOwnership.DoNotTransfer }, null);
+                var editor = Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(application).Edit();
+                var settings = new SettingsImplementation();
+                foreach (var pref in prefs ?? Enumerable.Empty<KeyValuePair<string, string>>())
+                {
+                    editor.PutString(pref.Key, pref.Value);
+                    settings.AddOrUpdateValue(pref.Key, pref.Value);
+                }
+                editor.Commit();
+                application.OnCreate();
+
+                var launcher = Types(app).FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t) && t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
+                if (launcher == null)
+                    throw new InvalidOperationException("no [Activity(MainLauncher = true)] in " + app.GetName().Name);
+                var start = new Intent(application, launcher).SetAction(Intent.ActionMain);
+                start.Categories.Add(Intent.CategoryLauncher);
+                Application.UiQueue.Post(() => Launch(null, start, -1));
+            });
+        }
+
+        /// <summary>Runs one command line (screen, tap, type, item, menu, back, quit) and answers with the screen, "ok" or error lines.</summary>
+        public string Run(string line)
+        {
+            line = (line ?? string.Empty).Trim();
+            var space = line.IndexOf(' ');
+            var verb = space < 0 ? line : line.Substring(0, space);
+            var rest = space < 0 ? string.Empty : line.Substring(space + 1).Trim();
+            switch (verb)
+            {
+                case "":
+                    return string.Empty;
+                case "screen":
+                    return OnUiThread(() => { }, Screen);
+                case "quit":
+                    return "ok";
+                case "tap":
+                case "type":
+                case "item":
+                case "menu":
+                case "back":
+                    typeof(Toast).GetProperty("LastShownText").SetValue(null, null);
+                    external = null;
+                    return OnUiThread(() => Input(verb, rest));
+                default:
+                    return "error: unknown command '" + verb + "' (screen, tap ID|TEXT, type ID TEXT, item ID N, menu TEXT, back, quit)";
+            }
+        }
+
+        /// <summary>Runs the action on this thread as the UI thread, waits for idle, then answers (the screen, else "ok") with any errors.</summary>
+        string OnUiThread(Action action, Func<string> answer = null)
+        {
+            var previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(uiContext);
+            try
+            {
+                Pump(action);
+                var text = answer?.Invoke();
+                var lines = errors.Select(e => "error: " + e).ToList();
+                errors.Clear();
+                if (text != null)
+                    lines.Insert(0, text.TrimEnd('\n'));
+                return lines.Count == 0 ? "ok" : string.Join("\n", lines);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
+        }
+
+        /// <summary>Runs the first action after the due posts, then the UI queue until it and the thread pool stay still for Quiet (delayed posts are waited for up to DelayWait), at most Cap.</summary>
+        void Pump(Action first)
+        {
+            var watch = Stopwatch.StartNew();
+            var lastActivity = TimeSpan.Zero;
+            while (watch.Elapsed < Cap)
+            {
+                var ran = 0;
+                try
+                {
+                    ran = Application.UiQueue.RunPending();
+                }
+                catch (Exception e)
+                {
+                    Error(e);
+                    ran = 1;
+                }
+                if (first != null)
+                {
+                    try
+                    {
+                        first();
+                    }
+                    catch (Exception e)
+                    {
+                        Error(e);
+                    }
+                    first = null;
+                    ran = 1;
+                }
+                ThreadPool.GetMaxThreads(out var maxWorkers, out _);
+                ThreadPool.GetAvailableThreads(out var freeWorkers, out _);
+                var busyWorkers = maxWorkers - freeWorkers - (Thread.CurrentThread.IsThreadPoolThread ? 1 : 0);
+                var delayed = Application.UiQueue.Count > 0 && watch.Elapsed < DelayWait;
+                if (ran > 0 || busyWorkers > 0 || ThreadPool.PendingWorkItemCount > 0 || delayed)
+                    lastActivity = watch.Elapsed;
+                else if (watch.Elapsed - lastActivity >= Quiet)
+                    return;
+                Thread.Sleep(5);
+            }
+            errors.Add("still busy after " + Cap.TotalSeconds + " s");
+        }
+
+        void Error(Exception e)
+        {
+            while ((e is TargetInvocationException || e is AggregateException) && e.InnerException != null)
+                e = e.InnerException;
+            if (e is InputError)
+            {
+                errors.Add(e.Message);
+                return;
+            }
+            var frame = e.StackTrace?.Split('\n').FirstOrDefault()?.Trim();
+            errors.Add(e.GetType().Name + ": " + e.Message + (frame == null ? string.Empty : " (" + frame + ")"));
+        }
+
+        void Launch(Activity from, Intent intent, int requestCode)
+        {
+            var type = intent.ComponentType ?? (intent.Component == null ? null : app.GetType(intent.Component.ClassName));
+            if (type == null || !typeof(Activity).IsAssignableFrom(type))
+            {
+                external = intent;
+                return;
+            }
+            var top = stack.LastOrDefault();
+            var attribute = type.GetCustomAttribute<ActivityAttribute>();
+            if (top != null && top.Activity.GetType() == type && (intent.Flags.HasFlag(ActivityFlags.SingleTop) || attribute?.LaunchMode == LaunchMode.SingleTop))
+            {
+                top.Activity.PerformNewIntent(intent);
+                return;
+            }
+            var entry = intent.Flags.HasFlag(ActivityFlags.ReorderToFront) ? stack.LastOrDefault(e => e.Activity.GetType() == type) : null;
+            if (top != null && top.Resumed)
+            {
+                top.Resumed = false;
+                top.Activity.PerformPause();
+            }
+            if (entry != null)
+            {
+                stack.Remove(entry);
+                stack.Add(entry);
+                entry.Activity.PerformNewIntent(intent);
+                Resume(entry);
+            }
+            else
+            {
+                entry = new Entry { Activity = (Activity)Activator.CreateInstance(type, true), Requester = from, RequestCode = requestCode };
+                entry.Activity.Intent = intent;
+                stack.Add(entry);
+                entry.Activity.PerformCreate(null);
+                if (!entry.Activity.IsFinishing)
+                {
+                    entry.Activity.PerformStart();
+                    Resume(entry);
+                }
+            }
+            if (top != null && top != entry && stack.Contains(top))
+            {
+                top.Stopped = true;
+                top.Activity.PerformStop();
+                if (top.Activity.GetType().GetCustomAttribute<ActivityAttribute>()?.NoHistory == true || top.Activity.Intent.Flags.HasFlag(ActivityFlags.NoHistory))
+                    top.Activity.Finish();
+            }
+        }
+
+        void Resume(Entry entry)
+        {
+            if (entry.Stopped)
+            {
+                entry.Stopped = false;
+                entry.Activity.PerformRestart();
+            }
+            entry.Resumed = true;
+            entry.Activity.PerformResume();
+        }
+
+        void Finished(Activity activity)
+        {
+            var entry = stack.FirstOrDefault(e => e.Activity == activity);
+            if (entry == null)
+                return;
+            var wasTop = entry == stack.Last();
+            if (entry.Resumed)
+            {
+                entry.Resumed = false;
+                activity.PerformPause();
+            }
+            if (!entry.Stopped)
+            {
+                entry.Stopped = true;
+                activity.PerformStop();
+            }
+            activity.PerformDestroy();
+            stack.Remove(entry);
+            if (entry.RequestCode >= 0 && entry.Requester != null && !entry.Requester.IsDestroyed)
+                entry.Requester.PerformActivityResult(entry.RequestCode, activity.ResultCode, activity.ResultData);
+            var top = stack.LastOrDefault();
+            if (wasTop && top != null && !top.Resumed)
+                Resume(top);
+        }
+
+        static IEnumerable<Type> Types(Assembly assembly)
+        {
+            try
+            {
+                return assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                return e.Types.Where(t => t != null);
+            }
+        }
+
+        /// <summary>The UI thread's synchronization context, as on a device: awaits on the UI thread come back through the UI queue.</summary>
+        sealed class UiContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                Application.UiQueue.Post(() => d(state));
+            }
+
+            public override void Send(SendOrPostCallback d, object state)
+            {
+                if (Application.UiQueue.IsUiThread)
+                {
+                    d(state);
+                    return;
+                }
+                using (var done = new ManualResetEventSlim())
+                {
+                    Application.UiQueue.Post(() =>
+                    {
+                        try
+                        {
+                            d(state);
+                        }
+                        finally
+                        {
+                            done.Set();
+                        }
+                    });
+                    done.Wait();
+                }
+            }
+
+            public override SynchronizationContext CreateCopy()
+            {
+                return this;
+            }
+        }
+    }
+}

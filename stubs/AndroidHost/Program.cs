@@ -1,0 +1,71 @@
+// Stand-in for the Android device (host program): the command line; picks the app, its Resources folder and data folder, then answers line commands from stdin.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+
+namespace AndroidHost
+{
+    public static class Program
+    {
+        const string Usage = "usage: AndroidHost client|business [--data DIR] [--pref KEY=VALUE]...\n"
+            + "then one command a line: screen | tap ID|TEXT | type ID TEXT | item ID N | menu TEXT | back | quit (each answer ends with an empty line)";
+
+        public static int Main(string[] args)
+        {
+            var folder = args.Length == 0 ? null : args[0] == "client" ? "Client" : args[0] == "business" ? "Business" : null;
+            string data = null;
+            var prefs = new List<KeyValuePair<string, string>>();
+            for (var i = 1; folder != null && i < args.Length; i++)
+            {
+                if (args[i] == "--data" && i + 1 < args.Length)
+                    data = args[++i];
+                else if (args[i] == "--pref" && i + 1 < args.Length && args[i + 1].IndexOf('=') > 0)
+                    prefs.Add(new KeyValuePair<string, string>(args[++i].Substring(0, args[i].IndexOf('=')), args[i].Substring(args[i].IndexOf('=') + 1)));
+                else
+                    folder = null;
+            }
+            if (folder == null)
+            {
+                Console.Error.WriteLine(Usage);
+                return 2;
+            }
+            Assembly app;
+            try
+            {
+                app = Assembly.Load("SolnoLor." + folder + ".Droid");
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine("error: the " + args[0] + " app can't be loaded: " + e.Message);
+                return 1;
+            }
+            data = Path.GetFullPath(data ?? Directory.CreateTempSubdirectory("solnolor-" + args[0] + "-").FullName);
+            // Whatever the app writes to the console goes to stderr; stdout carries only the answers.
+            var answers = Console.Out;
+            Console.SetOut(Console.Error);
+            var device = new Device();
+            answers.WriteLine(device.Start(app, FindResources(app, folder), data, prefs) + "\n");
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                answers.WriteLine(device.Run(line) + "\n");
+                answers.Flush();
+                if (line.Trim() == "quit")
+                    break;
+            }
+            return 0;
+        }
+
+        /// <summary>The app's Resources folder in the repo (searched upward from here and from the program), else the one copied beside the app.</summary>
+        static string FindResources(Assembly app, string folder)
+        {
+            var relative = Path.Combine("006_SolnoLor", "src", folder, "Droid", "Resources");
+            foreach (var start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+                for (var dir = new DirectoryInfo(start); dir != null; dir = dir.Parent)
+                    if (Directory.Exists(Path.Combine(dir.FullName, relative)))
+                        return Path.Combine(dir.FullName, relative);
+            return Path.Combine(Path.GetDirectoryName(app.Location), "Resources");
+        }
+    }
+}

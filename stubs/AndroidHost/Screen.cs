@@ -1,0 +1,303 @@
+// Stand-in for the Android device (host program): the screen read-out (view tree, menu, dialogs, toast) and the user's input on it.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using Android.App;
+using Android.Support.Design.Widget;
+using Android.Support.V4.View;
+using Android.Support.V7.Widget;
+using Android.Views;
+using Android.Widget;
+
+namespace AndroidHost
+{
+    public partial class Device
+    {
+        Dictionary<int, string> idNames;
+        readonly Dictionary<string, int> idValues = new Dictionary<string, int>();
+
+        /// <summary>The app's Resource.Id constants by value.</summary>
+        Dictionary<int, string> IdNames
+        {
+            get
+            {
+                if (idNames != null)
+                    return idNames;
+                idNames = new Dictionary<int, string>();
+                foreach (var type in Types(app).Where(t => t.Name == "Resource" && t.DeclaringType == null).Select(t => t.GetNestedType("Id")).Where(t => t != null))
+                    foreach (var constant in type.GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.FieldType == typeof(int)))
+                        idNames[idValues[constant.Name] = (int)constant.GetValue(null)] = constant.Name;
+                return idNames;
+            }
+        }
+
+        /// <summary>The view the user sees first: the newest dialog, else the top activity's window.</summary>
+        View InputRoot
+        {
+            get
+            {
+                var dialog = Application.ShowingDialogs.LastOrDefault();
+                return dialog != null ? dialog.Window.DecorView : Activity?.Window.DecorView;
+            }
+        }
+
+        string Screen()
+        {
+            var text = new StringBuilder();
+            var activity = Activity;
+            if (activity == null)
+            {
+                text.AppendLine("no activity (the app has closed)");
+            }
+            else
+            {
+                text.AppendLine("activity " + activity.GetType().Name + (string.IsNullOrEmpty(activity.Title) ? string.Empty : " " + Quote(activity.Title)));
+                Tree(text, activity.Window.DecorView, 1);
+                var items = MenuItems(activity.OptionsMenu).Where(i => i.IsVisible).Select(i => Quote(i.TitleFormatted?.ToString())).ToList();
+                if (items.Count > 0)
+                    text.AppendLine("  menu " + string.Join(" ", items));
+            }
+            foreach (var dialog in Application.ShowingDialogs.ToList())
+            {
+                text.AppendLine("dialog");
+                Tree(text, dialog.Window.DecorView, 1);
+            }
+            if (Toast.LastShownText != null)
+                text.AppendLine("toast " + Quote(Toast.LastShownText));
+            if (external != null)
+                text.AppendLine("external " + external.Action + " " + external.Data);
+            return text.ToString();
+        }
+
+        void Tree(StringBuilder text, View view, int depth)
+        {
+            var line = Describe(view);
+            if (view.Visibility != ViewStates.Visible)
+            {
+                if (line != null)
+                    text.Append(' ', depth * 2).AppendLine(line + " " + view.Visibility.ToString().ToLowerInvariant());
+                return;
+            }
+            if (line != null)
+                text.Append(' ', depth * 2).AppendLine(line);
+            var group = view as ViewGroup;
+            if (group == null)
+                return;
+            var depthInside = line == null ? depth : depth + 1;
+            var list = view is AdapterView || view is RecyclerView;
+            var first = view is AdapterView adapterView && !(view is AbsSpinner) ? group.ChildCount - adapterView.Count : 0;
+            for (var i = 0; i < group.ChildCount; i++)
+            {
+                var child = group.GetChildAt(i);
+                if (list && i >= first && i - first < ItemCount(view))
+                {
+                    text.Append(' ', depthInside * 2).AppendLine("[" + (i - first) + "]");
+                    Tree(text, child, depthInside + 1);
+                }
+                else
+                {
+                    Tree(text, child, depthInside);
+                }
+            }
+        }
+
+        static int ItemCount(View view)
+        {
+            return view is AdapterView a ? a.Count : view is RecyclerView r ? r.GetAdapter()?.ItemCount ?? 0 : 0;
+        }
+
+        /// <summary>One line for a view the user can see or use, or null for a plain unnamed container or spacer.</summary>
+        string Describe(View view)
+        {
+            var parts = new List<string>();
+            if (view.Id != View.NoId && IdNames.TryGetValue(view.Id, out var name))
+                parts.Add("#" + name);
+            if (view is TextView textView)
+            {
+                if (textView.Text.Length > 0)
+                    parts.Add(Quote(textView.Text));
+                if (!string.IsNullOrEmpty(textView.Hint))
+                    parts.Add("hint=" + Quote(textView.Hint));
+                if (!string.IsNullOrEmpty(textView.Error))
+                    parts.Add("error=" + Quote(textView.Error));
+            }
+            if (view is CompoundButton compound)
+                parts.Add(compound.Checked ? "checked" : "unchecked");
+            if (view is Android.Support.V7.Widget.Toolbar toolbar && !string.IsNullOrEmpty(toolbar.Title))
+                parts.Add("title=" + Quote(toolbar.Title));
+            if (view is TextInputLayout input)
+            {
+                if (!string.IsNullOrEmpty(input.Hint))
+                    parts.Add("hint=" + Quote(input.Hint));
+                if (!string.IsNullOrEmpty(input.Error))
+                    parts.Add("error=" + Quote(input.Error));
+            }
+            if (view is AbsSpinner spinner)
+                parts.Add("selected=" + spinner.SelectedItemPosition + " of " + spinner.Count);
+            else if (view is AdapterView || view is RecyclerView)
+                parts.Add("items=" + ItemCount(view));
+            if (view is ViewPager pager)
+                parts.Add("page=" + pager.CurrentItem + " of " + (pager.Adapter?.Count ?? 0));
+            if (!string.IsNullOrEmpty(view.ContentDescription))
+                parts.Add("desc=" + Quote(view.ContentDescription));
+            if (parts.Count == 0 && !(view.HasOnClickListeners && !(view is ViewGroup)))
+                return null;
+            if (!view.Enabled)
+                parts.Add("disabled");
+            return view.GetType().Name + " " + string.Join(" ", parts);
+        }
+
+        static string Quote(string text)
+        {
+            text = text ?? string.Empty;
+            if (text.Length > 300)
+                text = text.Substring(0, 300) + "…";
+            return "\"" + text.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\n", "\\n") + "\"";
+        }
+
+        static IEnumerable<IMenuItem> MenuItems(IMenu menu)
+        {
+            for (var i = 0; menu != null && i < menu.Size(); i++)
+            {
+                var item = menu.GetItem(i);
+                yield return item;
+                foreach (var sub in MenuItems(item.SubMenu))
+                    yield return sub;
+            }
+        }
+
+        /// <summary>The views on screen (visible, under visible parents), in tree order.</summary>
+        static IEnumerable<View> Shown(View view)
+        {
+            if (view == null || view.Visibility != ViewStates.Visible)
+                yield break;
+            yield return view;
+            if (view is ViewGroup group)
+                for (var i = 0; i < group.ChildCount; i++)
+                    foreach (var child in Shown(group.GetChildAt(i)))
+                        yield return child;
+        }
+
+        /// <summary>A view on screen by id name, else by its text, content description or hint.</summary>
+        View Find(string key)
+        {
+            key = Unquote(key);
+            var shown = Shown(InputRoot).ToList();
+            var id = 0;
+            var known = IdNames != null && idValues.TryGetValue(key, out id);
+            var byId = known ? shown.FirstOrDefault(v => v.Id == id) : null;
+            if (byId != null)
+                return byId;
+            foreach (var comparison in new[] { StringComparison.Ordinal, StringComparison.OrdinalIgnoreCase })
+            {
+                var found = shown.FirstOrDefault(v => string.Equals((v as TextView)?.Text?.Trim(), key, comparison))
+                    ?? shown.FirstOrDefault(v => string.Equals(v.ContentDescription, key, comparison))
+                    ?? shown.FirstOrDefault(v => string.Equals((v as TextView)?.Hint, key, comparison));
+                if (found != null)
+                    return found;
+            }
+            var where = Application.ShowingDialogs.Count > 0 ? " (a dialog is open)" : string.Empty;
+            throw new InputError((known ? "#" + key + " is not on screen" : "no view '" + key + "' on screen") + where);
+        }
+
+        static string Unquote(string text)
+        {
+            text = text.Trim();
+            return text.Length >= 2 && text[0] == '"' && text[text.Length - 1] == '"' ? text.Substring(1, text.Length - 2) : text;
+        }
+
+        void Input(string verb, string rest)
+        {
+            if (verb != "back" && rest.Length == 0)
+                throw new InputError(verb + " needs an argument");
+            if (Activity == null && verb != "back")
+                throw new InputError("no activity (the app has closed)");
+            switch (verb)
+            {
+                case "tap":
+                    Tap(Find(rest));
+                    break;
+                case "type":
+                    var space = rest.IndexOf(' ');
+                    var field = Find(space < 0 ? rest : rest.Substring(0, space)) as EditText;
+                    if (field == null)
+                        throw new InputError("'" + rest + "' is not a text field");
+                    if (!field.Enabled)
+                        throw new InputError("the field is disabled");
+                    field.RequestFocus();
+                    field.Text = space < 0 ? string.Empty : Unquote(rest.Substring(space + 1));
+                    break;
+                case "item":
+                    var cut = rest.LastIndexOf(' ');
+                    if (cut < 0 || !int.TryParse(rest.Substring(cut + 1), NumberStyles.Integer, CultureInfo.InvariantCulture, out var position))
+                        throw new InputError("usage: item ID N");
+                    Item(Find(rest.Substring(0, cut)), position);
+                    break;
+                case "menu":
+                    var title = Unquote(rest);
+                    var item = MenuItems(Activity.OptionsMenu).FirstOrDefault(i => i.IsVisible && string.Equals(i.TitleFormatted?.ToString(), title, StringComparison.OrdinalIgnoreCase));
+                    if (item == null)
+                        throw new InputError("no menu item '" + title + "'");
+                    if (!item.IsEnabled)
+                        throw new InputError("menu item '" + title + "' is disabled");
+                    Activity.OnMenuItemSelected(0, item);
+                    break;
+                case "back":
+                    var dialog = Application.ShowingDialogs.LastOrDefault();
+                    if (dialog != null)
+                        dialog.OnBackPressed();
+                    else if (Activity != null)
+                        Activity.OnBackPressed();
+                    else
+                        throw new InputError("no activity (the app has closed)");
+                    break;
+            }
+        }
+
+        /// <summary>A tap lands on the view, or on the nearest parent that takes clicks (a list row, a card).</summary>
+        static void Tap(View view)
+        {
+            if (!view.Enabled)
+                throw new InputError(view.GetType().Name + " is disabled");
+            for (var target = view; target != null; target = target.Parent as View)
+                if (target.Enabled && target.PerformClick())
+                    return;
+            throw new InputError("nothing takes a tap on " + view.GetType().Name);
+        }
+
+        static void Item(View view, int position)
+        {
+            if (position < 0 || position >= Math.Max(ItemCount(view), (view as ViewPager)?.Adapter?.Count ?? 0))
+                throw new InputError(view.GetType().Name + " has no item " + position);
+            switch (view)
+            {
+                case AbsSpinner spinner:
+                    spinner.SetSelection(position);
+                    break;
+                case AdapterView list:
+                    var row = list.GetChildAt(list.ChildCount - list.Count + position);
+                    list.PerformItemClick(row, position, (list as AbsListView)?.Adapter?.GetItemId(position) ?? position);
+                    break;
+                case RecyclerView recycler:
+                    Tap(recycler.FindViewHolderForAdapterPosition(position).ItemView);
+                    break;
+                case ViewPager pager:
+                    pager.SetCurrentItem(position, true);
+                    break;
+                default:
+                    throw new InputError(view.GetType().Name + " is not a list or pager");
+            }
+        }
+    }
+
+    /// <summary>A command the screen can't take (no such view, disabled, not a list): reported without a stack.</summary>
+    public class InputError : Exception
+    {
+        public InputError(string message) : base(message)
+        {
+        }
+    }
+}
