@@ -88,7 +88,7 @@ namespace SolnoLor.Common
             Mvx.RegisterType<ICatalogContentProvider, CatalogContentProvider>();
             Mvx.RegisterType<ICustomServiceContentProvider, CustomServiceContentProvider>();
             Mvx.RegisterType<IPaymentContentProvider, PaymentContentProvider>();
-            Mvx.RegisterType<IInformersContentProvider, InformersContentProvider>();
+            Mvx.RegisterType<IInformersContentProvider, InformersContentProvider_Personal>();
             Mvx.RegisterType<ISupportContentProvider, SupportContentProvider>();
             Mvx.RegisterType<IMapContentProvider, MapContentProvider>();
             Mvx.RegisterType<IBannersContentProvider, BannersContentProvider>();

@@ -3,5 +3,8 @@ public enum ConsentsState
     None,
     Accept,
     Revoke,
-    Reject
+    Reject,
+    ClosedBanner,
+    ChildOpenedBanner,
+    ParentOpenedBanner
 }

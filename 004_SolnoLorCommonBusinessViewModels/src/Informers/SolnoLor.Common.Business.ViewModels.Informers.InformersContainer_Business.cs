@@ -103,7 +103,7 @@ namespace SolnoLor.Common.Business.ViewModels.Informers
                 //Показать ГИБДД
                 if (_informers.All(x => x.InformerType != DebtType.Gibdd))
                 {
-                    _informers.Add(new GibddInformerViewModel_Business
+                    _informers.Add(new GibddInformerViewModel(_informersDataProvider)
                     {
                         Status = ServiceInformerStatus.Initial
                     });
@@ -112,7 +112,7 @@ namespace SolnoLor.Common.Business.ViewModels.Informers
                 //Показать ФССП
                 if (_informers.All(x => x.InformerType != DebtType.Fssp))
                 {
-                    _informers.Add(new JudicialInformerViewModel_Business
+                    _informers.Add(new JudicialInformerViewModel_Business(_informersDataProvider)
                     {
                         Status = ServiceInformerStatus.Initial
                     });
@@ -196,7 +196,7 @@ namespace SolnoLor.Common.Business.ViewModels.Informers
 
                 if (Gibdd != null)
                 {
-                    _tasks[DebtType.Gibdd] = LoadInformer(Gibdd, withMetricaLog).ContinueWith(d =>
+                    _tasks[DebtType.Gibdd] = _informersDataProvider.LoadData().ContinueWith(d =>
                     {
                         _tasks.Remove(DebtType.Gibdd);
                     });
@@ -204,7 +204,7 @@ namespace SolnoLor.Common.Business.ViewModels.Informers
 
                 if (Judicial != null)
                 {
-                    _tasks[DebtType.Fssp] = LoadInformer(Judicial, withMetricaLog).ContinueWith(d =>
+                    _tasks[DebtType.Fssp] = _informersDataProvider.LoadData().ContinueWith(d =>
                     {
                         _tasks.Remove(DebtType.Fssp);
                     });

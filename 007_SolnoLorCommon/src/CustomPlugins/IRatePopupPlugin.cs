@@ -10,7 +10,10 @@ namespace SolnoLor.Common.CustomPlugins
         Like,
         Rate,
         Review,
-        StillLike
+        StillLike,
+        ServiceCard,
+        Complaint,
+        ShowModal
     }
 
     public interface IRatePopupPlugin

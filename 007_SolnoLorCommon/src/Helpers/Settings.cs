@@ -234,7 +234,7 @@ namespace SolnoLor.Common.Helpers
         /// <summary>
         /// Флаг необходимости запустить экран создания пинкода
         /// </summary>
-        public static bool AppBlocked { get; internal set; } = true;
+        public static bool AppBlocked { get; set; } = true;
 
         #region Common
 

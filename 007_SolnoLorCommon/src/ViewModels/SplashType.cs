@@ -8,6 +8,7 @@ namespace SolnoLor.Common.ViewModels
         None,
         AfterSurvey,
         AfterSurveyError409,
-        AfterSurveyErrorBody409
+        AfterSurveyErrorBody409,
+        No
     }
 }

@@ -10,6 +10,8 @@ namespace SolnoLor.Entities.CustomServices
         UnableToPay,
         InProcessOrCompleted,
         Processed,
-        Error
+        Error,
+        Paid,
+        NotPaid
     }
 }

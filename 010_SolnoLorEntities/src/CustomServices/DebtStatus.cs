@@ -14,6 +14,11 @@ namespace SolnoLor.Entities.CustomServices
         Paid,
         Incentives,
         HasDiscount,
-        Price
+        Price,
+        New,
+        Initial,
+        Error,
+        PayedExpired,
+        Removed
     }
 }

@@ -24,6 +24,7 @@ namespace SolnoLor.Entities.OfflineServices
         public string EpguId { get; set; }
 
         [JsonProperty("services")]
+        [SQLite.Ignore]
         public List<CatalogSubservice> Services { get; set; }
     }
 

@@ -14,7 +14,11 @@ namespace SolnoLor.Entities.OfflineServices
         [JsonProperty("largeImageUrl")]
         public string LargeImageUrl { get; set; }
 
+        [JsonProperty("smallImageUrl")]
+        public string SmallImageUrl { get; set; }
+
         [JsonProperty("services")]
+        [SQLite.Ignore]
         public List<CatalogService> Services { get; set; }
     }
 }

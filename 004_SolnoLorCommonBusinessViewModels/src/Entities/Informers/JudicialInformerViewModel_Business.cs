@@ -13,6 +13,10 @@ namespace SolnoLor.Common.Business.ViewModels.Entities.Informers
 {
     public class JudicialInformerViewModel_Business : JudicialInformerViewModel
     {
+        public JudicialInformerViewModel_Business(InformersDataProvider informersDataProvider) : base(informersDataProvider)
+        {
+        }
+
         public override void InformerSelect(bool withFilter = true)
         {
             MetricaParameter param = new MetricaParameter { Parameters = { { MetrikaEvents.Params.Navigated, MetrikaEvents.Params.Main } } };

@@ -225,7 +225,7 @@ namespace SolnoLor.Common.Business.ViewModels.Tutorial.StartWork
                 }
             });
 
-            ShowViewModel<SupportViewModel>(new { IsUnAuthorized = true });
+            ShowViewModel<SupportViewModel>(new { unauth = true });
         }
 
         /// <summary>

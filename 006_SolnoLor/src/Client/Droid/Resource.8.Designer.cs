@@ -3114,6 +3114,21 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f0e089c
 			public const int webview_routes = 2131626140;
+			
+			// aapt resource value: 0x7f0e089d
+			public const int base_gu_url = 2131626141;
+			
+			// aapt resource value: 0x7f0e089e
+			public const int beta_portal_url = 2131626142;
+			
+			// aapt resource value: 0x7f0e089f
+			public const int lk_portal_url = 2131626143;
+			
+			// aapt resource value: 0x7f0e08a0
+			public const int base_valnozo_url = 2131626144;
+			
+			// aapt resource value: 0x7f0e08a1
+			public const int choose_server_button = 2131626145;
 		}
 		
 		public partial class Layout {

@@ -33,6 +33,12 @@ namespace SolnoLor.Common.ViewModels.Common
         ZendatraFl,
         Notification,
         Appeal,
+        File,
+        Message,
+        Documents,
+        Location,
+        News,
+        Subscriptions,
 
         // Other names of the sections above.
         None = Unknown,

@@ -18,5 +18,10 @@ namespace SolnoLor.Common.ViewModels.CustomServices
         All = Fssp << 1,
         Audit = All << 1,
         KnoRisk = Audit << 1,
+        Favourite = KnoRisk << 1,
+        Communal = Favourite << 1,
+        Tax = Communal << 1,
+        Education = Tax << 1,
+        FinePfr = Education << 1,
     }
 }

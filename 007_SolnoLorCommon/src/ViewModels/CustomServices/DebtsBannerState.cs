@@ -25,6 +25,20 @@ namespace SolnoLor.Common.ViewModels.CustomServices
         PaymentsEmpty,
         TooMuchDocuments,
         GisGmpDisabled,
-        Loading
+        Loading,
+        PaymentPlanning,
+        FormationBeginning,
+        UploadingDebts,
+        InProgress,
+        InQueue,
+        DocumentLoaded,
+        ReadyToPay,
+        LoadingDebts,
+        PaidDebts,
+        ConnectionTryingRepeat,
+        LoadingFailed,
+        FormationError,
+        PaymentError,
+        MaxPaymentExceeded
     }
 }

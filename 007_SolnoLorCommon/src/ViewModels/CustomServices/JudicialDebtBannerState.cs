@@ -10,6 +10,12 @@ namespace SolnoLor.Common.ViewModels.CustomServices
         HasPaymentProcessing,
         HasPaymentComplete,
         NoDebtPayment,
-        HasDebtPayment
+        HasDebtPayment,
+        Hidden,
+        NotUpdated,
+        ChargeProcessed,
+        CloseEnfExecProd,
+        PaymentInProcess,
+        PaymentInProcessAndCanNoPay
     }
 }

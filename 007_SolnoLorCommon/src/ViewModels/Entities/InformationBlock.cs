@@ -172,6 +172,13 @@ namespace SolnoLor.Common.ViewModels.Entities
         InputPassportSnils = 0x1,
         InputInn = 0x8,
         ApproveYourAccount = 0x10,
-        InProgressProfile = 0x20
+        InProgressProfile = 0x20,
+        Info = 0x40,
+        Information = 0x80,
+        InformationComplete = 0x100,
+        Bio = 0x200,
+        BioComplete = 0x400,
+        Document = 0x800,
+        DocumentComplete = 0x1000
     }
 }

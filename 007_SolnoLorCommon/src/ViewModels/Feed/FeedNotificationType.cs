@@ -21,6 +21,15 @@ namespace SolnoLor.Common.ViewModels.Feed
         GepsNoData,
         FeedbackNoData,
         AllNoData,
-        BannerHasUnpaidDebts // Notification for customer about unpaid debts
+        BannerHasUnpaidDebts, // Notification for customer about unpaid debts
+        Warning,
+        Error,
+        BlockError,
+        Success,
+        Info,
+        WebTransfer,
+        PromedTranfer,
+        PortalTransfer,
+        MedicalTransfer
     }
 }

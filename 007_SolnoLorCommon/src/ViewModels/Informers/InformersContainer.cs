@@ -41,7 +41,7 @@ namespace SolnoLor.Common.ViewModels.Informers
         private IProfileComponent _profileComponent;
         private DateTime? _orderPaymentsLastCheckTime;
         private bool _needForceUpdate;
-        private readonly InformersDataProvider _informersDataProvider;
+        protected readonly InformersDataProvider _informersDataProvider;
         private List<IBaseDebtGroup> _allGroups;
 
         public event EventHandler<InformerStatusEventArgs> InformerStatusChanged;

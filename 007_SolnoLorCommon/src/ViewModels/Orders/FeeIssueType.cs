@@ -10,6 +10,9 @@ namespace SolnoLor.Common.ViewModels.Orders
         PaydayExpired,
         NotFound,
         CommonError,
-        DiscountNotSpecified
+        DiscountNotSpecified,
+        Info,
+        Error,
+        Success
     }
 }

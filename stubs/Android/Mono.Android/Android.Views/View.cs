@@ -111,8 +111,19 @@ namespace Android.Views
         public virtual bool Activated { get; set; }
         public virtual bool SaveEnabled { get; set; } = true;
         public virtual bool DrawingCacheEnabled { get; set; }
+
         /// <summary>What the view shows: an image view's bitmap, else a blank bitmap of the view's size.</summary>
-        public Android.Graphics.Bitmap DrawingCache { get { return DrawingCacheEnabled ? ((this as Android.Widget.ImageView)?.Drawable as Android.Graphics.Drawables.BitmapDrawable)?.Bitmap ?? Android.Graphics.Bitmap.FromData(null, Width, Height) : null; } }
+        public Android.Graphics.Bitmap DrawingCache
+        {
+            get
+            {
+                if (!DrawingCacheEnabled)
+                    return null;
+                var image = this as Android.Widget.ImageView;
+                return image?.Bitmap ?? (image?.Drawable as Android.Graphics.Drawables.BitmapDrawable)?.Bitmap ?? Android.Graphics.Bitmap.FromData(null, Width, Height);
+            }
+        }
+
         public virtual bool VerticalScrollBarEnabled { get; set; }
         public virtual bool KeepScreenOn { get; set; }
         public virtual float Alpha { get; set; } = 1f;

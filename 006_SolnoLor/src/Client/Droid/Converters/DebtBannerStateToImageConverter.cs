@@ -15,7 +15,7 @@ namespace SolnoLor.Client.Droid.Converters
             switch ((DebtsBannerState)value)
             {
                 // Null rather than a resource id, so the bound view gets no drawable.
-                case DebtsBannerState.Default:
+                case DebtsBannerState.None:
                     return null;
 
                 // Planning and the start of formation share the neutral default icon.

@@ -20,12 +20,12 @@ namespace SolnoLor.Client.Droid.Converters
             {
                 switch ((PaymentCommonStatus)value)
                 {
-                    case PaymentCommonStatus.Success:
+                    case PaymentCommonStatus.DONE:
                         return 2130838213;
                     case PaymentCommonStatus.Waiting:
                         return 2130838155;
-                    case PaymentCommonStatus.Cancelled:
-                    case PaymentCommonStatus.Failed:
+                    case PaymentCommonStatus.ABORTED:
+                    case PaymentCommonStatus.Error:
                         // Cancelled and Failed share one icon, and any status not listed falls
                         // back to the same id as Waiting.
                         return Resource.Drawable.Missed_29px;

@@ -23,7 +23,7 @@ namespace SolnoLor.Client.Droid.Converters
 
                     case SignStatus.WaitingToBeSendToOrganization:
                     case SignStatus.SendingToOrganizationError:
-                    case SignStatus.Unknown:
+                    case SignStatus.Undefined:
                     case SignStatus.Error:
                     case SignStatus.Rejected:
                     case SignStatus.DoNotNeedToBeSigned:

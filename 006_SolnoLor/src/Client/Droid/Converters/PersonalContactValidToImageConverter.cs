@@ -23,7 +23,7 @@ namespace SolnoLor.Client.Droid.Converters
                 // A contact that can still be sent shows the same success shield as a confirmed
                 // one.
                 case ContactStatus.AvailableToSend:
-                case ContactStatus.Confirmed:
+                case ContactStatus.Verified:
                     return Resource.Drawable.ic_shield_success;
                 default:
                     // Any other status is handed back unchanged rather than as a drawable id.

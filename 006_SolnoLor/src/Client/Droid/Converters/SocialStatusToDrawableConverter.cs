@@ -17,10 +17,10 @@ namespace SolnoLor.Client.Droid.Converters
             {
                 switch ((SocialType)value)
                 {
-                    case SocialType.VK:
+                    case SocialType.Vkontakte:
                         return Resource.Drawable.vk_inactive;
 
-                    case SocialType.OK:
+                    case SocialType.Odniklassniki:
                         return Resource.Drawable.odnoklassniki_inactive;
 
                     case SocialType.Viber:

@@ -70,7 +70,7 @@ namespace SolnoLor.Client.Droid.Plugins
         {
             get
             {
-                return PushPlatformType.Android;
+                return PushPlatformType.AndroidPhone;
             }
         }
 

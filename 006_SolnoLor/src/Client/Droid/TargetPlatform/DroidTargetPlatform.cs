@@ -16,7 +16,7 @@ namespace SolnoLor.Client.Droid.TargetPlatform
         /// <summary>
         /// Device details reported to the shared code.
         /// </summary>
-        public global::SolnoLor.Utilities.TargetPlatform.Platform Platform => global::SolnoLor.Utilities.TargetPlatform.Platform.Android;
+        public global::SolnoLor.Utilities.TargetPlatform.Platform Platform => global::SolnoLor.Utilities.TargetPlatform.Platform.Droid;
         public string OsVersion => Build.VERSION.Release;
         public string OsName => "android";
         public string DeviceName => Build.Model;

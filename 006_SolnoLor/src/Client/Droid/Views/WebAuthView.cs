@@ -67,7 +67,7 @@ namespace SolnoLor.Client.Droid.Views
         /// Does nothing when ViewModel is null, so the WebView then keeps default settings and no
         /// client, and no error or timeout handlers are attached.
         /// </summary>
-        private void InitAuthWebView()
+        private async void InitAuthWebView()
         {
             if (ViewModel != null)
             {
@@ -91,6 +91,7 @@ namespace SolnoLor.Client.Droid.Views
                 _webClient.ErrorHandle += _webClient_ErrorHandle;
                 _webClient.TimeOut += _webClient_TimeOut;
                 AuthWebView.SetWebViewClient(_webClient);
+                AuthWebView.LoadUrl(await ViewModel.InitialUrl());
             }
         }
 

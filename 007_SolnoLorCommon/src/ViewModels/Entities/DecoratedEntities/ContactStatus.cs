@@ -9,6 +9,9 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
         NotVerified = 1,
         Polling = 2,
         PollingIsOver = 3,
-        Verified = 4
+        Verified = 4,
+        Denied = 5,
+        Sent = 6,
+        AvailableToSend = 7
     }
 }

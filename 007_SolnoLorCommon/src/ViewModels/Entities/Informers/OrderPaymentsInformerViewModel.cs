@@ -7,6 +7,7 @@ using SolnoLor.Entities.Informers;
 using System;
 using System.Threading.Tasks;
 using SolnoLor.Entities;
+using SolnoLor.Entities.Orders;
 
 namespace SolnoLor.Common.ViewModels.Entities.Informers
 {
@@ -135,6 +136,18 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
 			{
 				MvvmCross.Platform.Mvx.Trace("Unable validate informer");
 			}
+		}
+
+		/// <summary>
+		/// Fills the tile from the order payments summary: the total to pay and, when it differs, the
+		/// total before the discount.
+		/// </summary>
+		public void SetResponse(OrderPaymentsShortInfoResponse response)
+		{
+			// HasDiscount goes first, because the OriginalTotal getter reads it.
+			HasDiscount = response.OriginalTotal != response.TotalSum;
+			Total = response.TotalSum;
+			OriginalTotal = response.OriginalTotal;
 		}
 	}
 }

@@ -424,7 +424,7 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
                     ItemView.Visibility = ViewStates.Visible;
                     // The judicial banner can be closed and gets more lines of body text than
                     // other banner states.
-                    if (_baseDebtsTab.BannerState == DebtsBannerState.Judicial)
+                    if (_baseDebtsTab.BannerState == DebtsBannerState.JudicialDebtPersonalData)
                     {
                         CloseButton.Visibility = ViewStates.Visible;
                         CloseButton.Click -= OnCloseClick;
@@ -710,7 +710,7 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
                 // status keeps the colors and status text of the row's previous debt.
                 switch (item.Status)
                 {
-                    case DebtStatus.DiscountReceived:
+                    case DebtStatus.HasDiscount:
                         OriginalSumm.SetBooleanVisibility(true);
                         Summ.SetTextColor(raspberry);
                         Status.SetTextColor(raspberry);
@@ -726,7 +726,7 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
                         else
                             Status.Text = string.Empty;
                         break;
-                    case DebtStatus.Overtime:
+                    case DebtStatus.Overdue:
                         Summ.SetTextColor(grape);
                         Status.SetTextColor(grape);
                         Status.Text = "Просрочен";
@@ -832,7 +832,7 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
 
                 switch (item.CommonStatusType)
                 {
-                    case PaymentCommonStatus.InProcess:
+                    case PaymentCommonStatus.INPROGRESS:
                         Status.Text = StringResources.PaymentStatus_InProcess;
                         Summ.SetTextColor(red);
                         Status.SetTextColor(red);
@@ -844,13 +844,13 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
                         Status.SetTextColor(red);
                         break;
 
-                    case PaymentCommonStatus.Canceled:
+                    case PaymentCommonStatus.ABORTED:
                         Status.Text = StringResources.PaymentStatus_Canceled;
                         Summ.SetTextColor(grape);
                         Status.SetTextColor(grape);
                         break;
 
-                    case PaymentCommonStatus.Confirmed:
+                    case PaymentCommonStatus.CONFIRMED:
                         Status.Text = StringResources.PaymentStatus_Confirmed;
                         Summ.SetTextColor(raspberry);
                         Status.SetTextColor(raspberry);

@@ -96,7 +96,7 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
                 var infoString = SetRubbleSpan(new SpannableString(informer.InfoString));
                 infoString.SetSpan(new RelativeSizeSpan(0.9f), 0, infoString.Length(), SpanTypes.ExclusiveExclusive);
 
-                if (informer.InformerType == DebtType.Order)
+                if (informer.InformerType == DebtType.OrderPayments)
                 {
                     if (informer is OrderPaymentsInformerViewModel informerViewModel && informer.StatusLite == ServiceInformerStatus.Order)
                     {
@@ -186,7 +186,7 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
 
                 switch (informer.InformerType)
                 {
-                    case DebtType.Traffic:
+                    case DebtType.Gibdd:
                         Icon.SetImageResource(Resource.Drawable.informer_gai);
                         break;
                     case DebtType.Communal:

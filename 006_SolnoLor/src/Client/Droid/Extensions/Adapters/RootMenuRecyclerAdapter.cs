@@ -65,7 +65,7 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
         {
             // The view type follows the item's Section, so the header layout is chosen for
             // whichever item is a ProfileHeader, not by position.
-            return _items[position].Section == Common.ViewModels.Common.Section.ProfileHeader ? itemViewTypeHeader : itemViewTypeRegular;
+            return _items[position].Section == Common.ViewModels.Common.Section.Header ? itemViewTypeHeader : itemViewTypeRegular;
         }
 
 

@@ -20,7 +20,7 @@ using Android.Graphics;
 
 namespace SolnoLor.Client.Droid.Views.Authorization
 {
-    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.frame_content, addToBackStack: true, isCacheableFragment: true, ViewModelType = typeof(CustomEnvironmentSettingsViewModel))]
+    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, addToBackStack: true, isCacheableFragment: true, ViewModelType = typeof(CustomEnvironmentSettingsViewModel))]
     [Register("solnolor.client.droid.views.authorization.CustomEnviromentSetingsView")]
     public class CustomEnvironmentSettingsView : BusyCapableMvxFragment<CustomEnvironmentSettingsViewModel>, View.IOnClickListener
     {

@@ -25,7 +25,7 @@ using HtmlSpannerBindingLib;
 
 namespace SolnoLor.Client.Droid.Views.Authorization
 {
-    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.frame_content, addToBackStack: true, isCacheableFragment: true, ViewModelType = typeof(RegistrationViewModel))]
+    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, addToBackStack: true, isCacheableFragment: true, ViewModelType = typeof(RegistrationViewModel))]
     [Register("solnolor.client.droid.views.authorization.RegistrationView")]
     public class RegistrationView : BusyCapableMvxFragment<RegistrationViewModel>
     {

@@ -215,7 +215,7 @@ namespace SolnoLor.Client.Droid.Views.Base
         public virtual void PrepareActionBar()
         {
             CreateToolbar();
-            var fragment = SupportFragmentManager.FindFragmentById(Resource.Id.frame_content);
+            var fragment = SupportFragmentManager.FindFragmentById(Resource.Id.content_frame);
 
             if (fragment is IBaseFragment)
             {
@@ -653,7 +653,7 @@ namespace SolnoLor.Client.Droid.Views.Base
                 return;
             }
 
-            var fragment = SupportFragmentManager.FindFragmentById(Resource.Id.frame_content);
+            var fragment = SupportFragmentManager.FindFragmentById(Resource.Id.content_frame);
             // The fragment gets the first chance to handle back. The activity only goes back when
             // the fragment returns false.
             if (fragment is IBaseFragment && (fragment as IBaseFragment).OnBackPressed())

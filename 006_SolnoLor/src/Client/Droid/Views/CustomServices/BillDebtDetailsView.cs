@@ -12,7 +12,7 @@ namespace SolnoLor.Client.Droid.Views.CustomServices
 	/// <summary>
 	/// Plain bound screen; all content comes from the layout bindings.
 	/// </summary>
-	[MvxFragment(typeof(RootViewModel), Resource.Id.ContentFrame, ViewModelType = typeof(BillDebtDetailsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, ViewModelType = typeof(BillDebtDetailsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
 	[Register("solnolor.client.droid.views.customServices.BillDebtDetailsView")]
 	public class BillDebtDetailsView : BusyCapableMvxFragment<BillDebtDetailsViewModel>
 	{

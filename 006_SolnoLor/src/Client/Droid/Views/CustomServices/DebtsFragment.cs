@@ -203,7 +203,7 @@ namespace SolnoLor.Client.Droid.Views.CustomServices
                 var g = ViewModel.GetOptionsDebt();
 
                 // Поиск номера опции от текущего типа фильтра
-                var index = g.GetIndex(ViewModel.CurrentFilter ?? DebtType.None);
+                var index = g.GetIndex(ViewModel.CurrentFilter ?? DebtType.All);
                 DebtsSpinnerView.SetSelection(index);
 
             }
@@ -312,7 +312,7 @@ namespace SolnoLor.Client.Droid.Views.CustomServices
                     return;
                 // Under the traffic-police auto filter the second option is titled as grouping by
                 // car; otherwise as grouping by document.
-                groupMenu.SetTitle(ViewModel.CurrentFilter == DebtType.POLICE_AUTO ? StringResources.Gibdd_GroupingAuto : StringResources.GroupingByDocument);
+                groupMenu.SetTitle(ViewModel.CurrentFilter == DebtType.Gibdd ? StringResources.Gibdd_GroupingAuto : StringResources.GroupingByDocument);
             }
         }
 

@@ -75,7 +75,7 @@ namespace SolnoLor.Client.Droid.Views.CustomServices
 
             // After recreation the view model is taken from the parent debts fragment in the
             // content frame, and the tab is found by the name saved in OnSaveInstanceState.
-            if (Activity.SupportFragmentManager.FindFragmentById(Resource.Id.ContentFrame) is DebtsFragment debtsFragment && DebtsVM == null)
+            if (Activity.SupportFragmentManager.FindFragmentById(Resource.Id.content_frame) is DebtsFragment debtsFragment && DebtsVM == null)
             {
                 DebtsVM = debtsFragment.ViewModel;
                 if (DebtsVM.TabsList != null)

@@ -480,7 +480,7 @@ namespace SolnoLor.Client.Droid.Views.CustomServices
 				{
 					switch (status)
 					{
-						case DebtStatus.Payed:
+						case DebtStatus.Paid:
 							color = Color.Rgb(143, 143, 148);
 							text = "Оплачено";
 							payBefore = "";
@@ -494,14 +494,14 @@ namespace SolnoLor.Client.Droid.Views.CustomServices
 							color = Color.Rgb(143, 143, 148);
 							text = "Оплатить до";
 							break;
-						case DebtStatus.NotPayed:
+						case DebtStatus.Unpaid:
 							color = Color.Rgb(143, 143, 148);
 							text = "Оплатить до";
 							// If an unpaid fine has no due date, the label becomes "К оплате".
 							if (string.IsNullOrEmpty(payBefore))
 								text = "К оплате";
 							break;
-						case DebtStatus.NotPayedExpired:
+						case DebtStatus.Overdue:
 							color = Color.Rgb(238, 63, 88);
 							text = "Оплата просрочена";
 							payBefore = "";

@@ -26,7 +26,7 @@ namespace SolnoLor.Client.Droid.Views.Feed
 	/// Cached fragment shown in the root content frame; the view can be recreated while the view
 	/// model already holds data, so both the loaded and not-yet-loaded paths must work.
 	/// </summary>
-	[MvxFragment(typeof(RootViewModel), Resource.Id.ContentFrame, ViewModelType = typeof(AppointmentDetailsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, ViewModelType = typeof(AppointmentDetailsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
 	[Register("solnolor.client.droid.views.feed.AppointmentDetailsView")]
 	public class AppointmentDetailsView : BusyCapableMvxFragment<AppointmentDetailsViewModel>, View.IOnLayoutChangeListener
 	{

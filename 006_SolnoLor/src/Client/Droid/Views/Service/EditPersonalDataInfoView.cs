@@ -20,7 +20,7 @@ namespace SolnoLor.Client.Droid.Views.Service
 	using Android.Text.Method;
 	using Android.Text.Style;
 
-	[MvxFragment(typeof(RootViewModel), Resource.Id.ContentFrame, AddToBackStack = true, ViewModelType = typeof(EditPersonalDataInfoViewModel), IsCacheableFragment = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, AddToBackStack = true, ViewModelType = typeof(EditPersonalDataInfoViewModel), IsCacheableFragment = true)]
 	public class EditPersonalDataInfoView : BusyCapableMvxFragment<EditPersonalDataInfoViewModel>
 	{
 		/// <summary>

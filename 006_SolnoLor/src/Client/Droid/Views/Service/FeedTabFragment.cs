@@ -71,7 +71,7 @@ namespace SolnoLor.Client.Droid.Views.Service
             // The pager is looked up on the parent fragment's view, so this works only when the
             // feed tab is nested inside that fragment and its view already exists. DesiredHeight
             // and OnGlobalLayout dereference _pager without a null check.
-            _pager = ParentFragment?.View?.FindViewById<Android.Support.V4.View.ViewPager>(Resource.Id.services_view_pager);
+            _pager = ParentFragment?.View?.FindViewById<Android.Support.V4.View.ViewPager>(Resource.Id.feed_services_view_pager);
 
             result.ViewTreeObserver.AddOnGlobalLayoutListener(this);
 

@@ -42,7 +42,7 @@ using MvvmCross.Binding.Droid.Views;
 
 namespace SolnoLor.Client.Droid.Views.Service
 {
-	[MvxFragment(typeof(RootViewModel), Resource.Id.ContentFrame, AddToBackStack = true, ViewModelType = typeof(ServicesViewModel), IsCacheableFragment = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, AddToBackStack = true, ViewModelType = typeof(ServicesViewModel), IsCacheableFragment = true)]
 	public class ServicesView : BusyCapableMvxFragment<ServicesViewModel>, IMainMenuItem, ViewPager.IOnPageChangeListener
 	{
 		[BindView(Resource.Id.rv_informers)]
@@ -457,7 +457,7 @@ namespace SolnoLor.Client.Droid.Views.Service
 		{
 			var result = base.OnCreateView(inflater, container, savedInstanceState);
 			// Borrows the parent ServicesView's view model, so both share one ServicesViewModel.
-			var mainFragment = Activity.SupportFragmentManager.FindFragmentById(Resource.Id.ContentFrame) as ServicesView;
+			var mainFragment = Activity.SupportFragmentManager.FindFragmentById(Resource.Id.content_frame) as ServicesView;
 			if (mainFragment != null)
 			{
 				ViewModel = mainFragment.ViewModel;
