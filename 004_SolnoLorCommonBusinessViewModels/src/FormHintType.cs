@@ -14,6 +14,8 @@ namespace SolnoLor.Common.Business.ViewModels
 		CreateSoleProprietorAccount = 10,
 		GoToPortalPlanet = 12,
 		Undefined = 13,
-		Default = 14
+		Default = 14,
+		Gibdd = 16,
+		MoscowSmartHouse = 18
 	}
 }

@@ -462,6 +462,8 @@ namespace SolnoLor.Common
             public static string Fail = "fail";
             public static string Start = "start";
             public static string Auth = "auth";
+            public static string AnotherAuth = "another_auth";
+            public static string FingerprintSucceedAuth = "fingerprint_succeed_auth";
             public static string AuthValnozoError = "auth_valnozo_error";
             public static string Pincode = "pincode";
             public static string UserType = "user_type";

@@ -38,7 +38,10 @@ namespace SolnoLor.Common.Business.ViewModels.Catalog
 		{
 			Man,
 			Globe,
-			Face
+			Face,
+			Mail,
+			Triangle,
+			Payments
 		}
 
 		public class Parameter

@@ -41,7 +41,10 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
             CancelSmall,
             Right,
             Error,
-            Arrow
+            Arrow,
+            Gt,
+            Ld,
+            Link
         }
     }
 }

@@ -36,7 +36,10 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
             Button = 9,
             Status = 10,
             RiskDetailRow = 11,
-            ExpandableRow = 12
+            ExpandableRow = 12,
+            Multiline = 13,
+            Error = 14,
+            DisclosureButtonSubTaskType = 15
         }
 
         public enum FontType
@@ -58,7 +61,8 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
         public enum TextSize
         {
             Regular,
-            Small
+            Small,
+            Large
         }
 
         /// <summary>

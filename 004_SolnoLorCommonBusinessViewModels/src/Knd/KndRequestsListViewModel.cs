@@ -23,7 +23,10 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
         {
             NotExpired,
             Sent,
-            Expired
+            Expired,
+            New,
+            Received,
+            Denied
         }
 
         public string RequestName { get; internal set; }

@@ -8,6 +8,7 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
 		Confirmed,
 		NotConfirmed,
 		Running,
-		Error
+		Error,
+		Warning
 	}
 }

@@ -13,7 +13,11 @@ namespace SolnoLor.Common.CustomPlugins
         StillLike,
         ServiceCard,
         Complaint,
-        ShowModal
+        ShowModal,
+        NPS,
+        Service,
+        Answer,
+        Application
     }
 
     public interface IRatePopupPlugin

@@ -54,7 +54,7 @@ namespace SolnoLor.Common.Services
 		/// </summary>
 		public static string URL_PREFFIX = @"(https|http)://(www.)?";
 
-        protected List<DeeplinkPattern> Patterns { get; set; }
+        protected List<DeeplinkPattern> Patterns { get; set; } = new List<DeeplinkPattern>();
         private readonly IMetrica _metrica;
 
         public static string RemoveProtocolFromUrl(string url)

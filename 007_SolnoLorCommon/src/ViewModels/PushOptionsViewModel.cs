@@ -72,6 +72,11 @@ namespace SolnoLor.Common.ViewModels
             { 8,"(UTC+11) Магадан, Южно-Сахалинск" },{ 9,"(UTC+12) Камчатское время, Анадырь, Окленд" },{ 10,"(UTC+13) Самоа, Тонга" }
         };
 
+        /// <summary>
+        /// Asks the view to open the system settings, where notifications for the app are turned on.
+        /// </summary>
+        public event EventHandler GotoSettings;
+
         public PushOptionsViewModel(IPushContentProvider pushContentProvider, IProfileContentProvider profileContentProvider, ISocialLinkContentProvider socialLinkContentProvider)
         {
             _pushContentProvider = pushContentProvider;

@@ -57,6 +57,29 @@ namespace SolnoLor.Common.ViewModels
             }
         }
 
+        /// <summary>
+        /// The page the web view is on; the view sets it each time a page starts loading.
+        /// </summary>
+        public string CurrentUrl
+        {
+            get { return _currentUrl; }
+            set { _currentUrl = value ?? string.Empty; }
+        }
+
+        /// <summary>
+        /// True for the addresses ParseUrl acts on instead of the web view loading them: the redirect
+        /// back to the app (with the authorization code or an error), the registration button, the
+        /// cabinet page and the already-registered-terminal answer.
+        /// </summary>
+        public bool MustOverrideUrlLoading(string url)
+        {
+            return url != null &&
+                   (url.StartsWith(RequestUrls.RedirectUrl, StringComparison.OrdinalIgnoreCase) ||
+                    (url.Contains("fat_code=") && url.Contains("state=")) || url.Contains("error=") ||
+                    url.EndsWith("/registration/", StringComparison.OrdinalIgnoreCase) || url.Contains("profile/user") ||
+                    url.Contains("terminalAlreadyRegistered") || url.Contains("VALNOZO-007016"));
+        }
+
         public bool IsWebViewVisible
         {
             get { return _isWebViewVisible; }

@@ -19,6 +19,10 @@ namespace SolnoLor.Entities.CustomServices
         Initial,
         Error,
         PayedExpired,
-        Removed
+        Removed,
+        InOperation,
+        Zendatra,
+        UnavailableForPayment,
+        Sent
     }
 }

@@ -6,6 +6,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Base
 	public enum ButtonStyle
 	{
 		Blue,
-		Dark
+		Dark,
+		Primary
 	}
 }

@@ -9,6 +9,10 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Base
 		YellowClock,
 		RedAlert,
 		RequirementsRequest,
-		Requirements
+		Requirements,
+		Task,
+		Box,
+		Customer,
+		Checked
 	}
 }

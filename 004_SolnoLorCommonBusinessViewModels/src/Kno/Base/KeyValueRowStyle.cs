@@ -6,6 +6,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Base
 	public enum KeyValueRowStyle
 	{
 		LargeValue,
-		LargeTitle
+		LargeTitle,
+		KeyLeft
 	}
 }

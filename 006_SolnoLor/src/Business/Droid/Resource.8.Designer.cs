@@ -3240,6 +3240,18 @@ namespace SolnoLor.Business.Droid {
 			
 			// aapt resource value: 0x7f0f09d6
 			public const int yes = 2131691990;
+			
+			// aapt resource value: 0x7f0f09d7
+			public const int custom_base_gu_url = 2131691991;
+			
+			// aapt resource value: 0x7f0f09d8
+			public const int custom_beta_portal_url = 2131691992;
+			
+			// aapt resource value: 0x7f0f09d9
+			public const int custom_lk_portal_url = 2131691993;
+			
+			// aapt resource value: 0x7f0f09da
+			public const int custom_base_valnozo = 2131691994;
 		}
 		
 		public partial class Layout {

@@ -234,6 +234,8 @@ namespace SolnoLor.Business.Droid
                 textView => new TextColorBinding(textView)));
             registry.RegisterFactory(new MvxCustomBindingFactory<MvxAppCompatRadioGroup>("Selected",
                 radioGroup => new MvxAppCompatRadioGroupSelectedItemBinding(radioGroup)));
+            registry.RegisterCustomBindingFactory<Android.Webkit.WebView>("Url",
+                webView => new WebViewUrlBinding(webView));
         }
 
         protected override void FillValueConverters(IMvxValueConverterRegistry registry)

@@ -23,5 +23,8 @@ namespace SolnoLor.Common.ViewModels.CustomServices
         Tax = Communal << 1,
         Education = Tax << 1,
         FinePfr = Education << 1,
+        Alimony = FinePfr << 1,
+        Finance = Alimony << 1,
+        Unknown = 0,
     }
 }

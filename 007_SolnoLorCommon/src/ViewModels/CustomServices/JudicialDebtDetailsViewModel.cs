@@ -15,7 +15,9 @@ using SolnoLor.Entities.Extensions;
 using SolnoLor.Utilities.TargetPlatform;
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using System.Windows.Input;
+using SolnoLor.Common.CustomPlugins;
 
 namespace SolnoLor.Common.ViewModels.CustomServices
 {
@@ -135,6 +137,11 @@ namespace SolnoLor.Common.ViewModels.CustomServices
             !JudicalDebt.FkNumber.HasValue();
 
         public bool IsGibddLinkVisible => LinkedGibddFine != null;
+
+        /// <summary>
+        /// Phone of the bailiff in charge of the debt; null while no debt is loaded.
+        /// </summary>
+        public string JudicalDebtPhone => JudicalDebt?.Entity?.SpiTelephone;
 
         public override string PageTitle => StringResources.LawDebts;
 
@@ -371,6 +378,34 @@ namespace SolnoLor.Common.ViewModels.CustomServices
             {
                 OpenUrlCommand.Execute(JudicalDebt?.SourceApplication); 
             }
+        }
+
+        /// <summary>
+        /// The debt's charge receipt as a PDF file named after the bill; null when the debt has no
+        /// numeric bill id, the host is unreachable or the service answers with an error.
+        /// </summary>
+        public async Task<File> GetChargePdf()
+        {
+            long billId;
+            if (!long.TryParse(JudicalDebt?.BillId, out billId) || !CheckHostReachability())
+            {
+                return null;
+            }
+
+            ShowIndicator();
+            var response = await Mvx.Resolve<IPaymentContentProvider>().GetChargePdf(billId);
+            HideIndicator();
+            if (!CheckServiceResponse(response, false))
+            {
+                return null;
+            }
+
+            return new File
+            {
+                Body = Convert.FromBase64String(response.Data.Data.DataBase64),
+                Mnemonic = "application/pdf",
+                Name = JudicalDebt.BillId + ".pdf"
+            };
         }
 
         #region DoWriteToSupportCommand

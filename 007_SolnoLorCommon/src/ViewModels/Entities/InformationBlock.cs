@@ -179,6 +179,11 @@ namespace SolnoLor.Common.ViewModels.Entities
         Bio = 0x200,
         BioComplete = 0x400,
         Document = 0x800,
-        DocumentComplete = 0x1000
+        DocumentComplete = 0x1000,
+        Attention = 0x2000,
+        BankingExpert = 0x4000,
+        Organization = 0x8000,
+        BankingIdentity = 0x10000,
+        MOEX = 0x20000
     }
 }

@@ -84,6 +84,7 @@ namespace SolnoLor.Common.ViewModels.Feed
         protected List<string> _orderPaymentsFilter;
         protected ObservableCollection<FeedItemDecor> _feedItems = new ObservableCollection<FeedItemDecor>();
         public EventHandler<bool> DeleteRestore;
+        public Action<bool> ShowBlockViewEmployeeAccess;
         private bool _unpaidMetricaReported;
 
         #endregion

@@ -13,6 +13,8 @@ namespace SolnoLor.Common.ViewModels.Orders
         DiscountNotSpecified,
         Info,
         Error,
-        Success
+        Success,
+        Yellow,
+        Red
     }
 }

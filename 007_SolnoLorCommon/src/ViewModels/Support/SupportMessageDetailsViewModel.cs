@@ -124,6 +124,11 @@ namespace SolnoLor.Common.ViewModels.Support
         /// </summary>
         public bool CanSend { get { return (this.MessageAction == MessageAction.Reply || MessageAction == MessageAction.CreateNew) && SendingInProgress == false; } }
 
+        /// <summary>
+        /// True while a new message is written, false for a reply in an existing thread.
+        /// </summary>
+        public bool IsNewMessage => MessageAction == MessageAction.CreateNew;
+
         public bool SupportUnavaliable
         {
             get

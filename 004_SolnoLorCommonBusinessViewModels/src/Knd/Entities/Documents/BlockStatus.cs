@@ -7,6 +7,8 @@ namespace SolnoLor.Common.Business.ViewModels.Knd.Entities.Documents
 	{
 		Received,
 		Sended,
-		NotConfirmed
+		NotConfirmed,
+		Ready,
+		Work
 	}
 }

@@ -24,9 +24,9 @@ namespace SolnoLor.Business.Droid.Converters
 					case PaymentCommonStatus.New:
 						imageResource = Resource.Drawable.loading;
 						break;
-					case PaymentCommonStatus.Completed:
+					case PaymentCommonStatus.DONE:
 					// InProgress shares the check icon with Completed.
-					case PaymentCommonStatus.InProgress:
+					case PaymentCommonStatus.INPROGRESS:
 						imageResource = Resource.Drawable.ic_check;
 						break;
 

@@ -52,10 +52,10 @@ namespace SolnoLor.Business.Droid.Converters
                     if (isDashboard)
                         switch (commonStatus)
                         {
-                            case PaymentCommonStatus.Paid:
+                            case PaymentCommonStatus.DONE:
                                 return Resource.Drawable.ic_icon_order_status_paid;
                             case PaymentCommonStatus.Unpaid:
-                            case PaymentCommonStatus.InProcess:
+                            case PaymentCommonStatus.INPROGRESS:
                                 return Resource.Drawable.ic_icon_order_status_triggered;
                             default:
                                 return Resource.Drawable.ic_icon_order_status_freeze;
@@ -63,10 +63,10 @@ namespace SolnoLor.Business.Droid.Converters
                     else
                         switch (commonStatus)
                         {
-                            case PaymentCommonStatus.Paid:
+                            case PaymentCommonStatus.DONE:
                                 return Resource.Drawable.ic_list_status_ajfi;
                             case PaymentCommonStatus.Unpaid:
-                            case PaymentCommonStatus.InProcess:
+                            case PaymentCommonStatus.INPROGRESS:
                                 return Resource.Drawable.ic_list_status_ajpj;
                             default:
                                 return Resource.Drawable.ic_list_status_aggj;

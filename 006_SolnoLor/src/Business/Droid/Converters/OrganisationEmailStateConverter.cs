@@ -14,11 +14,11 @@ namespace SolnoLor.Business.Droid.Converters
 		{
 			switch (value)
 			{
-				case ContactState.Accepted:
+				case ContactState.Verified:
 					return SolnoLor.Business.Droid.Resource.Drawable.emailactive;
-				case ContactState.NotConfirmed:
+				case ContactState.NotVerified:
 					return SolnoLor.Business.Droid.Resource.Drawable.noconfirmemail;
-				case ContactState.Waiting:
+				case ContactState.Verifying:
 					return SolnoLor.Business.Droid.Resource.Drawable.emailwait;
 			}
 
@@ -28,7 +28,7 @@ namespace SolnoLor.Business.Droid.Converters
 		public object ConvertBack(object value, System.Type targetType, object parameter, CultureInfo culture)
 		{
 			// Always returns Waiting, whatever the view value.
-			return ContactState.Waiting;
+			return ContactState.Verifying;
 		}
 	}
 }

@@ -151,7 +151,7 @@ namespace SolnoLor.Business.Droid.Extensions
 
                         // Shows fee plus amount as the total; InvariantCulture keeps the decimal
                         // point fixed before GetConvertedValue formats it.
-                        tvPaymentAmout.Text = (item.Item3.Fee + item.Item3.Amount).ToString(CultureInfo.InvariantCulture).GetConvertedValue();
+                        tvPaymentAmout.Text = RoubleWithCentsConverter.GetConvertedValue((item.Item3.Fee + item.Item3.Amount).ToString(CultureInfo.InvariantCulture));
 
                         // A zero fee hides the commission label and never wires the help icon
                         // click.
@@ -161,7 +161,7 @@ namespace SolnoLor.Business.Droid.Extensions
                         {
                             tvComissionSize.Visibility = ViewStates.Visible;
                             tvComissionSize.Text = string.Format("+{0}",
-                                (item.Item3.Fee).ToString(CultureInfo.InvariantCulture).GetConvertedValue());
+                                RoubleWithCentsConverter.GetConvertedValue((item.Item3.Fee).ToString(CultureInfo.InvariantCulture)));
 
                             view.FindViewById<View>(Resource.Id.ivHelpIco).Click += (sender, e) =>
                             {

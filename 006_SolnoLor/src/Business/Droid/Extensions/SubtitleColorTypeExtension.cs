@@ -16,7 +16,7 @@ namespace SolnoLor.Business.Droid.Extensions
             var resId = Resource.Drawable.ic_oval_s_gray;
             switch (colorType)
             {
-                case SubtitleColorType.Default:
+                case SubtitleColorType.Yellow:
                     resId = Resource.Drawable.ic_oval_s_orange;
                     break;
                 case SubtitleColorType.Gray:
@@ -46,7 +46,7 @@ namespace SolnoLor.Business.Droid.Extensions
             var resId = Resource.Color.subtitle_default_color;
             switch (colorType)
             {
-                case SubtitleColorType.Default:
+                case SubtitleColorType.Yellow:
                     resId = Resource.Color.subtitle_orange_color;
                     break;
                 case SubtitleColorType.Green:

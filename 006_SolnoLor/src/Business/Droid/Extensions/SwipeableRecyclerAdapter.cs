@@ -20,7 +20,7 @@ namespace SolnoLor.Business.Droid.Extensions
             // Reacts only to the Open state, so closing rows does not cascade.
             viewHolder.SwipedView.Listener.StatusChange += (sender, e) =>
             {
-                if (e.Status == SwipeToDismissStates.Open)
+                if (e.Status == SwipeToDismissStates.OpenAction)
                 {
                     CloseOthersViewHolders(viewHolder);
                 }

@@ -36,7 +36,7 @@ namespace SolnoLor.Business.Droid.Plugins
 			}
 		}
 
-		public PushPlatformType PlatformType => PushPlatformType.Android;
+		public PushPlatformType PlatformType => PushPlatformType.AndroidPhone;
 
 		public string Uid
 		{

@@ -7,7 +7,7 @@ namespace SolnoLor.Business.Droid.TargetPlatform
 {
     public class DroidTargetPlatform : ITargetPlatform
     {
-        public Platform Platform => Platform.Android;
+        public Platform Platform => Platform.Droid;
 
         public string OsVersion => Android.OS.Build.VERSION.Release;
 

@@ -21,6 +21,7 @@ using SolnoLor.Business.Droid.Views.Interface;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Common;
 using SolnoLor.Common;
+using SolnoLor.Utilities.Helpers;
 
 namespace SolnoLor.Business.Droid.Views
 {

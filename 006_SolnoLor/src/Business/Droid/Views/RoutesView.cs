@@ -13,6 +13,7 @@ using SolnoLor.Business.Droid.Extensions;
 using Android.Util;
 using Android.Support.V7.App;
 using SolnoLor.Common;
+using SolnoLor.Common.Extensions;
 using MvvmCross.Platform;
 using Android.Content;
 using Android.App;
@@ -219,7 +220,7 @@ namespace SolnoLor.Business.Droid.Views
         {
             // Only transit requests get a departure time; the spinner offers just drive and
             // walking, so it is empty here.
-            var additionalUrls = vehicle == "transit" ? ($"&departure_time={System.DateTime.UtcNow.FromUtcToUnixTime()}") : "";
+            var additionalUrls = vehicle == "transit" ? ($"&departure_time={System.DateTime.UtcNow.ToUnixTime()}") : "";
             // Coordinates use the invariant culture so the decimal separator is always a dot.
             WebRequest request = WebRequest.Create(new System.Uri($"http://maps.googleapis.com/maps/api/directions/json?origin={_myLocation.Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture)},{_myLocation.Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture)}&destination={target.Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture)},{target.Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture)}&sensor=true&units=metric&mode={vehicle}" + additionalUrls));
 

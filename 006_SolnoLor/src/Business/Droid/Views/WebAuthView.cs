@@ -71,6 +71,8 @@ namespace SolnoLor.Business.Droid.Views
                 _webClient.TimeOut += _webClient_TimeOut;
                 
                 _webView.SetWebViewClient(_webClient);
+                // The start page is loaded here on Android, the same way a timeout reloads it.
+                ViewModelOnTimeoutWebAuth(this, true);
             }
 
             return view;

@@ -203,6 +203,19 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
             }
         }
 
+        /// <summary>
+        /// Supplier of the fine's bill, read from its BillSource name; None for a name that is not a
+        /// known supplier.
+        /// </summary>
+        public GIBDDBillSource Source
+        {
+            get
+            {
+                GIBDDBillSource source;
+                return Enum.TryParse(Entity.BillSource, true, out source) ? source : GIBDDBillSource.None;
+            }
+        }
+
         public string SourcePhone
         {
             get

@@ -231,7 +231,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
 
                 // Debt-style cards: background, optional discount subtitle and info style all
                 // depend on Status. Audit and KnoRisks cards have their own branches below.
-                if (informer.InformerType != DebtType.Audit && informer.InformerType != DebtType.KnoRisks)
+                if (informer.InformerType != DebtType.Audit && informer.InformerType != DebtType.KnoRisk)
                 {
                     switch (informer.Status)
                     {
@@ -406,7 +406,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
                     case DebtType.Finance:
                         Icon.SetImageResource(Resource.Drawable.ic_fin);
                         break;
-                    case DebtType.KnoRisks:
+                    case DebtType.KnoRisk:
                         Icon.SetImageResource(Resource.Drawable.ic_transfer);
                         break;
                     case DebtType.Unknown:

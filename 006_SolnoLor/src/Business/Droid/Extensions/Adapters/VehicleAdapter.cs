@@ -30,7 +30,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
                 return;
             }
 
-            vh.SwipedView.Listener.InvokeStatus(SwipeToDismissStates.Switching);
+            vh.SwipedView.Listener.InvokeStatus(SwipeToDismissStates.GoBack);
             vh.Item = item;
 
             vh.VehicleNameTv.Text = item.Name;
@@ -89,7 +89,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
         public void CloseSwipedView()
         {
             // Puts the swipe listener into the Closing state.
-            SwipedView.Listener.InvokeStatus(SwipeToDismissStates.Closing);
+            SwipedView.Listener.InvokeStatus(SwipeToDismissStates.GoBack);
         }
     }
 }

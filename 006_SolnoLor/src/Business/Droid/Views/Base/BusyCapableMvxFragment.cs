@@ -23,6 +23,7 @@ using MvvmCross.Platform.UI;
 using MvvmCross.Platform.Droid.Platform;
 using SolnoLor.Business.Droid.Extensions;
 using SolnoLor.Utilities;
+using SolnoLor.Utilities.Helpers;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
 using Android.Util;
 using SolnoLor.Common.ViewModels.Common;

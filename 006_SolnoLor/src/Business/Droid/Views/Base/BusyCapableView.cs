@@ -22,6 +22,7 @@ using Java.Lang;
 using SolnoLor.Business.Droid.Extensions;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Base;
+using SolnoLor.Utilities.Helpers;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
 using SolnoLor.Common.ViewModels.Interfaces;
 using SolnoLor.Entities.Extensions;

@@ -117,7 +117,7 @@ namespace SolnoLor.Business.Droid.Views.CustomServices
 				builder.SetParent (ll);
 				switch (state) {
 
-				case JudicialDebtBannerState.Rescission:
+				case JudicialDebtBannerState.CloseEnfExecProd:
 
 					builder.SetIcon (SolnoLor.Business.Droid.Resource.Drawable.bird);
 
@@ -132,7 +132,7 @@ namespace SolnoLor.Business.Droid.Views.CustomServices
 
 					break;
 
-				case JudicialDebtBannerState.FsspPaid:
+				case JudicialDebtBannerState.ChargeProcessed:
 
 					builder.SetIcon (SolnoLor.Business.Droid.Resource.Drawable.law);
 
@@ -151,19 +151,19 @@ namespace SolnoLor.Business.Droid.Views.CustomServices
 					});
 					break;
 
-				case JudicialDebtBannerState.InOperation:
+				case JudicialDebtBannerState.PaymentInProcess:
 
 					builder.SetIcon (SolnoLor.Business.Droid.Resource.Drawable.law);
 
 					builder.SetTitle (TITLE_2);
 					builder.SetSubTitle (SUBTITLE_2);
 					builder.AddSubTitleLink ("Подробнее", SpanStyle.Underline, Color.DimGray, () => {
-						ViewModel.ShowFaqCommand.Execute (null);
+						ViewModel.GoToFaqCommand.Execute (null);
 					});
 
 					break;
 
-				case JudicialDebtBannerState.NoPhone:
+				case JudicialDebtBannerState.NotUpdated:
 
 					builder.SetIcon (SolnoLor.Business.Droid.Resource.Drawable.bird);
 
@@ -200,7 +200,7 @@ namespace SolnoLor.Business.Droid.Views.CustomServices
 
 			// Hidden and NullModel states never build a banner here. Other states go through
 			// GetBuilder, which may return null.
-			if (ViewModel.JudicialDebtBannerState != JudicialDebtBannerState.Hidden && ViewModel.JudicialDebtBannerState != JudicialDebtBannerState.NullModel) {
+			if (ViewModel.JudicialDebtBannerState != JudicialDebtBannerState.Hidden && ViewModel.JudicialDebtBannerState != JudicialDebtBannerState.PaymentInProcessAndCanNoPay) {
 				var builder = GetBuilder (ViewModel.JudicialDebtBannerState);
 				bannerHolder = builder?.BuildAndDeploy ();
 			}
@@ -241,7 +241,7 @@ namespace SolnoLor.Business.Droid.Views.CustomServices
 			case "JudicialDebtBannerState":
 				// Only the four states that have their own case in GetBuilder update or create the
 				// banner. Other states leave any banner on screen as it is.
-				if (ViewModel.JudicialDebtBannerState == JudicialDebtBannerState.Rescission || ViewModel.JudicialDebtBannerState == JudicialDebtBannerState.FsspPaid || ViewModel.JudicialDebtBannerState == JudicialDebtBannerState.InOperation || ViewModel.JudicialDebtBannerState == JudicialDebtBannerState.NoPhone) {
+				if (ViewModel.JudicialDebtBannerState == JudicialDebtBannerState.CloseEnfExecProd || ViewModel.JudicialDebtBannerState == JudicialDebtBannerState.ChargeProcessed || ViewModel.JudicialDebtBannerState == JudicialDebtBannerState.PaymentInProcess || ViewModel.JudicialDebtBannerState == JudicialDebtBannerState.NotUpdated) {
 
 					var builder = GetBuilder (ViewModel.JudicialDebtBannerState);
 					// Update reuses the banner already deployed. A banner is deployed only when

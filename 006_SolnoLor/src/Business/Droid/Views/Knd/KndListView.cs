@@ -498,7 +498,7 @@ namespace SolnoLor.Business.Droid.Views.Knd
             }
             switch (ViewModel.FilterIconState)
             {
-                case FilterIconState.Disabled:
+                case FilterIconState.Blocked:
                     var drawable = ContextCompat.GetDrawable(Context, Resource.Drawable.ic_filterlist);
                     // Mutate keeps the grey tint from changing the shared drawable used by the
                     // Available state.
@@ -507,12 +507,12 @@ namespace SolnoLor.Business.Droid.Views.Knd
                     _filter.SetIcon(drawable);
                     _filter.SetEnabled(false);
                     break;
-                case FilterIconState.Available:
+                case FilterIconState.Normal:
                 default:
                     _filter.SetIcon(ContextCompat.GetDrawable(Context, Resource.Drawable.ic_filterlist));
                     _filter.SetEnabled(true);
                     break;
-                case FilterIconState.AvailableFilled:
+                case FilterIconState.Active:
                     _filter.SetIcon(ContextCompat.GetDrawable(Context, Resource.Drawable.ic_filterlist_circled_positive));
                     _filter.SetEnabled(true);
                     break;

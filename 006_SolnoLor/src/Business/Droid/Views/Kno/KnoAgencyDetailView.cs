@@ -20,7 +20,7 @@ using SolnoLor.Common.Business.ViewModels.Kno;
 
 namespace SolnoLor.Business.Droid.Views.Kno
 {
-    [MvxFragment(typeof(RootViewModel), Resource.Id.ContentFrame, AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, AddToBackStack = true, IsCacheableFragment = true)]
     [Register("solnolor.business.droid.views.kno.KnoAgencyDetailView")]
     public class KnoAgencyDetailView : BusyCapableMvxFragment<KnoAgencyDetailViewModel>
     {

@@ -21,7 +21,7 @@ using Section = SolnoLor.Common.ViewModels.Common.Section;
 
 namespace SolnoLor.Business.Droid.Views.Kno
 {
-    [MvxFragment(typeof(RootViewModel), Resource.Id.ContentFrame, AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, AddToBackStack = true, IsCacheableFragment = true)]
     [Register("solnolor.business.droid.views.kno.KnoAgencyListView")]
     public class KnoAgencyListView : BusyCapableMvxFragment<KnoAgencyListViewModel>, IMainMenuItem
     {

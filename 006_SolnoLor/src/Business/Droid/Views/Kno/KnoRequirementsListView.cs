@@ -14,7 +14,7 @@ using Android.Flexbox;
 
 namespace SolnoLor.Business.Droid.Views.Kno
 {
-    [MvxFragment(typeof(RootViewModel), Resource.Id.ContentFrame, AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, AddToBackStack = true, IsCacheableFragment = true)]
     [Register("solnolor.business.droid.views.kno.KnoRequirementsListView")]
     public class KnoRequirementsListView : BusyCapableMvxFragment<KnoRequirementsListViewModel>
     {

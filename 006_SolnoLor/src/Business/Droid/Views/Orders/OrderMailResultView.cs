@@ -13,7 +13,7 @@ using SolnoLor.Common.ViewModels.Orders;
 
 namespace SolnoLor.Business.Droid.Views.Orders
 {
-	[MvxFragment(typeof(RootViewModel), Resource.Id.ContentFrame, AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, AddToBackStack = true, IsCacheableFragment = true)]
 	[Register("solnolor.business.droid.views.orders.OrderMailResultView")]
 	public class OrderMailResultView : BusyCapableMvxFragment<OrderMailResultViewModel>
 	{

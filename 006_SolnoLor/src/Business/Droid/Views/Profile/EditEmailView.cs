@@ -197,9 +197,9 @@ namespace SolnoLor.Business.Droid.Views.Profile
             // asking for a drawable with an invalid resource id.
             var icon = ViewModel.OrganizationEmailState switch
             {
-                ContactState.Conf => Resource.Drawable.ic_checkmark,
-                ContactState.NotConf => Resource.Drawable.ic_expectation,
-                ContactState.ToBeConf => Resource.Drawable.ic_error,
+                ContactState.Verified => Resource.Drawable.ic_checkmark,
+                ContactState.NotVerified => Resource.Drawable.ic_expectation,
+                ContactState.Verifying => Resource.Drawable.ic_error,
                 _ => 0
             };
 

@@ -140,10 +140,10 @@ namespace SolnoLor.Business.Droid.Views.Profile
                             placeholder = draw;
                         }));
                     break;
-                case nameof(ViewModel.InfoBlock):
+                case nameof(ViewModel.InformationBlock):
                     // A null InfoBlock, or a type not listed here, reaches the default branch and
                     // throws.
-                    switch (ViewModel.InfoBlock?.Type)
+                    switch (ViewModel.InformationBlock?.Type)
                     {
                         case InformationBlockType.Attention:
                             InfoBlockIcon.SetImageResource(Resource.Drawable.ico_warning);
@@ -179,20 +179,20 @@ namespace SolnoLor.Business.Droid.Views.Profile
         {
             if (ViewModel != null)
             {
-                if (ViewModel.InfoBlock != null)
+                if (ViewModel.InformationBlock != null)
                 {
-                    InfoBlock.SetBooleanVisibility(ViewModel.InfoBlock.IsVisible);
-                    if (ViewModel.InfoBlock.Header != null)
+                    InfoBlock.SetBooleanVisibility(ViewModel.InformationBlock.IsVisible);
+                    if (ViewModel.InformationBlock.Header != null)
                     {
-                        InfoBlockHeader.TextFormatted = Helpers.HtmlHelper.FromHtml(ViewModel.InfoBlock.Header);
+                        InfoBlockHeader.TextFormatted = Helpers.HtmlHelper.FromHtml(ViewModel.InformationBlock.Header);
                     }
-                    if (ViewModel.InfoBlock.Text != null)
+                    if (ViewModel.InformationBlock.Text != null)
                     {
-                        InfoBlockText.TextFormatted = Helpers.HtmlHelper.FromHtml(ViewModel.InfoBlock.Text);
+                        InfoBlockText.TextFormatted = Helpers.HtmlHelper.FromHtml(ViewModel.InformationBlock.Text);
                     }
                     // The text line is hidden when there is no text; the header keeps its earlier
                     // value when Header is null.
-                    InfoBlockText.SetBooleanVisibility(ViewModel.InfoBlock.Text != null);
+                    InfoBlockText.SetBooleanVisibility(ViewModel.InformationBlock.Text != null);
                     // Stops a second click handler from being attached when SetInfoBlock runs
                     // again.
                     if (!BannerTemplate.HasOnClickListeners)

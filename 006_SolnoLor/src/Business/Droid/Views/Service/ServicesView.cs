@@ -43,7 +43,7 @@ using Settings = SolnoLor.Common.Helpers.Settings;
 
 namespace SolnoLor.Business.Droid.Views.Service
 {
-    [MvxFragment(typeof(RootViewModel), Resource.Id.ContentFrame, false, AddToBackStack = true, IsCacheableFragment = true, ViewModelType = typeof(ServicesViewModel))]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, AddToBackStack = true, IsCacheableFragment = true, ViewModelType = typeof(ServicesViewModel))]
     [Register("solnolor.business.droid.views.service.ServicesView")]
     public class ServicesView : BusyCapableMvxFragment<ServicesViewModel>, IMainMenuItem, ViewPager.IOnPageChangeListener
     {
@@ -524,7 +524,7 @@ namespace SolnoLor.Business.Droid.Views.Service
 
             // The view model comes from the ServicesView currently in the content frame, when
             // there is one, rather than from navigation.
-            var parent = Activity.SupportFragmentManager.FindFragmentById(Resource.Id.ContentFrame) as ServicesView;
+            var parent = Activity.SupportFragmentManager.FindFragmentById(Resource.Id.content_frame) as ServicesView;
             if (parent != null)
             {
                 ViewModel = parent.ViewModel;
@@ -651,7 +651,7 @@ namespace SolnoLor.Business.Droid.Views.Service
         {
             var view = base.OnCreateView(inflater, container, savedInstanceState);
 
-            var parent = Activity.SupportFragmentManager.FindFragmentById(Resource.Id.ContentFrame) as ServicesView;
+            var parent = Activity.SupportFragmentManager.FindFragmentById(Resource.Id.content_frame) as ServicesView;
             if (parent != null)
             {
                 ViewModel = parent.ViewModel;

@@ -417,7 +417,7 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
 
             public void CloseSwipedView()
             {
-                SwipedView.Listener.InvokeStatus(SwipeToDismissStates.SwipeCanceled);
+                SwipedView.Listener.InvokeStatus(SwipeToDismissStates.GoBack);
             }
 
             public SimpleSwipeOutView SwipedView { get; set; }

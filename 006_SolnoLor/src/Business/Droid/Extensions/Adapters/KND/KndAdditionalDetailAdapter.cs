@@ -50,7 +50,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
                 {
                     item.ViewType = AdapterRowType.StatusRow;
                 }
-                else if (section.Type == DetailSection.ViewType.Title && (section.ColorStyle == DetailSection.ViewStyle.Gray || section.ColorStyle == DetailSection.ViewStyle.LightGray))
+                else if (section.Type == DetailSection.ViewType.TitleAndValue && (section.ColorStyle == DetailSection.ViewStyle.GrayDark || section.ColorStyle == DetailSection.ViewStyle.GrayLight))
                 {
                     item.ViewType = AdapterRowType.GrayStyleTitleValue;
                 }
@@ -66,19 +66,19 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
                 // takes up space; their rows below are still added.
                 switch (section.Type)
                 {
-                    case DetailSection.ViewType.Header:
+                    case DetailSection.ViewType.MainTitle:
                         if (!String.IsNullOrEmpty(section.Title))
                         {
                             _items.Add(item);
                         }
                         break;
-                    case DetailSection.ViewType.TitleOnly:
+                    case DetailSection.ViewType.OnlyTitle:
                         if (!String.IsNullOrEmpty(section.Title))
                         {
                             _items.Add(item);
                         }
                         break;
-                    case DetailSection.ViewType.Title:
+                    case DetailSection.ViewType.TitleAndValue:
                         // A Title section is kept if either its title or its subtitle has text.
                         if (!String.IsNullOrEmpty(section.Title) || !String.IsNullOrEmpty(section.Subtitle))
                         {
@@ -100,16 +100,16 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
                         ColorStyle = row.ColorStyle
                     };
 
-                    if (row.Type == DetailSection.ViewType.Risks)
+                    if (row.Type == DetailSection.ViewType.RiskDetailRow)
                     {
                         item2.ViewType = AdapterRowType.RiskDetailRow;
                     }
-                    else if (row.Type == DetailSection.ViewType.Expandable)
+                    else if (row.Type == DetailSection.ViewType.ExpandableRow)
                     {
                         item2.ViewType = AdapterRowType.ExpandableRow;
                         item2.expandableInfo = row.ExpandableInfo;
                     }
-                    else if (row.Type == DetailSection.ViewType.Title && (row.ColorStyle == DetailSection.ViewStyle.Gray || row.ColorStyle == DetailSection.ViewStyle.LightGray))
+                    else if (row.Type == DetailSection.ViewType.TitleAndValue && (row.ColorStyle == DetailSection.ViewStyle.GrayDark || row.ColorStyle == DetailSection.ViewStyle.GrayLight))
                     {
                         item2.ViewType = AdapterRowType.GrayStyleTitleValue;
                     }
@@ -186,7 +186,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
             {
                 expandableInfoHolderView.Title.Text = item.Title;
                 // Any colour style other than Black falls back to gray60.
-                var color = item.ColorStyle == DetailSection.ViewStyle.Black ? Resource.Color.black : Resource.Color.gray60;
+                var color = item.ColorStyle == DetailSection.ViewStyle.Dark ? Resource.Color.black : Resource.Color.gray60;
                 expandableInfoHolderView.Title.SetTextColor(Android.App.Application.Context.Resources.GetColor(color));
                 expandableInfoHolderView.ExpandableInfo = item.expandableInfo;
             }
@@ -288,11 +288,11 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
             // whatever a recycled holder had before.
             switch (item.ColorStyle)
             {
-                case DetailSection.ViewStyle.Black:
+                case DetailSection.ViewStyle.Dark:
                     titleValueViewSwap.Value.SetTextColor(GetColor(Resource.Color.dark_gray));
                     titleValueViewSwap.Title.SetTextColor(GetColor(Resource.Color.black));
                     break;
-                case DetailSection.ViewStyle.Gray:
+                case DetailSection.ViewStyle.GrayDark:
                     titleValueViewSwap.Value.SetTextColor(GetColor(Resource.Color.black));
                     titleValueViewSwap.Title.SetTextColor(GetColor(Resource.Color.black));
                     titleValueViewSwap.BackgroundColorType = KndTitleValueHolderView.BackgroundType.GrayDark;
@@ -303,7 +303,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
                         setFont(titleValueViewSwap.Title, item.Row.TitleFontType);
                     }
                     break;
-                case DetailSection.ViewStyle.LightGray:
+                case DetailSection.ViewStyle.GrayLight:
                     titleValueViewSwap.Value.SetTextColor(GetColor(Resource.Color.gray50));
                     titleValueViewSwap.Title.SetTextColor(GetColor(Resource.Color.gray50));
                     titleValueViewSwap.BackgroundColorType = KndTitleValueHolderView.BackgroundType.GrayLight;
@@ -312,7 +312,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
                         setFont(titleValueViewSwap.Title, item.Row.TitleFontType);
                     }
                     break;
-                case DetailSection.ViewStyle.NotSet:
+                case DetailSection.ViewStyle.Light:
                     titleValueViewSwap.Value.SetTextColor(GetColor(Resource.Color.gray50));
                     titleValueViewSwap.Title.SetTextColor(GetColor(Resource.Color.gray60));
                     break;
@@ -324,14 +324,14 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
         private void BindKndMainTitleHolderView(KndMainTitleHolderView mainTitleHolderView, KndAdapterDetailItem item)
         {
             mainTitleHolderView.Title.Text = item.Title;
-            mainTitleHolderView.Title.SetTextColor(GetColor(item.ColorStyle == DetailSection.ViewStyle.Black ? Resource.Color.black : Resource.Color.gray60));
+            mainTitleHolderView.Title.SetTextColor(GetColor(item.ColorStyle == DetailSection.ViewStyle.Dark ? Resource.Color.black : Resource.Color.gray60));
         }
 
         private void BindKndOnlyTitleHolderView(KndOnlyTitleHolderView titleHolderView, KndAdapterDetailItem item)
         {
             // Null titles stay null instead of throwing; other titles are shown upper-cased.
             titleHolderView.Title.Text = item.Title?.ToUpper();
-            titleHolderView.Title.SetTextColor(GetColor(item.ColorStyle == DetailSection.ViewStyle.Black ? Resource.Color.black : Resource.Color.gray60));
+            titleHolderView.Title.SetTextColor(GetColor(item.ColorStyle == DetailSection.ViewStyle.Dark ? Resource.Color.black : Resource.Color.gray60));
 
             CustomFontHelper.ChangeStandartFont(titleHolderView.Title, "fonts/Roboto-Medium.ttf");
         }
@@ -348,10 +348,10 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
 
             switch (item.ColorStyle)
             {
-                case DetailSection.ViewStyle.NotSet:
+                case DetailSection.ViewStyle.Light:
                     separatorView.Separator.SetBackgroundColor(GetColor(Resource.Color.background_gray));
                     break;
-                case DetailSection.ViewStyle.Black:
+                case DetailSection.ViewStyle.Dark:
                     separatorView.Separator.SetBackgroundColor (GetColor (Resource.Color.background_gray_50));
                     break;
                 default:
@@ -395,11 +395,11 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
 
             switch (item.ColorStyle)
             {
-                case DetailSection.ViewStyle.Black:
+                case DetailSection.ViewStyle.Dark:
                     titleValueView.Title.SetTextColor(GetColor(Resource.Color.dark_gray));
                     titleValueView.Value.SetTextColor(GetColor(Resource.Color.black));
                     break;
-                case DetailSection.ViewStyle.Gray:
+                case DetailSection.ViewStyle.GrayDark:
                     titleValueView.Title.SetTextColor(GetColor(Resource.Color.dark_gray));
                     titleValueView.Value.SetTextColor(GetColor(Resource.Color.dark_gray));
                     titleValueView.BackgroundColorType = KndTitleValueHolderView.BackgroundType.GrayDark;
@@ -408,7 +408,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
                         setBoldFont(titleValueView.Title, item.Row.TitleFontType);                        
                     }
                     break;
-                case DetailSection.ViewStyle.LightGray:
+                case DetailSection.ViewStyle.GrayLight:
                     titleValueView.Title.SetTextColor(GetColor(Resource.Color.gray50));
                     titleValueView.Value.SetTextColor(GetColor(Resource.Color.gray50));
                     titleValueView.BackgroundColorType = KndTitleValueHolderView.BackgroundType.GrayLight;
@@ -417,7 +417,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
                         setBoldFont(titleValueView.Title, item.Row.TitleFontType);
                     }
                     break;
-                case DetailSection.ViewStyle.NotSet:
+                case DetailSection.ViewStyle.Light:
                     titleValueView.Title.SetTextColor(GetColor(Resource.Color.gray50));
                     titleValueView.Value.SetTextColor(GetColor(Resource.Color.gray60));
                     break;
@@ -427,7 +427,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
 
             // Risk rows have their value colour replaced by the row's subtitle colour after the
             // style switch, so it wins over the style colours.
-            if (item.Row?.Type == DetailSection.ViewType.Risks)
+            if (item.Row?.Type == DetailSection.ViewType.RiskDetailRow)
             {
                 titleValueView.Value.SetTextColor(GetColor(item.Row.SubtitleColorType.ToColorId()));
             }
@@ -440,10 +440,10 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
         {
             switch (titleFontType)
             {
-                case DetailSection.FontType.general:
+                case DetailSection.FontType.Regular:
                     CustomFontHelper.ChangeStandartFont(title, "fonts/Roboto-Regular.ttf");
                     break;
-                case DetailSection.FontType.paragraph_2_medium:
+                case DetailSection.FontType.Medium:
                     CustomFontHelper.ChangeStandartFont(title, "fonts/Roboto-Regular.ttf", TypefaceStyle.Bold);
                     break;
             }
@@ -456,10 +456,10 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
         {
             switch (titleFontType)
             {
-                case DetailSection.FontType.general:
+                case DetailSection.FontType.Regular:
                     CustomFontHelper.ChangeStandartFont(title, "fonts/Roboto-Regular.ttf");
                     break;
-                case DetailSection.FontType.paragraph_2_medium:
+                case DetailSection.FontType.Medium:
                     CustomFontHelper.ChangeStandartFont(title, "fonts/Roboto-Bold.ttf", TypefaceStyle.Bold);
                     break;
             }
@@ -472,7 +472,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
         public class KndAdapterDetailItem
         {
             public AdapterRowType ViewType;
-            public DetailSection.ViewStyle ColorStyle = DetailSection.ViewStyle.Black;
+            public DetailSection.ViewStyle ColorStyle = DetailSection.ViewStyle.Dark;
             public string Title;
             public string Value;
             public readonly DetailRow Row;

@@ -38,11 +38,11 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
                 // previous background for BlackWhite and Standart rows.
                 switch (item.ColorStyle)
                 {
-                    case ViewStyle.BlackWhite:
+                    case ViewStyle.Dark:
                         titleValueHolder.Title.SetTextColor(Android.App.Application.Context.Resources.GetColor(Resource.Color.knd_dark_gray_text));
                         titleValueHolder.Value.SetTextColor(Android.App.Application.Context.Resources.GetColor(Resource.Color.black));
                         break;
-                    case ViewStyle.Gray:
+                    case ViewStyle.GrayDark:
                         titleValueHolder.Title.SetTextColor(Android.App.Application.Context.Resources.GetColor(Resource.Color.black));
                         titleValueHolder.Value.SetTextColor(Android.App.Application.Context.Resources.GetColor(Resource.Color.black));
                         titleValueHolder.BackgroundColorType = KndTitleValueHolderView.BackgroundType.GrayDark;
@@ -52,7 +52,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
                         titleValueHolder.Value.SetTextColor(Android.App.Application.Context.Resources.GetColor(Resource.Color.gray_text));
                         titleValueHolder.BackgroundColorType = KndTitleValueHolderView.BackgroundType.GrayLight;
                         break;
-                    case ViewStyle.Standart:
+                    case ViewStyle.Light:
                         titleValueHolder.Title.SetTextColor(Android.App.Application.Context.Resources.GetColor(Resource.Color.gray_text));
                         titleValueHolder.Value.SetTextColor(Android.App.Application.Context.Resources.GetColor(Resource.Color.dark_gray_text));
                         break;
@@ -104,10 +104,10 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
 
                 switch (item.ColorStyle)
                 {
-                    case ViewStyle.Standart:
+                    case ViewStyle.Light:
                         separatorHolder.Separator.SetBackgroundColor(Android.App.Application.Context.Resources.GetColor(Resource.Color.gray_text));
                         break;
-                    case ViewStyle.BlackWhite:
+                    case ViewStyle.Dark:
                         separatorHolder.Separator.SetBackgroundColor(Android.App.Application.Context.Resources.GetColor(Resource.Color.light_gray_text));
                         break;
                     default:
@@ -121,20 +121,20 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
                 // Title may be null; the null-conditional leaves the text empty instead of
                 // throwing.
                 titleHolder.Title.Text = item.Title?.ToUpper();
-                titleHolder.Title.SetTextColor(Android.App.Application.Context.Resources.GetColor(item.ColorStyle == ViewStyle.BlackWhite ? Resource.Color.black : Resource.Color.dark_gray_text));
+                titleHolder.Title.SetTextColor(Android.App.Application.Context.Resources.GetColor(item.ColorStyle == ViewStyle.Dark ? Resource.Color.black : Resource.Color.dark_gray_text));
                 titleHolder.Title.ChangeStandartFont("fonts/Roboto-Medium.ttf", TypefaceStyle.Normal);
             }
 
             if (holder is KndMainTitleHolderView mainTitleHolder)
             {
                 mainTitleHolder.Title.Text = item.Title;
-	            mainTitleHolder.Title.SetTextColor(Android.App.Application.Context.Resources.GetColor(item.ColorStyle == ViewStyle.BlackWhite ? Resource.Color.black : Resource.Color.dark_gray_text));
+	            mainTitleHolder.Title.SetTextColor(Android.App.Application.Context.Resources.GetColor(item.ColorStyle == ViewStyle.Dark ? Resource.Color.black : Resource.Color.dark_gray_text));
             }
 
             if (holder is KndExpandableRowHolderView expandableRowHolderView)
             {
                 expandableRowHolderView.Title.Text = item.Title;
-                expandableRowHolderView.Title.SetTextColor(Android.App.Application.Context.Resources.GetColor(item.ColorStyle == ViewStyle.BlackWhite ? Resource.Color.black : Resource.Color.dark_gray_text));
+                expandableRowHolderView.Title.SetTextColor(Android.App.Application.Context.Resources.GetColor(item.ColorStyle == ViewStyle.Dark ? Resource.Color.black : Resource.Color.dark_gray_text));
                 expandableRowHolderView.ExpandableInfo = item.expandableInfo;
             }
 

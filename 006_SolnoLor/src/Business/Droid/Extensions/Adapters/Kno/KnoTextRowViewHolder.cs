@@ -44,7 +44,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.Kno
                 case TextSize.Large:
                     _titleTv.SetTextSize(ComplexUnitType.Sp, _titleTv.Resources.GetDimension(Resource.Dimension.tv_lg_14_sp) / density);
                     break;
-                case TextSize.Medium:
+                case TextSize.Normal:
                     _titleTv.SetTextSize(ComplexUnitType.Sp, _titleTv.Resources.GetDimension(Resource.Dimension.tv_med_12_sp) / density);
                     break;
                 case TextSize.Small:

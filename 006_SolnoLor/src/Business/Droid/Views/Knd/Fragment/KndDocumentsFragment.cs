@@ -129,7 +129,7 @@ namespace SolnoLor.Business.Droid.Views.Knd.Fragment
                 // files are still listed.
                 switch (block.LoadStatus)
                 {
-                    case BlockLoadStatus.Loaded:
+                    case BlockLoadStatus.LoadComplete:
                         items.Add(new KndDocumentsAdapter.DocumentsAdapterItemHead
                         {
                             Head = block.Head,
@@ -137,7 +137,7 @@ namespace SolnoLor.Business.Droid.Views.Knd.Fragment
                             IconResource = ConvertStatusToImage(block.Status)
                         });
                         break;
-                    case BlockLoadStatus.Error:
+                    case BlockLoadStatus.LoadError:
                         items.Add(new KndDocumentsAdapter.DocumentsAdapterItemHead
                         {
                             Head = block.Head,

@@ -148,7 +148,7 @@ namespace SolnoLor.Business.Droid.Views.Knd.Fragment
                 case SignVerifyStatus.Warning:
                     res = Resource.Color.yellow;
                     break;
-                case SignVerifyStatus.Success:
+                case SignVerifyStatus.Confirmed:
                     res = Resource.Color.light_green;
                     break;
                 default: 
@@ -168,7 +168,7 @@ namespace SolnoLor.Business.Droid.Views.Knd.Fragment
                 case SignVerifyStatus.Warning:
                     res = Resource.Drawable.drawable_status_warning;
                     break;
-                case SignVerifyStatus.Success:
+                case SignVerifyStatus.Confirmed:
                     res = Resource.Drawable.drawable_status_success;
                     break;
                 default:

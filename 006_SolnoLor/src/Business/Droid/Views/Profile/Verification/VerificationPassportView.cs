@@ -202,7 +202,7 @@ namespace SolnoLor.Business.Droid.Views.Profile.Verification
             if (v.Id == Resource.Id.menu_item_text)
             {
                 HideKeyboard();
-                ViewModel.CancelCommand.Execute(null);
+                ViewModel.CloseVerificationCommand.Execute(null);
             }
         }
         #endregion

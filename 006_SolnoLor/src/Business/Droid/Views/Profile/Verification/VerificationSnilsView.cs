@@ -145,7 +145,7 @@ namespace SolnoLor.Business.Droid.Views.Profile.Verification
         {
             if (v.Id == Resource.Id.menu_item_text)
             {
-                VerificationSnilsViewModel.CancelCommand.Execute(null);
+                VerificationSnilsViewModel.CloseVerificationCommand.Execute(null);
             }
         }
         #endregion

@@ -26,7 +26,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND.ViewHolders
                 _colorStyle = value;
                 // Setting the style recolours the title at once: Black gives dark_gray and every
                 // other style gives gray60.
-                TitleView.SetTextColor(Android.App.Application.Context.Resources.GetColor(ColorStyle == DetailSection.ViewStyle.Black ? Resource.Color.dark_gray : Resource.Color.gray60));
+                TitleView.SetTextColor(Android.App.Application.Context.Resources.GetColor(ColorStyle == DetailSection.ViewStyle.Dark ? Resource.Color.dark_gray : Resource.Color.gray60));
             }
         }
 

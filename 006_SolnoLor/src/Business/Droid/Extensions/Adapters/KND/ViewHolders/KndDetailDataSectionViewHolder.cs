@@ -38,9 +38,9 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND.ViewHolders
                 _colorStyle = value;
                 // Title and subtitle share one rule: Black gives black text and any other style
                 // gives gray60.
-                TitleView.SetTextColor(Android.App.Application.Context.Resources.GetColor(ColorStyle == DetailSection.ViewStyle.Black ? Resource.Color.black : Resource.Color.gray60));
+                TitleView.SetTextColor(Android.App.Application.Context.Resources.GetColor(ColorStyle == DetailSection.ViewStyle.Dark ? Resource.Color.black : Resource.Color.gray60));
 
-                SubTitleView.SetTextColor(Android.App.Application.Context.Resources.GetColor(ColorStyle == DetailSection.ViewStyle.Black ? Resource.Color.black : Resource.Color.gray60));
+                SubTitleView.SetTextColor(Android.App.Application.Context.Resources.GetColor(ColorStyle == DetailSection.ViewStyle.Dark ? Resource.Color.black : Resource.Color.gray60));
             }
         }
 
@@ -152,16 +152,16 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND.ViewHolders
                     ColorStyle = row.ColorStyle
                 };
 
-                if (row.Type == DetailSection.ViewType.Risks)
+                if (row.Type == DetailSection.ViewType.RiskDetailRow)
                 {
                     item.ViewType = KndAdditionalDetailAdapter.AdapterRowType.RiskDetailRow;
                 }
-                else if (row.Type == DetailSection.ViewType.Expandable)
+                else if (row.Type == DetailSection.ViewType.ExpandableRow)
                 {
                     item.ViewType = KndAdditionalDetailAdapter.AdapterRowType.ExpandableRow;
                     item.expandableInfo = row.ExpandableInfo;
                 }
-                else if (row.Type == DetailSection.ViewType.Title && (row.ColorStyle == DetailSection.ViewStyle.Gray || row.ColorStyle == DetailSection.ViewStyle.LightGray))
+                else if (row.Type == DetailSection.ViewType.TitleAndValue && (row.ColorStyle == DetailSection.ViewStyle.GrayDark || row.ColorStyle == DetailSection.ViewStyle.GrayLight))
                 {
                     item.ViewType = KndAdditionalDetailAdapter.AdapterRowType.GrayStyleTitleValue;
                 }
