@@ -58,6 +58,8 @@ namespace AndroidHost
                 // The app's home (SpecialFolder.Personal, where it keeps its database) is its files folder, as on a device.
                 var files = Directory.CreateDirectory(Path.Combine(dataDirectory, "files")).FullName;
                 Environment.SetEnvironmentVariable("HOME", files);
+                // Files the app opens by a bare name (its database, when SpecialFolder.Personal has no folder here) land in its data folder.
+                Directory.SetCurrentDirectory(dataDirectory);
                 SettingsImplementation.FilePath = Path.Combine(Directory.CreateDirectory(Path.Combine(dataDirectory, "shared_prefs")).FullName, "settings.txt");
                 Application.ActivityStarter = (from, intent, requestCode, options) => Application.UiQueue.Post(() => Launch(from as Activity, intent, requestCode));
                 Application.ActivityFinisher = activity => Application.UiQueue.Post(() => Finished(activity));
@@ -69,7 +71,13 @@ namespace AndroidHost
                 var settings = new SettingsImplementation();
                 foreach (var pref in prefs ?? Enumerable.Empty<KeyValuePair<string, string>>())
                 {
-                    editor.PutString(pref.Key, pref.Value);
+                    // Typed as the app stores them: whole numbers as int, true/false as boolean, the rest as text.
+                    if (int.TryParse(pref.Value, out var number))
+                        editor.PutInt(pref.Key, number);
+                    else if (bool.TryParse(pref.Value, out var flag))
+                        editor.PutBoolean(pref.Key, flag);
+                    else
+                        editor.PutString(pref.Key, pref.Value);
                     settings.AddOrUpdateValue(pref.Key, pref.Value);
                 }
                 editor.Commit();

@@ -1,3 +1,5 @@
+using System.Runtime.Serialization;
+
 namespace SolnoLor.Entities.Feed
 {
     /// <summary>
@@ -38,6 +40,7 @@ namespace SolnoLor.Entities.Feed
         OrdersPaid,
         OrdersUnpaid,
         OtherMessage,
+        [EnumMember(Value = "PAYMENT")]
         Payment,
         PaymentRequest,
         Payments,

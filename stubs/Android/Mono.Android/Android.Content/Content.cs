@@ -451,6 +451,13 @@ namespace Android.Content
         public abstract void OnReceive(Context context, Intent intent);
     }
 
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ContentProviderAttribute : Attribute
+    {
+        public ContentProviderAttribute(string[] authorities) { Authorities = authorities; }
+        public string[] Authorities { get; private set; }
+    }
+
     public abstract class ContentProvider : Java.Lang.Object
     {
         public Context Context { get { return Android.App.Application.Context; } }
@@ -501,11 +508,39 @@ namespace Android.Content
             return path != null && System.IO.File.Exists(path) ? new Android.OS.ParcelFileDescriptor(new System.IO.FileInfo(path).Length) : throw new Java.IO.FileNotFoundException(uri?.ToString());
         }
 
-        public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) { return null; }
+        static readonly Dictionary<string, ContentProvider> providers = new Dictionary<string, ContentProvider>();
 
-        public Android.Net.Uri Insert(Android.Net.Uri url, ContentValues values) { return null; }
+        /// <summary>The app's provider declared with [ContentProvider] for the URI's authority (created on first use), or null: no installed app serves it.</summary>
+        static ContentProvider Provider(Android.Net.Uri uri)
+        {
+            var authority = uri?.Authority;
+            lock (providers)
+            {
+                if (authority == null)
+                    return null;
+                if (providers.TryGetValue(authority, out var provider))
+                    return provider;
+                Type[] types;
+                try { types = Android.App.Application.AppAssembly?.GetTypes() ?? new Type[0]; }
+                catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+                var type = types.FirstOrDefault(t => typeof(ContentProvider).IsAssignableFrom(t) && !t.IsAbstract
+                    && ((ContentProviderAttribute)Attribute.GetCustomAttribute(t, typeof(ContentProviderAttribute)))?.Authorities?.Contains(authority) == true);
+                providers[authority] = provider = type == null ? null : (ContentProvider)Activator.CreateInstance(type, true);
+                provider?.OnCreate();
+                return provider;
+            }
+        }
 
-        public int Delete(Android.Net.Uri url, string where, string[] selectionArgs) { return 0; }
+        static ContentProvider Known(Android.Net.Uri uri)
+        {
+            return Provider(uri) ?? throw new Java.Lang.IllegalArgumentException("Unknown URL " + uri);
+        }
+
+        public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) { return Provider(uri)?.Query(uri, projection, selection, selectionArgs, sortOrder); }
+
+        public Android.Net.Uri Insert(Android.Net.Uri url, ContentValues values) { return Known(url).Insert(url, values); }
+
+        public int Delete(Android.Net.Uri url, string where, string[] selectionArgs) { return Known(url).Delete(url, where, selectionArgs); }
 
         public void TakePersistableUriPermission(Android.Net.Uri uri, ActivityFlags modeFlags) { }
     }

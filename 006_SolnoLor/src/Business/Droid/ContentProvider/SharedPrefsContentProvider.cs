@@ -10,6 +10,7 @@ namespace SolnoLor.Business.Droid.ContentProvider
     using Android.Preferences;
 
     [global::Android.Runtime.Register("solnolor.business.droid.contentprovider.SharedPrefsContentProvider")]
+    [ContentProvider(new[] { "solnolor.business.droid.sharedprefs" })]
     public class SharedPrefsContentProvider : Android.Content.ContentProvider
     {
         public static string PREFFERENCE_AUTHORITY;

@@ -6,7 +6,7 @@ using Android.Views;
 using Android.Widget;
 using Java.Lang;
 using Cheeseknife = CheeseBind.Cheeseknife;
-using BindViewAttribute = CheeseBind.BindViewAttribute;
+using BindView = CheeseBind.BindView;
 using System;
 using SolnoLor.Common.Extensions;
 

@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Builder;
+using SolnoLor.Utilities;
+using Xunit;
+
+namespace SolnoLor.Tests
+{
+    /// <summary>
+    /// One start of an app in the stand-in device, the way the README starts it
+    /// (`dotnet AndroidHost.dll client|business --data DIR --pref …`), pointed at a server through the
+    /// app's own Custom server setting. Commands go in on stdin; each answer (the screen, "ok" or
+    /// error lines) ends with an empty line.
+    /// </summary>
+    public sealed class StartSession : IDisposable
+    {
+        /// <summary>Longest wait for one answer (the host itself gives up on a command after 15 s).</summary>
+        private static readonly TimeSpan AnswerWait = TimeSpan.FromSeconds(30);
+
+        /// <summary>Longest life of one start.</summary>
+        private static readonly TimeSpan SessionWait = TimeSpan.FromMinutes(2);
+
+        private readonly Process _host;
+        private readonly DateTime _deadline = DateTime.UtcNow + SessionWait;
+
+        public StartSession(string app, string data, string serverUrl)
+        {
+            var start = new ProcessStartInfo("dotnet")
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                StandardInputEncoding = new UTF8Encoding(false),
+                StandardOutputEncoding = Encoding.UTF8
+            };
+            start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "AndroidHost.dll"));
+            start.ArgumentList.Add(app);
+            start.ArgumentList.Add("--data");
+            start.ArgumentList.Add(data);
+            var prefs = new[]
+            {
+                "GuServerType_key=" + (int)GuServer.Custom, "BaseGuUrl_key=" + serverUrl, "BetaPortalUrl_key=" + serverUrl,
+                "LkPortalUrl_key=" + serverUrl, "BaseValnozo_key=" + serverUrl
+            };
+            foreach (var pref in prefs)
+            {
+                start.ArgumentList.Add("--pref");
+                start.ArgumentList.Add(pref);
+            }
+            _host = Process.Start(start);
+            // The app's own console output goes to stderr; it is read only so the pipe never fills.
+            _host.ErrorDataReceived += (sender, e) => { };
+            _host.BeginErrorReadLine();
+            Started = Answer("start");
+        }
+
+        /// <summary>The host's answer to the start ("ok" or error lines).</summary>
+        public string Started { get; }
+
+        /// <summary>
+        /// stubs/Server started in this process on a free loopback port; url is its address with a
+        /// trailing "/", as the apps' server settings want it.
+        /// </summary>
+        public static WebApplication StartServer(out string url)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            url = $"http://127.0.0.1:{port}/";
+            var server = SolnoLor.Server.Program.Create(new[] { "--urls", url.TrimEnd('/') });
+            server.StartAsync().GetAwaiter().GetResult();
+            return server;
+        }
+
+        /// <summary>Sends one command line and returns its answer.</summary>
+        public string Send(string command)
+        {
+            _host.StandardInput.WriteLine(command);
+            _host.StandardInput.Flush();
+            return Answer(command);
+        }
+
+        /// <summary>Runs the commands, each of which must answer "ok", then returns the screen.</summary>
+        public string Do(params string[] commands)
+        {
+            foreach (var command in commands)
+            {
+                var answer = Send(command);
+                Assert.True(answer == "ok", "'" + command + "' answered:\n" + answer);
+            }
+            return Send("screen");
+        }
+
+        private string Answer(string command)
+        {
+            var lines = new List<string>();
+            var reading = Task.Run(() =>
+            {
+                string line;
+                while ((line = _host.StandardOutput.ReadLine()) != null && line.Length > 0)
+                {
+                    lines.Add(line);
+                }
+                return line != null;
+            });
+            var wait = TimeSpan.FromTicks(Math.Clamp((_deadline - DateTime.UtcNow).Ticks, 0, AnswerWait.Ticks));
+            if (!reading.Wait(wait))
+            {
+                throw new TimeoutException("no answer to '" + command + "'");
+            }
+            if (!reading.Result)
+            {
+                throw new InvalidOperationException("the host ended at '" + command + "':\n" + string.Join("\n", lines));
+            }
+            return string.Join("\n", lines);
+        }
+
+        public void Dispose()
+        {
+            try
+            {
+                if (!_host.HasExited)
+                {
+                    _host.StandardInput.WriteLine("quit");
+                    _host.StandardInput.Close();
+                }
+            }
+            catch (IOException)
+            {
+            }
+            if (!_host.WaitForExit(10000))
+            {
+                _host.Kill(true);
+                _host.WaitForExit();
+            }
+            _host.Dispose();
+        }
+    }
+}
