@@ -92,7 +92,7 @@ namespace AndroidHost
             });
         }
 
-        /// <summary>Runs one command line (screen, tap, type, item, menu, back, quit) and answers with the screen, "ok" or error lines.</summary>
+        /// <summary>Runs one command line (screen, tap, type, item, menu, back, drawer, quit) and answers with the screen, "ok" or error lines.</summary>
         public string Run(string line)
         {
             line = (line ?? string.Empty).Trim();
@@ -112,11 +112,12 @@ namespace AndroidHost
                 case "item":
                 case "menu":
                 case "back":
+                case "drawer":
                     typeof(Toast).GetProperty("LastShownText").SetValue(null, null);
                     external = null;
                     return OnUiThread(() => Input(verb, rest));
                 default:
-                    return "error: unknown command '" + verb + "' (screen, tap ID|TEXT, type ID TEXT, item ID N, menu TEXT, back, quit)";
+                    return "error: unknown command '" + verb + "' (screen, tap ID|TEXT, type ID TEXT, item ID N, menu TEXT, back, drawer, quit)";
             }
         }
 

@@ -211,7 +211,7 @@ namespace AndroidHost
 
         void Input(string verb, string rest)
         {
-            if (verb != "back" && rest.Length == 0)
+            if (verb != "back" && verb != "drawer" && rest.Length == 0)
                 throw new InputError(verb + " needs an argument");
             if (Activity == null && verb != "back")
                 throw new InputError("no activity (the app has closed)");
@@ -253,6 +253,13 @@ namespace AndroidHost
                         Activity.OnBackPressed();
                     else
                         throw new InputError("no activity (the app has closed)");
+                    break;
+                case "drawer":
+                    // The swipe in from the left edge: opens the side menu unless it is locked shut.
+                    var layout = Shown(InputRoot).OfType<Android.Support.V4.Widget.DrawerLayout>().FirstOrDefault();
+                    if (layout == null || layout.DrawerLockMode == Android.Support.V4.Widget.DrawerLayout.LockModeLockedClosed)
+                        throw new InputError("no side menu to swipe open on screen");
+                    layout.OpenDrawer((int)GravityFlags.Left);
                     break;
             }
         }

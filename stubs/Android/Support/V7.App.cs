@@ -11,7 +11,8 @@ namespace Android.Support.V7.App
 
     public class AppCompatActivity : Android.Support.V4.App.FragmentActivity
     {
-        ActionBar supportActionBar = new ActionBar(null);
+        ActionBar supportActionBar;
+        bool windowActionBarChecked;
 
         public AppCompatActivity()
         {
@@ -21,10 +22,24 @@ namespace Android.Support.V7.App
         {
         }
 
-        public ActionBar SupportActionBar => supportActionBar;
+        /// <summary>The window's own action bar until SetSupportActionBar, none when the activity's theme is a NoActionBar one.</summary>
+        public ActionBar SupportActionBar
+        {
+            get
+            {
+                if (!windowActionBarChecked)
+                {
+                    windowActionBarChecked = true;
+                    var theme = ((Android.App.ActivityAttribute)Attribute.GetCustomAttribute(GetType(), typeof(Android.App.ActivityAttribute)))?.Theme;
+                    supportActionBar = theme != null && theme.Contains("NoActionBar") ? null : new ActionBar(null);
+                }
+                return supportActionBar;
+            }
+        }
 
         public void SetSupportActionBar(Android.Support.V7.Widget.Toolbar toolbar)
         {
+            windowActionBarChecked = true;
             if (toolbar == null)
             {
                 supportActionBar = new ActionBar(null);

@@ -287,7 +287,8 @@ namespace Android.Widget
         protected ProgressBar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public virtual int Max { get; set; } = 100;
-        public Android.Graphics.Drawables.Drawable IndeterminateDrawable { get; set; }
+        /// <summary>The theme's spinner by default (a blank drawable here).</summary>
+        public Android.Graphics.Drawables.Drawable IndeterminateDrawable { get; set; } = new Android.Graphics.Drawables.ColorDrawable();
 
         public virtual int Progress
         {

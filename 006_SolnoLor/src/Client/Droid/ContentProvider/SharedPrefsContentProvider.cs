@@ -11,6 +11,7 @@ namespace SolnoLor.Client.Droid.ContentProvider
     /// does not change it.
     /// </summary>
     [global::Android.Runtime.Register("solnolor.client.droid.contentprovider.SharedPrefsContentProvider")]
+    [ContentProvider(new[] { "solnolor.client.droid.sharedprefs" })]
     public class SharedPrefsContentProvider : Android.Content.ContentProvider
     {
         /// <summary>

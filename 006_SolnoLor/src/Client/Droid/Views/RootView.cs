@@ -172,7 +172,7 @@ namespace SolnoLor.Client.Droid.Views
 				ClearPreferences();
 
 				// Для десктопной версии - меняем вкладку, если из главной страницы открыли экран входа
-				if (RootVM.SelectedSection == Section.Login)
+				if (RootVM.SelectedSection == Section.None)
 				{
 					RootVM.SelectMenuBySection(Section.Main);
 				}
