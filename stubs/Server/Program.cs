@@ -37,6 +37,8 @@ namespace SolnoLor.Server
             var store = new Store(builder.Configuration["data"] ?? Path.Combine(AppContext.BaseDirectory, "data"));
             SignIn.Map(app, store);
             Portal.Map(app, store);
+            Catalog.Map(app, store);
+            Informers.Map(app, store);
             return app;
         }
     }

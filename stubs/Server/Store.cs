@@ -31,7 +31,8 @@ namespace SolnoLor.Server
     public sealed class Store
     {
         public readonly object Lock = new object();
-        public readonly JsonArray Users, Orgs, Feeds, Regions, Faq, Disclaimers, Targeting;
+        public readonly JsonArray Users, Orgs, Feeds, Regions, Faq, Disclaimers, Targeting, Informers, Knd, OrderPayments;
+        public readonly JsonObject Catalog;
 
         /// <summary>state marker -> (secret, time) handed out by the sign call.</summary>
         public readonly Dictionary<string, string[]> States = new Dictionary<string, string[]>();
@@ -56,6 +57,10 @@ namespace SolnoLor.Server
             var banners = Load(dataDir, "banners.json");
             Disclaimers = banners["disclaimers"].AsArray();
             Targeting = banners["targeting"].AsArray();
+            Catalog = Load(dataDir, "catalog.json").AsObject();
+            Informers = Load(dataDir, "informers.json").AsArray();
+            Knd = Load(dataDir, "knd.json").AsArray();
+            OrderPayments = Load(dataDir, "orderpayments.json").AsArray();
             // Feed dates are kept relative ("daysAgo") so the seed stays inside the apps' date windows.
             foreach (var item in Feeds.OfType<JsonObject>().Where(x => x["daysAgo"] != null))
             {
