@@ -119,7 +119,7 @@ namespace SolnoLor.Common.ViewModels.Geps
 					// requested again.
 					if (!PhotoVisible && CanLoadPhoto)
 					{
-						PhotoContainer.LoadAttachments(_uin, _md5, GibddDetailsContent.CarNumber, GibddDetailsContent.DeptCode);
+						PhotoContainer.LoadAttachments(_md5, _uin, GibddDetailsContent.CarNumber, GibddDetailsContent.DeptCode);
 					}
 
 					TryGetLocation();
