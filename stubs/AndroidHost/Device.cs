@@ -113,7 +113,7 @@ namespace AndroidHost
                 case "menu":
                 case "back":
                 case "drawer":
-                    typeof(Toast).GetProperty("LastShownText").SetValue(null, null);
+                    Toast.LastShownText = null;
                     external = null;
                     return OnUiThread(() => Input(verb, rest));
                 default:
@@ -200,7 +200,7 @@ namespace AndroidHost
 
         void Launch(Activity from, Intent intent, int requestCode)
         {
-            var type = intent.ComponentType ?? (intent.Component == null ? null : app.GetType(intent.Component.ClassName));
+            var type = intent.ComponentType;
             if (type == null || !typeof(Activity).IsAssignableFrom(type))
             {
                 external = intent;

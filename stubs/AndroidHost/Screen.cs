@@ -88,7 +88,7 @@ namespace AndroidHost
                 return;
             var depthInside = line == null ? depth : depth + 1;
             var list = view is AdapterView || view is RecyclerView;
-            var first = view is AdapterView adapterView && !(view is AbsSpinner) ? group.ChildCount - adapterView.Count : 0;
+            var first = (view as AdapterView)?.FirstItemChild ?? 0;
             for (var i = 0; i < group.ChildCount; i++)
             {
                 var child = group.GetChildAt(i);
@@ -285,7 +285,7 @@ namespace AndroidHost
                     spinner.SetSelection(position);
                     break;
                 case AdapterView list:
-                    var row = list.GetChildAt(list.ChildCount - list.Count + position);
+                    var row = list.GetChildAt(list.FirstItemChild + position);
                     list.PerformItemClick(row, position, (list as AbsListView)?.Adapter?.GetItemId(position) ?? position);
                     break;
                 case RecyclerView recycler:

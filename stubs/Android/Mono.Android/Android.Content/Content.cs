@@ -275,7 +275,7 @@ namespace Android.Content
 
         public Intent(Context packageContext, Java.Lang.Class cls)
         {
-            Component = new ComponentName(packageContext, cls);
+            SetClass(packageContext, cls.Type);
         }
 
         public Intent(Intent o)

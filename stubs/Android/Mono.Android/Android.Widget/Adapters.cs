@@ -167,6 +167,9 @@ namespace Android.Widget
 
     public abstract class AdapterView : ViewGroup
     {
+        /// <summary>Index of the first item view among the children (after any header views), for the host.</summary>
+        public virtual int FirstItemChild { get { return 0; } }
+
         internal IOnItemClickListener itemClickListener;
         internal IOnItemLongClickListener itemLongClickListener;
         internal IOnItemSelectedListener itemSelectedListener;
@@ -324,8 +327,6 @@ namespace Android.Widget
         }
 
         internal override IAdapter RawAdapter { get { return adapter; } }
-
-        internal virtual int FirstItemChild { get { return 0; } }
 
         internal virtual int ItemChildCount { get { return ChildCount; } }
 
@@ -495,7 +496,7 @@ namespace Android.Widget
         protected ListView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public Android.Graphics.Drawables.Drawable Divider { get; set; }
 
-        internal override int FirstItemChild { get { return headers.Count; } }
+        public override int FirstItemChild { get { return headers.Count; } }
         internal override int ItemChildCount { get { return ChildCount - headers.Count - footers.Count; } }
 
         public void AddHeaderView(View v) { AddHeaderView(v, null, true); }
@@ -829,7 +830,7 @@ namespace Android.Widget
     {
         public Toast(Context context) { Context = context; }
 
-        public static string LastShownText { get; private set; }
+        public static string LastShownText { get; set; }
 
         public Context Context { get; private set; }
         public string Text { get; private set; }

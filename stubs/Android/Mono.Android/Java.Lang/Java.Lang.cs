@@ -231,6 +231,7 @@ namespace Java.Lang
         }
 
         public string Name { get { return type.FullName; } }
+        internal Type Type { get { return type; } }
         public ClassLoader ClassLoader { get { return new ClassLoader(); } }
 
         public Reflect.Field GetDeclaredField(string name)
