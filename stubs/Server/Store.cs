@@ -47,8 +47,12 @@ namespace SolnoLor.Server
 
         public long NextId = 1000;
 
+        readonly string dataDir;
+        readonly Dictionary<string, JsonNode> tables = new Dictionary<string, JsonNode>();
+
         public Store(string dataDir)
         {
+            this.dataDir = dataDir;
             Users = Load(dataDir, "users.json").AsArray();
             Orgs = Load(dataDir, "orgs.json").AsArray();
             Feeds = Load(dataDir, "feeds.json").AsArray();
@@ -67,6 +71,19 @@ namespace SolnoLor.Server
                 item["date"] = DateTimeOffset.Now.AddDays(-(double)item["daysAgo"]).ToString("yyyy-MM-dd'T'HH:mm:ss.fffzzz");
                 item.Remove("daysAgo");
             }
+        }
+
+        /// <summary>
+        /// The seed file data/NAME.json, loaded once and then kept (and changed) in memory.
+        /// </summary>
+        public JsonNode Table(string name)
+        {
+            if (!tables.TryGetValue(name, out var table))
+            {
+                table = Load(dataDir, name + ".json");
+                tables[name] = table;
+            }
+            return table;
         }
 
         static JsonNode Load(string dir, string name)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -28,6 +29,9 @@ namespace SolnoLor.Tests
 
         private readonly Process _host;
         private readonly DateTime _deadline = DateTime.UtcNow + SessionWait;
+
+        /// <summary>A data folder that this session made and deletes when it ends.</summary>
+        private string _ownData;
 
         public StartSession(string app, string data, string serverUrl)
         {
@@ -78,6 +82,26 @@ namespace SolnoLor.Tests
             var server = SolnoLor.Server.Program.Create(new[] { "--urls", url.TrimEnd('/') });
             server.StartAsync().GetAwaiter().GetResult();
             return server;
+        }
+
+        /// <summary>
+        /// A first start of the app on a new data folder (deleted when the session ends), signed in
+        /// through the Custom server setting as the first user of stubs/Server/data with PIN 1234:
+        /// the Client on its root screen, the Business app on the root screen of its first organisation.
+        /// </summary>
+        public static StartSession SignedIn(string app, string serverUrl)
+        {
+            var data = Directory.CreateTempSubdirectory("solnolor-" + app + "-").FullName;
+            var session = new StartSession(app, data, serverUrl) { _ownData = data };
+            Assert.Equal("ok", session.Started);
+            var business = app == "business";
+            var pin = "1234".Select(digit => (business ? "tap digit_" : "tap digit") + digit);
+            var steps = business
+                ? new[] { "item tutorial_pager 3", "tap FirstUsTut_LoginButton", "tap enviroment_settings_view", "tap Custom", "tap buttonSave", "tap login_button" }
+                : new[] { "tap choose_server_button", "tap Custom", "tap btn_save", "tap login_button" };
+            var root = session.Do(steps.Concat(pin).Concat(pin).Concat(business ? new[] { "item list 0" } : new string[0]).ToArray());
+            Assert.StartsWith("activity RootView", root);
+            return session;
         }
 
         /// <summary>Sends one command line and returns its answer.</summary>
@@ -142,6 +166,10 @@ namespace SolnoLor.Tests
                 _host.WaitForExit();
             }
             _host.Dispose();
+            if (_ownData != null)
+            {
+                Directory.Delete(_ownData, true);
+            }
         }
     }
 }
