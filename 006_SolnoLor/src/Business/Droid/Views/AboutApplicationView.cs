@@ -28,7 +28,7 @@ namespace SolnoLor.Business.Droid.Views
     /// <summary>
     /// Cached fragment in the root content frame that is added to the back stack.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.contentFrame, false, AddToBackStack = true, IsCacheableFragment = true, ViewModelType = typeof(AboutApplicationViewModel))]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, AddToBackStack = true, IsCacheableFragment = true, ViewModelType = typeof(AboutApplicationViewModel))]
     [Register("solnolor.business.droid.views.AboutApplicationView")]
     public class AboutApplicationView : BusyCapableMvxFragment<AboutApplicationViewModel>, IMainMenuItem, View.IOnClickListener
     {

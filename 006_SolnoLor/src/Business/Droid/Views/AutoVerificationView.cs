@@ -20,7 +20,7 @@ namespace SolnoLor.Business.Droid.Views
     /// <summary>
     /// Automatic verification screen; all content comes from bindings in its layout.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.contentFrame, false, AddToBackStack = true, IsCacheableFragment = true,
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, AddToBackStack = true, IsCacheableFragment = true,
         ViewModelType = typeof(AutoVerificationViewModel))]
     [Register("solnolor.business.droid.views.AutoVerificationView")]
     public class AutoVerificationView : BusyCapableMvxFragment<AutoVerificationViewModel>

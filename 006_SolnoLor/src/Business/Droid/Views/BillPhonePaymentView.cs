@@ -46,7 +46,7 @@ namespace SolnoLor.Business.Droid.Views
     /// <summary>
     /// Phone bill payment screen whose pay button shows the total sum.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.contentFrame, false, AddToBackStack = true, IsCacheableFragment = true,
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, AddToBackStack = true, IsCacheableFragment = true,
         ViewModelType = typeof(BillPhonePaymentViewModel))]
     [Register("solnolor.business.droid.views.BillPhonePaymentView")]
     public class BillPhonePaymentView : BusyCapableMvxFragment<BillPhonePaymentViewModel>

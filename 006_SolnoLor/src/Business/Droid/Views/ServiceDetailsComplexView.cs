@@ -36,7 +36,7 @@ namespace SolnoLor.Business.Droid.Views
     /// <summary>
     /// The base view is discarded; BrunchFragment is inflated and bound instead.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Layout.UserContextContainerView, false, ViewModelType = typeof(ServiceDetailsComplexViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(ServiceDetailsComplexViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("solnolor.business.droid.views.ServiceDetailsComplexView")]
     public class ServiceDetailsComplexView : BusyCapableMvxFragment<ServiceDetailsComplexViewModel>
     {

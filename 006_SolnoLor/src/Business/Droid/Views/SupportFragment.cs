@@ -44,8 +44,8 @@ namespace SolnoLor.Business.Droid.Views
     /// Cached back-stack fragment shown in two hosts; it must cope with being recreated and with
     /// OnViewModelSet running before OnCreateView.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Layout.UserContextContainerView, false, ViewModelType = typeof(SupportViewModel), AddToBackStack = true, IsCacheableFragment = true)]
-    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Layout.UserContextContainerView, false, ViewModelType = typeof(SupportViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(SupportViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(SupportViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("solnolor.business.droid.views.SupportFragment")]
     public class SupportFragment : BusyCapableMvxFragment<SupportViewModel>, IMainMenuItem, View.IOnClickListener, MenuItemCompat.IOnActionExpandListener, ViewTreeObserver.IOnGlobalLayoutListener
     {

@@ -45,7 +45,7 @@ namespace SolnoLor.Business.Droid.Views
     /// message, otherwise 1, 10 MB total), expandable feedback rating panel, unavailability notice
     /// and a support banner.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.contentFrame, false, ViewModelType = typeof(SupportMessageDetailsViewModel), AddToBackStack = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(SupportMessageDetailsViewModel), AddToBackStack = true)]
     [Register("solnolor.business.droid.views.SupportMessageDetailsView")]
     public class SupportMessageDetailsView : BusyCapableMvxFragment<SupportMessageDetailsViewModel>
     {

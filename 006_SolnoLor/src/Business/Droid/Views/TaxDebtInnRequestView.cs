@@ -17,7 +17,7 @@ namespace SolnoLor.Business.Droid.Views
 	/// Cached fragment placed in the main content frame of the root screen and kept on the back
 	/// stack.
 	/// </summary>
-	[MvxFragment(typeof(RootViewModel), Resource.Id.main_content_frame, false, ViewModelType = typeof(TaxDebtInnRequestViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(TaxDebtInnRequestViewModel), AddToBackStack = true, IsCacheableFragment = true)]
 	public class TaxDebtInnRequestView : BusyCapableMvxFragment<TaxDebtInnRequestViewModel>
 	{
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

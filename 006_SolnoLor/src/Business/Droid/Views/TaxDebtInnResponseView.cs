@@ -11,7 +11,7 @@ using SolnoLor.Business.Droid.Extensions;
 
 namespace SolnoLor.Business.Droid.Views
 {
-	[MvxFragment(typeof(RootViewModel), Resource.Id.main_content_frame, false, ViewModelType = typeof(TaxDebtInnResponseViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(TaxDebtInnResponseViewModel), AddToBackStack = true, IsCacheableFragment = true)]
 	public class TaxDebtInnResponseView : BusyCapableMvxFragment<TaxDebtInnResponseViewModel>
 	{
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

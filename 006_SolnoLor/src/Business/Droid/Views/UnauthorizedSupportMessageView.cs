@@ -21,7 +21,7 @@ namespace SolnoLor.Business.Droid.Views
 	/// <summary>
 	/// Support form for users who are not signed in, hosted in the unauthorized host screen.
 	/// </summary>
-	[MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.main_content_frame, false, ViewModelType = typeof(UnauthorizedSupportMessageViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(UnauthorizedSupportMessageViewModel), AddToBackStack = true, IsCacheableFragment = true)]
 	public class UnauthorizedSupportMessageView : BusyCapableMvxFragment<UnauthorizedSupportMessageViewModel>, View.IOnClickListener, ITextWatcher
 	{
 		private Button _sendButton;

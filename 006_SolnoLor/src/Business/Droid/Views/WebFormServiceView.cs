@@ -43,7 +43,7 @@ using System.Linq;
 using Notification = SolnoLor.Entities.Forms.WebForm.Notification;
 
 namespace SolnoLor.Business.Droid.Views {
-	[MvxFragment(typeof(RootViewModel), Resource.Id.webFormContentContainer, ViewModelType = typeof(WebFormServiceViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, ViewModelType = typeof(WebFormServiceViewModel), AddToBackStack = true, IsCacheableFragment = true)]
 	[Register("solnolor.business.droid.views.WebFormServiceView")]
 	public class WebFormServiceView : BusyCapableMvxFragment<WebFormServiceViewModel>, IDialogInterfaceOnDismissListener {
 		[BindView(Resource.Id.banners)]

@@ -30,9 +30,9 @@ namespace SolnoLor.Client.Droid.Plugins
                 var activity = AppCondition.Instance.CurrentActivity;
                 if (activity is BusyCapableView)
                 {
-                    // Only the fragment in container_frame is checked, not dialogs or child
+                    // Only the fragment in content_frame is checked, not dialogs or child
                     // fragments.
-                    var frag = (activity as BusyCapableView).SupportFragmentManager.FindFragmentById(Resource.Id.container_frame);
+                    var frag = (activity as BusyCapableView).SupportFragmentManager.FindFragmentById(Resource.Id.content_frame);
                     if (frag is MvxFragment && (frag as MvxFragment).ViewModel is BusyCapableViewModel)
                         return (frag as MvxFragment).ViewModel as BusyCapableViewModel;
                 }

@@ -13,7 +13,7 @@ namespace SolnoLor.Client.Droid.Views
 	/// Menu screen that shows the app version; RetainInstance is off, so the fragment is recreated
 	/// with its activity.
 	/// </summary>
-	[MvxFragment(typeof(RootViewModel), Resource.Id.right_drawer_layout, AddToBackStack = true, IsCacheableFragment = true, ViewModelType = typeof(AboutApplicationViewModel))]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, AddToBackStack = true, IsCacheableFragment = true, ViewModelType = typeof(AboutApplicationViewModel))]
 	public class AboutApplicationView : BusyCapableMvxFragment<AboutApplicationViewModel>, IMainMenuItem, View.IOnClickListener
 	{
 		private string TAG = "AboutApplicationView";

@@ -11,7 +11,7 @@ namespace SolnoLor.Client.Droid.Views
 	/// <summary>
 	/// Verification screen whose content comes entirely from bindings in its layout.
 	/// </summary>
-	[MvxFragment(typeof(RootViewModel), Resource.Id.right_drawer_layout, AddToBackStack = true, IsCacheableFragment = true, ViewModelType = typeof(AutoVerificationViewModel))]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, AddToBackStack = true, IsCacheableFragment = true, ViewModelType = typeof(AutoVerificationViewModel))]
 	public class AutoVerificationView : BusyCapableMvxFragment<AutoVerificationViewModel>
 	{
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

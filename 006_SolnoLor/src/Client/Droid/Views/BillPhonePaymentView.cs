@@ -11,7 +11,7 @@ using Android.Content;
 
 namespace SolnoLor.Client.Droid.Views
 {
-	[MvxFragment(typeof(RootViewModel), Resource.Id.right_drawer_layout, AddToBackStack = true, IsCacheableFragment = true, ViewModelType = typeof(BillPhonePaymentViewModel))]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, AddToBackStack = true, IsCacheableFragment = true, ViewModelType = typeof(BillPhonePaymentViewModel))]
 	public class BillPhonePaymentView : BusyCapableMvxFragment<BillPhonePaymentViewModel>
 	{
 		private ListView _payOptionsListView;

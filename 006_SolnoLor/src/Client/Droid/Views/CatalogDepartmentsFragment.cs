@@ -39,8 +39,8 @@ namespace SolnoLor.Client.Droid.Views
     /// The same fragment is registered under two host view models, so the catalog can be shown in
     /// both host view models.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.fragment_container, false, ViewModelType = typeof(CatalogDepartmentsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
-    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.fragment_container, false, ViewModelType = typeof(CatalogDepartmentsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(CatalogDepartmentsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(CatalogDepartmentsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("rt.pririvan.client.droid.views.CatalogDepartmentsFragment")]
     public class CatalogDepartmentsFragment
         : BusyCapableMvxFragment<CatalogDepartmentsViewModel>,

@@ -17,8 +17,8 @@ namespace SolnoLor.Client.Droid.Views
     /// in the same fragment_root container whichever host is active. It is added to the back stack
     /// and cached, so the same instance may be reused.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.fragment_root, ViewModelType = typeof(CatalogSubserviceAdditionalViewModel), AddToBackStack = true, IsCacheableFragment = true)]
-    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.fragment_root, ViewModelType = typeof(CatalogSubserviceAdditionalViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, ViewModelType = typeof(CatalogSubserviceAdditionalViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, ViewModelType = typeof(CatalogSubserviceAdditionalViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("rt.pririvan.client.droid.views.CatalogSubserviceAdditionalView")]
     public class CatalogSubserviceAdditionalView : BusyCapableMvxFragment<CatalogSubserviceAdditionalViewModel>
     {

@@ -15,8 +15,8 @@ namespace SolnoLor.Client.Droid.Views
     /// Registered for both hosts in fragment_root and cached on the back stack. Because a cached
     /// instance may run OnCreateView again, the subscriptions below can build up.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.fragment_root, ViewModelType = typeof(CatalogSubserviceContactsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
-    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.fragment_root, ViewModelType = typeof(CatalogSubserviceContactsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, ViewModelType = typeof(CatalogSubserviceContactsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, ViewModelType = typeof(CatalogSubserviceContactsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("rt.pririvan.client.droid.views.CatalogSubserviceContactsView")]
     public class CatalogSubserviceContactsView : BusyCapableMvxFragment<CatalogSubserviceContactsViewModel>
     {

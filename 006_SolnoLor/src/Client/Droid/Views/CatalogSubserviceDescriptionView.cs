@@ -16,8 +16,8 @@ namespace SolnoLor.Client.Droid.Views
     /// Registered for both hosts in the shared fragment_root container, added to the back stack and
     /// cacheable, so an instance may be reused.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.fragment_root, ViewModelType = typeof(CatalogSubserviceDescriptionViewModel), AddToBackStack = true, IsCacheableFragment = true)]
-    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.fragment_root, ViewModelType = typeof(CatalogSubserviceDescriptionViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, ViewModelType = typeof(CatalogSubserviceDescriptionViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, ViewModelType = typeof(CatalogSubserviceDescriptionViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("rt.pririvan.client.droid.views.CatalogSubserviceDescriptionView")]
     public class CatalogSubserviceDescriptionView : BusyCapableMvxFragment<CatalogSubserviceDescriptionViewModel>
     {

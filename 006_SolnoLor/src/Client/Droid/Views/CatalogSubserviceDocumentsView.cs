@@ -22,8 +22,8 @@ namespace SolnoLor.Client.Droid.Views
     /// Shown inside both the signed-in root host and the unauthorized host, and cached, so the same
     /// view can be reattached without being rebuilt.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.frame_layout, IsCacheableFragment = true, ViewModelType = typeof(CatalogSubserviceDocumentsViewModel), AddToBackStack = true)]
-    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.frame_layout, IsCacheableFragment = true, ViewModelType = typeof(CatalogSubserviceDocumentsViewModel), AddToBackStack = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, IsCacheableFragment = true, ViewModelType = typeof(CatalogSubserviceDocumentsViewModel), AddToBackStack = true)]
+    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, IsCacheableFragment = true, ViewModelType = typeof(CatalogSubserviceDocumentsViewModel), AddToBackStack = true)]
     [Register("solnolor.client.droid.views.CatalogSubserviceDocumentsView")]
     public class CatalogSubserviceDocumentsView : BusyCapableMvxFragment<CatalogSubserviceDocumentsViewModel>
     {

@@ -19,7 +19,7 @@ namespace SolnoLor.Client.Droid.Views
     /// <summary>
     /// Only in the signed-in host, since saved cards need an account.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.frame_layout, IsCacheableFragment = true, ViewModelType = typeof(CreditCardsViewModel), AddToBackStack = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, IsCacheableFragment = true, ViewModelType = typeof(CreditCardsViewModel), AddToBackStack = true)]
     [Register("solnolor.client.droid.views.CreditCardsView")]
     public class CreditCardsView : BusyCapableMvxFragment<CreditCardsViewModel>
     {

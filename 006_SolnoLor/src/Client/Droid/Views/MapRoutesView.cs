@@ -18,8 +18,8 @@ using MvvmCross.Platform;
 using System.Globalization;
 
 namespace SolnoLor.Client.Droid.Views {
-	[MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.right_drawer_layout, AddToBackStack = true, IsCacheableFragment = true, ViewModelType = typeof(MapRoutesViewModel))]
-	[MvxFragment(typeof(RootViewModel), Resource.Id.right_drawer_layout, AddToBackStack = true, IsCacheableFragment = true, ViewModelType = typeof(MapRoutesViewModel))]
+	[MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, AddToBackStack = true, IsCacheableFragment = true, ViewModelType = typeof(MapRoutesViewModel))]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, AddToBackStack = true, IsCacheableFragment = true, ViewModelType = typeof(MapRoutesViewModel))]
 	[Android.Runtime.Register("solnolor.client.droid.views.map.MapRoutesView")]
 	public class MapRoutesView : BusyCapableMvxFragment<MapRoutesViewModel> {
 

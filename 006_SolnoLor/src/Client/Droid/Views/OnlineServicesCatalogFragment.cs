@@ -20,7 +20,7 @@ namespace SolnoLor.Client.Droid.Views
     /// Catalog fragment that shows the online service passports in a list with header and footer,
     /// and a toolbar search button.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.fragment_container, false, ViewModelType = typeof(OnlineServicesCatalogViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(OnlineServicesCatalogViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("rt.pririvan.client.droid.views.OnlineServicesCatalogFragment")]
     public class OnlineServicesCatalogFragment : BusyCapableMvxFragment<OnlineServicesCatalogViewModel>, IMainMenuItem
     {

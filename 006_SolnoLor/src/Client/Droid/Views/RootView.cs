@@ -106,7 +106,7 @@ namespace SolnoLor.Client.Droid.Views
 			string badge = "99+";
 			if (RootVM != null)
 			{
-				var currentFragment = SupportFragmentManager.FindFragmentById(Resource.Id.catalog_fragment);
+				var currentFragment = SupportFragmentManager.FindFragmentById(Resource.Id.content_frame);
 				// The badge is hidden when the count is zero and while the services list is the
 				// current screen, where the toolbar shows the logo instead.
 				Utils.SetBooleanVisibility(_badge, RootVM.BadgeContainer.TotalCount != 0 && !(currentFragment is ServicesView));
@@ -196,7 +196,7 @@ namespace SolnoLor.Client.Droid.Views
 
 		protected override void OnSaveInstanceState(Bundle outState)
 		{
-			var fragment = SupportFragmentManager.FindFragmentById(Resource.Id.catalog_fragment);
+			var fragment = SupportFragmentManager.FindFragmentById(Resource.Id.content_frame);
 
 			// A fragment can opt out of state saving. The base call is then skipped entirely, so
 			// nothing is written to outState for this activity.
@@ -364,7 +364,7 @@ namespace SolnoLor.Client.Droid.Views
 		{
 			CreateToolbar();
 
-			var fragment = SupportFragmentManager.FindFragmentById(Resource.Id.catalog_fragment);
+			var fragment = SupportFragmentManager.FindFragmentById(Resource.Id.content_frame);
 			bool isServicesView = fragment is ServicesView;
 			SetTitleAsLogoEnabled(isServicesView);
 
@@ -437,7 +437,7 @@ namespace SolnoLor.Client.Droid.Views
 				return;
 			}
 
-			var fragment = SupportFragmentManager.FindFragmentById(Resource.Id.catalog_fragment);
+			var fragment = SupportFragmentManager.FindFragmentById(Resource.Id.content_frame);
 
 			if (fragment is IBaseFragment baseFragment && fragment is MvxFragment)
 			{
@@ -467,7 +467,7 @@ namespace SolnoLor.Client.Droid.Views
 					while (!(fragment is ServicesView))
 					{
 						SupportFragmentManager.PopBackStackImmediate();
-						fragment = SupportFragmentManager.FindFragmentById(Resource.Id.catalog_fragment);
+						fragment = SupportFragmentManager.FindFragmentById(Resource.Id.content_frame);
 					}
 					return;
 				}
@@ -490,8 +490,8 @@ namespace SolnoLor.Client.Droid.Views
 	/// <summary>
 	/// Экран Каталога услуг - по Категории
 	/// </summary>
-	[MvxFragment(typeof(RootViewModel), Resource.Id.catalog_fragment, false, ViewModelType = typeof(CatalogCategoryServicesViewModel), AddToBackStack = true, IsCacheableFragment = true)]
-	[MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.catalog_fragment, false, ViewModelType = typeof(CatalogCategoryServicesViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(CatalogCategoryServicesViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(CatalogCategoryServicesViewModel), AddToBackStack = true, IsCacheableFragment = true)]
 	[Register("solnolor.client.droid.views.CatalogCategoryServicesView")]
 	public class CatalogCategoryServicesView : BusyCapableMvxFragment<CatalogCategoryServicesViewModel>, ITextWatcher, TextView.IOnEditorActionListener, View.IOnFocusChangeListener, Filter.IFilterListener
 	{

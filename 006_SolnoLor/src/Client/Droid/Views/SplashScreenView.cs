@@ -15,7 +15,7 @@ namespace SolnoLor.Client.Droid.Views
     /// <summary>
     /// Splash screen view
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.fragment_container, false, ViewModelType = typeof(SplashScreenViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(SplashScreenViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("rt.pririvan.client.droid.views.SplashScreenView")]
     public class SplashScreenView : BusyCapableMvxFragment<SplashScreenViewModel>
     {

@@ -33,7 +33,7 @@ using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views
 {
-	[MvxFragment(typeof(RootViewModel), Resource.Id.main_content, false, ViewModelType = typeof(SupportMessageDetailsViewModel), AddToBackStack = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(SupportMessageDetailsViewModel), AddToBackStack = true)]
 	[Register("solnolor.client.droid.views.SupportMessageDetailsView")]
 	public class SupportMessageDetailsView : BusyCapableMvxFragment<SupportMessageDetailsViewModel>
 	{

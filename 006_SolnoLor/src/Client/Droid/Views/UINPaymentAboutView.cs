@@ -12,7 +12,7 @@ namespace SolnoLor.Client.Droid.Views
     /// Hosted the same way as the payment screen, in the root content area and kept on the back
     /// stack.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.root_content, false,
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false,
        ViewModelType = typeof(UINPaymentAboutViewModel),
        AddToBackStack = true, IsCacheableFragment = true)]
     [Android.Runtime.Register("rt.pririvan.client.droid.views.UINPaymentAboutView")]

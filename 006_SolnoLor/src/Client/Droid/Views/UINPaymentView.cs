@@ -24,7 +24,7 @@ namespace SolnoLor.Client.Droid.Views
     /// Registered as a cacheable back-stack fragment in the root activity's content area, so the
     /// view model survives going back to it.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.root_content, false,
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false,
        ViewModelType = typeof(UINPaymentViewModel),
        AddToBackStack = true, IsCacheableFragment = true)]
     [Android.Runtime.Register("rt.pririvan.client.droid.views.UINPaymentView")]

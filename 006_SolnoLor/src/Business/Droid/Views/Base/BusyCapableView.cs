@@ -174,7 +174,7 @@ namespace SolnoLor.Business.Droid.Views.Base
         public virtual void PrepareActionBar()
         {
             CreateToolbar();
-            var fragment = SupportFragmentManager.FindFragmentById(Resource.Id.container);
+            var fragment = SupportFragmentManager.FindFragmentById(Resource.Id.content_frame);
             if (fragment is IBaseFragment)
             {
                 var clientVisible = (fragment as IBaseFragment).ToolbarVisible;
@@ -499,7 +499,7 @@ namespace SolnoLor.Business.Droid.Views.Base
             {
                 return;
             }
-            var fragment = SupportFragmentManager.FindFragmentById(Resource.Id.container);
+            var fragment = SupportFragmentManager.FindFragmentById(Resource.Id.content_frame);
             if (fragment is IBaseFragment)
             {
                 var bFrag = (IBaseFragment)fragment;

@@ -19,7 +19,7 @@ using Java.Lang;
 
 namespace SolnoLor.Business.Droid.Views.Catalog
 {
-	[MvxFragment(typeof(RootViewModel), Resource.Id.layout_container_root, ViewModelType = typeof(LifeSituationDetailViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, ViewModelType = typeof(LifeSituationDetailViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("solnolor.business.droid.views.catalog.LifeSituationDetailView")]
     public class LifeSituationDetailView : BusyCapableMvxFragment<LifeSituationDetailViewModel>
     {

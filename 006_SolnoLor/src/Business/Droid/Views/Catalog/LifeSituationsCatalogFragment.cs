@@ -19,7 +19,7 @@ namespace SolnoLor.Business.Droid.Views.Catalog
     /// <summary>
     /// Hosted as the situations page inside the tab pager, which hands it its view model.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.MenuNavigationView,
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame,
         ViewModelType = typeof(LifeSituationsCatalogViewModel))]
     [Register("solnolor.business.droid.views.LifeSituationsCatalogFragment")]
     public class LifeSituationsCatalogFragment : MvxFragment<LifeSituationsCatalogViewModel>

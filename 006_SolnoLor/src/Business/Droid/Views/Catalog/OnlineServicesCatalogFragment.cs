@@ -37,7 +37,7 @@ namespace SolnoLor.Business.Droid.Views.Catalog
     /// Hosted as the services page inside the tab pager, which hands it the view model it builds
     /// itself.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.MenuNavigationView,
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame,
         ViewModelType = typeof(OnlineServicesCatalogViewModel))]
     [Register("solnolor.business.droid.views.OnlineServicesCatalogFragment")]
     public class OnlineServicesCatalogFragment : MvxFragment<OnlineServicesCatalogViewModel>

@@ -25,12 +25,12 @@ namespace SolnoLor.Business.Droid.Views.Catalog
     /// The same fragment serves two hosts; the second registration pairs it with a different view
     /// model type.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.MenuNavigationView,
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame,
         AddToBackStack = true,
         IsCacheableFragment = true,
         ViewModelType = typeof(RegionalDepartamentDetailsViewModel))]
 
-    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.MenuNavigationView,
+    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame,
         AddToBackStack = true,
         IsCacheableFragment = true,
         ViewModelType = typeof(CatalogDepartmentServicesViewModel))]

@@ -15,7 +15,7 @@ namespace SolnoLor.Business.Droid.Views.Catalog
 	/// Only the root host registers this screen, unlike the catalog screens that also allow the
 	/// unauthorized host.
 	/// </summary>
-	[MvxFragment(typeof(RootViewModel), Resource.Id.layout_container_root, ViewModelType = typeof(ServiceNotAvailableViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, ViewModelType = typeof(ServiceNotAvailableViewModel), AddToBackStack = true, IsCacheableFragment = true)]
 	[Register("solnolor.business.droid.views.Catalog.ServiceNotAvailableView")]
     public class ServiceNotAvailableView : BusyCapableMvxFragment<ServiceNotAvailableViewModel>
     {

@@ -31,7 +31,7 @@ using Toolbar = Android.Support.V7.Widget.Toolbar;
 
 namespace SolnoLor.Business.Droid.Views.Catalog
 {
-    [MvxFragment(typeof(RootViewModel), Resource.Id.MenuNavigationView,
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame,
         AddToBackStack = true,
         IsCacheableFragment = true,
         ViewModelType = typeof(ServicesTabListViewModel))]

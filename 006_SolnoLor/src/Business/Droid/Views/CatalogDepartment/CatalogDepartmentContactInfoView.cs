@@ -15,8 +15,8 @@ using MvvmCross.Binding.Droid.BindingContext;
 
 namespace SolnoLor.Business.Droid.Views.CatalogDepartment
 {
-	[MvxFragment(typeof(RootViewModel), Resource.Id.layout_container_root, ViewModelType = typeof(CatalogDepartmentContactInfoViewModel), AddToBackStack = true, IsCacheableFragment = true)]
-	[MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.layout_container_root, ViewModelType = typeof(CatalogDepartmentContactInfoViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, ViewModelType = typeof(CatalogDepartmentContactInfoViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, ViewModelType = typeof(CatalogDepartmentContactInfoViewModel), AddToBackStack = true, IsCacheableFragment = true)]
 	[Register("solnolor.business.droid.views.catalogdepartment.CatalogDepartmentContactInfoView")]
 	public class CatalogDepartmentContactInfoView : BusyCapableMvxFragment<CatalogDepartmentContactInfoViewModel>
 	{

@@ -17,8 +17,8 @@ namespace SolnoLor.Business.Droid.Views.CatalogDepartment
     /// Registered for both the root host and the unauthorized host, so the screen opens the same
     /// way with or without a signed-in user.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.layout_container_root, ViewModelType = typeof(CatalogSubserviceViewModel), AddToBackStack = true, IsCacheableFragment = true)]
-    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.layout_container_root, ViewModelType = typeof(CatalogSubserviceViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, ViewModelType = typeof(CatalogSubserviceViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, ViewModelType = typeof(CatalogSubserviceViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("solnolor.business.droid.views.catalogdepartment.CatalogSubserviceView")]
     class CatalogSubserviceView : BusyCapableMvxFragment<CatalogSubserviceViewModel>
     {

@@ -14,8 +14,8 @@ namespace SolnoLor.Business.Droid.Views.CatalogDepartment
 	/// Reachable from both the authorized and unauthorized hosts; cached fragments are reused on
 	/// back navigation.
 	/// </summary>
-	[MvxFragment(typeof(RootViewModel), Resource.Id.layout_container_root, ViewModelType = typeof(RegionDetailsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
-	[MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.layout_container_root, ViewModelType = typeof(RegionDetailsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, ViewModelType = typeof(RegionDetailsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, ViewModelType = typeof(RegionDetailsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
 	public class RegionDetailsView : BusyCapableMvxFragment<RegionDetailsViewModel>
 	{
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

@@ -20,8 +20,8 @@ using SearchView = Android.Support.V7.Widget.SearchView;
 
 namespace SolnoLor.Business.Droid.Views.CatalogDepartment
 {
-	[MvxFragment(typeof(RootViewModel), Resource.Id.layout_container_root, ViewModelType = typeof(SearchRegionsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
-	[MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.layout_container_root, ViewModelType = typeof(SearchRegionsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, ViewModelType = typeof(SearchRegionsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, ViewModelType = typeof(SearchRegionsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
 	[Register("solnolor.business.droid.views.catalogdepartment.SearchRegionsView")]
 	public class SearchRegionsView : BusyCapableMvxFragment<SearchRegionsViewModel>, View.IOnClickListener, View.IOnTouchListener, MenuItemCompat.IOnActionExpandListener, SearchView.IOnQueryTextListener
 	{

@@ -34,7 +34,7 @@ namespace SolnoLor.Business.Droid.Views.Knd
     /// when more than one status exists, and apply and reset buttons whose visibility comes from
     /// the view model.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.main_content, false, ViewModelType = typeof(KndFilterViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(KndFilterViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("solnolor.business.droid.views.knd.KndFilterView")]
     public class KndFilterView : BusyCapableMvxFragment<KndFilterViewModel>
     {

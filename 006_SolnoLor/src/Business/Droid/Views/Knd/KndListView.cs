@@ -39,7 +39,7 @@ namespace SolnoLor.Business.Droid.Views.Knd
     /// whose query is pushed to every page through the tab adapter, and a filter icon driven by
     /// FilterIconState.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel),Resource.Id.main_content, false, ViewModelType = typeof(KndTabListViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(RootViewModel),Resource.Id.content_frame, false, ViewModelType = typeof(KndTabListViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("solnolor.business.droid.views.knd.KndTabListView")]
     public class KndListView :
         BusyCapableMvxFragment<KndTabListViewModel>,

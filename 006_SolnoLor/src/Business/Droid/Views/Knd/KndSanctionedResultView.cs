@@ -21,7 +21,7 @@ namespace SolnoLor.Business.Droid.Views.Knd
     /// Results screen listing sanction details in a centred flexbox list, with a complaint button
     /// shown when the view model allows it.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.main_content, false, ViewModelType = typeof(KndSanctionedResultViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(KndSanctionedResultViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("solnolor.business.droid.views.knd.KndSanctionedResultViewModel")]
     public class KndSanctionedResultView : BusyCapableMvxFragment<KndSanctionedResultViewModel>
     {

@@ -19,7 +19,7 @@ using MvvmCross.Droid.Shared.Attributes;
 
 namespace SolnoLor.Business.Droid.Views.Profile
 {
-    [MvxFragment(typeof(RootViewModel), Resource.Id.details_frame, ViewModelType = typeof(AvatarEditViewModel),
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, ViewModelType = typeof(AvatarEditViewModel),
         AddToBackStack = true, IsCacheableFragment = true)]
 
 	public class AvatarEditView : BusyCapableMvxFragment<AvatarEditViewModel>

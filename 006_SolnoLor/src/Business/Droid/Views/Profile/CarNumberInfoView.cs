@@ -14,7 +14,7 @@ using MvvmCross.Droid.Shared.Attributes;
 
 namespace SolnoLor.Business.Droid.Views.Profile
 {
-    [MvxFragment(typeof(RootViewModel), Resource.Id.details_frame, ViewModelType = typeof(CarNumberInfoViewModel),
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, ViewModelType = typeof(CarNumberInfoViewModel),
         AddToBackStack = true, IsCacheableFragment = true)]
     
     public class CarNumberInfoView : BusyCapableMvxFragment<CarNumberInfoViewModel>

@@ -17,7 +17,7 @@ namespace SolnoLor.Business.Droid.Views.Profile
 	/// Fragment placed in the root activity's details frame and kept on the back stack, so Back
 	/// returns to the previous screen.
 	/// </summary>
-	[MvxFragment(typeof(RootViewModel), Resource.Id.details_frame, ViewModelType = typeof(InnEditViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, ViewModelType = typeof(InnEditViewModel), AddToBackStack = true, IsCacheableFragment = true)]
 	public class InnEditView : BusyCapableMvxFragment<InnEditViewModel>, ITextWatcher, View.IOnClickListener
 	{
 		private MaskedEditText _innEditText;

@@ -13,7 +13,7 @@ using MvvmCross.Droid.Shared.Attributes;
 
 namespace SolnoLor.Business.Droid.Views.Profile
 {
-	[MvxFragment(typeof(RootViewModel), Resource.Id.details_frame, ViewModelType = typeof(ManualAddressEditViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, ViewModelType = typeof(ManualAddressEditViewModel), AddToBackStack = true, IsCacheableFragment = true)]
 	public class ManualAddressEditView : BusyCapableMvxFragment<ManualAddressEditViewModel>
 	{
 		private bool _dataInitialized;

@@ -15,7 +15,7 @@ using MvvmCross.Droid.Shared.Attributes;
 
 namespace SolnoLor.Business.Droid.Views.Profile
 {
-	[MvxFragment(typeof(RootViewModel), Resource.Id.details_frame, ViewModelType = typeof(PushOptionsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, ViewModelType = typeof(PushOptionsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
 	public class PushOptionsView : BusyCapableMvxFragment<PushOptionsViewModel>, IDialogInterfaceOnClickListener
 	{
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

@@ -13,8 +13,8 @@ namespace SolnoLor.Client.Droid.Views.Map
     /// Registered for both hosts and cached, so a filter screen reached either signed in or
     /// anonymous uses the same fragment.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.frame_layout, IsCacheableFragment = true, ViewModelType = typeof(MapLayersFilterViewModel), AddToBackStack = true)]
-    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.frame_layout, IsCacheableFragment = true, ViewModelType = typeof(MapLayersFilterViewModel), AddToBackStack = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, IsCacheableFragment = true, ViewModelType = typeof(MapLayersFilterViewModel), AddToBackStack = true)]
+    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, IsCacheableFragment = true, ViewModelType = typeof(MapLayersFilterViewModel), AddToBackStack = true)]
     [Register("solnolor.client.droid.views.map.MapLayersFilterView")]
     public class MapLayersFilterView : BusyCapableMvxFragment<MapLayersFilterViewModel>
     {

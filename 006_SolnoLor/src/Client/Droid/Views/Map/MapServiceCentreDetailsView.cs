@@ -18,8 +18,8 @@ using Debug = System.Diagnostics.Debug;
 
 namespace SolnoLor.Client.Droid.Views.Map
 {
-    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.frame_layout, IsCacheableFragment = true, ViewModelType = typeof(MapServiceCentreDetailsViewModel), AddToBackStack = true)]
-    [MvxFragment(typeof(RootViewModel), Resource.Id.frame_layout, IsCacheableFragment = true, ViewModelType = typeof(MapServiceCentreDetailsViewModel), AddToBackStack = true)]
+    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, IsCacheableFragment = true, ViewModelType = typeof(MapServiceCentreDetailsViewModel), AddToBackStack = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, IsCacheableFragment = true, ViewModelType = typeof(MapServiceCentreDetailsViewModel), AddToBackStack = true)]
     [Register("solnolor.client.droid.views.map.MapServiceCentreDetailsView")]
     public class MapServiceCentreDetailsView : BusyCapableMvxFragment<MapServiceCentreDetailsViewModel>, IOnMapReadyCallback
     {

@@ -21,8 +21,8 @@ namespace SolnoLor.Client.Droid.Views.Map
     /// In the root host the fragment is not cached, so each visit builds it again. The anonymous
     /// host caches it.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.frame_layout, ViewModelType = typeof(SearchAddressViewModel), AddToBackStack = true)]
-    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.frame_layout, IsCacheableFragment = true, ViewModelType = typeof(SearchAddressViewModel), AddToBackStack = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, ViewModelType = typeof(SearchAddressViewModel), AddToBackStack = true)]
+    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, IsCacheableFragment = true, ViewModelType = typeof(SearchAddressViewModel), AddToBackStack = true)]
     [Register("solnolor.client.droid.views.map.SearchAddressView")]
     public class SearchAddressView : BusyCapableMvxFragment<SearchAddressViewModel>, View.IOnClickListener, TextView.IOnEditorActionListener
     {

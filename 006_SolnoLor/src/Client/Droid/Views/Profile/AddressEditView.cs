@@ -32,7 +32,7 @@ using SolnoLor.Client.Droid.Extensions;
 namespace SolnoLor.Client.Droid.Views.Profile
 {
     [MvxFragment(typeof(RootViewModel),
-        Resource.Id.root_container,
+        Resource.Id.content_frame,
         false,
         ViewModelType = typeof(AddressEditViewModel),
         AddToBackStack = true,

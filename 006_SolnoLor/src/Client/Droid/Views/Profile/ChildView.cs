@@ -36,7 +36,7 @@ namespace SolnoLor.Client.Droid.Views.Profile
     /// Shown inside the RootViewModel frame and kept on the back stack. The cached fragment
     /// instance can therefore see OnCreateView run more than once.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.frame_layout, false, ViewModelType = typeof(ChildViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(ChildViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("rt.pririvan.client.droid.views.ChildView")]
     public class ChildView : BusyCapableMvxFragment<ChildViewModel>, global::Android.Text.ITextWatcher, View.IOnClickListener
     {

@@ -16,7 +16,7 @@ using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views.Profile
 {
-    [MvxFragment(typeof(RootViewModel), Resource.Id.frame_layout, false, ViewModelType = typeof(EditContactInfoViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(EditContactInfoViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("rt.pririvan.client.droid.views.profile.EditContactInfoView")]
     public class EditContactInfoView : BusyCapableMvxFragment<EditContactInfoViewModel>
     {

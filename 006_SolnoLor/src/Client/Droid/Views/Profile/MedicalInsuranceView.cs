@@ -23,7 +23,7 @@ namespace SolnoLor.Client.Droid.Views.Profile
 	/// Fragment hosted in the root view model's nav_host, added to the back stack and cached, so
 	/// the same instance and its date dialog can be reused on return.
 	/// </summary>
-	[MvxFragment(typeof(RootViewModel), Resource.Id.nav_host, false, ViewModelType = typeof(MedicalInsuranceViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(MedicalInsuranceViewModel), AddToBackStack = true, IsCacheableFragment = true)]
 	[Register("solnolor.client.droid.views.MedicalInsuranceView")]
 	internal class MedicalInsuranceView : BusyCapableMvxFragment<MedicalInsuranceViewModel>, ITextWatcher, View.IOnClickListener
 	{

@@ -23,7 +23,7 @@ namespace SolnoLor.Client.Droid.Views.Profile
     /// Fragment hosted in the root view model's nav_host, added to the back stack and cached, so
     /// the dialog field survives while the instance is reused.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.nav_host, false, ViewModelType = typeof(MilitaryIdViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(MilitaryIdViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("solnolor.client.droid.views.MilitaryIdView")]
     public class MilitaryIdView : BusyCapableMvxFragment<MilitaryIdViewModel>, ITextWatcher, View.IOnClickListener
     {

@@ -16,7 +16,7 @@ namespace SolnoLor.Client.Droid.Views.Profile
 	/// <summary>
 	/// Fragment in the root nav_host, added to the back stack and cached for reuse.
 	/// </summary>
-	[MvxFragment(typeof(RootViewModel), Resource.Id.nav_host, false, ViewModelType = typeof(PermissionsOptionsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(PermissionsOptionsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
 	[Register("solnolor.client.droid.views.profile.PermissionsOptionsView")]
 	public class PermissionsOptionsView : BusyCapableMvxFragment<PermissionsOptionsViewModel>
     {

@@ -28,7 +28,7 @@ using System.ComponentModel;
 
 namespace SolnoLor.Client.Droid.Views.Profile
 {
-	[MvxFragment(typeof(RootViewModel), Resource.Id.nav_host, false, ViewModelType = typeof(ProfileViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(ProfileViewModel), AddToBackStack = true, IsCacheableFragment = true)]
 	[Register("solnolor.client.droid.views.profile.ProfileView")]
 	public class ProfileView : BusyCapableMvxFragment<ProfileViewModel>, IMainMenuItem
     {

@@ -48,9 +48,9 @@ namespace SolnoLor.Client.Droid.Views.Search
     /// The fragment is registered under both the authorized and unauthorized hosts, so search opens
     /// in the same root holder from either one.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.root_fragment_holder, false,
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false,
         ViewModelType = typeof(DetailedSearchViewModel), AddToBackStack = true, IsCacheableFragment = true)]
-    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.root_fragment_holder, false,
+    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, false,
         ViewModelType = typeof(DetailedSearchViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("solnolor.client.droid.views.search.DetailedSearchView")]
     public class DetailedSearchView : BusyCapableMvxFragment<DetailedSearchViewModel>, TabLayout.IOnTabSelectedListener, MenuItemCompat.IOnActionExpandListener, Android.Support.V7.Widget.SearchView.IOnQueryTextListener

@@ -22,13 +22,13 @@ namespace SolnoLor.Client.Droid.Views.Search
     /// Registered under both the authorized and the unauthorized host, like the search screen.
     /// </summary>
     [MvxFragment(typeof(RootViewModel),
-      Resource.Id.root_container,
+      Resource.Id.content_frame,
       false,
       ViewModelType = typeof(SearchSettingsViewModel),
       AddToBackStack = true,
       IsCacheableFragment = true)]
     [MvxFragment(typeof(UnauthorizedHostViewModel),
-       Resource.Id.root_container,
+       Resource.Id.content_frame,
        false,
        ViewModelType = typeof(SearchSettingsViewModel),
        AddToBackStack = true,

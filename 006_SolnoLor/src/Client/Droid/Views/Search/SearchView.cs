@@ -38,11 +38,11 @@ namespace SolnoLor.Client.Droid.Views.Search
     /// Registered under both the authorized and the unauthorized host, so search can be opened
     /// either with or without a login.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.root_container, false,
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false,
         ViewModelType = typeof(SearchViewModel),
         AddToBackStack = true,
         IsCacheableFragment = true)]
-    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.root_container, false,
+    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, false,
         ViewModelType = typeof(SearchViewModel),
         AddToBackStack = true,
         IsCacheableFragment = true)]

@@ -47,7 +47,7 @@ namespace SolnoLor.Client.Droid.Views.Service
 
             // The view model comes from the root ServicesView when it is the fragment in the root
             // holder; otherwise the one MvvmCross assigned is kept.
-            var parent = Activity.SupportFragmentManager.FindFragmentById(Resource.Id.root_fragment_holder) as ServicesView;
+            var parent = Activity.SupportFragmentManager.FindFragmentById(Resource.Id.content_frame) as ServicesView;
 
             if (parent != null)
             {

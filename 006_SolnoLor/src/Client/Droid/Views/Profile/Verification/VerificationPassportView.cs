@@ -22,7 +22,7 @@ using Math = System.Math;
 
 namespace SolnoLor.Client.Droid.Views.Profile.Verification
 {
-    [MvxFragment(typeof(RootViewModel), Resource.Id.frame_layout, false, ViewModelType = typeof(VerificationPassportViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(VerificationPassportViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("rt.pririvan.client.droid.views.profile.verification.VerificationPassportView")]
     public class VerificationPassportView : BusyCapableMvxFragment<VerificationPassportViewModel>
     {
