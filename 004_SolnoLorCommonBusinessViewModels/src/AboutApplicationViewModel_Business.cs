@@ -29,8 +29,8 @@ namespace SolnoLor.Common.Business.ViewModels
 
             ShowViewModel<HtmlDisplayViewModel>(new
             {
-                html = StringResources_Business.LicenseAgreementBody,
-                title = StringResources.LicenseAgreement
+                text = StringResources_Business.LicenseAgreementBody,
+                header = StringResources.LicenseAgreement
             });
         }
 
@@ -38,7 +38,7 @@ namespace SolnoLor.Common.Business.ViewModels
         {
             ReportMetricaEvent(MetrikaEvents.AboutScreenOpen, MetrikaEvents.Params.PrivacyPolicy, MetrikaEvents.Params.Screen);
 
-            ShowViewModel<HtmlDisplayViewModel>(new { html = StringResources_Business.PrivatePolicyBody, title = StringResources.ConfidentialityPolitic});
+            ShowViewModel<HtmlDisplayViewModel>(new { text = StringResources_Business.PrivatePolicyBody, header = StringResources.ConfidentialityPolitic});
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace SolnoLor.Common.Business.ViewModels
         {
             ReportMetricaEvent(MetrikaEvents.AboutScreenOpen, MetrikaEvents.Params.AboutRegistration, MetrikaEvents.Params.Screen);
 
-            ShowViewModel<HtmlDisplayViewModel>(new { html = StringResources_Business.RegistrationUsageTerms, title = StringResources.UsageTerms2 });
+            ShowViewModel<HtmlDisplayViewModel>(new { text = StringResources_Business.RegistrationUsageTerms, header = StringResources.UsageTerms2 });
         }
     }
 }

@@ -144,7 +144,10 @@ namespace Android.Support.V7.Widget
             queryText = new EditText(Context) { Id = Appcompat.Resource.Id.search_src_text };
             plate.AddView(queryText);
             plate.AddView(new ImageView(Context) { Id = Appcompat.Resource.Id.search_close_btn });
-            editFrame.AddView(new ImageView(Context) { Id = Appcompat.Resource.Id.search_mag_icon });
+            // The magnifier icon has its image, as the AppCompat layout gives it one.
+            var magIcon = new ImageView(Context) { Id = Appcompat.Resource.Id.search_mag_icon };
+            magIcon.SetImageDrawable(new Android.Graphics.Drawables.ColorDrawable());
+            editFrame.AddView(magIcon);
             editFrame.AddView(plate);
             AddView(editFrame);
             queryText.TextChanged += (sender, e) => OnQueryTextChanged();

@@ -174,6 +174,9 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f0b0116
 			public const int yioner_state_pressed = 2131427606;
+			
+			// aapt resource value: 0x7f0b0117
+			public const int feedSearchUnderline = 2131427607;
 		}
 		
 		public partial class Dimension {
@@ -1020,6 +1023,12 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f0203d3
 			public const int yota = 2130838483;
+			
+			// aapt resource value: 0x7f0203d4
+			public const int error_noconnection = 2130838484;
+			
+			// aapt resource value: 0x7f0203d5
+			public const int error_servererror = 2130838485;
 		}
 		
 		public partial class Id {
@@ -3129,6 +3138,33 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f0e08a1
 			public const int choose_server_button = 2131626145;
+			
+			// aapt resource value: 0x7f0e08a2
+			public const int back_arrow = 2131626146;
+			
+			// aapt resource value: 0x7f0e08a3
+			public const int employes_access_view = 2131626147;
+			
+			// aapt resource value: 0x7f0e08a4
+			public const int feedList = 2131626148;
+			
+			// aapt resource value: 0x7f0e08a5
+			public const int feed_filter_spinner = 2131626149;
+			
+			// aapt resource value: 0x7f0e08a6
+			public const int feed_toolbar = 2131626150;
+			
+			// aapt resource value: 0x7f0e08a7
+			public const int header_burger_container = 2131626151;
+			
+			// aapt resource value: 0x7f0e08a8
+			public const int img_sel = 2131626152;
+			
+			// aapt resource value: 0x7f0e08a9
+			public const int swipeRefreshLayout = 2131626153;
+			
+			// aapt resource value: 0x7f0e08aa
+			public const int tv_cat = 2131626154;
 		}
 		
 		public partial class Layout {
@@ -3780,6 +3816,12 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f040255
 			public const int web_content_layout = 2130969173;
+			
+			// aapt resource value: 0x7f040256
+			public const int feed_view = 2130969174;
+			
+			// aapt resource value: 0x7f040257
+			public const int item_selector = 2130969175;
 		}
 		
 		public partial class Menu {
@@ -3837,6 +3879,9 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f100023
 			public const int search_view_menu = 2131755043;
+			
+			// aapt resource value: 0x7f100024
+			public const int textsearch_menu = 2131755044;
 		}
 		
 		public partial class String {
@@ -3918,6 +3963,15 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f0807a2
 			public const int support_faq_next = 2131232674;
+			
+			// aapt resource value: 0x7f0807a3
+			public const int menu_burger_close = 2131232675;
+			
+			// aapt resource value: 0x7f0807a4
+			public const int menu_burger_open = 2131232676;
+			
+			// aapt resource value: 0x7f0807a5
+			public const int searchHint = 2131232677;
 		}
 		
 		public partial class Style {

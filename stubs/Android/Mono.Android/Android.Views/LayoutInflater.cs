@@ -241,9 +241,34 @@ namespace Android.Views
                     viewTypes = map;
                     assemblyCount = assemblies.Length;
                 }
-                viewTypes.TryGetValue(name, out var type);
+                if (!viewTypes.TryGetValue(name, out var type) && LoadReferencedAssemblies())
+                    return FindViewType(name);
                 return type;
             }
+        }
+
+        /// <summary>Loads the assemblies that the loaded ones reference (a view class of a library the app has not touched yet); true when one was new.</summary>
+        static bool LoadReferencedAssemblies()
+        {
+            var loaded = new HashSet<string>(AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetName().Name));
+            var any = false;
+            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                foreach (var reference in asm.GetReferencedAssemblies())
+                {
+                    if (!loaded.Add(reference.Name))
+                        continue;
+                    try
+                    {
+                        Assembly.Load(reference);
+                        any = true;
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            return any;
         }
 
         public interface IFactory : IJavaObject
@@ -282,17 +307,17 @@ namespace Android.Views
             var path = System.IO.Path.Combine(dir, "menu", name + ".xml");
             if (!System.IO.File.Exists(path))
                 return;
-            AddItems(XDocument.Load(path).Root, menu, 0);
+            AddItems(XDocument.Load(path).Root, menu, 0, context);
         }
 
-        static void AddItems(XElement parent, IMenu menu, int groupId)
+        static void AddItems(XElement parent, IMenu menu, int groupId, Context context)
         {
             foreach (var e in parent.Elements())
             {
                 var attrs = new XmlAttributeSet(e);
                 if (e.Name.LocalName == "group")
                 {
-                    AddItems(e, menu, attrs.GetIdAttributeResourceValue(0));
+                    AddItems(e, menu, attrs.GetIdAttributeResourceValue(0), context);
                     continue;
                 }
                 if (e.Name.LocalName != "item")
@@ -303,6 +328,10 @@ namespace Android.Views
                 item.SetEnabled(attrs.GetAttributeBooleanValue(XmlAttributeSet.AndroidNs, "enabled", true));
                 item.SetCheckable(attrs.GetAttributeBooleanValue(XmlAttributeSet.AndroidNs, "checkable", false));
                 item.SetChecked(attrs.GetAttributeBooleanValue(XmlAttributeSet.AndroidNs, "checked", false));
+                // app:actionViewClass: the item's action view (a search field), made from its class name.
+                var actionViewClass = (string)e.Attributes().FirstOrDefault(a => a.Name.LocalName == "actionViewClass");
+                if (actionViewClass != null)
+                    item.SetActionView(LayoutInflater.From(context).CreateView(actionViewClass, null, null));
             }
         }
     }

@@ -17,7 +17,7 @@ namespace SolnoLor.Business.Droid.Views.Feed
     /// fragment rather than adding over it.
     /// </summary>
     [MvvmCross.Droid.Shared.Attributes.MvxFragment
-        (typeof(Common.ViewModels.RootViewModel), Resource.Id.hierarchy_fragment
+        (typeof(Common.ViewModels.RootViewModel), Resource.Id.content_frame
             , false, ViewModelType = typeof(AppointmentDetailsViewModel), 
             AddToBackStack = true, IsCacheableFragment = true)]
     public class AppointmentDetailsView : BusyCapableMvxFragment<AppointmentDetailsViewModel>

@@ -45,7 +45,7 @@ namespace SolnoLor.Business.Droid.Views.Feed
     /// back stack, so OnCreateView can run again on the same instance.
     /// </summary>
     [MvvmCross.Droid.Shared.Attributes.MvxFragment
-        (typeof(Common.ViewModels.RootViewModel), Resource.Id.hierarchy_fragment,
+        (typeof(Common.ViewModels.RootViewModel), Resource.Id.content_frame,
             false
             , ViewModelType = typeof(FeedViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     public class FeedView : BusyCapableMvxFragment<FeedViewModel>,
@@ -260,7 +260,7 @@ namespace SolnoLor.Business.Droid.Views.Feed
                     new Android.Graphics.Color(ContextCompat.GetColor(this.Context, Resource.Color.feedSearchUnderline))
                 );
 
-            var magIcon = underline.FindViewById<ImageView>(Resource.Id.search_mag_icon);
+            var magIcon = ((View)_searchView).FindViewById<ImageView>(Resource.Id.search_mag_icon);
             magIcon.Drawable.SetColorFilter(Android.Graphics.Color.White, PorterDuff.Mode.SrcAtop);
         }
 

@@ -19,7 +19,7 @@ namespace SolnoLor.Business.Droid.Views.Payments
     [
         MvxFragment(
                 typeof(RootViewModel), 
-                Resource.Id.content,
+                Resource.Id.content_frame,
                 AddToBackStack = true,
                 IsCacheableFragment = true,
                 ViewModelType = typeof(BillRequisitesViewModel))]

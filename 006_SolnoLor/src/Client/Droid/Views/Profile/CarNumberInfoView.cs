@@ -8,7 +8,7 @@ using SolnoLor.Client.Droid.Extensions;
 
 namespace SolnoLor.Client.Droid.Views.Profile
 {
-	[MvvmCross.Droid.Shared.Attributes.MvxFragment(typeof(Common.ViewModels.RootViewModel), Resource.Id.profile_container, false, ViewModelType = typeof(CarNumberInfoViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvvmCross.Droid.Shared.Attributes.MvxFragment(typeof(Common.ViewModels.RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(CarNumberInfoViewModel), AddToBackStack = true, IsCacheableFragment = true)]
 	public class CarNumberInfoView
 		: BusyCapableMvxFragment<CarNumberInfoViewModel>
 	{

@@ -15,7 +15,7 @@ namespace SolnoLor.Client.Droid.Views.Profile
     /// Fragment hosted in the profile container of the root screen; it is kept on the back stack
     /// and cached, so OnCreateView can run again on the same instance.
     /// </summary>
-    [MvvmCross.Droid.Shared.Attributes.MvxFragment(typeof(Common.ViewModels.RootViewModel), Resource.Id.profile_container, false, ViewModelType = typeof(InnEditViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvvmCross.Droid.Shared.Attributes.MvxFragment(typeof(Common.ViewModels.RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(InnEditViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     public class InnEditView
         : BusyCapableMvxFragment<InnEditViewModel>, Android.Text.ITextWatcher, View.IOnClickListener
     {

@@ -9,7 +9,7 @@ using SolnoLor.Common.ViewModels.Profile;
 
 namespace SolnoLor.Client.Droid.Views.Profile
 {
-	[MvvmCross.Droid.Shared.Attributes.MvxFragment(typeof(Common.ViewModels.RootViewModel), Resource.Id.profile_container, false, ViewModelType = typeof(ManualAddressEditViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+	[MvvmCross.Droid.Shared.Attributes.MvxFragment(typeof(Common.ViewModels.RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(ManualAddressEditViewModel), AddToBackStack = true, IsCacheableFragment = true)]
 	public class ManualAddressEditView
 		: BusyCapableMvxFragment<ManualAddressEditViewModel>
 	{

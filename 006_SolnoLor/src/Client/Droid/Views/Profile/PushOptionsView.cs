@@ -17,7 +17,7 @@ namespace SolnoLor.Client.Droid.Views.Profile
     /// Unlike the other profile screens, this fragment replaces the current one rather than being
     /// added over it (see ReplaceFragment).
     /// </summary>
-    [MvvmCross.Droid.Shared.Attributes.MvxFragment(typeof(Common.ViewModels.RootViewModel), Resource.Id.profile_container, false, ViewModelType = typeof(PushOptionsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvvmCross.Droid.Shared.Attributes.MvxFragment(typeof(Common.ViewModels.RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(PushOptionsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     public class PushOptionsView
         : BusyCapableMvxFragment<PushOptionsViewModel>, IDialogInterfaceOnClickListener
     {

@@ -37,7 +37,7 @@ namespace SolnoLor.Business.Droid.Views.Profile.Verification
     [
     MvxFragment(
         typeof(RootViewModel),
-        Resource.Id.content,
+        Resource.Id.content_frame,
         AddToBackStack = true,
         IsCacheableFragment = true,
         ViewModelType = typeof(VerificationPassportViewModel))]

@@ -1,0 +1,72 @@
+// Stand-in for the apps' backend (working replacement): the events feed's writes (mark all as read, order deletion), answered from the store.
+using System.Linq;
+using System.Text.Json.Nodes;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+
+namespace SolnoLor.Server
+{
+    public static class Dashboard
+    {
+        /// <summary>The feed categories that name event types of their own (the rest are the portal's events, category PGU).</summary>
+        static readonly string[] Categories = { "EPD", "TP", "MULTIPAYMENT", "PAYMENT", "CPGU" };
+
+        /// <summary>
+        /// GetFeedListRequest's types also name categories: PGU takes the portal's own events (orders,
+        /// appointments, letters), DRAFTS the events of draft orders.
+        /// </summary>
+        public static bool InCategory(System.Collections.Generic.ICollection<string> types, JsonObject item)
+        {
+            var type = Http.Str(item["feedType"]).Replace("_", string.Empty).ToUpperInvariant();
+            return (types.Contains("PGU") && !Categories.Contains(type))
+                || (types.Contains("DRAFTS") && Http.Str(item["status"]) == "Draft");
+        }
+
+        public static void Map(WebApplication app, Store store)
+        {
+            // MarkAllAsReadRequest: every event of the user becomes read.
+            app.MapPost("/api/lk/v1/feeds/markAsRead/", (HttpContext ctx) =>
+            {
+                lock (store.Lock)
+                {
+                    var session = Http.Session(store, ctx);
+                    if (session == null)
+                    {
+                        return Results.StatusCode(401);
+                    }
+                    foreach (var item in store.Feeds.OfType<JsonObject>().Where(x => Http.Str(x["userId"]) == session.Oid))
+                    {
+                        item["unread"] = false;
+                    }
+                    return Http.Ok();
+                }
+            });
+
+            // OrdersDeleteRequest / OrdersDeleteRequestV3: the user's order goes, with its events;
+            // an order the user has no event of is not found.
+            app.MapDelete("/api/lk/v1/orders/{orderId}", (HttpContext ctx, string orderId) =>
+            {
+                lock (store.Lock)
+                {
+                    var session = Http.Session(store, ctx);
+                    if (session == null)
+                    {
+                        return Results.StatusCode(401);
+                    }
+                    var events = store.Feeds.OfType<JsonObject>()
+                        .Where(x => Http.Str(x["userId"]) == session.Oid && Http.Str(x["feedType"]) == "ORDER" && Http.Str(x["extId"]) == orderId)
+                        .ToList();
+                    if (events.Count == 0)
+                    {
+                        return Http.Error(404, "404", "Заявление не найдено");
+                    }
+                    foreach (var item in events)
+                    {
+                        store.Feeds.Remove(item);
+                    }
+                    return Http.Ok();
+                }
+            });
+        }
+    }
+}
