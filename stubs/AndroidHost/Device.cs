@@ -30,9 +30,12 @@ namespace AndroidHost
 
         readonly List<Entry> stack = new List<Entry>();
         readonly List<string> errors = new List<string>();
+        /// <summary>Exceptions the platform reported as the app's mistakes: already among the errors when they reach the host.</summary>
+        readonly List<Exception> faults = new List<Exception>();
         readonly UiContext uiContext = new UiContext();
         Assembly app;
-        Intent external;
+        /// <summary>Intents started for other apps during the last command: shown, not run.</summary>
+        readonly List<Intent> external = new List<Intent>();
 
         /// <summary>How long the UI queue and the thread pool must stay still to count as idle.</summary>
         public TimeSpan Quiet { get; set; } = TimeSpan.FromMilliseconds(300);
@@ -50,6 +53,21 @@ namespace AndroidHost
         public string Start(Assembly appAssembly, string resourcesDirectory, string dataDirectory, IEnumerable<KeyValuePair<string, string>> prefs)
         {
             app = appAssembly;
+            // MvvmCross's own failures (no view for a view model, a masked exception) fail the command during which they happen.
+            MvvmCross.Platform.Platform.MvxTrace.Failed = message => Failure(message);
+            Application.Faulted = e =>
+            {
+                lock (errors)
+                {
+                    if (faults.Contains(e))
+                        return;
+                    faults.Add(e);
+                    Console.Error.WriteLine("E/AndroidRuntime: " + e);
+                    errors.Add(Describe(e));
+                }
+            };
+            // The device log (logcat) is stderr.
+            Android.Util.Log.Writer = Console.Error;
             return OnUiThread(() =>
             {
                 Application.AppAssembly = app;
@@ -113,12 +131,18 @@ namespace AndroidHost
                 case "menu":
                 case "back":
                 case "drawer":
-                    Toast.LastShownText = null;
-                    external = null;
+                    NextCommand();
                     return OnUiThread(() => Input(verb, rest));
                 default:
                     return "error: unknown command '" + verb + "' (screen, tap ID|TEXT, type ID TEXT, item ID N, menu TEXT, back, drawer, quit)";
             }
+        }
+
+        /// <summary>What the last command left on screen and lasts only until the next: its toast, the intents for other apps.</summary>
+        void NextCommand()
+        {
+            Toast.LastShownText = null;
+            external.Clear();
         }
 
         /// <summary>Runs the action on this thread as the UI thread, waits for idle, then answers (the screen, else "ok") with any errors.</summary>
@@ -129,9 +153,16 @@ namespace AndroidHost
             try
             {
                 Pump(action);
+                foreach (var type in MvvmCross.Core.ViewModels.MvxViewRequests.TakeUnshown())
+                    Failure("no view shown for " + type.Name + " (the presenter found none)");
                 var text = answer?.Invoke();
-                var lines = errors.Select(e => "error: " + e).ToList();
-                errors.Clear();
+                List<string> lines;
+                lock (errors)
+                {
+                    lines = errors.Distinct().Select(e => "error: " + e).ToList();
+                    errors.Clear();
+                    faults.Clear();
+                }
                 if (text != null)
                     lines.Insert(0, text.TrimEnd('\n'));
                 return lines.Count == 0 ? "ok" : string.Join("\n", lines);
@@ -182,7 +213,26 @@ namespace AndroidHost
                     return;
                 Thread.Sleep(5);
             }
-            errors.Add("still busy after " + Cap.TotalSeconds + " s");
+            Failure("still busy after " + Cap.TotalSeconds + " s");
+        }
+
+        /// <summary>Records a failure for the running command's answer: the message's first line, with the first stack frame if it carries one.</summary>
+        void Failure(string message)
+        {
+            var lines = (message ?? string.Empty).Split('\n').Select(l => l.Trim()).ToList();
+            var frame = lines.FirstOrDefault(l => l.StartsWith("at ", StringComparison.Ordinal));
+            lock (errors)
+                errors.Add(lines[0] + (frame == null ? string.Empty : " (" + frame + ")"));
+        }
+
+        /// <summary>An exception in one line: its type, message and the frame that threw (without the source path).</summary>
+        static string Describe(Exception e)
+        {
+            var frame = e.StackTrace?.Split('\n').FirstOrDefault()?.Trim();
+            var path = frame?.IndexOf(" in /", StringComparison.Ordinal) ?? -1;
+            if (path > 0)
+                frame = frame.Substring(0, path);
+            return e.GetType().Name + ": " + e.Message + (frame == null ? string.Empty : " (" + frame + ")");
         }
 
         void Error(Exception e)
@@ -191,11 +241,17 @@ namespace AndroidHost
                 e = e.InnerException;
             if (e is InputError)
             {
-                errors.Add(e.Message);
+                Failure(e.Message);
                 return;
             }
-            var frame = e.StackTrace?.Split('\n').FirstOrDefault()?.Trim();
-            errors.Add(e.GetType().Name + ": " + e.Message + (frame == null ? string.Empty : " (" + frame + ")"));
+            Console.Error.WriteLine("host: the app threw " + e);
+            lock (errors)
+            {
+                if (faults.Contains(e))
+                    return;
+            }
+            lock (errors)
+                errors.Add(Describe(e));
         }
 
         void Launch(Activity from, Intent intent, int requestCode)
@@ -203,14 +259,21 @@ namespace AndroidHost
             var type = intent.ComponentType;
             if (type == null || !typeof(Activity).IsAssignableFrom(type))
             {
-                external = intent;
+                external.Add(intent);
                 return;
             }
             var top = stack.LastOrDefault();
             var attribute = type.GetCustomAttribute<ActivityAttribute>();
             if (top != null && top.Activity.GetType() == type && (intent.Flags.HasFlag(ActivityFlags.SingleTop) || attribute?.LaunchMode == LaunchMode.SingleTop))
             {
+                // As on Android: the top activity is paused, takes the new intent and is resumed.
+                if (top.Resumed)
+                {
+                    top.Resumed = false;
+                    top.Activity.PerformPause();
+                }
                 top.Activity.PerformNewIntent(intent);
+                Resume(top);
                 return;
             }
             var entry = intent.Flags.HasFlag(ActivityFlags.ReorderToFront) ? stack.LastOrDefault(e => e.Activity.GetType() == type) : null;

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using Android.App;
+using Android.Content;
 using Android.Support.Design.Widget;
 using Android.Support.V4.View;
 using Android.Support.V7.Widget;
@@ -67,9 +68,21 @@ namespace AndroidHost
             }
             if (Toast.LastShownText != null)
                 text.AppendLine("toast " + Quote(Toast.LastShownText));
-            if (external != null)
-                text.AppendLine("external " + external.Action + " " + external.Data);
+            foreach (var intent in external)
+                text.AppendLine(DescribeIntent(intent));
             return text.ToString();
+        }
+
+        /// <summary>An intent for another app: "intent ACTION DATA", its type and extras; a chooser shows the intent it offers, with its title.</summary>
+        static string DescribeIntent(Intent intent)
+        {
+            var chooser = intent.Action == Intent.ActionChooser ? intent.Extras?.Get(Intent.ExtraIntent) as Intent : null;
+            var shown = chooser ?? intent;
+            var extras = shown.Extras;
+            return "intent " + (shown.Action ?? "(no action)") + (shown.Data == null ? string.Empty : " " + shown.Data)
+                + (shown.Type == null ? string.Empty : " type=" + shown.Type)
+                + (extras == null || extras.IsEmpty ? string.Empty : " extras=" + extras.ToString().Substring("Bundle".Length))
+                + (chooser == null ? string.Empty : " chooser=" + Quote(intent.GetStringExtra(Intent.ExtraTitle)));
         }
 
         void Tree(StringBuilder text, View view, int depth)

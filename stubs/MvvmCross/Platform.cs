@@ -270,7 +270,25 @@ namespace MvvmCross.Platform.Platform
                     trace = null;
                 }
             }
-            (trace ?? DefaultTrace).Trace(level, Tag, Format(message, args));
+            var text = Format(message, args);
+            (trace ?? DefaultTrace).Trace(level, Tag, text);
+            // Warnings and errors also go to the device log (stderr).
+            if (level != MvxTraceLevel.Diagnostic)
+                Console.Error.WriteLine(Tag + ":" + level + ": " + text);
+        }
+
+        /// <summary>
+        /// Host hook: told of MvvmCross's own failures (no view for a view model, an exception it masked).
+        /// </summary>
+        public static Action<string> Failed { get; set; }
+
+        /// <summary>
+        /// An error of MvvmCross itself: traced, and handed to the host.
+        /// </summary>
+        public static void Failure(string message, params object[] args)
+        {
+            Trace(MvxTraceLevel.Error, message, args);
+            Failed?.Invoke(Format(message, args));
         }
 
         public static void Trace(string message, params object[] args)

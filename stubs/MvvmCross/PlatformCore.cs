@@ -33,7 +33,7 @@ namespace MvvmCross.Platform.Core
             }
             catch (Exception exception)
             {
-                MvxTrace.Error("Exception masked in main thread action: {0}", exception);
+                MvxTrace.Failure("Exception masked in main thread action: {0}", exception);
             }
             return true;
         }

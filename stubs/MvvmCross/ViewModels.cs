@@ -195,6 +195,52 @@ namespace MvvmCross.Core.ViewModels
         }
     }
 
+    /// <summary>
+    /// Host hook: the view models requested for showing, and those a view showed (resumed), so a request no view took can be reported.
+    /// </summary>
+    public static class MvxViewRequests
+    {
+        private static readonly List<Type> Asked = new List<Type>();
+        private static readonly List<Type> Shown = new List<Type>();
+
+        public static void Requested(Type viewModelType)
+        {
+            lock (Asked)
+            {
+                if (viewModelType != null)
+                    Asked.Add(viewModelType);
+            }
+        }
+
+        public static void Appeared(Type viewModelType)
+        {
+            lock (Asked)
+            {
+                if (viewModelType != null)
+                    Shown.Add(viewModelType);
+            }
+        }
+
+        /// <summary>
+        /// The requested view model types that no view showed since the last call; starts anew.
+        /// </summary>
+        public static List<Type> TakeUnshown()
+        {
+            lock (Asked)
+            {
+                var unshown = new List<Type>();
+                foreach (var type in Asked)
+                {
+                    if (!unshown.Contains(type) && !Shown.Exists(t => type.IsAssignableFrom(t)))
+                        unshown.Add(type);
+                }
+                Asked.Clear();
+                Shown.Clear();
+                return unshown;
+            }
+        }
+    }
+
     public abstract class MvxNavigatingObject : MvxNotifyPropertyChanged
     {
         protected IMvxViewDispatcher ViewDispatcher

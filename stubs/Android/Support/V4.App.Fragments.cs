@@ -619,6 +619,19 @@ namespace Android.Support.V4.App
 
         internal void MoveToState(Fragment f, int target)
         {
+            try
+            {
+                MoveFragment(f, target);
+            }
+            catch (Exception e)
+            {
+                // What a fragment's lifecycle throws crashes the app on a device, even when a caller up the stack catches it.
+                throw Android.App.Application.Fault(e);
+            }
+        }
+
+        void MoveFragment(Fragment f, int target)
+        {
             while (f.State < target)
             {
                 switch (f.State)
@@ -630,7 +643,14 @@ namespace Android.Support.V4.App
                         f.State = Fragment.Created;
                         break;
                     case Fragment.Created:
-                        f.PerformCreateView(FindContainer(f.Id));
+                        var container = FindContainer(f.Id);
+                        if (container == null && f.Id != 0 && f.Id != View.NoId)
+                        {
+                            // As on Android: a fragment put into a container id that the layout lacks.
+                            throw Android.App.Application.Fault(new Java.Lang.IllegalArgumentException("No view found for id 0x" + f.Id.ToString("x") + " (id/"
+                                + (Android.Content.Res.Resources.GetResourceName("Id", f.Id) ?? "unknown") + ") for fragment " + f.GetType().Name));
+                        }
+                        f.PerformCreateView(container);
                         f.OnActivityCreated(null);
                         f.OnViewStateRestored(null);
                         f.State = Fragment.ActivityCreated;

@@ -568,6 +568,24 @@ namespace MvvmCross.Binding.Bindings
             return true;
         }
 
+        /// <summary>
+        /// The first step whose member the object on the way lacks ("Name on Type"), or null when the path resolves or stops at a null.
+        /// </summary>
+        public string MissingStep()
+        {
+            var value = _root;
+            foreach (var step in _steps)
+            {
+                if (value == null)
+                    return null;
+                object next;
+                if (!TryStep(value, step, out next))
+                    return step.StartsWith("[", StringComparison.Ordinal) ? null : step + " on " + value.GetType().Name;
+                value = next;
+            }
+            return null;
+        }
+
         public Type GetLastStepType()
         {
             object parent;
@@ -738,15 +756,20 @@ namespace MvvmCross.Binding.Bindings
         private readonly IMvxValueConverter _converter;
         private object _dataContext;
         private bool _updatingSource;
+        private readonly object _target;
+        private bool _warnedSource;
 
-        private MvxFullBinding(MvxBindingDescription description, IMvxTargetBinding targetBinding)
+        private MvxFullBinding(object target, MvxBindingDescription description, IMvxTargetBinding targetBinding)
         {
+            _target = target;
             _description = description;
             _targetBinding = targetBinding;
             _mode = description.Mode == MvxBindingMode.Default ? targetBinding.DefaultMode : description.Mode;
             if (_mode == MvxBindingMode.Default)
                 _mode = MvxBindingMode.OneWay;
             _converter = description.Converter ?? MvxBindingSingletons.FindConverter(description.ConverterName);
+            if (_converter == null && !string.IsNullOrEmpty(description.ConverterName))
+                MvxTrace.Warning("Value converter {0} not found for {1} on {2}", description.ConverterName, description.TargetName, MvxBindingSingletons.Describe(target));
             _source = new MvxSourcePathObserver(description.SourcePath);
             if (_mode != MvxBindingMode.OneTime && _mode != MvxBindingMode.OneWayToSource)
                 _source.Changed += (sender, args) => UpdateTarget();
@@ -765,10 +788,10 @@ namespace MvvmCross.Binding.Bindings
             IMvxTargetBinding targetBinding;
             if (!MvxBindingSingletons.TargetRegistry.TryCreateBinding(target, description.TargetName, out targetBinding))
             {
-                MvxTrace.Warning("Failed to create target binding for {0} on {1}", description.TargetName, target?.GetType().Name);
+                MvxTrace.Warning("Failed to create target binding for {0} on {1} (source {2})", description.TargetName, MvxBindingSingletons.Describe(target), description.SourcePath);
                 return null;
             }
-            var binding = new MvxFullBinding(description, targetBinding);
+            var binding = new MvxFullBinding(target, description, targetBinding);
             binding.DataContext = dataContext;
             return binding;
         }
@@ -792,6 +815,12 @@ namespace MvvmCross.Binding.Bindings
             object value;
             if (!_source.TryGetValue(out value))
             {
+                var missing = _source.MissingStep();
+                if (missing != null && !_warnedSource)
+                {
+                    _warnedSource = true;
+                    MvxTrace.Warning("Unable to bind: source property {0} not found (binding {1} on {2})", missing, _description.TargetName, MvxBindingSingletons.Describe(_target));
+                }
                 if (!_description.HasFallbackValue)
                     return;
                 value = _description.FallbackValue;
@@ -818,7 +847,7 @@ namespace MvvmCross.Binding.Bindings
                 }
                 catch (Exception exception)
                 {
-                    MvxTrace.Error("Problem setting {0} on {1}: {2}", _description.TargetName, _targetBinding.GetType().Name, exception);
+                    MvxTrace.Failure("Problem setting {0} on {1}: {2}", _description.TargetName, MvxBindingSingletons.Describe(_target), exception);
                 }
             });
         }
@@ -896,9 +925,17 @@ namespace MvvmCross.Binding.Bindings
                 if (converter == null && name.EndsWith(ending, StringComparison.Ordinal))
                     converter = lookup.Find(name.Substring(0, name.Length - ending.Length));
             }
-            if (converter == null)
-                MvxTrace.Warning("Value converter {0} not found", name);
             return converter;
+        }
+
+        /// <summary>
+        /// A view as the log names it: its type and id name.
+        /// </summary>
+        public static string Describe(object target)
+        {
+            var view = target as Android.Views.View;
+            var name = view == null || view.Id == 0 || view.Id == -1 ? null : Android.Content.Res.Resources.GetResourceName("Id", view.Id);
+            return target == null ? "null" : target.GetType().Name + (name == null ? string.Empty : " #" + name);
         }
 
         public static void RunOnUiThread(Action action)

@@ -170,7 +170,7 @@ namespace MvvmCross.Droid.Views
                 }
                 catch (Exception exception)
                 {
-                    MvxTrace.Error("Exception masked in main thread action: {0}", exception);
+                    MvxTrace.Failure("Exception masked in main thread action: {0}", exception);
                 }
             };
             if (Application.UiQueue.IsUiThread)
@@ -182,6 +182,7 @@ namespace MvvmCross.Droid.Views
 
         public bool ShowViewModel(MvxViewModelRequest request)
         {
+            MvxViewRequests.Requested(request?.ViewModelType);
             return RequestMainThreadAction(() => _presenter.Show(request));
         }
 

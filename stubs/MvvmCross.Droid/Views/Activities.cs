@@ -121,6 +121,7 @@ namespace MvvmCross.Droid.Views
         public void OnResume()
         {
             MvxAndroidActivityTracker.Instance.OnActivityResumed(_activity);
+            MvxViewRequests.Appeared(View.ViewModel?.GetType());
             View.ViewModel?.ViewAppeared();
         }
 
@@ -436,6 +437,7 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
 
         public virtual bool Show(MvxViewModelRequest request, Bundle bundle, Type fragmentType, MvxFragmentAttribute fragmentAttribute)
         {
+            MvxViewRequests.Requested(request?.ViewModelType);
             var tag = GetFragmentTag(request, bundle, fragmentType);
             FragmentCacheConfiguration.RegisterFragmentToCache(tag, fragmentType, request.ViewModelType, fragmentAttribute.AddToBackStack);
             ShowFragment(tag, fragmentAttribute.FragmentContentId, bundle);
@@ -453,7 +455,11 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
                 FragmentCacheConfiguration.TryGetValue(current.Tag, out currentInfo);
             var mode = forceReplaceFragment ? FragmentReplaceMode.ReplaceFragmentAndViewModel : ShouldReplaceCurrentFragment(info, currentInfo, bundle);
             if (mode == FragmentReplaceMode.NoReplace)
+            {
+                // The fragment asked for is the one already shown.
+                MvxViewRequests.Appeared(info.ViewModelType);
                 return;
+            }
 
             var transaction = SupportFragmentManager.BeginTransaction();
             OnBeforeFragmentChanging(info, transaction);

@@ -150,6 +150,7 @@ namespace MvvmCross.Droid.Support.V4
         public override void OnResume()
         {
             base.OnResume();
+            MvxViewRequests.Appeared(ViewModel?.GetType());
             ViewModel?.ViewAppeared();
         }
 
@@ -278,6 +279,7 @@ namespace MvvmCross.Droid.Support.V4
         public override void OnResume()
         {
             base.OnResume();
+            MvxViewRequests.Appeared(ViewModel?.GetType());
             ViewModel?.ViewAppeared();
         }
 

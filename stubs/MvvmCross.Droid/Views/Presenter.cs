@@ -232,7 +232,10 @@ namespace MvvmCross.Droid.Views
                 assemblies.Add(globals.ExecutableAssembly);
             var activityType = MvxViewModelTypeFinder.FindActivityType(request.ViewModelType, assemblies);
             if (activityType == null)
+            {
+                MvxTrace.Failure("No view found for view model {0}", request.ViewModelType?.Name);
                 throw new MvxException("View type not found for {0}", request.ViewModelType?.FullName);
+            }
             var intent = new Intent(Application.Context, activityType);
             MvxIntentRequests.Put(intent, request);
             intent.AddFlags(ActivityFlags.NewTask);

@@ -68,6 +68,16 @@ namespace Android.App
         /// <summary>Host hook: called for each StartActivity/StartActivityForResult (request code -1 for none).</summary>
         public static Action<Context, Intent, int, Bundle> ActivityStarter { get; set; }
 
+        /// <summary>Host hook: told of each exception the platform throws for the app's mistake (one that crashes an app on a device), even when the app catches it.</summary>
+        public static Action<Exception> Faulted { get; set; }
+
+        /// <summary>Reports the exception to the host and returns it for throwing.</summary>
+        public static T Fault<T>(T exception) where T : Exception
+        {
+            Faulted?.Invoke(exception);
+            return exception;
+        }
+
         /// <summary>Host hook: called when an activity calls Finish.</summary>
         public static Action<Activity> ActivityFinisher { get; set; }
 

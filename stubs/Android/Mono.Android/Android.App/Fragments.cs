@@ -241,6 +241,12 @@ namespace Android.App
             f.OnAttach(activity);
             f.OnCreate(null);
             var container = containerViewId == 0 ? null : activity?.FindViewById(containerViewId) as ViewGroup;
+            if (container == null && containerViewId != 0)
+            {
+                // As on Android: a fragment put into a container id that the layout lacks.
+                throw Android.App.Application.Fault(new Java.Lang.IllegalArgumentException("No view found for id 0x" + containerViewId.ToString("x") + " (id/"
+                    + (Android.Content.Res.Resources.GetResourceName("Id", containerViewId) ?? "unknown") + ") for fragment " + f.GetType().Name));
+            }
             var inflater = LayoutInflater.From(activity);
             f.View = f.OnCreateView(inflater, container, null);
             if (f.View != null && container != null)

@@ -359,6 +359,14 @@ namespace Android.Content
             return Component ?? (Action != null ? new ComponentName("android", Action) : null);
         }
 
+        /// <summary>As Android prints an intent: Intent { act=… dat=… typ=… (has extras) }.</summary>
+        public override string ToString()
+        {
+            return "Intent {" + (Action == null ? string.Empty : " act=" + Action) + (Data == null ? string.Empty : " dat=" + Data)
+                + (Type == null ? string.Empty : " typ=" + Type) + (ComponentType == null ? string.Empty : " cmp=" + ComponentType.Name)
+                + (extras == null || extras.IsEmpty ? string.Empty : " (has extras)") + " }";
+        }
+
         public string ToUri(IntentUriType flags)
         {
             return "intent:" + (Data?.ToString() ?? string.Empty) + "#Intent;" + (Action == null ? string.Empty : "action=" + Action + ";") + "end";

@@ -124,6 +124,19 @@ namespace Android.OS
         public Java.Lang.Object Get(string key) { return GetValue<object>(key, null) as Java.Lang.Object ?? ToJava(GetValue<object>(key, null)); }
 
         internal object GetRaw(string key) { return GetValue<object>(key, null); }
+
+        /// <summary>As Android prints an unparcelled bundle: Bundle[{key=value, …}].</summary>
+        public override string ToString()
+        {
+            return "Bundle[{" + string.Join(", ", map.Select(kv => kv.Key + "=" + Show(kv.Value))) + "}]";
+        }
+
+        static string Show(object value)
+        {
+            if (value is System.Collections.IEnumerable list && !(value is string))
+                return "[" + string.Join(", ", list.Cast<object>().Select(Show)) + "]";
+            return value?.ToString() ?? "null";
+        }
         internal void PutRaw(string key, object value) { map[key] = value; }
 
         static Java.Lang.Object ToJava(object value)
