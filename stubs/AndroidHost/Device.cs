@@ -110,7 +110,7 @@ namespace AndroidHost
             });
         }
 
-        /// <summary>Runs one command line (screen, tap, type, item, menu, back, drawer, quit) and answers with the screen, "ok" or error lines.</summary>
+        /// <summary>Runs one command line (screen, tap, type, item, menu, back, drawer, scan, pick, location, open, js, marker, quit) and answers with the screen, "ok" or error lines.</summary>
         public string Run(string line)
         {
             line = (line ?? string.Empty).Trim();
@@ -132,9 +132,26 @@ namespace AndroidHost
                 case "back":
                 case "drawer":
                     NextCommand();
-                    return OnUiThread(() => Input(verb, rest));
+                    return OnUiThread(() =>
+                    {
+                        ComeBack();
+                        Input(verb, rest);
+                    });
+                case "scan":
+                case "pick":
+                case "location":
+                case "open":
+                case "js":
+                case "marker":
+                    NextCommand();
+                    return OnUiThread(() =>
+                    {
+                        ComeBack();
+                        DeviceInput(verb, rest);
+                    });
                 default:
-                    return "error: unknown command '" + verb + "' (screen, tap ID|TEXT, type ID TEXT, item ID N, menu TEXT, back, drawer, quit)";
+                    return "error: unknown command '" + verb + "' (screen, tap ID|TEXT, type ID TEXT, item ID N, menu TEXT, back, drawer, "
+                        + "scan [TEXT], pick [FILE], location LAT LON, open URL, js NAME.METHOD ARG…, marker TEXT, quit)";
             }
         }
 
@@ -259,7 +276,7 @@ namespace AndroidHost
             var type = intent.ComponentType;
             if (type == null || !typeof(Activity).IsAssignableFrom(type))
             {
-                external.Add(intent);
+                External(from, intent, requestCode);
                 return;
             }
             var top = stack.LastOrDefault();

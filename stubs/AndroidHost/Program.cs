@@ -9,7 +9,8 @@ namespace AndroidHost
     public static class Program
     {
         const string Usage = "usage: AndroidHost client|business [--data DIR] [--pref KEY=VALUE]...\n"
-            + "then one command a line: screen | tap ID|TEXT | type ID TEXT | item ID N | menu TEXT | back | drawer | quit (each answer ends with an empty line)";
+            + "then one command a line: screen | tap ID|TEXT | type ID TEXT | item ID N | menu TEXT | back | drawer\n"
+            + "  | scan [TEXT] | pick [FILE] | location LAT LON | open URL | js NAME.METHOD ARG… | marker TEXT | quit (each answer ends with an empty line)";
 
         public static int Main(string[] args)
         {

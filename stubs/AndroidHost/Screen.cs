@@ -70,6 +70,12 @@ namespace AndroidHost
                 text.AppendLine("toast " + Quote(Toast.LastShownText));
             foreach (var intent in external)
                 text.AppendLine(DescribeIntent(intent));
+            if (choice != null && !external.Contains(choice.Intent))
+                text.AppendLine(DescribeIntent(choice.Intent));
+            if (choice != null)
+                text.AppendLine("waiting for pick");
+            if (ZXing.Mobile.MobileBarcodeScanner.Waiting)
+                text.AppendLine("scanner open, waiting for scan");
             return text.ToString();
         }
 
@@ -96,6 +102,10 @@ namespace AndroidHost
             }
             if (line != null)
                 text.Append(' ', depth * 2).AppendLine(line);
+            if (view is Android.Gms.Maps.MapView mapView && mapView.Map != null)
+                DescribeMap(text, mapView.Map, depth + 1);
+            if (view is Android.Webkit.WebView web && web.PageText != null)
+                text.Append(' ', depth * 2 + 2).AppendLine("text " + Quote(web.PageText, 2000));
             var group = view as ViewGroup;
             if (group == null)
                 return;
@@ -156,6 +166,12 @@ namespace AndroidHost
                 parts.Add("page=" + pager.CurrentItem + " of " + (pager.Adapter?.Count ?? 0));
             if (!string.IsNullOrEmpty(view.ContentDescription))
                 parts.Add("desc=" + Quote(view.ContentDescription));
+            if (view is Android.Webkit.WebView web)
+            {
+                parts.Add("url=" + Quote(web.Url));
+                if (!string.IsNullOrEmpty(web.Title))
+                    parts.Add("title=" + Quote(web.Title));
+            }
             if (parts.Count == 0 && !(view.HasOnClickListeners && !(view is ViewGroup)))
                 return null;
             if (!view.Enabled)
@@ -163,11 +179,32 @@ namespace AndroidHost
             return view.GetType().Name + " " + string.Join(" ", parts);
         }
 
-        static string Quote(string text)
+        /// <summary>The map's camera, my-location dot, markers (title, position, open info window) and polylines.</summary>
+        static void DescribeMap(StringBuilder text, Android.Gms.Maps.GoogleMap map, int depth)
+        {
+            var indent = new string(' ', depth * 2);
+            var camera = map.CameraPosition;
+            text.AppendLine(indent + "camera " + Position(camera.Target) + " zoom=" + camera.Zoom.ToString(CultureInfo.InvariantCulture));
+            var fix = Android.Locations.LocationManager.Fix;
+            if (map.MyLocationEnabled && fix != null)
+                text.AppendLine(indent + "my location " + fix.Latitude.ToString(CultureInfo.InvariantCulture) + "," + fix.Longitude.ToString(CultureInfo.InvariantCulture));
+            foreach (var marker in map.Markers.Where(m => m.Visible))
+                text.AppendLine(indent + "marker " + Quote(marker.Title) + " " + Position(marker.Position)
+                    + (string.IsNullOrEmpty(marker.Snippet) ? string.Empty : " snippet=" + Quote(marker.Snippet)) + (marker.IsInfoWindowShown ? " info window shown" : string.Empty));
+            foreach (var line in map.Polylines)
+                text.AppendLine(indent + "polyline " + line.Points.Count + " points" + (line.Points.Count == 0 ? string.Empty : " " + Position(line.Points[0]) + " … " + Position(line.Points[line.Points.Count - 1])));
+        }
+
+        static string Position(Android.Gms.Maps.Model.LatLng point)
+        {
+            return point == null ? "?" : point.Latitude.ToString(CultureInfo.InvariantCulture) + "," + point.Longitude.ToString(CultureInfo.InvariantCulture);
+        }
+
+        static string Quote(string text, int limit = 300)
         {
             text = text ?? string.Empty;
-            if (text.Length > 300)
-                text = text.Substring(0, 300) + "…";
+            if (text.Length > limit)
+                text = text.Substring(0, limit) + "…";
             return "\"" + text.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\n", "\\n") + "\"";
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for Google Play services (plain host stand-in): maps draw nothing but keep markers, camera and settings; the ad id and reCAPTCHA answer nothing.
+// Stand-in for Google Play services (plain host stand-in): maps draw nothing but keep markers, polylines, camera and settings, and take the host's marker taps and location; the ad id and reCAPTCHA answer nothing.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -150,9 +150,46 @@ namespace Android.Gms.Maps
 
         public Polyline AddPolyline(PolylineOptions options)
         {
-            var polyline = new Polyline(options);
+            var polyline = new Polyline(options) { Map = this };
             polylines.Add(polyline);
             return polyline;
+        }
+
+        internal void RemovePolyline(Polyline polyline)
+        {
+            polylines.Remove(polyline);
+        }
+
+        /// <summary>
+        /// Host input: a tap on the marker with this title. A marker whose info window shows takes the tap on its info window;
+        /// else the click listener runs, and unless it consumes the tap the camera centres on the marker and its info window shows.
+        /// False when no visible marker has the title.
+        /// </summary>
+        public bool TapMarker(string title)
+        {
+            var marker = markers.Find(m => m.Visible && m.Title == title);
+            if (marker == null)
+                return false;
+            if (marker.IsInfoWindowShown)
+            {
+                infoWindowClickListener?.OnInfoWindowClick(marker);
+                return true;
+            }
+            if (markerClickListener != null && markerClickListener.OnMarkerClick(marker))
+                return true;
+            foreach (var other in markers)
+                other.HideInfoWindow();
+            Apply(CameraUpdateFactory.NewLatLng(marker.Position));
+            if (!string.IsNullOrEmpty(marker.Title))
+                marker.ShowInfoWindow();
+            return true;
+        }
+
+        /// <summary>Host input: the device's position, shown as the my-location dot while MyLocationEnabled.</summary>
+        public void ReportLocation(Android.Locations.Location location)
+        {
+            if (MyLocationEnabled)
+                MyLocationChange?.Invoke(this, new MyLocationChangeEventArgs(location));
         }
 
         public void Clear()
@@ -307,6 +344,9 @@ namespace Android.Gms.Maps
         }
 
         public GoogleMapOptions Options { get; }
+
+        /// <summary>The map once GetMapAsync made it (host reading).</summary>
+        public GoogleMap Map => map;
 
         public void GetMapAsync(IOnMapReadyCallback callback)
         {
@@ -540,16 +580,21 @@ namespace Android.Gms.Maps.Model
             Icon = icon;
         }
 
+        public bool IsInfoWindowShown { get; private set; }
+
         public void ShowInfoWindow()
         {
+            IsInfoWindowShown = true;
         }
 
         public void HideInfoWindow()
         {
+            IsInfoWindowShown = false;
         }
 
         public void Remove()
         {
+            IsInfoWindowShown = false;
             map.RemoveMarker(this);
         }
     }
@@ -595,7 +640,10 @@ namespace Android.Gms.Maps.Model
 
         public void Remove()
         {
+            Map?.RemovePolyline(this);
         }
+
+        internal GoogleMap Map { get; set; }
     }
 }
 

@@ -112,6 +112,22 @@ namespace MvvmCross.Platform.Droid.Platform
         }
     }
 
+    public class MvxIntentResultEventArgs : EventArgs
+    {
+        public MvxIntentResultEventArgs(int requestCode, Result resultCode, Intent data)
+        {
+            RequestCode = requestCode;
+            ResultCode = resultCode;
+            Data = data;
+        }
+
+        public int RequestCode { get; private set; }
+
+        public Result ResultCode { get; private set; }
+
+        public Intent Data { get; private set; }
+    }
+
     /// <summary>
     /// Base of the plugin tasks that start activities (from the top activity, else the application context).
     /// </summary>
@@ -129,8 +145,38 @@ namespace MvvmCross.Platform.Droid.Platform
             Application.Context.StartActivity(intent);
         }
 
+        private static readonly List<MvxAndroidTask> Waiting = new List<MvxAndroidTask>();
+
+        /// <summary>
+        /// A result the activity received: handed to the tasks waiting for one until one takes it.
+        /// </summary>
+        public static void OnResult(int requestCode, Result resultCode, Intent data)
+        {
+            List<MvxAndroidTask> tasks;
+            lock (Waiting)
+                tasks = Waiting.ToList();
+            foreach (var task in tasks)
+            {
+                if (!task.ProcessMvxIntentResult(new MvxIntentResultEventArgs(requestCode, resultCode, data)))
+                    continue;
+                lock (Waiting)
+                    Waiting.Remove(task);
+                return;
+            }
+        }
+
+        protected virtual bool ProcessMvxIntentResult(MvxIntentResultEventArgs result)
+        {
+            return false;
+        }
+
         protected void StartActivityForResult(int requestCode, Intent intent)
         {
+            lock (Waiting)
+            {
+                if (!Waiting.Contains(this))
+                    Waiting.Add(this);
+            }
             var activity = MvxAndroidActivityTracker.Instance.Activity;
             if (activity != null)
                 activity.StartActivityForResult(intent, requestCode);

@@ -220,6 +220,12 @@ namespace MvvmCross.Droid.Views
             _helper.OnResume();
         }
 
+        protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+            MvvmCross.Platform.Droid.Platform.MvxAndroidTask.OnResult(requestCode, resultCode, data);
+            base.OnActivityResult(requestCode, resultCode, data);
+        }
+
         protected override void OnPause()
         {
             _helper.OnPause();
@@ -358,6 +364,12 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
         {
             base.OnResume();
             _helper.OnResume();
+        }
+
+        protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+            MvvmCross.Platform.Droid.Platform.MvxAndroidTask.OnResult(requestCode, resultCode, data);
+            base.OnActivityResult(requestCode, resultCode, data);
         }
 
         protected override void OnPause()

@@ -213,6 +213,25 @@ namespace Android.App
 
         public void PerformNewIntent(Intent intent) { Intent = intent; OnNewIntent(intent); }
         public void PerformSaveInstanceState(Bundle outState) { OnSaveInstanceState(outState); }
-        public void PerformActivityResult(int requestCode, Result resultCode, Intent data) { OnActivityResult(requestCode, resultCode, data); }
+        /// <summary>As Android dispatches a result: to the fragment that asked for it, else to the activity.</summary>
+        public void PerformActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+            if (fragmentRequests.TryGetValue(requestCode, out var fragment))
+            {
+                fragmentRequests.Remove(requestCode);
+                fragment.OnActivityResult(requestCode, resultCode, data);
+                return;
+            }
+            OnActivityResult(requestCode, resultCode, data);
+        }
+
+        readonly System.Collections.Generic.Dictionary<int, Fragment> fragmentRequests = new System.Collections.Generic.Dictionary<int, Fragment>();
+
+        internal void StartActivityFromFragment(Fragment fragment, Intent intent, int requestCode)
+        {
+            if (requestCode >= 0)
+                fragmentRequests[requestCode] = fragment;
+            StartActivityForResult(intent, requestCode);
+        }
     }
 }

@@ -34,7 +34,7 @@ namespace Android.App
 
         public string GetString(int resId) { return Resources.GetString(resId); }
         public void StartActivity(Intent intent) { Activity?.StartActivity(intent); }
-        public void StartActivityForResult(Intent intent, int requestCode) { Activity?.StartActivityForResult(intent, requestCode); }
+        public void StartActivityForResult(Intent intent, int requestCode) { Activity?.StartActivityFromFragment(this, intent, requestCode); }
 
         public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }

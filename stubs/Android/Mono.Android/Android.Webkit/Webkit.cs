@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android (plain host stand-in): Android.Webkit (WebView loads pages over HTTP and reports navigation and redirects to its WebViewClient; no script runs).
+// Stand-in for Mono.Android (plain host stand-in): Android.Webkit (WebView loads pages over HTTP and reports navigation and redirects to its WebViewClient; no script runs, but the host follows links and calls the JavaScript interfaces as the page would).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -366,6 +366,61 @@ namespace Android.Webkit
             var previous = history[history.Count - 1];
             history.RemoveAt(history.Count - 1);
             LoadUrl(previous);
+        }
+
+        /// <summary>The text of the last page loaded, without its markup (host reading).</summary>
+        public string PageText
+        {
+            get
+            {
+                if (PageContent == null)
+                    return null;
+                var text = System.Text.RegularExpressions.Regex.Replace(PageContent, @"<(script|style|head)\b.*?</\1\s*>", " ", System.Text.RegularExpressions.RegexOptions.Singleline | System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                text = System.Text.RegularExpressions.Regex.Replace(text, "<[^>]*>", " ");
+                return System.Text.RegularExpressions.Regex.Replace(WebUtility.HtmlDecode(text), @"\s+", " ").Trim();
+            }
+        }
+
+        /// <summary>
+        /// Host input: the page follows a link to the URL (relative to the page) as on a click: the client may take it over
+        /// (ShouldOverrideUrlLoading), else the web view loads it.
+        /// </summary>
+        public void FollowLink(string url)
+        {
+            if (Url != null && Uri.TryCreate(Url, UriKind.Absolute, out var page) && Uri.TryCreate(page, url, out var resolved) && (page.Scheme == "http" || page.Scheme == "https"))
+                url = resolved.OriginalString;
+            if (WebViewClient.ShouldOverrideUrlLoading(this, new WebResourceRequest(url, false)))
+                return;
+            LoadUrl(url);
+        }
+
+        /// <summary>
+        /// Host input: the page calls METHOD of the interface added as NAME with text arguments (converted to the parameter types).
+        /// As on a device the call runs on the JavaScript bridge's thread, not the UI thread; the task ends with the method's result.
+        /// </summary>
+        public Task<object> CallFromPage(string interfaceName, string method, string[] args)
+        {
+            if (!javascriptInterfaces.TryGetValue(interfaceName, out var target))
+                throw new ArgumentException("the page has no JavaScript interface '" + interfaceName + "' (" + string.Join(", ", javascriptInterfaces.Keys) + ")");
+            var candidates = target.GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public)
+                .Where(m => (m.GetCustomAttributes(typeof(JavascriptInterfaceAttribute), true).Length > 0 || m.GetCustomAttributes(typeof(Java.Interop.ExportAttribute), true).Length > 0)
+                    && string.Equals(((Java.Interop.ExportAttribute)m.GetCustomAttributes(typeof(Java.Interop.ExportAttribute), true).FirstOrDefault())?.Name ?? m.Name, method, StringComparison.OrdinalIgnoreCase)
+                    && m.GetParameters().Length == args.Length)
+                .ToList();
+            if (candidates.Count == 0)
+                throw new ArgumentException(target.GetType().Name + " has no JavaScript method '" + method + "' taking " + args.Length + " argument(s)");
+            var chosen = candidates[0];
+            var values = chosen.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
+            return Task.Run(() => chosen.Invoke(target, values));
+        }
+
+        static object Convert(string text, Type type)
+        {
+            if (type == typeof(string))
+                return text == "null" ? null : text;
+            if (type == typeof(Java.Lang.String))
+                return text == "null" ? null : new Java.Lang.String(text);
+            return System.Convert.ChangeType(text, Nullable.GetUnderlyingType(type) ?? type, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public void LoadUrl(string url) { LoadUrl(url, null); }

@@ -10,7 +10,7 @@ namespace SolnoLor.Business.Droid.Plugins
     /// Location watcher over the device's location manager. StatusChanged tells whether a
     /// provider (GPS or network) is enabled when watching starts.
     /// </summary>
-    public class DroidLocationWatcher : IMvxLocationWatcher
+    public class DroidLocationWatcher : Java.Lang.Object, IMvxLocationWatcher, ILocationListener
     {
         private Action<MvxGeoLocation> _success;
 
@@ -36,11 +36,19 @@ namespace SolnoLor.Business.Droid.Plugins
             if (!available)
             {
                 error?.Invoke(new MvxLocationError(MvxLocationErrorCode.PositionUnavailable));
+                return;
+            }
+            manager.RequestLocationUpdates(LocationManager.GpsProvider, 0, 0, this);
+            var last = manager.GetLastKnownLocation(LocationManager.GpsProvider);
+            if (last != null)
+            {
+                OnLocationChanged(last);
             }
         }
 
         public void Stop()
         {
+            (Application.Context.GetSystemService(Context.LocationService) as LocationManager)?.RemoveUpdates(this);
             Started = false;
             _success = null;
             // The last fix stays readable through LastSeenLocation.
@@ -59,6 +67,18 @@ namespace SolnoLor.Business.Droid.Plugins
             CurrentLocation = geoLocation;
             LastSeenLocation = geoLocation;
             _success?.Invoke(geoLocation);
+        }
+
+        public void OnProviderDisabled(string provider)
+        {
+        }
+
+        public void OnProviderEnabled(string provider)
+        {
+        }
+
+        public void OnStatusChanged(string provider, Availability status, Android.OS.Bundle extras)
+        {
         }
     }
 }
