@@ -50,7 +50,7 @@ namespace AndroidHost
         public string Start(Assembly appAssembly, string resourcesDirectory, string dataDirectory, IEnumerable<KeyValuePair<string, string>> prefs)
         {
             app = appAssembly;
-            return OnUiThread(() =>
+            var started = OnUiThread(() =>
             {
                 Application.AppAssembly = app;
                 Application.ResourcesDirectory = resourcesDirectory;
@@ -90,6 +90,8 @@ namespace AndroidHost
                 start.Categories.Add(Intent.CategoryLauncher);
                 Application.UiQueue.Post(() => Launch(null, start, -1));
             });
+            // Once the app has started, the device's push token arrives (on the first start only).
+            return started == "ok" ? OnUiThread(RefreshPushToken) : started;
         }
 
         /// <summary>Runs one command line (screen, tap, type, item, menu, back, drawer, quit) and answers with the screen, "ok" or error lines.</summary>
@@ -107,7 +109,16 @@ namespace AndroidHost
                     return OnUiThread(() => { }, Screen);
                 case "quit":
                     return "ok";
+                case "finger":
+                case "push":
+                case "network":
+                    Toast.LastShownText = null;
+                    external = null;
+                    return OnUiThread(() => Background(verb, rest));
                 case "tap":
+                    if (rest.StartsWith("notification ", StringComparison.Ordinal))
+                        goto case "finger";
+                    goto case "type";
                 case "type":
                 case "item":
                 case "menu":
@@ -117,7 +128,7 @@ namespace AndroidHost
                     external = null;
                     return OnUiThread(() => Input(verb, rest));
                 default:
-                    return "error: unknown command '" + verb + "' (screen, tap ID|TEXT, type ID TEXT, item ID N, menu TEXT, back, drawer, quit)";
+                    return "error: unknown command '" + verb + "' (screen, tap ID|TEXT, type ID TEXT, item ID N, menu TEXT, back, drawer, finger ok|fail, push KEY=VALUE …, network on|off, tap notification N, quit)";
             }
         }
 

@@ -9,7 +9,7 @@ namespace AndroidHost
     public static class Program
     {
         const string Usage = "usage: AndroidHost client|business [--data DIR] [--pref KEY=VALUE]...\n"
-            + "then one command a line: screen | tap ID|TEXT | type ID TEXT | item ID N | menu TEXT | back | drawer | quit (each answer ends with an empty line)";
+            + "then one command a line: screen | tap ID|TEXT | type ID TEXT | item ID N | menu TEXT | back | drawer | finger ok|fail | push KEY=VALUE ... | network on|off | tap notification N | quit (each answer ends with an empty line)";
 
         public static int Main(string[] args)
         {

@@ -65,6 +65,7 @@ namespace AndroidHost
                 text.AppendLine("dialog");
                 Tree(text, dialog.Window.DecorView, 1);
             }
+            Notifications(text);
             if (Toast.LastShownText != null)
                 text.AppendLine("toast " + Quote(Toast.LastShownText));
             if (external != null)

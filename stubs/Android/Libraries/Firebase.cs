@@ -1,4 +1,4 @@
-// Stand-in for Firebase (plain host stand-in): no cloud messaging here; the instance-id token is null and no message arrives.
+// Stand-in for Firebase (plain host stand-in): the instance id's token is made by the host on the app's first start and kept in the data folder; messages come from the host's `push`.
 using System.Collections.Generic;
 using Android.Content;
 
@@ -17,12 +17,30 @@ namespace Firebase.Iid
 {
     public class FirebaseInstanceId : Java.Lang.Object
     {
+        const string StoreName = "com.google.android.gms.appid";
+        const string TokenKey = "token";
+
         public static FirebaseInstanceId Instance { get; } = new FirebaseInstanceId();
 
-        public string Token => null;
+        static ISharedPreferences Store => Android.App.Application.Context.GetSharedPreferences(StoreName, FileCreationMode.Private);
+
+        /// <summary>The device's token, null until it has been made.</summary>
+        public string Token => Store.GetString(TokenKey, null);
 
         public void DeleteInstanceId()
         {
+            Store.Edit().Remove(TokenKey).Commit();
+        }
+
+        /// <summary>Host: makes the device's token when it has none; true when a new one was made (the app's instance-id service is then told).</summary>
+        public static bool CreateToken()
+        {
+            if (Instance.Token != null)
+                return false;
+            var bytes = new byte[24];
+            System.Security.Cryptography.RandomNumberGenerator.Fill(bytes);
+            Store.Edit().PutString(TokenKey, System.Convert.ToBase64String(bytes).Replace('+', '-').Replace('/', '_').TrimEnd('=')).Commit();
+            return true;
         }
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for Google Play services (plain host stand-in): maps draw nothing but keep markers, camera and settings; the ad id and reCAPTCHA answer nothing.
+// Stand-in for Google Play services (plain host stand-in): maps draw nothing but keep markers, camera and settings; the ad id answers nothing; reCAPTCHA answers with a fresh token.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -627,15 +627,23 @@ namespace Android.Gms.SafetyNet
 
     public class SafetyNetClient : Java.Lang.Object
     {
+        /// <summary>The user passes the check at once: the answer carries a fresh token for the site key.</summary>
         public Task<SafetyNetApiRecaptchaTokenResponse> VerifyWithRecaptchaAsync(string siteKey)
         {
-            return Task.FromResult(new SafetyNetApiRecaptchaTokenResponse());
+            var bytes = new byte[24];
+            System.Security.Cryptography.RandomNumberGenerator.Fill(bytes);
+            return Task.FromResult(new SafetyNetApiRecaptchaTokenResponse(System.Convert.ToBase64String(bytes).Replace('+', '-').Replace('/', '_').TrimEnd('=')));
         }
     }
 
     public class SafetyNetApiRecaptchaTokenResponse : Java.Lang.Object
     {
-        public string TokenResult => null;
+        internal SafetyNetApiRecaptchaTokenResponse(string token)
+        {
+            TokenResult = token;
+        }
+
+        public string TokenResult { get; private set; }
     }
 }
 

@@ -66,13 +66,14 @@ namespace MvvmCross.Plugins.Email.Droid
 namespace MvvmCross.Plugins.Network.Droid
 {
     /// <summary>
-    /// The device is always connected.
+    /// A host is reachable while the device has a connected network.
     /// </summary>
     public class MvxReachability : IMvxReachability
     {
         public bool IsHostReachable(string host)
         {
-            return true;
+            var manager = (Android.Net.ConnectivityManager)Android.App.Application.Context.GetSystemService(Android.Content.Context.ConnectivityService);
+            return manager?.ActiveNetworkInfo?.IsConnected == true;
         }
     }
 

@@ -436,6 +436,23 @@ namespace Android.App
         public abstract IBinder OnBind(Intent intent);
         public virtual void OnCreate() { }
         public virtual void OnDestroy() { }
+
+        /// <summary>A start through Context.StartService: created, handed the intent, and (an IntentService) stopped.</summary>
+        internal void Start(Intent intent)
+        {
+            OnCreate();
+            var handler = this as IntentService;
+            if (handler == null)
+                return;
+            try
+            {
+                handler.Handle(intent);
+            }
+            finally
+            {
+                OnDestroy();
+            }
+        }
     }
 
     public abstract class IntentService : Service
@@ -447,6 +464,8 @@ namespace Android.App
         public override IBinder OnBind(Intent intent) { return null; }
 
         protected abstract void OnHandleIntent(Intent intent);
+
+        internal void Handle(Intent intent) { OnHandleIntent(intent); }
     }
 
     [Flags]
@@ -462,6 +481,9 @@ namespace Android.App
         public Intent Intent { get; private set; }
         public static PendingIntent GetService(Context context, int requestCode, Intent intent, PendingIntentFlags flags) { return new PendingIntent(intent); }
         public void Cancel() { }
+
+        /// <summary>Performs the operation: starts the service the intent names.</summary>
+        public void Send() { Application.Context.StartService(Intent); }
     }
 
     public enum NotificationImportance
@@ -510,6 +532,9 @@ namespace Android.App
         protected NotificationManager() { }
 
         public bool AreNotificationsEnabled() { return true; }
+        /// <summary>The notifications now in the tray, by id (the host shows them).</summary>
+        public IDictionary<int, Notification> Posted { get { return new SortedDictionary<int, Notification>(posted); } }
+
         public void Notify(int id, Notification notification) { posted[id] = notification; }
         public void Notify(string tag, int id, Notification notification) { posted[id] = notification; }
         public void Cancel(int id) { posted.Remove(id); }
@@ -529,6 +554,7 @@ namespace Android.App
     {
         public const string ActionDownloadComplete = "android.intent.action.DOWNLOAD_COMPLETE";
         public const string ActionViewDownloads = "android.intent.action.VIEW_DOWNLOADS";
+        public const string ExtraDownloadId = "extra_download_id";
 
         readonly List<Request> requests = new List<Request>();
 
@@ -537,7 +563,43 @@ namespace Android.App
         /// <summary>Requests enqueued so far (the id is the index + 1).</summary>
         public IList<Request> Requests { get { return requests; } }
 
-        public long Enqueue(Request request) { requests.Add(request); return requests.Count; }
+        /// <summary>Fetches the request's URL (with its headers) into its destination under the data folder, then broadcasts ActionDownloadComplete with the id.</summary>
+        public long Enqueue(Request request)
+        {
+            long id;
+            lock (requests)
+            {
+                requests.Add(request);
+                id = requests.Count;
+            }
+            var target = request.Destination ?? System.IO.Path.Combine("download", request.Uri?.LastPathSegment ?? "file");
+            var path = System.IO.Path.Combine(Application.DataDirectory, target);
+            System.Threading.Tasks.Task.Run(async () =>
+            {
+                try
+                {
+                    using (var client = new System.Net.Http.HttpClient(new System.Net.Http.HttpClientHandler { UseCookies = false }))
+                    using (var message = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Get, request.Uri.ToString()))
+                    {
+                        foreach (var header in request.Headers)
+                            message.Headers.TryAddWithoutValidation(header.Key, header.Value);
+                        using (var response = await client.SendAsync(message))
+                        {
+                            response.EnsureSuccessStatusCode();
+                            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
+                            System.IO.File.WriteAllBytes(path, await response.Content.ReadAsByteArrayAsync());
+                            request.LocalPath = path;
+                        }
+                    }
+                }
+                catch (Exception e)
+                {
+                    Console.Error.WriteLine("DownloadManager: " + request.Uri + ": " + e.Message);
+                }
+                Application.Context.SendBroadcast(new Intent(ActionDownloadComplete).PutExtra(ExtraDownloadId, id));
+            });
+            return id;
+        }
 
         public int Remove(params long[] ids) { return 0; }
 
@@ -549,13 +611,17 @@ namespace Android.App
             public string Description { get; private set; }
             public string MimeType { get; private set; }
             public IDictionary<string, string> Headers { get; } = new Dictionary<string, string>();
+            /// <summary>Where the file goes, relative to the data folder (null: download/NAME).</summary>
+            public string Destination { get; private set; }
+            /// <summary>The downloaded file, once it has arrived.</summary>
+            public string LocalPath { get; internal set; }
             public Request SetTitle(string title) { Title = title; return this; }
             public Request SetTitle(Java.Lang.ICharSequence title) { Title = title?.ToString(); return this; }
             public Request SetDescription(string description) { Description = description; return this; }
             public Request SetDescription(Java.Lang.ICharSequence description) { Description = description?.ToString(); return this; }
             public Request AddRequestHeader(string header, string value) { Headers[header] = value; return this; }
             public Request SetNotificationVisibility(DownloadVisibility visibility) { return this; }
-            public Request SetDestinationInExternalPublicDir(string dirType, string subPath) { return this; }
+            public Request SetDestinationInExternalPublicDir(string dirType, string subPath) { Destination = System.IO.Path.Combine("external", dirType ?? string.Empty, subPath ?? string.Empty); return this; }
             public Request SetVisibleInDownloadsUi(bool isVisible) { return this; }
             public void AllowScanningByMediaScanner() { }
         }

@@ -85,6 +85,15 @@ namespace Android.App
             ActivityStarter?.Invoke(from, intent, requestCode, options);
         }
 
+        /// <summary>The app assembly's classes of type T that can be created.</summary>
+        internal static IEnumerable<Type> AppTypes<T>()
+        {
+            Type[] types;
+            try { types = AppAssembly?.GetTypes() ?? new Type[0]; }
+            catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+            return types.Where(t => typeof(T).IsAssignableFrom(t) && !t.IsAbstract);
+        }
+
         internal static Java.IO.File GetDataFolder(string name)
         {
             var path = System.IO.Path.Combine(DataDirectory, name ?? string.Empty);

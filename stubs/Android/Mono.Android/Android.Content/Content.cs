@@ -189,6 +189,29 @@ namespace Android.Content
             Android.App.Application.Receivers.Remove(receiver);
         }
 
+        /// <summary>Delivers the intent on the UI thread to the receivers registered for its action, then to the app's [BroadcastReceiver] classes whose [IntentFilter] names it (a new one each time).</summary>
+        public virtual void SendBroadcast(Intent intent)
+        {
+            Android.App.Application.UiQueue.Post(() =>
+            {
+                foreach (var registered in Android.App.Application.Receivers.Where(r => r.Value == null || r.Value.Matches(intent)).Select(r => r.Key).ToList())
+                    registered.OnReceive(this, intent);
+                foreach (var type in Android.App.Application.AppTypes<BroadcastReceiver>().Where(t => t.IsDefined(typeof(BroadcastReceiverAttribute), false)
+                    && t.GetCustomAttributes(typeof(Android.App.IntentFilterAttribute), false).Cast<Android.App.IntentFilterAttribute>().Any(f => f.Actions?.Contains(intent.Action) == true)))
+                    ((BroadcastReceiver)Activator.CreateInstance(type, true)).OnReceive(this, intent);
+            });
+        }
+
+        /// <summary>Starts the intent's service on the UI thread: an IntentService handles the intent and stops.</summary>
+        public virtual ComponentName StartService(Intent service)
+        {
+            var type = service?.ComponentType;
+            if (type == null || !typeof(Android.App.Service).IsAssignableFrom(type))
+                return null;
+            Android.App.Application.UiQueue.Post(() => ((Android.App.Service)Activator.CreateInstance(type, true)).Start(service));
+            return service.Component;
+        }
+
         public virtual Android.Content.PM.Permission CheckSelfPermission(string permission)
         {
             return Android.Content.PM.Permission.Granted;

@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android (plain host stand-in): Android.Hardware.Fingerprints (the host has no fingerprint sensor).
+// Stand-in for Mono.Android (plain host stand-in): Android.Hardware.Fingerprints (a sensor with an enrolled finger; the host's `finger ok|fail` touches it).
 using System;
 using Android.OS;
 using Android.Runtime;
@@ -24,14 +24,42 @@ namespace Android.Hardware.Fingerprints
         {
         }
 
-        public bool IsHardwareDetected { get { return false; } }
-        public bool HasEnrolledFingerprints { get { return false; } }
+        public bool IsHardwareDetected { get { return true; } }
+        public bool HasEnrolledFingerprints { get { return true; } }
+
+        static CryptoObject pendingCrypto;
+        static CancellationSignal pendingCancel;
+        static AuthenticationCallback pendingCallback;
 
         /// <summary>
-        /// No sensor: the callback is never called.
+        /// Waits for a finger on the sensor (the host's Touch) until it is recognised or the signal is cancelled.
         /// </summary>
         public void Authenticate(CryptoObject crypto, CancellationSignal cancel, int flags, AuthenticationCallback callback, Handler handler)
         {
+            pendingCrypto = crypto;
+            pendingCancel = cancel;
+            pendingCallback = callback;
+        }
+
+        /// <summary>Host input: a finger on the sensor, recognised or not. False when no authentication is waiting.</summary>
+        public static bool Touch(bool recognised)
+        {
+            var callback = pendingCallback;
+            if (callback == null || (pendingCancel != null && pendingCancel.IsCanceled))
+            {
+                pendingCallback = null;
+                return false;
+            }
+            if (recognised)
+            {
+                pendingCallback = null;
+                callback.OnAuthenticationSucceeded(new AuthenticationResult(pendingCrypto));
+            }
+            else
+            {
+                callback.OnAuthenticationFailed();
+            }
+            return true;
         }
 
         public sealed class CryptoObject : Java.Lang.Object

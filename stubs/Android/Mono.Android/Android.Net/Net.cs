@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android (plain host stand-in): Android.Net (Uri parsed from its string; the host is always on a connected Wi-Fi network).
+// Stand-in for Mono.Android (plain host stand-in): Android.Net (Uri parsed from its string; a Wi-Fi network that the host turns on and off with `network on|off`).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -235,9 +235,13 @@ namespace Android.Net
         {
         }
 
+        /// <summary>Host input (`network on|off`): whether the device has a network.</summary>
+        public static bool Connected { get; set; } = true;
+
+        /// <summary>The connected network, or null while there is none.</summary>
         public virtual NetworkInfo ActiveNetworkInfo
         {
-            get { return new NetworkInfo(NetworkInfo.DetailedState.Connected); }
+            get { return Connected ? new NetworkInfo(NetworkInfo.DetailedState.Connected) : null; }
         }
     }
 
