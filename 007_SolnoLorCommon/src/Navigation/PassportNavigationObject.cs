@@ -20,11 +20,11 @@ namespace SolnoLor.Common.Navigation
 				if (passport.IsMeta)
 				{
 					// Meta passports are keyed by GroupName, not by EpguId.
-					ShowViewModel<MetaServiceViewModel>(new { passportEpguId = passport.GroupName });
+					ShowViewModel<MetaServiceViewModel>(new { metaCode = passport.GroupName });
 				}
 				else if (passport.Service != null && passport.Service.Count > 1)
 				{
-					ShowViewModel<ServiceDetailsComplexViewModel>(new { passportEpguId = passport.EpguId });
+					ShowViewModel<ServiceDetailsComplexViewModel>(new { epguId = passport.EpguId });
 				}
 				else if (passport.Service != null && passport.Service.Count == 1)
 				{

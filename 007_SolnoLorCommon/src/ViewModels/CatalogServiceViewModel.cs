@@ -159,7 +159,7 @@ namespace SolnoLor.Common.ViewModels
                 var service = Mvx.Resolve<IMvxJsonConverter>().SerializeObject(subservice);
                 // The sub-service travels to the next screen as JSON. The manager key joins the
                 // parent passport id and the child id, for example "P1_C7".
-                ShowViewModel<CatalogSubserviceViewModel>(new { subservice = service, childServiceEpguId = subservice.Id, serviceParametersManagerKey = "{0}_{1}".F(_passportEpguId, subservice.EpguId) });
+                ShowViewModel<CatalogSubserviceViewModel>(new { subserviceId = subservice.Id, passportServieId = "{0}_{1}".F(_passportEpguId, subservice.EpguId) });
             }
         }
 

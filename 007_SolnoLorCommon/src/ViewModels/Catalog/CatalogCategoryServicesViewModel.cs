@@ -293,8 +293,8 @@ namespace SolnoLor.Common.ViewModels.Catalog
                 CatalogSubservice subservice = services.First();
                 ShowViewModel<CatalogSubserviceViewModel>(new
                 {
-                    catalogSubserviceId = subservice.Id,
-                    frguServiceId = $"{response.Data.Passport.EpguId}_{subservice.EpguId}"
+                    subserviceId = subservice.Id,
+                    passportServieId = $"{response.Data.Passport.EpguId}_{subservice.EpguId}"
                 });
             }
             else
@@ -307,7 +307,7 @@ namespace SolnoLor.Common.ViewModels.Catalog
                 // The service object is handed to the next screen through the shared object
                 // service, and only the id goes in the navigation parameters.
                 Mvx.Resolve<ICommonObjectsService>().SetObject(service);
-                ShowViewModel<CatalogServiceViewModel>(new {passportId = passport.Id});
+                ShowViewModel<CatalogServiceViewModel>(new {serviceId = passport.Id});
             }
 
         }

@@ -178,7 +178,7 @@ namespace SolnoLor.Common.ViewModels.Catalog
             if (response.Data.Passport.Services != null && response.Data.Passport.Services.Count == 1)
             {
                 var subService = response.Data.Passport.Services.First();
-                ShowViewModel<CatalogSubserviceViewModel>(new { subserviceId = subService.Id, nameEpguId = $"{response.Data.Passport.EpguId}_{subService.EpguId}" });
+                ShowViewModel<CatalogSubserviceViewModel>(new { subserviceId = subService.Id, passportServieId = $"{response.Data.Passport.EpguId}_{subService.EpguId}" });
             }
             else
             {
@@ -188,7 +188,7 @@ namespace SolnoLor.Common.ViewModels.Catalog
 
                 var serviceJson = SerializeHelper.SerializeToJson(servicePrameter);
 
-                ShowViewModel<CatalogServiceViewModel>(new { serviceId = servicePrameter.Id, service = serviceJson });
+                ShowViewModel<CatalogServiceViewModel>(new { serviceId = servicePrameter.Id, serviceJson = serviceJson });
             }
         }
 

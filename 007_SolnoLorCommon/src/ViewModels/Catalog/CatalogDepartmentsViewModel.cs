@@ -358,7 +358,7 @@ namespace SolnoLor.Common.ViewModels.Catalog
             }
             // The current region is passed along so the category services are loaded for the same
             // region as this list.
-            ShowViewModel<CatalogCategoryServicesViewModel>(new { categoryId = category.Code, regionId = _regionId });
+            ShowViewModel<CatalogCategoryServicesViewModel>(new { categoryCode = category.Code, regionId = _regionId });
         }
 
         private void DoSupportCommand()

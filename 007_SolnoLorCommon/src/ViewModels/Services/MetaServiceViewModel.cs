@@ -135,7 +135,7 @@ namespace SolnoLor.Common.ViewModels.Services
                 // happens.
                 if (metaService.Service != null && metaService.Service.Count > 1)
                 {
-                    ShowViewModel<ServiceDetailsComplexViewModel>(new { epguId = metaService.EpguId, isMetaService = true });
+                    ShowViewModel<ServiceDetailsComplexViewModel>(new { epguId = metaService.EpguId, isMeta = true });
                 }
                 else if (metaService.Service != null && metaService.Service.Count == 1)
                 {

@@ -22,8 +22,7 @@ using SolnoLor.Common.ViewModels;
 namespace SolnoLor.Business.Droid.Views.Catalog
 {
     /// <summary>
-    /// The same fragment serves two hosts; the second registration pairs it with a different view
-    /// model type.
+    /// The same fragment serves two hosts.
     /// </summary>
     [MvxFragment(typeof(RootViewModel), Resource.Id.MenuNavigationView,
         AddToBackStack = true,
@@ -33,7 +32,7 @@ namespace SolnoLor.Business.Droid.Views.Catalog
     [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.MenuNavigationView,
         AddToBackStack = true,
         IsCacheableFragment = true,
-        ViewModelType = typeof(CatalogDepartmentServicesViewModel))]
+        ViewModelType = typeof(RegionalDepartamentDetailsViewModel))]
 
     [Register("solnolor.business.droid.views.catalog.RegionalDepartamentDetailsView")]
     public class RegionalDepartamentDetailsView : BusyCapableMvxFragment<RegionalDepartamentDetailsViewModel>

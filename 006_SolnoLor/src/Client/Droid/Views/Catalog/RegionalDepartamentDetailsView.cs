@@ -14,13 +14,12 @@ using SolnoLor.Client.Droid.Extensions;
 namespace SolnoLor.Client.Droid.Views.Catalog
 {
 	/// <summary>
-	/// Registered for two hosts; under the unauthorized host the view model type named in the
-	/// attribute is a different class from the generic argument.
+	/// Registered for two hosts, so the screen opens whether or not the user is signed in.
 	/// </summary>
 	[MvxFragment (typeof(RootViewModel), Resource.Id.content_frame, false, 
 		ViewModelType = typeof(RegionalDepartamentDetailsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, false,
-        ViewModelType = typeof(CatalogDepartmentServicesViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+        ViewModelType = typeof(RegionalDepartamentDetailsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("solnolor.client.droid.views.catalog.RegionalDepartamentDetailsView")]
     public class RegionalDepartamentDetailsView : BusyCapableMvxFragment <RegionalDepartamentDetailsViewModel>
 	{
