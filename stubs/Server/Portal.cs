@@ -398,7 +398,8 @@ namespace SolnoLor.Server
                 }
             });
 
-            // GetFeedListRequest: the user's feed, newest first; filters types, startDate, lastFeedDate,
+            // GetFeedListRequest: the user's feed, newest first; filters types (an item's feedType or the
+            // category it is listed under, e.g. PGU for orders, appointments and letters), startDate, lastFeedDate,
             // q, unread; pages by lastFeedId + pageSize (GetFeedResponse).
             app.MapGet("/api/lk/v1/feeds", (HttpContext ctx) =>
             {
@@ -414,7 +415,7 @@ namespace SolnoLor.Server
                     var to = Date(query["lastFeedDate"]);
                     var text = query["q"].FirstOrDefault();
                     var items = UserFeed(store, session.Oid, Date(query["startDate"]))
-                        .Where(x => types.Count == 0 || types.Contains(Normal(Http.Str(x["feedType"]))))
+                        .Where(x => types.Count == 0 || types.Contains(Normal(Http.Str(x["feedType"]))) || types.Contains(Normal(Http.Str(x["category"]))))
                         .Where(x => to == null || Date(Http.Str(x["date"])) <= to)
                         .Where(x => text == null || (Http.Str(x["title"]) + " " + Http.Str(x["subTitle"])).Contains(text, StringComparison.OrdinalIgnoreCase))
                         .Where(x => query["unread"] != "true" || Http.Str(x["unread"]) == "true")

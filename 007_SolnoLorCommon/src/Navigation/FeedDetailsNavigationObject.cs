@@ -64,9 +64,9 @@ namespace SolnoLor.Common.Navigation
 				case FeedType.Appointment:
 					ShowViewModel<AppointmentDetailsViewModel>(new
 					{
-						feedItemId = item.Entity.Id.ToString(),
-						status = (int)item.Status,
-						previewViewModelName = _viewModel.GetType().Name
+						feedId = item.Entity.Id.ToString(),
+						listStatus = (int)item.Status,
+						requestedViewModel = _viewModel.GetType().Name
 					});
 					break;
 				// Order items need their details fetched first to decide between the in-app form
@@ -111,8 +111,8 @@ namespace SolnoLor.Common.Navigation
 					ShowViewModel<OrderDetailsViewModel>(new
 					{
 						mnemonic = item.Entity.ExtId,
-						feedItemId = item.Entity.Id.ToString(),
-						status = (int)item.Status
+						feedId = item.Entity.Id.ToString(),
+						listStatus = (int)item.Status
 					});
 					break;
 				case FeedType.Invoice:
@@ -134,7 +134,7 @@ namespace SolnoLor.Common.Navigation
 				case FeedType.Message:
 					ShowViewModel<GepsMessageDetailsViewModel>(new
 					{
-						mnemonic = item.Entity.ExtId,
+						threadId = item.Entity.ExtId,
 						status = (int)item.Status,
 						isUnread = item.Entity.Id.ToString()
 					});

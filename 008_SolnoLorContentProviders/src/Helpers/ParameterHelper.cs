@@ -8,8 +8,8 @@ namespace SolnoLor.ContentProviders.Helpers
     public static class ParameterHelper
     {
         /// <summary>
-        /// Returns the EnumMember value of the member; Single throws when the member lacks that
-        /// attribute, and an undefined value makes GetName return null.
+        /// Returns the EnumMember value of the member, or its name when it lacks that attribute; an
+        /// undefined value makes GetName return null.
         /// </summary>
         public static string GetEnumMemberAttributeName<T>(T value) where T : struct
         {
@@ -18,7 +18,7 @@ namespace SolnoLor.ContentProviders.Helpers
             return type.GetField(valueName)
                 .GetCustomAttributes(typeof(EnumMemberAttribute), true)
                 .OfType<EnumMemberAttribute>()
-                .Single().Value;
+                .SingleOrDefault()?.Value ?? valueName;
         }
     }
 }

@@ -382,10 +382,22 @@ namespace MvvmCross.Binding.Droid.Views
             for (var position = 0; position < _adapter.Count; position++)
             {
                 var view = _adapter.GetView(position, null, this);
-                if (view != null)
-                    AddView(view);
+                if (view == null)
+                    continue;
+                var item = _adapter.GetRawItem(position);
+                view.Click += (sender, e) =>
+                {
+                    if (ItemClick != null && ItemClick.CanExecute(item))
+                        ItemClick.Execute(item);
+                };
+                AddView(view);
             }
         }
+
+        /// <summary>
+        /// Runs with the item whose view was clicked.
+        /// </summary>
+        public ICommand ItemClick { get; set; }
     }
 
     public class MvxImageView : ImageView
