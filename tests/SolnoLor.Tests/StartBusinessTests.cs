@@ -37,7 +37,7 @@ namespace SolnoLor.Tests
                         Assert.Contains("#enviroment_settings_view \"Custom\"", first.Do("tap buttonSave"));
 
                         Assert.Contains("#keyboard_text", first.Do("tap login_button"));
-                        var orgs = first.Do(Pin("1234").Concat(Pin("1234")).ToArray());
+                        var orgs = first.Do(Pin("1234").Concat(Pin("1234")).Append("tap fragment_fingerprint_no").ToArray());
                         Assert.Contains("\"LLC Romashka\"", orgs);
                         Assert.Contains("\"IE Ivanov I. I.\"", orgs);
 

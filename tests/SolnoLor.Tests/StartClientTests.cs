@@ -44,7 +44,9 @@ namespace SolnoLor.Tests
                     using (var next = new StartSession("client", data, url))
                     {
                         Assert.Equal("ok", next.Started);
-                        Assert.Contains(pinError + " gone", next.Send("screen"));
+                        // The sensor is there, so the PIN screen offers the fingerprint first.
+                        Assert.Contains("#ButtonFingerprintCancel", next.Send("screen"));
+                        Assert.Contains(pinError + " gone", next.Do("tap ButtonFingerprintCancel"));
 
                         var wrong = next.Do(Pin("9999"));
                         Assert.Contains(pinError, wrong.Split('\n').Select(line => line.Trim()));
