@@ -8,18 +8,10 @@ namespace SolnoLor.Server
 {
     public static class Dashboard
     {
-        /// <summary>The feed categories that name event types of their own (the rest are the portal's events, category PGU).</summary>
-        static readonly string[] Categories = { "EPD", "TP", "MULTIPAYMENT", "PAYMENT", "CPGU" };
-
-        /// <summary>
-        /// GetFeedListRequest's types also name categories: PGU takes the portal's own events (orders,
-        /// appointments, letters), DRAFTS the events of draft orders.
-        /// </summary>
-        public static bool InCategory(System.Collections.Generic.ICollection<string> types, JsonObject item)
+        /// <summary>GetFeedListRequest's types DRAFTS (the feed's "Drafts" filter) takes the events of draft orders.</summary>
+        public static bool IsDraft(System.Collections.Generic.ICollection<string> types, JsonObject item)
         {
-            var type = Http.Str(item["feedType"]).Replace("_", string.Empty).ToUpperInvariant();
-            return (types.Contains("PGU") && !Categories.Contains(type))
-                || (types.Contains("DRAFTS") && Http.Str(item["status"]) == "Draft");
+            return types.Contains("DRAFTS") && Http.Str(item["status"]) == "Draft";
         }
 
         public static void Map(WebApplication app, Store store)
@@ -44,7 +36,7 @@ namespace SolnoLor.Server
 
             // OrdersDeleteRequest / OrdersDeleteRequestV3: the user's order goes, with its events;
             // an order the user has no event of is not found.
-            app.MapDelete("/api/lk/v1/orders/{orderId}", (HttpContext ctx, string orderId) =>
+            app.MapDelete("/api/lk/v1/orders/{orderId:long}", (HttpContext ctx, long orderId) =>
             {
                 lock (store.Lock)
                 {
@@ -54,7 +46,7 @@ namespace SolnoLor.Server
                         return Results.StatusCode(401);
                     }
                     var events = store.Feeds.OfType<JsonObject>()
-                        .Where(x => Http.Str(x["userId"]) == session.Oid && Http.Str(x["feedType"]) == "ORDER" && Http.Str(x["extId"]) == orderId)
+                        .Where(x => Http.Str(x["userId"]) == session.Oid && Http.Str(x["feedType"]).StartsWith("ORDER") && Http.Str(x["extId"]) == orderId.ToString())
                         .ToList();
                     if (events.Count == 0)
                     {
