@@ -60,6 +60,11 @@ namespace AndroidHost
                 var items = MenuItems(activity.OptionsMenu).Where(i => i.IsVisible).Select(i => Quote(i.TitleFormatted?.ToString())).ToList();
                 if (items.Count > 0)
                     text.AppendLine("  menu " + string.Join(" ", items));
+                foreach (var actionView in ActionViews(activity))
+                {
+                    text.AppendLine("  menu action view");
+                    Tree(text, actionView, 2);
+                }
             }
             foreach (var dialog in Application.ShowingDialogs.ToList())
             {
@@ -220,6 +225,12 @@ namespace AndroidHost
             }
         }
 
+        /// <summary>The action views of the menu's expanded items (a search field in the toolbar).</summary>
+        static IEnumerable<View> ActionViews(Activity activity)
+        {
+            return MenuItems(activity?.OptionsMenu).Where(i => i.IsVisible && i.IsActionViewExpanded && i.ActionView != null).Select(i => i.ActionView);
+        }
+
         /// <summary>The views on screen (visible, under visible parents), in tree order.</summary>
         static IEnumerable<View> Shown(View view)
         {
@@ -236,7 +247,7 @@ namespace AndroidHost
         View Find(string key)
         {
             key = Unquote(key);
-            var shown = Shown(InputRoot).ToList();
+            var shown = Shown(InputRoot).Concat(Application.ShowingDialogs.Count == 0 ? ActionViews(Activity).SelectMany(Shown) : Enumerable.Empty<View>()).ToList();
             var id = 0;
             var known = IdNames != null && idValues.TryGetValue(key, out id);
             var byId = known ? shown.FirstOrDefault(v => v.Id == id) : null;

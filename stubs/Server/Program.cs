@@ -40,6 +40,7 @@ namespace SolnoLor.Server
             Catalog.Map(app, store);
             Informers.Map(app, store);
             Dashboard.Map(app, store);
+            Search.Map(app, store);
             MyEvents.Map(app, store);
             return app;
         }

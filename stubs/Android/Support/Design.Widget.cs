@@ -131,6 +131,23 @@ namespace Android.Support.Design.Widget
             }
             pager.PageSelected -= OnPageSelected;
             pager.PageSelected += OnPageSelected;
+            pager.AdapterDataChanged -= OnAdapterDataChanged;
+            pager.AdapterDataChanged += OnAdapterDataChanged;
+        }
+
+        /// <summary>As the observer TabLayout sets on the pager's adapter: the tabs follow the adapter's pages.</summary>
+        void OnAdapterDataChanged(object sender, EventArgs e)
+        {
+            var pager = (Android.Support.V4.View.ViewPager)sender;
+            if (pager != viewPager)
+            {
+                return;
+            }
+            RemoveAllTabs();
+            for (var i = 0; i < pager.Adapter.Count; i++)
+            {
+                AddTab(NewTab().SetText(pager.Adapter.GetPageTitleFormatted(i)), i == Math.Min(pager.CurrentItem, pager.Adapter.Count - 1));
+            }
         }
 
         void OnPageSelected(object sender, Android.Support.V4.View.ViewPager.PageSelectedEventArgs e)

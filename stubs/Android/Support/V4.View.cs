@@ -156,12 +156,16 @@ namespace Android.Support.V4.View
             });
         }
 
+        /// <summary>The adapter's data set changed (a TabLayout set up with this pager remakes its tabs).</summary>
+        internal event EventHandler AdapterDataChanged;
+
         internal void DataSetChanged()
         {
             if (adapter == null)
             {
                 return;
             }
+            AdapterDataChanged?.Invoke(this, EventArgs.Empty);
             adapter.StartUpdate(this);
             foreach (var item in items.ToList())
             {
