@@ -16,6 +16,19 @@ namespace SolnoLor.Server
 
         public static void Map(WebApplication app, Store store)
         {
+            // RegionQueryRequest (q): the regions whose name or path holds the text (RegionEntry list).
+            app.MapGet("/api/nsi/v1/epgu/region/", (HttpContext ctx) =>
+            {
+                string text = ctx.Request.Query["q"];
+                lock (store.Lock)
+                {
+                    var found = store.Regions.OfType<JsonObject>()
+                        .Where(r => !string.IsNullOrWhiteSpace(text) && (Http.Str(r["name"]) + " " + Http.Str(r["path"])).Contains(text.Trim(), System.StringComparison.OrdinalIgnoreCase))
+                        .Select(r => (JsonNode)r.DeepClone());
+                    return Http.Json(new JsonArray(found.ToArray()));
+                }
+            });
+
             // MarkAllAsReadRequest: every event of the user becomes read.
             app.MapPost("/api/lk/v1/feeds/markAsRead/", (HttpContext ctx) =>
             {
