@@ -1,4 +1,6 @@
-// Stand-in for the apps' backend (working replacement): the events feed's writes (mark all as read, order deletion), answered from the store.
+// Stand-in for the apps' backend (working replacement): the home screen's regions (by name, by position) and the events feed's writes (mark all as read, order deletion), answered from the store.
+using System;
+using System.Globalization;
 using System.Linq;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Builder;
@@ -23,9 +25,26 @@ namespace SolnoLor.Server
                 lock (store.Lock)
                 {
                     var found = store.Regions.OfType<JsonObject>()
-                        .Where(r => !string.IsNullOrWhiteSpace(text) && (Http.Str(r["name"]) + " " + Http.Str(r["path"])).Contains(text.Trim(), System.StringComparison.OrdinalIgnoreCase))
+                        .Where(r => !string.IsNullOrWhiteSpace(text) && (Http.Str(r["name"]) + " " + Http.Str(r["path"])).Contains(text.Trim(), StringComparison.OrdinalIgnoreCase))
                         .Select(r => (JsonNode)r.DeepClone());
                     return Http.Json(new JsonArray(found.ToArray()));
+                }
+            });
+
+            // GetRegionByGeoRequest (latitude, longitude): the region nearest to the position (RegionEntry).
+            app.MapGet("/api/nsi/v1/epgu/region/geo/", (HttpContext ctx) =>
+            {
+                var query = ctx.Request.Query;
+                if (!double.TryParse(query["latitude"], NumberStyles.Float, CultureInfo.InvariantCulture, out var lat)
+                    || !double.TryParse(query["longitude"], NumberStyles.Float, CultureInfo.InvariantCulture, out var lng))
+                {
+                    return Http.Error(400, "400", "Не указаны координаты");
+                }
+                lock (store.Lock)
+                {
+                    var region = store.Regions.OfType<JsonObject>()
+                        .OrderBy(r => Math.Pow((double)r["lat"] - lat, 2) + Math.Pow((double)r["lng"] - lng, 2)).FirstOrDefault();
+                    return region == null ? Results.NotFound() : Http.Json(region.DeepClone());
                 }
             });
 
