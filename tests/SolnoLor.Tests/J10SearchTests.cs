@@ -1,0 +1,39 @@
+using System.Threading;
+using Xunit;
+
+namespace SolnoLor.Tests
+{
+    /// <summary>
+    /// J10 (Client): the toolbar's search shows the server's suggestions for the typed text; a phrase
+    /// opens the detailed search with its result tabs and results; with no results the feedback
+    /// dialog sends the user's answer.
+    /// </summary>
+    public class J10SearchTests
+    {
+        [Fact]
+        public void SuggestionsOpenTheResultsAndFeedbackIsSent()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedIn("client", url))
+            {
+                session.Do("menu Поиск", "type search_src_text passport");
+                // Suggestions are fetched a second after the last keystroke.
+                Thread.Sleep(2500);
+                var suggestions = session.Send("screen");
+                Assert.Contains("TextView #title \"Passport replacement\"", suggestions);
+                Assert.Contains("TextView #title \"passport replacement\"", suggestions);
+
+                var results = session.Do("tap passport replacement");
+                Assert.Contains("TextView \"УСЛУГИ\"", results);
+                Assert.Contains("#ResultTitle \"Passport replacement\"", results);
+                Assert.DoesNotContain("Foreign passport issue", results);
+
+                session.Do("type search_src_text zzzz");
+                Thread.Sleep(2500);
+                var none = session.Do("tap Не нашли, что искали?", "type FeedbackMessage Нет нужной услуги", "tap Отправить");
+                Assert.Contains("TextView \"Спасибо за отзыв\"", none);
+                Assert.DoesNotContain("Спасибо за отзыв\" gone", none);
+            }
+        }
+    }
+}
