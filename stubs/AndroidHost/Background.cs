@@ -73,11 +73,7 @@ namespace AndroidHost
         /// <summary>On the app's first start the device's push token is made and the app's instance-id service is told.</summary>
         void RefreshPushToken()
         {
-            if (!FirebaseInstanceId.CreateToken())
-                return;
-            var type = Types(app).FirstOrDefault(t => typeof(FirebaseInstanceIdService).IsAssignableFrom(t) && !t.IsAbstract);
-            if (type != null)
-                ((FirebaseInstanceIdService)Activator.CreateInstance(type, true)).OnTokenRefresh();
+            FirebaseInstanceId.EnsureToken();
         }
 
         /// <summary>The notification tray's lines for `screen`.</summary>

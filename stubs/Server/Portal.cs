@@ -368,6 +368,7 @@ namespace SolnoLor.Server
                     device["active"] = false;
                     device["activePush"] = false;
                     Store.List(store.User(session.Oid), "devices").Add(device);
+                    Console.WriteLine("push device " + device["mobileId"] + " of user " + session.Oid + ": token " + Http.Str(device["token"]));
                     return Http.Json(new JsonObject { ["mobileId"] = device["mobileId"].DeepClone() });
                 }
             });

@@ -136,6 +136,7 @@ namespace SolnoLor.Server
                 return Terminal(store, ctx, token =>
                 {
                     token.PushToken = Http.Str(body?["pushToken"]);
+                    Console.WriteLine("push token of user " + token.Oid + ": " + token.PushToken);
                     return Http.Ok();
                 });
             });

@@ -41,7 +41,8 @@ namespace SolnoLor.Tests
                         Assert.Contains("\"LLC Romashka\"", orgs);
                         Assert.Contains("\"IE Ivanov I. I.\"", orgs);
 
-                        var root = first.Do("item list 0", "tap ivBurger");
+                        // The organisation choice first offers fingerprint sign-in; declined, the PIN pad stays the way in.
+                        var root = first.Do("tap fragment_fingerprint_no", "item list 0", "tap ivBurger");
                         Assert.StartsWith("activity RootView", root);
                         Assert.Contains(name, root);
                     }

@@ -46,7 +46,8 @@ namespace SolnoLor.Tests
                         Assert.Equal("ok", next.Started);
                         Assert.Contains(pinError + " gone", next.Send("screen"));
 
-                        var wrong = next.Do(Pin("9999"));
+                        // The fingerprint prompt opens over the PIN pad; cancelled, the digits take the PIN.
+                        var wrong = next.Do(new[] { "tap ButtonFingerprintCancel" }.Concat(Pin("9999")).ToArray());
                         Assert.Contains(pinError, wrong.Split('\n').Select(line => line.Trim()));
 
                         var root = next.Do(Pin("1234").Append("drawer").ToArray());

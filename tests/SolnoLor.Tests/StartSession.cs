@@ -87,7 +87,7 @@ namespace SolnoLor.Tests
         /// <summary>
         /// A first start of the app on a new data folder (deleted when the session ends), signed in
         /// through the Custom server setting as the first user of stubs/Server/data with PIN 1234:
-        /// the Client on its root screen, the Business app on the root screen of its first organisation.
+        /// the Client on its root screen, the Business app (fingerprint sign-in declined) on the root screen of its first organisation.
         /// </summary>
         public static StartSession SignedIn(string app, string serverUrl)
         {
@@ -99,7 +99,7 @@ namespace SolnoLor.Tests
             var steps = business
                 ? new[] { "item tutorial_pager 3", "tap FirstUsTut_LoginButton", "tap enviroment_settings_view", "tap Custom", "tap buttonSave", "tap login_button" }
                 : new[] { "tap choose_server_button", "tap Custom", "tap btn_save", "tap login_button" };
-            var root = session.Do(steps.Concat(pin).Concat(pin).Concat(business ? new[] { "item list 0" } : new string[0]).ToArray());
+            var root = session.Do(steps.Concat(pin).Concat(pin).Concat(business ? new[] { "tap fragment_fingerprint_no", "item list 0" } : new string[0]).ToArray());
             Assert.StartsWith("activity RootView", root);
             return session;
         }

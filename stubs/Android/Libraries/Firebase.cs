@@ -1,4 +1,4 @@
-// Stand-in for Firebase (plain host stand-in): the instance id's token is made by the host on the app's first start and kept in the data folder; messages come from the host's `push`.
+// Stand-in for Firebase (plain host stand-in): the instance id's token is made on the app's first start and after each delete, kept in the data folder and handed to the app's instance-id service; messages come from the host's `push`.
 using System.Collections.Generic;
 using Android.Content;
 
@@ -27,20 +27,32 @@ namespace Firebase.Iid
         /// <summary>The device's token, null until it has been made.</summary>
         public string Token => Store.GetString(TokenKey, null);
 
+        /// <summary>Drops the token; a new one is made at once and the app's instance-id service is told, as Firebase does.</summary>
         public void DeleteInstanceId()
         {
             Store.Edit().Remove(TokenKey).Commit();
+            MakeToken();
         }
 
-        /// <summary>Host: makes the device's token when it has none; true when a new one was made (the app's instance-id service is then told).</summary>
-        public static bool CreateToken()
+        /// <summary>Host: makes the device's token when it has none (the app's first start).</summary>
+        public static void EnsureToken()
         {
-            if (Instance.Token != null)
-                return false;
+            if (Instance.Token == null)
+                MakeToken();
+        }
+
+        /// <summary>A new token, then OnTokenRefresh of the app's FirebaseInstanceIdService on the UI thread.</summary>
+        static void MakeToken()
+        {
             var bytes = new byte[24];
             System.Security.Cryptography.RandomNumberGenerator.Fill(bytes);
             Store.Edit().PutString(TokenKey, System.Convert.ToBase64String(bytes).Replace('+', '-').Replace('/', '_').TrimEnd('=')).Commit();
-            return true;
+            System.Type[] types;
+            try { types = Android.App.Application.AppAssembly?.GetTypes() ?? new System.Type[0]; }
+            catch (System.Reflection.ReflectionTypeLoadException e) { types = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(e.Types, t => t != null)); }
+            var service = System.Linq.Enumerable.FirstOrDefault(types, t => typeof(FirebaseInstanceIdService).IsAssignableFrom(t) && !t.IsAbstract);
+            if (service != null)
+                Android.App.Application.UiQueue.Post(() => ((FirebaseInstanceIdService)System.Activator.CreateInstance(service, true)).OnTokenRefresh());
         }
     }
 
