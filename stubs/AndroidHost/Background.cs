@@ -1,9 +1,12 @@
-// Stand-in for the Android device (host program): the device's inputs that reach the app in the background (fingerprint sensor, push messages and the notification tray, network).
+// Stand-in for the Android device (host program): the device's inputs that reach the app in the background (fingerprint sensor, push messages and the notification tray, network), the app's manifest package and the apps installed beside it.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Xml.Linq;
 using Android.App;
 using Android.Content;
 using Android.Hardware.Fingerprints;
@@ -74,6 +77,20 @@ namespace AndroidHost
         void RefreshPushToken()
         {
             FirebaseInstanceId.EnsureToken();
+        }
+
+        /// <summary>Another app installed beside this one (`--peer`): its content providers answer from its data folder.</summary>
+        public void AddPeer(Assembly peerApp, string resourcesDirectory, string dataDirectory)
+        {
+            Directory.CreateDirectory(dataDirectory);
+            ContentResolver.AddPeer(peerApp, resourcesDirectory, dataDirectory, ManifestPackage(resourcesDirectory));
+        }
+
+        /// <summary>The package name in the app's Properties/AndroidManifest.xml (beside its Resources folder), or null.</summary>
+        static string ManifestPackage(string resourcesDirectory)
+        {
+            var manifest = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(resourcesDirectory)), "Properties", "AndroidManifest.xml");
+            return File.Exists(manifest) ? (string)XDocument.Load(manifest).Root.Attribute("package") : null;
         }
 
         /// <summary>The notification tray's lines for `screen`.</summary>

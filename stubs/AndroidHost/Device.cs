@@ -54,6 +54,7 @@ namespace AndroidHost
             {
                 Application.AppAssembly = app;
                 Application.ResourcesDirectory = resourcesDirectory;
+                Application.PackageNameValue = ManifestPackage(resourcesDirectory) ?? Application.PackageNameValue;
                 Application.DataDirectory = dataDirectory;
                 // The app's home (SpecialFolder.Personal, where it keeps its database) is its files folder, as on a device.
                 var files = Directory.CreateDirectory(Path.Combine(dataDirectory, "files")).FullName;

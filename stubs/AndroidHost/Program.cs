@@ -8,7 +8,7 @@ namespace AndroidHost
 {
     public static class Program
     {
-        const string Usage = "usage: AndroidHost client|business [--data DIR] [--pref KEY=VALUE]...\n"
+        const string Usage = "usage: AndroidHost client|business [--data DIR] [--pref KEY=VALUE]... [--peer client|business DIR]\n"
             + "then one command a line: screen | tap ID|TEXT | type ID TEXT | item ID N | menu TEXT | back | drawer | finger ok|fail | push KEY=VALUE ... | network on|off | tap notification N | quit (each answer ends with an empty line)";
 
         public static int Main(string[] args)
@@ -16,10 +16,13 @@ namespace AndroidHost
             var folder = args.Length == 0 ? null : args[0] == "client" ? "Client" : args[0] == "business" ? "Business" : null;
             string data = null;
             var prefs = new List<KeyValuePair<string, string>>();
+            var peers = new List<KeyValuePair<string, string>>();
             for (var i = 1; folder != null && i < args.Length; i++)
             {
                 if (args[i] == "--data" && i + 1 < args.Length)
                     data = args[++i];
+                else if (args[i] == "--peer" && i + 2 < args.Length && (args[i + 1] == "client" || args[i + 1] == "business"))
+                    peers.Add(new KeyValuePair<string, string>(args[++i] == "client" ? "Client" : "Business", Path.GetFullPath(args[++i])));
                 else if (args[i] == "--pref" && i + 1 < args.Length && args[i + 1].IndexOf('=') > 0)
                     prefs.Add(new KeyValuePair<string, string>(args[++i].Substring(0, args[i].IndexOf('=')), args[i].Substring(args[i].IndexOf('=') + 1)));
                 else
@@ -45,6 +48,19 @@ namespace AndroidHost
             var answers = Console.Out;
             Console.SetOut(Console.Error);
             var device = new Device();
+            foreach (var peer in peers)
+            {
+                try
+                {
+                    var peerApp = Assembly.Load("SolnoLor." + peer.Key + ".Droid");
+                    device.AddPeer(peerApp, FindResources(peerApp, peer.Key), peer.Value);
+                }
+                catch (Exception e)
+                {
+                    Console.Error.WriteLine("error: the " + peer.Key.ToLowerInvariant() + " app beside can't be loaded: " + e.Message);
+                    return 1;
+                }
+            }
             answers.WriteLine(device.Start(app, FindResources(app, folder), data, prefs) + "\n");
             string line;
             while ((line = Console.ReadLine()) != null)

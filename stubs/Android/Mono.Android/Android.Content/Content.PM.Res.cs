@@ -180,8 +180,20 @@ namespace Android.Content.Res
     public class Resources : Java.Lang.Object
     {
         static readonly Resources system = new Resources();
-        static Dictionary<string, string> values;
-        static Assembly valuesFor;
+        static readonly Dictionary<Assembly, Dictionary<string, string>> values = new Dictionary<Assembly, Dictionary<string, string>>();
+
+        /// <summary>Another installed app's resources (null: the running app's).</summary>
+        readonly Assembly assembly;
+        readonly string directory;
+
+        public Resources() { }
+
+        /// <summary>The resources of an app beside the running one: its Resource constants and its Resources folder.</summary>
+        internal Resources(Assembly assembly, string directory)
+        {
+            this.assembly = assembly;
+            this.directory = directory;
+        }
 
         public static Resources System { get { return system; } }
 
@@ -192,7 +204,12 @@ namespace Android.Content.Res
         /// <summary>Name of the app's Resource.KIND constant with this id, found by reflection on the app assembly.</summary>
         public static string GetResourceName(string kind, int id)
         {
-            var type = FindResourceClass(kind);
+            return NameIn(null, kind, id);
+        }
+
+        static string NameIn(Assembly asm, string kind, int id)
+        {
+            var type = FindResourceClass(kind, asm);
             if (type == null)
                 return null;
             foreach (var f in type.GetFields(BindingFlags.Public | BindingFlags.Static))
@@ -208,9 +225,9 @@ namespace Android.Content.Res
             return f != null && f.FieldType == typeof(int) ? (int)f.GetValue(null) : 0;
         }
 
-        static Type FindResourceClass(string kind)
+        static Type FindResourceClass(string kind, Assembly asm = null)
         {
-            var asm = Android.App.Application.AppAssembly;
+            asm = asm ?? Android.App.Application.AppAssembly;
             if (asm == null)
                 return null;
             Type[] types;
@@ -227,19 +244,26 @@ namespace Android.Content.Res
                 .FirstOrDefault(t => t != null);
         }
 
-        static string Value(string kind, int id)
+        string Value(string kind, int id)
         {
-            var name = GetResourceName(kind == "bool" ? "Boolean" : kind == "integer" ? "Integer" : kind == "dimen" ? "Dimension" : kind == "color" ? "Color" : "String", id);
-            return name == null ? null : Value(kind, name);
+            var name = NameIn(assembly, kind == "bool" ? "Boolean" : kind == "integer" ? "Integer" : kind == "dimen" ? "Dimension" : kind == "color" ? "Color" : "String", id);
+            return name == null ? null : Value(kind, name, assembly, directory);
         }
 
-        internal static string Value(string kind, string name)
+        internal static string Value(string kind, string name, Assembly asm = null, string resources = null)
         {
-            var asm = Android.App.Application.AppAssembly;
-            if (values == null || valuesFor != asm)
+            if (asm == null)
             {
-                var map = new Dictionary<string, string>();
-                var dir = Android.App.Application.ResourcesDirectory == null ? null : global::System.IO.Path.Combine(Android.App.Application.ResourcesDirectory, "values");
+                asm = Android.App.Application.AppAssembly;
+                resources = Android.App.Application.ResourcesDirectory;
+            }
+            Dictionary<string, string> map;
+            lock (values)
+            {
+                if (asm != null && values.TryGetValue(asm, out map))
+                    return map.TryGetValue(kind + "/" + name, out var known) ? known : null;
+                map = new Dictionary<string, string>();
+                var dir = resources == null ? null : global::System.IO.Path.Combine(resources, "values");
                 if (dir != null && global::System.IO.Directory.Exists(dir))
                 {
                     foreach (var file in global::System.IO.Directory.GetFiles(dir, "*.xml"))
@@ -252,10 +276,10 @@ namespace Android.Content.Res
                         }
                     }
                 }
-                values = map;
-                valuesFor = asm;
+                if (asm != null)
+                    values[asm] = map;
             }
-            return values.TryGetValue(kind + "/" + name, out var v) ? v : null;
+            return map.TryGetValue(kind + "/" + name, out var v) ? v : null;
         }
 
         static string Unescape(string s)

@@ -483,7 +483,10 @@ namespace Android.Content
 
     public abstract class ContentProvider : Java.Lang.Object
     {
-        public Context Context { get { return Android.App.Application.Context; } }
+        Context context;
+
+        /// <summary>The app's context; for a provider of an app beside the running one, that app's.</summary>
+        public Context Context { get { return context ?? Android.App.Application.Context; } internal set { context = value; } }
         public abstract bool OnCreate();
         public abstract Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder);
         public abstract string GetType(Android.Net.Uri uri);
@@ -532,8 +535,16 @@ namespace Android.Content
         }
 
         static readonly Dictionary<string, ContentProvider> providers = new Dictionary<string, ContentProvider>();
+        static readonly List<PeerContext> peers = new List<PeerContext>();
 
-        /// <summary>The app's provider declared with [ContentProvider] for the URI's authority (created on first use), or null: no installed app serves it.</summary>
+        /// <summary>Host setting: another app installed beside the running one (its assembly, Resources folder, data folder and package); its content providers answer from its data folder.</summary>
+        public static void AddPeer(System.Reflection.Assembly app, string resourcesDirectory, string dataDirectory, string packageName)
+        {
+            lock (providers)
+                peers.Add(new PeerContext(app, resourcesDirectory, dataDirectory, packageName));
+        }
+
+        /// <summary>The provider declared with [ContentProvider] for the URI's authority by the app or an app beside it (created on first use), or null: no installed app serves it.</summary>
         static ContentProvider Provider(Android.Net.Uri uri)
         {
             var authority = uri?.Authority;
@@ -543,14 +554,49 @@ namespace Android.Content
                     return null;
                 if (providers.TryGetValue(authority, out var provider))
                     return provider;
-                Type[] types;
-                try { types = Android.App.Application.AppAssembly?.GetTypes() ?? new Type[0]; }
-                catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
-                var type = types.FirstOrDefault(t => typeof(ContentProvider).IsAssignableFrom(t) && !t.IsAbstract
-                    && ((ContentProviderAttribute)Attribute.GetCustomAttribute(t, typeof(ContentProviderAttribute)))?.Authorities?.Contains(authority) == true);
-                providers[authority] = provider = type == null ? null : (ContentProvider)Activator.CreateInstance(type, true);
+                foreach (var owner in new Context[] { null }.Concat(peers))
+                {
+                    var app = (owner as PeerContext)?.App ?? Android.App.Application.AppAssembly;
+                    Type[] types;
+                    try { types = app?.GetTypes() ?? new Type[0]; }
+                    catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+                    var type = types.FirstOrDefault(t => typeof(ContentProvider).IsAssignableFrom(t) && !t.IsAbstract
+                        && ((ContentProviderAttribute)Attribute.GetCustomAttribute(t, typeof(ContentProviderAttribute)))?.Authorities?.Contains(authority) == true);
+                    if (type == null)
+                        continue;
+                    provider = (ContentProvider)Activator.CreateInstance(type, true);
+                    provider.Context = owner;
+                    break;
+                }
+                providers[authority] = provider;
                 provider?.OnCreate();
                 return provider;
+            }
+        }
+
+        /// <summary>The context of an app beside the running one: its package, resources and preferences.</summary>
+        sealed class PeerContext : Context
+        {
+            readonly string dataDirectory;
+            readonly string packageName;
+            readonly Android.Content.Res.Resources resources;
+
+            public PeerContext(System.Reflection.Assembly app, string resourcesDirectory, string dataDirectory, string packageName)
+            {
+                App = app;
+                this.dataDirectory = dataDirectory;
+                this.packageName = packageName;
+                resources = new Android.Content.Res.Resources(app, resourcesDirectory);
+            }
+
+            public System.Reflection.Assembly App { get; private set; }
+            public override Android.Content.Res.Resources Resources { get { return resources; } }
+            public override Context ApplicationContext { get { return this; } }
+            public override string PackageName { get { return packageName; } }
+
+            public override ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode)
+            {
+                return SharedPreferences.Open(name, dataDirectory);
             }
         }
 
@@ -723,9 +769,16 @@ namespace Android.Content
 
         internal static SharedPreferences Get(string name)
         {
+            return Open(name, null);
+        }
+
+        /// <summary>The preferences NAME of the app whose data folder is given (null: the running app's).</summary>
+        internal static SharedPreferences Open(string name, string dataDirectory)
+        {
             lock (opened)
             {
-                var path = new Java.IO.File(Android.App.Application.GetDataFolder("shared_prefs"), name + ".xml").Path;
+                var folder = dataDirectory == null ? Android.App.Application.GetDataFolder("shared_prefs").Path : System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dataDirectory, "shared_prefs")).FullName;
+                var path = new Java.IO.File(folder, name + ".xml").Path;
                 if (!opened.TryGetValue(path, out var prefs))
                     opened[path] = prefs = new SharedPreferences(path);
                 return prefs;
