@@ -37,12 +37,11 @@ namespace SolnoLor.Tests
                         Assert.Contains("#enviroment_settings_view \"Custom\"", first.Do("tap buttonSave"));
 
                         Assert.Contains("#keyboard_text", first.Do("tap login_button"));
-                        var orgs = first.Do(Pin("1234").Concat(Pin("1234")).ToArray());
+                        var orgs = first.Do(Pin("1234").Concat(Pin("1234")).Append("tap fragment_fingerprint_no").ToArray());
                         Assert.Contains("\"LLC Romashka\"", orgs);
                         Assert.Contains("\"IE Ivanov I. I.\"", orgs);
 
-                        // The organisation choice first offers fingerprint sign-in; declined, the PIN pad stays the way in.
-                        var root = first.Do("tap fragment_fingerprint_no", "item list 0", "tap ivBurger");
+                        var root = first.Do("item list 0", "tap ivBurger");
                         Assert.StartsWith("activity RootView", root);
                         Assert.Contains(name, root);
                     }

@@ -44,10 +44,11 @@ namespace SolnoLor.Tests
                     using (var next = new StartSession("client", data, url))
                     {
                         Assert.Equal("ok", next.Started);
-                        Assert.Contains(pinError + " gone", next.Send("screen"));
+                        // The sensor is there, so the PIN screen offers the fingerprint first.
+                        Assert.Contains("#ButtonFingerprintCancel", next.Send("screen"));
+                        Assert.Contains(pinError + " gone", next.Do("tap ButtonFingerprintCancel"));
 
-                        // The fingerprint prompt opens over the PIN pad; cancelled, the digits take the PIN.
-                        var wrong = next.Do(new[] { "tap ButtonFingerprintCancel" }.Concat(Pin("9999")).ToArray());
+                        var wrong = next.Do(Pin("9999"));
                         Assert.Contains(pinError, wrong.Split('\n').Select(line => line.Trim()));
 
                         var root = next.Do(Pin("1234").Append("drawer").ToArray());

@@ -87,7 +87,8 @@ namespace SolnoLor.Tests
         /// <summary>
         /// A first start of the app on a new data folder (deleted when the session ends), signed in
         /// through the Custom server setting as the first user of stubs/Server/data with PIN 1234:
-        /// the Client on its root screen, the Business app (fingerprint sign-in declined) on the root screen of its first organisation.
+        /// the Client on its root screen, the Business app (declining its fingerprint offer) on the root
+        /// screen of its first organisation.
         /// </summary>
         public static StartSession SignedIn(string app, string serverUrl)
         {
