@@ -33,7 +33,8 @@ namespace SolnoLor.Tests
         /// <summary>A data folder that this session made and deletes when it ends.</summary>
         private string _ownData;
 
-        public StartSession(string app, string data, string serverUrl)
+        /// <param name="options">More host options, e.g. "--peer", "business", DIR.</param>
+        public StartSession(string app, string data, string serverUrl, params string[] options)
         {
             var start = new ProcessStartInfo("dotnet")
             {
@@ -57,6 +58,10 @@ namespace SolnoLor.Tests
             {
                 start.ArgumentList.Add("--pref");
                 start.ArgumentList.Add(pref);
+            }
+            foreach (var option in options)
+            {
+                start.ArgumentList.Add(option);
             }
             _host = Process.Start(start);
             // The app's own console output goes to stderr; it is read only so the pipe never fills.
@@ -93,7 +98,15 @@ namespace SolnoLor.Tests
         public static StartSession SignedIn(string app, string serverUrl)
         {
             var data = Directory.CreateTempSubdirectory("solnolor-" + app + "-").FullName;
-            var session = new StartSession(app, data, serverUrl) { _ownData = data };
+            var session = SignedIn(app, serverUrl, data);
+            session._ownData = data;
+            return session;
+        }
+
+        /// <summary>The same first start and sign-in on the given data folder, which stays when the session ends.</summary>
+        public static StartSession SignedIn(string app, string serverUrl, string data)
+        {
+            var session = new StartSession(app, data, serverUrl);
             Assert.Equal("ok", session.Started);
             var business = app == "business";
             var pin = "1234".Select(digit => (business ? "tap digit_" : "tap digit") + digit);

@@ -1,0 +1,99 @@
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace SolnoLor.Tests
+{
+    /// <summary>
+    /// The background jobs as the device delivers them: a push message and the tap on its
+    /// notification, the sign-in shared with the other app, the network going away and coming back.
+    /// </summary>
+    public class BackgroundJobsTests
+    {
+        [Fact]
+        public void ClientPushMessageShowsANotificationThatOpensItsScreen()
+        {
+            using (var server = StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedIn("client", url))
+            {
+                Assert.Equal("ok", session.Send("push pguParams=PUSH_NAVIGATION|screen=OnlineServicesCatalog payload=New services"));
+                Assert.Contains("notification 11 \"Госуслуги\" \"New services\"", session.Send("screen"));
+
+                session.Send("tap notification 11");
+                var catalog = session.Send("screen");
+                Assert.Contains("#services_recyclerview", catalog);
+                Assert.Contains("\"Passport replacement\"", catalog);
+                Assert.DoesNotContain("notification 11", catalog);
+            }
+        }
+
+        [Fact]
+        public void PushMessageWithoutAStoredPinShowsNoNotification()
+        {
+            var data = Directory.CreateTempSubdirectory("solnolor-client-").FullName;
+            try
+            {
+                using (var server = StartSession.StartServer(out var url))
+                using (var session = new StartSession("client", data, url))
+                {
+                    Assert.Equal("ok", session.Send("push pguParams=ORDER_STATUS|1 payload=Order status changed"));
+                    var login = session.Send("screen");
+                    Assert.Contains("#login_button", login);
+                    Assert.DoesNotContain("notification", login);
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
+            }
+        }
+
+        [Fact]
+        public void ClientBesideASignedInBusinessAppSharesItsSignIn()
+        {
+            var business = Directory.CreateTempSubdirectory("solnolor-business-").FullName;
+            var client = Directory.CreateTempSubdirectory("solnolor-client-").FullName;
+            try
+            {
+                using (var server = StartSession.StartServer(out var url))
+                {
+                    StartSession.SignedIn("business", url, business).Dispose();
+                    using (var session = new StartSession("client", client, url, "--peer", "business", business))
+                    {
+                        Assert.Equal("ok", session.Started);
+                        var pin = session.Send("screen");
+                        Assert.StartsWith("activity UnauthorizedHostActivity", pin);
+                        Assert.Contains("#pin_text1", pin);
+
+                        var root = session.Do("tap digit1", "tap digit2", "tap digit3", "tap digit4", "drawer");
+                        Assert.StartsWith("activity RootView", root);
+                        Assert.Contains("TextView #fio \"Ivanov Ivan Ivanovich\"", root);
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(business, true);
+                Directory.Delete(client, true);
+            }
+        }
+
+        [Fact]
+        public void ClientWithoutNetworkShowsTheNoConnectionMessageUntilItComesBack()
+        {
+            using (var server = StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedIn("client", url))
+            {
+                var offline = session.Do("network off", "drawer", "tap Service catalog");
+                Assert.Contains("TextView #errorTitle \"Нет соединения.\"", offline);
+                Assert.Contains("TextView #errorMessage \"Проверьте подключение к интернету и попробуйте ещё раз\"", offline);
+
+                session.Send("network on");
+                session.Send("tap errorRepeatButton");
+                var online = session.Send("screen");
+                Assert.Contains("LinearLayout #errorLayout gone", online);
+                Assert.Contains("\"Passport replacement\"", online);
+            }
+        }
+    }
+}
