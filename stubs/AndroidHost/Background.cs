@@ -49,6 +49,16 @@ namespace AndroidHost
             }
         }
 
+        /// <summary>Host setting (`--notification N`): the app starts from a tap on notification N left in the tray by an earlier start, instead of from its launcher icon.</summary>
+        public int? FromNotification { get; set; }
+
+        void StartFromNotification(int id)
+        {
+            if (!Tray.Posted.TryGetValue(id, out var notification) || notification.ContentIntent == null)
+                throw new InvalidOperationException("no notification " + id + " in the tray");
+            notification.ContentIntent.Send();
+        }
+
         static NotificationManager Tray => (NotificationManager)Application.Context.GetSystemService(Context.NotificationService);
 
         /// <summary>Delivers a message to the app's messaging service: each KEY=VALUE (a value runs to the next KEY=) as the data entry "data.KEY".</summary>

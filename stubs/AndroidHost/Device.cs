@@ -107,7 +107,10 @@ namespace AndroidHost
                     throw new InvalidOperationException("no [Activity(MainLauncher = true)] in " + app.GetName().Name);
                 var start = new Intent(application, launcher).SetAction(Intent.ActionMain);
                 start.Categories.Add(Intent.CategoryLauncher);
-                Application.UiQueue.Post(() => Launch(null, start, -1));
+                if (FromNotification != null)
+                    Application.UiQueue.Post(() => StartFromNotification(FromNotification.Value));
+                else
+                    Application.UiQueue.Post(() => Launch(null, start, -1));
             });
             // Once the app has started, the device's push token arrives (on the first start only).
             return started == "ok" ? OnUiThread(RefreshPushToken) : started;

@@ -8,7 +8,7 @@ namespace AndroidHost
 {
     public static class Program
     {
-        const string Usage = "usage: AndroidHost client|business [--data DIR] [--pref KEY=VALUE]... [--peer client|business DIR]\n"
+        const string Usage = "usage: AndroidHost client|business [--data DIR] [--pref KEY=VALUE]... [--peer client|business DIR] [--notification N]\n"
             + "then one command a line: screen | tap ID|TEXT | type ID TEXT | item ID N | menu TEXT | back | drawer\n"
             + "  | scan [TEXT] | pick [FILE] | location LAT LON | open URL | js NAME.METHOD ARG… | marker TEXT\n"
             + "  | finger ok|fail | push KEY=VALUE ... | network on|off | tap notification N | quit (each answer ends with an empty line)";
@@ -19,10 +19,16 @@ namespace AndroidHost
             string data = null;
             var prefs = new List<KeyValuePair<string, string>>();
             var peers = new List<KeyValuePair<string, string>>();
+            int? notification = null;
             for (var i = 1; folder != null && i < args.Length; i++)
             {
                 if (args[i] == "--data" && i + 1 < args.Length)
                     data = args[++i];
+                else if (args[i] == "--notification" && i + 1 < args.Length && int.TryParse(args[i + 1], out var tapped))
+                {
+                    notification = tapped;
+                    i++;
+                }
                 else if (args[i] == "--peer" && i + 2 < args.Length && (args[i + 1] == "client" || args[i + 1] == "business"))
                     peers.Add(new KeyValuePair<string, string>(args[++i] == "client" ? "Client" : "Business", Path.GetFullPath(args[++i])));
                 else if (args[i] == "--pref" && i + 1 < args.Length && args[i + 1].IndexOf('=') > 0)
@@ -49,7 +55,7 @@ namespace AndroidHost
             // Whatever the app writes to the console goes to stderr; stdout carries only the answers.
             var answers = Console.Out;
             Console.SetOut(Console.Error);
-            var device = new Device();
+            var device = new Device { FromNotification = notification };
             foreach (var peer in peers)
             {
                 try

@@ -1,6 +1,7 @@
 // Stand-in for Mono.Android (plain host stand-in): Android.App dialogs, services, manifest attributes, notifications, downloads, action bar.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
@@ -524,23 +525,86 @@ namespace Android.App
         public PendingIntent ContentIntent { get; set; }
     }
 
+    /// <summary>The notification tray; it outlasts the app (kept in the data folder's notifications.txt), as the tray outlasts the app's process.</summary>
     public class NotificationManager : Java.Lang.Object
     {
         readonly Dictionary<int, Notification> posted = new Dictionary<int, Notification>();
         readonly Dictionary<string, NotificationChannel> channels = new Dictionary<string, NotificationChannel>();
 
-        protected NotificationManager() { }
+        protected NotificationManager() { Load(); }
+
+        static string TrayFile { get { return System.IO.Path.Combine(Application.DataDirectory, "notifications.txt"); } }
+
+        /// <summary>The notifications now in the tray, by id (the host shows them).</summary>
+        public IDictionary<int, Notification> Posted { get { lock (posted) return new SortedDictionary<int, Notification>(posted); } }
 
         public bool AreNotificationsEnabled() { return true; }
-        /// <summary>The notifications now in the tray, by id (the host shows them).</summary>
-        public IDictionary<int, Notification> Posted { get { return new SortedDictionary<int, Notification>(posted); } }
-
-        public void Notify(int id, Notification notification) { posted[id] = notification; }
-        public void Notify(string tag, int id, Notification notification) { posted[id] = notification; }
-        public void Cancel(int id) { posted.Remove(id); }
-        public void CancelAll() { posted.Clear(); }
+        public void Notify(int id, Notification notification) { Change(() => posted[id] = notification); }
+        public void Notify(string tag, int id, Notification notification) { Notify(id, notification); }
+        public void Cancel(int id) { Change(() => posted.Remove(id)); }
+        public void CancelAll() { Change(() => posted.Clear()); }
         public void CreateNotificationChannel(NotificationChannel channel) { channels[channel.Id] = channel; }
         public NotificationChannel GetNotificationChannel(string channelId) { channels.TryGetValue(channelId, out var c); return c; }
+
+        void Change(Action change)
+        {
+            lock (posted)
+            {
+                change();
+                // One line a notification: id, title, text, then its service intent (class, data, extras as TYPE:KEY=VALUE).
+                System.IO.File.WriteAllLines(TrayFile, posted.Select(p => string.Join("\t", new[] { p.Key.ToString(), p.Value.Title, p.Value.Text,
+                    p.Value.ContentIntent?.Intent.ComponentType?.FullName, p.Value.ContentIntent?.Intent.Data?.ToString() }
+                    .Concat(Extras(p.Value.ContentIntent?.Intent)).Select(f => Uri.EscapeDataString(f ?? string.Empty)))));
+            }
+        }
+
+        static IEnumerable<string> Extras(Intent intent)
+        {
+            var extras = intent?.Extras;
+            if (extras == null)
+                yield break;
+            foreach (var key in extras.KeySet())
+            {
+                var value = extras.Get(key);
+                var type = value is Java.Lang.Integer ? "i" : value is Java.Lang.Long ? "l" : value is Java.Lang.Boolean ? "b" : "s";
+                yield return type + ":" + key + "=" + value;
+            }
+        }
+
+        void Load()
+        {
+            if (!System.IO.File.Exists(TrayFile))
+                return;
+            foreach (var line in System.IO.File.ReadAllLines(TrayFile))
+            {
+                var f = line.Split('\t').Select(Uri.UnescapeDataString).ToArray();
+                if (f.Length < 5 || !int.TryParse(f[0], out var id))
+                    continue;
+                var notification = new Notification { Title = f[1], Text = f[2] };
+                var type = f[3].Length == 0 ? null : Application.AppAssembly?.GetType(f[3]);
+                if (type != null)
+                {
+                    var intent = new Intent(Application.Context, type);
+                    if (f[4].Length > 0)
+                        intent.SetData(Android.Net.Uri.Parse(f[4]));
+                    foreach (var extra in f.Skip(5))
+                    {
+                        var eq = extra.IndexOf('=');
+                        var key = extra.Substring(2, eq - 2);
+                        var value = extra.Substring(eq + 1);
+                        switch (extra[0])
+                        {
+                            case 'i': intent.PutExtra(key, int.Parse(value)); break;
+                            case 'l': intent.PutExtra(key, long.Parse(value)); break;
+                            case 'b': intent.PutExtra(key, bool.Parse(value)); break;
+                            default: intent.PutExtra(key, value); break;
+                        }
+                    }
+                    notification.ContentIntent = PendingIntent.GetService(Application.Context, 0, intent, PendingIntentFlags.UpdateCurrent);
+                }
+                posted[id] = notification;
+            }
+        }
     }
 
     public enum DownloadVisibility
