@@ -28,6 +28,39 @@ namespace SolnoLor.Tests
         }
 
         [Fact]
+        public void ClientStartedFromANotificationOpensItsScreenAfterThePin()
+        {
+            var data = Directory.CreateTempSubdirectory("solnolor-client-").FullName;
+            try
+            {
+                using (var server = StartSession.StartServer(out var url))
+                {
+                    using (var first = StartSession.SignedIn("client", url, data))
+                    {
+                        Assert.Equal("ok", first.Send("push pguParams=PUSH_NAVIGATION|screen=OnlineServicesCatalog payload=New services"));
+                    }
+
+                    using (var next = new StartSession("client", data, url, "--notification", "11"))
+                    {
+                        Assert.Equal("ok", next.Started);
+                        var pin = next.Send("screen");
+                        Assert.Contains("#pin_text1", pin);
+                        Assert.DoesNotContain("notification 11", pin);
+
+                        // The fingerprint prompt over the PIN pad is cancelled; the digits take the PIN.
+                        next.Do("tap ButtonFingerprintCancel", "tap digit1", "tap digit2", "tap digit3");
+                        next.Send("tap digit4");
+                        Assert.Contains("TextView #toolbar_title \"Service catalog\"", next.Send("screen"));
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
+            }
+        }
+
+        [Fact]
         public void PushMessageWithoutAStoredPinShowsNoNotification()
         {
             var data = Directory.CreateTempSubdirectory("solnolor-client-").FullName;
