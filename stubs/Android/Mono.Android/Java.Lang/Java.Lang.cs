@@ -44,6 +44,7 @@ namespace Java.Lang
         public Object(IntPtr handle, JniHandleOwnership transfer)
         {
             Handle = handle;
+            JNIEnv.RegisterPeer(handle, this);
         }
 
         public IntPtr Handle { get; private set; }
@@ -59,16 +60,17 @@ namespace Java.Lang
         protected void SetHandle(IntPtr value, JniHandleOwnership transfer)
         {
             Handle = value;
+            JNIEnv.RegisterPeer(value, this);
         }
 
         public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
         {
-            return null;
+            return JNIEnv.GetObject<T>(handle);
         }
 
         public static T GetObject<T>(IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
         {
-            return null;
+            return JNIEnv.GetObject<T>(handle);
         }
 
         public void Dispose()
