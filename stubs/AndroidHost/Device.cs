@@ -180,6 +180,8 @@ namespace AndroidHost
                     errors.Clear();
                     faults.Clear();
                 }
+                foreach (var error in lines)
+                    Console.Error.WriteLine("host: " + error);
                 if (text != null)
                     lines.Insert(0, text.TrimEnd('\n'));
                 return lines.Count == 0 ? "ok" : string.Join("\n", lines);

@@ -199,7 +199,7 @@ namespace AndroidHost
             {
                 throw new InputError(e.Message);
             }
-            catch (FormatException e)
+            catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
             {
                 throw new InputError(e.Message);
             }

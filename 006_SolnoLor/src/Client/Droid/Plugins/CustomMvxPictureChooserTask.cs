@@ -9,8 +9,8 @@ using MvvmCross.Plugins.PictureChooser;
 namespace SolnoLor.Client.Droid.Plugins
 {
     /// <summary>
-    /// Picks a picture from the gallery or the camera through the top activity; the activity hands
-    /// the result back with OnActivityResult.
+    /// Picks a picture from the gallery or the camera through the top activity; the result comes
+    /// back to the task through MvvmCross's intent results.
     /// </summary>
     public class CustomMvxPictureChooserTask : MvxAndroidTask, IMvxPictureChooserTask
     {
@@ -42,6 +42,11 @@ namespace SolnoLor.Client.Droid.Plugins
             _pictureAvailable = pictureAvailable;
             _assumeCancelled = assumeCancelled;
             StartActivityForResult(requestCode, intent);
+        }
+
+        protected override bool ProcessMvxIntentResult(MvxIntentResultEventArgs result)
+        {
+            return OnActivityResult(result.RequestCode, result.ResultCode, result.Data);
         }
 
         /// <summary>
