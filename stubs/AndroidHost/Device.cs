@@ -68,7 +68,7 @@ namespace AndroidHost
             };
             // The device log (logcat) is stderr.
             Android.Util.Log.Writer = Console.Error;
-            return OnUiThread(() =>
+            var started = OnUiThread(() =>
             {
                 Application.AppAssembly = app;
                 Application.ResourcesDirectory = resourcesDirectory;
@@ -108,6 +108,8 @@ namespace AndroidHost
                 start.Categories.Add(Intent.CategoryLauncher);
                 Application.UiQueue.Post(() => Launch(null, start, -1));
             });
+            // Once the app has started, the device's push token arrives (on the first start only).
+            return started == "ok" ? OnUiThread(RefreshPushToken) : started;
         }
 
         /// <summary>Runs one command line (screen, tap, type, item, menu, back, drawer, scan, pick, location, open, js, marker, quit) and answers with the screen, "ok" or error lines.</summary>
@@ -125,7 +127,15 @@ namespace AndroidHost
                     return OnUiThread(() => { }, Screen);
                 case "quit":
                     return "ok";
+                case "finger":
+                case "push":
+                case "network":
+                    NextCommand();
+                    return OnUiThread(() => Background(verb, rest));
                 case "tap":
+                    if (rest.StartsWith("notification ", StringComparison.Ordinal))
+                        goto case "finger";
+                    goto case "type";
                 case "type":
                 case "item":
                 case "menu":
@@ -151,7 +161,7 @@ namespace AndroidHost
                     });
                 default:
                     return "error: unknown command '" + verb + "' (screen, tap ID|TEXT, type ID TEXT, item ID N, menu TEXT, back, drawer, "
-                        + "scan [TEXT], pick [FILE], location LAT LON, open URL, js NAME.METHOD ARG…, marker TEXT, quit)";
+                        + "scan [TEXT], pick [FILE], location LAT LON, open URL, js NAME.METHOD ARG…, marker TEXT, finger ok|fail, push KEY=VALUE …, network on|off, tap notification N, quit)";
             }
         }
 
