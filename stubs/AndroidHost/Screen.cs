@@ -105,7 +105,7 @@ namespace AndroidHost
                 text.Append(' ', depth * 2).AppendLine(line);
             if (view is Android.Gms.Maps.MapView mapView && mapView.Map != null)
                 DescribeMap(text, mapView.Map, depth + 1);
-            if (view is Android.Webkit.WebView web && web.PageText != null)
+            if (view is Android.Webkit.WebView web && !string.IsNullOrEmpty(web.PageText))
                 text.Append(' ', depth * 2 + 2).AppendLine("text " + Quote(web.PageText, 2000));
             var group = view as ViewGroup;
             if (group == null)
@@ -167,6 +167,8 @@ namespace AndroidHost
                 parts.Add("page=" + pager.CurrentItem + " of " + (pager.Adapter?.Count ?? 0));
             if (!string.IsNullOrEmpty(view.ContentDescription))
                 parts.Add("desc=" + Quote(view.ContentDescription));
+            if (view is Android.Gms.Maps.MapView mapView)
+                parts.Add(mapView.Map == null ? "loading" : "markers=" + mapView.Map.Markers.Count(m => m.Visible));
             if (view is Android.Webkit.WebView web)
             {
                 parts.Add("url=" + Quote(web.Url));
