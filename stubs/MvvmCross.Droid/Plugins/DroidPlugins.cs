@@ -37,19 +37,23 @@ namespace MvvmCross.Plugins.Color.Droid
 namespace MvvmCross.Plugins.Email.Droid
 {
     /// <summary>
-    /// Records the last e-mail asked for; used only when the app registers no compose task of its own.
+    /// Hands the e-mail to the device's mail app (ACTION_SEND); used only when the app registers no compose task of its own.
     /// </summary>
-    public class MvxComposeEmailTask : IMvxComposeEmailTask
+    public class MvxComposeEmailTask : MvvmCross.Platform.Droid.Platform.MvxAndroidTask, IMvxComposeEmailTask
     {
-        public static string LastTo { get; private set; }
-        public static string LastSubject { get; private set; }
-        public static string LastBody { get; private set; }
-
         public void ComposeEmail(string to, string cc = null, string subject = null, string body = null, bool isHtml = false)
         {
-            LastTo = to;
-            LastSubject = subject;
-            LastBody = body;
+            var intent = new Android.Content.Intent(Android.Content.Intent.ActionSend);
+            intent.SetType(isHtml ? "text/html" : "message/rfc822");
+            if (to != null)
+                intent.PutExtra(Android.Content.Intent.ExtraEmail, new[] { to });
+            if (cc != null)
+                intent.PutExtra(Android.Content.Intent.ExtraCc, new[] { cc });
+            if (subject != null)
+                intent.PutExtra(Android.Content.Intent.ExtraSubject, subject);
+            if (body != null)
+                intent.PutExtra(Android.Content.Intent.ExtraText, body);
+            StartActivity(intent);
         }
     }
 
