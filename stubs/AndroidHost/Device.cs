@@ -180,7 +180,7 @@ namespace AndroidHost
             try
             {
                 Pump(action);
-                foreach (var type in MvvmCross.Core.ViewModels.MvxViewRequests.TakeUnshown())
+                foreach (var type in MvvmCross.Core.ViewModels.MvxViewRequests.TakeUnshown(ShowingViewModels()))
                     Failure("no view shown for " + type.Name + " (the presenter found none)");
                 var text = answer?.Invoke();
                 List<string> lines;
@@ -243,6 +243,15 @@ namespace AndroidHost
                 Thread.Sleep(5);
             }
             Failure("still busy after " + Cap.TotalSeconds + " s");
+        }
+
+        /// <summary>The view models of the live activities and of the resumed fragments of the top one.</summary>
+        List<Type> ShowingViewModels()
+        {
+            var types = stack.Select(e => (e.Activity as MvvmCross.Droid.Views.IMvxAndroidView)?.ViewModel?.GetType()).ToList();
+            var fragments = (Activity as Android.Support.V4.App.FragmentActivity)?.SupportFragmentManager.Fragments ?? new List<Android.Support.V4.App.Fragment>();
+            types.AddRange(fragments.Where(f => f.IsResumed).Select(f => (f as MvvmCross.Droid.Shared.Fragments.IMvxFragmentView)?.ViewModel?.GetType()));
+            return types.Where(t => t != null).ToList();
         }
 
         /// <summary>Records a failure for the running command's answer: the message's first line, with the first stack frame if it carries one.</summary>

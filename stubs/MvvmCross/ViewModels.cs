@@ -222,16 +222,17 @@ namespace MvvmCross.Core.ViewModels
         }
 
         /// <summary>
-        /// The requested view model types that no view showed since the last call; starts anew.
+        /// The requested view model types that no view showed since the last call, nor shows now; starts anew.
         /// </summary>
-        public static List<Type> TakeUnshown()
+        public static List<Type> TakeUnshown(IEnumerable<Type> showingNow)
         {
             lock (Asked)
             {
+                Shown.AddRange(showingNow ?? new Type[0]);
                 var unshown = new List<Type>();
                 foreach (var type in Asked)
                 {
-                    if (!unshown.Contains(type) && !Shown.Exists(t => type.IsAssignableFrom(t)))
+                    if (!unshown.Contains(type) && !Shown.Exists(t => t != null && type.IsAssignableFrom(t)))
                         unshown.Add(type);
                 }
                 Asked.Clear();
