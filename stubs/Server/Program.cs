@@ -29,6 +29,8 @@ namespace SolnoLor.Server
         {
             var builder = WebApplication.CreateBuilder(args);
             builder.Logging.SetMinimumLevel(LogLevel.Warning);
+            // The SMS gateway stand-in writes the codes it sends to the log.
+            builder.Logging.AddFilter("SolnoLor.Server.Sms", LogLevel.Information);
             if (string.IsNullOrEmpty(builder.Configuration["urls"]))
             {
                 builder.WebHost.UseUrls("http://127.0.0.1:5000");
@@ -39,6 +41,7 @@ namespace SolnoLor.Server
             Portal.Map(app, store);
             Catalog.Map(app, store);
             Informers.Map(app, store);
+            Onboarding.Map(app, store);
             return app;
         }
     }

@@ -81,12 +81,13 @@ namespace SolnoLor.Server
                     else
                     {
                         string code = form["fat_code"];
-                        if (code == null || !store.Codes.TryGetValue(code, out var issued) || issued[1] != form["state"])
+                        // A code of a confirmed registration has no state of its own (the app signs after getting it).
+                        if (code == null || !store.Codes.TryGetValue(code, out var issued) || (issued[1] != null && issued[1] != form["state"]))
                         {
                             return Http.Error(400, "invalid_grant", "Unknown code or state.");
                         }
                         store.Codes.Remove(code);
-                        store.States.Remove(issued[1]);
+                        store.States.Remove(issued[1] ?? form["state"].ToString());
                         token = new Token { Oid = issued[0] };
                     }
                     token.Access = Guid.NewGuid().ToString("N");

@@ -10,6 +10,6 @@ namespace SolnoLor.SAL.Requests.Security
 	public class CheckConfirmMobileRequest : GetRequestBase<CheckConfirmMobileResult>
 	{
         public override string Url { get { return RequestUrls.BaseValnozo; } }
-        public override string Resource { get { return RequestUrls.Valnozo.CheckConfirmMobileResource; } }
+        public override string Resource { get { return RequestUrls.Valnozo.CheckConfirmMobileResource + "/{mobile}"; } }
     }
 }

@@ -36,6 +36,10 @@ namespace SolnoLor.Common.ViewModels
         /// screen is activated again.
         /// </summary>
         private bool _isRevokeDialogShown;
+        /// <summary>
+        /// The server whose banners and help topics the screen shows.
+        /// </summary>
+        private GuServer _loadedServer;
 
         public LoginViewModel(ISupportContentProvider contentProvider)
         {
@@ -63,6 +67,12 @@ namespace SolnoLor.Common.ViewModels
                 Helpers.Settings.ClearAuthorizationData();
                 OnRevoke?.Invoke();
 
+            }
+            // The Custom option switches the server on its own screen; banners and help topics
+            // are loaded again for it once this screen shows again.
+            if (_loadedServer != RequestUrls.CurrentServer)
+            {
+                SetServer(RequestUrls.CurrentServer);
             }
             // Runs on every activation, whether or not the revoke branch was taken.
             DataLoaded();
@@ -317,7 +327,7 @@ namespace SolnoLor.Common.ViewModels
             {
                 // Recovery opens the same web sign-in screen with a flag instead of a screen of
                 // its own.
-                ShowViewModel<WebAuthViewModel>(new {recovery = true});
+                ShowViewModel<WebAuthViewModel>(new {isRecovery = true});
             }
         }
 
@@ -407,6 +417,7 @@ namespace SolnoLor.Common.ViewModels
         /// </summary>
         private async void SetServer(GuServer server)
         {
+            _loadedServer = server;
             RequestUrls.CurrentServer = server;
             // The chosen server is saved to settings as well as to RequestUrls.
             Helpers.Settings.ServerType = RequestUrls.CurrentServer;

@@ -176,12 +176,12 @@ namespace SolnoLor.Common.ViewModels
 
         private void DoShowUsageTermsCommand()
         {
-            ShowViewModel<HtmlDisplayViewModel>(new { htmlText = StringResources.RegistrationUsageTerms, title = "Условия использования" });
+            ShowViewModel<HtmlDisplayViewModel>(new { text = StringResources.RegistrationUsageTerms, header = "Условия использования" });
         }
 
         private void DoShowPrivacyTermsCommand()
         {
-            ShowViewModel<HtmlDisplayViewModel>(new { htmlText = StringResources.PrivatePolicyBody, title = StringResources.ConfidentialityPolitic });
+            ShowViewModel<HtmlDisplayViewModel>(new { text = StringResources.PrivatePolicyBody, header = StringResources.ConfidentialityPolitic });
         }
 
         private void DoRegisterCommand()
@@ -277,8 +277,8 @@ namespace SolnoLor.Common.ViewModels
 
                 ShowViewModel<Profile.VerificationContactInfoViewModel>(new
                 {
-                    contactInfo = Settings.UserPhoneNumber,
-                    contactType = global::SolnoLor.Entities.Security.VerificationMethod.MobilePhone
+                    verificationValue = Settings.UserPhoneNumber,
+                    pincodePurpose = (int)PincodePurpose.Registration
                 });
             }
         }

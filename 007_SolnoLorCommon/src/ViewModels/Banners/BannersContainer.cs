@@ -317,7 +317,7 @@ namespace SolnoLor.Common.ViewModels.Banners
 				if (appType == "person")
 				{
 					MainBannerNewVersion = item;
-					ShowViewModel<AppBlockViewModel>(new { Request = true });
+					ShowViewModel<AppBlockViewModel>(new { bannerV2 = true });
 					return true;
 				}
 			}
@@ -336,7 +336,7 @@ namespace SolnoLor.Common.ViewModels.Banners
 
 			if (MainBanner != null && MainBanner.Messages != null)
 			{
-				ShowViewModel<AppBlockViewModel>(new { Request = false });
+				ShowViewModel<AppBlockViewModel>(new { bannerV2 = false });
 				return true;
 			}
 			return false;

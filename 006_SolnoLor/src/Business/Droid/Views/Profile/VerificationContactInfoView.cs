@@ -15,7 +15,7 @@ namespace SolnoLor.Business.Droid.Views.Profile
     /// One class serves two hosts: registration flow while unauthorized and contact confirmation
     /// while in the root host.
     /// </summary>
-    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, false, IsCacheableFragment = true, AddToBackStack = true, ViewModelType = typeof(RegistrationViewModel))]
+    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, false, IsCacheableFragment = true, AddToBackStack = true, ViewModelType = typeof(VerificationContactInfoViewModel))]
     [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, IsCacheableFragment = true, AddToBackStack = true, ViewModelType = typeof(VerificationContactInfoViewModel))]
     [Register("solnolor.business.droid.views.profile.VerificationContactInfoView")]
     public class VerificationContactInfoView : BusyCapableMvxFragment<VerificationContactInfoViewModel>

@@ -16,8 +16,8 @@ namespace SolnoLor.Client.Droid.Views.Profile
     /// <summary>
     /// The same view is registered under both the unauthorized host and the root host.
     /// </summary>
-    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.frame_layout, false, ViewModelType = typeof(VerificationContactInfoViewModel), AddToBackStack = true, IsCacheableFragment = true)]
-    [MvxFragment(typeof(RootViewModel), Resource.Id.frame_layout, false, ViewModelType = typeof(VerificationContactInfoViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(VerificationContactInfoViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(VerificationContactInfoViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("rt.pririvan.client.droid.views.profile.VerificationContactInfoView")]
     public class VerificationContactInfoView : BusyCapableMvxFragment<VerificationContactInfoViewModel>
     {
