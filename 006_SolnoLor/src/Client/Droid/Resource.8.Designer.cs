@@ -1020,6 +1020,18 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f0203d3
 			public const int yota = 2130838483;
+			
+			// aapt resource value: 0x7f020e00
+			public const int tutorial_slide_one = 2130841088;
+			
+			// aapt resource value: 0x7f020e01
+			public const int tutorial_slide_two = 2130841089;
+			
+			// aapt resource value: 0x7f020e02
+			public const int tutorial_slide_three = 2130841090;
+			
+			// aapt resource value: 0x7f020e03
+			public const int tutorial_slide_four = 2130841091;
 		}
 		
 		public partial class Id {

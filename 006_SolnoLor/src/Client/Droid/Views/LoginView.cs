@@ -12,7 +12,9 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Droid.Shared.Attributes;
 using MvvmCross.Droid.Support.V4;
+using SolnoLor.Client.Droid.Extensions;
 using SolnoLor.Client.Droid.Helpers;
+using SolnoLor.Client.Droid.Views.About;
 using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Common;
 using SolnoLor.Common.ViewModels;
@@ -87,7 +89,73 @@ namespace SolnoLor.Client.Droid.Views
 			// versionTV is assumed present in the layout; a null here throws during view creation.
 			versionTV.Text = AppCondition.Version;
 
+			// On the first start the tutorial slides page in front of the login buttons, which
+			// follow the last slide as the pager's page index 4.
+			if (ViewModel?.IsFirstLaunch == true)
+			{
+				var tutorial = this.BindingInflate(Resource.Layout.view_first_usage_tutorial, null);
+				var pager = tutorial.FindViewById<FirstUsageViewPager>(Resource.Id.view_pager);
+				pager.Adapter = new FirstUsageTutorialAdapter(ChildFragmentManager, this, pager, view);
+				return tutorial;
+			}
+
 			return view;
+		}
+
+		/// <summary>
+		/// Four slides (slideNumber 1 to 4, the fourth with the login button), then the login page.
+		/// </summary>
+		class FirstUsageTutorialAdapter : Android.Support.V4.App.FragmentStatePagerAdapter
+		{
+			static readonly int[] Slides =
+			{
+				Resource.Drawable.tutorial_slide_one, Resource.Drawable.tutorial_slide_two,
+				Resource.Drawable.tutorial_slide_three, Resource.Drawable.tutorial_slide_four
+			};
+
+			readonly LoginView _loginView;
+			readonly FirstUsageViewPager _pager;
+			readonly View _loginPage;
+
+			public FirstUsageTutorialAdapter(Android.Support.V4.App.FragmentManager fm, LoginView loginView, FirstUsageViewPager pager, View loginPage) : base(fm)
+			{
+				_loginView = loginView;
+				_pager = pager;
+				_loginPage = loginPage;
+			}
+
+			public override int Count => Slides.Length + 1;
+
+			public override Android.Support.V4.App.Fragment GetItem(int position)
+			{
+				if (position == Slides.Length)
+				{
+					return new LoginPageFragment { Page = _loginPage };
+				}
+				var arguments = new Bundle();
+				arguments.PutInt("slide_draw_id", Slides[position]);
+				arguments.PutInt("slideNumber", position + 1);
+				return new FirstUsageTutorialPageFragment
+				{
+					Arguments = arguments,
+					LoginVm = _loginView.ViewModel,
+					LoginView = _loginView,
+					ParentViewPager = _pager
+				};
+			}
+		}
+
+		/// <summary>
+		/// The pager's last page: the login buttons.
+		/// </summary>
+		class LoginPageFragment : Android.Support.V4.App.Fragment
+		{
+			public View Page { get; set; }
+
+			public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+			{
+				return Page;
+			}
 		}
 
 		void OpenMap()
