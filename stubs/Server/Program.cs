@@ -42,6 +42,7 @@ namespace SolnoLor.Server
             Catalog.Map(app, store);
             Informers.Map(app, store);
             Onboarding.Map(app, store);
+            MyEvents.Map(app, store);
             return app;
         }
     }
