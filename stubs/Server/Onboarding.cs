@@ -30,8 +30,21 @@ namespace SolnoLor.Server
             // requestId -> registration waiting for its code.
             var registrations = new Dictionary<string, Pending>();
 
+            // People of data/onboarding.json beside those of users.json.
+            lock (store.Lock)
+            {
+                foreach (var user in store.Table("onboarding")["users"].AsArray().OfType<JsonObject>())
+                {
+                    if (store.User(Http.Str(user["oid"])) == null)
+                    {
+                        store.Users.Add(user.DeepClone());
+                    }
+                }
+            }
+
             // The recovery page that the web sign-in screen opens for "recover password"
-            // ({BaseValnozo}recovery/); with ?login= it tells whether that login, phone or e-mail has an account.
+            // ({BaseValnozo}recovery/). With ?login= (a login, phone or e-mail) the person's access is
+            // restored: the sign-in service remembers that person in its cookie and shows the cabinet.
             app.MapGet("/recovery/", (HttpContext ctx) =>
             {
                 string login = ctx.Request.Query["login"];
@@ -40,9 +53,13 @@ namespace SolnoLor.Server
                 {
                     lock (store.Lock)
                     {
-                        answer = FindUser(store, login) == null
-                            ? "Учётная запись " + login + " не найдена."
-                            : "Ссылка для восстановления пароля отправлена на контакты учётной записи " + login + ".";
+                        var user = FindUser(store, login);
+                        if (user != null)
+                        {
+                            ctx.Response.Cookies.Append(SignIn.PersonCookie, Http.Str(user["oid"]), new CookieOptions { Path = "/", HttpOnly = true });
+                            return Results.Redirect("/profile/user");
+                        }
+                        answer = "Учётная запись " + login + " не найдена.";
                     }
                 }
                 var html = "<html><head><title>Восстановление пароля</title></head><body>"
@@ -53,6 +70,19 @@ namespace SolnoLor.Server
                     + "</body></html>";
                 return Results.Content(html, "text/html; charset=utf-8");
             });
+
+            // The cabinet page of the person the sign-in service's cookie names.
+            app.MapGet("/profile/user", (HttpContext ctx) =>
+            {
+                lock (store.Lock)
+                {
+                    var user = store.User(ctx.Request.Cookies[SignIn.PersonCookie] ?? string.Empty);
+                    var name = user == null ? "—" : Http.Str(user["person"]?["lastName"]) + " " + Http.Str(user["person"]?["firstName"]);
+                    return Results.Content("<html><head><title>Личный кабинет</title></head><body><p>" + WebUtility.HtmlEncode(name) + "</p></body></html>", "text/html; charset=utf-8");
+                }
+            });
+
+            MapSoleTrader(app, store);
 
             // CheckConfirmMobileRequest (phone in the address): result = a person has that phone confirmed.
             app.MapGet("/valnozo-rs/api/public/v1/ctt/check-cfm-mobile/{mobile}", (string mobile) =>
@@ -160,6 +190,76 @@ namespace SolnoLor.Server
                     store.Codes[code] = new[] { pending.Oid, null };
                     return Http.Json(new JsonObject { ["fatCode"] = code });
                 }
+            });
+        }
+
+        /// <summary>
+        /// The sole-trader addresses of the start-a-business tutorial: the person's organisations, their
+        /// own sole trader, whether an OGRNIP is registered, and registering one from the register of
+        /// sole traders in data/onboarding.json.
+        /// </summary>
+        static void MapSoleTrader(WebApplication app, Store store)
+        {
+            // CheckHasOrgsRequest: hasOrg = the person belongs to an organisation.
+            app.MapGet("/valnozo-rs/api/public/v1/prns/{oid}/reqsfull/orgs", (HttpContext ctx, string oid) => Http.Own(store, ctx, oid, user =>
+                Http.Json(new JsonObject { ["hasOrg"] = Store.List(user, "orgs").Count > 0, ["reqs"] = new JsonArray(), ["mapReqs"] = new JsonObject() })));
+
+            // CheckIpInOgripRequest: the sole trader the person heads, if any.
+            app.MapGet("/valnozo-rs/api/public/v1/prns/{oid}", (HttpContext ctx, string oid) => Http.Own(store, ctx, oid, user =>
+            {
+                var own = Store.List(user, "orgs").OfType<JsonObject>().Select(m => store.Org(Http.Str(m["oid"])))
+                    .FirstOrDefault(o => o != null && Http.Str(o["type"]) == "BUSINESS");
+                return Http.Json(own == null ? new JsonObject() : new JsonObject { ["ogrnip"] = own["ogrn"]?.DeepClone(), ["inn"] = own["inn"]?.DeepClone() });
+            }));
+
+            // CheckOgrnExistRequest (ogrn in the query): the organisation with that OGRN, 404 when none.
+            app.MapGet("/valnozo-rs/api/public/v1/prns/{oid}/org/exists", (HttpContext ctx, string oid) => Http.Own(store, ctx, oid, user =>
+            {
+                string ogrn = ctx.Request.Query["ogrn"];
+                var org = store.Orgs.OfType<JsonObject>().FirstOrDefault(o => !string.IsNullOrEmpty(ogrn) && Http.Str(o["ogrn"]) == ogrn);
+                return org == null
+                    ? Http.Json(new JsonObject { ["code"] = "VALNOZO-039971" }, 404)
+                    : Http.Json(new JsonObject { ["ogrn"] = org["ogrn"]?.DeepClone(), ["inn"] = org["inn"]?.DeepClone(), ["oid"] = org["oid"]?.DeepClone() });
+            }));
+
+            // RegistrationIpRequest {ogrn, inn}: the sole trader of the register with that OGRNIP and
+            // INN becomes the person's organisation.
+            app.MapPost("/valnozo-rs/api/public/v1/prns/{oid}/ie", async (HttpContext ctx, string oid) =>
+            {
+                var body = await Http.Body(ctx);
+                string ogrn = Http.Str(body?["ogrn"])?.Trim();
+                string inn = Http.Str(body?["inn"])?.Trim();
+                return Http.Own(store, ctx, oid, user =>
+                {
+                    var trader = store.Table("onboarding")["soleTraders"].AsArray().OfType<JsonObject>().FirstOrDefault(t => Http.Str(t["ogrnip"]) == ogrn);
+                    if (trader == null)
+                    {
+                        return Http.Json(new JsonObject { ["code"] = "VALNOZO-037101" }, 400);
+                    }
+                    if (Http.Str(trader["inn"]) != inn)
+                    {
+                        return Http.Json(new JsonObject { ["code"] = "VALNOZO-036201" }, 400);
+                    }
+                    if (store.Orgs.OfType<JsonObject>().Any(o => Http.Str(o["ogrn"]) == ogrn))
+                    {
+                        return Http.Json(new JsonObject { ["code"] = "VALNOZO-039972" }, 400);
+                    }
+                    var id = store.NextId++;
+                    var org = new JsonObject
+                    {
+                        ["oid"] = (2000000000L + id).ToString(),
+                        ["fullName"] = trader["fullName"]?.DeepClone(),
+                        ["shortName"] = trader["shortName"]?.DeepClone(),
+                        ["type"] = "BUSINESS",
+                        ["ogrn"] = ogrn,
+                        ["inn"] = inn,
+                        ["chief"] = trader["chief"]?.DeepClone(),
+                        ["active"] = true
+                    };
+                    store.Orgs.Add(org);
+                    Store.List(user, "orgs").Add(new JsonObject { ["oid"] = org["oid"].DeepClone(), ["chief"] = true, ["position"] = "Individual entrepreneur", ["groups"] = new JsonArray("ORG_ADMIN") });
+                    return Http.Json(new JsonObject { ["id"] = id, ["stateFacts"] = new JsonArray("Identifiable") });
+                });
             });
         }
 

@@ -12,6 +12,9 @@ namespace SolnoLor.Server
 {
     public static class SignIn
     {
+        /// <summary>The sign-in service's cookie naming the person signed in on the device's browser (set when access is recovered).</summary>
+        public const string PersonCookie = "signin_person";
+
         public static void Map(WebApplication app, Store store)
         {
             // SignRequest (AuthorizationVALNOZOContentProvider.Authorize): the state, secret and time
@@ -29,7 +32,8 @@ namespace SolnoLor.Server
             });
 
             // The authorize page the web sign-in screen opens (RequestUrls.Valnozo.FatCode): redirects at
-            // once to redirect_uri with a fat_code for the first user of data/users.json.
+            // once to redirect_uri with a fat_code for the person of the service's cookie, else the first
+            // user of data/users.json.
             app.MapGet("/aas/oauth2/ac", (HttpContext ctx) =>
             {
                 string redirect = ctx.Request.Query["redirect_uri"];
@@ -48,7 +52,8 @@ namespace SolnoLor.Server
                     else
                     {
                         var code = Guid.NewGuid().ToString("N");
-                        store.Codes[code] = new[] { Http.Str(store.Users[0]["oid"]), state };
+                        var person = store.User(ctx.Request.Cookies[PersonCookie] ?? string.Empty) ?? store.Users[0].AsObject();
+                        store.Codes[code] = new[] { Http.Str(person["oid"]), state };
                         answer = "fat_code=" + code + "&state=" + Uri.EscapeDataString(state);
                     }
                     return Results.Redirect(redirect + (redirect.Contains('?') ? "&" : "?") + answer);

@@ -26,7 +26,9 @@ namespace SolnoLor.Tests
                     using (var first = new StartSession("client", data, url))
                     {
                         Assert.Equal("ok", first.Started);
-                        var login = first.Send("screen");
+                        // The first start pages through the tutorial slides to the login buttons.
+                        Assert.Contains("#view_pager page=0 of 5", first.Send("screen"));
+                        var login = first.Do("item view_pager 4");
                         Assert.StartsWith("activity UnauthorizedHostActivity", login);
                         Assert.Contains("#login_button \"Войти\"", login);
                         Assert.Contains("#enviroment_settings_view \"Prod\"", login);

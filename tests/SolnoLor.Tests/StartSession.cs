@@ -99,10 +99,20 @@ namespace SolnoLor.Tests
             var pin = "1234".Select(digit => (business ? "tap digit_" : "tap digit") + digit);
             var steps = business
                 ? new[] { "item tutorial_pager 3", "tap FirstUsTut_LoginButton", "tap enviroment_settings_view", "tap Custom", "tap buttonSave", "tap login_button" }
-                : new[] { "tap choose_server_button", "tap Custom", "tap btn_save", "tap login_button" };
+                : new[] { "item view_pager 4", "tap choose_server_button", "tap Custom", "tap btn_save", "tap login_button" };
             var root = session.Do(steps.Concat(pin).Concat(pin).Concat(business ? new[] { "tap fragment_fingerprint_no", "item list 0" } : new string[0]).ToArray());
             Assert.StartsWith("activity RootView", root);
             return session;
+        }
+
+        /// <summary>
+        /// A first start of the app on a new data folder (deleted when the session ends), pointed at
+        /// the server through the Custom server setting but not yet signed in.
+        /// </summary>
+        public static StartSession Fresh(string app, string serverUrl)
+        {
+            var data = Directory.CreateTempSubdirectory("solnolor-" + app + "-").FullName;
+            return new StartSession(app, data, serverUrl) { _ownData = data };
         }
 
         /// <summary>Sends one command line and returns its answer.</summary>

@@ -1050,7 +1050,8 @@ namespace SolnoLor.Common.Helpers
             get
             {
                 var json = AppSettings.GetValueOrDefault("LastRegisterIpRequestBody_key", null as string);
-                return string.IsNullOrEmpty(json) ? null : JsonConvert.DeserializeObject<SolnoLor.SAL.Requests.Tutorial.Registration.RegistrationIpRequestBody>(json);
+                // Nothing sent yet reads as the empty body that callers store to clear it.
+                return string.IsNullOrEmpty(json) ? new SolnoLor.SAL.Requests.Tutorial.Registration.RegistrationIpRequestBody(string.Empty, string.Empty) : JsonConvert.DeserializeObject<SolnoLor.SAL.Requests.Tutorial.Registration.RegistrationIpRequestBody>(json);
             }
             set
             {
