@@ -43,6 +43,7 @@ namespace SolnoLor.Server
             Informers.Map(app, store);
             Recaptcha.Map(app, store);
             Onboarding.Map(app, store);
+            Dashboard.Map(app, store);
             MyEvents.Map(app, store);
             return app;
         }
