@@ -138,7 +138,7 @@ namespace SolnoLor.Common.ViewModels.Catalog
                 {
                     // A passport whose first service has the "inn" mnemonic opens a dedicated tax
                     // debt screen instead of the generic one.
-                    ShowViewModel<ViewModels.CustomServices.TaxDebtInnRequestViewModel>(new { donotPop = true });
+                    ShowViewModel<ViewModels.CustomServices.TaxDebtInnRequestViewModel>(new { showInnResult = true });
                 }
                 else
                 {

@@ -17,8 +17,8 @@ using MvvmCross.Platform.Platform;
 namespace SolnoLor.Client.Droid.Views
 {
     /// <summary>
-    /// Catalog fragment that shows the online service passports in a list with header and footer,
-    /// and a toolbar search button.
+    /// Catalog fragment that shows the online service passports in a list with a header (the
+    /// region), and a toolbar search button.
     /// </summary>
     [MvxFragment(typeof(RootViewModel), Resource.Id.fragment_container, false, ViewModelType = typeof(OnlineServicesCatalogViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("rt.pririvan.client.droid.views.OnlineServicesCatalogFragment")]
@@ -135,7 +135,7 @@ namespace SolnoLor.Client.Droid.Views
 
                 if (adapter == null)
                 {
-                    var serviceAdapter = new OnlineServiceAdapter(ViewModel, (BindingContext as MvvmCross.Binding.Droid.BindingContext.IMvxAndroidBindingContext)) { EnableFooter = true, EnableHeader = true };
+                    var serviceAdapter = new OnlineServiceAdapter(ViewModel, (BindingContext as MvvmCross.Binding.Droid.BindingContext.IMvxAndroidBindingContext)) { EnableHeader = true };
                     _services.SetAdapter(serviceAdapter);
                     serviceAdapter.SetItems(ViewModel.Passports);
                     return;
