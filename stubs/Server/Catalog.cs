@@ -1,4 +1,4 @@
-// Stand-in for the apps' backend (working replacement): the online services catalog, its categories and departments, answered from data/catalog.json.
+// Stand-in for the apps' backend (working replacement): the online services catalog, its categories, departments and service cards, answered from data/catalog.json.
 using System;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -75,6 +75,119 @@ namespace SolnoLor.Server
                 }
                 return Http.Json(answer);
             });
+
+            // GetCatalogCategoryDetailsRequest (region): one category with its passports, those
+            // the catalog offers in the region.
+            app.MapGet("/api/catalog/v2/categories/{code}", (HttpContext ctx, string code) =>
+            {
+                string region = ctx.Request.Query["region"];
+                var category = store.Catalog["categories"].AsArray().OfType<JsonObject>().FirstOrDefault(c => Http.Str(c["code"]) == code);
+                if (category == null)
+                {
+                    return Http.Error(404, "NOT_FOUND", "No such category");
+                }
+                var offered = store.Catalog["passports"].AsArray().OfType<JsonObject>().Where(p => region == null || InRegion(p, region)).Select(p => Http.Str(p["epguId"])).ToList();
+                var answer = category.DeepClone().AsObject();
+                var passports = Store.List(answer, "passports");
+                foreach (var passport in passports.Where(p => !offered.Contains(Http.Str(p["epguId"]))).ToList())
+                {
+                    passports.Remove(passport);
+                }
+                return Http.Json(answer);
+            });
+
+            // GetRegionalCategoryServices (region): the category's passports that belong to the
+            // region itself (not the federal ones).
+            app.MapGet("/api/catalog/v2/passports/region/categories/{code}", (HttpContext ctx, string code) =>
+            {
+                string region = ctx.Request.Query["region"];
+                var category = store.Catalog["categories"].AsArray().OfType<JsonObject>().FirstOrDefault(c => Http.Str(c["code"]) == code);
+                var own = store.Catalog["passports"].AsArray().OfType<JsonObject>()
+                    .Where(p => region != null && Http.Str(p["region"]) == region).Select(p => Http.Str(p["epguId"])).ToList();
+                var list = new JsonArray();
+                foreach (var passport in category == null ? Enumerable.Empty<JsonObject>() : Store.List(category, "passports").OfType<JsonObject>().Where(p => own.Contains(Http.Str(p["epguId"]))))
+                {
+                    list.Add(passport.DeepClone());
+                }
+                return Http.Json(list);
+            });
+
+            // GetCatalogPassportRequest: the passport's services (CatalogPassportResponse).
+            app.MapGet("/api/catalog/v2/passports/{epguId}", (string epguId) =>
+            {
+                var passport = Passport(store, epguId);
+                if (passport == null)
+                {
+                    return Http.Error(404, "NOT_FOUND", "No such passport");
+                }
+                var services = new JsonArray();
+                foreach (var service in passport["service"].AsArray().OfType<JsonObject>())
+                {
+                    services.Add(new JsonObject
+                    {
+                        ["id"] = Http.Str(passport["frguId"]) + Http.Str(service["epguId"]),
+                        ["epguId"] = service["epguId"].DeepClone(),
+                        ["title"] = service["title"].DeepClone(),
+                        ["online"] = true
+                    });
+                }
+                return Http.Json(new JsonObject { ["passport"] = new JsonObject { ["epguId"] = epguId, ["passportType"] = "STANDARD", ["services"] = services } });
+            });
+
+            // CatalogServiceOnlineNewGetRequest (epgu_id "PASSPORT_SERVICE"): the service's card
+            // (CatalogServiceDetails) made from its passport: title, description, term, recipients
+            // and the department that provides it.
+            app.MapGet("/api/catalog/v3/services/{id}", (string id) =>
+            {
+                var (passport, service) = Service(store, id.Split('_'));
+                if (service == null)
+                {
+                    return Http.Error(404, "NOT_FOUND", "No such service");
+                }
+                var term = passport["meta"]?.AsArray().OfType<JsonObject>().SelectMany(m => Store.List(m, "attribute").OfType<JsonObject>()).FirstOrDefault(a => Http.Str(a["key"]) == "term");
+                var recipients = service["serviceRecipients"]?.AsArray().Select(Http.Str).ToList() ?? new System.Collections.Generic.List<string>();
+                return Http.Json(new JsonObject
+                {
+                    ["passport"] = new JsonObject { ["shortTitle"] = service["title"].DeepClone(), ["currentServiceTargetExtId"] = service["formMnemonic"]?.DeepClone() },
+                    ["description"] = new JsonObject
+                    {
+                        ["procedureTitle"] = passport["title"].DeepClone(),
+                        ["online"] = true,
+                        ["recipients"] = new JsonArray(recipients.Select(r => (JsonNode)r).ToArray()),
+                        ["results"] = passport["description"].DeepClone(),
+                        ["timeTerm"] = term == null ? null : new JsonObject { ["terms"] = term["value"].DeepClone() }
+                    },
+                    ["ordering"] = new JsonObject { ["description"] = "Подайте заявление на портале или в приложении." },
+                    ["stateOrgs"] = new JsonArray(new JsonObject { ["id"] = passport["departmentId"].DeepClone(), ["title"] = passport["departmentTitle"].DeepClone() }),
+                    ["additionalAttributes"] = new JsonArray(new JsonObject { ["name"] = "SERVICE_RECIPIENT", ["value"] = string.Join(",", recipients) })
+                });
+            });
+
+            // CheckServiceOnlinePostRequest (passport_id "PASSPORT/SERVICE"): CheckServiceDetails,
+            // with an error when the catalog has no such service to apply for.
+            app.MapPost("/api/catalog/v3/services/{**id}", (string id) =>
+            {
+                var ids = Uri.UnescapeDataString(id ?? "").Split('/');
+                if (ids.Length != 3 || ids[2] != "online")
+                {
+                    return Results.NotFound();
+                }
+                return Http.Json(Service(store, ids.Take(2).ToArray()).service == null
+                    ? new JsonObject { ["error"] = "Услуга не найдена в каталоге" }
+                    : new JsonObject());
+            });
+        }
+
+        static JsonObject Passport(Store store, string epguId)
+        {
+            return store.Catalog["passports"].AsArray().OfType<JsonObject>().FirstOrDefault(p => Http.Str(p["epguId"]) == epguId);
+        }
+
+        static (JsonObject passport, JsonObject service) Service(Store store, string[] ids)
+        {
+            var passport = ids.Length == 2 ? Passport(store, ids[0]) : null;
+            var service = passport?["service"].AsArray().OfType<JsonObject>().FirstOrDefault(s => Http.Str(s["epguId"]) == ids[1]);
+            return (passport, service);
         }
 
         static bool InRegion(JsonObject passport, string region)
