@@ -24,12 +24,12 @@ namespace SolnoLor.Business.Droid.Views.Catalog
     /// <summary>
     /// The same fragment serves two hosts.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.MenuNavigationView,
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame,
         AddToBackStack = true,
         IsCacheableFragment = true,
         ViewModelType = typeof(RegionalDepartamentDetailsViewModel))]
 
-    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.MenuNavigationView,
+    [MvxFragment(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame,
         AddToBackStack = true,
         IsCacheableFragment = true,
         ViewModelType = typeof(RegionalDepartamentDetailsViewModel))]
