@@ -1,6 +1,7 @@
-// Stand-in for the apps' backend (working replacement): the custom service forms (the INN search form), answered from data/innregister.json.
+// Stand-in for the apps' backend (working replacement): the service pages of the web form screen (card and application form, the application kept as an order in the feed) and the custom service forms (the INN search form, answered from data/innregister.json).
 using System;
 using System.Linq;
+using System.Net;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Builder;
@@ -15,6 +16,52 @@ namespace SolnoLor.Server
 
         public static void Map(WebApplication app, Store store)
         {
+            // The web form screen's service card (WebFormServiceViewModel card URL mobile/card/P/S):
+            // the service's title and description; its "get service" button calls the app's
+            // JavaScript interface with submitForm, which opens the form.
+            app.MapGet("/mobile/card/{passport}/{service}", (string passport, string service) =>
+            {
+                var (p, s) = Find(store, passport, service);
+                if (s == null)
+                {
+                    return Page(404, "Услуга не найдена", "В каталоге нет услуги " + passport + "/" + service + ".");
+                }
+                var notify = "{\"eventType\":\"submitForm\",\"eventParams\":[{\"key\":\"formMnemonic\",\"value\":\"" + Http.Str(s["formMnemonic"]) + "\"},{\"key\":\"targetId\",\"value\":\"" + Http.Str(p["frguId"]) + "\"}]}";
+                return Page(200, Http.Str(s["title"]), Http.Str(p["description"]) + " Срок: " + Term(p) + ".",
+                    "<button onclick='Android.notify(" + WebUtility.HtmlEncode(Quote(notify)) + ")'>Получить услугу</button>");
+            });
+
+            // The application form (mobile/form/P/S): the applicant's data from the profile of the
+            // person of the device's session (the last one opened: the web form screen sets its
+            // session cookies for the portal's own domain, so none reach this host). Opening the form registers the application as an
+            // order of that person (an ORDER3 item of the feed, as the feed and order details read
+            // them); its send button calls submitForm with the order number, which shows the order.
+            app.MapGet("/mobile/form/{passport}/{service}", (HttpContext ctx, string passport, string service) =>
+            {
+                lock (store.Lock)
+                {
+                    var session = store.Sessions.Values.LastOrDefault();
+                    var user = session == null ? null : store.User(session.Oid);
+                    if (user == null)
+                    {
+                        return Page(401, "Требуется вход", "Войдите, чтобы подать заявление.");
+                    }
+                    var (p, s) = Find(store, passport, service);
+                    if (s == null)
+                    {
+                        return Page(404, "Услуга не найдена", "В каталоге нет услуги " + passport + "/" + service + ".");
+                    }
+                    var order = NewOrder(store, user, p, s);
+                    var person = user["person"];
+                    var passportDoc = Store.List(user, "documents").OfType<JsonObject>().FirstOrDefault(d => Http.Str(d["type"]) == "RF_PASSPORT");
+                    var notify = "{\"eventType\":\"submitForm\",\"eventParams\":[{\"key\":\"orderId\",\"value\":\"" + order + "\"}]}";
+                    return Page(200, Http.Str(s["title"]),
+                        "Заявление № " + order + ". Заявитель: " + Http.Str(person["lastName"]) + " " + Http.Str(person["firstName"]) + " " + Http.Str(person["middleName"])
+                        + ", паспорт " + Http.Str(passportDoc?["series"]) + " " + Http.Str(passportDoc?["number"]) + ".",
+                        "<button onclick='Android.notify(" + WebUtility.HtmlEncode(Quote(notify)) + ")'>Отправить заявление</button>");
+                }
+            });
+
             // CustomServiceInnRequest (a GET with a JSON body: type, serviceName, methodName and
             // "parameter", the submitted form as a JSON string): InnSubmitFormResponse, the form
             // with the result content, "inn" when the register holds a number for that name,
@@ -59,6 +106,83 @@ namespace SolnoLor.Server
                     ["form"] = new JsonObject { ["mnemonic"] = form["mnemonic"]?.DeepClone(), ["version"] = 1, ["content"] = answer }
                 });
             });
+        }
+
+        static (JsonObject passport, JsonObject service) Find(Store store, string passport, string service)
+        {
+            var p = store.Catalog["passports"].AsArray().OfType<JsonObject>().FirstOrDefault(x => Http.Str(x["epguId"]) == passport);
+            return (p, p?["service"].AsArray().OfType<JsonObject>().FirstOrDefault(x => Http.Str(x["epguId"]) == service));
+        }
+
+        static string Term(JsonObject passport)
+        {
+            return passport["meta"]?.AsArray().OfType<JsonObject>().SelectMany(m => Store.List(m, "attribute").OfType<JsonObject>())
+                .Where(a => Http.Str(a["key"]) == "term").Select(a => Http.Str(a["value"])).FirstOrDefault() ?? "не указан";
+        }
+
+        /// <summary>The person's new order for the service, first in their feed; its number.</summary>
+        static long NewOrder(Store store, JsonObject user, JsonObject passport, JsonObject service)
+        {
+            var id = ++store.NextId;
+            var now = DateTimeOffset.Now.ToString("yyyy-MM-dd'T'HH:mm:ss.fffzzz");
+            store.Feeds.Add(new JsonObject
+            {
+                ["id"] = ++store.NextId,
+                ["userId"] = user["oid"].DeepClone(),
+                ["feedType"] = "ORDER3",
+                ["category"] = "PGU",
+                ["extId"] = id.ToString(),
+                ["status"] = "New",
+                ["title"] = "Application No. " + id + ": sent",
+                ["subTitle"] = Http.Str(service["title"]),
+                ["unread"] = true,
+                ["data"] = new JsonObject(),
+                ["date"] = now,
+                ["detail"] = new JsonObject
+                {
+                    ["order"] = new JsonObject
+                    {
+                        ["id"] = id,
+                        ["serviceName"] = Http.Str(service["title"]),
+                        ["stateStructureName"] = passport["departmentTitle"].DeepClone(),
+                        ["orderStatusId"] = 1,
+                        ["orderStatusName"] = "Sent to the office",
+                        ["orderDate"] = now,
+                        ["requestDate"] = now,
+                        ["eserviceId"] = passport["epguId"].DeepClone(),
+                        ["servicePassportId"] = passport["epguId"].DeepClone(),
+                        ["serviceEpguId"] = passport["epguId"].DeepClone(),
+                        ["sendMessageAllowed"] = true,
+                        ["allowToDelete"] = false,
+                        ["statuses"] = new JsonArray(new JsonObject
+                        {
+                            ["id"] = ++store.NextId,
+                            ["statusId"] = 1,
+                            ["title"] = "Sent to the office",
+                            ["comment"] = "The application was sent to the office.",
+                            ["sender"] = "Portal",
+                            ["date"] = now,
+                            ["cancelAllowed"] = true,
+                            ["sendMessageAllowed"] = true
+                        }),
+                        ["orderResponseFiles"] = new JsonArray(),
+                        ["textMessages"] = new JsonArray()
+                    }
+                }
+            });
+            return id;
+        }
+
+        static string Quote(string text)
+        {
+            return "'" + text.Replace("\\", "\\\\").Replace("'", "\\'") + "'";
+        }
+
+        static IResult Page(int status, string title, string text, string buttons = "")
+        {
+            var html = "<html><head><title>" + WebUtility.HtmlEncode(title) + "</title></head><body><h1>" + WebUtility.HtmlEncode(title) + "</h1><p>"
+                + WebUtility.HtmlEncode(text) + "</p>" + buttons + "</body></html>";
+            return Results.Content(html, "text/html; charset=utf-8", null, status);
         }
 
         static string Field(JsonObject content, string name)
