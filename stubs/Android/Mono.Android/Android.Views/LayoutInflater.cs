@@ -285,7 +285,7 @@ namespace Android.Views
             AddItems(XDocument.Load(path).Root, menu, 0);
         }
 
-        void AddItems(XElement parent, IMenu menu, int groupId)
+        static void AddItems(XElement parent, IMenu menu, int groupId)
         {
             foreach (var e in parent.Elements())
             {
@@ -303,10 +303,6 @@ namespace Android.Views
                 item.SetEnabled(attrs.GetAttributeBooleanValue(XmlAttributeSet.AndroidNs, "enabled", true));
                 item.SetCheckable(attrs.GetAttributeBooleanValue(XmlAttributeSet.AndroidNs, "checkable", false));
                 item.SetChecked(attrs.GetAttributeBooleanValue(XmlAttributeSet.AndroidNs, "checked", false));
-                // app:actionViewClass: the item's action view (a search box), built like a layout tag.
-                var actionViewClass = attrs.GetAttributeValue(XmlAttributeSet.AutoNs, "actionViewClass");
-                if (actionViewClass != null && context != null)
-                    item.SetActionView(LayoutInflater.From(context).CreateView(actionViewClass, null, attrs));
             }
         }
     }
