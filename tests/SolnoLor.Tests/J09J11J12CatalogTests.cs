@@ -1,0 +1,117 @@
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace SolnoLor.Tests
+{
+    /// <summary>
+    /// The catalog jobs of the Client app through the app as it starts, against stubs/Server: the
+    /// service catalog down to a service's card (J09), applying through the web form (J11) and
+    /// finding one's INN (J12).
+    /// </summary>
+    public class J09J11J12CatalogTests
+    {
+        /// <summary>J09: home "Каталог услуг" → all services → a category → its service → the service card and its description.</summary>
+        [Fact]
+        public void CatalogLeadsFromACategoryToTheServiceCard()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("client", url))
+            {
+                Assert.Contains("#title \"Passport replacement\"", app.Do("tap goCatalog"));
+                // The catalog's search menu may answer with its own faults; the screen tells what shows.
+                app.Send("tap Все услуги");
+                var tabs = app.Send("screen");
+                Assert.Contains("#textView1 \"Passports and registration\"", tabs);
+
+                app.Send("item CategoriesRecyclerView 0");
+                var category = app.Send("screen");
+                Assert.Contains("#CatalogCategorySubcategoryTitle \"Passport\"", category);
+
+                app.Send("item categories_recycler_view 1");
+                var card = app.Send("screen");
+                Assert.Contains("TextView \"Replace the passport at 20 and 45\"", card);
+                Assert.Contains("TextView \"Ministry of Internal Affairs\"", card);
+
+                app.Send("tap Описание");
+                var description = app.Send("screen");
+                Assert.Contains("RelativeLayout #title_time_limits_layout", description);
+                Assert.Contains("RelativeLayout #title_payments_layout gone", description);
+            }
+        }
+
+        /// <summary>
+        /// J11: a one-service passport of the catalog opens the web form screen on the service's card;
+        /// the card's button opens the form with the applicant's data and the new application's number;
+        /// sent, the application is in the person's feed (seen on the home screen of the next start).
+        /// </summary>
+        [Fact]
+        public void WebFormApplicationShowsInTheFeed()
+        {
+            var data = Directory.CreateTempSubdirectory("solnolor-client-").FullName;
+            try
+            {
+                using (StartSession.StartServer(out var url))
+                {
+                    string order;
+                    using (var app = new StartSession("client", data, url))
+                    {
+                        Assert.Equal("ok", app.Started);
+                        app.Do("tap choose_server_button", "tap Custom", "tap btn_save", "tap login_button");
+                        Assert.StartsWith("activity RootView", app.Do(Pin().Concat(Pin()).ToArray()));
+
+                        var card = app.Do("tap goCatalog", "item services_recyclerview 1");
+                        Assert.Contains("url=\"" + url + "mobile/card/10000000001/1\"", card);
+                        Assert.Contains("Срок: 10 days.", card);
+
+                        var form = app.Do("js Android.notify {\"eventType\":\"submitForm\",\"eventParams\":[{\"key\":\"formMnemonic\",\"value\":\"10000000001_1\"},{\"key\":\"targetId\",\"value\":\"10000000010\"}]}");
+                        Assert.Contains("Заявитель: Ivanov Ivan Ivanovich, паспорт 0000 000001.", form);
+                        order = Regex.Match(form, @"Заявление № (\d+)\.").Groups[1].Value;
+                        Assert.NotEmpty(order);
+
+                        app.Send("js Android.notify {\"eventType\":\"submitForm\",\"eventParams\":[{\"key\":\"orderId\",\"value\":\"" + order + "\"}]}");
+                        Assert.DoesNotContain("WebView #web_view", app.Send("screen"));
+                    }
+
+                    using (var next = new StartSession("client", data, url))
+                    {
+                        Assert.Equal("ok", next.Started);
+                        var home = next.Do(new[] { "tap ButtonFingerprintCancel" }.Concat(Pin()).ToArray());
+                        Assert.Contains("#item_feed_title \"Application No. " + order + ": sent\"", home);
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
+            }
+        }
+
+        /// <summary>
+        /// J12: the catalog's INN service fills the request from the profile; an emptied passport
+        /// field shows the app's message; the server's register answers with the person's INN.
+        /// </summary>
+        [Fact]
+        public void InnServiceFindsTheNumberForThePassport()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("client", url))
+            {
+                var request = app.Do("tap goCatalog", "item services_recyclerview 3");
+                Assert.Contains("EditText #series_and_num \"0000 000001\"", request);
+
+                var empty = app.Do("type series_and_num ", "tap Узнать ИНН");
+                Assert.Contains("TextView \"Серия и номер паспорта: поле обязательно для заполнения\"", empty);
+
+                var found = app.Do("tap Close", "type series_and_num 0000 000001", "tap Узнать ИНН");
+                Assert.Contains("TextView #inn \"771234567890\"", found);
+            }
+        }
+
+        private static string[] Pin()
+        {
+            return "1234".Select(digit => "tap digit" + digit).ToArray();
+        }
+    }
+}
