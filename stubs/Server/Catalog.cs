@@ -163,6 +163,21 @@ namespace SolnoLor.Server
                 });
             });
 
+            // GetLifeSituationsServicesRequest (region): the life situations by category
+            // (List<SituationsCategory>).
+            app.MapGet("/api/catalog/v2/situations/category", () => Http.Json(store.Catalog["situations"].DeepClone()));
+
+            // A life situation's page (the situation screens load mobile/PATH of the situation's url).
+            app.MapGet("/mobile/situation/{name}", (string name) =>
+            {
+                var situation = Situation(store, "situation/" + name);
+                var html = situation == null
+                    ? "<html><head><title>Not found</title></head><body><p>No such life situation.</p></body></html>"
+                    : "<html><head><title>" + System.Net.WebUtility.HtmlEncode(Http.Str(situation["title"])) + "</title></head><body><h1>"
+                        + System.Net.WebUtility.HtmlEncode(Http.Str(situation["title"])) + "</h1><p>" + System.Net.WebUtility.HtmlEncode(Http.Str(situation["description"])) + "</p></body></html>";
+                return Results.Content(html, "text/html; charset=utf-8", null, situation == null ? 404 : 200);
+            });
+
             // CheckServiceOnlinePostRequest (passport_id "PASSPORT/SERVICE"): CheckServiceDetails,
             // with an error when the catalog has no such service to apply for.
             app.MapPost("/api/catalog/v3/services/{**id}", (string id) =>
@@ -176,6 +191,12 @@ namespace SolnoLor.Server
                     ? new JsonObject { ["error"] = "Услуга не найдена в каталоге" }
                     : new JsonObject());
             });
+        }
+
+        static JsonObject Situation(Store store, string path)
+        {
+            return store.Catalog["situations"].AsArray().OfType<JsonObject>().SelectMany(c => Store.List(c, "pages").OfType<JsonObject>())
+                .FirstOrDefault(p => Http.Str(p["url"]) == path);
         }
 
         static JsonObject Passport(Store store, string epguId)
