@@ -44,6 +44,7 @@ namespace SolnoLor.Server
             Recaptcha.Map(app, store);
             Onboarding.Map(app, store);
             Dashboard.Map(app, store);
+            ServiceForms.Map(app, store);
             MyEvents.Map(app, store);
             return app;
         }
