@@ -11,6 +11,9 @@ namespace SolnoLor.Server
 {
     public static class MyEvents
     {
+        /// <summary>Wait before another SMS code may be asked for, in milliseconds.</summary>
+        const int ResendInterval = 60000;
+
         public static void Map(WebApplication app, Store store)
         {
             // GetFeedItemDetailsRequest: one item of the user's feed with its "detail"; opening it marks it read.
@@ -78,13 +81,23 @@ namespace SolnoLor.Server
                 });
             });
 
+            // OrderFileDownloadRequest ("{orderId}/history/{fileId}"): a result file of the order.
+            app.MapGet("/api/lk/v1/orders/{orderId:long}/history/{fileId}/download", (HttpContext ctx, long orderId, string fileId) =>
+                WithOrder(store, ctx, orderId, order =>
+                {
+                    var file = Store.List(order, "orderResponseFiles").FirstOrDefault(f => Http.Str(f?["id"]) == fileId);
+                    return file == null
+                        ? Http.Error(404, "NOT_FOUND", "No such file")
+                        : Results.Bytes(Encoding.UTF8.GetBytes(Http.Str(file["fileName"]) + " of order " + orderId), Http.Str(file["mimeType"]) ?? "application/octet-stream");
+                }));
+
             // CancelOrderSMSRequest: sends the confirmation code to the user's mobile phone (the last four
-            // digits of the phone in the store) and answers the code's length.
+            // digits of the phone in the store) and answers the wait before a new code, in milliseconds.
             app.MapPost("/api/lk/v1/orders/{orderId:long}/cancel/sms", (HttpContext ctx, long orderId) =>
                 WithOrder(store, ctx, orderId, order =>
                 {
                     order["smsCode"] = SmsCode(store, ctx);
-                    return Http.Json(JsonValue.Create(Http.Str(order["smsCode"]).Length));
+                    return Http.Json(JsonValue.Create(ResendInterval));
                 }));
 
             // OrderCancelCheckSMSRequest: the right code cancels the order; a wrong one is refused.

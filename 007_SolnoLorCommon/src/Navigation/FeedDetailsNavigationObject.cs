@@ -110,7 +110,7 @@ namespace SolnoLor.Common.Navigation
 				case FeedType.Order3:
 					ShowViewModel<OrderDetailsViewModel>(new
 					{
-						mnemonic = item.Entity.ExtId,
+						orderId = item.Entity.ExtId,
 						feedId = item.Entity.Id.ToString(),
 						listStatus = (int)item.Status
 					});

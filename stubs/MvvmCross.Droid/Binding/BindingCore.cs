@@ -664,7 +664,15 @@ namespace MvvmCross.Binding.Bindings
                 value = field.GetValue(source);
                 return true;
             }
-            value = property.GetValue(source);
+            try
+            {
+                value = property.GetValue(source);
+            }
+            catch (TargetInvocationException)
+            {
+                // As MvvmCross does, a getter that throws leaves the target unset (a binding warning).
+                return false;
+            }
             return true;
         }
 

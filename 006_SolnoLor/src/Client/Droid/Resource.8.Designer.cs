@@ -3780,6 +3780,9 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f040255
 			public const int web_content_layout = 2130969173;
+			
+			// aapt resource value: 0x7f040370
+			public const int item_order_file = 2130969456;
 		}
 		
 		public partial class Menu {

@@ -283,7 +283,7 @@ namespace SolnoLor.Common.ViewModels.Feed
                 // _needRefresh is set before leaving, so the next activation reloads and picks up
                 // any rating made in the survey.
                 _needRefresh = true;
-                ShowViewModel<SurveyViewModel>(new { feedItemKey = AppointmentDetails.Detail.EqueueOrderId });
+                ShowViewModel<SurveyViewModel>(new { orderId = AppointmentDetails.Detail.EqueueOrderId });
             }
         }
 
