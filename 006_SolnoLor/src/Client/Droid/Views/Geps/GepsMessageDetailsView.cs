@@ -26,7 +26,7 @@ using ViewGroup = Android.Views.ViewGroup;
 
 namespace SolnoLor.Client.Droid.Views.Geps
 {
-    [Fragment(typeof(RootViewModel), Resource.Id.root_layout, false,
+    [Fragment(typeof(RootViewModel), Resource.Id.content_frame, false,
         ViewModelType = typeof(GepsMessageDetailsViewModel),
         AddToBackStack = true, IsCacheableFragment = true)]
     public class GepsMessageDetailsView : BusyCapableMvxFragment<GepsMessageDetailsViewModel>

@@ -16,7 +16,7 @@ using ViewGroup = Android.Views.ViewGroup;
 
 namespace SolnoLor.Client.Droid.Views.Geps
 {
-    [Fragment(typeof(RootViewModel), Resource.Id.root_layout, false, ViewModelType = typeof(MailSettingsViewModel),
+    [Fragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(MailSettingsViewModel),
         AddToBackStack = true, IsCacheableFragment = true)]
     public class MailSettingsView : BusyCapableMvxFragment<MailSettingsViewModel>
     {

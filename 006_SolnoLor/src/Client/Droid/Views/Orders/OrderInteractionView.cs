@@ -20,7 +20,7 @@ using View = Android.Views.View;
 
 namespace SolnoLor.Client.Droid.Views.Orders
 {
-    [Fragment (typeof (RootViewModel), Resource.Id.root_layout, false,
+    [Fragment (typeof (RootViewModel), Resource.Id.content_frame, false,
         ViewModelType = typeof (OrderInteractionViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     public class OrderInteractionView : BusyCapableMvxFragment<OrderInteractionViewModel>,
         View.IOnTouchListener

@@ -14,7 +14,7 @@ using Color = Android.Graphics.Color;
 
 namespace SolnoLor.Client.Droid.Views.Orders
 {
-    [Fragment(typeof(RootViewModel), Resource.Id.root_layout, false,
+    [Fragment(typeof(RootViewModel), Resource.Id.content_frame, false,
         ViewModelType = typeof(OrderСonfirmationСancelViewModel),
         AddToBackStack = true, IsCacheableFragment = true)]
     [Register("solnolor.client.droid.views.Orders.OrderСonfirmationСancelViewModel")]

@@ -12,7 +12,7 @@ using Fragment = MvvmCross.Droid.Shared.Attributes.MvxFragmentAttribute;
 
 namespace SolnoLor.Client.Droid.Views.Orders
 {
-    [Fragment(typeof(RootViewModel), Resource.Id.root_layout, false,
+    [Fragment(typeof(RootViewModel), Resource.Id.content_frame, false,
         ViewModelType = typeof(SignatureDetailsViewModel),
         AddToBackStack = true, IsCacheableFragment = true)]
     [Register("solnolor.client.droid.views.feed.SignatureDetailsView")]
