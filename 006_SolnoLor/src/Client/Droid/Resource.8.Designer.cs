@@ -3787,9 +3787,6 @@ namespace SolnoLor.Client.Droid {
 			// aapt resource value: 0x7f040371
 			public const int item_geps_attachment = 2130969457;
 			
-			// aapt resource value: 0x7f040372
-			public const int item_geps_signature = 2130969458;
-			
 			// aapt resource value: 0x7f040373
 			public const int item_geps_message = 2130969459;
 		}

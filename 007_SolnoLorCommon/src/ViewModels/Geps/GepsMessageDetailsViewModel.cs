@@ -461,7 +461,7 @@ namespace SolnoLor.Common.ViewModels.Geps
 
         private void DoShowSignatureDetailsCommand(GepsAttachmentDecor decor)
         {
-            ShowViewModel<SignatureDetailsViewModel>(new { source = SignatureSource.Geps, attachmentId = decor.AttachmentId });
+            ShowViewModel<SignatureDetailsViewModel>(new { source = SignatureSource.Geps, id = decor.AttachmentId });
         }
 
         private void DoShowFaqCommand()

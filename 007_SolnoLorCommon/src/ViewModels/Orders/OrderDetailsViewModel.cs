@@ -693,7 +693,7 @@ namespace SolnoLor.Common.ViewModels.Orders
 
         private void DoShowOrderSignDetailsCommand(OrderResultFileDecor decor)
         {
-            ShowViewModel<SignatureDetailsViewModel>(new { source = SignatureSource.Order, id = _orderId, url = decor.Link });
+            ShowViewModel<SignatureDetailsViewModel>(new { source = SignatureSource.Order, id = _orderId, link = decor.Link });
         }
 
         private void DoOpenAppointmentCommand()
