@@ -3798,6 +3798,9 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f040376
 			public const int item_survey_answer = 2130969462;
+			
+			// aapt resource value: 0x7f040377
+			public const int item_appointment_details_history = 2130969463;
 		}
 		
 		public partial class Menu {

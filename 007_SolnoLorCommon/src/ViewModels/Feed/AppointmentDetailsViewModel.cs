@@ -295,7 +295,7 @@ namespace SolnoLor.Common.ViewModels.Feed
                 // The whole details object is serialized to JSON because navigation parameters are
                 // passed as strings.
                 var feedItemStr = jsonTextSerialiser.SerializeObject(AppointmentDetails);
-                ShowViewModel<AppointmentDetailsHistoryViewModel>(new { feedItemStr = feedItemStr });
+                ShowViewModel<AppointmentDetailsHistoryViewModel>(new { serializedAppointmentDetails = feedItemStr });
             }
         }
 
