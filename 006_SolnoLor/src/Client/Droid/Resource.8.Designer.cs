@@ -3801,6 +3801,9 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f040377
 			public const int item_appointment_details_history = 2130969463;
+			
+			// aapt resource value: 0x7f040378
+			public const int item_order_details_history = 2130969464;
 		}
 		
 		public partial class Menu {

@@ -1068,8 +1068,8 @@ namespace SolnoLor.Common.ViewModels.Orders
                 // The full order entity is passed to the history screen as JSON.
                 ShowViewModel<OrderDetailsHistoryViewModel>(new
                 {
-                    id = _orderId,
-                    sOrderDetails = Mvx.Resolve<IMvxJsonConverter>().SerializeObject(OrderDetails.Entity)
+                    orderId = _orderId,
+                    serializedOrderFeedDetails = Mvx.Resolve<IMvxJsonConverter>().SerializeObject(OrderDetails.Entity)
                 });
             }
         }
@@ -1194,7 +1194,7 @@ namespace SolnoLor.Common.ViewModels.Orders
             ReportMetricaEvent(MetrikaEvents.OrderDetailsParams.OrderActionInteraction);
             _needToRefresh = true;
             // Interaction can add messages, so the screen reloads on return.
-            ShowViewModel<OrderInteractionViewModel>(new { orderId = _orderId, sendMessageAllowed = OrderDetails.SendMessageAllowed });
+            ShowViewModel<OrderInteractionViewModel>(new { orderId = _orderId, allowedSendingMessages = OrderDetails.SendMessageAllowed });
         }
 
         private void DoLookQueueCommand()
