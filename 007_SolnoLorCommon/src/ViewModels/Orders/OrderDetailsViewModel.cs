@@ -1096,7 +1096,7 @@ namespace SolnoLor.Common.ViewModels.Orders
             ShowViewModel<OrderMailResultViewModel>(new
             {
                 orderId = _orderId,
-                statusId = _orderDetails.CurrentStatusHistoryId,
+                statusHistoryId = _orderDetails.CurrentStatusHistoryId,
                 links = builder.ToString()
             });
         }
