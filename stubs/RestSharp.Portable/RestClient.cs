@@ -103,8 +103,14 @@ namespace RestSharp.Portable
             {
                 url = resource.Length == 0 ? BaseUrl.OriginalString : BaseUrl.OriginalString.TrimEnd('/') + "/" + resource.TrimStart('/');
             }
+            // A segment that the resource has no {name} for travels as a query parameter.
+            var unplaced = new List<Parameter>();
             foreach (var segment in request.Parameters.Where(p => p.Type == ParameterType.UrlSegment))
             {
+                if (!url.Contains("{" + segment.Name + "}"))
+                {
+                    unplaced.Add(segment);
+                }
                 url = url.Replace("{" + segment.Name + "}", Uri.EscapeDataString(RestRequest.ToText(segment.Value)));
             }
 
@@ -117,6 +123,7 @@ namespace RestSharp.Portable
                         ? p.Name + "=" + RestRequest.ToText(p.Value)
                         : Uri.EscapeDataString(p.Name ?? string.Empty) + "=" + Uri.EscapeDataString(RestRequest.ToText(p.Value)))
                     .ToList();
+                query.AddRange(unplaced.Select(p => Uri.EscapeDataString(p.Name ?? string.Empty) + "=" + Uri.EscapeDataString(RestRequest.ToText(p.Value))));
                 if (query.Count != 0)
                 {
                     url += (url.Contains("?") ? "&" : "?") + string.Join("&", query);

@@ -57,7 +57,7 @@ namespace MvvmCross.Binding.Droid.BindingContext
         /// </summary>
         public virtual View BindingInflate(int resourceId, ViewGroup viewGroup, bool attachToRoot)
         {
-            var context = _droidContext ?? Android.App.Application.Context;
+            var context = _droidContext ?? LayoutInflaterHolder?.LayoutInflater?.Context ?? Android.App.Application.Context;
             var baseInflater = LayoutInflaterHolder?.LayoutInflater ?? LayoutInflater.From(context);
             var inflater = baseInflater.CloneInContext(context);
             inflater.SetFactory2(new MvxBindingLayoutInflaterFactory(this, inflater));

@@ -208,6 +208,27 @@ namespace Android.Views
 
         static Type FindViewType(string name)
         {
+            var type = FindLoadedViewType(name);
+            if (type == null && name.Contains("."))
+            {
+                // A view class of a library that no code has touched yet: load what the loaded assemblies reference.
+                foreach (var reference in AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetReferencedAssemblies()).ToList())
+                {
+                    try
+                    {
+                        Assembly.Load(reference);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+                type = FindLoadedViewType(name);
+            }
+            return type;
+        }
+
+        static Type FindLoadedViewType(string name)
+        {
             var assemblies = AppDomain.CurrentDomain.GetAssemblies();
             lock (typeof(LayoutInflater))
             {
@@ -298,6 +319,13 @@ namespace Android.Views
                 if (e.Name.LocalName != "item")
                     continue;
                 var title = Android.Content.Res.Resources.ResolveText(attrs.GetAttributeValue(XmlAttributeSet.AndroidNs, "title"));
+                var subMenu = e.Elements().FirstOrDefault(x => x.Name.LocalName == "menu");
+                if (subMenu != null)
+                {
+                    var sub = menu.AddSubMenu(groupId, attrs.GetIdAttributeResourceValue(0), attrs.GetAttributeIntValue(XmlAttributeSet.AndroidNs, "orderInCategory", 0), new Java.Lang.String(title ?? string.Empty));
+                    AddItems(subMenu, sub, 0);
+                    continue;
+                }
                 var item = menu.Add(groupId, attrs.GetIdAttributeResourceValue(0), attrs.GetAttributeIntValue(XmlAttributeSet.AndroidNs, "orderInCategory", 0), new Java.Lang.String(title ?? string.Empty));
                 item.SetVisible(attrs.GetAttributeBooleanValue(XmlAttributeSet.AndroidNs, "visible", true));
                 item.SetEnabled(attrs.GetAttributeBooleanValue(XmlAttributeSet.AndroidNs, "enabled", true));

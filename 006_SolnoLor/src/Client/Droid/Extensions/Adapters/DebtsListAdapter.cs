@@ -758,9 +758,9 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
 
             public void OnClick(View v)
             {
-                // The checkbox container is the only FrameLayout given this listener, so the type
-                // check tells the two click targets apart.
-                if (v is FrameLayout)
+                // The row itself is a swipe-out frame too, so the checkbox container is told
+                // apart by identity.
+                if (v == CheckBoxLayoutList)
                     _baseDebtsTab.SelectDebtCommand.Execute(Item);
                 else
                     _baseDebtsTab.DebtDetailsCommand.Execute(Item);
