@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using Android.App;
+using Android.Content;
 using Android.Support.Design.Widget;
 using Android.Support.V4.View;
 using Android.Support.V7.Widget;
@@ -65,11 +66,30 @@ namespace AndroidHost
                 text.AppendLine("dialog");
                 Tree(text, dialog.Window.DecorView, 1);
             }
+            Notifications(text);
             if (Toast.LastShownText != null)
                 text.AppendLine("toast " + Quote(Toast.LastShownText));
-            if (external != null)
-                text.AppendLine("external " + external.Action + " " + external.Data);
+            foreach (var intent in external)
+                text.AppendLine(DescribeIntent(intent));
+            if (choice != null && !external.Contains(choice.Intent))
+                text.AppendLine(DescribeIntent(choice.Intent));
+            if (choice != null)
+                text.AppendLine("waiting for pick");
+            if (ZXing.Mobile.MobileBarcodeScanner.Waiting)
+                text.AppendLine("scanner open, waiting for scan");
             return text.ToString();
+        }
+
+        /// <summary>An intent for another app: "intent ACTION DATA", its type and extras; a chooser shows the intent it offers, with its title.</summary>
+        static string DescribeIntent(Intent intent)
+        {
+            var chooser = intent.Action == Intent.ActionChooser ? intent.Extras?.Get(Intent.ExtraIntent) as Intent : null;
+            var shown = chooser ?? intent;
+            var extras = shown.Extras;
+            return "intent " + (shown.Action ?? "(no action)") + (shown.Data == null ? string.Empty : " " + shown.Data)
+                + (shown.Type == null ? string.Empty : " type=" + shown.Type)
+                + (extras == null || extras.IsEmpty ? string.Empty : " extras=" + extras.ToString().Substring("Bundle".Length))
+                + (chooser == null ? string.Empty : " chooser=" + Quote(intent.GetStringExtra(Intent.ExtraTitle)));
         }
 
         void Tree(StringBuilder text, View view, int depth)
@@ -83,6 +103,10 @@ namespace AndroidHost
             }
             if (line != null)
                 text.Append(' ', depth * 2).AppendLine(line);
+            if (view is Android.Gms.Maps.MapView mapView && mapView.Map != null)
+                DescribeMap(text, mapView.Map, depth + 1);
+            if (view is Android.Webkit.WebView web && web.PageText != null)
+                text.Append(' ', depth * 2 + 2).AppendLine("text " + Quote(web.PageText, 2000));
             var group = view as ViewGroup;
             if (group == null)
                 return;
@@ -143,6 +167,12 @@ namespace AndroidHost
                 parts.Add("page=" + pager.CurrentItem + " of " + (pager.Adapter?.Count ?? 0));
             if (!string.IsNullOrEmpty(view.ContentDescription))
                 parts.Add("desc=" + Quote(view.ContentDescription));
+            if (view is Android.Webkit.WebView web)
+            {
+                parts.Add("url=" + Quote(web.Url));
+                if (!string.IsNullOrEmpty(web.Title))
+                    parts.Add("title=" + Quote(web.Title));
+            }
             if (parts.Count == 0 && !(view.HasOnClickListeners && !(view is ViewGroup)))
                 return null;
             if (!view.Enabled)
@@ -150,11 +180,32 @@ namespace AndroidHost
             return view.GetType().Name + " " + string.Join(" ", parts);
         }
 
-        static string Quote(string text)
+        /// <summary>The map's camera, my-location dot, markers (title, position, open info window) and polylines.</summary>
+        static void DescribeMap(StringBuilder text, Android.Gms.Maps.GoogleMap map, int depth)
+        {
+            var indent = new string(' ', depth * 2);
+            var camera = map.CameraPosition;
+            text.AppendLine(indent + "camera " + Position(camera.Target) + " zoom=" + camera.Zoom.ToString(CultureInfo.InvariantCulture));
+            var fix = Android.Locations.LocationManager.Fix;
+            if (map.MyLocationEnabled && fix != null)
+                text.AppendLine(indent + "my location " + fix.Latitude.ToString(CultureInfo.InvariantCulture) + "," + fix.Longitude.ToString(CultureInfo.InvariantCulture));
+            foreach (var marker in map.Markers.Where(m => m.Visible))
+                text.AppendLine(indent + "marker " + Quote(marker.Title) + " " + Position(marker.Position)
+                    + (string.IsNullOrEmpty(marker.Snippet) ? string.Empty : " snippet=" + Quote(marker.Snippet)) + (marker.IsInfoWindowShown ? " info window shown" : string.Empty));
+            foreach (var line in map.Polylines)
+                text.AppendLine(indent + "polyline " + line.Points.Count + " points" + (line.Points.Count == 0 ? string.Empty : " " + Position(line.Points[0]) + " … " + Position(line.Points[line.Points.Count - 1])));
+        }
+
+        static string Position(Android.Gms.Maps.Model.LatLng point)
+        {
+            return point == null ? "?" : point.Latitude.ToString(CultureInfo.InvariantCulture) + "," + point.Longitude.ToString(CultureInfo.InvariantCulture);
+        }
+
+        static string Quote(string text, int limit = 300)
         {
             text = text ?? string.Empty;
-            if (text.Length > 300)
-                text = text.Substring(0, 300) + "…";
+            if (text.Length > limit)
+                text = text.Substring(0, limit) + "…";
             return "\"" + text.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\n", "\\n") + "\"";
         }
 

@@ -40,6 +40,7 @@ namespace SolnoLor.Server
             Catalog.Map(app, store);
             Informers.Map(app, store);
             Payments.Map(app, store);
+            MyEvents.Map(app, store);
             return app;
         }
     }

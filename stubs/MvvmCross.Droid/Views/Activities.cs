@@ -121,6 +121,7 @@ namespace MvvmCross.Droid.Views
         public void OnResume()
         {
             MvxAndroidActivityTracker.Instance.OnActivityResumed(_activity);
+            MvxViewRequests.Appeared(View.ViewModel?.GetType());
             View.ViewModel?.ViewAppeared();
         }
 
@@ -217,6 +218,12 @@ namespace MvvmCross.Droid.Views
         {
             base.OnResume();
             _helper.OnResume();
+        }
+
+        protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+            MvvmCross.Platform.Droid.Platform.MvxAndroidTask.OnResult(requestCode, resultCode, data);
+            base.OnActivityResult(requestCode, resultCode, data);
         }
 
         protected override void OnPause()
@@ -359,6 +366,12 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
             _helper.OnResume();
         }
 
+        protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+            MvvmCross.Platform.Droid.Platform.MvxAndroidTask.OnResult(requestCode, resultCode, data);
+            base.OnActivityResult(requestCode, resultCode, data);
+        }
+
         protected override void OnPause()
         {
             _helper.OnPause();
@@ -436,6 +449,7 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
 
         public virtual bool Show(MvxViewModelRequest request, Bundle bundle, Type fragmentType, MvxFragmentAttribute fragmentAttribute)
         {
+            MvxViewRequests.Requested(request?.ViewModelType);
             var tag = GetFragmentTag(request, bundle, fragmentType);
             FragmentCacheConfiguration.RegisterFragmentToCache(tag, fragmentType, request.ViewModelType, fragmentAttribute.AddToBackStack);
             ShowFragment(tag, fragmentAttribute.FragmentContentId, bundle);
@@ -453,7 +467,11 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
                 FragmentCacheConfiguration.TryGetValue(current.Tag, out currentInfo);
             var mode = forceReplaceFragment ? FragmentReplaceMode.ReplaceFragmentAndViewModel : ShouldReplaceCurrentFragment(info, currentInfo, bundle);
             if (mode == FragmentReplaceMode.NoReplace)
+            {
+                // The fragment asked for is the one already shown.
+                MvxViewRequests.Appeared(info.ViewModelType);
                 return;
+            }
 
             var transaction = SupportFragmentManager.BeginTransaction();
             OnBeforeFragmentChanging(info, transaction);
