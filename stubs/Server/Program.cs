@@ -45,6 +45,7 @@ namespace SolnoLor.Server
             Onboarding.Map(app, store);
             Dashboard.Map(app, store);
             ServiceForms.Map(app, store);
+            Payments.Map(app, store);
             MyEvents.Map(app, store);
             return app;
         }
