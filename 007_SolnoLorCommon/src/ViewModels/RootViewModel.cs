@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using SolnoLor.ContentProviders;
 using System.Linq;
@@ -585,7 +585,7 @@ namespace SolnoLor.Common.ViewModels
                         ViewModelType = typeof (Profile.ProfileViewModel),
                         Section = Section.Profile,
                         Title = StringResources.Profile,
-                        TargetPlatform = Platform.All - Platform.Droid - Platform.WP
+                        TargetPlatform = (Platform)(Platform.All - Platform.WP)
                     },
                     new MenuViewModel
                     {

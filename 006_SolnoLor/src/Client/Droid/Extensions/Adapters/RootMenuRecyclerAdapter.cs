@@ -64,8 +64,8 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
         public override int GetItemViewType(int position)
         {
             // The view type follows the item's Section, so the header layout is chosen for
-            // whichever item is a ProfileHeader, not by position.
-            return _items[position].Section == Common.ViewModels.Common.Section.Header ? itemViewTypeHeader : itemViewTypeRegular;
+            // whichever item is the profile, not by position.
+            return _items[position].Section == Common.ViewModels.Common.Section.Profile ? itemViewTypeHeader : itemViewTypeRegular;
         }
 
 
