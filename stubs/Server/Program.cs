@@ -42,6 +42,7 @@ namespace SolnoLor.Server
             Catalog.Map(app, store);
             Informers.Map(app, store);
             Recaptcha.Map(app, store);
+            Files.Map(app, store);
             Onboarding.Map(app, store);
             Dashboard.Map(app, store);
             ServiceForms.Map(app, store);
