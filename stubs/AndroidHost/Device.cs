@@ -266,11 +266,18 @@ namespace AndroidHost
         /// <summary>An exception in one line: its type, message and the frame that threw (without the source path).</summary>
         static string Describe(Exception e)
         {
-            var frame = e.StackTrace?.Split('\n').FirstOrDefault()?.Trim();
-            var path = frame?.IndexOf(" in /", StringComparison.Ordinal) ?? -1;
-            if (path > 0)
-                frame = frame.Substring(0, path);
-            return e.GetType().Name + ": " + e.Message + (frame == null ? string.Empty : " (" + frame + ")");
+            var frames = (e.StackTrace ?? string.Empty).Split('\n').Select(f => f.Trim()).Where(f => f.StartsWith("at ", StringComparison.Ordinal)).ToList();
+            string Short(string frame)
+            {
+                var path = frame.IndexOf(" in /", StringComparison.Ordinal);
+                return path > 0 ? frame.Substring(0, path) : frame;
+            }
+            var where = frames.Count == 0 ? string.Empty : " (" + Short(frames[0]);
+            // Thrown inside a stand-in: the app's own frame below it tells where the app called it.
+            var app = frames.FirstOrDefault(f => f.StartsWith("at SolnoLor.", StringComparison.Ordinal));
+            if (app != null && app != frames[0])
+                where += " via " + Short(app).Substring(3);
+            return e.GetType().Name + ": " + e.Message + (where.Length == 0 ? string.Empty : where + ")");
         }
 
         void Error(Exception e)
