@@ -833,7 +833,7 @@ namespace MvvmCross.Binding.Bindings
                 }
                 catch (Exception exception)
                 {
-                    MvxTrace.Warning("Converter {0} failed: {1}", _converter.GetType().Name, exception.Message);
+                    MvxTrace.Warning("Converter {0} failed for {1} on {2}: {3}", _converter.GetType().Name, _description.TargetName, MvxBindingSingletons.Describe(_target), exception.Message);
                     if (!_description.HasFallbackValue)
                         return;
                     value = _description.FallbackValue;
@@ -863,7 +863,7 @@ namespace MvvmCross.Binding.Bindings
                 }
                 catch (Exception exception)
                 {
-                    MvxTrace.Warning("Converter {0} does not convert back: {1}", _converter.GetType().Name, exception.Message);
+                    MvxTrace.Warning("Converter {0} does not convert back for {1} on {2}: {3}", _converter.GetType().Name, _description.TargetName, MvxBindingSingletons.Describe(_target), exception.Message);
                     return;
                 }
             }
