@@ -368,6 +368,7 @@ namespace SolnoLor.Server
                     device["active"] = false;
                     device["activePush"] = false;
                     Store.List(store.User(session.Oid), "devices").Add(device);
+                    Console.WriteLine("push device " + device["mobileId"] + " of user " + session.Oid + ": token " + Http.Str(device["token"]));
                     return Http.Json(new JsonObject { ["mobileId"] = device["mobileId"].DeepClone() });
                 }
             });
@@ -415,7 +416,7 @@ namespace SolnoLor.Server
                     var to = Date(query["lastFeedDate"]);
                     var text = query["q"].FirstOrDefault();
                     var items = UserFeed(store, session.Oid, Date(query["startDate"]))
-                        .Where(x => types.Count == 0 || types.Contains(Normal(Http.Str(x["feedType"]))) || types.Contains(Normal(Http.Str(x["category"]))))
+                        .Where(x => types.Count == 0 || types.Contains(Normal(Http.Str(x["feedType"]))) || types.Contains(Normal(Http.Str(x["category"]))) || Dashboard.IsDraft(types, x))
                         .Where(x => to == null || Date(Http.Str(x["date"])) <= to)
                         .Where(x => text == null || (Http.Str(x["title"]) + " " + Http.Str(x["subTitle"])).Contains(text, StringComparison.OrdinalIgnoreCase))
                         .Where(x => query["unread"] != "true" || Http.Str(x["unread"]) == "true")

@@ -283,7 +283,7 @@ namespace SolnoLor.Common.ViewModels.Feed
                 // _needRefresh is set before leaving, so the next activation reloads and picks up
                 // any rating made in the survey.
                 _needRefresh = true;
-                ShowViewModel<SurveyViewModel>(new { feedItemKey = AppointmentDetails.Detail.EqueueOrderId });
+                ShowViewModel<SurveyViewModel>(new { orderId = AppointmentDetails.Detail.EqueueOrderId });
             }
         }
 
@@ -295,7 +295,7 @@ namespace SolnoLor.Common.ViewModels.Feed
                 // The whole details object is serialized to JSON because navigation parameters are
                 // passed as strings.
                 var feedItemStr = jsonTextSerialiser.SerializeObject(AppointmentDetails);
-                ShowViewModel<AppointmentDetailsHistoryViewModel>(new { feedItemStr = feedItemStr });
+                ShowViewModel<AppointmentDetailsHistoryViewModel>(new { serializedAppointmentDetails = feedItemStr });
             }
         }
 
