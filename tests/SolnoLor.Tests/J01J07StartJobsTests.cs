@@ -2,6 +2,9 @@ using System;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
@@ -18,6 +21,55 @@ namespace SolnoLor.Tests
     {
         static readonly string[] ClientCustom = { "item view_pager 4", "tap choose_server_button", "tap Custom", "tap btn_save" };
         static readonly string[] BusinessCustom = { "item tutorial_pager 3", "tap FirstUsTut_LoginButton", "tap enviroment_settings_view", "tap Custom", "tap buttonSave" };
+
+        [Fact]
+        public void J01ClientClosableNoticeClosesAndIsNotShownAgainAfterSignIn()
+        {
+            var notice = new JsonObject
+            {
+                ["appType"] = "person", ["closable"] = true, ["title"] = "Новая версия", ["text"] = "Доступна новая версия приложения.",
+                ["button"] = new JsonObject { ["buttonTitle"] = "Подробнее", ["target"] = new JsonArray(new JsonObject { ["key"] = "url", ["value"] = "http://127.0.0.1/news" }) }
+            };
+            var disclaimer = new JsonObject
+            {
+                ["id"] = "10", ["mnemonic"] = "SMU_COMMON.V2", ["level"] = "Optional", ["target"] = "Href",
+                ["messages"] = new JsonArray(new JsonObject { ["language"] = "ru", ["message"] = notice.ToJsonString() })
+            };
+            using (StartServer(disclaimer, out var url))
+            using (var session = Fresh("client", url))
+            {
+                var shown = session.Do(ClientCustom);
+                Assert.StartsWith("activity AppBlockView", shown);
+                Assert.Contains("#disclamerTitle \"Новая версия\"", shown);
+                Assert.Contains("#closeButton \"Закрыть\"", shown);
+                var login = session.Do("tap closeButton");
+                Assert.Contains("#login_button \"Войти\"", login);
+                var pin = "1234".Select(d => "tap digit" + d);
+                var root = session.Do(new[] { "tap login_button" }.Concat(pin).Concat(pin).ToArray());
+                Assert.StartsWith("activity RootView", root);
+            }
+        }
+
+        [Fact]
+        public void J01BusinessMandatoryNoticeCannotBeDismissed()
+        {
+            var disclaimer = new JsonObject
+            {
+                ["id"] = "11", ["mnemonic"] = "SMU_COMMON", ["code"] = "SMU_COMMON_1", ["level"] = "Mandatory",
+                ["messages"] = new JsonArray(new JsonObject { ["language"] = "ru", ["message"] = "Приложение временно недоступно: идут работы." })
+            };
+            using (StartServer(disclaimer, out var url))
+            using (var session = Fresh("business", url))
+            {
+                var shown = session.Do(BusinessCustom);
+                Assert.StartsWith("activity AppBlockView", shown);
+                Assert.Contains("#disclamerText \"Приложение временно недоступно: идут работы.\"", shown);
+                Assert.Contains("#buttonClose \"Закрыть\" gone", shown);
+                var back = session.Do("back");
+                Assert.StartsWith("activity AppBlockView", back);
+                Assert.Contains("intent android.intent.action.MAIN", back);
+            }
+        }
 
         [Fact]
         public void J02ClientFirstStartPagesTheTutorialSlidesThenShowsTheLoginButtons()
@@ -124,6 +176,49 @@ namespace SolnoLor.Tests
             sms = new SmsLog();
             server.Services.GetRequiredService<ILoggerFactory>().AddProvider(sms);
             return server;
+        }
+
+        /// <summary>
+        /// stubs/Server in this process on a copy of its seed data whose banners.json also holds the
+        /// disclaimer (deleted when the server is disposed).
+        /// </summary>
+        static IDisposable StartServer(JsonObject disclaimer, out string url)
+        {
+            var data = Directory.CreateTempSubdirectory("solnolor-data-").FullName;
+            foreach (var file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "data")))
+            {
+                File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
+            }
+            var banners = JsonNode.Parse(File.ReadAllText(Path.Combine(data, "banners.json")));
+            banners["disclaimers"].AsArray().Add(disclaimer);
+            File.WriteAllText(Path.Combine(data, "banners.json"), banners.ToJsonString());
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            url = $"http://127.0.0.1:{port}/";
+            var server = SolnoLor.Server.Program.Create(new[] { "--urls", url.TrimEnd('/'), "--data", data });
+            server.StartAsync().GetAwaiter().GetResult();
+            return new Cleanup(() =>
+            {
+                ((IDisposable)server).Dispose();
+                Directory.Delete(data, true);
+            });
+        }
+
+        sealed class Cleanup : IDisposable
+        {
+            readonly Action action;
+
+            public Cleanup(Action action)
+            {
+                this.action = action;
+            }
+
+            public void Dispose()
+            {
+                action();
+            }
         }
 
         /// <summary>A first start of the app on a new data folder (deleted when the session ends).</summary>

@@ -35,6 +35,9 @@ namespace SolnoLor.Client.Droid.Views
 
 		Button _loginButton;
 		Button _mapButton;
+		bool _showTutorial;
+		int _tutorialPage;
+		FirstUsageViewPager _tutorialPager;
 
 		public override bool ToolbarVisible => false;
 
@@ -90,12 +93,17 @@ namespace SolnoLor.Client.Droid.Views
 			versionTV.Text = AppCondition.Version;
 
 			// On the first start the tutorial slides page in front of the login buttons, which
-			// follow the last slide as the pager's page index 4.
-			if (ViewModel?.IsFirstLaunch == true)
+			// follow the last slide as the pager's page index 4. A view made again for the same
+			// fragment (back from another screen) shows the slides only while the login page has
+			// not been reached, from the page it showed.
+			_showTutorial = _showTutorial || ViewModel?.IsFirstLaunch == true;
+			if (_showTutorial && _tutorialPage < FirstUsageTutorialAdapter.LoginPage)
 			{
 				var tutorial = this.BindingInflate(Resource.Layout.view_first_usage_tutorial, null);
-				var pager = tutorial.FindViewById<FirstUsageViewPager>(Resource.Id.view_pager);
-				pager.Adapter = new FirstUsageTutorialAdapter(ChildFragmentManager, this, pager, view);
+				_tutorialPager = tutorial.FindViewById<FirstUsageViewPager>(Resource.Id.view_pager);
+				_tutorialPager.Adapter = new FirstUsageTutorialAdapter(ChildFragmentManager, this, _tutorialPager, view);
+				_tutorialPager.SetCurrentItem(_tutorialPage, false);
+				_tutorialPager.PageSelected += (sender, e) => _tutorialPage = e.Position;
 				return tutorial;
 			}
 
@@ -123,6 +131,8 @@ namespace SolnoLor.Client.Droid.Views
 				_pager = pager;
 				_loginPage = loginPage;
 			}
+
+			public const int LoginPage = 4;
 
 			public override int Count => Slides.Length + 1;
 
@@ -156,6 +166,20 @@ namespace SolnoLor.Client.Droid.Views
 			{
 				return Page;
 			}
+		}
+
+		/// <summary>
+		/// The tutorial pages leave with the view, so a view made again finds no pages of the old
+		/// pager.
+		/// </summary>
+		public override void OnDestroyView()
+		{
+			if (_tutorialPager != null)
+			{
+				_tutorialPager.Adapter = null;
+				_tutorialPager = null;
+			}
+			base.OnDestroyView();
 		}
 
 		void OpenMap()
