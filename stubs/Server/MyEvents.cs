@@ -140,8 +140,9 @@ namespace SolnoLor.Server
                 });
             });
 
-            // ThirdPartyOrderRejectRequest: the third party's request is rejected.
-            app.MapGet("/api/im/v1/requests/{requestId}/cancel", (HttpContext ctx, string requestId) =>
+            // ThirdPartyOrderRejectRequest / ThirdPartyOrderBlockRequest: the third party's request is
+            // rejected (block: and the organisation may send no more).
+            app.MapGet("/api/im/v1/requests/{requestId}/{action:regex(^(cancel|block)$)}", (HttpContext ctx, string requestId, string action) =>
                 Own(store, ctx, oid =>
                 {
                     var order = UserItems(store, oid).Select(x => x["detail"]?["order"] as JsonObject)
@@ -149,6 +150,10 @@ namespace SolnoLor.Server
                     if (order == null)
                     {
                         return Http.Error(404, "NOT_FOUND", "No such request");
+                    }
+                    if (action == "block")
+                    {
+                        order["tpRequestInfo"]["blocked"] = true;
                     }
                     Cancel(store, order, "Rejected by the applicant");
                     return Http.Ok();
@@ -250,14 +255,14 @@ namespace SolnoLor.Server
             var status = new JsonObject
             {
                 ["id"] = ++store.NextId,
-                ["statusId"] = 10,
+                ["statusId"] = 5,
                 ["title"] = "Cancelled",
                 ["comment"] = comment,
                 ["sender"] = "user",
                 ["date"] = Now()
             };
             Store.List(order, "statuses").Add(status);
-            order["orderStatusId"] = 10;
+            order["orderStatusId"] = 5;
             order["orderStatusName"] = "Cancelled";
             order["currentStatusHistory"] = status.DeepClone();
         }

@@ -845,9 +845,9 @@ namespace SolnoLor.Common.ViewModels.Orders
                 _needToRefresh = true;
                 ShowViewModel<ThirdPartyOrderRejectionViewModel>(new
                 {
-                    orderName = OrderDetails.Title,
-                    orgName,
-                    requestId = requestId.Value
+                    serviceName = OrderDetails.Title,
+                    thirdPartyOrgName = orgName,
+                    requestTpInfoId = requestId
                 });
             }
 
