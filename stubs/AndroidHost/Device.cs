@@ -30,9 +30,12 @@ namespace AndroidHost
 
         readonly List<Entry> stack = new List<Entry>();
         readonly List<string> errors = new List<string>();
+        /// <summary>Exceptions the platform reported as the app's mistakes: already among the errors when they reach the host.</summary>
+        readonly List<Exception> faults = new List<Exception>();
         readonly UiContext uiContext = new UiContext();
         Assembly app;
-        Intent external;
+        /// <summary>Intents started for other apps during the last command: shown, not run.</summary>
+        readonly List<Intent> external = new List<Intent>();
 
         /// <summary>How long the UI queue and the thread pool must stay still to count as idle.</summary>
         public TimeSpan Quiet { get; set; } = TimeSpan.FromMilliseconds(300);
@@ -50,10 +53,26 @@ namespace AndroidHost
         public string Start(Assembly appAssembly, string resourcesDirectory, string dataDirectory, IEnumerable<KeyValuePair<string, string>> prefs)
         {
             app = appAssembly;
-            return OnUiThread(() =>
+            // MvvmCross's own failures (no view for a view model, a masked exception) fail the command during which they happen.
+            MvvmCross.Platform.Platform.MvxTrace.Failed = message => Failure(message);
+            Application.Faulted = e =>
+            {
+                lock (errors)
+                {
+                    if (faults.Contains(e))
+                        return;
+                    faults.Add(e);
+                    Console.Error.WriteLine("E/AndroidRuntime: " + e);
+                    errors.Add(Describe(e));
+                }
+            };
+            // The device log (logcat) is stderr.
+            Android.Util.Log.Writer = Console.Error;
+            var started = OnUiThread(() =>
             {
                 Application.AppAssembly = app;
                 Application.ResourcesDirectory = resourcesDirectory;
+                Application.PackageNameValue = ManifestPackage(resourcesDirectory) ?? Application.PackageNameValue;
                 Application.DataDirectory = dataDirectory;
                 // The app's home (SpecialFolder.Personal, where it keeps its database) is its files folder, as on a device.
                 var files = Directory.CreateDirectory(Path.Combine(dataDirectory, "files")).FullName;
@@ -88,11 +107,16 @@ namespace AndroidHost
                     throw new InvalidOperationException("no [Activity(MainLauncher = true)] in " + app.GetName().Name);
                 var start = new Intent(application, launcher).SetAction(Intent.ActionMain);
                 start.Categories.Add(Intent.CategoryLauncher);
-                Application.UiQueue.Post(() => Launch(null, start, -1));
+                if (FromNotification != null)
+                    Application.UiQueue.Post(() => StartFromNotification(FromNotification.Value));
+                else
+                    Application.UiQueue.Post(() => Launch(null, start, -1));
             });
+            // Once the app has started, the device's push token arrives (on the first start only).
+            return started == "ok" ? OnUiThread(RefreshPushToken) : started;
         }
 
-        /// <summary>Runs one command line (screen, tap, type, item, menu, back, drawer, quit) and answers with the screen, "ok" or error lines.</summary>
+        /// <summary>Runs one command line (screen, tap, type, item, menu, back, drawer, scan, pick, location, open, js, marker, quit) and answers with the screen, "ok" or error lines.</summary>
         public string Run(string line)
         {
             line = (line ?? string.Empty).Trim();
@@ -107,18 +131,49 @@ namespace AndroidHost
                     return OnUiThread(() => { }, Screen);
                 case "quit":
                     return "ok";
+                case "finger":
+                case "push":
+                case "network":
+                    NextCommand();
+                    return OnUiThread(() => Background(verb, rest));
                 case "tap":
+                    if (rest.StartsWith("notification ", StringComparison.Ordinal))
+                        goto case "finger";
+                    goto case "type";
                 case "type":
                 case "item":
                 case "menu":
                 case "back":
                 case "drawer":
-                    Toast.LastShownText = null;
-                    external = null;
-                    return OnUiThread(() => Input(verb, rest));
+                    NextCommand();
+                    return OnUiThread(() =>
+                    {
+                        ComeBack();
+                        Input(verb, rest);
+                    });
+                case "scan":
+                case "pick":
+                case "location":
+                case "open":
+                case "js":
+                case "marker":
+                    NextCommand();
+                    return OnUiThread(() =>
+                    {
+                        ComeBack();
+                        DeviceInput(verb, rest);
+                    });
                 default:
-                    return "error: unknown command '" + verb + "' (screen, tap ID|TEXT, type ID TEXT, item ID N, menu TEXT, back, drawer, quit)";
+                    return "error: unknown command '" + verb + "' (screen, tap ID|TEXT, type ID TEXT, item ID N, menu TEXT, back, drawer, "
+                        + "scan [TEXT], pick [FILE], location LAT LON, open URL, js NAME.METHOD ARG…, marker TEXT, finger ok|fail, push KEY=VALUE …, network on|off, tap notification N, quit)";
             }
+        }
+
+        /// <summary>What the last command left on screen and lasts only until the next: its toast, the intents for other apps.</summary>
+        void NextCommand()
+        {
+            Toast.LastShownText = null;
+            external.Clear();
         }
 
         /// <summary>Runs the action on this thread as the UI thread, waits for idle, then answers (the screen, else "ok") with any errors.</summary>
@@ -129,9 +184,18 @@ namespace AndroidHost
             try
             {
                 Pump(action);
+                foreach (var type in MvvmCross.Core.ViewModels.MvxViewRequests.TakeUnshown(ShowingViewModels()))
+                    Failure("no view shown for " + type.Name + " (the presenter found none)");
                 var text = answer?.Invoke();
-                var lines = errors.Select(e => "error: " + e).ToList();
-                errors.Clear();
+                List<string> lines;
+                lock (errors)
+                {
+                    lines = errors.Distinct().Select(e => "error: " + e).ToList();
+                    errors.Clear();
+                    faults.Clear();
+                }
+                foreach (var error in lines)
+                    Console.Error.WriteLine("host: " + error);
                 if (text != null)
                     lines.Insert(0, text.TrimEnd('\n'));
                 return lines.Count == 0 ? "ok" : string.Join("\n", lines);
@@ -182,7 +246,35 @@ namespace AndroidHost
                     return;
                 Thread.Sleep(5);
             }
-            errors.Add("still busy after " + Cap.TotalSeconds + " s");
+            Failure("still busy after " + Cap.TotalSeconds + " s");
+        }
+
+        /// <summary>The view models of the live activities and of the resumed fragments of the top one.</summary>
+        List<Type> ShowingViewModels()
+        {
+            var types = stack.Select(e => (e.Activity as MvvmCross.Droid.Views.IMvxAndroidView)?.ViewModel?.GetType()).ToList();
+            var fragments = (Activity as Android.Support.V4.App.FragmentActivity)?.SupportFragmentManager.Fragments ?? new List<Android.Support.V4.App.Fragment>();
+            types.AddRange(fragments.Where(f => f.IsResumed).Select(f => (f as MvvmCross.Droid.Shared.Fragments.IMvxFragmentView)?.ViewModel?.GetType()));
+            return types.Where(t => t != null).ToList();
+        }
+
+        /// <summary>Records a failure for the running command's answer: the message's first line, with the first stack frame if it carries one.</summary>
+        void Failure(string message)
+        {
+            var lines = (message ?? string.Empty).Split('\n').Select(l => l.Trim()).ToList();
+            var frame = lines.FirstOrDefault(l => l.StartsWith("at ", StringComparison.Ordinal));
+            lock (errors)
+                errors.Add(lines[0] + (frame == null ? string.Empty : " (" + frame + ")"));
+        }
+
+        /// <summary>An exception in one line: its type, message and the frame that threw (without the source path).</summary>
+        static string Describe(Exception e)
+        {
+            var frame = e.StackTrace?.Split('\n').FirstOrDefault()?.Trim();
+            var path = frame?.IndexOf(" in /", StringComparison.Ordinal) ?? -1;
+            if (path > 0)
+                frame = frame.Substring(0, path);
+            return e.GetType().Name + ": " + e.Message + (frame == null ? string.Empty : " (" + frame + ")");
         }
 
         void Error(Exception e)
@@ -191,11 +283,17 @@ namespace AndroidHost
                 e = e.InnerException;
             if (e is InputError)
             {
-                errors.Add(e.Message);
+                Failure(e.Message);
                 return;
             }
-            var frame = e.StackTrace?.Split('\n').FirstOrDefault()?.Trim();
-            errors.Add(e.GetType().Name + ": " + e.Message + (frame == null ? string.Empty : " (" + frame + ")"));
+            Console.Error.WriteLine("host: the app threw " + e);
+            lock (errors)
+            {
+                if (faults.Contains(e))
+                    return;
+            }
+            lock (errors)
+                errors.Add(Describe(e));
         }
 
         void Launch(Activity from, Intent intent, int requestCode)
@@ -203,14 +301,21 @@ namespace AndroidHost
             var type = intent.ComponentType;
             if (type == null || !typeof(Activity).IsAssignableFrom(type))
             {
-                external = intent;
+                External(from, intent, requestCode);
                 return;
             }
             var top = stack.LastOrDefault();
             var attribute = type.GetCustomAttribute<ActivityAttribute>();
             if (top != null && top.Activity.GetType() == type && (intent.Flags.HasFlag(ActivityFlags.SingleTop) || attribute?.LaunchMode == LaunchMode.SingleTop))
             {
+                // As on Android: the top activity is paused, takes the new intent and is resumed.
+                if (top.Resumed)
+                {
+                    top.Resumed = false;
+                    top.Activity.PerformPause();
+                }
                 top.Activity.PerformNewIntent(intent);
+                Resume(top);
                 return;
             }
             var entry = intent.Flags.HasFlag(ActivityFlags.ReorderToFront) ? stack.LastOrDefault(e => e.Activity.GetType() == type) : null;

@@ -8,18 +8,29 @@ namespace AndroidHost
 {
     public static class Program
     {
-        const string Usage = "usage: AndroidHost client|business [--data DIR] [--pref KEY=VALUE]...\n"
-            + "then one command a line: screen | tap ID|TEXT | type ID TEXT | item ID N | menu TEXT | back | drawer | quit (each answer ends with an empty line)";
+        const string Usage = "usage: AndroidHost client|business [--data DIR] [--pref KEY=VALUE]... [--peer client|business DIR] [--notification N]\n"
+            + "then one command a line: screen | tap ID|TEXT | type ID TEXT | item ID N | menu TEXT | back | drawer\n"
+            + "  | scan [TEXT] | pick [FILE] | location LAT LON | open URL | js NAME.METHOD ARG… | marker TEXT\n"
+            + "  | finger ok|fail | push KEY=VALUE ... | network on|off | tap notification N | quit (each answer ends with an empty line)";
 
         public static int Main(string[] args)
         {
             var folder = args.Length == 0 ? null : args[0] == "client" ? "Client" : args[0] == "business" ? "Business" : null;
             string data = null;
             var prefs = new List<KeyValuePair<string, string>>();
+            var peers = new List<KeyValuePair<string, string>>();
+            int? notification = null;
             for (var i = 1; folder != null && i < args.Length; i++)
             {
                 if (args[i] == "--data" && i + 1 < args.Length)
                     data = args[++i];
+                else if (args[i] == "--notification" && i + 1 < args.Length && int.TryParse(args[i + 1], out var tapped))
+                {
+                    notification = tapped;
+                    i++;
+                }
+                else if (args[i] == "--peer" && i + 2 < args.Length && (args[i + 1] == "client" || args[i + 1] == "business"))
+                    peers.Add(new KeyValuePair<string, string>(args[++i] == "client" ? "Client" : "Business", Path.GetFullPath(args[++i])));
                 else if (args[i] == "--pref" && i + 1 < args.Length && args[i + 1].IndexOf('=') > 0)
                     prefs.Add(new KeyValuePair<string, string>(args[++i].Substring(0, args[i].IndexOf('=')), args[i].Substring(args[i].IndexOf('=') + 1)));
                 else
@@ -44,7 +55,20 @@ namespace AndroidHost
             // Whatever the app writes to the console goes to stderr; stdout carries only the answers.
             var answers = Console.Out;
             Console.SetOut(Console.Error);
-            var device = new Device();
+            var device = new Device { FromNotification = notification };
+            foreach (var peer in peers)
+            {
+                try
+                {
+                    var peerApp = Assembly.Load("SolnoLor." + peer.Key + ".Droid");
+                    device.AddPeer(peerApp, FindResources(peerApp, peer.Key), peer.Value);
+                }
+                catch (Exception e)
+                {
+                    Console.Error.WriteLine("error: the " + peer.Key.ToLowerInvariant() + " app beside can't be loaded: " + e.Message);
+                    return 1;
+                }
+            }
             answers.WriteLine(device.Start(app, FindResources(app, folder), data, prefs) + "\n");
             string line;
             while ((line = Console.ReadLine()) != null)

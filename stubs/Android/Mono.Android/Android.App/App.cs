@@ -1,6 +1,7 @@
 // Stand-in for Mono.Android (plain host stand-in): Android.App dialogs, services, manifest attributes, notifications, downloads, action bar.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
@@ -436,6 +437,23 @@ namespace Android.App
         public abstract IBinder OnBind(Intent intent);
         public virtual void OnCreate() { }
         public virtual void OnDestroy() { }
+
+        /// <summary>A start through Context.StartService: created, handed the intent, and (an IntentService) stopped.</summary>
+        internal void Start(Intent intent)
+        {
+            OnCreate();
+            var handler = this as IntentService;
+            if (handler == null)
+                return;
+            try
+            {
+                handler.Handle(intent);
+            }
+            finally
+            {
+                OnDestroy();
+            }
+        }
     }
 
     public abstract class IntentService : Service
@@ -447,6 +465,8 @@ namespace Android.App
         public override IBinder OnBind(Intent intent) { return null; }
 
         protected abstract void OnHandleIntent(Intent intent);
+
+        internal void Handle(Intent intent) { OnHandleIntent(intent); }
     }
 
     [Flags]
@@ -462,6 +482,9 @@ namespace Android.App
         public Intent Intent { get; private set; }
         public static PendingIntent GetService(Context context, int requestCode, Intent intent, PendingIntentFlags flags) { return new PendingIntent(intent); }
         public void Cancel() { }
+
+        /// <summary>Performs the operation: starts the service the intent names.</summary>
+        public void Send() { Application.Context.StartService(Intent); }
     }
 
     public enum NotificationImportance
@@ -502,20 +525,86 @@ namespace Android.App
         public PendingIntent ContentIntent { get; set; }
     }
 
+    /// <summary>The notification tray; it outlasts the app (kept in the data folder's notifications.txt), as the tray outlasts the app's process.</summary>
     public class NotificationManager : Java.Lang.Object
     {
         readonly Dictionary<int, Notification> posted = new Dictionary<int, Notification>();
         readonly Dictionary<string, NotificationChannel> channels = new Dictionary<string, NotificationChannel>();
 
-        protected NotificationManager() { }
+        protected NotificationManager() { Load(); }
+
+        static string TrayFile { get { return System.IO.Path.Combine(Application.DataDirectory, "notifications.txt"); } }
+
+        /// <summary>The notifications now in the tray, by id (the host shows them).</summary>
+        public IDictionary<int, Notification> Posted { get { lock (posted) return new SortedDictionary<int, Notification>(posted); } }
 
         public bool AreNotificationsEnabled() { return true; }
-        public void Notify(int id, Notification notification) { posted[id] = notification; }
-        public void Notify(string tag, int id, Notification notification) { posted[id] = notification; }
-        public void Cancel(int id) { posted.Remove(id); }
-        public void CancelAll() { posted.Clear(); }
+        public void Notify(int id, Notification notification) { Change(() => posted[id] = notification); }
+        public void Notify(string tag, int id, Notification notification) { Notify(id, notification); }
+        public void Cancel(int id) { Change(() => posted.Remove(id)); }
+        public void CancelAll() { Change(() => posted.Clear()); }
         public void CreateNotificationChannel(NotificationChannel channel) { channels[channel.Id] = channel; }
         public NotificationChannel GetNotificationChannel(string channelId) { channels.TryGetValue(channelId, out var c); return c; }
+
+        void Change(Action change)
+        {
+            lock (posted)
+            {
+                change();
+                // One line a notification: id, title, text, then its service intent (class, data, extras as TYPE:KEY=VALUE).
+                System.IO.File.WriteAllLines(TrayFile, posted.Select(p => string.Join("\t", new[] { p.Key.ToString(), p.Value.Title, p.Value.Text,
+                    p.Value.ContentIntent?.Intent.ComponentType?.FullName, p.Value.ContentIntent?.Intent.Data?.ToString() }
+                    .Concat(Extras(p.Value.ContentIntent?.Intent)).Select(f => Uri.EscapeDataString(f ?? string.Empty)))));
+            }
+        }
+
+        static IEnumerable<string> Extras(Intent intent)
+        {
+            var extras = intent?.Extras;
+            if (extras == null)
+                yield break;
+            foreach (var key in extras.KeySet())
+            {
+                var value = extras.Get(key);
+                var type = value is Java.Lang.Integer ? "i" : value is Java.Lang.Long ? "l" : value is Java.Lang.Boolean ? "b" : "s";
+                yield return type + ":" + key + "=" + value;
+            }
+        }
+
+        void Load()
+        {
+            if (!System.IO.File.Exists(TrayFile))
+                return;
+            foreach (var line in System.IO.File.ReadAllLines(TrayFile))
+            {
+                var f = line.Split('\t').Select(Uri.UnescapeDataString).ToArray();
+                if (f.Length < 5 || !int.TryParse(f[0], out var id))
+                    continue;
+                var notification = new Notification { Title = f[1], Text = f[2] };
+                var type = f[3].Length == 0 ? null : Application.AppAssembly?.GetType(f[3]);
+                if (type != null)
+                {
+                    var intent = new Intent(Application.Context, type);
+                    if (f[4].Length > 0)
+                        intent.SetData(Android.Net.Uri.Parse(f[4]));
+                    foreach (var extra in f.Skip(5))
+                    {
+                        var eq = extra.IndexOf('=');
+                        var key = extra.Substring(2, eq - 2);
+                        var value = extra.Substring(eq + 1);
+                        switch (extra[0])
+                        {
+                            case 'i': intent.PutExtra(key, int.Parse(value)); break;
+                            case 'l': intent.PutExtra(key, long.Parse(value)); break;
+                            case 'b': intent.PutExtra(key, bool.Parse(value)); break;
+                            default: intent.PutExtra(key, value); break;
+                        }
+                    }
+                    notification.ContentIntent = PendingIntent.GetService(Application.Context, 0, intent, PendingIntentFlags.UpdateCurrent);
+                }
+                posted[id] = notification;
+            }
+        }
     }
 
     public enum DownloadVisibility
@@ -529,6 +618,7 @@ namespace Android.App
     {
         public const string ActionDownloadComplete = "android.intent.action.DOWNLOAD_COMPLETE";
         public const string ActionViewDownloads = "android.intent.action.VIEW_DOWNLOADS";
+        public const string ExtraDownloadId = "extra_download_id";
 
         readonly List<Request> requests = new List<Request>();
 
@@ -537,7 +627,43 @@ namespace Android.App
         /// <summary>Requests enqueued so far (the id is the index + 1).</summary>
         public IList<Request> Requests { get { return requests; } }
 
-        public long Enqueue(Request request) { requests.Add(request); return requests.Count; }
+        /// <summary>Fetches the request's URL (with its headers) into its destination under the data folder, then broadcasts ActionDownloadComplete with the id.</summary>
+        public long Enqueue(Request request)
+        {
+            long id;
+            lock (requests)
+            {
+                requests.Add(request);
+                id = requests.Count;
+            }
+            var target = request.Destination ?? System.IO.Path.Combine("download", request.Uri?.LastPathSegment ?? "file");
+            var path = System.IO.Path.Combine(Application.DataDirectory, target);
+            System.Threading.Tasks.Task.Run(async () =>
+            {
+                try
+                {
+                    using (var client = new System.Net.Http.HttpClient(new System.Net.Http.HttpClientHandler { UseCookies = false }))
+                    using (var message = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Get, request.Uri.ToString()))
+                    {
+                        foreach (var header in request.Headers)
+                            message.Headers.TryAddWithoutValidation(header.Key, header.Value);
+                        using (var response = await client.SendAsync(message))
+                        {
+                            response.EnsureSuccessStatusCode();
+                            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
+                            System.IO.File.WriteAllBytes(path, await response.Content.ReadAsByteArrayAsync());
+                            request.LocalPath = path;
+                        }
+                    }
+                }
+                catch (Exception e)
+                {
+                    Console.Error.WriteLine("DownloadManager: " + request.Uri + ": " + e.Message);
+                }
+                Application.Context.SendBroadcast(new Intent(ActionDownloadComplete).PutExtra(ExtraDownloadId, id));
+            });
+            return id;
+        }
 
         public int Remove(params long[] ids) { return 0; }
 
@@ -549,13 +675,17 @@ namespace Android.App
             public string Description { get; private set; }
             public string MimeType { get; private set; }
             public IDictionary<string, string> Headers { get; } = new Dictionary<string, string>();
+            /// <summary>Where the file goes, relative to the data folder (null: download/NAME).</summary>
+            public string Destination { get; private set; }
+            /// <summary>The downloaded file, once it has arrived.</summary>
+            public string LocalPath { get; internal set; }
             public Request SetTitle(string title) { Title = title; return this; }
             public Request SetTitle(Java.Lang.ICharSequence title) { Title = title?.ToString(); return this; }
             public Request SetDescription(string description) { Description = description; return this; }
             public Request SetDescription(Java.Lang.ICharSequence description) { Description = description?.ToString(); return this; }
             public Request AddRequestHeader(string header, string value) { Headers[header] = value; return this; }
             public Request SetNotificationVisibility(DownloadVisibility visibility) { return this; }
-            public Request SetDestinationInExternalPublicDir(string dirType, string subPath) { return this; }
+            public Request SetDestinationInExternalPublicDir(string dirType, string subPath) { Destination = System.IO.Path.Combine("external", dirType ?? string.Empty, subPath ?? string.Empty); return this; }
             public Request SetVisibleInDownloadsUi(bool isVisible) { return this; }
             public void AllowScanningByMediaScanner() { }
         }

@@ -189,6 +189,29 @@ namespace Android.Content
             Android.App.Application.Receivers.Remove(receiver);
         }
 
+        /// <summary>Delivers the intent on the UI thread to the receivers registered for its action, then to the app's [BroadcastReceiver] classes whose [IntentFilter] names it (a new one each time).</summary>
+        public virtual void SendBroadcast(Intent intent)
+        {
+            Android.App.Application.UiQueue.Post(() =>
+            {
+                foreach (var registered in Android.App.Application.Receivers.Where(r => r.Value == null || r.Value.Matches(intent)).Select(r => r.Key).ToList())
+                    registered.OnReceive(this, intent);
+                foreach (var type in Android.App.Application.AppTypes<BroadcastReceiver>().Where(t => t.IsDefined(typeof(BroadcastReceiverAttribute), false)
+                    && t.GetCustomAttributes(typeof(Android.App.IntentFilterAttribute), false).Cast<Android.App.IntentFilterAttribute>().Any(f => f.Actions?.Contains(intent.Action) == true)))
+                    ((BroadcastReceiver)Activator.CreateInstance(type, true)).OnReceive(this, intent);
+            });
+        }
+
+        /// <summary>Starts the intent's service on the UI thread: an IntentService handles the intent and stops.</summary>
+        public virtual ComponentName StartService(Intent service)
+        {
+            var type = service?.ComponentType;
+            if (type == null || !typeof(Android.App.Service).IsAssignableFrom(type))
+                return null;
+            Android.App.Application.UiQueue.Post(() => ((Android.App.Service)Activator.CreateInstance(type, true)).Start(service));
+            return service.Component;
+        }
+
         public virtual Android.Content.PM.Permission CheckSelfPermission(string permission)
         {
             return Android.Content.PM.Permission.Granted;
@@ -359,6 +382,14 @@ namespace Android.Content
             return Component ?? (Action != null ? new ComponentName("android", Action) : null);
         }
 
+        /// <summary>As Android prints an intent: Intent { act=… dat=… typ=… (has extras) }.</summary>
+        public override string ToString()
+        {
+            return "Intent {" + (Action == null ? string.Empty : " act=" + Action) + (Data == null ? string.Empty : " dat=" + Data)
+                + (Type == null ? string.Empty : " typ=" + Type) + (ComponentType == null ? string.Empty : " cmp=" + ComponentType.Name)
+                + (extras == null || extras.IsEmpty ? string.Empty : " (has extras)") + " }";
+        }
+
         public string ToUri(IntentUriType flags)
         {
             return "intent:" + (Data?.ToString() ?? string.Empty) + "#Intent;" + (Action == null ? string.Empty : "action=" + Action + ";") + "end";
@@ -460,7 +491,10 @@ namespace Android.Content
 
     public abstract class ContentProvider : Java.Lang.Object
     {
-        public Context Context { get { return Android.App.Application.Context; } }
+        Context context;
+
+        /// <summary>The app's context; for a provider of an app beside the running one, that app's.</summary>
+        public Context Context { get { return context ?? Android.App.Application.Context; } internal set { context = value; } }
         public abstract bool OnCreate();
         public abstract Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder);
         public abstract string GetType(Android.Net.Uri uri);
@@ -509,8 +543,16 @@ namespace Android.Content
         }
 
         static readonly Dictionary<string, ContentProvider> providers = new Dictionary<string, ContentProvider>();
+        static readonly List<PeerContext> peers = new List<PeerContext>();
 
-        /// <summary>The app's provider declared with [ContentProvider] for the URI's authority (created on first use), or null: no installed app serves it.</summary>
+        /// <summary>Host setting: another app installed beside the running one (its assembly, Resources folder, data folder and package); its content providers answer from its data folder.</summary>
+        public static void AddPeer(System.Reflection.Assembly app, string resourcesDirectory, string dataDirectory, string packageName)
+        {
+            lock (providers)
+                peers.Add(new PeerContext(app, resourcesDirectory, dataDirectory, packageName));
+        }
+
+        /// <summary>The provider declared with [ContentProvider] for the URI's authority by the app or an app beside it (created on first use), or null: no installed app serves it.</summary>
         static ContentProvider Provider(Android.Net.Uri uri)
         {
             var authority = uri?.Authority;
@@ -520,14 +562,49 @@ namespace Android.Content
                     return null;
                 if (providers.TryGetValue(authority, out var provider))
                     return provider;
-                Type[] types;
-                try { types = Android.App.Application.AppAssembly?.GetTypes() ?? new Type[0]; }
-                catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
-                var type = types.FirstOrDefault(t => typeof(ContentProvider).IsAssignableFrom(t) && !t.IsAbstract
-                    && ((ContentProviderAttribute)Attribute.GetCustomAttribute(t, typeof(ContentProviderAttribute)))?.Authorities?.Contains(authority) == true);
-                providers[authority] = provider = type == null ? null : (ContentProvider)Activator.CreateInstance(type, true);
+                foreach (var owner in new Context[] { null }.Concat(peers))
+                {
+                    var app = (owner as PeerContext)?.App ?? Android.App.Application.AppAssembly;
+                    Type[] types;
+                    try { types = app?.GetTypes() ?? new Type[0]; }
+                    catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+                    var type = types.FirstOrDefault(t => typeof(ContentProvider).IsAssignableFrom(t) && !t.IsAbstract
+                        && ((ContentProviderAttribute)Attribute.GetCustomAttribute(t, typeof(ContentProviderAttribute)))?.Authorities?.Contains(authority) == true);
+                    if (type == null)
+                        continue;
+                    provider = (ContentProvider)Activator.CreateInstance(type, true);
+                    provider.Context = owner;
+                    break;
+                }
+                providers[authority] = provider;
                 provider?.OnCreate();
                 return provider;
+            }
+        }
+
+        /// <summary>The context of an app beside the running one: its package, resources and preferences.</summary>
+        sealed class PeerContext : Context
+        {
+            readonly string dataDirectory;
+            readonly string packageName;
+            readonly Android.Content.Res.Resources resources;
+
+            public PeerContext(System.Reflection.Assembly app, string resourcesDirectory, string dataDirectory, string packageName)
+            {
+                App = app;
+                this.dataDirectory = dataDirectory;
+                this.packageName = packageName;
+                resources = new Android.Content.Res.Resources(app, resourcesDirectory);
+            }
+
+            public System.Reflection.Assembly App { get; private set; }
+            public override Android.Content.Res.Resources Resources { get { return resources; } }
+            public override Context ApplicationContext { get { return this; } }
+            public override string PackageName { get { return packageName; } }
+
+            public override ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode)
+            {
+                return SharedPreferences.Open(name, dataDirectory);
             }
         }
 
@@ -700,9 +777,16 @@ namespace Android.Content
 
         internal static SharedPreferences Get(string name)
         {
+            return Open(name, null);
+        }
+
+        /// <summary>The preferences NAME of the app whose data folder is given (null: the running app's).</summary>
+        internal static SharedPreferences Open(string name, string dataDirectory)
+        {
             lock (opened)
             {
-                var path = new Java.IO.File(Android.App.Application.GetDataFolder("shared_prefs"), name + ".xml").Path;
+                var folder = dataDirectory == null ? Android.App.Application.GetDataFolder("shared_prefs").Path : System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dataDirectory, "shared_prefs")).FullName;
+                var path = new Java.IO.File(folder, name + ".xml").Path;
                 if (!opened.TryGetValue(path, out var prefs))
                     opened[path] = prefs = new SharedPreferences(path);
                 return prefs;
