@@ -70,9 +70,9 @@ namespace SolnoLor.Tests
                 using (var session = new StartSession("client", data, url))
                 {
                     Assert.Equal("ok", session.Send("push pguParams=ORDER_STATUS|1 payload=Order status changed"));
-                    var login = session.Send("screen");
-                    Assert.Contains("#login_button", login);
-                    Assert.DoesNotContain("notification", login);
+                    var start = session.Send("screen");
+                    Assert.StartsWith("activity UnauthorizedHostActivity", start);
+                    Assert.DoesNotContain("notification", start);
                 }
             }
             finally
