@@ -28,6 +28,23 @@ namespace SolnoLor.Tests
         }
 
         [Fact]
+        public void BusinessPushMessageShowsANotificationThatOpensTheFeed()
+        {
+            using (var server = StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedIn("business", url))
+            {
+                // ORDER_STATUS has no notification id of its own in the Business service: it posts as 0.
+                Assert.Equal("ok", session.Send("push pguParams=ORDER_STATUS|1 payload=Order status changed"));
+                Assert.Contains("notification 0 \"Госуслуги\" \"Order status changed\"", session.Send("screen"));
+
+                session.Send("tap notification 0");
+                var feed = session.Send("screen");
+                Assert.Contains("Toolbar #feed_toolbar", feed);
+                Assert.DoesNotContain("notification 0", feed);
+            }
+        }
+
+        [Fact]
         public void ClientStartedFromANotificationOpensItsScreenAfterThePin()
         {
             var data = Directory.CreateTempSubdirectory("solnolor-client-").FullName;
