@@ -40,7 +40,7 @@ namespace SolnoLor.Client.Droid.Views.Support
     /// Support chat screen. It hosts a web page with JavaScript, file upload through a chooser
     /// dialog or the camera, and file downloads through DownloadManager.
     /// </summary>
-    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(WebFormServiceViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(OmniChatWebViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     [Register("solnolor.client.droid.views.support.OmniChatWebView")]
     public class OmniChatWebView : BusyCapableMvxFragment<OmniChatWebViewModel>, IDialogInterfaceOnDismissListener
     {
