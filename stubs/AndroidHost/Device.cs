@@ -62,7 +62,7 @@ namespace AndroidHost
                     if (faults.Contains(e))
                         return;
                     faults.Add(e);
-                    Console.Error.WriteLine("E/AndroidRuntime: " + e);
+                    Console.Error.WriteLine("E/AndroidRuntime: " + e + (e.StackTrace == null ? "\n" + new System.Diagnostics.StackTrace(1, true) : string.Empty));
                     errors.Add(Describe(e));
                 }
             };
