@@ -8,7 +8,7 @@ namespace AndroidHost
 {
     public static class Program
     {
-        const string Usage = "usage: AndroidHost client|business [--data DIR] [--pref KEY=VALUE]... [--peer client|business DIR] [--notification N]\n"
+        const string Usage = "usage: AndroidHost client|business [--data DIR] [--pref KEY=VALUE]... [--peer client|business DIR] [--notification N] [--internet URL]\n"
             + "then one command a line: screen | tap ID|TEXT | type ID TEXT | item ID N | menu TEXT | back | drawer\n"
             + "  | scan [TEXT] | pick [FILE] | location LAT LON | open URL | js NAME.METHOD ARG… | marker TEXT\n"
             + "  | finger ok|fail | push KEY=VALUE ... | network on|off | tap notification N | quit (each answer ends with an empty line)";
@@ -27,6 +27,11 @@ namespace AndroidHost
                 else if (args[i] == "--notification" && i + 1 < args.Length && int.TryParse(args[i + 1], out var tapped))
                 {
                     notification = tapped;
+                    i++;
+                }
+                else if (args[i] == "--internet" && i + 1 < args.Length && Uri.TryCreate(args[i + 1], UriKind.Absolute, out var internet))
+                {
+                    ModernHttpClient.NativeMessageHandler.Internet = internet;
                     i++;
                 }
                 else if (args[i] == "--peer" && i + 2 < args.Length && (args[i + 1] == "client" || args[i + 1] == "business"))
