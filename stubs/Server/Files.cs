@@ -1,5 +1,7 @@
-// Stand-in for the apps' backend (working replacement): files that the service pages offer for download, from the store.
+// Stand-in for the apps' backend (working replacement): the support chat page and the files it offers for download, from the store.
+using System;
 using System.Linq;
+using System.Net;
 using System.Text;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
@@ -10,6 +12,16 @@ namespace SolnoLor.Server
     {
         public static void Map(WebApplication app, Store store)
         {
+            // The support chat page (OmniChatWebViewModel's mobile/pso): the chat's files, each a download link.
+            app.MapGet("/mobile/pso", () =>
+            {
+                lock (store.Lock)
+                {
+                    var links = string.Concat(store.Table("files").AsArray().Select(f => "<li><a href=\"/files/" + Uri.EscapeDataString(Http.Str(f["name"])) + "\">" + WebUtility.HtmlEncode(Http.Str(f["name"])) + "</a></li>"));
+                    return Results.Content("<html><head><title>Support chat</title></head><body><h1>Support chat</h1><ul>" + links + "</ul></body></html>", "text/html; charset=utf-8");
+                }
+            });
+
             // A page's download link: the file's bytes as an attachment (a web view hands it to its download listener); 404 for an unknown name.
             app.MapGet("/files/{name}", (HttpContext ctx, string name) =>
             {

@@ -6,7 +6,8 @@ namespace SolnoLor.Tests
 {
     /// <summary>
     /// The background jobs as the device delivers them: a push message and the tap on its
-    /// notification, the sign-in shared with the other app, the network going away and coming back.
+    /// notification, the sign-in shared with the other app, the network going away and coming back,
+    /// a file that a web view offers for download.
     /// </summary>
     public class BackgroundJobsTests
     {
@@ -69,6 +70,32 @@ namespace SolnoLor.Tests
                         next.Send("tap digit4");
                         Assert.Contains("TextView #toolbar_title \"Service catalog\"", next.Send("screen"));
                     }
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
+            }
+        }
+
+        [Fact]
+        public void ClientSupportChatFileDownloadsIntoTheDataFolder()
+        {
+            var data = Directory.CreateTempSubdirectory("solnolor-client-").FullName;
+            try
+            {
+                using (var server = StartSession.StartServer(out var url))
+                using (var session = StartSession.SignedIn("client", url, data))
+                {
+                    // A support reply without a ticket opens the support chat, whose page offers the chat's files.
+                    session.Send("push pguParams=FEEDBACK|0 payload=Support replied");
+                    session.Send("tap notification 1");
+                    Assert.Contains("text \"Support chat application-blank.txt service-rules.txt\"", session.Send("screen"));
+
+                    session.Send("open /files/application-blank.txt");
+                    Assert.Contains("intent android.intent.action.VIEW_DOWNLOADS", session.Send("screen"));
+                    Assert.Equal("Application blank: applicant, passport series and number, date, signature.",
+                        File.ReadAllText(Path.Combine(data, "external", "Download", "application-blank.txt")));
                 }
             }
             finally
