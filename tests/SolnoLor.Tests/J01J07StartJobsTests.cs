@@ -169,6 +169,35 @@ namespace SolnoLor.Tests
             }
         }
 
+        [Fact]
+        public void J07SecondUserWithoutOrganisationRegistersASoleTraderFromTheStartTutorial()
+        {
+            using (StartServer(out var url, out _))
+            using (var session = Fresh("business", url))
+            {
+                // The sign-in service's recovery page signs the second user in on the device's browser.
+                session.Do(BusinessCustom.Append("tap Восстановить пароль").ToArray());
+                var pin = "1234".Select(d => "tap digit_" + d);
+                var tutorial = session.Do(new[] { "open " + url + "recovery/?login=petrov" }.Concat(pin).Concat(pin).ToArray());
+                Assert.Contains("#tab_fixed_0 \"Start work tutorial tab join\"", tutorial);
+                Assert.Contains("#tab_fixed_1 \"Start work tutorial tab add\"", tutorial);
+                Assert.Contains("#tutotial_item_first_level_info_title \"Item 1 organization info text\"", tutorial);
+
+                var form = session.Do("tap tab_fixed_1", "tap Item 3 organization info text", "tap Item 3 organization sub 1 header text", "tap Зарегистрировать ИП");
+                Assert.Contains("#input_inn \"770000000002\"", form);
+                Assert.Contains("Button \"Зарегистрировать\" disabled", form);
+                var unknown = session.Do("type input_ogrnip 304770000000099", "tap Зарегистрировать");
+                Assert.Contains("#ogrnip_error \"OGRNIP generic error\"", unknown);
+                var empty = session.Do("tap Close", "type input_inn");
+                Assert.Contains("#inn_error \"INN generic error\"", empty);
+                Assert.Contains("Button \"Зарегистрировать\" disabled", empty);
+
+                var root = session.Do("type input_inn 770000000002", "type input_ogrnip 304770000000021", "tap Зарегистрировать", "tap fragment_fingerprint_no", "tap ivBurger");
+                Assert.StartsWith("activity RootView", root);
+                Assert.Contains("#fio \"Petrov Petr Petrovich\"", root);
+            }
+        }
+
         /// <summary>stubs/Server in this process, with the codes its SMS gateway stand-in sends.</summary>
         static WebApplication StartServer(out string url, out SmsLog sms)
         {
