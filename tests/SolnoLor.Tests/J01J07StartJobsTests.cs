@@ -153,6 +153,79 @@ namespace SolnoLor.Tests
         }
 
         [Fact]
+        public void J05ClientFingerprintOpensTheRootAndSignOutLeadsToLoginOnTheNextStart()
+        {
+            var data = Directory.CreateTempSubdirectory("solnolor-client-").FullName;
+            try
+            {
+                using (StartServer(out var url, out _))
+                {
+                    var pin = "1234".Select(d => "tap digit" + d);
+                    using (var first = new StartSession("client", data, url))
+                    {
+                        Assert.StartsWith("activity RootView", first.Do(ClientCustom.Append("tap login_button").Concat(pin).Concat(pin).ToArray()));
+                    }
+                    using (var next = new StartSession("client", data, url))
+                    {
+                        Assert.Contains("#ButtonFingerprintCancel", next.Send("screen"));
+                        var failed = next.Do("finger fail");
+                        Assert.Contains("#textview_error \"", failed);
+                        Assert.DoesNotContain("activity RootView", failed);
+                        Assert.StartsWith("activity RootView", next.Do("finger ok"));
+
+                        var confirm = next.Do("drawer", "item navigationRv 0", "tap Выйти");
+                        Assert.Contains("\"Exit confirm\"", confirm);
+                        Assert.Contains("#login_button \"Войти\"", next.Do("tap Yes"));
+                    }
+                    using (var last = new StartSession("client", data, url))
+                    {
+                        var login = last.Send("screen");
+                        Assert.Contains("#login_button \"Войти\"", login);
+                        Assert.DoesNotContain("#digit1", login);
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
+            }
+        }
+
+        [Fact]
+        public void J05BusinessFingerprintOffersAfterTheNewPinAndPinResetLeadsToLogin()
+        {
+            var data = Directory.CreateTempSubdirectory("solnolor-business-").FullName;
+            try
+            {
+                using (StartServer(out var url, out _))
+                {
+                    var pin = "1234".Select(d => "tap digit_" + d);
+                    using (var first = new StartSession("business", data, url))
+                    {
+                        var offer = first.Do(BusinessCustom.Append("tap login_button").Concat(pin).Concat(pin).ToArray());
+                        Assert.Contains("#fragment_fingerprint_yes \"Да\"", offer);
+                        Assert.Contains("\"LLC Romashka\"", first.Do("tap fragment_fingerprint_yes"));
+                    }
+                    using (var next = new StartSession("business", data, url))
+                    {
+                        Assert.Contains("#fragment_fingerprint_cancel", next.Send("screen"));
+                        Assert.Contains("#fragment_fingerprint_status \"Отпечаток не распознан. Попробуйте еще.\"", next.Do("finger fail"));
+                        Assert.Contains("\"LLC Romashka\"", next.Do("finger ok"));
+                    }
+                    using (var reset = new StartSession("business", data, url))
+                    {
+                        var login = reset.Do("tap fragment_fingerprint_cancel", "tap reset_pincode_link");
+                        Assert.Contains("#login_button \"Войти\"", login);
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
+            }
+        }
+
+        [Fact]
         public void J06ChangingTheOrganisationShowsTheChosenOneInTheMenu()
         {
             using (StartServer(out var url, out _))
