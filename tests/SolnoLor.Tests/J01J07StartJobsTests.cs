@@ -72,6 +72,42 @@ namespace SolnoLor.Tests
         }
 
         [Fact]
+        public void J01SplashHandsThePushParametersOnAfterTheStartFromANotification()
+        {
+            var data = Directory.CreateTempSubdirectory("solnolor-client-").FullName;
+            try
+            {
+                using (StartServer(out var url, out _))
+                {
+                    var pin = "1234".Select(d => "tap digit" + d).ToArray();
+                    using (var first = new StartSession("client", data, url))
+                    {
+                        first.Do(ClientCustom.Append("tap login_button").Concat(pin).Concat(pin).ToArray());
+                        var pushed = first.Do("push pguParams=et=ORDER_STATUS|5001 payload=Application 5001 changed");
+                        Assert.Contains("notification 99 \"Госуслуги\" \"Application 5001 changed\"", pushed);
+                    }
+                    using (var tapped = new StartSession("client", data, url, "--notification", "99"))
+                    {
+                        Assert.Equal("ok", tapped.Started);
+                        tapped.Do("tap ButtonFingerprintCancel");
+                        foreach (var digit in pin)
+                        {
+                            tapped.Send(digit);
+                        }
+                        // The order-status push opens the events feed after the PIN.
+                        var feed = tapped.Send("screen");
+                        Assert.StartsWith("activity RootView", feed);
+                        Assert.Contains("#feed_filter_spinner", feed);
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
+            }
+        }
+
+        [Fact]
         public void J02ClientFirstStartPagesTheTutorialSlidesThenShowsTheLoginButtons()
         {
             using (StartServer(out var url, out _))
