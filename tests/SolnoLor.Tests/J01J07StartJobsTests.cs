@@ -160,7 +160,11 @@ namespace SolnoLor.Tests
                 var code = business ? "keyboardInput_editField" : "verification_value";
                 var empty = session.Do((business ? BusinessCustom : ClientCustom).Concat(new[] { "tap Зарегистрироваться", "tap Зарегистрироваться" }).ToArray());
                 Assert.Contains("Фамилия: поле обязательно для заполнения", empty);
-                var malformed = session.Do("tap Close", "type Фамилия Petrov", "type Имя Petr", "type " + phone + " 912345", "tap Зарегистрироваться");
+                var terms = session.Do("tap Close", "tap Условия использования");
+                Assert.Contains("TextView \"Условия использования\"", terms);
+                Assert.Contains(business ? "WebView #WebView" : "WebView #web_content", terms);
+                Assert.Contains("#" + phone, session.Do("back"));
+                var malformed = session.Do("type Фамилия Petrov", "type Имя Petr", "type " + phone + " 912345", "tap Зарегистрироваться");
                 Assert.Contains("Телефон: неверный формат поля", malformed);
 
                 var sent = session.Do("tap Close", "type " + phone + " +7(912)345-67-89", "tap Зарегистрироваться");
