@@ -70,7 +70,8 @@ namespace SolnoLor.Tests
                 using (var session = new StartSession("client", data, url))
                 {
                     Assert.Equal("ok", session.Send("push pguParams=ORDER_STATUS|1 payload=Order status changed"));
-                    var login = session.Send("screen");
+                    // The first start pages through the tutorial slides to the login buttons.
+                    var login = session.Do("item view_pager 4");
                     Assert.Contains("#login_button", login);
                     Assert.DoesNotContain("notification", login);
                 }

@@ -58,7 +58,7 @@ namespace SolnoLor.Tests
                     using (var app = new StartSession("client", data, url))
                     {
                         Assert.Equal("ok", app.Started);
-                        app.Do("tap choose_server_button", "tap Custom", "tap btn_save", "tap login_button");
+                        app.Do("item view_pager 4", "tap choose_server_button", "tap Custom", "tap btn_save", "tap login_button");
                         Assert.StartsWith("activity RootView", app.Do(Pin().Concat(Pin()).ToArray()));
 
                         var card = app.Do("tap goCatalog", "item services_recyclerview 1");
