@@ -51,23 +51,38 @@ namespace SolnoLor.Tests
         }
 
         [Fact]
-        public void J01BusinessMandatoryNoticeCannotBeDismissed()
+        public void J01BusinessMandatoryNoticeOverThePinScreenCannotBeDismissed()
         {
             var disclaimer = new JsonObject
             {
                 ["id"] = "11", ["mnemonic"] = "SMU_COMMON", ["code"] = "SMU_COMMON_1", ["level"] = "Mandatory",
                 ["messages"] = new JsonArray(new JsonObject { ["language"] = "ru", ["message"] = "Приложение временно недоступно: идут работы." })
             };
-            using (StartServer(disclaimer, out var url))
-            using (var session = Fresh("business", url))
+            var data = Directory.CreateTempSubdirectory("solnolor-business-").FullName;
+            try
             {
-                var shown = session.Do(BusinessCustom);
-                Assert.StartsWith("activity AppBlockView", shown);
-                Assert.Contains("#disclamerText \"Приложение временно недоступно: идут работы.\"", shown);
-                Assert.Contains("#buttonClose \"Закрыть\" gone", shown);
-                var back = session.Do("back");
-                Assert.StartsWith("activity AppBlockView", back);
-                Assert.Contains("intent android.intent.action.MAIN", back);
+                using (StartServer(out var url, out _))
+                using (var first = new StartSession("business", data, url))
+                {
+                    var pin = "1234".Select(d => "tap digit_" + d);
+                    first.Do(BusinessCustom.Append("tap login_button").Concat(pin).Concat(pin).ToArray());
+                }
+                // The next start, against a server whose store now holds the notice, opens with the PIN.
+                using (StartServer(disclaimer, out var url))
+                using (var next = new StartSession("business", data, url))
+                {
+                    var shown = next.Send("screen");
+                    Assert.StartsWith("activity AppBlockView", shown);
+                    Assert.Contains("#disclamerText \"Приложение временно недоступно: идут работы.\"", shown);
+                    Assert.Contains("#buttonClose \"Закрыть\" gone", shown);
+                    var back = next.Do("back");
+                    Assert.StartsWith("activity AppBlockView", back);
+                    Assert.Contains("intent android.intent.action.MAIN", back);
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
             }
         }
 
