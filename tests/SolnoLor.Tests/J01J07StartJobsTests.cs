@@ -311,7 +311,13 @@ namespace SolnoLor.Tests
                 Assert.Contains("#tab_fixed_1 \"Start work tutorial tab add\"", tutorial);
                 Assert.Contains("#tutotial_item_first_level_info_title \"Item 1 organization info text\"", tutorial);
 
-                var form = session.Do("tap tab_fixed_1", "tap Item 3 organization info text", "tap Item 3 organization sub 1 header text", "tap Зарегистрировать ИП");
+                // The certification-centres page (a fixed outside host) hands its links to other apps.
+                var centres = session.Do("tap tab_fixed_1", "tap Item 3 organization info text", "tap Item 3 organization sub 2 header text", "tap Item 3 organization sub 2 link text");
+                Assert.Contains("title=\"Certification centers\"", centres);
+                Assert.Contains("intent android.intent.action.VIEW https://www.nalog.ru/", session.Do("open https://www.nalog.ru/"));
+                session.Do("back");
+
+                var form = session.Do("tap Item 3 organization sub 1 header text", "tap Зарегистрировать ИП");
                 Assert.Contains("#input_inn \"770000000002\"", form);
                 Assert.Contains("Button \"Зарегистрировать\" disabled", form);
                 var unknown = session.Do("type input_ogrnip 304770000000099", "tap Зарегистрировать");
