@@ -151,11 +151,15 @@ namespace SolnoLor.Tests
                     Assert.DoesNotContain("What is the app PIN for?", login);
                     var answer = session.Do("item faqListView 1");
                     Assert.Contains("#fragment_support_details_faq_question_text_view \"I forgot my password\"", answer);
-                    Assert.Contains("#fragment_support_details_faq_answer_webview", answer);
+                    Assert.Contains("text \"Tap Recover password on the sign-in page.\"", answer);
                 }
                 using (var session = Fresh("business", url))
                 {
-                    var recovery = session.Do(BusinessCustom.Append("tap Восстановить пароль").ToArray());
+                    var answer = session.Do(BusinessCustom.Append("item faqListView 2").ToArray());
+                    Assert.Contains("#tv_question_title \"How do I register?\"", answer);
+                    Assert.Contains("text \"Tap Register, enter your name and phone, then the code from the SMS.\"", answer);
+                    var recovery = session.Do("back", "tap Восстановить пароль");
+                    Assert.Contains("title=\"Восстановление пароля\"", recovery);
                     Assert.Contains("\"Password recovery\"", recovery);
                     Assert.Contains("recovery/", recovery);
                 }
