@@ -1,9 +1,12 @@
-// Stand-in for the Android device (host program): the device's inputs that reach the app in the background (fingerprint sensor, push messages and the notification tray, network).
+// Stand-in for the Android device (host program): the device's inputs that reach the app in the background (fingerprint sensor, push messages and the notification tray, network), the app's manifest package and the apps installed beside it.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Xml.Linq;
 using Android.App;
 using Android.Content;
 using Android.Hardware.Fingerprints;
@@ -46,6 +49,16 @@ namespace AndroidHost
             }
         }
 
+        /// <summary>Host setting (`--notification N`): the app starts from a tap on notification N left in the tray by an earlier start, instead of from its launcher icon.</summary>
+        public int? FromNotification { get; set; }
+
+        void StartFromNotification(int id)
+        {
+            if (!Tray.Posted.TryGetValue(id, out var notification) || notification.ContentIntent == null)
+                throw new InvalidOperationException("no notification " + id + " in the tray");
+            notification.ContentIntent.Send();
+        }
+
         static NotificationManager Tray => (NotificationManager)Application.Context.GetSystemService(Context.NotificationService);
 
         /// <summary>Delivers a message to the app's messaging service: each KEY=VALUE (a value runs to the next KEY=) as the data entry "data.KEY".</summary>
@@ -73,11 +86,21 @@ namespace AndroidHost
         /// <summary>On the app's first start the device's push token is made and the app's instance-id service is told.</summary>
         void RefreshPushToken()
         {
-            if (!FirebaseInstanceId.CreateToken())
-                return;
-            var type = Types(app).FirstOrDefault(t => typeof(FirebaseInstanceIdService).IsAssignableFrom(t) && !t.IsAbstract);
-            if (type != null)
-                ((FirebaseInstanceIdService)Activator.CreateInstance(type, true)).OnTokenRefresh();
+            FirebaseInstanceId.EnsureToken();
+        }
+
+        /// <summary>Another app installed beside this one (`--peer`): its content providers answer from its data folder.</summary>
+        public void AddPeer(Assembly peerApp, string resourcesDirectory, string dataDirectory)
+        {
+            Directory.CreateDirectory(dataDirectory);
+            ContentResolver.AddPeer(peerApp, resourcesDirectory, dataDirectory, ManifestPackage(resourcesDirectory));
+        }
+
+        /// <summary>The package name in the app's Properties/AndroidManifest.xml (beside its Resources folder), or null.</summary>
+        static string ManifestPackage(string resourcesDirectory)
+        {
+            var manifest = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(resourcesDirectory)), "Properties", "AndroidManifest.xml");
+            return File.Exists(manifest) ? (string)XDocument.Load(manifest).Root.Attribute("package") : null;
         }
 
         /// <summary>The notification tray's lines for `screen`.</summary>

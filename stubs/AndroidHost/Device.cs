@@ -62,7 +62,7 @@ namespace AndroidHost
                     if (faults.Contains(e))
                         return;
                     faults.Add(e);
-                    Console.Error.WriteLine("E/AndroidRuntime: " + e);
+                    Console.Error.WriteLine("E/AndroidRuntime: " + e + (e.StackTrace == null ? "\n" + new System.Diagnostics.StackTrace(1, true) : string.Empty));
                     errors.Add(Describe(e));
                 }
             };
@@ -72,6 +72,7 @@ namespace AndroidHost
             {
                 Application.AppAssembly = app;
                 Application.ResourcesDirectory = resourcesDirectory;
+                Application.PackageNameValue = ManifestPackage(resourcesDirectory) ?? Application.PackageNameValue;
                 Application.DataDirectory = dataDirectory;
                 // The app's home (SpecialFolder.Personal, where it keeps its database) is its files folder, as on a device.
                 var files = Directory.CreateDirectory(Path.Combine(dataDirectory, "files")).FullName;
@@ -106,7 +107,10 @@ namespace AndroidHost
                     throw new InvalidOperationException("no [Activity(MainLauncher = true)] in " + app.GetName().Name);
                 var start = new Intent(application, launcher).SetAction(Intent.ActionMain);
                 start.Categories.Add(Intent.CategoryLauncher);
-                Application.UiQueue.Post(() => Launch(null, start, -1));
+                if (FromNotification != null)
+                    Application.UiQueue.Post(() => StartFromNotification(FromNotification.Value));
+                else
+                    Application.UiQueue.Post(() => Launch(null, start, -1));
             });
             // Once the app has started, the device's push token arrives (on the first start only).
             return started == "ok" ? OnUiThread(RefreshPushToken) : started;
@@ -180,7 +184,7 @@ namespace AndroidHost
             try
             {
                 Pump(action);
-                foreach (var type in MvvmCross.Core.ViewModels.MvxViewRequests.TakeUnshown())
+                foreach (var type in MvvmCross.Core.ViewModels.MvxViewRequests.TakeUnshown(ShowingViewModels()))
                     Failure("no view shown for " + type.Name + " (the presenter found none)");
                 var text = answer?.Invoke();
                 List<string> lines;
@@ -190,6 +194,8 @@ namespace AndroidHost
                     errors.Clear();
                     faults.Clear();
                 }
+                foreach (var error in lines)
+                    Console.Error.WriteLine("host: " + error);
                 if (text != null)
                     lines.Insert(0, text.TrimEnd('\n'));
                 return lines.Count == 0 ? "ok" : string.Join("\n", lines);
@@ -243,6 +249,15 @@ namespace AndroidHost
             Failure("still busy after " + Cap.TotalSeconds + " s");
         }
 
+        /// <summary>The view models of the live activities and of the resumed fragments of the top one.</summary>
+        List<Type> ShowingViewModels()
+        {
+            var types = stack.Select(e => (e.Activity as MvvmCross.Droid.Views.IMvxAndroidView)?.ViewModel?.GetType()).ToList();
+            var fragments = (Activity as Android.Support.V4.App.FragmentActivity)?.SupportFragmentManager.Fragments ?? new List<Android.Support.V4.App.Fragment>();
+            types.AddRange(fragments.Where(f => f.IsResumed).Select(f => (f as MvvmCross.Droid.Shared.Fragments.IMvxFragmentView)?.ViewModel?.GetType()));
+            return types.Where(t => t != null).ToList();
+        }
+
         /// <summary>Records a failure for the running command's answer: the message's first line, with the first stack frame if it carries one.</summary>
         void Failure(string message)
         {
@@ -255,11 +270,18 @@ namespace AndroidHost
         /// <summary>An exception in one line: its type, message and the frame that threw (without the source path).</summary>
         static string Describe(Exception e)
         {
-            var frame = e.StackTrace?.Split('\n').FirstOrDefault()?.Trim();
-            var path = frame?.IndexOf(" in /", StringComparison.Ordinal) ?? -1;
-            if (path > 0)
-                frame = frame.Substring(0, path);
-            return e.GetType().Name + ": " + e.Message + (frame == null ? string.Empty : " (" + frame + ")");
+            var frames = (e.StackTrace ?? string.Empty).Split('\n').Select(f => f.Trim()).Where(f => f.StartsWith("at ", StringComparison.Ordinal)).ToList();
+            string Short(string frame)
+            {
+                var path = frame.IndexOf(" in /", StringComparison.Ordinal);
+                return path > 0 ? frame.Substring(0, path) : frame;
+            }
+            var where = frames.Count == 0 ? string.Empty : " (" + Short(frames[0]);
+            // Thrown inside a stand-in: the app's own frame below it tells where the app called it.
+            var app = frames.FirstOrDefault(f => f.StartsWith("at SolnoLor.", StringComparison.Ordinal));
+            if (app != null && app != frames[0])
+                where += " via " + Short(app).Substring(3);
+            return e.GetType().Name + ": " + e.Message + (where.Length == 0 ? string.Empty : where + ")");
         }
 
         void Error(Exception e)

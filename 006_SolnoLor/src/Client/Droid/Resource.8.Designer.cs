@@ -1024,6 +1024,17 @@ namespace SolnoLor.Client.Droid {
 			// aapt resource value: 0x7f0203d3
 			public const int yota = 2130838483;
 			
+			// aapt resource value: 0x7f020e00
+			public const int tutorial_slide_one = 2130841088;
+			
+			// aapt resource value: 0x7f020e01
+			public const int tutorial_slide_two = 2130841089;
+			
+			// aapt resource value: 0x7f020e02
+			public const int tutorial_slide_three = 2130841090;
+			
+			// aapt resource value: 0x7f020e03
+			public const int tutorial_slide_four = 2130841091;
 			// aapt resource value: 0x7f0203d4
 			public const int error_noconnection = 2130838484;
 			
@@ -3822,6 +3833,29 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f040257
 			public const int item_selector = 2130969175;
+			// aapt resource value: 0x7f040370
+			public const int item_order_file = 2130969456;
+			
+			// aapt resource value: 0x7f040371
+			public const int item_geps_attachment = 2130969457;
+			
+			// aapt resource value: 0x7f040373
+			public const int item_geps_message = 2130969459;
+			
+			// aapt resource value: 0x7f040374
+			public const int item_survey_block = 2130969460;
+			
+			// aapt resource value: 0x7f040375
+			public const int item_survey_question = 2130969461;
+			
+			// aapt resource value: 0x7f040376
+			public const int item_survey_answer = 2130969462;
+			
+			// aapt resource value: 0x7f040377
+			public const int item_appointment_details_history = 2130969463;
+			
+			// aapt resource value: 0x7f040378
+			public const int item_order_details_history = 2130969464;
 		}
 		
 		public partial class Menu {

@@ -12,7 +12,9 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Droid.Shared.Attributes;
 using MvvmCross.Droid.Support.V4;
+using SolnoLor.Client.Droid.Extensions;
 using SolnoLor.Client.Droid.Helpers;
+using SolnoLor.Client.Droid.Views.About;
 using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Common;
 using SolnoLor.Common.ViewModels;
@@ -33,6 +35,9 @@ namespace SolnoLor.Client.Droid.Views
 
 		Button _loginButton;
 		Button _mapButton;
+		bool _showTutorial;
+		int _tutorialPage;
+		FirstUsageViewPager _tutorialPager;
 
 		public override bool ToolbarVisible => false;
 
@@ -87,7 +92,100 @@ namespace SolnoLor.Client.Droid.Views
 			// versionTV is assumed present in the layout; a null here throws during view creation.
 			versionTV.Text = AppCondition.Version;
 
+			// On the first start the tutorial slides page in front of the login buttons, which
+			// follow the last slide as the pager's page index 4. A view made again for the same
+			// fragment (back from another screen) shows the slides only while the login page has
+			// not been reached, from the page it showed.
+			_showTutorial = _showTutorial || ViewModel?.IsFirstLaunch == true;
+			if (_showTutorial && _tutorialPage < FirstUsageTutorialAdapter.LoginPage)
+			{
+				var tutorial = this.BindingInflate(Resource.Layout.view_first_usage_tutorial, null);
+				_tutorialPager = tutorial.FindViewById<FirstUsageViewPager>(Resource.Id.view_pager);
+				_tutorialPager.Adapter = new FirstUsageTutorialAdapter(ChildFragmentManager, this, _tutorialPager, view);
+				_tutorialPager.SetCurrentItem(_tutorialPage, false);
+				_tutorialPager.PageSelected += (sender, e) => _tutorialPage = e.Position;
+				return tutorial;
+			}
+
+			// Pages of a tutorial this screen showed before have no pager to go back into.
+			foreach (var page in ChildFragmentManager.Fragments)
+			{
+				ChildFragmentManager.BeginTransaction().Remove(page).CommitNowAllowingStateLoss();
+			}
+
 			return view;
+		}
+
+		/// <summary>
+		/// Four slides (slideNumber 1 to 4, the fourth with the login button), then the login page.
+		/// </summary>
+		class FirstUsageTutorialAdapter : Android.Support.V4.App.FragmentStatePagerAdapter
+		{
+			static readonly int[] Slides =
+			{
+				Resource.Drawable.tutorial_slide_one, Resource.Drawable.tutorial_slide_two,
+				Resource.Drawable.tutorial_slide_three, Resource.Drawable.tutorial_slide_four
+			};
+
+			readonly LoginView _loginView;
+			readonly FirstUsageViewPager _pager;
+			readonly View _loginPage;
+
+			public FirstUsageTutorialAdapter(Android.Support.V4.App.FragmentManager fm, LoginView loginView, FirstUsageViewPager pager, View loginPage) : base(fm)
+			{
+				_loginView = loginView;
+				_pager = pager;
+				_loginPage = loginPage;
+			}
+
+			public const int LoginPage = 4;
+
+			public override int Count => Slides.Length + 1;
+
+			public override Android.Support.V4.App.Fragment GetItem(int position)
+			{
+				if (position == Slides.Length)
+				{
+					return new LoginPageFragment { Page = _loginPage };
+				}
+				var arguments = new Bundle();
+				arguments.PutInt("slide_draw_id", Slides[position]);
+				arguments.PutInt("slideNumber", position + 1);
+				return new FirstUsageTutorialPageFragment
+				{
+					Arguments = arguments,
+					LoginVm = _loginView.ViewModel,
+					LoginView = _loginView,
+					ParentViewPager = _pager
+				};
+			}
+		}
+
+		/// <summary>
+		/// The pager's last page: the login buttons.
+		/// </summary>
+		class LoginPageFragment : Android.Support.V4.App.Fragment
+		{
+			public View Page { get; set; }
+
+			public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+			{
+				return Page;
+			}
+		}
+
+		/// <summary>
+		/// The tutorial pages leave with the view, so a view made again finds no pages of the old
+		/// pager.
+		/// </summary>
+		public override void OnDestroyView()
+		{
+			if (_tutorialPager != null)
+			{
+				_tutorialPager.Adapter = null;
+				_tutorialPager = null;
+			}
+			base.OnDestroyView();
 		}
 
 		void OpenMap()
