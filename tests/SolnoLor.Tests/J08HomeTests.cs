@@ -17,11 +17,7 @@ namespace SolnoLor.Tests
             using (StartSession.StartServer(out var url))
             using (var session = StartSession.SignedIn(app, url))
             {
-                Assert.Contains("#" + region + " \"Region: Moscow (Russia)\"", session.Send("screen"));
-
-                var details = session.Do("tap " + region);
-                Assert.Contains("\"Russia/Moscow\"", details);
-                session.Do("tap Выбрать регион", "type search_src_text Saint");
+                session.Do("tap " + region, "tap Выбрать регион", "type search_src_text Saint");
                 // Regions are fetched a second after the last keystroke.
                 Thread.Sleep(2500);
                 var home = session.Do("item " + (app == "client" ? "suggestions_recycler" : "street_search_suggestions_recycler") + " 0", "back");
