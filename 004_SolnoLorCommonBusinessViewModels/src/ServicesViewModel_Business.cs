@@ -111,6 +111,8 @@ namespace SolnoLor.Common.Business.ViewModels
 
         public override void Activated()
         {
+            // The cards of the chosen organisation; the PIN screen only clears them.
+            _informerContainer?.CreateInformers();
             base.Activated();
 
             // Without a stored AccessRights object the state falls back to NoRights, which hides
