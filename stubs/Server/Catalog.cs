@@ -112,6 +112,39 @@ namespace SolnoLor.Server
                 return Http.Json(list);
             });
 
+            // GetDepartamentsDetailsRequest (region): a department's details and contacts with the
+            // passports it provides (in the region and federal ones).
+            app.MapGet("/api/catalog/v2/departments/{id}", (HttpContext ctx, string id) =>
+            {
+                string region = ctx.Request.Query["region"];
+                var department = store.Catalog["departments"].AsObject().Select(d => d.Value).OfType<JsonArray>().SelectMany(l => Tree(l))
+                    .FirstOrDefault(d => Http.Str(d["id"]) == id);
+                if (department == null)
+                {
+                    return Http.Error(404, "NOT_FOUND", "No such department");
+                }
+                var answer = department.DeepClone().AsObject();
+                answer["shortTitle"] = department["title"].DeepClone();
+                answer["type"] = "FED";
+                var passports = new JsonArray();
+                foreach (var passport in store.Catalog["passports"].AsArray().OfType<JsonObject>()
+                    .Where(p => Http.Str(p["departmentId"]) == id && (region == null || InRegion(p, region))))
+                {
+                    passports.Add(new JsonObject
+                    {
+                        ["id"] = passport["frguId"].DeepClone(),
+                        ["epguId"] = passport["epguId"].DeepClone(),
+                        ["title"] = passport["title"].DeepClone(),
+                        ["shortTitle"] = passport["title"].DeepClone(),
+                        ["descr"] = passport["description"].DeepClone()
+                    });
+                }
+                answer["passports"] = passports;
+                answer["contacts"] = new JsonArray();
+                answer["offices"] = new JsonArray();
+                return Http.Json(answer);
+            });
+
             // GetCatalogPassportRequest: the passport's services (CatalogPassportResponse).
             app.MapGet("/api/catalog/v2/passports/{epguId}", (string epguId) =>
             {
@@ -191,6 +224,19 @@ namespace SolnoLor.Server
                     ? new JsonObject { ["error"] = "Услуга не найдена в каталоге" }
                     : new JsonObject());
             });
+        }
+
+        /// <summary>The departments of the list and all their children.</summary>
+        static System.Collections.Generic.IEnumerable<JsonObject> Tree(JsonArray list)
+        {
+            foreach (var department in list.OfType<JsonObject>())
+            {
+                yield return department;
+                foreach (var child in Tree(Store.List(department, "children")))
+                {
+                    yield return child;
+                }
+            }
         }
 
         static JsonObject Situation(Store store, string path)

@@ -406,7 +406,7 @@ namespace SolnoLor.Common.ViewModels.Catalog
 
             // viewAllServices is always true from this screen, and the region is passed through as
             // with categories.
-            ShowViewModel<CatalogDepartmentServicesViewModel>(new { departmentId = department.Id, departmentTitle = department.Title, regionId = _regionId, iconPath = department.FullIconPath, viewAllServices = true });
+            ShowViewModel<CatalogDepartmentServicesViewModel>(new { departmentId = department.Id, deptName = department.Title, regionId = _regionId, iconPath = department.FullIconPath, viewAllServices = true });
         }
 
         private void DoChangeRegionCommand()
