@@ -60,15 +60,21 @@ namespace SolnoLor.Server
                 return Http.Json(categories);
             });
 
-            // GetFederalDepartmentsListRequest / GetRegionalDepartmentsListRequest (embed=FED or REG):
-            // the departments under the asked keys.
+            // GetFederalDepartmentsListRequest / GetRegionalDepartmentsListRequest (embed=FED or REG,
+            // region): the departments under the asked keys.
             app.MapGet("/api/catalog/v2/departments", (HttpContext ctx) =>
             {
                 var departments = store.Catalog["departments"].AsObject();
                 var answer = new JsonObject();
+                string region = ctx.Request.Query["region"];
                 foreach (var key in ctx.Request.Query["embed"].ToString().Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
                 {
-                    if (departments[key] != null)
+                    // REG with a region: that region's departments by administrative level.
+                    if (key == "REG" && region != null)
+                    {
+                        answer[key] = store.Catalog["regional"]?[region]?.DeepClone() ?? new JsonObject();
+                    }
+                    else if (departments[key] != null)
                     {
                         answer[key] = departments[key].DeepClone();
                     }

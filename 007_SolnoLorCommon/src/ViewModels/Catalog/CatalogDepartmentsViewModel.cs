@@ -336,18 +336,18 @@ namespace SolnoLor.Common.ViewModels.Catalog
             // when a URL is present.
             if (obj.Url != null)
             {
-                ShowViewModel<SituationViewModel>(new { url = obj.Url });
+                ShowViewModel<SituationViewModel>(new { situationPath = obj.Url });
             }
         }
 
         private void DoOpenLocalDepartamentsCommand()
         {
-            ShowViewModel<RegionalDepartamentDetailsViewModel>(new { admLvl = CatalogConstants.ADM_LEVEL_LOCAL });
+            ShowViewModel<RegionalDepartamentDetailsViewModel>(new { admLevel = CatalogConstants.ADM_LEVEL_LOCAL });
         }
 
         private void DoOpenRegionalDepartamentsCommand()
         {
-            ShowViewModel<RegionalDepartamentDetailsViewModel>(new { admLvl = CatalogConstants.ADM_LEVEL_REGIONAL });
+            ShowViewModel<RegionalDepartamentDetailsViewModel>(new { admLevel = CatalogConstants.ADM_LEVEL_REGIONAL });
         }
 
         private void DoSelectCategoryCommand(CatalogCategory category)
