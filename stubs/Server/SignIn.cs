@@ -12,6 +12,9 @@ namespace SolnoLor.Server
 {
     public static class SignIn
     {
+        /// <summary>The sign-in service's cookie naming the person signed in on the device's browser (set when access is recovered).</summary>
+        public const string PersonCookie = "signin_person";
+
         public static void Map(WebApplication app, Store store)
         {
             // SignRequest (AuthorizationVALNOZOContentProvider.Authorize): the state, secret and time
@@ -29,7 +32,8 @@ namespace SolnoLor.Server
             });
 
             // The authorize page the web sign-in screen opens (RequestUrls.Valnozo.FatCode): redirects at
-            // once to redirect_uri with a fat_code for the first user of data/users.json.
+            // once to redirect_uri with a fat_code for the person of the service's cookie, else the first
+            // user of data/users.json.
             app.MapGet("/aas/oauth2/ac", (HttpContext ctx) =>
             {
                 string redirect = ctx.Request.Query["redirect_uri"];
@@ -48,7 +52,8 @@ namespace SolnoLor.Server
                     else
                     {
                         var code = Guid.NewGuid().ToString("N");
-                        store.Codes[code] = new[] { Http.Str(store.Users[0]["oid"]), state };
+                        var person = store.User(ctx.Request.Cookies[PersonCookie] ?? string.Empty) ?? store.Users[0].AsObject();
+                        store.Codes[code] = new[] { Http.Str(person["oid"]), state };
                         answer = "fat_code=" + code + "&state=" + Uri.EscapeDataString(state);
                     }
                     return Results.Redirect(redirect + (redirect.Contains('?') ? "&" : "?") + answer);
@@ -81,12 +86,13 @@ namespace SolnoLor.Server
                     else
                     {
                         string code = form["fat_code"];
-                        if (code == null || !store.Codes.TryGetValue(code, out var issued) || issued[1] != form["state"])
+                        // A code of a confirmed registration has no state of its own (the app signs after getting it).
+                        if (code == null || !store.Codes.TryGetValue(code, out var issued) || (issued[1] != null && issued[1] != form["state"]))
                         {
                             return Http.Error(400, "invalid_grant", "Unknown code or state.");
                         }
                         store.Codes.Remove(code);
-                        store.States.Remove(issued[1]);
+                        store.States.Remove(issued[1] ?? form["state"].ToString());
                         token = new Token { Oid = issued[0] };
                     }
                     token.Access = Guid.NewGuid().ToString("N");
@@ -136,6 +142,7 @@ namespace SolnoLor.Server
                 return Terminal(store, ctx, token =>
                 {
                     token.PushToken = Http.Str(body?["pushToken"]);
+                    Console.WriteLine("push token of user " + token.Oid + ": " + token.PushToken);
                     return Http.Ok();
                 });
             });
