@@ -58,7 +58,7 @@ namespace SolnoLor.Server
             // The application form (mobile/form/P/S): the applicant's data from the profile of the
             // person of the device's session (the last one opened: the web form screen sets its
             // session cookies for the portal's own domain, so none reach this host). Opening the form registers the application as an
-            // order of that person (an ORDER3 item of the feed, as the feed and order details read
+            // order of that person (an ORDER item of the feed, as the feed and order details read
             // them); its send button calls submitForm with the order number, which shows the order.
             app.MapGet("/mobile/form/{passport}/{service}", (HttpContext ctx, string passport, string service) =>
             {
@@ -153,7 +153,7 @@ namespace SolnoLor.Server
             {
                 ["id"] = ++store.NextId,
                 ["userId"] = user["oid"].DeepClone(),
-                ["feedType"] = "ORDER3",
+                ["feedType"] = "ORDER",
                 ["category"] = "PGU",
                 ["extId"] = id.ToString(),
                 ["status"] = "New",
@@ -175,7 +175,7 @@ namespace SolnoLor.Server
                         ["requestDate"] = now,
                         ["eserviceId"] = passport["epguId"].DeepClone(),
                         ["servicePassportId"] = passport["epguId"].DeepClone(),
-                        ["serviceEpguId"] = passport["epguId"].DeepClone(),
+                        ["serviceEpguId"] = service["epguId"].DeepClone(),
                         ["sendMessageAllowed"] = true,
                         ["allowToDelete"] = false,
                         ["statuses"] = new JsonArray(new JsonObject

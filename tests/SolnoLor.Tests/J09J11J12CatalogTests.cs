@@ -44,7 +44,8 @@ namespace SolnoLor.Tests
         /// <summary>
         /// J11: a one-service passport of the catalog opens the web form screen on the service's card;
         /// the card's button opens the form with the applicant's data and the new application's number;
-        /// sent, the application is in the person's feed (seen on the home screen of the next start).
+        /// sent, the application's details show, and it is in the person's feed (seen on the home
+        /// screen of the next start).
         /// </summary>
         [Fact]
         public void WebFormApplicationShowsInTheFeed()
@@ -55,12 +56,8 @@ namespace SolnoLor.Tests
                 using (StartSession.StartServer(out var url))
                 {
                     string order;
-                    using (var app = new StartSession("client", data, url))
+                    using (var app = StartSession.SignedIn("client", url, data))
                     {
-                        Assert.Equal("ok", app.Started);
-                        app.Do("tap choose_server_button", "tap Custom", "tap btn_save", "tap login_button");
-                        Assert.StartsWith("activity RootView", app.Do(Pin().Concat(Pin()).ToArray()));
-
                         var card = app.Do("tap goCatalog", "item services_recyclerview 1");
                         Assert.Contains("url=\"" + url + "mobile/card/10000000001/1\"", card);
                         Assert.Contains("Срок: 10 days.", card);
@@ -71,7 +68,9 @@ namespace SolnoLor.Tests
                         Assert.NotEmpty(order);
 
                         app.Send("js Android.notify {\"eventType\":\"submitForm\",\"eventParams\":[{\"key\":\"orderId\",\"value\":\"" + order + "\"}]}");
-                        Assert.DoesNotContain("WebView #web_view", app.Send("screen"));
+                        var details = app.Send("screen");
+                        Assert.DoesNotContain("WebView #web_view", details);
+                        Assert.Contains("TextView #department_text \"The application was sent to the office.\"", details);
                     }
 
                     using (var next = new StartSession("client", data, url))

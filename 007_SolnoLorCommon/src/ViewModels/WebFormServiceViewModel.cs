@@ -920,7 +920,7 @@ namespace SolnoLor.Common.ViewModels
         {
             ReportMetricaEvent(MetrikaEvents.WebFormSuccess, MetricaServiceNameParameter);
             Settings.NeedUpdateDashboardOrderPayments = true;
-            ShowViewModel<OrderDetailsViewModel>(new { Id = orderId, ShowBetaLink = _url.Contains("mobile/form") });
+            ShowViewModel<OrderDetailsViewModel>(new { orderId, ShowBetaLink = _url.Contains("mobile/form") });
         }
 
         private void GetStartingUrl(string orderId, bool needToUpdateService)
