@@ -108,6 +108,52 @@ namespace SolnoLor.Tests
             }
         }
 
+        /// <summary>
+        /// J09 in the Business app: the home "Каталог услуг" opens the catalog tabs; a service for
+        /// persons only opens the app's "not available" screen; a life situation opens its page.
+        /// </summary>
+        [Fact]
+        public void BusinessCatalogShowsServicesAndSituations()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("business", url))
+            {
+                // The catalog lists the services of the region found from the device's location.
+                var catalog = app.Do("location 55.75 37.61", "tap goCatalog");
+                Assert.Contains("#title \"Tax return of an organisation\"", catalog);
+
+                var personOnly = app.Do("item ServicesRecyclerView 1");
+                Assert.Contains("TextView \"" + SolnoLor.Common.Business.StringResources_Business.WebFormServiceVM_ServiceAvalibleForPerson + "\"", personOnly);
+
+                var situations = app.Do("back", "tap Situations");
+                Assert.Contains("#life_situation_item_title \"Birth of a child\"", situations);
+                var page = app.Do("item SituationsRecyclerView 1");
+                Assert.Contains("url=\"" + url + "mobile/situation/birth\"", page);
+                Assert.Contains("Register the birth, get the certificate and the benefits.", page);
+            }
+        }
+
+        /// <summary>J11 in the Business app: an organisation's service opens the web form; the sent application shows its order.</summary>
+        [Fact]
+        public void BusinessWebFormApplicationOpensTheOrder()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("business", url))
+            {
+                var card = app.Do("location 55.75 37.61", "tap goCatalog", "item ServicesRecyclerView 4");
+                Assert.Contains("url=\"" + url + "mobile/card/10000000004/1\"", card);
+
+                var form = app.Do("js Android.notify {\"eventType\":\"submitForm\",\"eventParams\":[{\"key\":\"formMnemonic\",\"value\":\"10000000004_1\"},{\"key\":\"targetId\",\"value\":\"10000000040\"}]}");
+                var order = Regex.Match(form, @"Заявление № (\d+)\.").Groups[1].Value;
+                Assert.NotEmpty(order);
+
+                app.Send("js Android.notify {\"eventType\":\"submitForm\",\"eventParams\":[{\"key\":\"orderId\",\"value\":\"" + order + "\"}]}");
+                var details = app.Send("screen");
+                Assert.DoesNotContain("WebView #webView", details);
+                Assert.Contains("Send the tax return", details);
+            }
+        }
+
         private static string[] Pin()
         {
             return "1234".Select(digit => "tap digit" + digit).ToArray();
