@@ -133,24 +133,42 @@ namespace SolnoLor.Tests
             }
         }
 
-        /// <summary>J11 in the Business app: an organisation's service opens the web form; the sent application shows its order.</summary>
+        /// <summary>
+        /// J11 in the Business app: an organisation's service opens the web form; the sent
+        /// application is in the feed of the home screen at the next start.
+        /// </summary>
         [Fact]
-        public void BusinessWebFormApplicationOpensTheOrder()
+        public void BusinessWebFormApplicationShowsInTheFeed()
         {
-            using (StartSession.StartServer(out var url))
-            using (var app = StartSession.SignedIn("business", url))
+            var data = Directory.CreateTempSubdirectory("solnolor-business-").FullName;
+            try
             {
-                var card = app.Do("location 55.75 37.61", "tap goCatalog", "item ServicesRecyclerView 4");
-                Assert.Contains("url=\"" + url + "mobile/card/10000000004/1\"", card);
+                using (StartSession.StartServer(out var url))
+                {
+                    string order;
+                    using (var app = StartSession.SignedIn("business", url, data))
+                    {
+                        var card = app.Do("location 55.75 37.61", "tap goCatalog", "item ServicesRecyclerView 4");
+                        Assert.Contains("url=\"" + url + "mobile/card/10000000004/1\"", card);
 
-                var form = app.Do("js Android.notify {\"eventType\":\"submitForm\",\"eventParams\":[{\"key\":\"formMnemonic\",\"value\":\"10000000004_1\"},{\"key\":\"targetId\",\"value\":\"10000000040\"}]}");
-                var order = Regex.Match(form, @"Заявление № (\d+)\.").Groups[1].Value;
-                Assert.NotEmpty(order);
+                        var form = app.Do("js Android.notify {\"eventType\":\"submitForm\",\"eventParams\":[{\"key\":\"formMnemonic\",\"value\":\"10000000004_1\"},{\"key\":\"targetId\",\"value\":\"10000000040\"}]}");
+                        order = Regex.Match(form, @"Заявление № (\d+)\.").Groups[1].Value;
+                        Assert.NotEmpty(order);
+                        app.Send("js Android.notify {\"eventType\":\"submitForm\",\"eventParams\":[{\"key\":\"orderId\",\"value\":\"" + order + "\"}]}");
+                        Assert.DoesNotContain("WebView #webView", app.Send("screen"));
+                    }
 
-                app.Send("js Android.notify {\"eventType\":\"submitForm\",\"eventParams\":[{\"key\":\"orderId\",\"value\":\"" + order + "\"}]}");
-                var details = app.Send("screen");
-                Assert.DoesNotContain("WebView #webView", details);
-                Assert.Contains("Send the tax return", details);
+                    using (var next = new StartSession("business", data, url))
+                    {
+                        Assert.Equal("ok", next.Started);
+                        var home = next.Do("1234".Select(digit => "tap digit_" + digit).ToArray());
+                        Assert.Contains("TextView \"Application No. " + order + ": sent\"", home);
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
             }
         }
 
