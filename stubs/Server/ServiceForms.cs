@@ -31,6 +31,47 @@ namespace SolnoLor.Server
                     "<button onclick='Android.notify(" + WebUtility.HtmlEncode(Quote(notify)) + ")'>Получить услугу</button>");
             });
 
+            // ThirdPartyOrderAcceptRequest (the web form's im_confirm): the person accepts the third
+            // party's request; its order gets the accepted status (rejecting is the order screens').
+            app.MapGet("/api/im/v1/requests/{requestId}/confirm", (HttpContext ctx, string requestId) =>
+            {
+                lock (store.Lock)
+                {
+                    var session = Http.Session(store, ctx);
+                    if (session == null)
+                    {
+                        return Results.StatusCode(401);
+                    }
+                    var item = store.Feeds.OfType<JsonObject>().FirstOrDefault(x => Http.Str(x["userId"]) == session.Oid
+                        && Http.Str(x["detail"]?["order"]?["tpRequestInfo"]?["id"]) == requestId);
+                    if (item == null)
+                    {
+                        return Http.Error(404, "NOT_FOUND", "No such request");
+                    }
+                    var order = item["detail"]["order"].AsObject();
+                    if (order["tpRequestInfo"]["accepted"] != null || Http.Str(order["orderStatusName"]) == "Cancelled")
+                    {
+                        return Http.Error(400, "ALREADY_ANSWERED", "The request is already answered");
+                    }
+                    var now = DateTimeOffset.Now.ToString("yyyy-MM-dd'T'HH:mm:ss.fffzzz");
+                    order["tpRequestInfo"]["accepted"] = true;
+                    order["orderStatusId"] = 3;
+                    order["orderStatusName"] = "Accepted";
+                    Store.List(order, "statuses").Add(new JsonObject
+                    {
+                        ["id"] = ++store.NextId,
+                        ["statusId"] = 3,
+                        ["title"] = "Accepted",
+                        ["comment"] = "Accepted by the applicant",
+                        ["sender"] = "user",
+                        ["date"] = now
+                    });
+                    item["status"] = "Accepted";
+                    item["title"] = "Request from " + Http.Str(order["tpRequestInfo"]["orgName"]) + ": accepted";
+                    return Http.Ok();
+                }
+            });
+
             // GetOrgInfo (the organisation of the Business web form screen's rights check): the
             // organisation, for a person who works there.
             app.MapGet("/rs/orgs/{org}", (HttpContext ctx, string org) =>
