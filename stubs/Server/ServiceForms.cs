@@ -100,7 +100,8 @@ namespace SolnoLor.Server
             // person of the device's session (the last one opened: the web form screen sets its
             // session cookies for the portal's own domain, so none reach this host). Opening the form registers the application as an
             // order of that person (an ORDER item of the feed, as the feed and order details read
-            // them); its send button calls submitForm with the order number, which shows the order.
+            // them); its link to the profile opens the app's personal data screen, its send button
+            // calls submitForm with the order number, which shows the order.
             app.MapGet("/mobile/form/{passport}/{service}", (HttpContext ctx, string passport, string service) =>
             {
                 lock (store.Lock)
@@ -123,7 +124,7 @@ namespace SolnoLor.Server
                     return Page(200, Http.Str(s["title"]),
                         "Заявление № " + order + ". Заявитель: " + Http.Str(person["lastName"]) + " " + Http.Str(person["firstName"]) + " " + Http.Str(person["middleName"])
                         + ", паспорт " + Http.Str(passportDoc?["series"]) + " " + Http.Str(passportDoc?["number"]) + ".",
-                        "<button onclick='Android.notify(" + WebUtility.HtmlEncode(Quote(notify)) + ")'>Отправить заявление</button>");
+                        "<a href=\"/profile/user\">Изменить личные данные</a> <button onclick='Android.notify(" + WebUtility.HtmlEncode(Quote(notify)) + ")'>Отправить заявление</button>");
                 }
             });
 
