@@ -421,8 +421,8 @@ namespace SolnoLor.Common.ViewModels
 				ShowViewModel<CatalogDepartmentServicesViewModel>(new
 				{
 					departmentId = stateOrg.Id,
-					title = stateOrg.Title,
-					regionCode = Settings.RegionEntry.Code,
+					deptName = stateOrg.Title,
+					regionId = Settings.RegionEntry.Code,
 					hasNoDescriptionText = true
 				});
 			}

@@ -3176,6 +3176,18 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f0e08aa
 			public const int tv_cat = 2131626154;
+			
+			// aapt resource value: 0x7f0e094a
+			public const int meta_services_list = 2131626314;
+			
+			// aapt resource value: 0x7f0e094b
+			public const int catalog_service_subservices = 2131626315;
+			
+			// aapt resource value: 0x7f0e094c
+			public const int meta_service_title = 2131626316;
+			
+			// aapt resource value: 0x7f0e094d
+			public const int subservice_item_title = 2131626317;
 		}
 		
 		public partial class Layout {
@@ -3856,6 +3868,12 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f040378
 			public const int item_order_details_history = 2130969464;
+			
+			// aapt resource value: 0x7f040418
+			public const int item_meta_service = 2130969624;
+			
+			// aapt resource value: 0x7f040419
+			public const int item_complex_subservice = 2130969625;
 		}
 		
 		public partial class Menu {

@@ -139,7 +139,7 @@ namespace SolnoLor.Common.ViewModels.Services
                 }
                 else if (metaService.Service != null && metaService.Service.Count == 1)
                 {
-                    ShowViewModel<WebFormServiceViewModel>(new { serviceCode = metaService.EpguId, targetCode = metaService.Service[0].EpguId });
+                    ShowViewModel<WebFormServiceViewModel>(new { passportEpguId = metaService.EpguId, serviceEpguId = metaService.Service[0].EpguId });
                 }
             }
         }
@@ -152,7 +152,7 @@ namespace SolnoLor.Common.ViewModels.Services
                 // ServiceProvedesBy also assumes.
                 var passport = MetaServices.FirstOrDefault();
 
-                ShowViewModel<CatalogDepartmentServicesViewModel>(new { departmentCode = passport.DepartmentId, departmentTitle = passport.DepartmentTitle, regionCode = Settings.RegionEntry.Code, isFromPassport = true });
+                ShowViewModel<CatalogDepartmentServicesViewModel>(new { departmentId = passport.DepartmentId, deptName = passport.DepartmentTitle, regionId = Settings.RegionEntry.Code, isFromPassport = true });
             }
         }
     }
