@@ -175,7 +175,7 @@ namespace SolnoLor.Server
 
             // CatalogServiceOnlineNewGetRequest (epgu_id "PASSPORT_SERVICE"): the service's card
             // (CatalogServiceDetails) made from its passport: title, description, term, recipients
-            // and the department that provides it.
+            // and the department that provides it, with its contacts.
             app.MapGet("/api/catalog/v3/services/{id}", (string id) =>
             {
                 var (passport, service) = Service(store, id.Split('_'));
@@ -198,6 +198,7 @@ namespace SolnoLor.Server
                     },
                     ["ordering"] = new JsonObject { ["description"] = "Подайте заявление на портале или в приложении." },
                     ["stateOrgs"] = new JsonArray(new JsonObject { ["id"] = passport["departmentId"].DeepClone(), ["title"] = passport["departmentTitle"].DeepClone() }),
+                    ["places"] = new JsonArray(Places(store, Http.Str(passport["departmentId"]))),
                     ["additionalAttributes"] = new JsonArray(new JsonObject { ["name"] = "SERVICE_RECIPIENT", ["value"] = string.Join(",", recipients) })
                 });
             });
@@ -217,6 +218,18 @@ namespace SolnoLor.Server
                 return Results.Content(html, "text/html; charset=utf-8", null, situation == null ? 404 : 200);
             });
 
+            // GetOfficesRequest (PASSPORT_SERVICE, region): the offices where the service is given
+            // (GetOfficesResponse), the places of the department that provides it.
+            app.MapGet("/api/catalog/v2/services/{id}/offices", (string id) =>
+            {
+                var (passport, service) = Service(store, id.Split('_'));
+                if (service == null)
+                {
+                    return Http.Error(404, "NOT_FOUND", "No such service");
+                }
+                return Http.Json(new JsonObject { ["places"] = new JsonArray(Places(store, Http.Str(passport["departmentId"]))) });
+            });
+
             // CheckServiceOnlinePostRequest (passport_id "PASSPORT/SERVICE"): CheckServiceDetails,
             // with an error when the catalog has no such service to apply for.
             app.MapPost("/api/catalog/v3/services/{**id}", (string id) =>
@@ -230,6 +243,25 @@ namespace SolnoLor.Server
                     ? new JsonObject { ["error"] = "Услуга не найдена в каталоге" }
                     : new JsonObject());
             });
+        }
+
+        /// <summary>The offices of the department that provides a service (its contacts as one place).</summary>
+        static JsonNode[] Places(Store store, string departmentId)
+        {
+            var department = Tree(store.Catalog["departments"]["FED"].AsArray()).FirstOrDefault(d => Http.Str(d["id"]) == departmentId);
+            if (department == null)
+            {
+                return new JsonNode[0];
+            }
+            return new JsonNode[]
+            {
+                new JsonObject
+                {
+                    ["title"] = department["title"].DeepClone(),
+                    ["schedule"] = "Mon-Fri 9:00-18:00",
+                    ["contacts"] = new JsonObject { ["phone"] = department["callCenterPhone"]?.DeepClone(), ["email"] = department["email"]?.DeepClone(), ["web"] = department["webSiteUrl"]?.DeepClone() }
+                }
+            };
         }
 
         /// <summary>The departments of the list and all their children.</summary>
