@@ -60,15 +60,21 @@ namespace SolnoLor.Server
                 return Http.Json(categories);
             });
 
-            // GetFederalDepartmentsListRequest / GetRegionalDepartmentsListRequest (embed=FED or REG):
-            // the departments under the asked keys.
+            // GetFederalDepartmentsListRequest / GetRegionalDepartmentsListRequest (embed=FED or REG,
+            // region): the departments under the asked keys.
             app.MapGet("/api/catalog/v2/departments", (HttpContext ctx) =>
             {
                 var departments = store.Catalog["departments"].AsObject();
                 var answer = new JsonObject();
+                string region = ctx.Request.Query["region"];
                 foreach (var key in ctx.Request.Query["embed"].ToString().Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
                 {
-                    if (departments[key] != null)
+                    // REG with a region: that region's departments by administrative level.
+                    if (key == "REG" && region != null)
+                    {
+                        answer[key] = store.Catalog["regional"]?[region]?.DeepClone() ?? new JsonObject();
+                    }
+                    else if (departments[key] != null)
                     {
                         answer[key] = departments[key].DeepClone();
                     }
@@ -112,6 +118,39 @@ namespace SolnoLor.Server
                 return Http.Json(list);
             });
 
+            // GetDepartamentsDetailsRequest (region): a department's details and contacts with the
+            // passports it provides (in the region and federal ones).
+            app.MapGet("/api/catalog/v2/departments/{id}", (HttpContext ctx, string id) =>
+            {
+                string region = ctx.Request.Query["region"];
+                var department = store.Catalog["departments"].AsObject().Select(d => d.Value).OfType<JsonArray>().SelectMany(l => Tree(l))
+                    .FirstOrDefault(d => Http.Str(d["id"]) == id);
+                if (department == null)
+                {
+                    return Http.Error(404, "NOT_FOUND", "No such department");
+                }
+                var answer = department.DeepClone().AsObject();
+                answer["shortTitle"] = department["title"].DeepClone();
+                answer["type"] = "FED";
+                var passports = new JsonArray();
+                foreach (var passport in store.Catalog["passports"].AsArray().OfType<JsonObject>()
+                    .Where(p => Http.Str(p["departmentId"]) == id && (region == null || InRegion(p, region))))
+                {
+                    passports.Add(new JsonObject
+                    {
+                        ["id"] = passport["frguId"].DeepClone(),
+                        ["epguId"] = passport["epguId"].DeepClone(),
+                        ["title"] = passport["title"].DeepClone(),
+                        ["shortTitle"] = passport["title"].DeepClone(),
+                        ["descr"] = passport["description"].DeepClone()
+                    });
+                }
+                answer["passports"] = passports;
+                answer["contacts"] = new JsonArray();
+                answer["offices"] = new JsonArray();
+                return Http.Json(answer);
+            });
+
             // GetCatalogPassportRequest: the passport's services (CatalogPassportResponse).
             app.MapGet("/api/catalog/v2/passports/{epguId}", (string epguId) =>
             {
@@ -136,7 +175,7 @@ namespace SolnoLor.Server
 
             // CatalogServiceOnlineNewGetRequest (epgu_id "PASSPORT_SERVICE"): the service's card
             // (CatalogServiceDetails) made from its passport: title, description, term, recipients
-            // and the department that provides it.
+            // and the department that provides it, with its contacts.
             app.MapGet("/api/catalog/v3/services/{id}", (string id) =>
             {
                 var (passport, service) = Service(store, id.Split('_'));
@@ -159,6 +198,7 @@ namespace SolnoLor.Server
                     },
                     ["ordering"] = new JsonObject { ["description"] = "Подайте заявление на портале или в приложении." },
                     ["stateOrgs"] = new JsonArray(new JsonObject { ["id"] = passport["departmentId"].DeepClone(), ["title"] = passport["departmentTitle"].DeepClone() }),
+                    ["places"] = new JsonArray(Places(store, Http.Str(passport["departmentId"]))),
                     ["additionalAttributes"] = new JsonArray(new JsonObject { ["name"] = "SERVICE_RECIPIENT", ["value"] = string.Join(",", recipients) })
                 });
             });
@@ -178,6 +218,18 @@ namespace SolnoLor.Server
                 return Results.Content(html, "text/html; charset=utf-8", null, situation == null ? 404 : 200);
             });
 
+            // GetOfficesRequest (PASSPORT_SERVICE, region): the offices where the service is given
+            // (GetOfficesResponse), the places of the department that provides it.
+            app.MapGet("/api/catalog/v2/services/{id}/offices", (string id) =>
+            {
+                var (passport, service) = Service(store, id.Split('_'));
+                if (service == null)
+                {
+                    return Http.Error(404, "NOT_FOUND", "No such service");
+                }
+                return Http.Json(new JsonObject { ["places"] = new JsonArray(Places(store, Http.Str(passport["departmentId"]))) });
+            });
+
             // CheckServiceOnlinePostRequest (passport_id "PASSPORT/SERVICE"): CheckServiceDetails,
             // with an error when the catalog has no such service to apply for.
             app.MapPost("/api/catalog/v3/services/{**id}", (string id) =>
@@ -191,6 +243,38 @@ namespace SolnoLor.Server
                     ? new JsonObject { ["error"] = "Услуга не найдена в каталоге" }
                     : new JsonObject());
             });
+        }
+
+        /// <summary>The offices of the department that provides a service (its contacts as one place).</summary>
+        static JsonNode[] Places(Store store, string departmentId)
+        {
+            var department = Tree(store.Catalog["departments"]["FED"].AsArray()).FirstOrDefault(d => Http.Str(d["id"]) == departmentId);
+            if (department == null)
+            {
+                return new JsonNode[0];
+            }
+            return new JsonNode[]
+            {
+                new JsonObject
+                {
+                    ["title"] = department["title"].DeepClone(),
+                    ["schedule"] = "Mon-Fri 9:00-18:00",
+                    ["contacts"] = new JsonObject { ["phone"] = department["callCenterPhone"]?.DeepClone(), ["email"] = department["email"]?.DeepClone(), ["web"] = department["webSiteUrl"]?.DeepClone() }
+                }
+            };
+        }
+
+        /// <summary>The departments of the list and all their children.</summary>
+        static System.Collections.Generic.IEnumerable<JsonObject> Tree(JsonArray list)
+        {
+            foreach (var department in list.OfType<JsonObject>())
+            {
+                yield return department;
+                foreach (var child in Tree(Store.List(department, "children")))
+                {
+                    yield return child;
+                }
+            }
         }
 
         static JsonObject Situation(Store store, string path)
