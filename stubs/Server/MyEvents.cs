@@ -16,10 +16,7 @@ namespace SolnoLor.Server
 
         public static void Map(WebApplication app, Store store)
         {
-            // GetFeedItemDetailsRequest: one item of the user's feed with its "detail"; opening it marks it read.
-            app.MapGet("/api/lk/v1/feeds/{id:long}", (HttpContext ctx, long id) =>
-                Own(store, ctx, oid => Answer(UserItems(store, oid).FirstOrDefault(x => (long)x["id"] == id))));
-
+            // (GetFeedItemDetailsRequest, by feed id, is answered in Payments.cs with the item's "detail".)
             // GetFeedItemByExtDetailsRequest: the item by its type (feedType or extType) and external id.
             app.MapGet("/api/lk/v1/feeds/{type}/{extId}", (HttpContext ctx, string type, string extId) =>
                 Own(store, ctx, oid => Answer(UserItems(store, oid).FirstOrDefault(x => Http.Str(x["extId"]) == extId
@@ -240,8 +237,9 @@ namespace SolnoLor.Server
             {
                 return Http.Error(404, "NOT_FOUND", "No such feed item");
             }
-            item["unread"] = false;
-            return Http.Json(item.DeepClone());
+            var answer = item.DeepClone().AsObject();
+            answer["mobileTitle"] = item["title"]?.DeepClone();
+            return Http.Json(answer);
         }
 
         static IEnumerable<JsonObject> Attachments(IEnumerable<JsonObject> items)

@@ -348,7 +348,7 @@ namespace Android.Views
                 if (subMenu != null)
                 {
                     var sub = menu.AddSubMenu(groupId, attrs.GetIdAttributeResourceValue(0), attrs.GetAttributeIntValue(XmlAttributeSet.AndroidNs, "orderInCategory", 0), new Java.Lang.String(title ?? string.Empty));
-                    AddItems(subMenu, sub, 0);
+                    AddItems(subMenu, sub, 0, context);
                     continue;
                 }
                 var item = menu.Add(groupId, attrs.GetIdAttributeResourceValue(0), attrs.GetAttributeIntValue(XmlAttributeSet.AndroidNs, "orderInCategory", 0), new Java.Lang.String(title ?? string.Empty));
