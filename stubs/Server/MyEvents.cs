@@ -88,6 +88,15 @@ namespace SolnoLor.Server
                         : Results.Bytes(Encoding.UTF8.GetBytes(Http.Str(file["fileName"]) + " of order " + orderId), Http.Str(file["mimeType"]) ?? "application/octet-stream");
                 }));
 
+            // SignDocumentsRequest (link in the query): the signature check of an order's result file.
+            app.MapGet("/api/lk/v1/orders/{orderId:long}/edsResult", (HttpContext ctx, long orderId) =>
+                WithOrder(store, ctx, orderId, order =>
+                {
+                    var link = ctx.Request.Query["link"].FirstOrDefault();
+                    var file = Store.List(order, "orderResponseFiles").FirstOrDefault(f => Http.Str(f?["link"]) == link);
+                    return file?["signature"] == null ? Http.Error(404, "NOT_FOUND", "No signature") : Http.Json(file["signature"].DeepClone());
+                }));
+
             // CancelOrderSMSRequest: sends the confirmation code to the user's mobile phone (the last four
             // digits of the phone in the store) and answers the wait before a new code, in milliseconds.
             app.MapPost("/api/lk/v1/orders/{orderId:long}/cancel/sms", (HttpContext ctx, long orderId) =>

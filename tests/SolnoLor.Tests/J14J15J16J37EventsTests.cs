@@ -1,0 +1,88 @@
+using SolnoLor.Common;
+using Xunit;
+
+namespace SolnoLor.Tests
+{
+    /// <summary>
+    /// The events of the feed (stubs/Server/data/feeds.json) opened from the Client's feed screen:
+    /// an application (J14), an appointment (J15), an official letter (J16) and the survey on an
+    /// appointment (J37).
+    /// </summary>
+    public class J14J15J16J37EventsTests
+    {
+        [Fact]
+        public void J14ApplicationShowsItsStatusOpensItsFileAndKeepsASentMessage()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedIn("client", url))
+            {
+                var order = session.Do("tap gotoFeed", "tap Application No. 5001: in progress");
+                Assert.Contains("\"Foreign passport issue\"", order);
+                Assert.Contains("\"In progress\"", order);
+                Assert.Contains("Come with your passport on 20 January.", order);
+                Assert.Contains("\"receipt.pdf\"", order);
+
+                Assert.Contains("intent android.intent.action.VIEW", session.Send("tap receipt.pdf"));
+
+                var messages = session.Do("tap Сообщения", "type Сообщение Where do I bring the photos?", "tap Отправить", "back", "tap Сообщения");
+                Assert.Contains("\"Please bring two photos.\"", messages);
+                Assert.Contains("\"Where do I bring the photos?\"", messages);
+            }
+        }
+
+        [Fact]
+        public void J15AppointmentGoesToTheCalendarAndIsCancelled()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedIn("client", url))
+            {
+                var appointment = session.Do("tap gotoFeed", "tap Appointment on 20 January, 10:30");
+                Assert.Contains("\"20.01.2027, 10:30\"", appointment);
+                Assert.Contains("\"Moscow, Tverskaya st. 7\"", appointment);
+
+                var calendar = session.Send("tap Добавить в календарь");
+                Assert.Contains("intent android.intent.action.INSERT", calendar);
+                Assert.Contains("title=Foreign passport issue", calendar);
+
+                Assert.Contains(StringResources.AppointmentDetails_CancelQuestion, session.Do("tap Отменить запись"));
+                Assert.Contains("\"CanceledByUser\"", session.Do("tap " + StringResources.Yes));
+            }
+        }
+
+        [Fact]
+        public void J16LetterShowsItsTextOpensItsAttachmentAndItsSignature()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedIn("client", url))
+            {
+                var letter = session.Do("tap gotoFeed", "tap Letter: traffic fine decision");
+                Assert.Contains("\"Decision on a traffic fine\"", letter);
+                Assert.Contains("Decision No. 18810177000000000001 on a fine of 500 rub.", letter);
+
+                Assert.Contains("intent android.intent.action", session.Send("tap decision.pdf"));
+
+                var signature = session.Do("tap Подпись");
+                Assert.Contains("\"The signature is valid\"", signature);
+                Assert.Contains("\"Traffic police of Moscow, Traffic police\"", signature);
+            }
+        }
+
+        [Fact]
+        public void J37SurveyNeedsTheRequiredAnswerAndThanksForAFullOne()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedIn("client", url))
+            {
+                var survey = session.Do("tap gotoFeed", "tap Appointment on 20 January, 10:30", "tap Оценить");
+                Assert.Contains("\"How do you rate the service?\"", survey);
+
+                // Only the optional question answered: the server refuses, the app shows its message.
+                Assert.Contains(StringResources.SurveyView_SendError, session.Do("tap No", "tap Отправить"));
+
+                var thanks = session.Do("tap Close", "tap Good", "tap Отправить");
+                Assert.Contains("\"" + StringResources.Splash_SurveyText + "\"", thanks);
+                Assert.DoesNotContain("\"How do you rate the service?\"", thanks);
+            }
+        }
+    }
+}
