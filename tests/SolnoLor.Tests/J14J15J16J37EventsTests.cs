@@ -22,7 +22,7 @@ namespace SolnoLor.Tests
                 Assert.Contains("Come with your passport on 20 January.", order);
                 Assert.Contains("\"receipt.pdf\"", order);
 
-                Assert.Contains("intent android.intent.action.VIEW", session.Send("tap receipt.pdf"));
+                Assert.Contains("intent android.intent.action.VIEW", session.Do("tap receipt.pdf"));
 
                 var messages = session.Do("tap Сообщения", "type Сообщение Where do I bring the photos?", "tap Отправить", "back", "tap Сообщения");
                 Assert.Contains("\"Please bring two photos.\"", messages);
@@ -40,7 +40,7 @@ namespace SolnoLor.Tests
                 Assert.Contains("\"20.01.2027, 10:30\"", appointment);
                 Assert.Contains("\"Moscow, Tverskaya st. 7\"", appointment);
 
-                var calendar = session.Send("tap Добавить в календарь");
+                var calendar = session.Do("tap Добавить в календарь");
                 Assert.Contains("intent android.intent.action.INSERT", calendar);
                 Assert.Contains("title=Foreign passport issue", calendar);
 
@@ -59,7 +59,7 @@ namespace SolnoLor.Tests
                 Assert.Contains("\"Decision on a traffic fine\"", letter);
                 Assert.Contains("Decision No. 18810177000000000001 on a fine of 500 rub.", letter);
 
-                Assert.Contains("intent android.intent.action", session.Send("tap decision.pdf"));
+                Assert.Contains("intent android.intent.action", session.Do("tap decision.pdf"));
 
                 var signature = session.Do("tap Подпись");
                 Assert.Contains("\"The signature is valid\"", signature);
