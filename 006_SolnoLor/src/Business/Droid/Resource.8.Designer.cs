@@ -4071,6 +4071,9 @@ namespace SolnoLor.Business.Droid {
 			
 			// aapt resource value: 0x7f0402ef
 			public const int zxing_barcode_overlay = 2130969327;
+			
+			// aapt resource value: 0x7f040370
+			public const int item_order_file = 2130969456;
 		}
 		
 		public partial class Menu {
