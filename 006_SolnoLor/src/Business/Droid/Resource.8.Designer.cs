@@ -4074,6 +4074,15 @@ namespace SolnoLor.Business.Droid {
 			
 			// aapt resource value: 0x7f040370
 			public const int item_order_file = 2130969456;
+			
+			// aapt resource value: 0x7f040374
+			public const int item_survey_block = 2130969460;
+			
+			// aapt resource value: 0x7f040375
+			public const int item_survey_question = 2130969461;
+			
+			// aapt resource value: 0x7f040376
+			public const int item_survey_answer = 2130969462;
 		}
 		
 		public partial class Menu {
