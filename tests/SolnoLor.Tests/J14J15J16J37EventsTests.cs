@@ -4,9 +4,9 @@ using Xunit;
 namespace SolnoLor.Tests
 {
     /// <summary>
-    /// The events of the feed (stubs/Server/data/feeds.json) opened from the Client's feed screen:
-    /// an application (J14), an appointment (J15), an official letter (J16) and the survey on an
-    /// appointment (J37).
+    /// The events of the feed (stubs/Server/data/feeds.json) opened from the apps' feed screens:
+    /// an application (J14), an appointment (J15), an official letter (J16, the Client) and the
+    /// survey on an appointment (J37).
     /// </summary>
     public class J14J15J16J37EventsTests
     {
@@ -31,10 +31,25 @@ namespace SolnoLor.Tests
         }
 
         [Fact]
-        public void J15AppointmentGoesToTheCalendarAndIsCancelled()
+        public void J14ApplicationShowsItsStatusInTheBusinessApp()
         {
             using (StartSession.StartServer(out var url))
-            using (var session = StartSession.SignedIn("client", url))
+            using (var session = StartSession.SignedIn("business", url))
+            {
+                var order = session.Do("tap gotoFeed", "tap Application No. 5001: in progress");
+                Assert.Contains("\"In progress\"", order);
+                Assert.Contains("Come with your passport on 20 January.", order);
+                Assert.Contains("\"receipt.pdf\"", order);
+            }
+        }
+
+        [Theory]
+        [InlineData("client")]
+        [InlineData("business")]
+        public void J15AppointmentGoesToTheCalendarAndIsCancelled(string app)
+        {
+            using (StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedIn(app, url))
             {
                 var appointment = session.Do("tap gotoFeed", "tap Appointment on 20 January, 10:30");
                 Assert.Contains("\"20.01.2027, 10:30\"", appointment);
@@ -67,11 +82,13 @@ namespace SolnoLor.Tests
             }
         }
 
-        [Fact]
-        public void J37SurveyNeedsTheRequiredAnswerAndThanksForAFullOne()
+        [Theory]
+        [InlineData("client")]
+        [InlineData("business")]
+        public void J37SurveyNeedsTheRequiredAnswerAndThanksForAFullOne(string app)
         {
             using (StartSession.StartServer(out var url))
-            using (var session = StartSession.SignedIn("client", url))
+            using (var session = StartSession.SignedIn(app, url))
             {
                 var survey = session.Do("tap gotoFeed", "tap Appointment on 20 January, 10:30", "tap Оценить");
                 Assert.Contains("\"How do you rate the service?\"", survey);
