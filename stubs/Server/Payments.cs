@@ -111,6 +111,7 @@ namespace SolnoLor.Server
                 }
                 var answer = new JsonObject
                 {
+                    ["error"] = new JsonObject { ["code"] = "0", ["message"] = string.Empty },
                     ["hasUnidentifiedBills"] = false,
                     ["userHasAddress"] = Store.List(user, "addresses").Count > 0,
                     ["payOptions"] = PayOptions(debts.Sum(d => Amount(d.Bill)))

@@ -76,7 +76,14 @@ namespace SolnoLor.Tests
 
                 Assert.Contains("intent android.intent.action", session.Do("tap decision.pdf"));
 
-                var signature = session.Do("tap Подпись");
+                // A fine letter: its bill (500 rub.) can be paid, and its fine shows in detail.
+                Assert.Contains("Button \"Оплатить\"", letter);
+                Assert.Contains("\"500 ₽\"", letter);
+                var fine = session.Do("tap Подробнее о штрафе");
+                Assert.Contains("\"Article 12.9 part 2\"", fine);
+                Assert.Contains("\"A000AA77\"", fine);
+
+                var signature = session.Do("back", "tap Подпись");
                 Assert.Contains("\"The signature is valid\"", signature);
                 Assert.Contains("\"Traffic police of Moscow, Traffic police\"", signature);
             }

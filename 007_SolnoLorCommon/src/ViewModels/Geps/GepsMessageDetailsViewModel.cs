@@ -471,7 +471,7 @@ namespace SolnoLor.Common.ViewModels.Geps
 
         private async void DoGoToViolationInfoCommand()
         {
-            ShowViewModel<GepsGibddFineDetailsViewModel>(new { uinInfo = _uinInfo, md5 = _md5, articleName = _articleName });
+            ShowViewModel<GepsGibddFineDetailsViewModel>(new { uin = _uinInfo, md5 = _md5, articleName = _articleName });
         }
 
         private async void DoOpenFileCommand(GepsAttachmentDecor selectedAttach)
