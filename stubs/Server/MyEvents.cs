@@ -16,6 +16,8 @@ namespace SolnoLor.Server
 
         public static void Map(WebApplication app, Store store)
         {
+            MapMailSettings(app, store);
+
             // (GetFeedItemDetailsRequest, by feed id, is answered in Payments.cs with the item's "detail".)
             // GetFeedItemByExtDetailsRequest: the item by its type (feedType or extType) and external id.
             app.MapGet("/api/lk/v1/feeds/{type}/{extId}", (HttpContext ctx, string type, string extId) =>
@@ -214,6 +216,75 @@ namespace SolnoLor.Server
                     var file = Attachments(UserItems(store, oid)).FirstOrDefault(a => Http.Str(a["attachmentId"]) == attachmentId);
                     return file?["signature"] == null ? Http.Error(404, "NOT_FOUND", "No signature") : Http.Json(file["signature"].DeepClone());
                 }));
+        }
+
+        /// <summary>
+        /// Official e-mail delivery (data/mailsettings.json by user oid): the agreement status and the
+        /// delivery addresses.
+        /// </summary>
+        static void MapMailSettings(WebApplication app, Store store)
+        {
+            // GepsAgreementStatusRequest: the user's agreement status and addresses.
+            app.MapGet("/api/lk/geps/rp/json/agreement/status", (HttpContext ctx) =>
+                Own(store, ctx, oid => Http.Json(MailSettings(store, oid).DeepClone())));
+
+            // SetAgreementStatusRequest {status, addresses}: delivery turned on or off, with its addresses.
+            app.MapPost("/api/lk/geps/rp/json/agreement", async (HttpContext ctx) =>
+            {
+                var body = await Http.Body(ctx);
+                return Own(store, ctx, oid =>
+                {
+                    var status = Http.Str(body?["status"]);
+                    if (status == null)
+                    {
+                        return Http.Error(400, "BAD_STATUS", "No agreement status");
+                    }
+                    var settings = MailSettings(store, oid);
+                    settings["status"] = status;
+                    if (body["addresses"] is JsonArray addresses)
+                    {
+                        settings["addresses"] = addresses.DeepClone();
+                    }
+                    return Http.Ok();
+                });
+            });
+
+            // GetAgreementInfoRequest: whether the user accepted the delivery terms.
+            app.MapGet("/api/lk/geps/rp/json/agreement/info", (HttpContext ctx) =>
+                Own(store, ctx, oid => Http.Json(new JsonObject
+                {
+                    ["agreement"] = Http.Str(MailSettings(store, oid)["status"]) == "SUBSCRIBED",
+                    ["url"] = "http://" + ctx.Request.Host + "/mail/terms",
+                    ["disclaimer"] = "Letters from the authorities come to the addresses below."
+                })));
+
+            // GetUserAddressesRequest / SetUserAddressesRequest {addresses}.
+            app.MapGet("/api/lk/geps/rp/json/addresses", (HttpContext ctx) =>
+                Own(store, ctx, oid => Http.Json(new JsonObject { ["addresses"] = Store.List(MailSettings(store, oid), "addresses").DeepClone() })));
+            app.MapPost("/api/lk/geps/rp/json/addresses", async (HttpContext ctx) =>
+            {
+                var body = await Http.Body(ctx);
+                return Own(store, ctx, oid =>
+                {
+                    if (!(body?["addresses"] is JsonArray addresses))
+                    {
+                        return Http.Error(400, "NO_ADDRESSES", "No addresses");
+                    }
+                    MailSettings(store, oid)["addresses"] = addresses.DeepClone();
+                    return Http.Json(new JsonObject { ["messageCode"] = "OK" });
+                });
+            });
+        }
+
+        static JsonObject MailSettings(Store store, string oid)
+        {
+            var table = store.Table("mailsettings").AsObject();
+            if (!(table[oid] is JsonObject settings))
+            {
+                settings = new JsonObject { ["status"] = "UNSUBSCRIBED", ["addresses"] = new JsonArray() };
+                table[oid] = settings;
+            }
+            return settings;
         }
 
         static IResult Own(Store store, HttpContext ctx, Func<string, IResult> answer)
