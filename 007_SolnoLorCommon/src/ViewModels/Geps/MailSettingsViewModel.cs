@@ -524,6 +524,7 @@ namespace SolnoLor.Common.ViewModels.Geps
             }
 
             AddressesChange = true;
+            RaisePropertyChanged(() => CanSave);
             RaisePropertyChanged(() => Addresses);
             DataLoaded();
         }
@@ -820,6 +821,44 @@ namespace SolnoLor.Common.ViewModels.Geps
         }
 
         public bool AddressesChange { get; set; }
+
+        /// <summary>
+        /// The addresses were edited and not sent yet; a screen with its own save button (the
+        /// Business one) sends them with SaveCommand or drops them with CancelEditCommand.
+        /// </summary>
+        public bool CanSave => AddressesChange;
+
+        private MvxCommand _saveCommand;
+        private MvxCommand _cancelEditCommand;
+
+        public ICommand SaveCommand
+        {
+            get { _saveCommand = _saveCommand ?? new MvxCommand(DoSaveCommand); return _saveCommand; }
+        }
+
+        public ICommand CancelEditCommand
+        {
+            get { _cancelEditCommand = _cancelEditCommand ?? new MvxCommand(DoCancelEditCommand); return _cancelEditCommand; }
+        }
+
+        private async void DoSaveCommand()
+        {
+            await SetNewAddresses(Addresses, currentStatus);
+            AddressesChange = false;
+            RaisePropertyChanged(() => CanSave);
+        }
+
+        /// <summary>
+        /// The edits are dropped and the addresses read again from the server.
+        /// </summary>
+        private async void DoCancelEditCommand()
+        {
+            AddressesChange = false;
+            RaisePropertyChanged(() => CanSave);
+            ShowIndicator(StringResources.Loading);
+            await LoadRuMailAddresses(true);
+            HideIndicator();
+        }
 
         private bool _status = false;
 
