@@ -1,4 +1,4 @@
-// Stand-in for the apps' backend (working replacement): traffic-fine details, bills for charges, commissions, payments with their card page and success link, payment history, receipts and QR parsing, answered from the store.
+// Stand-in for the apps' backend (working replacement): traffic-fine details, bills for charges, commissions, payments with their card page and success link (a payment event in the feed), payment history, receipts and QR parsing, answered from the store.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -28,6 +28,16 @@ namespace SolnoLor.Server
 
         public static void Map(WebApplication app, Store store)
         {
+            // Payment events of the feed seed carry their payment (the receipt) as their detail.
+            foreach (var item in store.Feeds.OfType<JsonObject>().Where(x => x["paymentId"] != null))
+            {
+                var payment = Payment(store, Http.Str(item["paymentId"]));
+                if (payment != null)
+                {
+                    item["detail"] = new JsonObject { ["payment"] = PaymentEntity(payment) };
+                }
+            }
+
             // GibddDetailsRequest ({uin}/{md5}): the fine's details (place, car, division) from its
             // debt in data/informers.json, found by its FK number or UIN.
             app.MapGet("/api/lk/v1/informers/gibdd/details/{uin}/{md5}", (HttpContext ctx, string uin, string md5) => Own(store, ctx, (session, user) =>
@@ -183,7 +193,7 @@ namespace SolnoLor.Server
                         {
                             ["paymentId"] = payment["paymentId"].DeepClone(),
                             ["multipaymentId"] = payment["multipaymentId"].DeepClone(),
-                            ["url"] = root + "paygate/card/" + payment["paymentId"],
+                            ["url"] = root + "paygate/card/" + payment["paymentId"] + "/",
                             ["httpMethodCode"] = "GET",
                             ["params"] = new JsonObject
                             {
@@ -195,7 +205,7 @@ namespace SolnoLor.Server
             });
 
             // The bank's card page of a payment: the sum, the commission and the link that pays it.
-            app.MapGet("/paygate/card/{id}", (string id) =>
+            app.MapGet("/paygate/card/{id}/", (string id) =>
             {
                 lock (store.Lock)
                 {
@@ -208,7 +218,7 @@ namespace SolnoLor.Server
                     var html = "<html><head><title>Оплата картой</title></head><body>"
                         + "<p>" + Http.Str(payment["paymentName"]) + "</p>"
                         + "<p>Сумма " + Money(Number(payment["amount"])) + " ₽, комиссия " + Money(Number(payment["fee"])) + " ₽, всего " + Money(total) + " ₽</p>"
-                        + "<a href=\"/paygate/card/" + id + "/pay\">Оплатить</a></body></html>";
+                        + "<a href=\"pay\">Оплатить</a></body></html>";
                     return Results.Content(html, "text/html; charset=utf-8");
                 }
             });
@@ -232,6 +242,10 @@ namespace SolnoLor.Server
                     return Results.Redirect("/payments/done?paymentId=" + id);
                 }
             });
+            // FeedMarkAsVisibleRequest / MultipaymentMarkAsVisibleRequest (ext_id): the payment's
+            // event is shown in the feed.
+            app.MapPost("/api/lk/v1/feeds/markAsVisibleMultiplierPaymentFeeds", (HttpContext ctx) => MarkVisible(store, ctx));
+            app.MapPost("/api/lk/v1/feeds/markAsVisibleMultipayment", (HttpContext ctx) => MarkVisible(store, ctx));
             app.MapGet("/payments/done", () => Results.Content("<html><head><title>Оплата прошла</title></head><body><p>Оплата прошла успешно</p></body></html>", "text/html; charset=utf-8"));
 
             // DebtPaymentRequest (categoryCode, page): the user's payments, newest first.
@@ -250,27 +264,6 @@ namespace SolnoLor.Server
                     ["totalSum"] = Money(all.Sum(p => Number(p["amount"]))),
                     ["payments"] = new JsonObject { ["payments"] = new JsonArray(list) }
                 });
-            }));
-
-            // GetFeedItemDetailsRequest ({feed_id}): a feed item with its detail; a payment event
-            // carries its payment (the receipt).
-            app.MapGet("/api/lk/v1/feeds/{id}", (HttpContext ctx, string id) => Own(store, ctx, (session, user) =>
-            {
-                var item = store.Feeds.OfType<JsonObject>().FirstOrDefault(x => Http.Str(x["id"]) == id && Http.Str(x["userId"]) == session.Oid);
-                if (item == null)
-                {
-                    return Http.Error(404, "404", "Событие не найдено");
-                }
-                var answer = item.DeepClone().AsObject();
-                answer["mobileTitle"] = item["title"]?.DeepClone();
-                var detail = item["detail"]?.DeepClone().AsObject() ?? new JsonObject();
-                var payment = Payment(store, Http.Str(item["paymentId"]));
-                if (payment != null)
-                {
-                    detail["payment"] = PaymentEntity(payment);
-                }
-                answer["detail"] = detail;
-                return Http.Json(answer);
             }));
 
             // PaymentGetReceiptPdfRequest / ChargeGetPdfRequest: the receipt of a payment, the
@@ -353,6 +346,25 @@ namespace SolnoLor.Server
             }
         }
 
+        static IResult MarkVisible(Store store, HttpContext ctx)
+        {
+            return Own(store, ctx, (session, user) =>
+            {
+                string id = ctx.Request.Query["ext_id"];
+                var payments = UserPayments(store, session.Oid).Where(p => Http.Str(p["paymentId"]) == id || Http.Str(p["multipaymentId"]) == id).Select(p => Http.Str(p["paymentId"])).ToList();
+                var items = store.Feeds.OfType<JsonObject>().Where(x => payments.Contains(Http.Str(x["paymentId"]))).ToList();
+                if (items.Count == 0)
+                {
+                    return Http.Error(404, "5", "Платёж не найден");
+                }
+                foreach (var item in items)
+                {
+                    item["visible"] = true;
+                }
+                return Http.Ok();
+            });
+        }
+
         /// <summary>The user's unpaid charge with this bill id, FK number or UIN, or null.</summary>
         static Debt Find(Store store, string oid, string id)
         {
@@ -412,7 +424,8 @@ namespace SolnoLor.Server
                 ["unread"] = true,
                 ["data"] = new JsonObject(),
                 ["paymentId"] = payment["paymentId"].DeepClone(),
-                ["date"] = payment["payTime"].DeepClone()
+                ["date"] = payment["payTime"].DeepClone(),
+                ["detail"] = new JsonObject { ["payment"] = PaymentEntity(payment) }
             });
         }
 

@@ -537,9 +537,9 @@ namespace SolnoLor.Common.ViewModels
             // Both navigation payloads carry the same serialized request. Only the web payment one
             // adds the fee-discount flag and the service target id.
             var serialized = jsoner.SerializeObject(param);
-            var chargeForService = new { source = _billSource, hasDiscount = HasDiscount, isFromForm = _isFromForm, paymentRequest = serialized };
+            var chargeForService = new { billSource = _billSource, hasDiscount = HasDiscount, isFromForm = _isFromForm, createPaymentRequestSerialized = serialized };
 
-            var createEmptPayment = new { source = _billSource, hasDiscount = HasDiscount, hasFeeDiscount = HasFeeDiscount, isFromForm = _isFromForm, serviceTargetId = _serviceTargetId, paymentRequest = serialized };
+            var createEmptPayment = new { billSource = _billSource, hasDiscount = HasDiscount, hasFeeDiscount = HasFeeDiscount, isFromForm = _isFromForm, serviceTargetId = _serviceTargetId, createPaymentRequestSerialized = serialized };
 
             // A method group code not listed here leaves the user on this screen with no feedback.
             switch (option.PayMethodGroup.Code)

@@ -358,7 +358,8 @@ namespace SolnoLor.Common.ViewModels.Informers
         /// </summary>
         public async void TryRefreshPrimaryData()
         {
-            await _informersDataProvider.LoadData(false);
+            // A payment made since the last refresh (SetNeedForceUpdate) bypasses the cached answer.
+            await _informersDataProvider.LoadData(_needForceUpdate);
         }
 
         private void FillAllGroups()
