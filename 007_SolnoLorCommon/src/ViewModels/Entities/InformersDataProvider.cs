@@ -30,7 +30,7 @@ namespace SolnoLor.Common.ViewModels.Entities
         /// <summary>
         /// Both timestamps start two days back, so the first call is never throttled.
         /// </summary>
-        private DateTime LastCheckTime { get; set; } = DateTime.Now.AddDays(-2);
+        internal DateTime LastCheckTime { get; set; } = DateTime.Now.AddDays(-2);
         public virtual ServiceInformerStatus Status { get; set; } = ServiceInformerStatus.None;
         private DateTime LastCheckTimeLite { get; set; } = DateTime.Now.AddDays(-2);
         public virtual ServiceInformerStatus StatusLite { get; set; } = ServiceInformerStatus.None;

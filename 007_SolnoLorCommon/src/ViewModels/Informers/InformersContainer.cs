@@ -540,6 +540,7 @@ namespace SolnoLor.Common.ViewModels.Informers
             Gibdd.LastCheckTime = DateTime.Now.AddDays(-2);
             Tax.LastCheckTime = DateTime.Now.AddDays(-2);
             Judicial.LastCheckTime = DateTime.Now.AddDays(-2);
+            _informersDataProvider.LastCheckTime = DateTime.Now.AddDays(-2);
         }
     }
 }
