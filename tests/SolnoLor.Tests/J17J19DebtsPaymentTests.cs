@@ -1,3 +1,4 @@
+using SolnoLor.Common;
 using Xunit;
 
 namespace SolnoLor.Tests
@@ -47,6 +48,27 @@ namespace SolnoLor.Tests
                 var debts = client.Do("open pay", "drawer", Debts);
                 Assert.True(!debts.Contains("\"Article 12.9 part 2\""), debts);
                 Assert.Contains("#debt_title \"Article 12.16 part 1\"", debts);
+            }
+        }
+
+        [Fact]
+        public void J19AUinOrAPaymentQrCodeOpensItsBill()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var client = StartSession.SignedIn("client", url))
+            {
+                Assert.Contains("#uin_pay_button \"Найти и оплатить\" disabled", client.Do("drawer", Debts, "tap Оплатить по УИН", "type uin_input 1881017"));
+                Assert.Contains("TextView \"" + StringResources.UINNoDebt + "\"", client.Do("type uin_input 18810177200000000099", "tap uin_pay_button"));
+
+                var bill = client.Do("tap Continue", "type uin_input 18810177200000000002", "tap uin_pay_button");
+                Assert.Contains("TextView \"Traffic police fine\"", bill);
+                Assert.Contains("#listitem_pay_bill_amount \"+15 р.\"", bill);
+
+                Assert.Contains("TextView \"" + StringResources.UINAboutTitle + "\"", client.Do("back", "tap uin_about"));
+
+                var scanned = client.Do("back", "tap uin_scan_button", "scan ST00012|Name=Bailiffs|PayeeINN=7700000000|Sum=300000|UIN=32210101000000000021");
+                Assert.Contains("TextView \"Enforcement proceedings\"", scanned);
+                Assert.Contains("#listitem_pay_bill_amount \"+30 р.\"", scanned);
             }
         }
     }

@@ -3129,6 +3129,18 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f0e08a1
 			public const int choose_server_button = 2131626145;
+			
+			// aapt resource value: 0x7f0e09a0
+			public const int uin_input = 2131626400;
+			
+			// aapt resource value: 0x7f0e09a1
+			public const int uin_pay_button = 2131626401;
+			
+			// aapt resource value: 0x7f0e09a2
+			public const int uin_scan_button = 2131626402;
+			
+			// aapt resource value: 0x7f0e09a3
+			public const int uin_about = 2131626403;
 		}
 		
 		public partial class Layout {

@@ -157,8 +157,8 @@ namespace SolnoLor.Common.ViewModels.CustomServices
 								var parameters = string.Join("&", qrResponse.Data.Attrs.Select(x => $"{x.Key}={x.Value}"));
 								ShowViewModel<BillViewModel>(new
 								{
-									SenderTypeCode = parameters,
-									IsFromQr = true,
+									requisitesString = parameters,
+									fromQr = true,
 									backTitle = StringResources.UIN
 								});
 							}
@@ -465,10 +465,10 @@ namespace SolnoLor.Common.ViewModels.CustomServices
 				var bill = billResponse.Data.Bill;
 				ShowViewModel<BillViewModel>(new
 				{
-					SenderTypeCode = $"{PaymentConstants.SenderTypeCode}={PaymentConstants.SenderTypeCode_UIN}",
-					BillNumber = bill.BillNumber,
+					requisitesString = $"{PaymentConstants.SenderTypeCode}={PaymentConstants.SenderTypeCode_UIN}",
+					uin = bill.BillNumber,
 					backTitle = StringResources.UIN,
-					IsFromQr = false
+					fromQr = false
 				});
 			}
 		}
