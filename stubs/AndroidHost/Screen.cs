@@ -333,6 +333,8 @@ namespace AndroidHost
             switch (view)
             {
                 case AbsSpinner spinner:
+                    // The finger touches the spinner before it picks an item, as on a device.
+                    spinner.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 0, 0, 0));
                     spinner.SetSelection(position);
                     break;
                 case AdapterView list:

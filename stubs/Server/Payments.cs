@@ -167,6 +167,12 @@ namespace SolnoLor.Server
                     {
                         return Http.Error(400, "26", "Не указаны начисления или способ оплаты");
                     }
+                    // A phone-account payment takes the operator's number: ten digits, the first 9.
+                    var phone = Http.Str(body?["paymentOrder"]?["payInstrumentCode"]);
+                    if (method[0] == "MOBTEL" && (phone == null || !Regex.IsMatch(phone, "^9[0-9]{9}$")))
+                    {
+                        return Http.Error(200, "3007", "Номер телефона указан неверно: нужно 10 цифр, начиная с 9");
+                    }
                     var amount = debts.Sum(d => Amount(d.Bill));
                     var payment = new JsonObject
                     {
@@ -178,6 +184,7 @@ namespace SolnoLor.Server
                         ["amount"] = amount,
                         ["fee"] = Fee(amount, method),
                         ["payMethod"] = method[2],
+                        ["phone"] = phone,
                         ["createTime"] = DateTimeOffset.Now.ToString("yyyy-MM-dd'T'HH:mm:ss.fffzzz"),
                         ["bills"] = new JsonArray(debts.Select(d => (JsonNode)new JsonObject
                         {
@@ -543,7 +550,7 @@ namespace SolnoLor.Server
         static IResult Pdf(string text)
         {
             var pdf = "%PDF-1.4\n% " + text + "\n%%EOF\n";
-            return Http.Json(new JsonObject { ["data"] = Convert.ToBase64String(Encoding.UTF8.GetBytes(pdf)), ["mimeType"] = "application/pdf" });
+            return Http.Json(new JsonObject { ["data"] = new JsonObject { ["type"] = "pdf", ["data"] = Convert.ToBase64String(Encoding.UTF8.GetBytes(pdf)) }, ["mimeType"] = "application/pdf" });
         }
 
         /// <summary>A number given as a JSON number or as text ("500"); 0 otherwise.</summary>

@@ -1,3 +1,4 @@
+using System.Linq;
 using SolnoLor.Common;
 using Xunit;
 
@@ -48,6 +49,30 @@ namespace SolnoLor.Tests
                 var debts = client.Do("open pay", "drawer", Debts);
                 Assert.True(!debts.Contains("\"Article 12.9 part 2\""), debts);
                 Assert.Contains("#debt_title \"Article 12.16 part 1\"", debts);
+            }
+        }
+
+        [Fact]
+        public void J18SelectedFinesMakeOneBillWithItsNoticeAndAPhonePaymentWantsAPhone()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var client = StartSession.SignedIn("client", url))
+            {
+                var selected = client.Do("drawer", Debts, "item debts_spinner_filter 1", "tap frameLayout");
+                Assert.Contains("#PayButton \"Оплатить: 2000 ₽\"", selected);
+
+                var bills = client.Do("tap PayButton");
+                Assert.Contains("MvxListView #bills_list items=2", bills);
+                Assert.Contains("#listitem_pay_bill_amount \"+40 р.\"", bills);
+
+                var notice = client.Do("item bills_list 1", "tap bill_short_pdf");
+                Assert.Contains("TextView \"18810177200000000002\"", notice);
+                Assert.Contains("intent android.intent.action.SEND_MULTIPLE type=message/rfc822", notice);
+
+                var phone = client.Do("back", "tap +40 р.", "type bill_phone_input 123");
+                Assert.Contains("#payment_button \"Оплатить", phone);
+                Assert.Contains("disabled", phone.Split('\n').First(line => line.Contains("#payment_button")));
+                Assert.Contains("Номер телефона указан неверно", client.Do("type bill_phone_input 1234567890", "tap payment_button"));
             }
         }
 

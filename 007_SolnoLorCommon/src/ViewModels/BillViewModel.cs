@@ -564,7 +564,7 @@ namespace SolnoLor.Common.ViewModels
         {
             if (bill != null)
             {
-                ShowViewModel<BillShortInfoViewModel>(new { bill = Mvx.Resolve<IMvxJsonConverter>().SerializeObject(bill) });
+                ShowViewModel<BillShortInfoViewModel>(new { serializedBill = Mvx.Resolve<IMvxJsonConverter>().SerializeObject(bill) });
             }
         }
 

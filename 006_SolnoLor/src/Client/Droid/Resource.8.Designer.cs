@@ -3141,6 +3141,15 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f0e09a3
 			public const int uin_about = 2131626403;
+			
+			// aapt resource value: 0x7f0e09a4
+			public const int bill_phone_input = 2131626404;
+			
+			// aapt resource value: 0x7f0e09a5
+			public const int bills_list = 2131626405;
+			
+			// aapt resource value: 0x7f0e09a6
+			public const int bill_short_pdf = 2131626406;
 		}
 		
 		public partial class Layout {
@@ -3792,6 +3801,12 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f040255
 			public const int web_content_layout = 2130969173;
+			
+			// aapt resource value: 0x7f040338
+			public const int item_bill_to_pay = 2130969400;
+			
+			// aapt resource value: 0x7f040339
+			public const int item_fine_photo = 2130969401;
 		}
 		
 		public partial class Menu {

@@ -758,7 +758,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices.DebtsTabs
                         break;
                 }
 
-                ShowViewModel<BillViewModel>(new { Ids = GetBillIds(), StorePlace = ppoStorePlace });
+                ShowViewModel<BillViewModel>(new { billIds = GetBillIds(), billSource = ppoStorePlace });
             }
         }
 
