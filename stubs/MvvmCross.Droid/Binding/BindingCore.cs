@@ -682,7 +682,15 @@ namespace MvvmCross.Binding.Bindings
                 value = field.GetValue(source);
                 return true;
             }
-            value = property.GetValue(source);
+            try
+            {
+                value = property.GetValue(source);
+            }
+            catch (TargetInvocationException)
+            {
+                // As MvvmCross does, a getter that throws leaves the target unset (a binding warning).
+                return false;
+            }
             return true;
         }
 
@@ -833,7 +841,7 @@ namespace MvvmCross.Binding.Bindings
                 }
                 catch (Exception exception)
                 {
-                    MvxTrace.Warning("Converter {0} failed: {1}", _converter.GetType().Name, exception.Message);
+                    MvxTrace.Warning("Converter {0} failed for {1} on {2}: {3}", _converter.GetType().Name, _description.TargetName, MvxBindingSingletons.Describe(_target), exception.Message);
                     if (!_description.HasFallbackValue)
                         return;
                     value = _description.FallbackValue;
@@ -863,7 +871,7 @@ namespace MvvmCross.Binding.Bindings
                 }
                 catch (Exception exception)
                 {
-                    MvxTrace.Warning("Converter {0} does not convert back: {1}", _converter.GetType().Name, exception.Message);
+                    MvxTrace.Warning("Converter {0} does not convert back for {1} on {2}: {3}", _converter.GetType().Name, _description.TargetName, MvxBindingSingletons.Describe(_target), exception.Message);
                     return;
                 }
             }
