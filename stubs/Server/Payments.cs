@@ -119,6 +119,13 @@ namespace SolnoLor.Server
                 {
                     return Http.Error(200, "26", "Не указаны реквизиты начисления");
                 }
+                // A charge that names the payer's document (20 INN, 21 passport, 22 SNILS) is billed
+                // only with that document.
+                var document = debts.Select(d => Http.Str(d.Bill["payerDocument"])).FirstOrDefault(x => x != null);
+                if (document != null && string.IsNullOrEmpty(query["PayerIdNum"]))
+                {
+                    return Http.Error(200, document, "Для оплаты нужны данные плательщика");
+                }
                 var answer = new JsonObject
                 {
                     ["hasUnidentifiedBills"] = false,

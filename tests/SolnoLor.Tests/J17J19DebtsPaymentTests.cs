@@ -11,7 +11,7 @@ namespace SolnoLor.Tests
     public class J17J19DebtsPaymentTests
     {
         /// <summary>The drawer's "Debts" item.</summary>
-        const string Debts = "item navigationRv 2";
+        const string Debts = "tap Debts";
 
         [Fact]
         public void J17DebtsShowTheStoresChargesAndAFineOpensItsDetails()
@@ -91,9 +91,9 @@ namespace SolnoLor.Tests
 
                 Assert.Contains("TextView \"" + StringResources.UINAboutTitle + "\"", client.Do("back", "tap uin_about"));
 
-                var scanned = client.Do("back", "tap uin_scan_button", "scan ST00012|Name=Bailiffs|PayeeINN=7700000000|Sum=300000|UIN=32210101000000000021");
-                Assert.Contains("TextView \"Enforcement proceedings\"", scanned);
-                Assert.Contains("#listitem_pay_bill_amount \"+30 р.\"", scanned);
+                var scanned = client.Do("back", "tap uin_scan_button", "scan ST00012|Name=Kindergarten No. 7|PayeeINN=7700000000|Sum=420000|UIN=03220101000000000041");
+                Assert.Contains("TextView \"Kindergarten fee\"", scanned);
+                Assert.Contains("#listitem_pay_bill_amount \"+84 р.\"", scanned);
             }
         }
     }

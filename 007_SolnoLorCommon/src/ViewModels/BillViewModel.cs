@@ -821,7 +821,7 @@ namespace SolnoLor.Common.ViewModels
                                     case "20":
                                     case "21":
                                     case "22":
-                                        ShowViewModel<BillRequisitesViewModel>(new { errCode = response.Data?.Error?.Code });
+                                        ShowViewModel<BillRequisitesViewModel>(new { code = response.Data?.Error?.Code });
                                         _requisitActionToken = _messenger.SubscribeOnMainThread<BillRequisitesLoaded>(OnRequisitesEntered);
                                         break;
 

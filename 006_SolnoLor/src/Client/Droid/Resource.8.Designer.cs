@@ -3170,6 +3170,9 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f0e09a6
 			public const int bill_short_pdf = 2131626406;
+			
+			// aapt resource value: 0x7f0e09a7
+			public const int requisites_passport = 2131626407;
 			// aapt resource value: 0x7f0e08a2
 			public const int back_arrow = 2131626146;
 			
