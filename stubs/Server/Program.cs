@@ -42,10 +42,12 @@ namespace SolnoLor.Server
             Catalog.Map(app, store);
             Informers.Map(app, store);
             Recaptcha.Map(app, store);
+            Files.Map(app, store);
             Onboarding.Map(app, store);
             Dashboard.Map(app, store);
             ServiceForms.Map(app, store);
             Payments.Map(app, store);
+            Search.Map(app, store);
             MyEvents.Map(app, store);
             return app;
         }
