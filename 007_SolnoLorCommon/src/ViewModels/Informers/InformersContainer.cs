@@ -358,7 +358,8 @@ namespace SolnoLor.Common.ViewModels.Informers
         /// </summary>
         public async void TryRefreshPrimaryData()
         {
-            await _informersDataProvider.LoadData(false);
+            // A payment made since the last refresh (SetNeedForceUpdate) bypasses the cached answer.
+            await _informersDataProvider.LoadData(_needForceUpdate);
         }
 
         private void FillAllGroups()
@@ -539,6 +540,7 @@ namespace SolnoLor.Common.ViewModels.Informers
             Gibdd.LastCheckTime = DateTime.Now.AddDays(-2);
             Tax.LastCheckTime = DateTime.Now.AddDays(-2);
             Judicial.LastCheckTime = DateTime.Now.AddDays(-2);
+            _informersDataProvider.LastCheckTime = DateTime.Now.AddDays(-2);
         }
     }
 }
