@@ -39,6 +39,7 @@ namespace SolnoLor.Server
             Portal.Map(app, store);
             Catalog.Map(app, store);
             Informers.Map(app, store);
+            Profile.Map(app, store);
             return app;
         }
     }
