@@ -33,7 +33,8 @@ namespace SolnoLor.Tests
         /// <summary>A data folder that this session made and deletes when it ends.</summary>
         private string _ownData;
 
-        public StartSession(string app, string data, string serverUrl)
+        /// <param name="options">More host options, e.g. "--peer", "business", DIR.</param>
+        public StartSession(string app, string data, string serverUrl, params string[] options)
         {
             var start = new ProcessStartInfo("dotnet")
             {
@@ -57,6 +58,10 @@ namespace SolnoLor.Tests
             {
                 start.ArgumentList.Add("--pref");
                 start.ArgumentList.Add(pref);
+            }
+            foreach (var option in options)
+            {
+                start.ArgumentList.Add(option);
             }
             _host = Process.Start(start);
             // The app's own console output goes to stderr; it is read only so the pipe never fills.
@@ -87,21 +92,40 @@ namespace SolnoLor.Tests
         /// <summary>
         /// A first start of the app on a new data folder (deleted when the session ends), signed in
         /// through the Custom server setting as the first user of stubs/Server/data with PIN 1234:
-        /// the Client on its root screen, the Business app on the root screen of its first organisation.
+        /// the Client on its root screen, the Business app (declining its fingerprint offer) on the root
+        /// screen of its first organisation.
         /// </summary>
         public static StartSession SignedIn(string app, string serverUrl)
         {
             var data = Directory.CreateTempSubdirectory("solnolor-" + app + "-").FullName;
-            var session = new StartSession(app, data, serverUrl) { _ownData = data };
+            var session = SignedIn(app, serverUrl, data);
+            session._ownData = data;
+            return session;
+        }
+
+        /// <summary>The same first start and sign-in on the given data folder, which stays when the session ends.</summary>
+        public static StartSession SignedIn(string app, string serverUrl, string data)
+        {
+            var session = new StartSession(app, data, serverUrl);
             Assert.Equal("ok", session.Started);
             var business = app == "business";
             var pin = "1234".Select(digit => (business ? "tap digit_" : "tap digit") + digit);
             var steps = business
                 ? new[] { "item tutorial_pager 3", "tap FirstUsTut_LoginButton", "tap enviroment_settings_view", "tap Custom", "tap buttonSave", "tap login_button" }
-                : new[] { "tap choose_server_button", "tap Custom", "tap btn_save", "tap login_button" };
-            var root = session.Do(steps.Concat(pin).Concat(pin).Concat(business ? new[] { "item list 0" } : new string[0]).ToArray());
+                : new[] { "item view_pager 4", "tap choose_server_button", "tap Custom", "tap btn_save", "tap login_button" };
+            var root = session.Do(steps.Concat(pin).Concat(pin).Concat(business ? new[] { "tap fragment_fingerprint_no", "item list 0" } : new string[0]).ToArray());
             Assert.StartsWith("activity RootView", root);
             return session;
+        }
+
+        /// <summary>
+        /// A first start of the app on a new data folder (deleted when the session ends), pointed at
+        /// the server through the Custom server setting but not yet signed in.
+        /// </summary>
+        public static StartSession Fresh(string app, string serverUrl)
+        {
+            var data = Directory.CreateTempSubdirectory("solnolor-" + app + "-").FullName;
+            return new StartSession(app, data, serverUrl) { _ownData = data };
         }
 
         /// <summary>Sends one command line and returns its answer.</summary>
