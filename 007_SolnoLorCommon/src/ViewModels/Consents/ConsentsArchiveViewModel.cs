@@ -52,7 +52,7 @@ namespace SolnoLor.Common.ViewModels.Consents
                 var param = Mvx.Resolve<IMvxJsonConverter>().SerializeObject(item);
                 // The detail screen receives the whole item as a JSON string alongside its Id and
                 // IsRequest, because navigation parameters carry only simple values.
-                ShowViewModel<ConsentsDetailsViewModel>(new { isRequest = item.IsRequest, consentsId = item.Id, consent = param});
+                ShowViewModel<ConsentsDetailsViewModel>(new { isRequest = item.IsRequest, id = item.Id, consentsItemString = param});
             }
         }
 

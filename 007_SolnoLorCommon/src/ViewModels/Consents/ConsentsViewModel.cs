@@ -101,7 +101,7 @@ namespace SolnoLor.Common.ViewModels.Consents
             if (item != null)
             {
                 var jsonString = Mvx.Resolve<IMvxJsonConverter>().SerializeObject(item);
-                ShowViewModel<ConsentsDetailsViewModel>(new { isRequest = item.IsRequest, id = item.Id, viewModel = jsonString });
+                ShowViewModel<ConsentsDetailsViewModel>(new { isRequest = item.IsRequest, id = item.Id, consentsItemString = jsonString });
             }
         }
 
