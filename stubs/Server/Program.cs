@@ -41,6 +41,7 @@ namespace SolnoLor.Server
             Portal.Map(app, store);
             Catalog.Map(app, store);
             Informers.Map(app, store);
+            Profile.Map(app, store);
             Recaptcha.Map(app, store);
             Files.Map(app, store);
             Onboarding.Map(app, store);
