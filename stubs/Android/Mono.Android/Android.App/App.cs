@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android (plain host stand-in): Android.App dialogs, services, manifest attributes, notifications, downloads, action bar.
+// Stand-in for Mono.Android (plain host stand-in): Android.App dialogs, services, manifest attributes, notifications (a tray kept in the data folder), downloads (fetched into the data folder), action bar.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android (plain host stand-in): Android.Content.PM and Android.Content.Res (package info, resources read from the app's Resources folder).
+// Stand-in for Mono.Android (plain host stand-in): Android.Content.PM and Android.Content.Res (package info, resources read from the Resources folder of the app or of the app installed beside it).
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android (plain host stand-in): Android.Content (Context, Intent, shared preferences persisted to a file, receivers, dialogs' interfaces).
+// Stand-in for Mono.Android (plain host stand-in): Android.Content (Context, Intent, shared preferences persisted to a file, receivers and broadcasts, services started, content providers of the app and of the app installed beside it, dialogs' interfaces).
 using System;
 using System.Collections.Generic;
 using System.Linq;
