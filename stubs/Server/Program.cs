@@ -47,6 +47,7 @@ namespace SolnoLor.Server
             Dashboard.Map(app, store);
             ServiceForms.Map(app, store);
             Payments.Map(app, store);
+            Search.Map(app, store);
             MyEvents.Map(app, store);
             return app;
         }
