@@ -212,6 +212,20 @@ namespace SolnoLor.Tests
         }
 
         [Fact]
+        public void J04APhoneInUseOffersAccessRecoveryInsteadOfACode()
+        {
+            using (StartServer(out var url, out _))
+            using (var session = Fresh("client", url))
+            {
+                // The first user's confirmed phone, in the form's own format.
+                var used = session.Do(ClientCustom.Concat(new[] { "tap Зарегистрироваться", "type Фамилия Ivanov", "type Имя Ivan", "type mobilePhoneEdit +7(900)000-00-01", "tap Зарегистрироваться" }).ToArray());
+                Assert.Contains("TextView \"" + SolnoLor.Common.StringResources.ThePhoneIsAlreadyInUse + "\"", used);
+                Assert.Contains("Button \"Восстановить доступ\"\n", used + "\n");
+                Assert.Contains("Button \"Зарегистрироваться\" gone", used);
+            }
+        }
+
+        [Fact]
         public void J05ClientFingerprintOpensTheRootAndSignOutLeadsToLoginOnTheNextStart()
         {
             var data = Directory.CreateTempSubdirectory("solnolor-client-").FullName;
