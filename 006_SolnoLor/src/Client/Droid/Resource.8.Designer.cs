@@ -3150,6 +3150,29 @@ namespace SolnoLor.Client.Droid {
 			// aapt resource value: 0x7f0e08a1
 			public const int choose_server_button = 2131626145;
 			
+			// aapt resource value: 0x7f0e09a0
+			public const int uin_input = 2131626400;
+			
+			// aapt resource value: 0x7f0e09a1
+			public const int uin_pay_button = 2131626401;
+			
+			// aapt resource value: 0x7f0e09a2
+			public const int uin_scan_button = 2131626402;
+			
+			// aapt resource value: 0x7f0e09a3
+			public const int uin_about = 2131626403;
+			
+			// aapt resource value: 0x7f0e09a4
+			public const int bill_phone_input = 2131626404;
+			
+			// aapt resource value: 0x7f0e09a5
+			public const int bills_list = 2131626405;
+			
+			// aapt resource value: 0x7f0e09a6
+			public const int bill_short_pdf = 2131626406;
+			
+			// aapt resource value: 0x7f0e09a7
+			public const int requisites_passport = 2131626407;
 			// aapt resource value: 0x7f0e08a2
 			public const int back_arrow = 2131626146;
 			
@@ -3176,6 +3199,18 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f0e08aa
 			public const int tv_cat = 2131626154;
+			
+			// aapt resource value: 0x7f0e094a
+			public const int meta_services_list = 2131626314;
+			
+			// aapt resource value: 0x7f0e094b
+			public const int catalog_service_subservices = 2131626315;
+			
+			// aapt resource value: 0x7f0e094c
+			public const int meta_service_title = 2131626316;
+			
+			// aapt resource value: 0x7f0e094d
+			public const int subservice_item_title = 2131626317;
 		}
 		
 		public partial class Layout {
@@ -3828,6 +3863,11 @@ namespace SolnoLor.Client.Droid {
 			// aapt resource value: 0x7f040255
 			public const int web_content_layout = 2130969173;
 			
+			// aapt resource value: 0x7f040338
+			public const int item_bill_to_pay = 2130969400;
+			
+			// aapt resource value: 0x7f040339
+			public const int item_fine_photo = 2130969401;
 			// aapt resource value: 0x7f040256
 			public const int feed_view = 2130969174;
 			
@@ -3856,6 +3896,12 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f040378
 			public const int item_order_details_history = 2130969464;
+			
+			// aapt resource value: 0x7f040418
+			public const int item_meta_service = 2130969624;
+			
+			// aapt resource value: 0x7f040419
+			public const int item_complex_subservice = 2130969625;
 		}
 		
 		public partial class Menu {
