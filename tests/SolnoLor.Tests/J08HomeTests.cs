@@ -1,3 +1,4 @@
+using System.IO;
 using System.Threading;
 using Xunit;
 
@@ -25,6 +26,40 @@ namespace SolnoLor.Tests
 
                 var detected = session.Do("location 55.75 37.62", "tap " + region, "tap Определить автоматически");
                 Assert.Contains("\"Russia/Moscow\"", detected);
+            }
+        }
+
+        /// <summary>The Client's home shows the store's informers and banners; a closed targeting banner stays closed in the next start.</summary>
+        [Fact]
+        public void ClosedTargetingBannerStaysClosed()
+        {
+            const string banner = "#tv_banner_msg \"Check that your phone and e-mail are up to date.\"";
+            var data = Directory.CreateTempSubdirectory("solnolor-client-").FullName;
+            try
+            {
+                using (StartSession.StartServer(out var url))
+                {
+                    using (var session = StartSession.SignedIn("client", url, data))
+                    {
+                        Assert.Contains(banner, session.Send("screen"));
+                        var closed = session.Do("tap ibtn_banner_close");
+                        Assert.DoesNotContain(banner, closed);
+                        // The informers show the sums of the user's debts in the store.
+                        Assert.Matches("#main_info \"[0-9 ]+ ₽\"", closed);
+                    }
+                    using (var again = new StartSession("client", data, url))
+                    {
+                        Assert.Equal("ok", again.Started);
+                        var home = again.Do("tap ButtonFingerprintCancel", "tap digit1", "tap digit2", "tap digit3", "tap digit4");
+                        Assert.StartsWith("activity RootView", home);
+                        Assert.Contains("#tv_banner_title \"Payment header\"", home);
+                        Assert.DoesNotContain(banner, home);
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
             }
         }
     }

@@ -292,7 +292,7 @@ namespace SolnoLor.Common.ViewModels.Banners
 				return;
 			}
 
-			if (banner.Level == BanerLevel.Error)
+			if (banner.Level == BanerLevel.TARGETING)
 			{
 				_bannersContentProvider.CloseTargetingBanners(banner.Mnemonic);
 				return;
@@ -543,6 +543,8 @@ namespace SolnoLor.Common.ViewModels.Banners
 						foreach (TargetingBanner tb in mainBannersGroup.Banners)
 						{
 							Banner casted = tb;
+							// Targeting banners are the ones the user may close (BannersCloseCommand).
+							casted.CanClose = true;
 
 							if (tb.FirstParamValue.HasValue())
 							{
