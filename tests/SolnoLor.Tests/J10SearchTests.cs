@@ -1,4 +1,5 @@
 using System.Threading;
+using SolnoLor.Common;
 using Xunit;
 
 namespace SolnoLor.Tests
@@ -16,7 +17,8 @@ namespace SolnoLor.Tests
             using (StartSession.StartServer(out var url))
             using (var session = StartSession.SignedIn("client", url))
             {
-                session.Do("menu Поиск", "type search_src_text passport");
+                Assert.Contains("#placeholderData \"" + StringResources.Search_EmptyQuery + "\"", session.Do("menu Поиск"));
+                session.Do("type search_src_text passport");
                 // Suggestions are fetched a second after the last keystroke.
                 Thread.Sleep(2500);
                 var suggestions = session.Send("screen");
