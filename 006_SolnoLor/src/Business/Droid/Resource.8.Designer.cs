@@ -3252,6 +3252,15 @@ namespace SolnoLor.Business.Droid {
 			
 			// aapt resource value: 0x7f0f09da
 			public const int custom_base_valnozo = 2131691994;
+			
+			// aapt resource value: 0x7f0f0a7a
+			public const int meta_services_list = 2131692154;
+			
+			// aapt resource value: 0x7f0f0a7b
+			public const int subservice_item_title = 2131692155;
+			
+			// aapt resource value: 0x7f0f0a7c
+			public const int meta_service_title = 2131692156;
 		}
 		
 		public partial class Layout {
@@ -4071,6 +4080,12 @@ namespace SolnoLor.Business.Droid {
 			
 			// aapt resource value: 0x7f0402ef
 			public const int zxing_barcode_overlay = 2130969327;
+			
+			// aapt resource value: 0x7f04038f
+			public const int item_complex_subservice = 2130969487;
+			
+			// aapt resource value: 0x7f040390
+			public const int item_meta_service = 2130969488;
 		}
 		
 		public partial class Menu {
