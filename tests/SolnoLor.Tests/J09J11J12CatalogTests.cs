@@ -12,19 +12,31 @@ namespace SolnoLor.Tests
     /// </summary>
     public class J09J11J12CatalogTests
     {
-        /// <summary>J09: home "Каталог услуг" → all services → a category → its service → the service card and its description.</summary>
+        /// <summary>
+        /// J09: home "Каталог услуг" → all services → a department → its contacts, whose phone calls;
+        /// back on the tabs, a category → its service → the service card and its description.
+        /// </summary>
         [Fact]
-        public void CatalogLeadsFromACategoryToTheServiceCard()
+        public void CatalogLeadsToDepartmentContactsAndTheServiceCard()
         {
             using (StartSession.StartServer(out var url))
             using (var app = StartSession.SignedIn("client", url))
             {
                 Assert.Contains("#title \"Passport replacement\"", app.Do("tap goCatalog"));
-                // The catalog's search menu may answer with its own faults; the screen tells what shows.
+                // The catalog's search menu may answer with its own faults; the screens tell what shows.
                 app.Send("tap Все услуги");
                 var tabs = app.Send("screen");
                 Assert.Contains("#textView1 \"Passports and registration\"", tabs);
 
+                app.Send("tap CATALOG DEPARTMENTS DEPARTMENTS");
+                app.Send("item DepartmentsRecyclerView 0");
+                app.Send("item recyclerView 1");
+                app.Send("tap FacilityItemCallCenterPhoneContainer");
+                Assert.Contains("intent android.intent.action.DIAL tel:+74950000101", app.Send("screen"));
+
+                app.Send("back");
+                app.Send("back");
+                app.Send("tap CATEGORIES");
                 app.Send("item CategoriesRecyclerView 0");
                 var category = app.Send("screen");
                 Assert.Contains("#CatalogCategorySubcategoryTitle \"Passport\"", category);
