@@ -41,11 +41,14 @@ namespace SolnoLor.Server
             Portal.Map(app, store);
             Catalog.Map(app, store);
             Informers.Map(app, store);
+            Profile.Map(app, store);
             Recaptcha.Map(app, store);
+            Files.Map(app, store);
             Onboarding.Map(app, store);
             Dashboard.Map(app, store);
             ServiceForms.Map(app, store);
             Payments.Map(app, store);
+            Search.Map(app, store);
             MyEvents.Map(app, store);
             return app;
         }

@@ -537,9 +537,9 @@ namespace SolnoLor.Common.ViewModels
             // Both navigation payloads carry the same serialized request. Only the web payment one
             // adds the fee-discount flag and the service target id.
             var serialized = jsoner.SerializeObject(param);
-            var chargeForService = new { source = _billSource, hasDiscount = HasDiscount, isFromForm = _isFromForm, paymentRequest = serialized };
+            var chargeForService = new { billSource = _billSource, hasDiscount = HasDiscount, isFromForm = _isFromForm, createPaymentRequestSerialized = serialized };
 
-            var createEmptPayment = new { source = _billSource, hasDiscount = HasDiscount, hasFeeDiscount = HasFeeDiscount, isFromForm = _isFromForm, serviceTargetId = _serviceTargetId, paymentRequest = serialized };
+            var createEmptPayment = new { billSource = _billSource, hasDiscount = HasDiscount, hasFeeDiscount = HasFeeDiscount, isFromForm = _isFromForm, serviceTargetId = _serviceTargetId, createPaymentRequestSerialized = serialized };
 
             // A method group code not listed here leaves the user on this screen with no feedback.
             switch (option.PayMethodGroup.Code)
@@ -564,7 +564,7 @@ namespace SolnoLor.Common.ViewModels
         {
             if (bill != null)
             {
-                ShowViewModel<BillShortInfoViewModel>(new { bill = Mvx.Resolve<IMvxJsonConverter>().SerializeObject(bill) });
+                ShowViewModel<BillShortInfoViewModel>(new { serializedBill = Mvx.Resolve<IMvxJsonConverter>().SerializeObject(bill) });
             }
         }
 
@@ -821,7 +821,7 @@ namespace SolnoLor.Common.ViewModels
                                     case "20":
                                     case "21":
                                     case "22":
-                                        ShowViewModel<BillRequisitesViewModel>(new { errCode = response.Data?.Error?.Code });
+                                        ShowViewModel<BillRequisitesViewModel>(new { code = response.Data?.Error?.Code });
                                         _requisitActionToken = _messenger.SubscribeOnMainThread<BillRequisitesLoaded>(OnRequisitesEntered);
                                         break;
 
