@@ -101,7 +101,8 @@ namespace SolnoLor.Tests
 
         /// <summary>
         /// J12: the catalog's INN service fills the request from the profile; an emptied passport
-        /// field shows the app's message; the server's register answers with the person's INN.
+        /// field shows the app's message; the server's register answers with the person's INN, which
+        /// is saved in the profile.
         /// </summary>
         [Fact]
         public void InnServiceFindsTheNumberForThePassport()
@@ -117,6 +118,11 @@ namespace SolnoLor.Tests
 
                 var found = app.Do("tap Close", "type series_and_num 0000 000001", "tap Узнать ИНН");
                 Assert.Contains("TextView #inn \"771234567890\"", found);
+
+                // The number found is saved in the profile, which shows it.
+                var profile = app.Do("drawer", "item navigationRv 0");
+                Assert.Contains("#toolbar_title \"Profile\"", profile);
+                Assert.Contains("TextView \"771234567890\"", profile);
             }
         }
 
