@@ -1,4 +1,4 @@
-// Stand-in for the apps' backend (working replacement): the service pages of the web form screen (card and application form, the application kept as an order in the feed) and the custom service forms (the INN search form, answered from data/innregister.json).
+// Stand-in for the apps' backend (working replacement): the service pages of the web form screen (card and application form, the application kept as an order in the feed), its third-party request acceptance and organisation check, and the custom service forms (the INN search form, answered from data/innregister.json).
 using System;
 using System.Linq;
 using System.Net;
