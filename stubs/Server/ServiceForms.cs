@@ -100,8 +100,10 @@ namespace SolnoLor.Server
             // person of the device's session (the last one opened: the web form screen sets its
             // session cookies for the portal's own domain, so none reach this host). Opening the form registers the application as an
             // order of that person (an ORDER item of the feed, as the feed and order details read
-            // them); its link to the profile opens the app's personal data screen, its send button
-            // calls submitForm with the order number, which shows the order.
+            // them), with its state fee when the service has one (a charge to pay); its link to the
+            // profile opens the app's personal data screen, its fee button calls payment with the
+            // charge's number (the bill), its send button calls submitForm with the order number,
+            // which shows the order.
             app.MapGet("/mobile/form/{passport}/{service}", (HttpContext ctx, string passport, string service) =>
             {
                 lock (store.Lock)
@@ -118,13 +120,17 @@ namespace SolnoLor.Server
                         return Page(404, "Услуга не найдена", "В каталоге нет услуги " + passport + "/" + service + ".");
                     }
                     var order = NewOrder(store, user, p, s);
+                    var fee = StateFee(store, user, p, s, order);
                     var person = user["person"];
                     var passportDoc = Store.List(user, "documents").OfType<JsonObject>().FirstOrDefault(d => Http.Str(d["type"]) == "RF_PASSPORT");
                     var notify = "{\"eventType\":\"submitForm\",\"eventParams\":[{\"key\":\"orderId\",\"value\":\"" + order + "\"}]}";
                     return Page(200, Http.Str(s["title"]),
                         "Заявление № " + order + ". Заявитель: " + Http.Str(person["lastName"]) + " " + Http.Str(person["firstName"]) + " " + Http.Str(person["middleName"])
-                        + ", паспорт " + Http.Str(passportDoc?["series"]) + " " + Http.Str(passportDoc?["number"]) + ".",
-                        "<a href=\"/profile/user\">Изменить личные данные</a> <button onclick='Android.notify(" + WebUtility.HtmlEncode(Quote(notify)) + ")'>Отправить заявление</button>");
+                        + ", паспорт " + Http.Str(passportDoc?["series"]) + " " + Http.Str(passportDoc?["number"]) + "."
+                        + (fee == null ? string.Empty : " Госпошлина " + Http.Str(fee["amount"]) + " ₽, начисление " + Http.Str(fee["billId"]) + "."),
+                        "<a href=\"/profile/user\">Изменить личные данные</a> "
+                        + (fee == null ? string.Empty : "<button onclick='Android.notify(" + WebUtility.HtmlEncode(Quote("{\"eventType\":\"payment\",\"eventParams\":[{\"key\":\"uin\",\"value\":\"" + Http.Str(fee["billId"]) + "\"}]}")) + ")'>Оплатить госпошлину</button> ")
+                        + "<button onclick='Android.notify(" + WebUtility.HtmlEncode(Quote(notify)) + ")'>Отправить заявление</button>");
                 }
             });
 
@@ -237,6 +243,37 @@ namespace SolnoLor.Server
                 }
             });
             return id;
+        }
+
+        /// <summary>
+        /// The state fee of a service whose passport names one: a charge of the person's state fees
+        /// (the debts the bill screens read) for the new order; null for a service without a fee.
+        /// </summary>
+        static JsonObject StateFee(Store store, JsonObject user, JsonObject passport, JsonObject service, long order)
+        {
+            var entry = store.Informers.OfType<JsonObject>().FirstOrDefault(x => Http.Str(x["userId"]) == Http.Str(user["oid"]));
+            if (passport["stateFee"] == null || entry == null)
+            {
+                return null;
+            }
+            var groups = Store.List(entry, "stateDuty");
+            if (groups.Count == 0)
+            {
+                groups.Add(new JsonObject { ["name"] = "State fees", ["bills"] = new JsonArray() });
+            }
+            var bill = new JsonObject
+            {
+                ["billId"] = "1881" + order.ToString().PadLeft(16, '0'),
+                ["fkNumber"] = "5" + order.ToString().PadLeft(9, '0'),
+                ["billName"] = "State fee: " + Http.Str(service["title"]),
+                ["billDate"] = DateTimeOffset.Now.ToString("yyyy-MM-dd'T'HH:mm:ss.fffzzz"),
+                ["amount"] = passport["stateFee"].DeepClone(),
+                ["originalAmount"] = Http.Str(passport["stateFee"]),
+                ["supplierFullName"] = passport["departmentTitle"].DeepClone(),
+                ["orderId"] = order.ToString()
+            };
+            Store.List(groups[0].AsObject(), "bills").Add(bill);
+            return bill;
         }
 
         static string Quote(string text)
