@@ -55,9 +55,9 @@ namespace SolnoLor.Tests
 
         /// <summary>
         /// J11: a one-service passport of the catalog opens the web form screen on the service's card;
-        /// the card's button opens the form with the applicant's data and the new application's number;
-        /// sent, the application's details show, and it is in the person's feed (seen on the home
-        /// screen of the next start).
+        /// the card's button opens the form with the applicant's data, the new application's number and
+        /// its state fee, whose bill the fee button opens; sent, the application's details show, and it
+        /// is in the person's feed (seen on the home screen of the next start).
         /// </summary>
         [Fact]
         public void WebFormApplicationShowsInTheFeed()
@@ -79,6 +79,12 @@ namespace SolnoLor.Tests
                         order = Regex.Match(form, @"Заявление № (\d+)\.").Groups[1].Value;
                         Assert.NotEmpty(order);
 
+                        // The form's fee button opens the bill of the state fee charged with the application.
+                        var fee = Regex.Match(form, @"Госпошлина 300 ₽, начисление (\d+)\.").Groups[1].Value;
+                        var bill = app.Do("js Android.notify {\"eventType\":\"payment\",\"eventParams\":[{\"key\":\"uin\",\"value\":\"" + fee + "\"}]}");
+                        Assert.Contains("TextView \"State fee: Replace the passport at 20 and 45\"", bill);
+
+                        app.Send("back");
                         app.Send("js Android.notify {\"eventType\":\"submitForm\",\"eventParams\":[{\"key\":\"orderId\",\"value\":\"" + order + "\"}]}");
                         var details = app.Send("screen");
                         Assert.DoesNotContain("WebView #web_view", details);
