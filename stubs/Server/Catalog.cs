@@ -175,7 +175,8 @@ namespace SolnoLor.Server
 
             // CatalogServiceOnlineNewGetRequest (epgu_id "PASSPORT_SERVICE"): the service's card
             // (CatalogServiceDetails) made from its passport: title, description, term, recipients
-            // and the department that provides it, with its contacts.
+            // and the department that provides it, with its contacts, and the documents it takes and
+            // gives.
             app.MapGet("/api/catalog/v3/services/{id}", (string id) =>
             {
                 var (passport, service) = Service(store, id.Split('_'));
@@ -199,6 +200,7 @@ namespace SolnoLor.Server
                     ["ordering"] = new JsonObject { ["description"] = "Подайте заявление на портале или в приложении." },
                     ["stateOrgs"] = new JsonArray(new JsonObject { ["id"] = passport["departmentId"].DeepClone(), ["title"] = passport["departmentTitle"].DeepClone() }),
                     ["places"] = new JsonArray(Places(store, Http.Str(passport["departmentId"]))),
+                    ["docs"] = passport["docs"]?.DeepClone(),
                     ["additionalAttributes"] = new JsonArray(new JsonObject { ["name"] = "SERVICE_RECIPIENT", ["value"] = string.Join(",", recipients) })
                 });
             });

@@ -3902,6 +3902,9 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f040419
 			public const int item_complex_subservice = 2130969625;
+			
+			// aapt resource value: 0x7f04041a
+			public const int catalogsubservicedocuments_item = 2130969626;
 		}
 		
 		public partial class Menu {

@@ -208,6 +208,13 @@ namespace Android.Util
                 if (id != 0)
                     return id;
             }
+            else
+            {
+                // The platform's own ids (android:id/tabs …): Android.Resource.Id's constant of that name.
+                var field = typeof(Android.Resource.Id).GetField(name.Length == 0 ? name : char.ToUpperInvariant(name[0]) + name.Substring(1));
+                if (field != null)
+                    return (int)field.GetValue(null);
+            }
             lock (generatedIds)
             {
                 if (!generatedIds.TryGetValue(reference.Contains("android:") ? "android:" + name : name, out var made))

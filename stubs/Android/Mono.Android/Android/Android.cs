@@ -34,6 +34,8 @@ namespace Android
         {
             public const int Content = 16908290;
             public const int Message = 16908299;
+            public const int Tabcontent = 16908305;
+            public const int Tabs = 16908307;
             public const int Text1 = 16908308;
             public const int Home = 16908332;
         }
