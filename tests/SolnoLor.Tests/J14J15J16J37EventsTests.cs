@@ -31,7 +31,7 @@ namespace SolnoLor.Tests
         }
 
         [Fact]
-        public void J14ApplicationShowsItsStatusInTheBusinessApp()
+        public void J14ApplicationShowsItsStatusAndKeepsASentMessageInTheBusinessApp()
         {
             using (StartSession.StartServer(out var url))
             using (var session = StartSession.SignedIn("business", url))
@@ -40,6 +40,10 @@ namespace SolnoLor.Tests
                 Assert.Contains("\"In progress\"", order);
                 Assert.Contains("Come with your passport on 20 January.", order);
                 Assert.Contains("\"receipt.pdf\"", order);
+
+                var messages = session.Do("tap Сообщения", "type Сообщение Where do I bring the photos?", "tap Отправить", "back", "tap Сообщения");
+                Assert.Contains("\"Please bring two photos.\"", messages);
+                Assert.Contains("\"Where do I bring the photos?\"", messages);
             }
         }
 
