@@ -4083,6 +4083,9 @@ namespace SolnoLor.Business.Droid {
 			
 			// aapt resource value: 0x7f040376
 			public const int item_survey_answer = 2130969462;
+			
+			// aapt resource value: 0x7f040378
+			public const int item_order_details_history = 2130969464;
 		}
 		
 		public partial class Menu {
