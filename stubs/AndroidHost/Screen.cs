@@ -296,6 +296,9 @@ namespace AndroidHost
                         throw new InputError("no menu item '" + title + "'");
                     if (!item.IsEnabled)
                         throw new InputError("menu item '" + title + "' is disabled");
+                    // An item shown as its action view takes the tap on that view.
+                    if (item.ActionView != null && item.ActionView.PerformClick())
+                        break;
                     Activity.OnMenuItemSelected(0, item);
                     break;
                 case "back":

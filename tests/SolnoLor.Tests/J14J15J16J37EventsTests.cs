@@ -50,6 +50,24 @@ namespace SolnoLor.Tests
         [Theory]
         [InlineData("client")]
         [InlineData("business")]
+        public void J14ThirdPartyRequestIsRejected(string app)
+        {
+            using (StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedIn(app, url))
+            {
+                var request = session.Do("tap gotoFeed", "tap Request from LLC Romashka");
+                Assert.Contains("LLC Romashka asks for access to your vehicle data.", request);
+
+                Assert.Contains("Do not send my applications to LLC Romashka", session.Do("tap Отклонить"));
+                var rejected = session.Do("menu " + StringResources.Save);
+                Assert.Contains("\"Rejected by the applicant\"", rejected);
+                Assert.Contains("Button \"Отклонить\" gone", rejected);
+            }
+        }
+
+        [Theory]
+        [InlineData("client")]
+        [InlineData("business")]
         public void J15AppointmentGoesToTheCalendarAndIsCancelled(string app)
         {
             using (StartSession.StartServer(out var url))
