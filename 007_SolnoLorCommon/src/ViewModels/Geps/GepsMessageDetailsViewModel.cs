@@ -7,6 +7,7 @@ using Acr.UserDialogs;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Plugins.WebBrowser;
 using MvvmCross.Platform;
+using MvvmCross.Platform.Platform;
 using System.Linq;
 using System.Text.RegularExpressions;
 using SolnoLor.Common.Extensions;
@@ -20,6 +21,7 @@ using SolnoLor.Common.ViewModels.Entities;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
 using SolnoLor.Common.ViewModels.Entities.Geps;
 using SolnoLor.Common.ViewModels.Feed;
+using SolnoLor.Common.ViewModels.Informers;
 using SolnoLor.Common.ViewModels.Support;
 using SolnoLor.ContentProviders.Face;
 using SolnoLor.Entities;
@@ -27,6 +29,7 @@ using SolnoLor.Entities.Base;
 using SolnoLor.Entities.Catalog;
 using SolnoLor.Entities.Common;
 using SolnoLor.Entities.Feed;
+using SolnoLor.Entities.Geps;
 using SolnoLor.Entities.OnlineCatalog;
 using SolnoLor.Entities.Payment;
 using SolnoLor.Entities.Extensions;
@@ -74,6 +77,30 @@ namespace SolnoLor.Common.ViewModels.Geps
             _feedContentProvider = feedContentProvider;
             _paymentContentProvider = paymentContentProvider;
         }
+
+        private List<GepsMessageWrapper> _messages;
+
+        /// <summary>
+        /// The thread's messages in the order the server sends them, for screens that list the
+        /// whole thread in one list (the Business letter screen).
+        /// </summary>
+        public List<GepsMessageWrapper> Messages
+        {
+            get { return _messages; }
+            set
+            {
+                _messages = value;
+                RaisePropertyChanged(() => Messages);
+            }
+        }
+
+        public string ThreadId => _threadId;
+
+        /// <summary>
+        /// The details of the fine a traffic-police letter is about, when that fine is among the
+        /// user's fines; screens that show them under the letter (the Business one) embed them.
+        /// </summary>
+        public GibddFineDetailsViewModel ChildGibddViewModel { get; private set; }
 
         public List<GepsMessageDecor> UnreadMessages
         {
@@ -424,7 +451,29 @@ namespace SolnoLor.Common.ViewModels.Geps
                     // TopMessage is set after the fine fields above, because its setter raises
                     // CanShowFineDetails, which reads them.
                     TopMessage = last;
-                    
+
+                    Messages = response.Data.Detail.Messages.Select(x => new GepsMessageWrapper(new CoreMessage
+                    {
+                        MessageId = x.MessageId,
+                        ThreadId = x.ThreadId,
+                        DirectionCode = x.DirectionCode,
+                        Text = x.Text,
+                        UpdateDateMilliseconds = x.UpdateDateMilliseconds
+                    })
+                    {
+                        Attachments = x.Attachments?.Select(a => new GepsAttachmentDecor(a)).ToList()
+                    }).ToList();
+
+                    var fine = IsGibdd && _uinInfo.HasValue()
+                        ? Mvx.Resolve<InformersContainer>().Gibdd?.Response?.Groups?.Where(g => g.Bills != null)
+                            .SelectMany(g => g.Bills).FirstOrDefault(b => b.BillId == _uinInfo)
+                        : null;
+                    if (fine != null)
+                    {
+                        ChildGibddViewModel = Mvx.IocConstruct<GibddFineDetailsViewModel>();
+                        ChildGibddViewModel.Init(Mvx.Resolve<IMvxJsonConverter>().SerializeObject(fine), null, null);
+                    }
+
                     // The bill is requested only after the message is shown, and DataLoaded runs
                     // only after that request ends.
                     await LoadPaymentInfo();
