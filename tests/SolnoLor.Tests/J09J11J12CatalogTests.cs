@@ -44,7 +44,8 @@ namespace SolnoLor.Tests
         /// <summary>
         /// J11: a one-service passport of the catalog opens the web form screen on the service's card;
         /// the card's button opens the form with the applicant's data and the new application's number;
-        /// sent, the application is in the person's feed (seen on the home screen of the next start).
+        /// sent, the application's details show, and it is in the person's feed (seen on the home
+        /// screen of the next start).
         /// </summary>
         [Fact]
         public void WebFormApplicationShowsInTheFeed()
@@ -55,12 +56,8 @@ namespace SolnoLor.Tests
                 using (StartSession.StartServer(out var url))
                 {
                     string order;
-                    using (var app = new StartSession("client", data, url))
+                    using (var app = StartSession.SignedIn("client", url, data))
                     {
-                        Assert.Equal("ok", app.Started);
-                        app.Do("tap choose_server_button", "tap Custom", "tap btn_save", "tap login_button");
-                        Assert.StartsWith("activity RootView", app.Do(Pin().Concat(Pin()).ToArray()));
-
                         var card = app.Do("tap goCatalog", "item services_recyclerview 1");
                         Assert.Contains("url=\"" + url + "mobile/card/10000000001/1\"", card);
                         Assert.Contains("Срок: 10 days.", card);
@@ -71,7 +68,9 @@ namespace SolnoLor.Tests
                         Assert.NotEmpty(order);
 
                         app.Send("js Android.notify {\"eventType\":\"submitForm\",\"eventParams\":[{\"key\":\"orderId\",\"value\":\"" + order + "\"}]}");
-                        Assert.DoesNotContain("WebView #web_view", app.Send("screen"));
+                        var details = app.Send("screen");
+                        Assert.DoesNotContain("WebView #web_view", details);
+                        Assert.Contains("TextView #department_text \"The application was sent to the office.\"", details);
                     }
 
                     using (var next = new StartSession("client", data, url))
@@ -106,6 +105,70 @@ namespace SolnoLor.Tests
 
                 var found = app.Do("tap Close", "type series_and_num 0000 000001", "tap Узнать ИНН");
                 Assert.Contains("TextView #inn \"771234567890\"", found);
+            }
+        }
+
+        /// <summary>
+        /// J09 in the Business app: the home "Каталог услуг" opens the catalog tabs; a service for
+        /// persons only opens the app's "not available" screen; a life situation opens its page.
+        /// </summary>
+        [Fact]
+        public void BusinessCatalogShowsServicesAndSituations()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("business", url))
+            {
+                // The catalog lists the services of the region found from the device's location.
+                var catalog = app.Do("location 55.75 37.61", "tap goCatalog");
+                Assert.Contains("#title \"Tax return of an organisation\"", catalog);
+
+                var personOnly = app.Do("item ServicesRecyclerView 1");
+                Assert.Contains("TextView \"" + SolnoLor.Common.Business.StringResources_Business.WebFormServiceVM_ServiceAvalibleForPerson + "\"", personOnly);
+
+                var situations = app.Do("back", "tap Situations");
+                Assert.Contains("#life_situation_item_title \"Birth of a child\"", situations);
+                var page = app.Do("item SituationsRecyclerView 1");
+                Assert.Contains("url=\"" + url + "mobile/situation/birth\"", page);
+                Assert.Contains("Register the birth, get the certificate and the benefits.", page);
+            }
+        }
+
+        /// <summary>
+        /// J11 in the Business app: an organisation's service opens the web form; the sent
+        /// application is in the feed of the home screen at the next start.
+        /// </summary>
+        [Fact]
+        public void BusinessWebFormApplicationShowsInTheFeed()
+        {
+            var data = Directory.CreateTempSubdirectory("solnolor-business-").FullName;
+            try
+            {
+                using (StartSession.StartServer(out var url))
+                {
+                    string order;
+                    using (var app = StartSession.SignedIn("business", url, data))
+                    {
+                        var card = app.Do("location 55.75 37.61", "tap goCatalog", "item ServicesRecyclerView 4");
+                        Assert.Contains("url=\"" + url + "mobile/card/10000000004/1\"", card);
+
+                        var form = app.Do("js Android.notify {\"eventType\":\"submitForm\",\"eventParams\":[{\"key\":\"formMnemonic\",\"value\":\"10000000004_1\"},{\"key\":\"targetId\",\"value\":\"10000000040\"}]}");
+                        order = Regex.Match(form, @"Заявление № (\d+)\.").Groups[1].Value;
+                        Assert.NotEmpty(order);
+                        app.Send("js Android.notify {\"eventType\":\"submitForm\",\"eventParams\":[{\"key\":\"orderId\",\"value\":\"" + order + "\"}]}");
+                        Assert.DoesNotContain("WebView #webView", app.Send("screen"));
+                    }
+
+                    using (var next = new StartSession("business", data, url))
+                    {
+                        Assert.Equal("ok", next.Started);
+                        var home = next.Do("1234".Select(digit => "tap digit_" + digit).ToArray());
+                        Assert.Contains("TextView \"Application No. " + order + ": sent\"", home);
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
             }
         }
 

@@ -336,18 +336,18 @@ namespace SolnoLor.Common.ViewModels.Catalog
             // when a URL is present.
             if (obj.Url != null)
             {
-                ShowViewModel<SituationViewModel>(new { url = obj.Url });
+                ShowViewModel<SituationViewModel>(new { situationPath = obj.Url });
             }
         }
 
         private void DoOpenLocalDepartamentsCommand()
         {
-            ShowViewModel<RegionalDepartamentDetailsViewModel>(new { admLvl = CatalogConstants.ADM_LEVEL_LOCAL });
+            ShowViewModel<RegionalDepartamentDetailsViewModel>(new { admLevel = CatalogConstants.ADM_LEVEL_LOCAL });
         }
 
         private void DoOpenRegionalDepartamentsCommand()
         {
-            ShowViewModel<RegionalDepartamentDetailsViewModel>(new { admLvl = CatalogConstants.ADM_LEVEL_REGIONAL });
+            ShowViewModel<RegionalDepartamentDetailsViewModel>(new { admLevel = CatalogConstants.ADM_LEVEL_REGIONAL });
         }
 
         private void DoSelectCategoryCommand(CatalogCategory category)
@@ -406,7 +406,7 @@ namespace SolnoLor.Common.ViewModels.Catalog
 
             // viewAllServices is always true from this screen, and the region is passed through as
             // with categories.
-            ShowViewModel<CatalogDepartmentServicesViewModel>(new { departmentId = department.Id, departmentTitle = department.Title, regionId = _regionId, iconPath = department.FullIconPath, viewAllServices = true });
+            ShowViewModel<CatalogDepartmentServicesViewModel>(new { departmentId = department.Id, deptName = department.Title, regionId = _regionId, iconPath = department.FullIconPath, viewAllServices = true });
         }
 
         private void DoChangeRegionCommand()

@@ -1,0 +1,100 @@
+using System.Linq;
+using SolnoLor.Common;
+using Xunit;
+
+namespace SolnoLor.Tests
+{
+    /// <summary>
+    /// J17 debts and fines, J18 paying a bill, J19 paying by payment ID or QR code: the Client
+    /// signed in as the first user of stubs/Server/data, whose debts are in data/informers.json.
+    /// </summary>
+    public class J17J19DebtsPaymentTests
+    {
+        /// <summary>The drawer's "Debts" item.</summary>
+        const string Debts = "tap Debts";
+
+        [Fact]
+        public void J17DebtsShowTheStoresChargesAndAFineOpensItsDetails()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var client = StartSession.SignedIn("client", url))
+            {
+                var debts = client.Do("drawer", Debts);
+                Assert.Contains("Spinner #debts_spinner_filter", debts);
+                foreach (var charge in new[] { "Article 12.9 part 2", "Article 12.16 part 1", "Property tax", "Enforcement proceedings", "State fee for a passport", "Kindergarten fee" })
+                {
+                    Assert.Contains("#debt_title \"" + charge + "\"", debts);
+                }
+
+                var fine = client.Do("item DebtsRecyclerView 1");
+                Assert.Contains("\"Article 12.9 part 2\"", fine);
+                Assert.Contains("\"A000AA77\"", fine);
+                Assert.Contains("Button \"Оплатить\"", fine);
+            }
+        }
+
+        [Fact]
+        public void J18APaidFineLeavesTheDebts()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var client = StartSession.SignedIn("client", url))
+            {
+                var bill = client.Do("drawer", Debts, "item DebtsRecyclerView 1", "tap Оплатить");
+                Assert.Contains("#listitem_pay_bill_label \"Pay card\"", bill);
+                Assert.Contains("#listitem_pay_bill_amount \"+10 р.\"", bill);
+
+                var page = client.Do("tap Pay card");
+                Assert.Contains("Сумма 500 ₽, комиссия 5 ₽, всего 505 ₽", page);
+
+                var debts = client.Do("open pay", "drawer", Debts);
+                Assert.True(!debts.Contains("\"Article 12.9 part 2\""), debts);
+                Assert.Contains("#debt_title \"Article 12.16 part 1\"", debts);
+            }
+        }
+
+        [Fact]
+        public void J18SelectedFinesMakeOneBillWithItsNoticeAndAPhonePaymentWantsAPhone()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var client = StartSession.SignedIn("client", url))
+            {
+                var selected = client.Do("drawer", Debts, "item debts_spinner_filter 1", "tap frameLayout");
+                Assert.Contains("#PayButton \"Оплатить: 2000 ₽\"", selected);
+
+                var bills = client.Do("tap PayButton");
+                Assert.Contains("MvxListView #bills_list items=2", bills);
+                Assert.Contains("#listitem_pay_bill_amount \"+40 р.\"", bills);
+
+                var notice = client.Do("item bills_list 1", "tap bill_short_pdf");
+                Assert.Contains("TextView \"18810177200000000002\"", notice);
+                Assert.Contains("intent android.intent.action.SEND_MULTIPLE type=message/rfc822", notice);
+
+                var phone = client.Do("back", "tap +40 р.", "type bill_phone_input 123");
+                Assert.Contains("#payment_button \"Оплатить", phone);
+                Assert.Contains("disabled", phone.Split('\n').First(line => line.Contains("#payment_button")));
+                Assert.Contains("Номер телефона указан неверно", client.Do("type bill_phone_input 1234567890", "tap payment_button"));
+            }
+        }
+
+        [Fact]
+        public void J19AUinOrAPaymentQrCodeOpensItsBill()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var client = StartSession.SignedIn("client", url))
+            {
+                Assert.Contains("#uin_pay_button \"Найти и оплатить\" disabled", client.Do("drawer", Debts, "tap Оплатить по УИН", "type uin_input 1881017"));
+                Assert.Contains("TextView \"" + StringResources.UINNoDebt + "\"", client.Do("type uin_input 18810177200000000099", "tap uin_pay_button"));
+
+                var bill = client.Do("tap Continue", "type uin_input 18810177200000000002", "tap uin_pay_button");
+                Assert.Contains("TextView \"Traffic police fine\"", bill);
+                Assert.Contains("#listitem_pay_bill_amount \"+15 р.\"", bill);
+
+                Assert.Contains("TextView \"" + StringResources.UINAboutTitle + "\"", client.Do("back", "tap uin_about"));
+
+                var scanned = client.Do("back", "tap uin_scan_button", "scan ST00012|Name=Kindergarten No. 7|PayeeINN=7700000000|Sum=420000|UIN=03220101000000000041");
+                Assert.Contains("TextView \"Kindergarten fee\"", scanned);
+                Assert.Contains("#listitem_pay_bill_amount \"+84 р.\"", scanned);
+            }
+        }
+    }
+}
