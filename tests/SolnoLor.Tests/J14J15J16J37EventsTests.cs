@@ -111,6 +111,22 @@ namespace SolnoLor.Tests
             }
         }
 
+        [Fact]
+        public void J16DeliverySettingsShowTheAgreementAndKeepItsChange()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedIn("client", url))
+            {
+                var settings = session.Do("drawer", "tap nameUserLayout", "tap Online settings");
+                Assert.Contains("ToggleButton #mailSettingsOnlineDeliveryButton unchecked", settings);
+                Assert.Contains("\"Moscow, Moscow, Tverskaya st., д. 7\"", settings);
+
+                session.Do("tap mailSettingsOnlineDeliveryButton");
+                var again = session.Do("back", "tap Online settings");
+                Assert.Contains("ToggleButton #mailSettingsOnlineDeliveryButton checked", again);
+            }
+        }
+
         [Theory]
         [InlineData("client")]
         [InlineData("business")]
