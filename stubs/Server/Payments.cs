@@ -63,7 +63,7 @@ namespace SolnoLor.Server
                     ["offenseDivision"] = fine["offenseDivision"]?.DeepClone(),
                     ["offenseDivisionName"] = fine["offenseDivisionName"]?.DeepClone(),
                     ["signature"] = md5,
-                    ["hasPhoto"] = Store.List(fine, "photos").Count > 0 ? "true" : "false"
+                    ["hasPhoto"] = Store.List(fine, "photos").Count > 0 ? "1" : "0"
                 };
                 return Http.Json(new JsonObject { ["content"] = content });
             }));

@@ -29,7 +29,10 @@ namespace SolnoLor.Tests
                 var fine = client.Do("item DebtsRecyclerView 1");
                 Assert.Contains("\"Article 12.9 part 2\"", fine);
                 Assert.Contains("\"A000AA77\"", fine);
+                Assert.Contains("#fine_violation_place_text \"Moscow, Tverskaya st., 12\"", fine);
                 Assert.Contains("Button \"Оплатить\"", fine);
+
+                Assert.Contains("#text_image_counter \"1 из 1\"", client.Do("item fine_photos 0"));
             }
         }
 

@@ -3173,6 +3173,9 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f0e09a7
 			public const int requisites_passport = 2131626407;
+			
+			// aapt resource value: 0x7f0e09a8
+			public const int fine_photos = 2131626408;
 			// aapt resource value: 0x7f0e08a2
 			public const int back_arrow = 2131626146;
 			
