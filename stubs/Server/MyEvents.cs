@@ -16,10 +16,9 @@ namespace SolnoLor.Server
 
         public static void Map(WebApplication app, Store store)
         {
-            // GetFeedItemDetailsRequest: one item of the user's feed with its "detail"; opening it marks it read.
-            app.MapGet("/api/lk/v1/feeds/{id:long}", (HttpContext ctx, long id) =>
-                Own(store, ctx, oid => Answer(UserItems(store, oid).FirstOrDefault(x => (long)x["id"] == id))));
+            MapMailSettings(app, store);
 
+            // (GetFeedItemDetailsRequest, by feed id, is answered in Payments.cs with the item's "detail".)
             // GetFeedItemByExtDetailsRequest: the item by its type (feedType or extType) and external id.
             app.MapGet("/api/lk/v1/feeds/{type}/{extId}", (HttpContext ctx, string type, string extId) =>
                 Own(store, ctx, oid => Answer(UserItems(store, oid).FirstOrDefault(x => Http.Str(x["extId"]) == extId
@@ -89,6 +88,15 @@ namespace SolnoLor.Server
                     return file == null
                         ? Http.Error(404, "NOT_FOUND", "No such file")
                         : Results.Bytes(Encoding.UTF8.GetBytes(Http.Str(file["fileName"]) + " of order " + orderId), Http.Str(file["mimeType"]) ?? "application/octet-stream");
+                }));
+
+            // SignDocumentsRequest (link in the query): the signature check of an order's result file.
+            app.MapGet("/api/lk/v1/orders/{orderId:long}/edsResult", (HttpContext ctx, long orderId) =>
+                WithOrder(store, ctx, orderId, order =>
+                {
+                    var link = ctx.Request.Query["link"].FirstOrDefault();
+                    var file = Store.List(order, "orderResponseFiles").FirstOrDefault(f => Http.Str(f?["link"]) == link);
+                    return file?["signature"] == null ? Http.Error(404, "NOT_FOUND", "No signature") : Http.Json(file["signature"].DeepClone());
                 }));
 
             // CancelOrderSMSRequest: sends the confirmation code to the user's mobile phone (the last four
@@ -210,6 +218,75 @@ namespace SolnoLor.Server
                 }));
         }
 
+        /// <summary>
+        /// Official e-mail delivery (data/mailsettings.json by user oid): the agreement status and the
+        /// delivery addresses.
+        /// </summary>
+        static void MapMailSettings(WebApplication app, Store store)
+        {
+            // GepsAgreementStatusRequest: the user's agreement status and addresses.
+            app.MapGet("/api/lk/geps/rp/json/agreement/status", (HttpContext ctx) =>
+                Own(store, ctx, oid => Http.Json(MailSettings(store, oid).DeepClone())));
+
+            // SetAgreementStatusRequest {status, addresses}: delivery turned on or off, with its addresses.
+            app.MapPost("/api/lk/geps/rp/json/agreement", async (HttpContext ctx) =>
+            {
+                var body = await Http.Body(ctx);
+                return Own(store, ctx, oid =>
+                {
+                    var status = Http.Str(body?["status"]);
+                    if (status == null)
+                    {
+                        return Http.Error(400, "BAD_STATUS", "No agreement status");
+                    }
+                    var settings = MailSettings(store, oid);
+                    settings["status"] = status;
+                    if (body["addresses"] is JsonArray addresses)
+                    {
+                        settings["addresses"] = addresses.DeepClone();
+                    }
+                    return Http.Ok();
+                });
+            });
+
+            // GetAgreementInfoRequest: whether the user accepted the delivery terms.
+            app.MapGet("/api/lk/geps/rp/json/agreement/info", (HttpContext ctx) =>
+                Own(store, ctx, oid => Http.Json(new JsonObject
+                {
+                    ["agreement"] = Http.Str(MailSettings(store, oid)["status"]) == "SUBSCRIBED",
+                    ["url"] = "http://" + ctx.Request.Host + "/mail/terms",
+                    ["disclaimer"] = "Letters from the authorities come to the addresses below."
+                })));
+
+            // GetUserAddressesRequest / SetUserAddressesRequest {addresses}.
+            app.MapGet("/api/lk/geps/rp/json/addresses", (HttpContext ctx) =>
+                Own(store, ctx, oid => Http.Json(new JsonObject { ["addresses"] = Store.List(MailSettings(store, oid), "addresses").DeepClone() })));
+            app.MapPost("/api/lk/geps/rp/json/addresses", async (HttpContext ctx) =>
+            {
+                var body = await Http.Body(ctx);
+                return Own(store, ctx, oid =>
+                {
+                    if (!(body?["addresses"] is JsonArray addresses))
+                    {
+                        return Http.Error(400, "NO_ADDRESSES", "No addresses");
+                    }
+                    MailSettings(store, oid)["addresses"] = addresses.DeepClone();
+                    return Http.Json(new JsonObject { ["messageCode"] = "OK" });
+                });
+            });
+        }
+
+        static JsonObject MailSettings(Store store, string oid)
+        {
+            var table = store.Table("mailsettings").AsObject();
+            if (!(table[oid] is JsonObject settings))
+            {
+                settings = new JsonObject { ["status"] = "UNSUBSCRIBED", ["addresses"] = new JsonArray() };
+                table[oid] = settings;
+            }
+            return settings;
+        }
+
         static IResult Own(Store store, HttpContext ctx, Func<string, IResult> answer)
         {
             lock (store.Lock)
@@ -240,8 +317,9 @@ namespace SolnoLor.Server
             {
                 return Http.Error(404, "NOT_FOUND", "No such feed item");
             }
-            item["unread"] = false;
-            return Http.Json(item.DeepClone());
+            var answer = item.DeepClone().AsObject();
+            answer["mobileTitle"] = item["title"]?.DeepClone();
+            return Http.Json(answer);
         }
 
         static IEnumerable<JsonObject> Attachments(IEnumerable<JsonObject> items)
