@@ -281,6 +281,21 @@ namespace SolnoLor.Server
                 });
             }));
 
+            // GetFeedItemDetailsRequest ({feed_id}): an item of the user's feed with its "detail" (a
+            // payment event's detail carries its payment, the receipt); opening it marks it read.
+            app.MapGet("/api/lk/v1/feeds/{id:long}", (HttpContext ctx, long id) => Own(store, ctx, (session, user) =>
+            {
+                var item = store.Feeds.OfType<JsonObject>().FirstOrDefault(x => (long)Number(x["id"]) == id && Http.Str(x["userId"]) == session.Oid);
+                if (item == null)
+                {
+                    return Http.Error(404, "NOT_FOUND", "No such feed item");
+                }
+                item["unread"] = false;
+                var answer = item.DeepClone().AsObject();
+                answer["mobileTitle"] = item["title"]?.DeepClone();
+                return Http.Json(answer);
+            }));
+
             // PaymentGetReceiptPdfRequest / ChargeGetPdfRequest: the receipt of a payment, the
             // notice of a charge, as a PDF in base64.
             app.MapGet("/gateway/api/payment/pdf/get", (HttpContext ctx) => Own(store, ctx, (session, user) =>
@@ -433,6 +448,7 @@ namespace SolnoLor.Server
                 ["id"] = feedId,
                 ["userId"] = long.Parse(oid),
                 ["feedType"] = "INVOICE",
+                ["category"] = "PAYMENT",
                 ["status"] = "Delivered",
                 ["title"] = "Оплата прошла",
                 ["subTitle"] = Http.Str(payment["paymentName"]) + ", " + Money(Number(payment["amount"])) + " ₽",

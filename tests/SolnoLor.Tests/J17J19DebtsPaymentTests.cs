@@ -52,6 +52,11 @@ namespace SolnoLor.Tests
                 var debts = client.Do("open pay", "drawer", Debts);
                 Assert.True(!debts.Contains("\"Article 12.9 part 2\""), debts);
                 Assert.Contains("#debt_title \"Article 12.16 part 1\"", debts);
+
+                var receipt = client.Do("drawer", "tap My events", "tap Оплата прошла");
+                Assert.Contains("TextView \"18810177200000000001\"", receipt);
+                Assert.Contains("intent android.intent.action.SEND_MULTIPLE", client.Do("menu Отправить"));
+                Assert.Contains("activity PrintDialogActivity", client.Do("menu Печать"));
             }
         }
 
