@@ -17,7 +17,7 @@ namespace SolnoLor.Server
         /// <summary>Person sub-collections by their address part (rs/prns/{oid}/ctts …) and their field in users.json.</summary>
         static readonly Dictionary<string, string> Collections = new Dictionary<string, string>
         {
-            ["ctts"] = "contacts", ["docs"] = "documents", ["vhls"] = "vehicles", ["addrs"] = "addresses"
+            ["ctts"] = "contacts", ["docs"] = "documents", ["vhls"] = "vehicles", ["addrs"] = "addresses", ["kids"] = "kids"
         };
 
         public static void Map(WebApplication app, Store store)

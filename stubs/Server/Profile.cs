@@ -34,6 +34,37 @@ namespace SolnoLor.Server
 
             // DictCountriesRequest: the citizenship dictionary.
             app.MapGet("/valnozo-rs/api/public/v1/dict/countries", () => Http.Json(new JsonObject { ["countries"] = store.Table("countries").DeepClone() }));
+            // KidsRequest / CreateChildrenRequest / DeleteChildrenRequest go through Portal's
+            // person lists ("kids"); the update is a PUT, and each child's documents are its own.
+            app.MapPut("/rs/prns/{oid}/kids/{id}", async (HttpContext ctx, string oid, string id) =>
+            {
+                var body = await Http.Body(ctx) as JsonObject;
+                return Http.Own(store, ctx, oid, user =>
+                {
+                    var kid = Store.List(user, "kids").OfType<JsonObject>().FirstOrDefault(k => Http.Str(k["id"]) == id);
+                    if (kid == null || body == null)
+                    {
+                        return Http.Error(404, "NOT_FOUND", "Ребёнок не найден");
+                    }
+                    foreach (var field in body)
+                    {
+                        if (field.Key != "id")
+                        {
+                            kid[field.Key] = field.Value?.DeepClone();
+                        }
+                    }
+                    kid["eTag"] = Store.NewETag();
+                    return Http.Json(kid.DeepClone());
+                });
+            });
+            app.MapGet("/rs/prns/{oid}/kids/{id}/docs", (HttpContext ctx, string oid, string id) => Http.Own(store, ctx, oid, user =>
+            {
+                var kid = Store.List(user, "kids").OfType<JsonObject>().FirstOrDefault(k => Http.Str(k["id"]) == id);
+                return kid == null
+                    ? Http.Error(404, "NOT_FOUND", "Ребёнок не найден")
+                    : Http.Json(new JsonObject { ["elements"] = (kid["documents"]?["elements"] ?? new JsonArray()).DeepClone() });
+            }));
+
             // PaymentInstrumentsRequest / DeleteInstrumentRequest (JSON payInstrumentId): the
             // person's saved payment instruments.
             app.MapGet("/api/lk/v1/paygate/beta/instruments", (HttpContext ctx) => Portal(store, ctx, user =>

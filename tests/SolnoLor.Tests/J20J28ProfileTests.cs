@@ -76,5 +76,26 @@ namespace SolnoLor.Tests
                 Assert.Contains("\"Согласие на обработку данных для банка\"", app.Do("tap Архив"));
             }
         }
+        /// <summary>J24: the store's children; a child's card shows its data, and deleting it removes it from the list.</summary>
+        [Fact]
+        public void ChildOpensAndDeletedChildLeavesTheList()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("client", url))
+            {
+                OpenProfile(app);
+                var kids = app.Do("tap Profile children");
+                Assert.Contains("TextView \"Мария\"", kids);
+                Assert.Contains("TextView \"Пётр\"", kids);
+
+                var child = app.Do("tap Мария");
+                Assert.Contains("#lastNameEdit \"Иванова\"", child);
+                Assert.Contains("#series_latin_edit_text \"I-МЮ\"", child);
+
+                var after = app.Do("tap Удалить", "tap Delete");
+                Assert.Contains("TextView \"Пётр\"", after);
+                Assert.DoesNotContain("Мария", after);
+            }
+        }
     }
 }

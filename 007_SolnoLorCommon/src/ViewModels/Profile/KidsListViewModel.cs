@@ -207,7 +207,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 
                 var serialized = Mvx.Resolve<IMvxJsonConverter>().SerializeObject(childDecor.Entity);
                 // Ticks makes the parameters differ on every tap, even for the same child.
-                ShowViewModel<ChildViewModel>(new { child = serialized, number = System.DateTime.Now.Ticks });
+                ShowViewModel<ChildViewModel>(new { serializedChild = serialized, number = System.DateTime.Now.Ticks });
             }
         }
 
