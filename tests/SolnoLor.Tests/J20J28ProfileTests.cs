@@ -97,5 +97,27 @@ namespace SolnoLor.Tests
                 Assert.DoesNotContain("Мария", after);
             }
         }
+        /// <summary>J23: the store's vehicles; the number info opens; a deleted vehicle is gone when the screen opens again.</summary>
+        [Fact]
+        public void VehicleDeletedLeavesTheList()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("client", url))
+            {
+                OpenProfile(app);
+                var vehicles = app.Do("tap Private data transport vehicles");
+                Assert.Contains("#vehicleRegNumberEditText \"А123ВС77\"", vehicles);
+                Assert.Contains("#vehicleRegNumberEditText \"В456ОР99\"", vehicles);
+
+                Assert.Contains("#text_link", app.Do("tap tipCard"));
+                app.Do("back");
+
+                Assert.Contains("Delete vehicle А123ВС77?", app.Do("tap deleteHehicleImage"));
+                app.Do("tap Yes", "back");
+                var after = app.Do("tap Private data transport vehicles");
+                Assert.DoesNotContain("А123ВС77", after);
+                Assert.Contains("#vehicleRegNumberEditText \"В456ОР99\"", after);
+            }
+        }
     }
 }
