@@ -31,6 +31,47 @@ namespace SolnoLor.Server
                     "<button onclick='Android.notify(" + WebUtility.HtmlEncode(Quote(notify)) + ")'>Получить услугу</button>");
             });
 
+            // ThirdPartyOrderAcceptRequest (the web form's im_confirm): the person accepts the third
+            // party's request; its order gets the accepted status (rejecting is the order screens').
+            app.MapGet("/api/im/v1/requests/{requestId}/confirm", (HttpContext ctx, string requestId) =>
+            {
+                lock (store.Lock)
+                {
+                    var session = Http.Session(store, ctx);
+                    if (session == null)
+                    {
+                        return Results.StatusCode(401);
+                    }
+                    var item = store.Feeds.OfType<JsonObject>().FirstOrDefault(x => Http.Str(x["userId"]) == session.Oid
+                        && Http.Str(x["detail"]?["order"]?["tpRequestInfo"]?["id"]) == requestId);
+                    if (item == null)
+                    {
+                        return Http.Error(404, "NOT_FOUND", "No such request");
+                    }
+                    var order = item["detail"]["order"].AsObject();
+                    if (order["tpRequestInfo"]["accepted"] != null || Http.Str(order["orderStatusName"]) == "Cancelled")
+                    {
+                        return Http.Error(400, "ALREADY_ANSWERED", "The request is already answered");
+                    }
+                    var now = DateTimeOffset.Now.ToString("yyyy-MM-dd'T'HH:mm:ss.fffzzz");
+                    order["tpRequestInfo"]["accepted"] = true;
+                    order["orderStatusId"] = 3;
+                    order["orderStatusName"] = "Accepted";
+                    Store.List(order, "statuses").Add(new JsonObject
+                    {
+                        ["id"] = ++store.NextId,
+                        ["statusId"] = 3,
+                        ["title"] = "Accepted",
+                        ["comment"] = "Accepted by the applicant",
+                        ["sender"] = "user",
+                        ["date"] = now
+                    });
+                    item["status"] = "Accepted";
+                    item["title"] = "Request from " + Http.Str(order["tpRequestInfo"]["orgName"]) + ": accepted";
+                    return Http.Ok();
+                }
+            });
+
             // GetOrgInfo (the organisation of the Business web form screen's rights check): the
             // organisation, for a person who works there.
             app.MapGet("/rs/orgs/{org}", (HttpContext ctx, string org) =>
@@ -58,8 +99,9 @@ namespace SolnoLor.Server
             // The application form (mobile/form/P/S): the applicant's data from the profile of the
             // person of the device's session (the last one opened: the web form screen sets its
             // session cookies for the portal's own domain, so none reach this host). Opening the form registers the application as an
-            // order of that person (an ORDER3 item of the feed, as the feed and order details read
-            // them); its send button calls submitForm with the order number, which shows the order.
+            // order of that person (an ORDER item of the feed, as the feed and order details read
+            // them); its link to the profile opens the app's personal data screen, its send button
+            // calls submitForm with the order number, which shows the order.
             app.MapGet("/mobile/form/{passport}/{service}", (HttpContext ctx, string passport, string service) =>
             {
                 lock (store.Lock)
@@ -82,7 +124,7 @@ namespace SolnoLor.Server
                     return Page(200, Http.Str(s["title"]),
                         "Заявление № " + order + ". Заявитель: " + Http.Str(person["lastName"]) + " " + Http.Str(person["firstName"]) + " " + Http.Str(person["middleName"])
                         + ", паспорт " + Http.Str(passportDoc?["series"]) + " " + Http.Str(passportDoc?["number"]) + ".",
-                        "<button onclick='Android.notify(" + WebUtility.HtmlEncode(Quote(notify)) + ")'>Отправить заявление</button>");
+                        "<a href=\"/profile/user\">Изменить личные данные</a> <button onclick='Android.notify(" + WebUtility.HtmlEncode(Quote(notify)) + ")'>Отправить заявление</button>");
                 }
             });
 
@@ -153,7 +195,7 @@ namespace SolnoLor.Server
             {
                 ["id"] = ++store.NextId,
                 ["userId"] = user["oid"].DeepClone(),
-                ["feedType"] = "ORDER3",
+                ["feedType"] = "ORDER",
                 ["category"] = "PGU",
                 ["extId"] = id.ToString(),
                 ["status"] = "New",
@@ -175,7 +217,7 @@ namespace SolnoLor.Server
                         ["requestDate"] = now,
                         ["eserviceId"] = passport["epguId"].DeepClone(),
                         ["servicePassportId"] = passport["epguId"].DeepClone(),
-                        ["serviceEpguId"] = passport["epguId"].DeepClone(),
+                        ["serviceEpguId"] = service["epguId"].DeepClone(),
                         ["sendMessageAllowed"] = true,
                         ["allowToDelete"] = false,
                         ["statuses"] = new JsonArray(new JsonObject

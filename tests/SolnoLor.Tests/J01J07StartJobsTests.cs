@@ -51,23 +51,74 @@ namespace SolnoLor.Tests
         }
 
         [Fact]
-        public void J01BusinessMandatoryNoticeCannotBeDismissed()
+        public void J01BusinessMandatoryNoticeOverThePinScreenCannotBeDismissed()
         {
             var disclaimer = new JsonObject
             {
                 ["id"] = "11", ["mnemonic"] = "SMU_COMMON", ["code"] = "SMU_COMMON_1", ["level"] = "Mandatory",
                 ["messages"] = new JsonArray(new JsonObject { ["language"] = "ru", ["message"] = "Приложение временно недоступно: идут работы." })
             };
-            using (StartServer(disclaimer, out var url))
-            using (var session = Fresh("business", url))
+            var data = Directory.CreateTempSubdirectory("solnolor-business-").FullName;
+            try
             {
-                var shown = session.Do(BusinessCustom);
-                Assert.StartsWith("activity AppBlockView", shown);
-                Assert.Contains("#disclamerText \"Приложение временно недоступно: идут работы.\"", shown);
-                Assert.Contains("#buttonClose \"Закрыть\" gone", shown);
-                var back = session.Do("back");
-                Assert.StartsWith("activity AppBlockView", back);
-                Assert.Contains("intent android.intent.action.MAIN", back);
+                using (StartServer(out var url, out _))
+                using (var first = new StartSession("business", data, url))
+                {
+                    var pin = "1234".Select(d => "tap digit_" + d);
+                    first.Do(BusinessCustom.Append("tap login_button").Concat(pin).Concat(pin).ToArray());
+                }
+                // The next start, against a server whose store now holds the notice, opens with the PIN.
+                using (StartServer(disclaimer, out var url))
+                using (var next = new StartSession("business", data, url))
+                {
+                    var shown = next.Send("screen");
+                    Assert.StartsWith("activity AppBlockView", shown);
+                    Assert.Contains("#disclamerText \"Приложение временно недоступно: идут работы.\"", shown);
+                    Assert.Contains("#buttonClose \"Закрыть\" gone", shown);
+                    var back = next.Do("back");
+                    Assert.StartsWith("activity AppBlockView", back);
+                    Assert.Contains("intent android.intent.action.MAIN", back);
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
+            }
+        }
+
+        [Fact]
+        public void J01SplashHandsThePushParametersOnAfterTheStartFromANotification()
+        {
+            var data = Directory.CreateTempSubdirectory("solnolor-client-").FullName;
+            try
+            {
+                using (StartServer(out var url, out _))
+                {
+                    var pin = "1234".Select(d => "tap digit" + d).ToArray();
+                    using (var first = new StartSession("client", data, url))
+                    {
+                        first.Do(ClientCustom.Append("tap login_button").Concat(pin).Concat(pin).ToArray());
+                        var pushed = first.Do("push pguParams=et=ORDER_STATUS|5001 payload=Application 5001 changed");
+                        Assert.Contains("notification 99 \"Госуслуги\" \"Application 5001 changed\"", pushed);
+                    }
+                    using (var tapped = new StartSession("client", data, url, "--notification", "99"))
+                    {
+                        Assert.Equal("ok", tapped.Started);
+                        tapped.Do("tap ButtonFingerprintCancel");
+                        foreach (var digit in pin)
+                        {
+                            tapped.Send(digit);
+                        }
+                        // The order-status push opens the events feed after the PIN.
+                        var feed = tapped.Send("screen");
+                        Assert.StartsWith("activity RootView", feed);
+                        Assert.Contains("#feed_filter_spinner", feed);
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
             }
         }
 
@@ -100,11 +151,15 @@ namespace SolnoLor.Tests
                     Assert.DoesNotContain("What is the app PIN for?", login);
                     var answer = session.Do("item faqListView 1");
                     Assert.Contains("#fragment_support_details_faq_question_text_view \"I forgot my password\"", answer);
-                    Assert.Contains("#fragment_support_details_faq_answer_webview", answer);
+                    Assert.Contains("text \"Tap Recover password on the sign-in page.\"", answer);
                 }
                 using (var session = Fresh("business", url))
                 {
-                    var recovery = session.Do(BusinessCustom.Append("tap Восстановить пароль").ToArray());
+                    var answer = session.Do(BusinessCustom.Append("item faqListView 2").ToArray());
+                    Assert.Contains("#tv_question_title \"How do I register?\"", answer);
+                    Assert.Contains("text \"Tap Register, enter your name and phone, then the code from the SMS.\"", answer);
+                    var recovery = session.Do("back", "tap Восстановить пароль");
+                    Assert.Contains("title=\"Восстановление пароля\"", recovery);
                     Assert.Contains("\"Password recovery\"", recovery);
                     Assert.Contains("recovery/", recovery);
                 }
@@ -124,7 +179,11 @@ namespace SolnoLor.Tests
                 var code = business ? "keyboardInput_editField" : "verification_value";
                 var empty = session.Do((business ? BusinessCustom : ClientCustom).Concat(new[] { "tap Зарегистрироваться", "tap Зарегистрироваться" }).ToArray());
                 Assert.Contains("Фамилия: поле обязательно для заполнения", empty);
-                var malformed = session.Do("tap Close", "type Фамилия Petrov", "type Имя Petr", "type " + phone + " 912345", "tap Зарегистрироваться");
+                var terms = session.Do("tap Close", "tap Условия использования");
+                Assert.Contains("TextView \"Условия использования\"", terms);
+                Assert.Contains(business ? "WebView #WebView" : "WebView #web_content", terms);
+                Assert.Contains("#" + phone, session.Do("back"));
+                var malformed = session.Do("type Фамилия Petrov", "type Имя Petr", "type " + phone + " 912345", "tap Зарегистрироваться");
                 Assert.Contains("Телефон: неверный формат поля", malformed);
 
                 var sent = session.Do("tap Close", "type " + phone + " +7(912)345-67-89", "tap Зарегистрироваться");
@@ -153,6 +212,79 @@ namespace SolnoLor.Tests
         }
 
         [Fact]
+        public void J05ClientFingerprintOpensTheRootAndSignOutLeadsToLoginOnTheNextStart()
+        {
+            var data = Directory.CreateTempSubdirectory("solnolor-client-").FullName;
+            try
+            {
+                using (StartServer(out var url, out _))
+                {
+                    var pin = "1234".Select(d => "tap digit" + d);
+                    using (var first = new StartSession("client", data, url))
+                    {
+                        Assert.StartsWith("activity RootView", first.Do(ClientCustom.Append("tap login_button").Concat(pin).Concat(pin).ToArray()));
+                    }
+                    using (var next = new StartSession("client", data, url))
+                    {
+                        Assert.Contains("#ButtonFingerprintCancel", next.Send("screen"));
+                        var failed = next.Do("finger fail");
+                        Assert.Contains("#textview_error \"", failed);
+                        Assert.DoesNotContain("activity RootView", failed);
+                        Assert.StartsWith("activity RootView", next.Do("finger ok"));
+
+                        var confirm = next.Do("drawer", "item navigationRv 0", "tap Выйти");
+                        Assert.Contains("\"Exit confirm\"", confirm);
+                        Assert.Contains("#login_button \"Войти\"", next.Do("tap Yes"));
+                    }
+                    using (var last = new StartSession("client", data, url))
+                    {
+                        var login = last.Send("screen");
+                        Assert.Contains("#login_button \"Войти\"", login);
+                        Assert.DoesNotContain("#digit1", login);
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
+            }
+        }
+
+        [Fact]
+        public void J05BusinessFingerprintOffersAfterTheNewPinAndPinResetLeadsToLogin()
+        {
+            var data = Directory.CreateTempSubdirectory("solnolor-business-").FullName;
+            try
+            {
+                using (StartServer(out var url, out _))
+                {
+                    var pin = "1234".Select(d => "tap digit_" + d);
+                    using (var first = new StartSession("business", data, url))
+                    {
+                        var offer = first.Do(BusinessCustom.Append("tap login_button").Concat(pin).Concat(pin).ToArray());
+                        Assert.Contains("#fragment_fingerprint_yes \"Да\"", offer);
+                        Assert.Contains("\"LLC Romashka\"", first.Do("tap fragment_fingerprint_yes"));
+                    }
+                    using (var next = new StartSession("business", data, url))
+                    {
+                        Assert.Contains("#fragment_fingerprint_cancel", next.Send("screen"));
+                        Assert.Contains("#fragment_fingerprint_status \"Отпечаток не распознан. Попробуйте еще.\"", next.Do("finger fail"));
+                        Assert.Contains("\"LLC Romashka\"", next.Do("finger ok"));
+                    }
+                    using (var reset = new StartSession("business", data, url))
+                    {
+                        var login = reset.Do("tap fragment_fingerprint_cancel", "tap reset_pincode_link");
+                        Assert.Contains("#login_button \"Войти\"", login);
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
+            }
+        }
+
+        [Fact]
         public void J06ChangingTheOrganisationShowsTheChosenOneInTheMenu()
         {
             using (StartServer(out var url, out _))
@@ -166,6 +298,41 @@ namespace SolnoLor.Tests
                 var chosen = session.Do("item list 1", "tap ivBurger");
                 Assert.StartsWith("activity RootView", chosen);
                 Assert.Contains("#rootMenuAnotherOrganisation \"Сменить организацию\"\n      TextView \"IE Ivanov I. I.\"", chosen);
+            }
+        }
+
+        [Fact]
+        public void J07SecondUserWithoutOrganisationRegistersASoleTraderFromTheStartTutorial()
+        {
+            using (StartServer(out var url, out _))
+            using (var session = Fresh("business", url))
+            {
+                // The sign-in service's recovery page signs the second user in on the device's browser.
+                session.Do(BusinessCustom.Append("tap Восстановить пароль").ToArray());
+                var pin = "1234".Select(d => "tap digit_" + d);
+                var tutorial = session.Do(new[] { "open " + url + "recovery/?login=petrov" }.Concat(pin).Concat(pin).ToArray());
+                Assert.Contains("#tab_fixed_0 \"Start work tutorial tab join\"", tutorial);
+                Assert.Contains("#tab_fixed_1 \"Start work tutorial tab add\"", tutorial);
+                Assert.Contains("#tutotial_item_first_level_info_title \"Item 1 organization info text\"", tutorial);
+
+                // The certification-centres page (a fixed outside host) hands its links to other apps.
+                var centres = session.Do("tap tab_fixed_1", "tap Item 3 organization info text", "tap Item 3 organization sub 2 header text", "tap Item 3 organization sub 2 link text");
+                Assert.Contains("title=\"Certification centers\"", centres);
+                Assert.Contains("intent android.intent.action.VIEW https://www.nalog.ru/", session.Do("open https://www.nalog.ru/"));
+                session.Do("back");
+
+                var form = session.Do("tap Item 3 organization sub 1 header text", "tap Зарегистрировать ИП");
+                Assert.Contains("#input_inn \"770000000002\"", form);
+                Assert.Contains("Button \"Зарегистрировать\" disabled", form);
+                var unknown = session.Do("type input_ogrnip 304770000000099", "tap Зарегистрировать");
+                Assert.Contains("#ogrnip_error \"OGRNIP generic error\"", unknown);
+                var empty = session.Do("tap Close", "type input_inn");
+                Assert.Contains("#inn_error \"INN generic error\"", empty);
+                Assert.Contains("Button \"Зарегистрировать\" disabled", empty);
+
+                var root = session.Do("type input_inn 770000000002", "type input_ogrnip 304770000000021", "tap Зарегистрировать", "tap fragment_fingerprint_no", "tap ivBurger");
+                Assert.StartsWith("activity RootView", root);
+                Assert.Contains("#fio \"Petrov Petr Petrovich\"", root);
             }
         }
 
