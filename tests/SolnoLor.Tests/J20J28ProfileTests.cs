@@ -76,7 +76,7 @@ namespace SolnoLor.Tests
                 Assert.Contains("\"Согласие на обработку данных для банка\"", app.Do("tap Архив"));
             }
         }
-        /// <summary>J24: the store's children; a child's card shows its data, and deleting it removes it from the list.</summary>
+        /// <summary>J24: the store's children; a child's card shows its data, an empty name gets the app's message, and deleting the child removes it from the list.</summary>
         [Fact]
         public void ChildOpensAndDeletedChildLeavesTheList()
         {
@@ -91,6 +91,8 @@ namespace SolnoLor.Tests
                 var child = app.Do("tap Мария");
                 Assert.Contains("#lastNameEdit \"Иванова\"", child);
                 Assert.Contains("#series_latin_edit_text \"I-МЮ\"", child);
+                Assert.Contains("Имя: поле обязательно для заполнения", app.Do("type firstNameEdit ", "tap ab_button"));
+                app.Do("tap Close");
 
                 var after = app.Do("tap Удалить", "tap Delete");
                 Assert.Contains("TextView \"Пётр\"", after);
