@@ -65,6 +65,28 @@ namespace SolnoLor.Server
                     : Http.Json(new JsonObject { ["elements"] = (kid["documents"]?["elements"] ?? new JsonArray()).DeepClone() });
             }));
 
+            // CreateOrUpdateDocumentRequest with PUT: the document named by the body's id, on the
+            // person's documents list (the POST that creates one is Portal's).
+            app.MapPut("/rs/prns/{oid}/docs", async (HttpContext ctx, string oid) =>
+            {
+                var body = await Http.Body(ctx) as JsonObject;
+                return Http.Own(store, ctx, oid, user =>
+                {
+                    var id = Http.Str(body?["id"]);
+                    var doc = Store.List(user, "documents").OfType<JsonObject>().FirstOrDefault(d => Http.Str(d["id"]) == id);
+                    if (doc == null)
+                    {
+                        return Http.Error(404, "NOT_FOUND", "Документ не найден");
+                    }
+                    foreach (var field in body)
+                    {
+                        doc[field.Key] = field.Value?.DeepClone();
+                    }
+                    doc["eTag"] = Store.NewETag();
+                    return Http.Json(doc.DeepClone());
+                });
+            });
+
             // PaymentInstrumentsRequest / DeleteInstrumentRequest (JSON payInstrumentId): the
             // person's saved payment instruments.
             app.MapGet("/api/lk/v1/paygate/beta/instruments", (HttpContext ctx) => Portal(store, ctx, user =>

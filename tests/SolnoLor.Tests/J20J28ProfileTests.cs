@@ -121,5 +121,25 @@ namespace SolnoLor.Tests
                 Assert.Contains("#vehicleRegNumberEditText \"В456ОР99\"", after);
             }
         }
+        /// <summary>J22: the store's documents on the profile and in their screens; a deleted military ID shows as not filled.</summary>
+        [Fact]
+        public void DocumentsShowAndDeletedMilitaryIdIsNotFilled()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("client", url))
+            {
+                var profile = OpenProfile(app);
+                Assert.Contains("TextView \"75 1234567, до 10.03.2025\"", profile);
+
+                Assert.Contains("#doc_series_number \"75 1234567\"", app.Do("tap Multi pass"));
+                app.Do("back");
+
+                Assert.Contains("#profile_document_number__edit_text \"1234567\"", app.Do("tap Military ID"));
+                Assert.Contains("Confirm delete military id", app.Do("tap Удалить"));
+                var after = app.Do("tap Delete");
+                Assert.Contains("TextView \"Military ID\"\n", after);
+                Assert.DoesNotContain("АБ 1234567", after);
+            }
+        }
     }
 }
