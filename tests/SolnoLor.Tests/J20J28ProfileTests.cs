@@ -141,5 +141,23 @@ namespace SolnoLor.Tests
                 Assert.DoesNotContain("АБ 1234567", after);
             }
         }
+        /// <summary>J21: the store's registration and living addresses; the deleted living address is gone when the screen opens again.</summary>
+        [Fact]
+        public void LivingAddressDeletedLeavesTheStore()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("client", url))
+            {
+                OpenProfile(app);
+                var addresses = app.Do("tap Addresses");
+                Assert.Contains("\"125009, Москва, ул. Тверская, д. 1, кв. 10\"", addresses);
+
+                Assert.Contains("Living address delete", app.Do("tap Удалить адрес проживания"));
+                app.Do("tap Delete", "back");
+                var after = app.Do("tap Addresses");
+                Assert.DoesNotContain("125009", after);
+                Assert.Contains("#addresses_is_same_switch \"Совпадает с адресом проживания\" checked", after);
+            }
+        }
     }
 }
