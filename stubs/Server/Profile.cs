@@ -87,6 +87,61 @@ namespace SolnoLor.Server
                 });
             });
 
+            // GetNotificationSettingsRequest / SetNotificationSettingsRequest ({delta:[{
+            // notificationEventTypeCode, transportCode, value}]}): the person's notification plan.
+            app.MapGet("/gateway/api/userNotificationSettings/notification", (HttpContext ctx) => Portal(store, ctx, user =>
+                Http.Json(new JsonObject { ["notificationPlan"] = Store.List(user, "notificationPlan").DeepClone() })));
+            app.MapPost("/gateway/api/userNotificationSettings/notification", async (HttpContext ctx) =>
+            {
+                var delta = (await Http.Body(ctx))?["delta"] as JsonArray;
+                return Portal(store, ctx, user =>
+                {
+                    foreach (var change in delta ?? new JsonArray())
+                    {
+                        var plan = Store.List(user, "notificationPlan").FirstOrDefault(p => Http.Str(p["notificationEventType"]?["code"]) == Http.Str(change["notificationEventTypeCode"]));
+                        var transport = Http.Str(change["transportCode"]);
+                        if (plan == null || transport == null)
+                        {
+                            return Http.Error(400, "BAD_REQUEST", "Неизвестная настройка");
+                        }
+                        var selected = Store.List(plan.AsObject(), "selectedTransport");
+                        var present = selected.FirstOrDefault(t => Http.Str(t) == transport);
+                        if (change["value"]?.GetValue<bool>() == true && present == null)
+                        {
+                            selected.Add(transport);
+                        }
+                        else if (change["value"]?.GetValue<bool>() != true && present != null)
+                        {
+                            selected.Remove(present);
+                        }
+                    }
+                    return Http.Ok();
+                });
+            });
+
+            // GetNotificationPeriodRequest / SetNotificationPeriodRequest (query from, to, offset):
+            // the quiet period.
+            app.MapGet("/api/lk/v1/settings/notifications/notificationperiod", (HttpContext ctx) => Portal(store, ctx, user =>
+                Http.Json(Store.List(user, "notificationPeriod").FirstOrDefault()?.DeepClone() ?? new JsonObject { ["from"] = 0, ["to"] = 0, ["offset"] = 3 })));
+            app.MapPost("/api/lk/v1/settings/notifications/notificationperiod", (HttpContext ctx) => Portal(store, ctx, user =>
+            {
+                var period = Store.List(user, "notificationPeriod");
+                period.Clear();
+                var query = ctx.Request.Query;
+                period.Add(new JsonObject { ["from"] = int.Parse(query["from"].ToString() is var f && f.Length > 0 ? f : "0"), ["to"] = int.Parse(query["to"].ToString() is var t && t.Length > 0 ? t : "0"), ["offset"] = int.Parse(query["offset"].ToString() is var o && o.Length > 0 ? o : "0") });
+                return Http.Ok();
+            }));
+
+            // ProfileConfigRequest: the messenger channels the profile offers.
+            app.MapGet("/valnozo-rs/api/public/v1/cfg/profile", () => Http.Json(new JsonObject { ["social"] = "VIBER,VK,OK" }));
+
+            // SocialListRequest: the person's messenger channels.
+            app.MapGet("/rs/prns/{oid}/socs", (HttpContext ctx, string oid) => Http.Own(store, ctx, oid, user =>
+            {
+                var list = Store.List(user, "socials");
+                return Http.Json(new JsonObject { ["size"] = list.Count, ["elements"] = list.DeepClone() });
+            }));
+
             // PaymentInstrumentsRequest / DeleteInstrumentRequest (JSON payInstrumentId): the
             // person's saved payment instruments.
             app.MapGet("/api/lk/v1/paygate/beta/instruments", (HttpContext ctx) => Portal(store, ctx, user =>

@@ -159,5 +159,29 @@ namespace SolnoLor.Tests
                 Assert.Contains("#addresses_is_same_switch \"Совпадает с адресом проживания\" checked", after);
             }
         }
+        /// <summary>J27: the server's notification settings and quiet period; a switched-off e-mail channel is stored (a new start shows it off).</summary>
+        [Fact]
+        public void NotificationSwitchIsStored()
+        {
+            using (StartSession.StartServer(out var url))
+            {
+                using (var app = StartSession.SignedIn("client", url))
+                {
+                    OpenProfile(app);
+                    var options = app.Do("tap Уведомления");
+                    Assert.Contains("TextView \"Notification status name orders\"\n        SwitchCompat \"E-mail\" checked", options);
+                    Assert.Contains("#PFholder \"c 08:00\"", options);
+                    Assert.Contains("#PTholder \"до 22:00\"", options);
+
+                    Assert.Contains("TextView \"Notification status name orders\"\n        SwitchCompat \"E-mail\" unchecked", app.Do("tap E-mail"));
+                    Assert.Contains("#toolbar_title \"Profile\"", app.Do("back"));
+                }
+                using (var app = StartSession.SignedIn("client", url))
+                {
+                    OpenProfile(app);
+                    Assert.Contains("TextView \"Notification status name orders\"\n        SwitchCompat \"E-mail\" unchecked", app.Do("tap Уведомления"));
+                }
+            }
+        }
     }
 }
