@@ -12,6 +12,9 @@ namespace SolnoLor.Server
     /// </summary>
     public static class Profile
     {
+        /// <summary>Uploaded avatar images by their url.</summary>
+        static readonly System.Collections.Generic.Dictionary<string, byte[]> Avatars = new System.Collections.Generic.Dictionary<string, byte[]>();
+
         public static void Map(WebApplication app, Store store)
         {
             // Per-person seed lists (data/profile.json, keyed by oid) join the person's own lists.
@@ -141,6 +144,54 @@ namespace SolnoLor.Server
                 var list = Store.List(user, "socials");
                 return Http.Json(new JsonObject { ["size"] = list.Count, ["elements"] = list.DeepClone() });
             }));
+
+            // PostAvatarBodyRequest (multipart part "square") / DeleteAvatarBodyRequest: the
+            // person's avatar; its bytes are served under useravatar + the url that Portal's
+            // avt/{kind} answers.
+            app.MapPost("/valnozo-rs/api/public/v1/pso/{oid}/avt", async (HttpContext ctx, string oid) =>
+            {
+                byte[] bytes = null;
+                if (ctx.Request.HasFormContentType)
+                {
+                    var file = (await ctx.Request.ReadFormAsync()).Files.FirstOrDefault();
+                    if (file != null)
+                    {
+                        using (var stream = new System.IO.MemoryStream())
+                        {
+                            await file.CopyToAsync(stream);
+                            bytes = stream.ToArray();
+                        }
+                    }
+                }
+                return Http.Own(store, ctx, oid, user =>
+                {
+                    if (bytes == null || bytes.Length == 0)
+                    {
+                        return Http.Error(400, "BAD_REQUEST", "Нет изображения");
+                    }
+                    var uuid = Store.NewETag();
+                    var url = "/" + oid + "/" + uuid + ".jpeg";
+                    Avatars[url] = bytes;
+                    user["avatarUrl"] = url;
+                    user["person"]["avatar"] = url;
+                    user["person"]["avatarUuid"] = uuid;
+                    return Http.Json(new JsonObject { ["url"] = url });
+                });
+            });
+            app.MapDelete("/valnozo-rs/api/public/v1/pso/{oid}/avt", (HttpContext ctx, string oid) => Http.Own(store, ctx, oid, user =>
+            {
+                if (user["avatarUrl"] == null)
+                {
+                    return Http.Error(404, "NOT_FOUND", "Аватар не задан");
+                }
+                Avatars.Remove(Http.Str(user["avatarUrl"]));
+                user["avatarUrl"] = null;
+                user["person"].AsObject().Remove("avatar");
+                user["person"].AsObject().Remove("avatarUuid");
+                return Http.Ok();
+            }));
+            app.MapGet("/useravatar/{**path}", (string path) =>
+                Avatars.TryGetValue("/" + path, out var bytes) ? Results.Bytes(bytes, "image/jpeg") : Results.NotFound());
 
             // PaymentInstrumentsRequest / DeleteInstrumentRequest (JSON payInstrumentId): the
             // person's saved payment instruments.

@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace SolnoLor.Tests
@@ -181,6 +183,47 @@ namespace SolnoLor.Tests
                     OpenProfile(app);
                     Assert.Contains("TextView \"Notification status name orders\"\n        SwitchCompat \"E-mail\" unchecked", app.Do("tap Уведомления"));
                 }
+            }
+        }
+        /// <summary>
+        /// J25: a picture picked from the gallery opens the avatar editor and is saved on the server
+        /// (the avatar then opens in the editor at once); deleting it brings back the choice of a picture.
+        /// </summary>
+        [Fact]
+        public void AvatarPickedIsSavedAndDeleted()
+        {
+            // A 64×64 PNG header with 4 KB of image data: above the app's 3 KB floor.
+            var picture = Path.Combine(Directory.CreateTempSubdirectory("solnolor-avatar-").FullName, "avatar.png");
+            var png = new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 0, 64, 0, 0, 0, 64, 8, 2, 0, 0, 0, 0, 0, 0, 0 };
+            File.WriteAllBytes(picture, png.Concat(Enumerable.Repeat((byte)7, 4096)).ToArray());
+            try
+            {
+                using (StartSession.StartServer(out var url))
+                using (var app = StartSession.SignedIn("client", url))
+                {
+                    OpenProfile(app);
+                    Assert.Contains("TextView \"Choose from gallery\"", app.Do("tap editAvatarButton"));
+                    Assert.Contains("waiting for pick", app.Do("tap Choose from gallery"));
+                    app.Do("pick " + picture);
+                    // The app opens the editor after a short pause.
+                    var editor = app.Send("screen");
+                    for (var i = 0; i < 5 && !editor.Contains("#btn_save"); i++)
+                    {
+                        System.Threading.Thread.Sleep(500);
+                        editor = app.Send("screen");
+                    }
+                    Assert.Contains("ScaleImageView #photo_edit_field", editor);
+
+                    Assert.Contains("#toolbar_title \"Profile\"", app.Do("tap btn_save"));
+                    Assert.Contains("ScaleImageView #photo_edit_field", app.Do("tap editAvatarButton"));
+
+                    app.Do("tap Удалить");
+                    Assert.Contains("TextView \"Choose from gallery\"", app.Do("tap editAvatarButton"));
+                }
+            }
+            finally
+            {
+                Directory.Delete(Path.GetDirectoryName(picture), true);
             }
         }
     }

@@ -228,7 +228,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 
                 if (result != null && result.Data != null && !result.HasError)
                 {
-                    ShowViewModel<AvatarEditViewModel>(new { imageBase64 = Convert.ToBase64String(result.Data), isNewImage = false });
+                    ShowViewModel<AvatarEditViewModel>(new { avatarBody = Convert.ToBase64String(result.Data), isNew = false });
                     return;
                 }
             }
@@ -1190,7 +1190,7 @@ namespace SolnoLor.Common.ViewModels.Profile
                     // The editor takes the image as a Base64 string. A 5242880-byte image becomes
                     // about 7 MB of text, because Base64 turns every 3 bytes into 4 characters.
                     var bitmapString = Convert.ToBase64String(bytes);
-                    ShowViewModel<AvatarEditViewModel>(new { imageBase64 = bitmapString });
+                    ShowViewModel<AvatarEditViewModel>(new { avatarBody = bitmapString });
                 }
             }
         }
