@@ -290,7 +290,8 @@ namespace SolnoLor.Common.Business.ViewModels
             // Debts and inspections are shown only for the head organisation (no branch oid) and
             // only for ReadWrite, Wsdl or Taxpayer. Read alone is not enough.
             if (!(Settings.UserOrganization?.BranchOid.HasValue() ?? false) && 
-                (accessRights == EmployeeAccessRights.ReadWrite || 
+                (accessRights == EmployeeAccessRights.OrganisationChief ||
+                accessRights == EmployeeAccessRights.ReadWrite || 
                 accessRights == EmployeeAccessRights.Wsdl ||
                 accessRights == EmployeeAccessRights.Taxpayer))
             {
@@ -313,7 +314,8 @@ namespace SolnoLor.Common.Business.ViewModels
             }
             // Same condition as above; agencies follow the same head-organisation and rights rule.
             if (!(Settings.UserOrganization?.BranchOid.HasValue() ?? false) && 
-                (accessRights == EmployeeAccessRights.ReadWrite || 
+                (accessRights == EmployeeAccessRights.OrganisationChief ||
+                accessRights == EmployeeAccessRights.ReadWrite || 
                 accessRights == EmployeeAccessRights.Taxpayer || 
                 accessRights == EmployeeAccessRights.Wsdl))
             {

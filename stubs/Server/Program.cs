@@ -47,6 +47,7 @@ namespace SolnoLor.Server
             ServiceForms.Map(app, store);
             Payments.Map(app, store);
             MyEvents.Map(app, store);
+            BusinessKnd.Map(app, store);
             return app;
         }
     }

@@ -1,0 +1,130 @@
+// Stand-in for the backend's inspections register of an organisation (working replacement): lists, details, filter values.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+
+namespace SolnoLor.Server
+{
+    public static class BusinessKnd
+    {
+        public static void Map(WebApplication app, Store store)
+        {
+            // GetKndListRequest: the organisation's inspections of one tab (type=last|current|upcoming), filtered by
+            // q (erpid or authority), date (YEAR, MONTH or YEAR.MONTH) and status (KndInspStatus number); paged.
+            app.MapGet("/api/lk/v2/procuracy/informers/knd/search", (HttpContext ctx) => Org(store, ctx, items =>
+            {
+                var q = ctx.Request.Query;
+                string type = q["type"];
+                IEnumerable<JsonObject> found = items;
+                if (!string.IsNullOrEmpty(type))
+                {
+                    var tabs = type == "last" || type == "past" ? new[] { "last", "past" } : new[] { type };
+                    found = found.Where(x => tabs.Contains((Http.Str(x["tab"]) ?? "").ToLowerInvariant()));
+                }
+                string text = q["q"];
+                if (!string.IsNullOrEmpty(text))
+                {
+                    found = found.Where(x => Http.Str(x["erpid"]).Contains(text)
+                        || (x["authority"] as JsonArray ?? new JsonArray()).Any(a => (Http.Str(a["ctrlOrgName"]) ?? "").Contains(text, StringComparison.OrdinalIgnoreCase)));
+                }
+                string date = q["date"];
+                if (!string.IsNullOrEmpty(date))
+                {
+                    var parts = date.Split('.');
+                    found = parts.Length == 2
+                        ? found.Where(x => Http.Str(x["year"]) == parts[0] && Http.Str(x["month"]) == parts[1])
+                        : found.Where(x => Http.Str(x["year"]) == date || (date.Length <= 2 && Http.Str(x["month"]) == date));
+                }
+                if (int.TryParse(q["status"], out var status))
+                {
+                    found = found.Where(x => Http.Str(x["inspStatusCode"]) == StatusName(status));
+                }
+                var list = found.ToList();
+                int.TryParse(q["pageSize"], out var size);
+                int.TryParse(q["pageNum"], out var page);
+                size = size > 0 ? size : 25;
+                page = page > 0 ? page : 1;
+                var answer = new JsonArray();
+                foreach (var item in list.Skip((page - 1) * size).Take(size))
+                {
+                    answer.Add(item.DeepClone());
+                }
+                return Http.Json(new JsonObject { ["total"] = list.Count, ["list"] = answer });
+            }));
+
+            // GetKndStatusesRequest: the statuses of the organisation's inspections (KNDStatusItemResponse).
+            app.MapGet("/api/lk/v2/procuracy/informers/knd/statuses", (HttpContext ctx) => Org(store, ctx, items =>
+            {
+                var answer = new JsonArray();
+                foreach (var code in items.Select(x => Http.Str(x["inspStatusCode"])).Where(x => x != null).Distinct())
+                {
+                    var item = items.First(x => Http.Str(x["inspStatusCode"]) == code);
+                    answer.Add(new JsonObject { ["statusCode"] = code, ["statusName"] = item["inspStatus"]?.DeepClone(), ["count"] = items.Count(x => Http.Str(x["inspStatusCode"]) == code) });
+                }
+                return Http.Json(answer);
+            }));
+
+            // GetKndDatesRequest: the years and months of the organisation's inspections (KndDateItemResponse).
+            app.MapGet("/api/lk/v2/procuracy/informers/knd/dates", (HttpContext ctx) => Org(store, ctx, items =>
+            {
+                var answer = new JsonArray();
+                foreach (var date in items.Select(x => ((int)x["year"], (int)x["month"])).Distinct().OrderByDescending(x => x))
+                {
+                    answer.Add(new JsonObject { ["year"] = date.Item1, ["month"] = date.Item2 });
+                }
+                return Http.Json(answer);
+            }));
+
+            // GetKndVerificationDetailsRequest: the inspection with that erpid, as a one-item list; 404 for an unknown one.
+            app.MapGet("/api/lk/v2/procuracy/informers/knd/{erpid}", (HttpContext ctx, string erpid) =>
+            {
+                lock (store.Lock)
+                {
+                    var session = Http.Session(store, ctx);
+                    if (session == null || store.User(session.Oid) == null)
+                    {
+                        return Results.StatusCode(401);
+                    }
+                    var item = store.Knd.OfType<JsonObject>().FirstOrDefault(x => Http.Str(x["erpid"]) == erpid);
+                    return item == null ? Http.Error(404, "NOT_FOUND", "Inspection " + erpid + " not found.") : Http.Json(new JsonArray(item.DeepClone()));
+                }
+            });
+        }
+
+        /// <summary>
+        /// Runs the answer over the inspections of the session's organisation (401 without a session).
+        /// </summary>
+        static IResult Org(Store store, HttpContext ctx, Func<List<JsonObject>, IResult> answer)
+        {
+            lock (store.Lock)
+            {
+                var session = Http.Session(store, ctx);
+                var user = session == null ? null : store.User(session.Oid);
+                if (user == null)
+                {
+                    return Results.StatusCode(401);
+                }
+                var orgs = session.OrgOid != null ? new List<string> { session.OrgOid } : Store.List(user, "orgs").Select(m => Http.Str(m["oid"])).ToList();
+                return answer(store.Knd.OfType<JsonObject>().Where(x => orgs.Contains(Http.Str(x["orgOid"]))).ToList());
+            }
+        }
+
+        // The names of the app's KndInspStatus values in their order (the status filter sends the number).
+        static readonly string[] Statuses =
+        {
+            "Default", "AgreedPlan", "Appealed", "AssignDecision", "AwaitAgreement", "AwaitFinished", "AwaitStart", "Closed",
+            "DecisionProjectAssigned", "DecisionProjectIsPrepare", "Deleted", "Extended", "Finished", "Lawsuit", "LowRisk", "New",
+            "Notistion", "NotStarted", "OnInterview", "Prevent", "ShouldFinish", "Signed", "Stopped", "Suspended", "UnderControlWatch",
+            "Unexecuted", "WaitingApprovalPlan"
+        };
+
+        static string StatusName(int number)
+        {
+            return number >= 0 && number < Statuses.Length ? Statuses[number] : null;
+        }
+
+    }
+}
