@@ -6,7 +6,8 @@ namespace SolnoLor.Tests
 {
     /// <summary>
     /// The background jobs as the device delivers them: a push message and the tap on its
-    /// notification, the sign-in shared with the other app, the network going away and coming back.
+    /// notification, the sign-in shared with the other app, the network going away and coming back,
+    /// a file that a web view offers for download.
     /// </summary>
     public class BackgroundJobsTests
     {
@@ -24,6 +25,23 @@ namespace SolnoLor.Tests
                 Assert.Contains("#services_recyclerview", catalog);
                 Assert.Contains("\"Passport replacement\"", catalog);
                 Assert.DoesNotContain("notification 11", catalog);
+            }
+        }
+
+        [Fact]
+        public void BusinessPushMessageShowsANotificationThatOpensTheFeed()
+        {
+            using (var server = StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedIn("business", url))
+            {
+                // ORDER_STATUS has no notification id of its own in the Business service: it posts as 0.
+                Assert.Equal("ok", session.Send("push pguParams=ORDER_STATUS|1 payload=Order status changed"));
+                Assert.Contains("notification 0 \"Госуслуги\" \"Order status changed\"", session.Send("screen"));
+
+                session.Send("tap notification 0");
+                var feed = session.Send("screen");
+                Assert.Contains("Toolbar #feed_toolbar", feed);
+                Assert.DoesNotContain("notification 0", feed);
             }
         }
 
@@ -61,6 +79,32 @@ namespace SolnoLor.Tests
         }
 
         [Fact]
+        public void ClientSupportChatFileDownloadsIntoTheDataFolder()
+        {
+            var data = Directory.CreateTempSubdirectory("solnolor-client-").FullName;
+            try
+            {
+                using (var server = StartSession.StartServer(out var url))
+                using (var session = StartSession.SignedIn("client", url, data))
+                {
+                    // A support reply without a ticket opens the support chat, whose page offers the chat's files.
+                    session.Send("push pguParams=FEEDBACK|0 payload=Support replied");
+                    session.Send("tap notification 1");
+                    Assert.Contains("text \"Support chat application-blank.txt service-rules.txt\"", session.Send("screen"));
+
+                    session.Send("open /files/application-blank.txt");
+                    Assert.Contains("intent android.intent.action.VIEW_DOWNLOADS", session.Send("screen"));
+                    Assert.Equal("Application blank: applicant, passport series and number, date, signature.",
+                        File.ReadAllText(Path.Combine(data, "external", "Download", "application-blank.txt")));
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
+            }
+        }
+
+        [Fact]
         public void PushMessageWithoutAStoredPinShowsNoNotification()
         {
             var data = Directory.CreateTempSubdirectory("solnolor-client-").FullName;
@@ -70,7 +114,8 @@ namespace SolnoLor.Tests
                 using (var session = new StartSession("client", data, url))
                 {
                     Assert.Equal("ok", session.Send("push pguParams=ORDER_STATUS|1 payload=Order status changed"));
-                    var login = session.Send("screen");
+                    // The first start pages through the tutorial slides to the login buttons.
+                    var login = session.Do("item view_pager 4");
                     Assert.Contains("#login_button", login);
                     Assert.DoesNotContain("notification", login);
                 }
