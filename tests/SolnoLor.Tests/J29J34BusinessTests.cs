@@ -23,5 +23,22 @@ namespace SolnoLor.Tests
                 Assert.DoesNotContain("772100000005", list);
             }
         }
+
+        /// <summary>J33: a scanned inspection code shows what the server holds on it; an unknown code shows the app's message.</summary>
+        [Fact]
+        public void ScannedInspectionCodeShowsTheInspection()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("business", url))
+            {
+                app.Do("tap ivBurger", "tap Knd title", "tap Knd sanctioned verify check");
+                var unknown = app.Do("tap knd_sanctioned_validation_qr_tv", "scan 992100000009");
+                Assert.Contains("dialog", unknown);
+                Assert.Contains("Сервис временно недоступен", unknown);
+                var found = app.Do("tap Close", "tap knd_sanctioned_validation_qr_tv", "scan 772100000002");
+                Assert.Contains("#textValue \"LLC Romashka\"", found);
+                Assert.Contains("#textValue \"Sanitary supervision service\"", found);
+            }
+        }
     }
 }

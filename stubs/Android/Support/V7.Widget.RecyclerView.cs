@@ -1,6 +1,7 @@
 // Stand-in for the Android Support RecyclerView library (plain host stand-in): keeps adapter, layout manager, decorations and listeners; binds every item into a child view on the UI queue.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Android.Graphics;
 using Android.Runtime;
@@ -41,6 +42,27 @@ namespace Android.Support.V7.Widget
             {
                 var horizontal = attrs.GetAttributeValue(XmlAttributeSet.AndroidNs, "orientation") == "horizontal";
                 SetLayoutManager(new LinearLayoutManager(context, horizontal ? LinearLayoutManager.Horizontal : LinearLayoutManager.Vertical, false));
+            }
+            else if (manager != null)
+            {
+                // Another library's manager (e.g. the flexbox one) by its Java class name.
+                var java = manager.Replace('.', '/');
+                foreach (var reference in AppDomain.CurrentDomain.GetAssemblies().SelectMany(x => x.GetReferencedAssemblies()).ToList())
+                {
+                    try
+                    {
+                        System.Reflection.Assembly.Load(reference);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+                var type = AppDomain.CurrentDomain.GetAssemblies().SelectMany(x => { try { return x.GetTypes(); } catch (System.Reflection.ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })
+                    .FirstOrDefault(t => typeof(LayoutManager).IsAssignableFrom(t) && ((Android.Runtime.RegisterAttribute)Attribute.GetCustomAttribute(t, typeof(Android.Runtime.RegisterAttribute), false))?.Name == java);
+                if (type != null && type.GetConstructor(new[] { typeof(Context) }) != null)
+                {
+                    SetLayoutManager((LayoutManager)Activator.CreateInstance(type, context));
+                }
             }
         }
 
