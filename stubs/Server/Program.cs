@@ -51,6 +51,7 @@ namespace SolnoLor.Server
             Search.Map(app, store);
             MyEvents.Map(app, store);
             BusinessKnd.Map(app, store);
+            BusinessKno.Map(app, store);
             return app;
         }
     }

@@ -4,7 +4,7 @@ namespace SolnoLor.Tests
 {
     /// <summary>
     /// The organisation jobs of the Business app through the app as it starts, against stubs/Server:
-    /// the inspections register (J32) and the check of an inspection by its QR code (J33).
+    /// the inspections register (J32), the check of an inspection by its QR code (J33) and the supervision profile (J34).
     /// </summary>
     public class J29J34BusinessTests
     {
@@ -38,6 +38,23 @@ namespace SolnoLor.Tests
                 var found = app.Do("tap Close", "tap knd_sanctioned_validation_qr_tv", "scan 772100000002");
                 Assert.Contains("#textValue \"LLC Romashka\"", found);
                 Assert.Contains("#textValue \"Sanitary supervision service\"", found);
+            }
+        }
+
+        /// <summary>J34: the drawer's supervision item lists the organisation's agencies; an agency shows its requirement statuses from the store.</summary>
+        [Fact]
+        public void SupervisionListsAgenciesAndTheirRequirementStatuses()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("business", url))
+            {
+                var agencies = app.Do("tap ivBurger", "tap Menu title");
+                Assert.Contains("TextView \"Fire safety inspectorate\"", agencies);
+                Assert.Contains("TextView \"Sanitary supervision service\"", agencies);
+                var agency = app.Do("item knoListAgencyList 0");
+                Assert.Contains("#toolbar_title \"Fire safety inspectorate\"", agency);
+                Assert.Contains("#textStatusTitle \"Passed\"", agency);
+                Assert.Contains("#textStatusDescription \"Fire alarm is in working order\"", agency);
             }
         }
     }

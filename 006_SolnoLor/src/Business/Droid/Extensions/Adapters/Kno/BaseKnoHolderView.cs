@@ -105,6 +105,18 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.Kno
                 case ImageType.Checked:
                     sourceImageId = Resource.Drawable.small_checked_green;
                     break;
+                case ImageType.Requirements:
+                    sourceImageId = Resource.Drawable.ic_kno_requirements;
+                    break;
+                case ImageType.RequirementsRequest:
+                    sourceImageId = Resource.Drawable.ic_kno_requirements_request;
+                    break;
+                case ImageType.RedAlert:
+                    sourceImageId = Resource.Drawable.ic_icon_order_status_alert;
+                    break;
+                case ImageType.YellowClock:
+                    sourceImageId = Resource.Drawable.ic_support_clock_dark;
+                    break;
                 case null:
                     break;
                 default:
