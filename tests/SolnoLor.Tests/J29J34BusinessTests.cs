@@ -8,7 +8,7 @@ namespace SolnoLor.Tests
     /// </summary>
     public class J29J34BusinessTests
     {
-        /// <summary>J32: the drawer's inspections item lists the organisation's inspections of the store, one tab per type.</summary>
+        /// <summary>J32: the drawer's inspections item lists the organisation's inspections of the store, one tab per type; an inspection opens its details.</summary>
         [Fact]
         public void InspectionsListTheOrganisationsInspectionsPerTab()
         {
@@ -21,6 +21,10 @@ namespace SolnoLor.Tests
                 Assert.Contains("#tv_knditem_title \"Knd list item title prefix 772100000003\"", list);
                 Assert.Contains("#tv_knditem_detail \"Sanitary supervision service\"", list);
                 Assert.DoesNotContain("772100000005", list);
+
+                var detail = app.Do("item recyclerView 0");
+                Assert.Contains("#TitleView \"Knd list item title prefix 772100000003\"", detail);
+                Assert.Contains("#valueTextView \"Petrov Petr Petrovich, Chief inspector\"", detail);
             }
         }
 
