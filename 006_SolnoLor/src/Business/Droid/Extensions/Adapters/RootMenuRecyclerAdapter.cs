@@ -62,7 +62,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
 
         public override int GetItemViewType(int position)
         {
-            if (_items[position].Section == Section.Header)
+            if (_items[position].Section == Section.Profiles)
             {
                 return ItemViewTypeHeader;
             }
