@@ -52,6 +52,7 @@ namespace SolnoLor.Server
             MyEvents.Map(app, store);
             BusinessKnd.Map(app, store);
             BusinessKno.Map(app, store);
+            BusinessOrgs.Map(app, store);
             return app;
         }
     }

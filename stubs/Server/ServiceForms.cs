@@ -72,29 +72,7 @@ namespace SolnoLor.Server
                 }
             });
 
-            // GetOrgInfo (the organisation of the Business web form screen's rights check): the
-            // organisation, for a person who works there.
-            app.MapGet("/rs/orgs/{org}", (HttpContext ctx, string org) =>
-            {
-                lock (store.Lock)
-                {
-                    var token = Http.Bearer(store, ctx);
-                    var user = token == null ? null : store.User(token.Oid);
-                    if (user == null)
-                    {
-                        return Results.StatusCode(401);
-                    }
-                    var details = store.Org(org);
-                    if (details == null || !Store.List(user, "orgs").OfType<JsonObject>().Any(m => Http.Str(m["oid"]) == org))
-                    {
-                        return Http.Error(404, "NOT_FOUND", "No such organisation");
-                    }
-                    var answer = details.DeepClone().AsObject();
-                    answer["contacts"] = new JsonObject { ["size"] = 0, ["elements"] = new JsonArray() };
-                    answer["addresses"] = new JsonObject { ["size"] = 0, ["elements"] = new JsonArray() };
-                    return Http.Json(answer);
-                }
-            });
+            // GetOrgInfo (also the Business web form screen's rights check): BusinessOrgs.cs.
 
             // The application form (mobile/form/P/S): the applicant's data from the profile of the
             // person of the device's session (the last one opened: the web form screen sets its

@@ -159,6 +159,8 @@ namespace SolnoLor.Business.Droid.Views.Profile
                         case InformationBlockType.MOEX:
                             InfoBlockIcon.SetImageResource(Resource.Drawable.moex);
                             break;
+                        case InformationBlockType.None:
+                            break;
                         default:
                             throw new ArgumentOutOfRangeException();
                     }
