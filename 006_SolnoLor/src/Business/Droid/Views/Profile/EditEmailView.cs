@@ -20,7 +20,7 @@ using SolnoLor.Common.ViewModels;
 
 namespace SolnoLor.Business.Droid.Views.Profile
 {
-    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(OrgInfoViewModel),
+    [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof(EditEmailViewModel),
         AddToBackStack = true, IsCacheableFragment = true)]
     [Register("solnolor.business.droid.views.profile.EditEmailView")]
     public class EditEmailView : BusyCapableMvxFragment<EditEmailViewModel>, ITextWatcher

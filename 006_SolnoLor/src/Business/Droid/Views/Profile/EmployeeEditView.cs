@@ -20,7 +20,7 @@ namespace SolnoLor.Business.Droid.Views.Profile
     /// Fragment hosted in RootViewModel's RootFrame and kept on the back stack, so Back returns to
     /// the screen that opened it.
     /// </summary>
-    [MvxFragmentAttribute(typeof (RootViewModel), Resource.Id.RootFrame, false, ViewModelType = typeof (EmployeeEditViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragmentAttribute(typeof (RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof (EmployeeEditViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     public class EmployeeEditView : BusyCapableMvxFragment<EmployeeEditViewModel>
     {
         private const string TAG = "EmployeeEditView";

@@ -32,7 +32,7 @@ namespace SolnoLor.Business.Droid.Views.Profile
     /// <summary>
     /// Fragment in RootViewModel's RootFrame, kept on the back stack.
     /// </summary>
-    [MvxFragmentAttribute(typeof (RootViewModel), Resource.Id.RootFrame, false, ViewModelType = typeof (EmployeeListViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragmentAttribute(typeof (RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof (EmployeeListViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     public class EmployeeListView : BusyCapableMvxFragment<EmployeeListViewModel>, MenuItemCompat.IOnActionExpandListener
     {
         private const string TAG = "EmployeeListView";

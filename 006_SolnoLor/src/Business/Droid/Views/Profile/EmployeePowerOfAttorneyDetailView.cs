@@ -26,7 +26,7 @@ namespace SolnoLor.Business.Droid.Views.Profile
     /// Fragment in RootViewModel's RootFrame, kept on the back stack. Its content comes entirely
     /// from layout bindings.
     /// </summary>
-    [MvxFragmentAttribute(typeof (RootViewModel), Resource.Id.RootFrame, false, ViewModelType = typeof (EmployeePowerOfAttorneyDetailViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragmentAttribute(typeof (RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof (EmployeePowerOfAttorneyDetailViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     public class EmployeePowerOfAttorneyDetailView : BusyCapableMvxFragment<EmployeePowerOfAttorneyDetailViewModel>
     {
         private const string TAG = "EmployeeEditView";

@@ -12,7 +12,7 @@ namespace SolnoLor.Business.Droid.Views.Profile
     /// Fragment in RootViewModel's RootFrame on the back stack; the content is bound to
     /// OrgContactsViewModel through the layout only.
     /// </summary>
-    [MvxFragmentAttribute(typeof (RootViewModel), Resource.Id.RootFrame, false, ViewModelType = typeof (OrgContactsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragmentAttribute(typeof (RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof (OrgContactsViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     public class OrgContactsView : BusyCapableMvxFragment<OrgContactsViewModel>
     {
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

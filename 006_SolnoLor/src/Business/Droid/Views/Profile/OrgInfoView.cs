@@ -12,7 +12,7 @@ namespace SolnoLor.Business.Droid.Views.Profile
     /// Fragment in RootViewModel's RootFrame on the back stack; OrgInfoViewModel is shown purely
     /// through layout bindings.
     /// </summary>
-    [MvxFragmentAttribute(typeof (RootViewModel), Resource.Id.RootFrame, false, ViewModelType = typeof (OrgInfoViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragmentAttribute(typeof (RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof (OrgInfoViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     public class OrgInfoView : BusyCapableMvxFragment<OrgInfoViewModel>
     {
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

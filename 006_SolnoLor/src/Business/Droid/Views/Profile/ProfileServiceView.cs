@@ -19,7 +19,7 @@ namespace SolnoLor.Business.Droid.Views.Profile
     /// Fragment in RootViewModel's RootFrame on the back stack; ProfileServiceViewModel is shown
     /// only through the bindings in profile_services.
     /// </summary>
-    [MvxFragmentAttribute(typeof (RootViewModel), Resource.Id.RootFrame, false, ViewModelType = typeof (ProfileServiceViewModel), AddToBackStack = true, IsCacheableFragment = true)]
+    [MvxFragmentAttribute(typeof (RootViewModel), Resource.Id.content_frame, false, ViewModelType = typeof (ProfileServiceViewModel), AddToBackStack = true, IsCacheableFragment = true)]
     public class ProfileServiceView : BusyCapableMvxFragment<ProfileServiceViewModel>
     {
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
