@@ -38,7 +38,7 @@ namespace SolnoLor.Server
                     var value = Http.Str(body?["value"]);
                     if (string.IsNullOrEmpty(value) || !System.Text.RegularExpressions.Regex.IsMatch(value, @"^[^@\s]+@[^@\s]+\.[^@\s]+$"))
                     {
-                        return Http.Error(400, "INVALID_VALUE", "Malformed e-mail address.");
+                        return Http.Error(400, "400", "Malformed e-mail address.");
                     }
                     var contacts = Store.List(details, "contacts");
                     var email = contacts.OfType<JsonObject>().FirstOrDefault(x => Http.Str(x["type"]) == "OEM");
