@@ -4,7 +4,7 @@ namespace SolnoLor.Tests
 {
     /// <summary>
     /// The organisation jobs of the Business app through the app as it starts, against stubs/Server:
-    /// the inspections register (J32), the check of an inspection by its QR code (J33) and the supervision profile (J34).
+    /// the organisation profile (J29), the inspections register (J32), the check of an inspection by its QR code (J33) and the supervision profile (J34).
     /// </summary>
     public class J29J34BusinessTests
     {
@@ -59,6 +59,30 @@ namespace SolnoLor.Tests
                 Assert.Contains("#toolbar_title \"Fire safety inspectorate\"", agency);
                 Assert.Contains("#textStatusTitle \"Passed\"", agency);
                 Assert.Contains("#textStatusDescription \"Fire alarm is in working order\"", agency);
+            }
+        }
+
+        /// <summary>J29: the drawer's header opens the profile; its organisation entries show the store's details, contacts and e-mail, my rights, and the Client app as an intent.</summary>
+        [Fact]
+        public void ProfileShowsTheOrganisationsDetailsContactsAndEmail()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("business", url))
+            {
+                var profile = app.Do("tap ivBurger", "item recyclerView 0");
+                Assert.Contains("TextView \"LLC Romashka\"", profile);
+                var info = app.Do("tap LLC Romashka");
+                Assert.Contains("TextView \"Limited Liability Company Romashka\"", info);
+                Assert.Contains("TextView \"7700000001\"", info);
+                var contacts = app.Do("back", "tap Contact data");
+                Assert.Contains("TextView \"101000, 101000, Moscow, Tverskaya st., 7\"", contacts);
+                Assert.Contains("TextView \"+7(495)0000002\"", contacts);
+                var email = app.Do("back", "tap office@romashka.example");
+                Assert.Contains("#emailTextEt \"office@romashka.example\"", email);
+                var rights = app.Do("back", "tap Ivanov Ivan Ivanovich");
+                Assert.Contains("TextView \"Profile chief\"", rights);
+                var client = app.Do("back", "tap Открыть приложение для граждан");
+                Assert.Contains("intent android.intent.action.VIEW market://details?id=", client);
             }
         }
     }
