@@ -12,6 +12,9 @@ namespace SolnoLor.Server
     /// </summary>
     public static class Profile
     {
+        /// <summary>Uploaded avatar images by their url.</summary>
+        static readonly System.Collections.Generic.Dictionary<string, byte[]> Avatars = new System.Collections.Generic.Dictionary<string, byte[]>();
+
         public static void Map(WebApplication app, Store store)
         {
             // Per-person seed lists (data/profile.json, keyed by oid) join the person's own lists.
@@ -34,6 +37,162 @@ namespace SolnoLor.Server
 
             // DictCountriesRequest: the citizenship dictionary.
             app.MapGet("/valnozo-rs/api/public/v1/dict/countries", () => Http.Json(new JsonObject { ["countries"] = store.Table("countries").DeepClone() }));
+            // KidsRequest / CreateChildrenRequest / DeleteChildrenRequest go through Portal's
+            // person lists ("kids"); the update is a PUT, and each child's documents are its own.
+            app.MapPut("/rs/prns/{oid}/kids/{id}", async (HttpContext ctx, string oid, string id) =>
+            {
+                var body = await Http.Body(ctx) as JsonObject;
+                return Http.Own(store, ctx, oid, user =>
+                {
+                    var kid = Store.List(user, "kids").OfType<JsonObject>().FirstOrDefault(k => Http.Str(k["id"]) == id);
+                    if (kid == null || body == null)
+                    {
+                        return Http.Error(404, "NOT_FOUND", "Ребёнок не найден");
+                    }
+                    foreach (var field in body)
+                    {
+                        if (field.Key != "id")
+                        {
+                            kid[field.Key] = field.Value?.DeepClone();
+                        }
+                    }
+                    kid["eTag"] = Store.NewETag();
+                    return Http.Json(kid.DeepClone());
+                });
+            });
+            app.MapGet("/rs/prns/{oid}/kids/{id}/docs", (HttpContext ctx, string oid, string id) => Http.Own(store, ctx, oid, user =>
+            {
+                var kid = Store.List(user, "kids").OfType<JsonObject>().FirstOrDefault(k => Http.Str(k["id"]) == id);
+                return kid == null
+                    ? Http.Error(404, "NOT_FOUND", "Ребёнок не найден")
+                    : Http.Json(new JsonObject { ["elements"] = (kid["documents"]?["elements"] ?? new JsonArray()).DeepClone() });
+            }));
+
+            // CreateOrUpdateDocumentRequest with PUT: the document named by the body's id, on the
+            // person's documents list (the POST that creates one is Portal's).
+            app.MapPut("/rs/prns/{oid}/docs", async (HttpContext ctx, string oid) =>
+            {
+                var body = await Http.Body(ctx) as JsonObject;
+                return Http.Own(store, ctx, oid, user =>
+                {
+                    var id = Http.Str(body?["id"]);
+                    var doc = Store.List(user, "documents").OfType<JsonObject>().FirstOrDefault(d => Http.Str(d["id"]) == id);
+                    if (doc == null)
+                    {
+                        return Http.Error(404, "NOT_FOUND", "Документ не найден");
+                    }
+                    foreach (var field in body)
+                    {
+                        doc[field.Key] = field.Value?.DeepClone();
+                    }
+                    doc["eTag"] = Store.NewETag();
+                    return Http.Json(doc.DeepClone());
+                });
+            });
+
+            // GetNotificationSettingsRequest / SetNotificationSettingsRequest ({delta:[{
+            // notificationEventTypeCode, transportCode, value}]}): the person's notification plan.
+            app.MapGet("/gateway/api/userNotificationSettings/notification", (HttpContext ctx) => Portal(store, ctx, user =>
+                Http.Json(new JsonObject { ["notificationPlan"] = Store.List(user, "notificationPlan").DeepClone() })));
+            app.MapPost("/gateway/api/userNotificationSettings/notification", async (HttpContext ctx) =>
+            {
+                var delta = (await Http.Body(ctx))?["delta"] as JsonArray;
+                return Portal(store, ctx, user =>
+                {
+                    foreach (var change in delta ?? new JsonArray())
+                    {
+                        var plan = Store.List(user, "notificationPlan").FirstOrDefault(p => Http.Str(p["notificationEventType"]?["code"]) == Http.Str(change["notificationEventTypeCode"]));
+                        var transport = Http.Str(change["transportCode"]);
+                        if (plan == null || transport == null)
+                        {
+                            return Http.Error(400, "BAD_REQUEST", "Неизвестная настройка");
+                        }
+                        var selected = Store.List(plan.AsObject(), "selectedTransport");
+                        var present = selected.FirstOrDefault(t => Http.Str(t) == transport);
+                        if (change["value"]?.GetValue<bool>() == true && present == null)
+                        {
+                            selected.Add(transport);
+                        }
+                        else if (change["value"]?.GetValue<bool>() != true && present != null)
+                        {
+                            selected.Remove(present);
+                        }
+                    }
+                    return Http.Ok();
+                });
+            });
+
+            // GetNotificationPeriodRequest / SetNotificationPeriodRequest (query from, to, offset):
+            // the quiet period.
+            app.MapGet("/api/lk/v1/settings/notifications/notificationperiod", (HttpContext ctx) => Portal(store, ctx, user =>
+                Http.Json(Store.List(user, "notificationPeriod").FirstOrDefault()?.DeepClone() ?? new JsonObject { ["from"] = 0, ["to"] = 0, ["offset"] = 3 })));
+            app.MapPost("/api/lk/v1/settings/notifications/notificationperiod", (HttpContext ctx) => Portal(store, ctx, user =>
+            {
+                var period = Store.List(user, "notificationPeriod");
+                period.Clear();
+                var query = ctx.Request.Query;
+                period.Add(new JsonObject { ["from"] = int.Parse(query["from"].ToString() is var f && f.Length > 0 ? f : "0"), ["to"] = int.Parse(query["to"].ToString() is var t && t.Length > 0 ? t : "0"), ["offset"] = int.Parse(query["offset"].ToString() is var o && o.Length > 0 ? o : "0") });
+                return Http.Ok();
+            }));
+
+            // ProfileConfigRequest: the messenger channels the profile offers.
+            app.MapGet("/valnozo-rs/api/public/v1/cfg/profile", () => Http.Json(new JsonObject { ["social"] = "VIBER,VK,OK" }));
+
+            // SocialListRequest: the person's messenger channels.
+            app.MapGet("/rs/prns/{oid}/socs", (HttpContext ctx, string oid) => Http.Own(store, ctx, oid, user =>
+            {
+                var list = Store.List(user, "socials");
+                return Http.Json(new JsonObject { ["size"] = list.Count, ["elements"] = list.DeepClone() });
+            }));
+
+            // PostAvatarBodyRequest (multipart part "square") / DeleteAvatarBodyRequest: the
+            // person's avatar; its bytes are served under useravatar + the url that Portal's
+            // avt/{kind} answers.
+            app.MapPost("/valnozo-rs/api/public/v1/pso/{oid}/avt", async (HttpContext ctx, string oid) =>
+            {
+                byte[] bytes = null;
+                if (ctx.Request.HasFormContentType)
+                {
+                    var file = (await ctx.Request.ReadFormAsync()).Files.FirstOrDefault();
+                    if (file != null)
+                    {
+                        using (var stream = new System.IO.MemoryStream())
+                        {
+                            await file.CopyToAsync(stream);
+                            bytes = stream.ToArray();
+                        }
+                    }
+                }
+                return Http.Own(store, ctx, oid, user =>
+                {
+                    if (bytes == null || bytes.Length == 0)
+                    {
+                        return Http.Error(400, "BAD_REQUEST", "Нет изображения");
+                    }
+                    var uuid = Store.NewETag();
+                    var url = "/" + oid + "/" + uuid + ".jpeg";
+                    Avatars[url] = bytes;
+                    user["avatarUrl"] = url;
+                    user["person"]["avatar"] = url;
+                    user["person"]["avatarUuid"] = uuid;
+                    return Http.Json(new JsonObject { ["url"] = url });
+                });
+            });
+            app.MapDelete("/valnozo-rs/api/public/v1/pso/{oid}/avt", (HttpContext ctx, string oid) => Http.Own(store, ctx, oid, user =>
+            {
+                if (user["avatarUrl"] == null)
+                {
+                    return Http.Error(404, "NOT_FOUND", "Аватар не задан");
+                }
+                Avatars.Remove(Http.Str(user["avatarUrl"]));
+                user["avatarUrl"] = null;
+                user["person"].AsObject().Remove("avatar");
+                user["person"].AsObject().Remove("avatarUuid");
+                return Http.Ok();
+            }));
+            app.MapGet("/useravatar/{**path}", (string path) =>
+                Avatars.TryGetValue("/" + path, out var bytes) ? Results.Bytes(bytes, "image/jpeg") : Results.NotFound());
+
             // PaymentInstrumentsRequest / DeleteInstrumentRequest (JSON payInstrumentId): the
             // person's saved payment instruments.
             app.MapGet("/api/lk/v1/paygate/beta/instruments", (HttpContext ctx) => Portal(store, ctx, user =>

@@ -50,6 +50,9 @@ namespace SolnoLor.Server
             Payments.Map(app, store);
             Search.Map(app, store);
             MyEvents.Map(app, store);
+            BusinessKnd.Map(app, store);
+            BusinessKno.Map(app, store);
+            BusinessOrgs.Map(app, store);
             return app;
         }
     }

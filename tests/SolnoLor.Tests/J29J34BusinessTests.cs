@@ -1,0 +1,89 @@
+using Xunit;
+
+namespace SolnoLor.Tests
+{
+    /// <summary>
+    /// The organisation jobs of the Business app through the app as it starts, against stubs/Server:
+    /// the organisation profile (J29), the inspections register (J32), the check of an inspection by its QR code (J33) and the supervision profile (J34).
+    /// </summary>
+    public class J29J34BusinessTests
+    {
+        /// <summary>J32: the drawer's inspections item lists the organisation's inspections of the store, one tab per type; an inspection opens its details.</summary>
+        [Fact]
+        public void InspectionsListTheOrganisationsInspectionsPerTab()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("business", url))
+            {
+                var list = app.Do("tap ivBurger", "tap Knd title");
+                Assert.Contains("TextView \"Knd past (2)\"", list);
+                Assert.Contains("TextView \"Knd current (1)\"", list);
+                Assert.Contains("#tv_knditem_title \"Knd list item title prefix 772100000003\"", list);
+                Assert.Contains("#tv_knditem_detail \"Sanitary supervision service\"", list);
+                Assert.DoesNotContain("772100000005", list);
+
+                var detail = app.Do("item recyclerView 0");
+                Assert.Contains("#TitleView \"Knd list item title prefix 772100000003\"", detail);
+                Assert.Contains("#valueTextView \"Petrov Petr Petrovich, Chief inspector\"", detail);
+            }
+        }
+
+        /// <summary>J33: a scanned inspection code shows what the server holds on it; an unknown code shows the app's message.</summary>
+        [Fact]
+        public void ScannedInspectionCodeShowsTheInspection()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("business", url))
+            {
+                app.Do("tap ivBurger", "tap Knd title", "tap Knd sanctioned verify check");
+                var unknown = app.Do("tap knd_sanctioned_validation_qr_tv", "scan 992100000009");
+                Assert.Contains("dialog", unknown);
+                Assert.Contains("Сервис временно недоступен", unknown);
+                var found = app.Do("tap Close", "tap knd_sanctioned_validation_qr_tv", "scan 772100000002");
+                Assert.Contains("#textValue \"LLC Romashka\"", found);
+                Assert.Contains("#textValue \"Sanitary supervision service\"", found);
+            }
+        }
+
+        /// <summary>J34: the drawer's supervision item lists the organisation's agencies; an agency shows its requirement statuses from the store.</summary>
+        [Fact]
+        public void SupervisionListsAgenciesAndTheirRequirementStatuses()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("business", url))
+            {
+                var agencies = app.Do("tap ivBurger", "tap Menu title");
+                Assert.Contains("TextView \"Fire safety inspectorate\"", agencies);
+                Assert.Contains("TextView \"Sanitary supervision service\"", agencies);
+                var agency = app.Do("item knoListAgencyList 0");
+                Assert.Contains("#toolbar_title \"Fire safety inspectorate\"", agency);
+                Assert.Contains("#textStatusTitle \"Passed\"", agency);
+                Assert.Contains("#textStatusDescription \"Fire alarm is in working order\"", agency);
+            }
+        }
+
+        /// <summary>J29: the drawer's header opens the profile; its organisation entries show the store's details, contacts and e-mail, my rights, and the Client app as an intent.</summary>
+        [Fact]
+        public void ProfileShowsTheOrganisationsDetailsContactsAndEmail()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("business", url))
+            {
+                var profile = app.Do("tap ivBurger", "item recyclerView 0");
+                Assert.Contains("TextView \"LLC Romashka\"", profile);
+                var info = app.Do("tap LLC Romashka");
+                Assert.Contains("TextView \"Limited Liability Company Romashka\"", info);
+                Assert.Contains("TextView \"7700000001\"", info);
+                var contacts = app.Do("back", "tap Contact data");
+                Assert.Contains("TextView \"101000, 101000, Moscow, Tverskaya st., 7\"", contacts);
+                Assert.Contains("TextView \"+7(495)0000002\"", contacts);
+                var email = app.Do("back", "tap office@romashka.example");
+                Assert.Contains("#emailTextEt \"office@romashka.example\"", email);
+                var rights = app.Do("back", "tap Ivanov Ivan Ivanovich");
+                Assert.Contains("TextView \"Profile chief\"", rights);
+                var client = app.Do("back", "tap Открыть приложение для граждан");
+                Assert.Contains("intent android.intent.action.VIEW market://details?id=", client);
+            }
+        }
+    }
+}
