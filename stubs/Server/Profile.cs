@@ -136,7 +136,11 @@ namespace SolnoLor.Server
             }));
 
             // ProfileConfigRequest: the messenger channels the profile offers.
-            app.MapGet("/valnozo-rs/api/public/v1/cfg/profile", () => Http.Json(new JsonObject { ["social"] = "VIBER,VK,OK" }));
+            app.MapGet("/valnozo-rs/api/public/v1/cfg/profile", (HttpContext ctx) => Http.Json(new JsonObject
+            {
+                ["social"] = "vk,vb,ok",
+                ["socialUrls"] = new JsonObject { ["binds"] = new JsonObject { ["vk"] = Base(ctx) + "social/vk", ["vb"] = Base(ctx) + "social/vb", ["ok"] = Base(ctx) + "social/ok" } }
+            }));
 
             // SocialListRequest: the person's messenger channels.
             app.MapGet("/rs/prns/{oid}/socs", (HttpContext ctx, string oid) => Http.Own(store, ctx, oid, user =>
@@ -193,6 +197,18 @@ namespace SolnoLor.Server
             app.MapGet("/useravatar/{**path}", (string path) =>
                 Avatars.TryGetValue("/" + path, out var bytes) ? Results.Bytes(bytes, "image/jpeg") : Results.NotFound());
 
+            // SocialDeleteRequest: the channel is disconnected (it stays in the list as deleted).
+            app.MapDelete("/rs/prns/{oid}/socs/{id}", (HttpContext ctx, string oid, string id) => Http.Own(store, ctx, oid, user =>
+            {
+                var social = Store.List(user, "socials").OfType<JsonObject>().FirstOrDefault(x => Http.Str(x["id"]) == id);
+                if (social == null)
+                {
+                    return Http.Error(404, "NOT_FOUND", "Канал не найден");
+                }
+                social["status"] = "deleted";
+                return Http.Ok();
+            }));
+
             // PaymentInstrumentsRequest / DeleteInstrumentRequest (JSON payInstrumentId): the
             // person's saved payment instruments.
             app.MapGet("/api/lk/v1/paygate/beta/instruments", (HttpContext ctx) => Portal(store, ctx, user =>
@@ -235,6 +251,12 @@ namespace SolnoLor.Server
                 consent["updatedOn"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                 return Http.Json(new JsonObject { ["code"] = "OK" });
             });
+        }
+
+        /// <summary>The address this server was reached at, with a trailing "/".</summary>
+        static string Base(HttpContext ctx)
+        {
+            return ctx.Request.Scheme + "://" + ctx.Request.Host + "/";
         }
 
         /// <summary>

@@ -161,9 +161,9 @@ namespace SolnoLor.Tests
                 Assert.Contains("#addresses_is_same_switch \"Совпадает с адресом проживания\" checked", after);
             }
         }
-        /// <summary>J27: the server's notification settings and quiet period; a switched-off e-mail channel is stored (a new start shows it off).</summary>
+        /// <summary>J27: the server's notification settings and quiet period; a switched-off e-mail channel is stored (a new start shows it off); a messenger channel is disconnected.</summary>
         [Fact]
-        public void NotificationSwitchIsStored()
+        public void NotificationSwitchIsStoredAndChannelDisconnects()
         {
             using (StartSession.StartServer(out var url))
             {
@@ -182,6 +182,13 @@ namespace SolnoLor.Tests
                 {
                     OpenProfile(app);
                     Assert.Contains("TextView \"Notification status name orders\"\n        SwitchCompat \"E-mail\" unchecked", app.Do("tap Уведомления"));
+
+                    // The messenger channels: a disconnected channel shows as deleted.
+                    app.Do("back");
+                    var channels = app.Do("tap Мессенджеры");
+                    Assert.Contains("TextView \"Viber\"\n          TextView \"Active\"", channels);
+                    Assert.Contains("#toolbar_title \"Viber\"", app.Do("item fragment_social_list_recycler_view 1"));
+                    Assert.Contains("TextView \"Viber\"\n          TextView \"Deleted\"", app.Do("tap Отключить"));
                 }
             }
         }
