@@ -31,7 +31,7 @@ namespace SolnoLor.Tests
         }
 
         [Fact]
-        public void J14ApplicationShowsItsStatusInTheBusinessApp()
+        public void J14ApplicationShowsItsStatusAndKeepsASentMessageInTheBusinessApp()
         {
             using (StartSession.StartServer(out var url))
             using (var session = StartSession.SignedIn("business", url))
@@ -40,6 +40,28 @@ namespace SolnoLor.Tests
                 Assert.Contains("\"In progress\"", order);
                 Assert.Contains("Come with your passport on 20 January.", order);
                 Assert.Contains("\"receipt.pdf\"", order);
+
+                var messages = session.Do("tap Сообщения", "type Сообщение Where do I bring the photos?", "tap Отправить", "back", "tap Сообщения");
+                Assert.Contains("\"Please bring two photos.\"", messages);
+                Assert.Contains("\"Where do I bring the photos?\"", messages);
+            }
+        }
+
+        [Theory]
+        [InlineData("client")]
+        [InlineData("business")]
+        public void J14ThirdPartyRequestIsRejected(string app)
+        {
+            using (StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedIn(app, url))
+            {
+                var request = session.Do("tap gotoFeed", "tap Request from LLC Romashka");
+                Assert.Contains("LLC Romashka asks for access to your vehicle data.", request);
+
+                Assert.Contains("Do not send my applications to LLC Romashka", session.Do("tap Отклонить"));
+                var rejected = session.Do("menu " + StringResources.Save);
+                Assert.Contains("\"Rejected by the applicant\"", rejected);
+                Assert.Contains("Button \"Отклонить\" gone", rejected);
             }
         }
 
@@ -86,6 +108,22 @@ namespace SolnoLor.Tests
                 var signature = session.Do("back", "tap Подпись");
                 Assert.Contains("\"The signature is valid\"", signature);
                 Assert.Contains("\"Traffic police of Moscow, Traffic police\"", signature);
+            }
+        }
+
+        [Fact]
+        public void J16DeliverySettingsShowTheAgreementAndKeepItsChange()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedIn("client", url))
+            {
+                var settings = session.Do("drawer", "tap nameUserLayout", "tap Online settings");
+                Assert.Contains("ToggleButton #mailSettingsOnlineDeliveryButton unchecked", settings);
+                Assert.Contains("\"Moscow, Moscow, Tverskaya st., д. 7\"", settings);
+
+                session.Do("tap mailSettingsOnlineDeliveryButton");
+                var again = session.Do("back", "tap Online settings");
+                Assert.Contains("ToggleButton #mailSettingsOnlineDeliveryButton checked", again);
             }
         }
 
