@@ -183,7 +183,9 @@ namespace SolnoLor.Tests
                     OpenProfile(app);
                     Assert.Contains("TextView \"Notification status name orders\"\n        SwitchCompat \"E-mail\" unchecked", app.Do("tap Уведомления"));
 
-                    // The messenger channels: a disconnected channel shows as deleted.
+                    // The app's permissions, then the messenger channels: a disconnected channel shows as deleted.
+                    app.Do("back");
+                    Assert.Contains("TextView \"Permissions on camera\"", app.Do("tap Разрешения"));
                     app.Do("back");
                     var channels = app.Do("tap Мессенджеры");
                     Assert.Contains("TextView \"Viber\"\n          TextView \"Active\"", channels);
