@@ -209,6 +209,27 @@ namespace SolnoLor.Server
                 return Http.Ok();
             }));
 
+            // DaDataSuggestionsRequest (q): the dictionary's addresses that hold every typed word,
+            // and the typed text as not normalized.
+            app.MapGet("/api/nsi/v1/dadata/suggestions", (HttpContext ctx) =>
+            {
+                var words = (ctx.Request.Query["q"].ToString() ?? string.Empty).Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
+                var found = new JsonArray();
+                foreach (var address in store.Table("address-dictionary").AsArray())
+                {
+                    var text = Http.Str(address["address"]) ?? string.Empty;
+                    if (words.Length > 0 && words.All(w => text.Contains(w, StringComparison.OrdinalIgnoreCase)))
+                    {
+                        found.Add(address.DeepClone());
+                    }
+                }
+                return Http.Json(new JsonObject
+                {
+                    ["normalized"] = new JsonObject { ["dadataQc"] = 1, ["dadataQcComplete"] = 1, ["dadataQcHouse"] = 10, ["weltelinLevel"] = -1 },
+                    ["suggestions"] = new JsonObject { ["addresses"] = found }
+                });
+            });
+
             // PaymentInstrumentsRequest / DeleteInstrumentRequest (JSON payInstrumentId): the
             // person's saved payment instruments.
             app.MapGet("/api/lk/v1/paygate/beta/instruments", (HttpContext ctx) => Portal(store, ctx, user =>
