@@ -1,8 +1,10 @@
 using System;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Logging;
 
 namespace SolnoLor.Server
 {
@@ -34,6 +36,8 @@ namespace SolnoLor.Server
                     }
                 }
             }
+
+            MapContacts(app, store);
 
             // DictCountriesRequest: the citizenship dictionary.
             app.MapGet("/valnozo-rs/api/public/v1/dict/countries", () => Http.Json(new JsonObject { ["countries"] = store.Table("countries").DeepClone() }));
@@ -272,6 +276,78 @@ namespace SolnoLor.Server
                 consent["updatedOn"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
                 return Http.Json(new JsonObject { ["code"] = "OK" });
             });
+        }
+
+        /// <summary>
+        /// UpdateContactRequest on a mobile contact with a new or unconfirmed number: the number waits
+        /// (vrfValue) for its SMS code, written to the server's log; ApproveMobileContactRequest
+        /// (.../ctts/{id}/cfm?code=) with the right code makes it the confirmed number; a refusal is a 422
+        /// (a contact answer has no error code of its own, so only a status outside 400/404/500 is an error).
+        /// </summary>
+        static void MapContacts(WebApplication app, Store store)
+        {
+            var sms = app.Services.GetService(typeof(ILoggerFactory)) is ILoggerFactory factory ? factory.CreateLogger("SolnoLor.Server.Sms") : null;
+            // "oid/id" -> code sent for the waiting number.
+            var codes = new System.Collections.Generic.Dictionary<string, string>();
+
+            app.MapPost("/rs/prns/{oid}/ctts/{id}", async (HttpContext ctx, string oid, string id) =>
+            {
+                var body = await Http.Body(ctx) as JsonObject;
+                return Http.Own(store, ctx, oid, user =>
+                {
+                    var item = Store.List(user, "contacts").OfType<JsonObject>().FirstOrDefault(x => Http.Str(x["id"]) == id);
+                    if (item == null || body == null)
+                    {
+                        return Results.NotFound();
+                    }
+                    var value = Http.Str(body["value"]);
+                    if (Http.Str(item["type"]) == "MBT" && (value != Http.Str(item["value"]) || Http.Str(item["vrfStu"]) != "VERIFIED"))
+                    {
+                        item["vrfValue"] = value;
+                        item["vrfValStu"] = "NOT_VERIFIED";
+                        item["eTag"] = Store.NewETag();
+                        var code = RandomNumberGenerator.GetInt32(0, 1000000).ToString("D6");
+                        codes[oid + "/" + id] = code;
+                        var text = "SMS to " + value + ": code " + code;
+                        if (sms != null)
+                        {
+                            sms.LogInformation("{Text}", text);
+                        }
+                        else
+                        {
+                            Console.WriteLine(text);
+                        }
+                        return Http.Json(item.DeepClone());
+                    }
+                    foreach (var field in body)
+                    {
+                        item[field.Key] = field.Value?.DeepClone();
+                    }
+                    item["id"] = long.Parse(id);
+                    item["eTag"] = Store.NewETag();
+                    return Http.Json(item.DeepClone());
+                });
+            });
+
+            app.MapPost("/rs/prns/{oid}/ctts/{id}/cfm", (HttpContext ctx, string oid, string id) => Http.Own(store, ctx, oid, user =>
+            {
+                var item = Store.List(user, "contacts").OfType<JsonObject>().FirstOrDefault(x => Http.Str(x["id"]) == id);
+                if (item == null || item["vrfValue"] == null)
+                {
+                    return Http.Error(422, "VALNOZO-039820", "Номер не ожидает подтверждения.");
+                }
+                if (!codes.TryGetValue(oid + "/" + id, out var code) || ctx.Request.Query["code"].FirstOrDefault() != code)
+                {
+                    return Http.Error(422, "VALNOZO-039821", "Неверный код подтверждения.");
+                }
+                codes.Remove(oid + "/" + id);
+                item["value"] = item["vrfValue"].DeepClone();
+                item["vrfStu"] = "VERIFIED";
+                item.Remove("vrfValue");
+                item.Remove("vrfValStu");
+                item["eTag"] = Store.NewETag();
+                return Http.Json(item.DeepClone());
+            }));
         }
 
         /// <summary>The address this server was reached at, with a trailing "/".</summary>

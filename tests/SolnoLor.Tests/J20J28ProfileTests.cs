@@ -1,5 +1,8 @@
+using System;
 using System.IO;
 using System.Linq;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
 using Xunit;
 
 namespace SolnoLor.Tests
@@ -233,6 +236,56 @@ namespace SolnoLor.Tests
             finally
             {
                 Directory.Delete(Path.GetDirectoryName(picture), true);
+            }
+        }
+
+        /// <summary>J21: a new phone waits for its SMS code; a wrong code shows the app's message, the right one stores the number.</summary>
+        [Fact]
+        public void PhoneEditNeedsTheSmsCode()
+        {
+            var sms = new SmsCodes();
+            using (var server = StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("client", url))
+            {
+                server.Services.GetRequiredService<ILoggerFactory>().AddProvider(sms);
+                OpenProfile(app);
+                Assert.Contains("EditText \"+7(900)0000001\"", app.Do("tap profileMobileTextView"));
+                var sent = app.Do("type +7(900)0000001 +7(900)1112233", "tap Сохранить");
+                Assert.Contains("\"A code was sent to +7(900)1112233\"", sent);
+
+                var wrong = app.Do("type verification_value 000000", "tap proceed_button");
+                Assert.DoesNotContain("\"Неверный код\" gone", wrong);
+                Assert.Contains("\"Неверный код\"", wrong);
+
+                var profile = app.Do("type verification_value " + sms.Last, "tap proceed_button");
+                Assert.Contains("#profileMobileTextView \"+7(900)1112233\"", profile);
+            }
+        }
+
+        /// <summary>The codes the server's SMS gateway stand-in logs.</summary>
+        sealed class SmsCodes : ILoggerProvider, ILogger
+        {
+            readonly System.Collections.Concurrent.ConcurrentQueue<string> codes = new System.Collections.Concurrent.ConcurrentQueue<string>();
+
+            public string Last => codes.LastOrDefault() ?? "none";
+
+            public ILogger CreateLogger(string categoryName) => categoryName == "SolnoLor.Server.Sms" ? this : Microsoft.Extensions.Logging.Abstractions.NullLogger.Instance;
+
+            public IDisposable BeginScope<TState>(TState state) => null;
+
+            public bool IsEnabled(LogLevel logLevel) => true;
+
+            public void Log<TState>(LogLevel logLevel, EventId eventId, TState state, Exception exception, Func<TState, Exception, string> formatter)
+            {
+                var match = System.Text.RegularExpressions.Regex.Match(formatter(state, exception), @"code (\d+)");
+                if (match.Success)
+                {
+                    codes.Enqueue(match.Groups[1].Value);
+                }
+            }
+
+            public void Dispose()
+            {
             }
         }
     }

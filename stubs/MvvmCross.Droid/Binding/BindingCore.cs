@@ -378,6 +378,13 @@ namespace MvvmCross.Binding.Bindings
         public MvxBindingMode Mode { get; set; }
 
         /// <summary>
+        /// "CommandParameter=…": a quoted, numeric or boolean literal, or else a source path read when the command runs.
+        /// </summary>
+        public object CommandParameter { get; set; }
+        public string CommandParameterPath { get; set; }
+        public bool HasCommandParameter { get; set; }
+
+        /// <summary>
         /// Parses "Text Name; Click SaveCommand; Visibility IsBusy, Converter=Visibility, ConverterParameter='invert'"
         /// (the source may also be written Converter(Path[, parameter])).
         /// </summary>
@@ -425,6 +432,14 @@ namespace MvvmCross.Binding.Bindings
                             break;
                         case "Path":
                             description.SourcePath = value as string;
+                            break;
+                        case "CommandParameter":
+                            var raw = pair.Substring(equals + 1).Trim();
+                            description.HasCommandParameter = true;
+                            if (value is string && raw == (string)value)
+                                description.CommandParameterPath = raw;
+                            else
+                                description.CommandParameter = value;
                             break;
                     }
                 }
@@ -847,6 +862,8 @@ namespace MvvmCross.Binding.Bindings
                     value = _description.FallbackValue;
                 }
             }
+            if (_description.HasCommandParameter && value is System.Windows.Input.ICommand)
+                value = new MvxParameterCommand((System.Windows.Input.ICommand)value, CommandParameterValue);
             MvxBindingSingletons.RunOnUiThread(() =>
             {
                 try
@@ -858,6 +875,57 @@ namespace MvvmCross.Binding.Bindings
                     MvxTrace.Failure("Problem setting {0} on {1}: {2}", _description.TargetName, MvxBindingSingletons.Describe(_target), exception);
                 }
             });
+        }
+
+        /// <summary>
+        /// The literal, else the value at the parameter's source path, else the path's text itself.
+        /// </summary>
+        private object CommandParameterValue()
+        {
+            if (_description.CommandParameterPath == null)
+                return _description.CommandParameter;
+            var observer = new MvxSourcePathObserver(_description.CommandParameterPath);
+            try
+            {
+                observer.Root = _dataContext;
+                object value;
+                return observer.TryGetValue(out value) ? value : _description.CommandParameterPath;
+            }
+            finally
+            {
+                observer.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// The bound command run with the binding's CommandParameter instead of the event's null.
+        /// </summary>
+        private class MvxParameterCommand : System.Windows.Input.ICommand
+        {
+            private readonly System.Windows.Input.ICommand _command;
+            private readonly Func<object> _parameter;
+
+            public MvxParameterCommand(System.Windows.Input.ICommand command, Func<object> parameter)
+            {
+                _command = command;
+                _parameter = parameter;
+            }
+
+            public event EventHandler CanExecuteChanged
+            {
+                add { _command.CanExecuteChanged += value; }
+                remove { _command.CanExecuteChanged -= value; }
+            }
+
+            public bool CanExecute(object parameter)
+            {
+                return _command.CanExecute(_parameter());
+            }
+
+            public void Execute(object parameter)
+            {
+                _command.Execute(_parameter());
+            }
         }
 
         private void OnTargetValueChanged(object sender, MvxTargetChangedEventArgs args)

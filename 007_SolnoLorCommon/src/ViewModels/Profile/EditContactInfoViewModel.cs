@@ -57,9 +57,9 @@ namespace SolnoLor.Common.ViewModels.Profile
         /// Which contact this screen edits is read from Settings once here, and every later branch
         /// follows it.
         /// </summary>
-        public void Init(string pageTitle = "")
+        public void Init(string infoType = "")
         {
-            _pageTitle = pageTitle;
+            _pageTitle = infoType;
             _isEmail = Settings.IsEmail;
         }
 
@@ -240,7 +240,7 @@ namespace SolnoLor.Common.ViewModels.Profile
             // verified, so an unverified address is not offered as the current one. Data type 3
             // marks email and 2 marks mobile.
             if (!thereWasAnError)
-                ShowViewModel<VerificationContactInfoViewModel>(new { contactValue = _isEmail ? EmailText : Mobile.Value, confirmedEmail = _isEmail ? (Email.Status != ContactStatus.Verified ? string.Empty  : _confirmedEmail) : string.Empty, dataType = _isEmail ? 3 : 2 });
+                ShowViewModel<VerificationContactInfoViewModel>(new { verificationValue = _isEmail ? EmailText : Mobile.Value, primaryValue = _isEmail ? (Email.Status != ContactStatus.Verified ? string.Empty  : _confirmedEmail) : string.Empty, pincodePurpose = _isEmail ? 3 : 2 });
         }
         #endregion
 
