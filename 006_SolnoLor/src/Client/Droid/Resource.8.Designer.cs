@@ -3902,6 +3902,12 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f040419
 			public const int item_complex_subservice = 2130969625;
+			
+			// aapt resource value: 0x7f0404b1
+			public const int item_map_service_centre = 2130969777;
+			
+			// aapt resource value: 0x7f0404b2
+			public const int item_map_contact = 2130969778;
 		}
 		
 		public partial class Menu {

@@ -591,7 +591,20 @@ namespace Android.Widget
 
         public int CurrentTab { get; set; }
         public string CurrentTabTag { get { return CurrentTab < tabs.Count ? tabs[CurrentTab].Tag : null; } }
-        public TabWidget TabWidget { get { return FindViewById(16908307) as TabWidget; } }
+        public TabWidget TabWidget { get { return FindViewById(16908307) as TabWidget ?? FindTabWidget(this); } }
+
+        // "@android:id/tabs" in an app layout gets an id made up for the name, so the widget is also found by its type.
+        static TabWidget FindTabWidget(ViewGroup group)
+        {
+            for (var i = 0; i < group.ChildCount; i++)
+            {
+                var child = group.GetChildAt(i);
+                var found = child as TabWidget ?? (child is ViewGroup inner ? FindTabWidget(inner) : null);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
         public event EventHandler<TabChangeEventArgs> TabChanged;
 
         public void Setup() { }

@@ -1,0 +1,105 @@
+// Stand-in for the apps' backend (working replacement): the service-centre map (layers, layer filters, points near the user, centres by location span), answered from data/map.json.
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Text.Json.Nodes;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+
+namespace SolnoLor.Server
+{
+    public static class ServiceCentreMap
+    {
+        public static void Map(WebApplication app, Store store)
+        {
+            // MapLayersRequest: the layers the map can show.
+            app.MapGet("/api/map/v1/layers", () =>
+            {
+                lock (store.Lock)
+                {
+                    return Http.Json(store.Table("map")["layers"].DeepClone());
+                }
+            });
+
+            // LayerFiltersRequest (layer_id): the layer's filter groups, their constants and the address of its points.
+            app.MapGet("/api/map/v1/layers/{layer}/filters", (HttpContext ctx, string layer) =>
+            {
+                lock (store.Lock)
+                {
+                    var filters = store.Table("map")["filters"]?[layer] as JsonObject;
+                    if (filters == null)
+                    {
+                        return Http.Error(404, "layer.not.found", "No layer " + layer);
+                    }
+                    var answer = (JsonObject)filters.DeepClone();
+                    answer["serviceUrl"] = $"{ctx.Request.Scheme}://{ctx.Request.Host}/api/map/v1/points?layer={Uri.EscapeDataString(layer)}";
+                    return Http.Json(answer);
+                }
+            });
+
+            // PointsByUrlRequest (FramePoints body): up to "count" points of the layer nearest "usercoords" (lon, lat),
+            // leaving out "oids"; with "insideBounds" only those inside "bounds" ([[lon, lat] south-west, north-east]).
+            app.MapPost("/api/map/v1/points", async (HttpContext ctx) =>
+            {
+                var body = await Http.Body(ctx) as JsonObject ?? new JsonObject();
+                string layer = ctx.Request.Query["layer"];
+                lock (store.Lock)
+                {
+                    var user = Pair(body["usercoords"]);
+                    var count = (int?)Num(body["count"]) ?? 10;
+                    var oids = (body["oids"] as JsonArray)?.Select(Http.Str).ToList();
+                    var inside = body["insideBounds"]?.GetValue<bool>() == true;
+                    var bounds = body["bounds"] as JsonArray;
+                    var points = store.Table("map")["points"].AsArray().OfType<JsonObject>()
+                        .Where(p => layer == null || Http.Str(p["layer"]) == layer)
+                        .Where(p => oids == null || !oids.Contains(Http.Str(p["oid"])))
+                        .Select(p => new { Point = p, At = Pair(p["location"]?["coordinates"]) })
+                        .Where(p => !inside || bounds == null || bounds.Count != 2 || Inside(p.At, Pair(bounds[0]), Pair(bounds[1])))
+                        .Select(p => new { p.Point, Km = user == null ? 0 : Km(user, p.At) })
+                        .OrderBy(p => p.Km)
+                        .Take(count)
+                        .Select(p =>
+                        {
+                            var point = (JsonObject)p.Point.DeepClone();
+                            point.Remove("layer");
+                            point["distance"] = Math.Round(p.Km, 3);
+                            return (JsonNode)point;
+                        }).ToArray();
+                    return Http.Json(new JsonObject { ["servicecount"] = points.Length, ["services"] = new JsonArray(points) });
+                }
+            });
+        }
+
+        static double[] Pair(JsonNode node)
+        {
+            var array = node as JsonArray;
+            return array == null || array.Count != 2 ? null : new[] { Num(array[0]) ?? 0, Num(array[1]) ?? 0 };
+        }
+
+        static double? Num(JsonNode node)
+        {
+            var text = Http.Str(node);
+            return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var value) ? value : (double?)null;
+        }
+
+        static bool Inside(double[] at, double[] southWest, double[] northEast)
+        {
+            return at != null && southWest != null && northEast != null
+                && at[0] >= southWest[0] && at[0] <= northEast[0] && at[1] >= southWest[1] && at[1] <= northEast[1];
+        }
+
+        /// <summary>Great-circle distance in km between two (lon, lat) points.</summary>
+        static double Km(double[] a, double[] b)
+        {
+            if (a == null || b == null)
+            {
+                return 0;
+            }
+            double Rad(double deg) => deg * Math.PI / 180;
+            var dLat = Rad(b[1] - a[1]);
+            var dLon = Rad(b[0] - a[0]);
+            var h = Math.Sin(dLat / 2) * Math.Sin(dLat / 2) + Math.Cos(Rad(a[1])) * Math.Cos(Rad(b[1])) * Math.Sin(dLon / 2) * Math.Sin(dLon / 2);
+            return 6371 * 2 * Math.Asin(Math.Sqrt(h));
+        }
+    }
+}
