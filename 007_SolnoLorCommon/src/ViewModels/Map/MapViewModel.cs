@@ -567,7 +567,7 @@ namespace SolnoLor.Common.ViewModels.Map
             if (serviceCentre != null)
                 ShowViewModel<MapServiceCentreDetailsViewModel>(new
                 {
-                    serviceCenterOid = serviceCentre.Oid
+                    centreId = serviceCentre.Oid
                 });
         }
 
