@@ -3211,6 +3211,9 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f0e094d
 			public const int subservice_item_title = 2131626317;
+			
+			// aapt resource value: 0x7f0e0c00
+			public const int map_service_centre_details_contacts = 2131627008;
 		}
 		
 		public partial class Layout {
