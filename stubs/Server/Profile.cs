@@ -1,3 +1,4 @@
+// Stand-in for the apps' backend (working replacement): profile lists kept per person (payment instruments, consents, children, documents, notification plan and quiet period, messenger channels, avatar), countries and address suggestions, answered from the store.
 using System;
 using System.Linq;
 using System.Text.Json.Nodes;
