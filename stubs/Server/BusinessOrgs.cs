@@ -28,6 +28,8 @@ namespace SolnoLor.Server
                 return Http.Json(answer);
             }));
 
+            MapEmployees(app, store);
+
             // ChangeEmailRequest: the organisation's e-mail contact (type OEM) is replaced by the posted one;
             // an empty or malformed address is refused.
             app.MapPost("/rs/orgs/{org}/ctts", async (HttpContext ctx, string org) =>
@@ -54,6 +56,37 @@ namespace SolnoLor.Server
                     return Http.Json(email.DeepClone());
                 });
             });
+        }
+
+        static void MapEmployees(WebApplication app, Store store)
+        {
+            // EmployeeListRequest (pageIndex, pageSize, brhOid) / FilteredEmplListRequest (lastname, firstname,
+            // middlename): the organisation's employees with their person (FullEmployeeAttributes), "LastPage" on the last page.
+            app.MapGet("/rs/orgs/{org}/emps", (HttpContext ctx, string org) => Member(store, ctx, org, (organisation, details) =>
+            {
+                var q = ctx.Request.Query;
+                var found = Store.List(details, "employees").OfType<JsonObject>().ToList();
+                foreach (var name in new[] { "lastname", "firstname", "middlename" })
+                {
+                    string value = q[name];
+                    if (!string.IsNullOrEmpty(value))
+                    {
+                        var field = name == "lastname" ? "lastName" : name == "firstname" ? "firstName" : "middleName";
+                        found = found.Where(x => (Http.Str(x["person"]?[field]) ?? "").StartsWith(value, StringComparison.OrdinalIgnoreCase)).ToList();
+                    }
+                }
+                int.TryParse(q["pageSize"], out var size);
+                int.TryParse(q["pageIndex"], out var page);
+                size = size > 0 ? size : found.Count + 1;
+                page = page > 0 ? page : 1;
+                var elements = new JsonArray(found.Skip((page - 1) * size).Take(size).Select(x => x.DeepClone()).ToArray());
+                var facts = new JsonArray();
+                if (page * size >= found.Count)
+                {
+                    facts.Add("LastPage");
+                }
+                return Http.Json(new JsonObject { ["stateFacts"] = facts, ["size"] = elements.Count, ["totalSize"] = found.Count, ["elements"] = elements });
+            }));
         }
 
         static JsonObject Collection(JsonArray list)

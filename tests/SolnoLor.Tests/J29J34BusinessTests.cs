@@ -4,7 +4,7 @@ namespace SolnoLor.Tests
 {
     /// <summary>
     /// The organisation jobs of the Business app through the app as it starts, against stubs/Server:
-    /// the organisation profile (J29), the inspections register (J32), the check of an inspection by its QR code (J33) and the supervision profile (J34).
+    /// the organisation profile (J29), employees (J30), the inspections register (J32), the check of an inspection by its QR code (J33) and the supervision profile (J34).
     /// </summary>
     public class J29J34BusinessTests
     {
@@ -83,6 +83,20 @@ namespace SolnoLor.Tests
                 Assert.Contains("TextView \"Profile chief\"", rights);
                 var client = app.Do("back", "tap Открыть приложение для граждан");
                 Assert.Contains("intent android.intent.action.VIEW market://details?id=", client);
+            }
+        }
+
+        /// <summary>J30: the profile's employees entry lists the organisation's employees of the store, a blocked one marked.</summary>
+        [Fact]
+        public void EmployeesListTheOrganisationsEmployees()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("business", url))
+            {
+                var list = app.Do("tap ivBurger", "item recyclerView 0", "tap Сотрудники");
+                Assert.Contains("#employee_fio \"Petrova Anna Sergeevna\"", list);
+                Assert.Contains("#position \"Accountant\"", list);
+                Assert.Contains("#status \"Больше не работает\"", list);
             }
         }
     }

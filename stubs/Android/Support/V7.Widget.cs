@@ -143,8 +143,10 @@ namespace Android.Support.V7.Widget
             var plate = new LinearLayout(Context) { Id = Appcompat.Resource.Id.search_plate };
             queryText = new EditText(Context) { Id = Appcompat.Resource.Id.search_src_text };
             plate.AddView(queryText);
-            plate.AddView(new ImageView(Context) { Id = Appcompat.Resource.Id.search_close_btn });
-            // The magnifier icon has its image, as the AppCompat layout gives it one.
+            // The close and magnifier icons have their images, as the AppCompat layout gives them.
+            var closeButton = new ImageView(Context) { Id = Appcompat.Resource.Id.search_close_btn };
+            closeButton.SetImageDrawable(new Android.Graphics.Drawables.ColorDrawable());
+            plate.AddView(closeButton);
             var magIcon = new ImageView(Context) { Id = Appcompat.Resource.Id.search_mag_icon };
             magIcon.SetImageDrawable(new Android.Graphics.Drawables.ColorDrawable());
             editFrame.AddView(magIcon);
