@@ -29,6 +29,7 @@ namespace SolnoLor.Server
             }));
 
             MapEmployees(app, store);
+            MapVehicles(app, store);
 
             // ChangeEmailRequest: the organisation's e-mail contact (type OEM) is replaced by the posted one;
             // an empty or malformed address is refused.
@@ -87,6 +88,65 @@ namespace SolnoLor.Server
                 }
                 return Http.Json(new JsonObject { ["stateFacts"] = facts, ["size"] = elements.Count, ["totalSize"] = found.Count, ["elements"] = elements });
             }));
+        }
+
+        static void MapVehicles(WebApplication app, Store store)
+        {
+            // GetVehiclesRequest_Business (pageIndex, pageSize): the organisation's vehicles.
+            app.MapGet("/rs/orgs/{org}/vhls", (HttpContext ctx, string org) => Member(store, ctx, org, (organisation, details) =>
+            {
+                var list = Store.List(details, "vehicles");
+                int.TryParse(ctx.Request.Query["pageSize"], out var size);
+                int.TryParse(ctx.Request.Query["pageIndex"], out var page);
+                size = size > 0 ? size : list.Count + 1;
+                page = page > 0 ? page : 1;
+                var elements = new JsonArray(list.Skip((page - 1) * size).Take(size).Select(x => x.DeepClone()).ToArray());
+                return Http.Json(new JsonObject { ["size"] = elements.Count, ["totalSize"] = list.Count, ["elements"] = elements });
+            }));
+
+            // CreateVehicleOrgRequest: a new vehicle with the next id.
+            app.MapPost("/rs/orgs/{org}/vhls", async (HttpContext ctx, string org) =>
+            {
+                var body = await Http.Body(ctx) as JsonObject;
+                return Member(store, ctx, org, (organisation, details) =>
+                {
+                    if (body == null)
+                    {
+                        return Http.Error(400, "400", "No vehicle.");
+                    }
+                    var list = Store.List(details, "vehicles");
+                    var item = (JsonObject)body.DeepClone();
+                    item["id"] = list.Select(x => (long?)x["id"] ?? 0).DefaultIfEmpty(0).Max() + 1;
+                    item["eTag"] = Store.NewETag();
+                    list.Add(item);
+                    return Http.Json(item.DeepClone());
+                });
+            });
+
+            // UpdateVehicleOrgRequest / DeleteVehicleOrgRequest: the vehicle with that id (404 for an unknown one).
+            Func<HttpContext, string, string, JsonObject, IResult> update = (ctx, org, id, body) => Member(store, ctx, org, (organisation, details) =>
+            {
+                var list = Store.List(details, "vehicles");
+                var item = list.OfType<JsonObject>().FirstOrDefault(x => Http.Str(x["id"]) == id);
+                if (item == null)
+                {
+                    return Http.Error(404, "NOT_FOUND", "No such vehicle.");
+                }
+                if (body == null)
+                {
+                    list.Remove(item);
+                    return Http.Ok();
+                }
+                foreach (var field in new[] { "name", "numberPlate", "regCertificate" })
+                {
+                    item[field] = body[field]?.DeepClone();
+                }
+                item["eTag"] = Store.NewETag();
+                return Http.Json(item.DeepClone());
+            });
+            app.MapPost("/rs/orgs/{org}/vhls/{id}", async (HttpContext ctx, string org, string id) => update(ctx, org, id, await Http.Body(ctx) as JsonObject ?? new JsonObject()));
+            app.MapPut("/rs/orgs/{org}/vhls/{id}", async (HttpContext ctx, string org, string id) => update(ctx, org, id, await Http.Body(ctx) as JsonObject ?? new JsonObject()));
+            app.MapDelete("/rs/orgs/{org}/vhls/{id}", (HttpContext ctx, string org, string id) => update(ctx, org, id, null));
         }
 
         static JsonObject Collection(JsonArray list)

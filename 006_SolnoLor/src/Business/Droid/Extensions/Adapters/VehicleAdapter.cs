@@ -46,6 +46,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
             var vh = new VehicleViewHolder(LayoutInflater.From(parent.Context).Inflate(Resource.Layout.view_vehicle_item, parent, false), _viewModel, parent);
+            AddViewHolderToList(vh);
 
             // Attached once per holder; vh.Item is read at click time, so the tap follows whatever
             // item was last bound.
