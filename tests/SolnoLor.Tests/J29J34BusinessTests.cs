@@ -4,7 +4,7 @@ namespace SolnoLor.Tests
 {
     /// <summary>
     /// The organisation jobs of the Business app through the app as it starts, against stubs/Server:
-    /// the organisation profile (J29), employees (J30), the inspections register (J32), the check of an inspection by its QR code (J33) and the supervision profile (J34).
+    /// the organisation profile (J29), employees (J30), vehicles (J31), the inspections register (J32), the check of an inspection by its QR code (J33) and the supervision profile (J34).
     /// </summary>
     public class J29J34BusinessTests
     {
@@ -97,6 +97,22 @@ namespace SolnoLor.Tests
                 Assert.Contains("#employee_fio \"Petrova Anna Sergeevna\"", list);
                 Assert.Contains("#position \"Accountant\"", list);
                 Assert.Contains("#status \"Больше не работает\"", list);
+            }
+        }
+
+        /// <summary>J31: the profile's vehicles entry lists the organisation's vehicles; an edited name is stored and listed.</summary>
+        [Fact]
+        public void VehiclesListAndStoreAnEditedVehicle()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("business", url))
+            {
+                var list = app.Do("tap ivBurger", "item recyclerView 0", "tap Транспортные средства");
+                Assert.Contains("#vehicle_ctc \"В456ОР77, 77ХВ 654321\"", list);
+                var detail = app.Do("tap Gazelle Next");
+                Assert.Contains("#et_number \"А123ВС77\"", detail);
+                var saved = app.Do("type et_name Gazelle City", "tap Сохранить");
+                Assert.Contains("#vehicle_name \"Gazelle City\"", saved);
             }
         }
     }
