@@ -200,7 +200,6 @@ namespace SolnoLor.Common.Business.ViewModels
                 // После успешного ввода PIN-кода происходит сброс информеров. Чтобы информеры не
                 // показывались в залогиненном состоянии
                 Mvx.Resolve<InformersContainer>().ClearInformersState();
-                Mvx.Resolve<InformersContainer>().CreateInformers();
 
                     if (_targetPlatform.IsIosPlatform() && State == InputStates.SecondInput)
                     {
