@@ -88,6 +88,40 @@ namespace SolnoLor.Server
                 }
                 return Http.Json(new JsonObject { ["stateFacts"] = facts, ["size"] = elements.Count, ["totalSize"] = found.Count, ["elements"] = elements });
             }));
+
+            // CreateEmployeeRequest: an invitation adds the person as an employee of the organisation; the
+            // e-mail and both names are required.
+            app.MapPost("/rs/orgs/{org}/invts", async (HttpContext ctx, string org) =>
+            {
+                var body = await Http.Body(ctx) as JsonObject;
+                return Member(store, ctx, org, (organisation, details) =>
+                {
+                    var email = Http.Str(body?["email"]);
+                    if (string.IsNullOrEmpty(email) || string.IsNullOrEmpty(Http.Str(body["lastName"])) || string.IsNullOrEmpty(Http.Str(body["firstName"])))
+                    {
+                        return Http.Error(400, "400", "E-mail, last and first name are required.");
+                    }
+                    var employees = Store.List(details, "employees");
+                    var employee = new JsonObject
+                    {
+                        ["prnOid"] = employees.Select(x => (long?)x["prnOid"] ?? 0).DefaultIfEmpty(1000000100).Max() + 1,
+                        ["orgOid"] = long.Parse(org),
+                        ["chief"] = false,
+                        ["corporateContact"] = email,
+                        ["blocked"] = false,
+                        ["powerOfAttorneyCount"] = 0,
+                        ["person"] = new JsonObject
+                        {
+                            ["firstName"] = body["firstName"].DeepClone(),
+                            ["lastName"] = body["lastName"].DeepClone(),
+                            ["middleName"] = body["middleName"]?.DeepClone(),
+                            ["snils"] = body["snils"]?.DeepClone()
+                        }
+                    };
+                    employees.Add(employee);
+                    return Http.Json(employee.DeepClone());
+                });
+            });
         }
 
         static void MapVehicles(WebApplication app, Store store)

@@ -86,7 +86,7 @@ namespace SolnoLor.Tests
             }
         }
 
-        /// <summary>J30: the profile's employees entry lists the organisation's employees of the store, a blocked one marked.</summary>
+        /// <summary>J30: the profile's employees entry lists the organisation's employees of the store, a blocked one marked; a malformed e-mail keeps the add button off, a valid new employee is stored and listed.</summary>
         [Fact]
         public void EmployeesListTheOrganisationsEmployees()
         {
@@ -97,6 +97,12 @@ namespace SolnoLor.Tests
                 Assert.Contains("#employee_fio \"Petrova Anna Sergeevna\"", list);
                 Assert.Contains("#position \"Accountant\"", list);
                 Assert.Contains("#status \"Больше не работает\"", list);
+
+                var form = app.Do("tap Add employee btn", "type employeeLastNameEt Smirnov", "type employeefirstNameEt Oleg", "type employeeCorporateContactEt smirnov@romashka");
+                Assert.Contains("Button \"Добавить\" disabled", form);
+                var added = app.Do("type employeeCorporateContactEt smirnov@romashka.example", "tap Добавить");
+                Assert.Contains("#employee_fio \"Smirnov Oleg \"", added);
+                Assert.Contains("#page_title \"Employees: 4\"", added);
             }
         }
 

@@ -284,6 +284,7 @@ namespace SolnoLor.Common.Business.ViewModels.Employee
                 _commonObjectsService.ClearValueByKey<bool>("employee_created");
                 _currentPage = 1;
                 _canLoadMore = true;
+                _allItems = new List<FullEmployeeAttributes>();
 
                 LoadData();
             }
