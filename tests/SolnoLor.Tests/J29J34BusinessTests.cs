@@ -4,7 +4,7 @@ namespace SolnoLor.Tests
 {
     /// <summary>
     /// The organisation jobs of the Business app through the app as it starts, against stubs/Server:
-    /// the organisation profile (J29), the inspections register (J32), the check of an inspection by its QR code (J33) and the supervision profile (J34).
+    /// the organisation profile (J29), employees (J30), vehicles (J31), the inspections register (J32), the check of an inspection by its QR code (J33) and the supervision profile (J34).
     /// </summary>
     public class J29J34BusinessTests
     {
@@ -83,6 +83,42 @@ namespace SolnoLor.Tests
                 Assert.Contains("TextView \"Profile chief\"", rights);
                 var client = app.Do("back", "tap Открыть приложение для граждан");
                 Assert.Contains("intent android.intent.action.VIEW market://details?id=", client);
+            }
+        }
+
+        /// <summary>J30: the profile's employees entry lists the organisation's employees of the store, a blocked one marked; a malformed e-mail keeps the add button off, a valid new employee is stored and listed.</summary>
+        [Fact]
+        public void EmployeesListTheOrganisationsEmployees()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("business", url))
+            {
+                var list = app.Do("tap ivBurger", "item recyclerView 0", "tap Сотрудники");
+                Assert.Contains("#employee_fio \"Petrova Anna Sergeevna\"", list);
+                Assert.Contains("#position \"Accountant\"", list);
+                Assert.Contains("#status \"Больше не работает\"", list);
+
+                var form = app.Do("tap Add employee btn", "type employeeLastNameEt Smirnov", "type employeefirstNameEt Oleg", "type employeeCorporateContactEt smirnov@romashka");
+                Assert.Contains("Button \"Добавить\" disabled", form);
+                var added = app.Do("type employeeCorporateContactEt smirnov@romashka.example", "tap Добавить");
+                Assert.Contains("#employee_fio \"Smirnov Oleg \"", added);
+                Assert.Contains("#page_title \"Employees: 4\"", added);
+            }
+        }
+
+        /// <summary>J31: the profile's vehicles entry lists the organisation's vehicles; an edited name is stored and listed.</summary>
+        [Fact]
+        public void VehiclesListAndStoreAnEditedVehicle()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("business", url))
+            {
+                var list = app.Do("tap ivBurger", "item recyclerView 0", "tap Транспортные средства");
+                Assert.Contains("#vehicle_ctc \"В456ОР77, 77ХВ 654321\"", list);
+                var detail = app.Do("tap Gazelle Next");
+                Assert.Contains("#et_number \"А123ВС77\"", detail);
+                var saved = app.Do("type et_name Gazelle City", "tap Сохранить");
+                Assert.Contains("#vehicle_name \"Gazelle City\"", saved);
             }
         }
     }
