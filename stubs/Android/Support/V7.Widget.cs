@@ -142,12 +142,13 @@ namespace Android.Support.V7.Widget
             var editFrame = new LinearLayout(Context) { Id = Appcompat.Resource.Id.search_edit_frame };
             var plate = new LinearLayout(Context) { Id = Appcompat.Resource.Id.search_plate };
             queryText = new EditText(Context) { Id = Appcompat.Resource.Id.search_src_text };
-            plate.AddView(queryText);
-            plate.AddView(new ImageView(Context) { Id = Appcompat.Resource.Id.search_close_btn });
-            // The magnifier icon has its image, as the AppCompat layout gives it one.
+            // The magnifier icon has its image, as the AppCompat layout gives it one; it sits in the
+            // plate, where the apps' search bars look it up.
             var magIcon = new ImageView(Context) { Id = Appcompat.Resource.Id.search_mag_icon };
             magIcon.SetImageDrawable(new Android.Graphics.Drawables.ColorDrawable());
-            editFrame.AddView(magIcon);
+            plate.AddView(magIcon);
+            plate.AddView(queryText);
+            plate.AddView(new ImageView(Context) { Id = Appcompat.Resource.Id.search_close_btn });
             editFrame.AddView(plate);
             AddView(editFrame);
             queryText.TextChanged += (sender, e) => OnQueryTextChanged();
