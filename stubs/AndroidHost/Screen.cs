@@ -227,10 +227,14 @@ namespace AndroidHost
             }
         }
 
-        /// <summary>The action views of the menu's expanded items (a search field in the toolbar).</summary>
+        /// <summary>
+        /// The action views of the menu's expanded items (a search field in the toolbar) and of items
+        /// always shown as an action without collapsing (a send button in the toolbar).
+        /// </summary>
         static IEnumerable<View> ActionViews(Activity activity)
         {
-            return MenuItems(activity?.OptionsMenu).Where(i => i.IsVisible && i.IsActionViewExpanded && i.ActionView != null).Select(i => i.ActionView);
+            return MenuItems(activity?.OptionsMenu).Where(i => i.IsVisible && i.ActionView != null
+                && (i.IsActionViewExpanded || (i is MenuItem item && (item.ShowAsAction & ShowAsAction.Always) != 0 && (item.ShowAsAction & ShowAsAction.CollapseActionView) == 0))).Select(i => i.ActionView);
         }
 
         /// <summary>The views on screen (visible, under visible parents), in tree order.</summary>

@@ -50,6 +50,7 @@ namespace SolnoLor.Server
             Payments.Map(app, store);
             Search.Map(app, store);
             MyEvents.Map(app, store);
+            Support.Map(app, store);
             return app;
         }
     }

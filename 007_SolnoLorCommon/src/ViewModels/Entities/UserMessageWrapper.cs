@@ -181,7 +181,7 @@ namespace SolnoLor.Common.ViewModels.Entities
       get { return StringExtensions.F("{0} {1} {2}", _entity.LastName, _entity.FirstName, _entity.MiddleName).Replace("null", string.Empty); }
     }
     [IsRequired("Текст сообщения", "поле обязательно для заполнения")]
-    [Length(0, 2000, "Текст сообщения")]
+    [Length(2000, 0, "Текст сообщения")]
     public string Message
     {
       get { return _entity.Message; }
