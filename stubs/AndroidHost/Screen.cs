@@ -228,13 +228,13 @@ namespace AndroidHost
         }
 
         /// <summary>
-        /// The action views of the menu's expanded items (a search field in the toolbar) and of items
-        /// always shown as an action without collapsing (a send button in the toolbar).
+        /// The action views in the toolbar: those of expanded items (a search field) and those of
+        /// items that don't collapse (a save button), which always show.
         /// </summary>
         static IEnumerable<View> ActionViews(Activity activity)
         {
             return MenuItems(activity?.OptionsMenu).Where(i => i.IsVisible && i.ActionView != null
-                && (i.IsActionViewExpanded || (i is MenuItem item && (item.ShowAsAction & ShowAsAction.Always) != 0 && (item.ShowAsAction & ShowAsAction.CollapseActionView) == 0))).Select(i => i.ActionView);
+                && (i.IsActionViewExpanded || !(i is MenuItem item) || (item.ShowAsAction & ShowAsAction.CollapseActionView) == 0)).Select(i => i.ActionView);
         }
 
         /// <summary>The views on screen (visible, under visible parents), in tree order.</summary>
@@ -311,6 +311,9 @@ namespace AndroidHost
                         throw new InputError("no menu item '" + title + "'");
                     if (!item.IsEnabled)
                         throw new InputError("menu item '" + title + "' is disabled");
+                    // An item shown as its action view takes the tap on that view.
+                    if (item.ActionView != null && item.ActionView.PerformClick())
+                        break;
                     Activity.OnMenuItemSelected(0, item);
                     break;
                 case "back":

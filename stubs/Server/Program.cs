@@ -51,6 +51,9 @@ namespace SolnoLor.Server
             Search.Map(app, store);
             MyEvents.Map(app, store);
             Support.Map(app, store);
+            BusinessKnd.Map(app, store);
+            BusinessKno.Map(app, store);
+            BusinessOrgs.Map(app, store);
             return app;
         }
     }

@@ -12,19 +12,31 @@ namespace SolnoLor.Tests
     /// </summary>
     public class J09J11J12CatalogTests
     {
-        /// <summary>J09: home "Каталог услуг" → all services → a category → its service → the service card and its description.</summary>
+        /// <summary>
+        /// J09: home "Каталог услуг" → all services → a department → its contacts, whose phone calls;
+        /// back on the tabs, a category → its service → the service card and its description.
+        /// </summary>
         [Fact]
-        public void CatalogLeadsFromACategoryToTheServiceCard()
+        public void CatalogLeadsToDepartmentContactsAndTheServiceCard()
         {
             using (StartSession.StartServer(out var url))
             using (var app = StartSession.SignedIn("client", url))
             {
                 Assert.Contains("#title \"Passport replacement\"", app.Do("tap goCatalog"));
-                // The catalog's search menu may answer with its own faults; the screen tells what shows.
+                // The catalog's search menu may answer with its own faults; the screens tell what shows.
                 app.Send("tap Все услуги");
                 var tabs = app.Send("screen");
                 Assert.Contains("#textView1 \"Passports and registration\"", tabs);
 
+                app.Send("tap CATALOG DEPARTMENTS DEPARTMENTS");
+                app.Send("item DepartmentsRecyclerView 0");
+                app.Send("item recyclerView 1");
+                app.Send("tap FacilityItemCallCenterPhoneContainer");
+                Assert.Contains("intent android.intent.action.DIAL tel:+74950000101", app.Send("screen"));
+
+                app.Send("back");
+                app.Send("back");
+                app.Send("tap CATEGORIES");
                 app.Send("item CategoriesRecyclerView 0");
                 var category = app.Send("screen");
                 Assert.Contains("#CatalogCategorySubcategoryTitle \"Passport\"", category);
@@ -43,9 +55,9 @@ namespace SolnoLor.Tests
 
         /// <summary>
         /// J11: a one-service passport of the catalog opens the web form screen on the service's card;
-        /// the card's button opens the form with the applicant's data and the new application's number;
-        /// sent, the application's details show, and it is in the person's feed (seen on the home
-        /// screen of the next start).
+        /// the card's button opens the form with the applicant's data, the new application's number and
+        /// its state fee, whose bill the fee button opens; sent, the application's details show, and it
+        /// is in the person's feed (seen on the home screen of the next start).
         /// </summary>
         [Fact]
         public void WebFormApplicationShowsInTheFeed()
@@ -67,6 +79,12 @@ namespace SolnoLor.Tests
                         order = Regex.Match(form, @"Заявление № (\d+)\.").Groups[1].Value;
                         Assert.NotEmpty(order);
 
+                        // The form's fee button opens the bill of the state fee charged with the application.
+                        var fee = Regex.Match(form, @"Госпошлина 300 ₽, начисление (\d+)\.").Groups[1].Value;
+                        var bill = app.Do("js Android.notify {\"eventType\":\"payment\",\"eventParams\":[{\"key\":\"uin\",\"value\":\"" + fee + "\"}]}");
+                        Assert.Contains("TextView \"State fee: Replace the passport at 20 and 45\"", bill);
+
+                        app.Send("back");
                         app.Send("js Android.notify {\"eventType\":\"submitForm\",\"eventParams\":[{\"key\":\"orderId\",\"value\":\"" + order + "\"}]}");
                         var details = app.Send("screen");
                         Assert.DoesNotContain("WebView #web_view", details);
@@ -89,7 +107,8 @@ namespace SolnoLor.Tests
 
         /// <summary>
         /// J12: the catalog's INN service fills the request from the profile; an emptied passport
-        /// field shows the app's message; the server's register answers with the person's INN.
+        /// field shows the app's message; the server's register answers with the person's INN, which
+        /// is saved in the profile.
         /// </summary>
         [Fact]
         public void InnServiceFindsTheNumberForThePassport()
@@ -105,6 +124,11 @@ namespace SolnoLor.Tests
 
                 var found = app.Do("tap Close", "type series_and_num 0000 000001", "tap Узнать ИНН");
                 Assert.Contains("TextView #inn \"771234567890\"", found);
+
+                // The number found is saved in the profile, which shows it.
+                var profile = app.Do("drawer", "item navigationRv 0");
+                Assert.Contains("#toolbar_title \"Profile\"", profile);
+                Assert.Contains("TextView \"771234567890\"", profile);
             }
         }
 
