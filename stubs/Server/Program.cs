@@ -54,6 +54,7 @@ namespace SolnoLor.Server
             BusinessKnd.Map(app, store);
             BusinessKno.Map(app, store);
             BusinessOrgs.Map(app, store);
+            ServiceCentreMap.Map(app, store);
             return app;
         }
     }
