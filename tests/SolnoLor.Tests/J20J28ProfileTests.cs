@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace SolnoLor.Tests
@@ -74,6 +76,163 @@ namespace SolnoLor.Tests
                 app.Do("tap Согласие на обработку данных для банка", "tap Отозвать");
                 app.Do("back");
                 Assert.Contains("\"Согласие на обработку данных для банка\"", app.Do("tap Архив"));
+            }
+        }
+        /// <summary>J24: the store's children; a child's card shows its data, an empty name gets the app's message, and deleting the child removes it from the list.</summary>
+        [Fact]
+        public void ChildOpensAndDeletedChildLeavesTheList()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("client", url))
+            {
+                OpenProfile(app);
+                var kids = app.Do("tap Profile children");
+                Assert.Contains("TextView \"Мария\"", kids);
+                Assert.Contains("TextView \"Пётр\"", kids);
+
+                var child = app.Do("tap Мария");
+                Assert.Contains("#lastNameEdit \"Иванова\"", child);
+                Assert.Contains("#series_latin_edit_text \"I-МЮ\"", child);
+                Assert.Contains("Имя: поле обязательно для заполнения", app.Do("type firstNameEdit ", "tap ab_button"));
+                app.Do("tap Close");
+
+                var after = app.Do("tap Удалить", "tap Delete");
+                Assert.Contains("TextView \"Пётр\"", after);
+                Assert.DoesNotContain("Мария", after);
+            }
+        }
+        /// <summary>J23: the store's vehicles; the number info opens; a deleted vehicle is gone when the screen opens again.</summary>
+        [Fact]
+        public void VehicleDeletedLeavesTheList()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("client", url))
+            {
+                OpenProfile(app);
+                var vehicles = app.Do("tap Private data transport vehicles");
+                Assert.Contains("#vehicleRegNumberEditText \"А123ВС77\"", vehicles);
+                Assert.Contains("#vehicleRegNumberEditText \"В456ОР99\"", vehicles);
+
+                Assert.Contains("#text_link", app.Do("tap tipCard"));
+                app.Do("back");
+
+                Assert.Contains("Delete vehicle А123ВС77?", app.Do("tap deleteHehicleImage"));
+                app.Do("tap Yes", "back");
+                var after = app.Do("tap Private data transport vehicles");
+                Assert.DoesNotContain("А123ВС77", after);
+                Assert.Contains("#vehicleRegNumberEditText \"В456ОР99\"", after);
+            }
+        }
+        /// <summary>J22: the store's documents on the profile and in their screens; a deleted military ID shows as not filled.</summary>
+        [Fact]
+        public void DocumentsShowAndDeletedMilitaryIdIsNotFilled()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("client", url))
+            {
+                var profile = OpenProfile(app);
+                Assert.Contains("TextView \"75 1234567, до 10.03.2025\"", profile);
+
+                Assert.Contains("#doc_series_number \"75 1234567\"", app.Do("tap Multi pass"));
+                app.Do("back");
+
+                Assert.Contains("#profile_document_number__edit_text \"1234567\"", app.Do("tap Military ID"));
+                Assert.Contains("Confirm delete military id", app.Do("tap Удалить"));
+                var after = app.Do("tap Delete");
+                Assert.Contains("TextView \"Military ID\"\n", after);
+                Assert.DoesNotContain("АБ 1234567", after);
+            }
+        }
+        /// <summary>J21: the store's registration and living addresses; the deleted living address is gone when the screen opens again.</summary>
+        [Fact]
+        public void LivingAddressDeletedLeavesTheStore()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("client", url))
+            {
+                OpenProfile(app);
+                var addresses = app.Do("tap Addresses");
+                Assert.Contains("\"125009, Москва, ул. Тверская, д. 1, кв. 10\"", addresses);
+
+                Assert.Contains("Living address delete", app.Do("tap Удалить адрес проживания"));
+                app.Do("tap Delete", "back");
+                var after = app.Do("tap Addresses");
+                Assert.DoesNotContain("125009", after);
+                Assert.Contains("#addresses_is_same_switch \"Совпадает с адресом проживания\" checked", after);
+            }
+        }
+        /// <summary>J27: the server's notification settings and quiet period; a switched-off e-mail channel is stored (a new start shows it off); a messenger channel is disconnected.</summary>
+        [Fact]
+        public void NotificationSwitchIsStoredAndChannelDisconnects()
+        {
+            using (StartSession.StartServer(out var url))
+            {
+                using (var app = StartSession.SignedIn("client", url))
+                {
+                    OpenProfile(app);
+                    var options = app.Do("tap Уведомления");
+                    Assert.Contains("TextView \"Notification status name orders\"\n        SwitchCompat \"E-mail\" checked", options);
+                    Assert.Contains("#PFholder \"c 08:00\"", options);
+                    Assert.Contains("#PTholder \"до 22:00\"", options);
+
+                    Assert.Contains("TextView \"Notification status name orders\"\n        SwitchCompat \"E-mail\" unchecked", app.Do("tap E-mail"));
+                    Assert.Contains("#toolbar_title \"Profile\"", app.Do("back"));
+                }
+                using (var app = StartSession.SignedIn("client", url))
+                {
+                    OpenProfile(app);
+                    Assert.Contains("TextView \"Notification status name orders\"\n        SwitchCompat \"E-mail\" unchecked", app.Do("tap Уведомления"));
+
+                    // The app's permissions, then the messenger channels: a disconnected channel shows as deleted.
+                    app.Do("back");
+                    Assert.Contains("TextView \"Permissions on camera\"", app.Do("tap Разрешения"));
+                    app.Do("back");
+                    var channels = app.Do("tap Мессенджеры");
+                    Assert.Contains("TextView \"Viber\"\n          TextView \"Active\"", channels);
+                    Assert.Contains("#toolbar_title \"Viber\"", app.Do("item fragment_social_list_recycler_view 1"));
+                    Assert.Contains("TextView \"Viber\"\n          TextView \"Deleted\"", app.Do("tap Отключить"));
+                }
+            }
+        }
+        /// <summary>
+        /// J25: a picture picked from the gallery opens the avatar editor and is saved on the server
+        /// (the avatar then opens in the editor at once); deleting it brings back the choice of a picture.
+        /// </summary>
+        [Fact]
+        public void AvatarPickedIsSavedAndDeleted()
+        {
+            // A 64×64 PNG header with 4 KB of image data: above the app's 3 KB floor.
+            var picture = Path.Combine(Directory.CreateTempSubdirectory("solnolor-avatar-").FullName, "avatar.png");
+            var png = new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 0, 64, 0, 0, 0, 64, 8, 2, 0, 0, 0, 0, 0, 0, 0 };
+            File.WriteAllBytes(picture, png.Concat(Enumerable.Repeat((byte)7, 4096)).ToArray());
+            try
+            {
+                using (StartSession.StartServer(out var url))
+                using (var app = StartSession.SignedIn("client", url))
+                {
+                    OpenProfile(app);
+                    Assert.Contains("TextView \"Choose from gallery\"", app.Do("tap editAvatarButton"));
+                    Assert.Contains("waiting for pick", app.Do("tap Choose from gallery"));
+                    app.Do("pick " + picture);
+                    // The app opens the editor after a short pause.
+                    var editor = app.Send("screen");
+                    for (var i = 0; i < 5 && !editor.Contains("#btn_save"); i++)
+                    {
+                        System.Threading.Thread.Sleep(500);
+                        editor = app.Send("screen");
+                    }
+                    Assert.Contains("ScaleImageView #photo_edit_field", editor);
+
+                    Assert.Contains("#toolbar_title \"Profile\"", app.Do("tap btn_save"));
+                    Assert.Contains("ScaleImageView #photo_edit_field", app.Do("tap editAvatarButton"));
+
+                    app.Do("tap Удалить");
+                    Assert.Contains("TextView \"Choose from gallery\"", app.Do("tap editAvatarButton"));
+                }
+            }
+            finally
+            {
+                Directory.Delete(Path.GetDirectoryName(picture), true);
             }
         }
     }
