@@ -3916,6 +3916,15 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f0404b2
 			public const int item_map_contact = 2130969778;
+			
+			// aapt resource value: 0x7f0404b3
+			public const int item_map_layer = 2130969779;
+			
+			// aapt resource value: 0x7f0404b4
+			public const int item_map_filter = 2130969780;
+			
+			// aapt resource value: 0x7f0404b5
+			public const int item_map_filter_constant = 2130969781;
 		}
 		
 		public partial class Menu {
