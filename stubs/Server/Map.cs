@@ -68,6 +68,24 @@ namespace SolnoLor.Server
                     return Http.Json(new JsonObject { ["servicecount"] = points.Length, ["services"] = new JsonArray(points) });
                 }
             });
+            // DaDataNormilizeRequest (q): the address's position, for the map's address search.
+            app.MapGet("/api/nsi/v1/dadata/normalize", (HttpContext ctx) =>
+            {
+                lock (store.Lock)
+                {
+                    string q = ctx.Request.Query["q"];
+                    var address = store.Table("map")["addresses"].AsArray().OfType<JsonObject>().FirstOrDefault(a => Http.Str(a["value"]) == q?.Trim());
+                    if (address == null)
+                    {
+                        return Http.Error(404, "address.not.found", "No address " + q);
+                    }
+                    return Http.Json(new JsonObject
+                    {
+                        ["geoLat"] = Http.Str(address["lat"]),
+                        ["geoLon"] = Http.Str(address["lon"])
+                    });
+                }
+            });
         }
 
         static double[] Pair(JsonNode node)
