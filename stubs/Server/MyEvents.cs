@@ -18,11 +18,7 @@ namespace SolnoLor.Server
         {
             MapMailSettings(app, store);
 
-            // GetFeedItemDetailsRequest: one item of the user's feed with its "detail" (an order, an
-            // appointment, a letter's messages, a payment).
-            app.MapGet("/api/lk/v1/feeds/{id:long}", (HttpContext ctx, long id) =>
-                Own(store, ctx, oid => Answer(UserItems(store, oid).FirstOrDefault(x => Http.Str(x["id"]) == id.ToString()))));
-
+            // (GetFeedItemDetailsRequest, by feed id, is answered in Payments.cs: the item with its "detail".)
             // GetFeedItemByExtDetailsRequest: the item by its type (feedType or extType) and external id.
             app.MapGet("/api/lk/v1/feeds/{type}/{extId}", (HttpContext ctx, string type, string extId) =>
                 Own(store, ctx, oid => Answer(UserItems(store, oid).FirstOrDefault(x => Http.Str(x["extId"]) == extId
