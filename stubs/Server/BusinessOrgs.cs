@@ -89,6 +89,46 @@ namespace SolnoLor.Server
                 return Http.Json(new JsonObject { ["stateFacts"] = facts, ["size"] = elements.Count, ["totalSize"] = found.Count, ["elements"] = elements });
             }));
 
+            // UpdateEmployeeRequest / ChangeBlockingStatusRequest: the employee's position, corporate contact and
+            // phone, and blocked state; DeleteEmployeeRequest: the employee leaves the organisation (404 for an unknown one).
+            app.MapPost("/rs/orgs/{org}/emps/{oid}", async (HttpContext ctx, string org, string oid) =>
+            {
+                var body = await Http.Body(ctx) as JsonObject ?? new JsonObject();
+                return Employee(store, ctx, org, oid, (employees, employee) =>
+                {
+                    foreach (var field in new[] { "position", "corporateContact", "corporatePhone", "blocked" })
+                    {
+                        if (body.ContainsKey(field))
+                        {
+                            employee[field] = body[field]?.DeepClone();
+                        }
+                    }
+                    return Http.Json(employee.DeepClone());
+                });
+            });
+            app.MapDelete("/rs/orgs/{org}/emps/{oid}", (HttpContext ctx, string org, string oid) => Employee(store, ctx, org, oid, (employees, employee) =>
+            {
+                employees.Remove(employee);
+                return Http.Ok();
+            }));
+
+            // PowerOfAttorneyRequest (object_id = the employee): the powers of attorney the store holds for that person.
+            app.MapGet("/valnozo-rs/api/public/v1/powerofattorney/find", (HttpContext ctx) =>
+            {
+                lock (store.Lock)
+                {
+                    if (Http.Bearer(store, ctx) == null)
+                    {
+                        return Results.StatusCode(401);
+                    }
+                    string id = ctx.Request.Query["object_id"];
+                    var powers = store.Table("business")["orgs"].AsObject().Select(x => x.Value).OfType<JsonObject>()
+                        .SelectMany(x => Store.List(x, "employees").OfType<JsonObject>()).Where(x => Http.Str(x["prnOid"]) == id)
+                        .SelectMany(x => Store.List(x, "powers")).Select(x => x.DeepClone()).ToArray();
+                    return Http.Json(new JsonObject { ["size"] = powers.Length, ["totalSize"] = powers.Length, ["elements"] = new JsonArray(powers) });
+                }
+            });
+
             // CreateEmployeeRequest: an invitation adds the person as an employee of the organisation; the
             // e-mail and both names are required.
             app.MapPost("/rs/orgs/{org}/invts", async (HttpContext ctx, string org) =>
@@ -181,6 +221,16 @@ namespace SolnoLor.Server
             app.MapPost("/rs/orgs/{org}/vhls/{id}", async (HttpContext ctx, string org, string id) => update(ctx, org, id, await Http.Body(ctx) as JsonObject ?? new JsonObject()));
             app.MapPut("/rs/orgs/{org}/vhls/{id}", async (HttpContext ctx, string org, string id) => update(ctx, org, id, await Http.Body(ctx) as JsonObject ?? new JsonObject()));
             app.MapDelete("/rs/orgs/{org}/vhls/{id}", (HttpContext ctx, string org, string id) => update(ctx, org, id, null));
+        }
+
+        static IResult Employee(Store store, HttpContext ctx, string org, string oid, Func<JsonArray, JsonObject, IResult> answer)
+        {
+            return Member(store, ctx, org, (organisation, details) =>
+            {
+                var employees = Store.List(details, "employees");
+                var employee = employees.OfType<JsonObject>().FirstOrDefault(x => Http.Str(x["prnOid"]) == oid);
+                return employee == null ? Http.Error(404, "NOT_FOUND", "No such employee.") : answer(employees, employee);
+            });
         }
 
         static JsonObject Collection(JsonArray list)

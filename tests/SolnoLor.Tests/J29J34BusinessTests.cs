@@ -86,7 +86,7 @@ namespace SolnoLor.Tests
             }
         }
 
-        /// <summary>J30: the profile's employees entry lists the organisation's employees of the store, a blocked one marked; a malformed e-mail keeps the add button off, a valid new employee is stored and listed.</summary>
+        /// <summary>J30: the profile's employees entry lists the organisation's employees of the store, a blocked one marked; an employee is blocked from the edit screen; a malformed e-mail keeps the add button off, a valid new employee is stored and listed.</summary>
         [Fact]
         public void EmployeesListTheOrganisationsEmployees()
         {
@@ -97,6 +97,11 @@ namespace SolnoLor.Tests
                 Assert.Contains("#employee_fio \"Petrova Anna Sergeevna\"", list);
                 Assert.Contains("#position \"Accountant\"", list);
                 Assert.Contains("#status \"Больше не работает\"", list);
+
+                var edit = app.Do("item profileEmployeeListItems 1");
+                Assert.Contains("#profileEmployeeEditPostEt \"Accountant\"", edit);
+                var blocked = app.Do("tap Do block");
+                Assert.Equal(2, blocked.Split("\"Больше не работает\"").Length - 1);
 
                 var form = app.Do("tap Add employee btn", "type employeeLastNameEt Smirnov", "type employeefirstNameEt Oleg", "type employeeCorporateContactEt smirnov@romashka");
                 Assert.Contains("Button \"Добавить\" disabled", form);
