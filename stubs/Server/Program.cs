@@ -50,9 +50,11 @@ namespace SolnoLor.Server
             Payments.Map(app, store);
             Search.Map(app, store);
             MyEvents.Map(app, store);
+            Support.Map(app, store);
             BusinessKnd.Map(app, store);
             BusinessKno.Map(app, store);
             BusinessOrgs.Map(app, store);
+            ServiceCentreMap.Map(app, store);
             return app;
         }
     }

@@ -3908,6 +3908,11 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f04041a
 			public const int catalogsubservicedocuments_item = 2130969626;
+			// aapt resource value: 0x7f0404b1
+			public const int item_map_service_centre = 2130969777;
+			
+			// aapt resource value: 0x7f0404b2
+			public const int item_map_contact = 2130969778;
 		}
 		
 		public partial class Menu {
