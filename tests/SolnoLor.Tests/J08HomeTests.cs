@@ -62,5 +62,17 @@ namespace SolnoLor.Tests
                 Directory.Delete(data, true);
             }
         }
+
+        /// <summary>The Business home's fines card leaves its loading state and shows the sum of the store's fines.</summary>
+        [Fact]
+        public void BusinessInformersShowTheStoresValues()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedIn("business", url))
+            {
+                var home = session.Do("location 55.75 37.62");
+                Assert.Contains("#InformerInfo \"2000 ₽\"", home);
+            }
+        }
     }
 }

@@ -196,7 +196,7 @@ namespace SolnoLor.Common.Business.ViewModels.Informers
 
                 if (Gibdd != null)
                 {
-                    _tasks[DebtType.Gibdd] = _informersDataProvider.LoadData().ContinueWith(d =>
+                    _tasks[DebtType.Gibdd] = _informersDataProvider.LoadDataShort().ContinueWith(d =>
                     {
                         _tasks.Remove(DebtType.Gibdd);
                     });
@@ -204,7 +204,7 @@ namespace SolnoLor.Common.Business.ViewModels.Informers
 
                 if (Judicial != null)
                 {
-                    _tasks[DebtType.Fssp] = _informersDataProvider.LoadData().ContinueWith(d =>
+                    _tasks[DebtType.Fssp] = _informersDataProvider.LoadDataShort().ContinueWith(d =>
                     {
                         _tasks.Remove(DebtType.Fssp);
                     });
