@@ -18,7 +18,7 @@ namespace SolnoLor.Server
         {
             MapMailSettings(app, store);
 
-            // (GetFeedItemDetailsRequest, by feed id, is answered in Payments.cs with the item's "detail".)
+            // (GetFeedItemDetailsRequest, by feed id, is answered in Payments.cs: the item with its "detail".)
             // GetFeedItemByExtDetailsRequest: the item by its type (feedType or extType) and external id.
             app.MapGet("/api/lk/v1/feeds/{type}/{extId}", (HttpContext ctx, string type, string extId) =>
                 Own(store, ctx, oid => Answer(UserItems(store, oid).FirstOrDefault(x => Http.Str(x["extId"]) == extId

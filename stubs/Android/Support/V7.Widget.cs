@@ -142,12 +142,15 @@ namespace Android.Support.V7.Widget
             var editFrame = new LinearLayout(Context) { Id = Appcompat.Resource.Id.search_edit_frame };
             var plate = new LinearLayout(Context) { Id = Appcompat.Resource.Id.search_plate };
             queryText = new EditText(Context) { Id = Appcompat.Resource.Id.search_src_text };
-            plate.AddView(queryText);
-            plate.AddView(new ImageView(Context) { Id = Appcompat.Resource.Id.search_close_btn });
-            // The magnifier icon has its image, as the AppCompat layout gives it one.
+            // The magnifier and close icons have their images, as the AppCompat layout gives them; the
+            // magnifier sits in the plate, where the apps' search bars look it up.
             var magIcon = new ImageView(Context) { Id = Appcompat.Resource.Id.search_mag_icon };
             magIcon.SetImageDrawable(new Android.Graphics.Drawables.ColorDrawable());
-            editFrame.AddView(magIcon);
+            plate.AddView(magIcon);
+            plate.AddView(queryText);
+            var closeButton = new ImageView(Context) { Id = Appcompat.Resource.Id.search_close_btn };
+            closeButton.SetImageDrawable(new Android.Graphics.Drawables.ColorDrawable());
+            plate.AddView(closeButton);
             editFrame.AddView(plate);
             AddView(editFrame);
             queryText.TextChanged += (sender, e) => OnQueryTextChanged();

@@ -3214,6 +3214,9 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f0e094d
 			public const int subservice_item_title = 2131626317;
+			
+			// aapt resource value: 0x7f0e0c00
+			public const int map_service_centre_details_contacts = 2131627008;
 		}
 		
 		public partial class Layout {
@@ -3908,6 +3911,20 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f04041a
 			public const int catalogsubservicedocuments_item = 2130969626;
+			// aapt resource value: 0x7f0404b1
+			public const int item_map_service_centre = 2130969777;
+			
+			// aapt resource value: 0x7f0404b2
+			public const int item_map_contact = 2130969778;
+			
+			// aapt resource value: 0x7f0404b3
+			public const int item_map_layer = 2130969779;
+			
+			// aapt resource value: 0x7f0404b4
+			public const int item_map_filter = 2130969780;
+			
+			// aapt resource value: 0x7f0404b5
+			public const int item_map_filter_constant = 2130969781;
 		}
 		
 		public partial class Menu {
