@@ -136,9 +136,9 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
           }
           else
           {
-            if(InformersContainerBusiness?.Gibdd?.Response?.Content?.Form?.HasItems == true)
+            if(InformersContainerBusiness?.Gibdd?.Response?.HasItems == true)
               total += InformersContainerBusiness.Gibdd.Total;
-            if(InformersContainerBusiness?.Judicial?.Response?.Content?.Form?.HasItems == true)
+            if(InformersContainerBusiness?.Judicial?.Response?.HasItems == true)
               total += InformersContainerBusiness.Judicial.Total;
           }
 
@@ -181,9 +181,9 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
           }
           else
           {
-            if(InformersContainerBusiness?.Gibdd?.Response?.Content?.Form?.HasItems == true)
+            if(InformersContainerBusiness?.Gibdd?.Response?.HasItems == true)
               total += InformersContainerBusiness.Gibdd.OriginalTotal;
-            if(InformersContainerBusiness?.Judicial?.Response?.Content?.Form?.HasItems == true)
+            if(InformersContainerBusiness?.Judicial?.Response?.HasItems == true)
               total += InformersContainerBusiness.Judicial.OriginalTotal;
           }
         }
@@ -257,7 +257,7 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
       }
     }
 
-    public override Dictionary<string, string> TabsList
+    public new Dictionary<string, string> TabsList
     {
       get
       {
@@ -327,7 +327,7 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
                 .ToObservableCollection();
             }
           }
-          return summaryInf.Debts;
+          return summaryInf.Debts.ToObservableCollection();
         }
 
         var result = new ObservableCollection<IDebt>();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -20,6 +21,8 @@ using SolnoLor.ContentProviders.Face;
 using SolnoLor.Entities;
 using SolnoLor.Entities.Base;
 using SolnoLor.Entities.Extensions;
+using SolnoLor.Utilities.Helpers;
+using SolnoLor.Common.Extensions;
 
 namespace SolnoLor.Common.ViewModels.CustomServices
 {
@@ -210,6 +213,36 @@ namespace SolnoLor.Common.ViewModels.CustomServices
         /// list is missing. An empty but present list still gives true.
         /// </summary>
         public bool AllRegionalDebts => _informersContainer?.Gibdd?.Debts?.All(x => x.SelectedByWhiteList) ?? false;
+
+        private CommonDebtsTab DebtsTab => TabsList?.OfType<CommonDebtsTab>().FirstOrDefault();
+
+        public virtual List<IGrouping<string, GibddFineDecor>> FinesGroups => new List<IGrouping<string, GibddFineDecor>>();
+
+        public bool HasFinesGroups => DebtsTab?.FinesGroups.Any() ?? false;
+
+        public virtual bool FilterDisabled => DebtsTab?.FilterDisabled ?? false;
+
+        public virtual bool IsHintVisible => DebtsTab?.IsHintVisible ?? false;
+
+        public virtual string Total => DebtsTab?.Total;
+
+        public virtual string OriginalTotal => TextHelper.SumToStringFrendly(_informersContainer.GetInformerByType(_currentFilter ?? DebtType.All)?.OriginalTotal ?? 0);
+
+        public virtual ObservableCollection<IDebt> Debts => (DebtsTab?.Debts ?? new List<IDebt>()).ToObservableCollection();
+
+        public virtual bool IsNoDataVisible => IsDataLoaded && !Debts.Any();
+
+        public virtual bool IsPayByUinVisible => DebtsTab?.UinButtonVisible ?? false;
+
+        protected void RaiseDebtsAndTotalPropertyChanged()
+        {
+            RaisePropertyChanged(() => Debts);
+            RaisePropertyChanged(() => FinesGroups);
+            RaisePropertyChanged(() => Total);
+            RaisePropertyChanged(() => OriginalTotal);
+            RaisePropertyChanged(() => IsHintVisible);
+            RaisePropertyChanged(() => IsNoDataVisible);
+        }
 
         public virtual string OpenTab
         {

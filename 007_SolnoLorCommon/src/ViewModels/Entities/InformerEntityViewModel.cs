@@ -460,11 +460,4 @@ namespace SolnoLor.Common.ViewModels.Entities
 
         }
     }
-
-    public class InformerStatusEventArgs : EventArgs
-    {
-        public DebtType InformerType { get; set; }
-
-        public ServiceInformerStatus Status { get; set; }
-    }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using SolnoLor.Common.ViewModels.CustomServices;
 using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
@@ -68,6 +70,16 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
             get { return _response; }
             protected set { _response = value; }
         }
+
+        /// <summary>
+        /// Visible fines not selected by the white list, one group per car number.
+        /// </summary>
+        public List<IGrouping<string, GibddFineDecor>> FinesGroups { get; protected set; } = new List<IGrouping<string, GibddFineDecor>>();
+
+        /// <summary>
+        /// Fines selected by the white list, one group per car number.
+        /// </summary>
+        public List<IGrouping<string, GibddFineDecor>> RegionalFinesGroups { get; protected set; } = new List<IGrouping<string, GibddFineDecor>>();
 
         #endregion
 
@@ -154,6 +166,9 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
                     // Only Debts raises a change notification; Groups is updated silently.
                     _groups = decorator.Groups;
                     _debts = decorator.Debts;
+                    var fines = _debts.OfType<GibddFineDecor>().ToList();
+                    FinesGroups = fines.Where(x => !x.SelectedByWhiteList).GroupBy(x => x.CarNumber ?? string.Empty).ToList();
+                    RegionalFinesGroups = fines.Where(x => x.SelectedByWhiteList).GroupBy(x => x.CarNumber ?? string.Empty).ToList();
                     RaisePropertyChanged(() => Debts);
                 }
                 else
