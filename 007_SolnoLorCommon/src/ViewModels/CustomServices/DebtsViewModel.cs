@@ -35,6 +35,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices
         private MvxCommand _loadDebtPortionCommand;
         private MvxCommand _clearFilterCommand;
         private MvxCommand _payByUINCommand;
+        private MvxCommand<IDebt> _billCommand;
         protected DebtType? _currentFilter;
         private DebtType? _lastFilter;
         private MvxSubscriptionToken _updateFilterSubscriptionToken;
@@ -233,6 +234,23 @@ namespace SolnoLor.Common.ViewModels.CustomServices
         public virtual bool IsNoDataVisible => IsDataLoaded && !Debts.Any();
 
         public virtual bool IsPayByUinVisible => DebtsTab?.UinButtonVisible ?? false;
+
+        public event Action<bool> ShowBlockViewEmployeeAccess;
+
+        public ICommand SelectGroupCommand => DebtsTab?.SelectGroupCommand;
+
+        public ICommand DebtDetailsCommand => DebtsTab?.DebtDetailsCommand;
+
+        public ICommand GoToCarsCommand => DebtsTab?.GoToCarsCommand;
+
+        public ICommand BillCommand
+        {
+            get
+            {
+                _billCommand = _billCommand ?? new MvxCommand<IDebt>(debt => ShowViewModel<BillViewModel>(new { billId = debt?.BillId }));
+                return _billCommand;
+            }
+        }
 
         protected void RaiseDebtsAndTotalPropertyChanged()
         {

@@ -10,6 +10,7 @@ using SolnoLor.Common.Business.ViewModels;
 using SolnoLor.Common.Business.ViewModels.Bill;
 using SolnoLor.Common.Business.ViewModels.Feed;
 using SolnoLor.Common.Business.ViewModels.Profile;
+using SolnoLor.Common.Business.ViewModels.CustomServices;
 using SolnoLor.Common.Business.ViewModels.Catalog;
 using SolnoLor.Common.Business.ViewModels.Informers;
 using SolnoLor.Common.Business.ViewModels.Payments;
@@ -105,6 +106,7 @@ namespace SolnoLor.Common.Business
             {typeof(ServicesViewModel), typeof(ServicesViewModel_Business)},
             {typeof(OnlineServicesCatalogViewModel), typeof(OnlineServicesCatalogViewModel_Business)},
             {typeof(BillWebPaymentViewModel), typeof(BillWebPaymentViewModel_Business)},
+            {typeof(DebtsViewModel), typeof(DebtsViewModel_Business)},
             {typeof(AboutApplicationViewModel), typeof(AboutApplicationViewModel_Business)},
             {typeof(PaymentsViewModel), typeof(PaymentsViewModel_Business)},
             {typeof(LoginViewModel), typeof(LoginViewModel_Business)},

@@ -461,7 +461,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
 
                 switch (item.Status)
                 {
-                    case DebtStatus.HaveDiscount:
+                    case DebtStatus.HasDiscount:
                         OriginalSumm.SetBooleanVisibility(true);
 
                         Summ.SetTextColor(redDark);
@@ -476,7 +476,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
                             : string.Empty;
                         break;
 
-                    case DebtStatus.Payable:
+                    case DebtStatus.PayUntil:
                         Summ.SetTextColor(blackMedium);
                         Status.SetTextColor(orange);
 
@@ -501,7 +501,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
                         Status.Text = string.Empty;
                         break;
 
-                    case DebtStatus.Close:
+                    case DebtStatus.Removed:
                         Summ.SetTextColor(blackMedium);
                         Status.SetTextColor(orange);
                         Status.Text = string.Empty;

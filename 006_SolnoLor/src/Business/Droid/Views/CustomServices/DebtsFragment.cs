@@ -46,7 +46,7 @@ namespace SolnoLor.Business.Droid.Views.CustomServices
 {
     [MvxFragment(typeof(RootViewModel), Resource.Id.content_frame, ViewModelType = typeof(DebtsViewModel), AddToBackStack = true, IsCacheableFragment=true)]
 	[Register("solnolor.business.droid.views.customServices.DebtsFragment")]
-    public class DebtsFragment : BusyCapableMvxFragment<DebtsViewModel>, IMainMenuItem,
+    public class DebtsFragment : BusyCapableMvxFragment<Common.Business.ViewModels.CustomServices.DebtsViewModel_Business>, IMainMenuItem,
         Android.Widget.AdapterView.IOnItemSelectedListener, Android.Views.View.IOnTouchListener,
         TabLayout.IOnTabSelectedListener
     {
@@ -166,10 +166,10 @@ namespace SolnoLor.Business.Droid.Views.CustomServices
                         DebtsSpinnerView.Adapter = _spinnerAdapter;
                         DebtsSpinnerView.SetOnTouchListener(this);
                         DebtsSpinnerView.OnItemSelectedListener = this;
-                        // The spinner is set to the current filter, or to DebtType.None when no
+                        // The spinner is set to the current filter, or to DebtType.Unknown when no
                         // filter is set. _userSelect is false here, so setting the selection does
                         // not run the option's action.
-                        DebtsSpinnerView.SetSelection(ViewModel.GetOptionsDebt().GetIndex(ViewModel.CurrentFilter ?? DebtType.None));
+                        DebtsSpinnerView.SetSelection(ViewModel.GetOptionsDebt().GetIndex(ViewModel.CurrentFilter ?? DebtType.Unknown));
                     }
                     else
                     {
@@ -248,9 +248,9 @@ namespace SolnoLor.Business.Droid.Views.CustomServices
             {
                 switch (ViewModel.CurrentFilter)
                 {
-                    case DebtType.GIBDD:
+                    case DebtType.Gibdd:
                         return "У вас отсутствуют штрафы ГИБДД";
-                    case DebtType.LegalAct:
+                    case DebtType.Fssp:
                         return "У вас отсутствует судебная задолженность";
                     default:
                         return StringResources.Debts_NoDebts;
@@ -573,7 +573,7 @@ namespace SolnoLor.Business.Droid.Views.CustomServices
                             // _userSelect is false here, so the option's action does not run
                             // again.
                             _lastFilter = ViewModel.CurrentFilter;
-                            DebtsSpinnerView.SetSelection(ViewModel.GetOptionsDebt().GetIndex(ViewModel.CurrentFilter ?? DebtType.None));
+                            DebtsSpinnerView.SetSelection(ViewModel.GetOptionsDebt().GetIndex(ViewModel.CurrentFilter ?? DebtType.Unknown));
                             Tabs.Visibility = ViewModel?.TabsList?.Count < 2 ? ViewStates.Gone : ViewStates.Visible;
                         }
                         catch (Java.Lang.Exception ex)
@@ -623,7 +623,7 @@ namespace SolnoLor.Business.Droid.Views.CustomServices
 
             // Grouped fines are shown only for the GIBDD filter. Every other filter, and ungrouped
             // GIBDD, shows the flat Debts list.
-            if (ViewModel.CurrentFilter == DebtType.GIBDD && ViewModel.IsGrouped)
+            if (ViewModel.CurrentFilter == DebtType.Gibdd && ViewModel.IsGrouped)
             {
                 _adapter.SetItems(ViewModel.FinesGroups);
             }
@@ -642,7 +642,7 @@ namespace SolnoLor.Business.Droid.Views.CustomServices
             // The empty check must use the same source as UpdateAdapter. For GIBDD, the view
             // counts as empty when every group has no items, even if groups exist, and this holds
             // whether or not grouping is on.
-            bool debtsEmpty = ViewModel.CurrentFilter == DebtType.GIBDD
+            bool debtsEmpty = ViewModel.CurrentFilter == DebtType.Gibdd
                                 ? (ViewModel?.FinesGroups == null ||
                                    !ViewModel.FinesGroups.Any(g => g.Any()))
                                 : (ViewModel.Debts == null || !ViewModel.Debts.Any());
