@@ -19,10 +19,12 @@ namespace SolnoLor.Server
             MapMailSettings(app, store);
 
             // (GetFeedItemDetailsRequest, by feed id, is answered in Payments.cs: the item with its "detail".)
-            // GetFeedItemByExtDetailsRequest: the item by its type (feedType or extType) and external id.
+            // GetFeedItemByExtDetailsRequest: the item by its type (feedType or extType) and external id;
+            // ORDER (an order's details from a push) stands for each kind of order event.
             app.MapGet("/api/lk/v1/feeds/{type}/{extId}", (HttpContext ctx, string type, string extId) =>
                 Own(store, ctx, oid => Answer(UserItems(store, oid).FirstOrDefault(x => Http.Str(x["extId"]) == extId
-                    && (Same(x["feedType"], type) || Same(x["extType"], type))))));
+                    && (Same(x["feedType"], type) || Same(x["extType"], type)
+                        || (Same(JsonValue.Create("ORDER"), type) && (Http.Str(x["feedType"]) ?? string.Empty).StartsWith("ORDER")))))));
 
             // CancelAppointmentRequest: the appointment (event extId) is cancelled by the user.
             app.MapPost("/api/lk/v1/calendar/events/{guid}/cancel", (HttpContext ctx, string guid) =>
