@@ -29,6 +29,22 @@ namespace SolnoLor.Tests
         }
 
         [Fact]
+        public void ClientOrderDetailsPushOpensTheOrderItNames()
+        {
+            using (var server = StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedIn("client", url))
+            {
+                Assert.Equal("ok", session.Send("push pguParams=ORDER_DETAILS|5001 payload=Order changed"));
+                Assert.Contains("notification 7 \"Госуслуги\" \"Order changed\"", session.Send("screen"));
+
+                session.Send("tap notification 7");
+                var order = session.Send("screen");
+                Assert.Contains("\"In progress\"", order);
+                Assert.Contains("\"receipt.pdf\"", order);
+            }
+        }
+
+        [Fact]
         public void BusinessPushMessageShowsANotificationThatOpensTheFeed()
         {
             using (var server = StartSession.StartServer(out var url))
