@@ -107,12 +107,6 @@ namespace SolnoLor.Client.Droid.Views
 				return tutorial;
 			}
 
-			// Pages of a tutorial this screen showed before have no pager to go back into.
-			foreach (var page in ChildFragmentManager.Fragments)
-			{
-				ChildFragmentManager.BeginTransaction().Remove(page).CommitNowAllowingStateLoss();
-			}
-
 			return view;
 		}
 
