@@ -79,19 +79,11 @@ namespace SolnoLor.Server
             }));
 
             // GetKndVerificationDetailsRequest: the inspection with that erpid, as a one-item list; 404 for an unknown one.
-            app.MapGet("/api/lk/v2/procuracy/informers/knd/{erpid}", (HttpContext ctx, string erpid) =>
+            app.MapGet("/api/lk/v2/procuracy/informers/knd/{erpid}", (HttpContext ctx, string erpid) => Http.Signed(store, ctx, (session, user) =>
             {
-                lock (store.Lock)
-                {
-                    var session = Http.Session(store, ctx);
-                    if (session == null || store.User(session.Oid) == null)
-                    {
-                        return Results.StatusCode(401);
-                    }
-                    var item = store.Knd.OfType<JsonObject>().FirstOrDefault(x => Http.Str(x["erpid"]) == erpid);
-                    return item == null ? Http.Error(404, "NOT_FOUND", "Inspection " + erpid + " not found.") : Http.Json(new JsonArray(item.DeepClone()));
-                }
-            });
+                var item = store.Knd.OfType<JsonObject>().FirstOrDefault(x => Http.Str(x["erpid"]) == erpid);
+                return item == null ? Http.Error(404, "NOT_FOUND", "Inspection " + erpid + " not found.") : Http.Json(new JsonArray(item.DeepClone()));
+            }));
         }
 
         /// <summary>
@@ -99,17 +91,11 @@ namespace SolnoLor.Server
         /// </summary>
         static IResult Org(Store store, HttpContext ctx, Func<List<JsonObject>, IResult> answer)
         {
-            lock (store.Lock)
+            return Http.Signed(store, ctx, (session, user) =>
             {
-                var session = Http.Session(store, ctx);
-                var user = session == null ? null : store.User(session.Oid);
-                if (user == null)
-                {
-                    return Results.StatusCode(401);
-                }
-                var orgs = session.OrgOid != null ? new List<string> { session.OrgOid } : Store.List(user, "orgs").Select(m => Http.Str(m["oid"])).ToList();
+                var orgs = Http.SessionOrgs(session, user);
                 return answer(store.Knd.OfType<JsonObject>().Where(x => orgs.Contains(Http.Str(x["orgOid"]))).ToList());
-            }
+            });
         }
 
         // The names of the app's KndInspStatus values in their order (the status filter sends the number).

@@ -82,17 +82,8 @@ namespace SolnoLor.Server
         /// </summary>
         static IResult Org(Store store, HttpContext ctx, Func<string, IResult> answer)
         {
-            lock (store.Lock)
-            {
-                var session = Http.Session(store, ctx);
-                var user = session == null ? null : store.User(session.Oid);
-                if (user == null)
-                {
-                    return Results.StatusCode(401);
-                }
-                // Without a chosen organisation: the person's first one.
-                return answer(session.OrgOid ?? Http.Str(Store.List(user, "orgs").FirstOrDefault()?["oid"]));
-            }
+            // Without a chosen organisation: the person's first one.
+            return Http.Signed(store, ctx, (session, user) => answer(session.OrgOid ?? Http.Str(Store.List(user, "orgs").FirstOrDefault()?["oid"])));
         }
 
         static IResult Agency(Store store, HttpContext ctx, string id, Func<JsonObject, IResult> answer)

@@ -19,7 +19,7 @@ namespace SolnoLor.Server
         {
             // InformersCommonFetchRequest / InformersShortFetchRequest (userId): the user's debts from
             // data/informers.json by kind, with the totals of each group, kind and all kinds.
-            app.MapGet("/api/lk/v1/informers/pay", (HttpContext ctx) => Own(store, ctx, (session, user) =>
+            app.MapGet("/api/lk/v1/informers/pay", (HttpContext ctx) => Http.Signed(store, ctx, (session, user) =>
             {
                 string userId = ctx.Request.Query["userId"];
                 if (userId != null && userId != session.Oid)
@@ -48,7 +48,7 @@ namespace SolnoLor.Server
             }));
 
             // GetOrderPaymentsRequest: the user's unpaid order charges (OrderPaymentsShortInfoResponse).
-            app.MapGet("/api/lk/v1/paygate/orderPayments", (HttpContext ctx) => Own(store, ctx, (session, user) =>
+            app.MapGet("/api/lk/v1/paygate/orderPayments", (HttpContext ctx) => Http.Signed(store, ctx, (session, user) =>
             {
                 var payments = store.OrderPayments.OfType<JsonObject>().Where(x => Http.Str(x["userId"]) == session.Oid).ToList();
                 var list = new JsonArray(payments.Select(x => (JsonNode)new JsonObject
@@ -67,31 +67,19 @@ namespace SolnoLor.Server
 
             // GetKndInformerRequest (counters) / GetKndInformerTypeRequest (type=short): KndInformerData
             // for the inspections of the session's organisation (or of all the user's organisations).
-            app.MapGet("/api/lk/v2/procuracy/informers/knd", (HttpContext ctx) => Own(store, ctx, (session, user) => Http.Json(Knd(store, session, user))));
-            app.MapGet("/api/lk/v2/procuracy/informers/knd/counters", (HttpContext ctx) => Own(store, ctx, (session, user) => Http.Json(Knd(store, session, user))));
+            app.MapGet("/api/lk/v2/procuracy/informers/knd", (HttpContext ctx) => Http.Signed(store, ctx, (session, user) => Http.Json(Knd(store, session, user))));
+            app.MapGet("/api/lk/v2/procuracy/informers/knd/counters", (HttpContext ctx) => Http.Signed(store, ctx, (session, user) => Http.Json(Knd(store, session, user))));
 
             // ElectionBannerGetRequest (acc_t): ElectionResponse, the user's "elections" (candidate,
             // voter) from users.json; none there gives an empty answer (no banner).
-            app.MapGet("/api/cms/v1/elections/mobile", (HttpContext ctx) => Own(store, ctx, (session, user) =>
+            app.MapGet("/api/cms/v1/elections/mobile", (HttpContext ctx) => Http.Signed(store, ctx, (session, user) =>
                 Http.Json(user["elections"]?.DeepClone() ?? new JsonObject())));
         }
 
-        /// <summary>
-        /// Runs the answer for the user of the sp_session parameter: 401 without a known session.
-        /// </summary>
-        static IResult Own(Store store, HttpContext ctx, Func<Session, JsonObject, IResult> answer)
-        {
-            lock (store.Lock)
-            {
-                var session = Http.Session(store, ctx);
-                var user = session == null ? null : store.User(session.Oid);
-                return user == null ? Results.StatusCode(401) : answer(session, user);
-            }
-        }
 
         static JsonObject Knd(Store store, Session session, JsonObject user)
         {
-            var orgs = session.OrgOid != null ? new List<string> { session.OrgOid } : Store.List(user, "orgs").Select(m => Http.Str(m["oid"])).ToList();
+            var orgs = Http.SessionOrgs(session, user);
             var items = store.Knd.OfType<JsonObject>().Where(x => orgs.Contains(Http.Str(x["orgOid"]))).ToList();
             Func<string[], int> total = tabs => items.Count(x => tabs.Contains(Http.Str(x["tab"])));
             Func<string[], int> unread = tabs => items.Count(x => tabs.Contains(Http.Str(x["tab"])) && Http.Str(x["unread"]) == "true");

@@ -40,7 +40,7 @@ namespace SolnoLor.Server
 
             // GibddDetailsRequest ({uin}/{md5}): the fine's details (place, car, division) from its
             // debt in data/informers.json, found by its FK number or UIN.
-            app.MapGet("/api/lk/v1/informers/gibdd/details/{uin}/{md5}", (HttpContext ctx, string uin, string md5) => Own(store, ctx, (session, user) =>
+            app.MapGet("/api/lk/v1/informers/gibdd/details/{uin}/{md5}", (HttpContext ctx, string uin, string md5) => Http.Signed(store, ctx, (session, user) =>
             {
                 var fine = Debts(store, session.Oid).Where(d => d.Kind == "fine").Select(d => d.Bill)
                     .FirstOrDefault(b => Http.Str(b["fkNumber"]) == uin || Http.Str(b["billId"]) == uin);
@@ -69,7 +69,7 @@ namespace SolnoLor.Server
             }));
 
             // GibddPhotoRequest (md5, uin, reg, div): the fine's photos.
-            app.MapGet("/api/lk/v1/informers/gibdd/photo", (HttpContext ctx) => Own(store, ctx, (session, user) =>
+            app.MapGet("/api/lk/v1/informers/gibdd/photo", (HttpContext ctx) => Http.Signed(store, ctx, (session, user) =>
             {
                 string uin = ctx.Request.Query["uin"];
                 var fine = Debts(store, session.Oid).Where(d => d.Kind == "fine").Select(d => d.Bill)
@@ -84,7 +84,7 @@ namespace SolnoLor.Server
 
             // BillRequestV3 (billIds, billNumber, other requisites as query parameters): the bill of
             // the named charges, computed from their debts, with the ways to pay and their commissions.
-            app.MapPost("/api/lk/v2/paygate/beta/add-bill-v3", (HttpContext ctx) => Own(store, ctx, (session, user) =>
+            app.MapPost("/api/lk/v2/paygate/beta/add-bill-v3", (HttpContext ctx) => Http.Signed(store, ctx, (session, user) =>
             {
                 var query = ctx.Request.Query;
                 var debts = new List<Debt>();
@@ -145,7 +145,7 @@ namespace SolnoLor.Server
             }));
 
             // GetPaymentCommissionsRequest (commissions/{bill_id}, bill_id): the ways to pay the bill.
-            app.MapGet("/api/lk/v1/paygate/beta/commissions/{resource}", (HttpContext ctx, string resource) => Own(store, ctx, (session, user) =>
+            app.MapGet("/api/lk/v1/paygate/beta/commissions/{resource}", (HttpContext ctx, string resource) => Http.Signed(store, ctx, (session, user) =>
             {
                 var debt = Find(store, session.Oid, ctx.Request.Query["bill_id"]) ?? Find(store, session.Oid, resource);
                 return debt == null ? Http.Error(200, "5", "Начисление не найдено") : Http.Json(new JsonObject { ["payOptions"] = PayOptions(Amount(debt.Bill)) });
@@ -157,7 +157,7 @@ namespace SolnoLor.Server
             app.MapPost("/api/lk/v1/paygate/beta/payment", async (HttpContext ctx) =>
             {
                 var body = await Http.Body(ctx) as JsonObject;
-                return Own(store, ctx, (session, user) =>
+                return Http.Signed(store, ctx, (session, user) =>
                 {
                     var items = body?["paymentOrderItemList"]?["paymentOrderItems"] as JsonArray ?? new JsonArray(body?["paymentOrderItem"]?.DeepClone());
                     var debts = new List<Debt>();
@@ -264,7 +264,7 @@ namespace SolnoLor.Server
             app.MapGet("/payments/done", () => Results.Content("<html><head><title>Оплата прошла</title></head><body><p>Оплата прошла успешно</p></body></html>", "text/html; charset=utf-8"));
 
             // DebtPaymentRequest (categoryCode, page): the user's payments, newest first.
-            app.MapGet("/api/lk/v1/paygate/beta/payment-history", (HttpContext ctx) => Own(store, ctx, (session, user) =>
+            app.MapGet("/api/lk/v1/paygate/beta/payment-history", (HttpContext ctx) => Http.Signed(store, ctx, (session, user) =>
             {
                 int.TryParse(ctx.Request.Query["pageNumber"], out var page);
                 if (!int.TryParse(ctx.Request.Query["pageSize"], out var size) || size <= 0)
@@ -283,7 +283,7 @@ namespace SolnoLor.Server
 
             // GetFeedItemDetailsRequest ({feed_id}): an item of the user's feed with its "detail" (a
             // payment event's detail carries its payment, the receipt); opening it marks it read.
-            app.MapGet("/api/lk/v1/feeds/{id:long}", (HttpContext ctx, long id) => Own(store, ctx, (session, user) =>
+            app.MapGet("/api/lk/v1/feeds/{id:long}", (HttpContext ctx, long id) => Http.Signed(store, ctx, (session, user) =>
             {
                 var item = store.Feeds.OfType<JsonObject>().FirstOrDefault(x => (long)Number(x["id"]) == id && Http.Str(x["userId"]) == session.Oid);
                 if (item == null)
@@ -298,12 +298,12 @@ namespace SolnoLor.Server
 
             // PaymentGetReceiptPdfRequest / ChargeGetPdfRequest: the receipt of a payment, the
             // notice of a charge, as a PDF in base64.
-            app.MapGet("/gateway/api/payment/pdf/get", (HttpContext ctx) => Own(store, ctx, (session, user) =>
+            app.MapGet("/gateway/api/payment/pdf/get", (HttpContext ctx) => Http.Signed(store, ctx, (session, user) =>
             {
                 var payment = Payment(store, Http.Str(Cmd(ctx)?["paymentId"]));
                 return payment == null ? Http.Error(404, "5", "Платёж не найден") : Pdf("Квитанция " + payment["paymentId"] + ": " + Money(Number(payment["amount"])) + " ₽");
             }));
-            app.MapGet("/gateway/api/charge/pdf/get", (HttpContext ctx) => Own(store, ctx, (session, user) =>
+            app.MapGet("/gateway/api/charge/pdf/get", (HttpContext ctx) => Http.Signed(store, ctx, (session, user) =>
             {
                 var debt = Find(store, session.Oid, Http.Str(Cmd(ctx)?["billId"]));
                 return debt == null ? Http.Error(404, "5", "Начисление не найдено") : Pdf("Начисление " + debt.Bill["billId"] + ": " + Money(Amount(debt.Bill)) + " ₽");
@@ -346,15 +346,6 @@ namespace SolnoLor.Server
             public JsonArray List;
         }
 
-        static IResult Own(Store store, HttpContext ctx, Func<Session, JsonObject, IResult> answer)
-        {
-            lock (store.Lock)
-            {
-                var session = Http.Session(store, ctx);
-                var user = session == null ? null : store.User(session.Oid);
-                return user == null ? Results.StatusCode(401) : answer(session, user);
-            }
-        }
 
         static IEnumerable<Debt> Debts(Store store, string oid)
         {
@@ -378,7 +369,7 @@ namespace SolnoLor.Server
 
         static IResult MarkVisible(Store store, HttpContext ctx)
         {
-            return Own(store, ctx, (session, user) =>
+            return Http.Signed(store, ctx, (session, user) =>
             {
                 string id = ctx.Request.Query["ext_id"];
                 var payments = UserPayments(store, session.Oid).Where(p => Http.Str(p["paymentId"]) == id || Http.Str(p["multipaymentId"]) == id).Select(p => Http.Str(p["paymentId"])).ToList();

@@ -362,11 +362,7 @@ namespace SolnoLor.Server
         /// </summary>
         static IResult Portal(Store store, HttpContext ctx, Func<JsonObject, IResult> answer)
         {
-            lock (store.Lock)
-            {
-                var user = Http.SessionUser(store, ctx);
-                return user == null ? Results.StatusCode(401) : answer(user);
-            }
+            return Http.Signed(store, ctx, (session, user) => answer(user));
         }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the apps' backend (working replacement): the host on 127.0.0.1, JSON answers and the callers' identity (bearer token, sp_session).
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.Encodings.Web;
@@ -123,6 +124,27 @@ namespace SolnoLor.Server
         {
             string id = ctx.Request.Query["sp_session"];
             return id != null && store.Sessions.TryGetValue(id, out var session) ? session : null;
+        }
+
+        /// <summary>
+        /// Runs the answer for the session and user of the sp_session parameter: 401 without a known session.
+        /// </summary>
+        public static IResult Signed(Store store, HttpContext ctx, Func<Session, JsonObject, IResult> answer)
+        {
+            lock (store.Lock)
+            {
+                var session = Session(store, ctx);
+                var user = session == null ? null : store.User(session.Oid);
+                return user == null ? Results.StatusCode(401) : answer(session, user);
+            }
+        }
+
+        /// <summary>
+        /// The organisations the session acts for: the chosen one, else all of the user's.
+        /// </summary>
+        public static List<string> SessionOrgs(Session session, JsonObject user)
+        {
+            return session.OrgOid != null ? new List<string> { session.OrgOid } : Store.List(user, "orgs").Select(m => Str(m["oid"])).ToList();
         }
 
         public static JsonObject SessionUser(Store store, HttpContext ctx)
