@@ -136,7 +136,7 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
           }
           else
           {
-            if(InformersContainerBusiness?.Gibdd?.Response?.HasItems == true)
+            if(InformersContainerBusiness?.Gibdd?.Section?.HasItems == true)
               total += InformersContainerBusiness.Gibdd.Total;
             if(InformersContainerBusiness?.Judicial?.Response?.HasItems == true)
               total += InformersContainerBusiness.Judicial.Total;
@@ -181,7 +181,7 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
           }
           else
           {
-            if(InformersContainerBusiness?.Gibdd?.Response?.HasItems == true)
+            if(InformersContainerBusiness?.Gibdd?.Section?.HasItems == true)
               total += InformersContainerBusiness.Gibdd.OriginalTotal;
             if(InformersContainerBusiness?.Judicial?.Response?.HasItems == true)
               total += InformersContainerBusiness.Judicial.OriginalTotal;

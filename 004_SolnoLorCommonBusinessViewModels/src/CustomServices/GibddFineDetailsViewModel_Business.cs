@@ -59,7 +59,7 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
 
 		public bool ViolationSourceVisible
 		{
-			get { return !string.IsNullOrEmpty(BillSourceTitleFormatted) || !string.IsNullOrEmpty(FineSourceLink) || !string.IsNullOrEmpty(FineSourcePhone); }
+			get { return Fine != null && Fine.SourceInfoVisible; }
 		}
 
 		public bool IsGetTicket
@@ -134,7 +134,7 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
 		private async Task LoadBillInfo()
 		{
 			// Fine must be set before this runs; a null Fine throws here.
-			var response = await _paymentContentProvider.GetInfoAsync(Fine.PaymentId,PaymentInfoUIMode.UI_Normal);
+			var response = await _paymentContentProvider.GetInfoAsync(Fine.FkNumber,PaymentInfoUIMode.UI_Normal);
 			var billResponse = response.State
 									   .FromSuccessGeneric(response.Content)
 									   .Bind(_ => _paymentContentProvider.ProcessPaymentInfo(_));
@@ -144,14 +144,14 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
 			BillDetails = billResponse.Content.BillDetails;
 			// TotalAmount from the fine overrides the bill amount; it must parse as a decimal or
 			// this throws FormatException.
-			BillDetails.PaymentItems.Amount = decimal.Parse(Fine.TotalAmount);
+			BillDetails.Amount = decimal.Parse(Fine.TotalAmount);
 
 			// The isGibddOldBill attribute is looked up and added back onto the same list it came
 			// from, so the list can hold it twice.
-			var supplierBillIdItem = billResponse.Content.BillDetails.PaymentAttributes.FirstOrDefault(x => x?.Name == "isGibddOldBill");
+			var supplierBillIdItem = billResponse.Content.BillDetails.Attributes.Attributes.FirstOrDefault(x => x?.Name == "isGibddOldBill");
 
 			if (supplierBillIdItem != null)
-				BillDetails.PaymentAttributes.Add(supplierBillIdItem);
+				BillDetails.Attributes.Attributes.Add(supplierBillIdItem);
 		}
 
 		public async Task<File> GetChargePdf()
@@ -160,9 +160,9 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
 			await LoadBillInfo();
 
 			// определяем нужен ли токен при формировании pdf
-			var paymentAttribute = BillDetails.PaymentAttributes.FirstOrDefault(x => x?.Name == "isGibddOldBill");
+			var paymentAttribute = BillDetails.Attributes.Attributes.FirstOrDefault(x => x?.Name == "isGibddOldBill");
 			// Passes true when the bill carries the isGibddOldBill attribute.
-			var response = await _paymentContentProvider.GetChargeReceiptPdfAsync(Fine.PaymentId, 1, paymentAttribute != null);
+			var response = await _paymentContentProvider.GetChargeReceiptPdfAsync(Fine.FkNumber, 1, paymentAttribute != null);
 			// A null Content yields null, which DoGetTicketCommandAsync reports as a failed
 			// download.
 			var file = response.Content != null ? new File(response.Content.FileRaw) : null;

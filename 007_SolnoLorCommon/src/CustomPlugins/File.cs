@@ -7,6 +7,15 @@ namespace SolnoLor.Common.CustomPlugins
 {
     public class File : IFile
     {
+        public File()
+        {
+        }
+
+        public File(byte[] body)
+        {
+            Body = body;
+        }
+
         public string Name { get; set; }
 
         public string ContentType

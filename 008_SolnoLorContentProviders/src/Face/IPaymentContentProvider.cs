@@ -39,5 +39,14 @@ namespace SolnoLor.ContentProviders.Face
         /// summId is nullable, and the amount is a decimal so money keeps its exact value.
         /// </summary>
         Task<BaseServiceResponse<BillResponse>> GetPaymentCommissions(long? summId, decimal amount, long billId);
+        /// <summary>
+        /// The bill that paymentId (a charge's UIN) pays, with its state.
+        /// </summary>
+        Task<ContentResult<BillResponse>> GetInfoAsync(string paymentId, PaymentInfoUIMode mode);
+        ContentResult<PaymentInfo> ProcessPaymentInfo(BillResponse info);
+        /// <summary>
+        /// The charge receipt PDF of the bill that paymentId pays.
+        /// </summary>
+        Task<ContentResult<ChargeReceipt>> GetChargeReceiptPdfAsync(string paymentId, int copies, bool withToken);
     }
 }

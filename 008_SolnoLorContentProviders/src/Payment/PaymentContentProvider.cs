@@ -289,6 +289,29 @@ namespace SolnoLor.ContentProviders.Payment
             return response;
         }
 
+        public async Task<ContentResult<BillResponse>> GetInfoAsync(string paymentId, PaymentInfoUIMode mode)
+        {
+            var response = await BillByParams(new Dictionary<string, string> { { "billIds", paymentId } });
+            return new ContentResult<BillResponse> { State = ContentState.Of(response), Content = response?.Data };
+        }
+
+        public ContentResult<PaymentInfo> ProcessPaymentInfo(BillResponse info)
+        {
+            var bill = info?.Bill ?? info?.Bills?.FirstOrDefault();
+            return new ContentResult<PaymentInfo> { State = new ContentState { IsSuccess = bill != null }, Content = new PaymentInfo { BillDetails = bill } };
+        }
+
+        public async Task<ContentResult<ChargeReceipt>> GetChargeReceiptPdfAsync(string paymentId, int copies, bool withToken)
+        {
+            var info = (await GetInfoAsync(paymentId, PaymentInfoUIMode.UI_Normal)).Bind(ProcessPaymentInfo);
+            if (!info.State.IsSuccess)
+                return new ContentResult<ChargeReceipt> { State = info.State };
+
+            var response = await GetChargePdf(info.Content.BillDetails.Id);
+            var data = response?.Data?.Data?.DataBase64;
+            return new ContentResult<ChargeReceipt> { State = ContentState.Of(response), Content = data.HasValue() ? new ChargeReceipt { FileRaw = Convert.FromBase64String(data) } : null };
+        }
+
         /// <summary>
         /// The scanned text is sent unchanged as a plain-text body; parsing happens on the server.
         /// </summary>

@@ -21,7 +21,7 @@ namespace SolnoLor.Entities.CustomServices
 
         public double Total { get; set; }
 
-        public double OriginalTotal { get; set; }
+        public double? OriginalTotal { get; set; }
 
         public bool HasItems => Items != null && Items.Any();
     }

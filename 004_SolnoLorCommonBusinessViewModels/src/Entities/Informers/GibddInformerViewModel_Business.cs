@@ -83,7 +83,7 @@ namespace SolnoLor.Common.Business.ViewModels.Entities.Informers
 												.ThenByDescending(x => x.DebtDate)
 												.Where(x => x.IsVisible)
 												.Cast<IDebt>()
-												.ToObservableCollection();
+												.ToList();
 
                     // Not awaited: grouping finishes after this method returns, so Total,
                     // LastUpdate and the discount fields are usually set before FinesGroups and

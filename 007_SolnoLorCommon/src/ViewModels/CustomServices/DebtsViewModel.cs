@@ -567,7 +567,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices
                 {
                     case TAB_DEBTS:
                         if (CurrentFilter == DebtType.Gibdd)
-                            return _informersContainer.Gibdd?.Response?.Result?.Total ?? 0;
+                            return _informersContainer.Gibdd?.Section?.Result?.Total ?? 0;
                         if (CurrentFilter == DebtType.Zendatra)
                             return _informersContainer.Tax?.Response?.Result?.Total ?? 0;
                         if (CurrentFilter == DebtType.Bill)

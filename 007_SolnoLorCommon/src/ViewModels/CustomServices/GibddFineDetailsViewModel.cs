@@ -85,6 +85,12 @@ namespace SolnoLor.Common.ViewModels.CustomServices
       _photoContainer.PropertyChanged += PhotoContainerOnPropertyChanged;
     }
 
+    protected GibddFineDetailsViewModel(IYandexContentProvider yandexContentProvider, IGepsContentProvider gepsContentProvider,
+      InformersContainer informersContainer, IQuizContentProvider quizContentProvider, PhotoContainer photoContainer)
+      : this(Mvx.Resolve<IInformersContentProvider>(), gepsContentProvider, informersContainer, quizContentProvider, photoContainer, yandexContentProvider)
+    {
+    }
+
     /// <summary>
     /// Any deserialization or lookup failure is only traced, so the screen can go on with Fine left
     /// null. Several properties below read Fine without a null check.

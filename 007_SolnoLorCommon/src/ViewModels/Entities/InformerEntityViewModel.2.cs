@@ -5,6 +5,14 @@ namespace SolnoLor.Common.ViewModels.Entities
 	/// </summary>
 	public abstract class InformerEntityViewModel<TResponseType> : InformerEntityViewModel
 	{
+		protected InformerEntityViewModel()
+		{
+		}
+
+		protected InformerEntityViewModel(InformersDataProvider informersDataProvider) : base(informersDataProvider)
+		{
+		}
+
 		public abstract TResponseType Response { get; protected set; }
 
 		public abstract void SetResponse(TResponseType response);

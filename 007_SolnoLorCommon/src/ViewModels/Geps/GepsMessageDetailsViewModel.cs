@@ -465,7 +465,7 @@ namespace SolnoLor.Common.ViewModels.Geps
                     }).ToList();
 
                     var fine = IsGibdd && _uinInfo.HasValue()
-                        ? Mvx.Resolve<InformersContainer>().Gibdd?.Response?.Groups?.Where(g => g.Bills != null)
+                        ? Mvx.Resolve<InformersContainer>().Gibdd?.Section?.Groups?.Where(g => g.Bills != null)
                             .SelectMany(g => g.Bills).FirstOrDefault(b => b.BillId == _uinInfo)
                         : null;
                     if (fine != null)

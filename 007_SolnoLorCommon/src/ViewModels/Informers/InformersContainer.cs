@@ -281,9 +281,9 @@ namespace SolnoLor.Common.ViewModels.Informers
                 if (Gibdd != null)
                 {
                     Gibdd.Debts = new List<IDebt>();
-                    if (Gibdd?.Response?.Result != null)
+                    if (Gibdd?.Section?.Result != null)
                     {
-                        Gibdd.Response.Result = new InformerBaseResult();
+                        Gibdd.Section.Result = new InformerBaseResult();
                     }
                 }
                 if (OrderPayments != null)

@@ -108,6 +108,7 @@ namespace SolnoLor.Common.Business
             {typeof(BillWebPaymentViewModel), typeof(BillWebPaymentViewModel_Business)},
             {typeof(DebtsViewModel), typeof(DebtsViewModel_Business)},
             {typeof(AboutApplicationViewModel), typeof(AboutApplicationViewModel_Business)},
+            {typeof(GibddFineDetailsViewModel), typeof(GibddFineDetailsViewModel_Business)},
             {typeof(PaymentsViewModel), typeof(PaymentsViewModel_Business)},
             {typeof(LoginViewModel), typeof(LoginViewModel_Business)},
             {typeof(WebAuthViewModel), typeof(WebAuthViewModel_Business)},

@@ -455,7 +455,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices.DebtsTabs
                     if (NoSearchParams)
                         return "???";
 
-                    if (_informersContainer.Gibdd?.Response?.HasItems == true)
+                    if (_informersContainer.Gibdd?.Section?.HasItems == true)
                         sum += _informersContainer.Gibdd.Total;
                     if (_informersContainer.Tax?.Response?.HasItems == true)
                         sum += _informersContainer.Tax.Total;

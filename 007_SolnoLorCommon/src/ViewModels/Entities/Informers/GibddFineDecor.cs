@@ -680,5 +680,19 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
         }
 
         public string IdDate => string.Empty;
+
+        public bool IsPaid => Entity.IsPaid;
+
+        public bool IsPaidGibdd => Entity.IsPaidGibdd;
+
+        public string ParamsKey => Entity.ParamsKey;
+
+        public string Inn => Entity.Inn;
+
+        public string DeptCode => Entity.DeptCode;
+
+        public string Offense => Entity.Offense;
+
+        public string TotalAmount => Sum.ToString();
     }
 }

@@ -15,7 +15,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
     /// Card for traffic fines; always visible, and marked not active when a lite profile has no
     /// cars.
     /// </summary>
-    public class GibddInformerViewModel : InformerEntityViewModel
+    public class GibddInformerViewModel : InformerEntityViewModel<GibddFinesInformerResult>
     {
         /// <summary>
         /// For a card that is loaded on its own rather than through the shared data provider.
@@ -65,11 +65,13 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
         private bool _carsNotSpecified;
         private InformerSection<GibddFine> _response;
 
-        public InformerSection<GibddFine> Response
+        public InformerSection<GibddFine> Section
         {
             get { return _response; }
             protected set { _response = value; }
         }
+
+        public override GibddFinesInformerResult Response { get; protected set; }
 
         /// <summary>
         /// Visible fines not selected by the white list, one group per car number.
@@ -154,13 +156,17 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
 
         #region Methods
 
+        public override void SetResponse(GibddFinesInformerResult response)
+        {
+            Response = response;
+        }
 
         public void SetResponse(InformerSection<GibddFine> response)
         {
             try
             {
-                Response = response;
-                if (Response != null)
+                Section = response;
+                if (Section != null)
                 {
                     var decorator = new InformersFineDecor(response);
                     // Only Debts raises a change notification; Groups is updated silently.

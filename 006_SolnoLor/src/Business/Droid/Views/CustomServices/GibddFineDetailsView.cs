@@ -101,7 +101,7 @@ namespace SolnoLor.Business.Droid.Views.CustomServices
 
             CallLinkButton.Click += (sender, args) =>
             {
-                ViewModel.CallCommand.Execute(ViewModel.FineSourcePhone);
+                ViewModel.CallCommand.Execute(ViewModel.Fine.SourcePhone);
             };
 
             HasOptionsMenu = true;
@@ -490,31 +490,31 @@ namespace SolnoLor.Business.Droid.Views.CustomServices
                 {
                     switch (status)
                     {
-                        case DebtStatus.Payed:
+                        case DebtStatus.Paid:
                             color = Color.Rgb(143, 143, 148);
                             text = "Оплачено";
                             date = "";
                             break;
-                        case DebtStatus.Canceled:
+                        case DebtStatus.Removed:
                             color = Color.Rgb(143, 143, 148);
                             text = "Штраф отменен";
                             date = "";
                             break;
-                        case DebtStatus.Reduction:
+                        case DebtStatus.Incentives:
                             color = Color.Rgb(143, 143, 148);
                             text = "Оплатить до";
                             break;
-                        case DebtStatus.Actual:
+                        case DebtStatus.Unpaid:
                             color = Color.Rgb(143, 143, 148);
                             text = "Оплатить до";
-                            // Actual status with no pay-before date shows "К оплате" instead of a
+                            // Unpaid status with no pay-before date shows "К оплате" instead of a
                             // deadline.
                             if (string.IsNullOrEmpty(date))
                             {
                                 text = "К оплате";
                             }
                             break;
-                        case DebtStatus.Didnoting:
+                        case DebtStatus.Overdue:
                             color = Color.Rgb(238, 63, 88);
                             text = "Оплата просрочена";
                             date = "";
