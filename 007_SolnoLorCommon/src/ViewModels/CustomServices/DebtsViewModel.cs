@@ -505,12 +505,13 @@ namespace SolnoLor.Common.ViewModels.CustomServices
 
         private void OnInformersDataLoaded(object sender, DebtType e)
         {
-            // All reloads every informer, so the tabs are checked for any filter. Other kinds
-            // matter only when they are the one on screen.
+            // All reloads every informer, so the tabs, the list and its totals are checked for any
+            // filter. Other kinds matter only when they are the one on screen.
             if (e == DebtType.All || e == CurrentFilter)
             {
                 GenerateTabsList();
                 RaiseTabsWarnings();
+                RaiseDebtsAndTotalPropertyChanged();
             }
         }
 

@@ -173,8 +173,8 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
                     _groups = decorator.Groups;
                     _debts = decorator.Debts;
                     var fines = _debts.OfType<GibddFineDecor>().ToList();
-                    FinesGroups = fines.Where(x => !x.SelectedByWhiteList).GroupBy(x => x.CarNumber ?? string.Empty).ToList();
-                    RegionalFinesGroups = fines.Where(x => x.SelectedByWhiteList).GroupBy(x => x.CarNumber ?? string.Empty).ToList();
+                    FinesGroups = fines.Where(x => !x.SelectedByWhiteList).GroupBy(x => x.CarNumber ?? string.Empty).Select(ToFinesGroup).ToList();
+                    RegionalFinesGroups = fines.Where(x => x.SelectedByWhiteList).GroupBy(x => x.CarNumber ?? string.Empty).Select(ToFinesGroup).ToList();
                     RaisePropertyChanged(() => Debts);
                 }
                 else
@@ -184,6 +184,16 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
             {
                 MvvmCross.Platform.Mvx.Trace("Unable validate informer");
             }
+        }
+
+        /// <summary>
+        /// One car's fines as the group the debts list shows, titled by the car number.
+        /// </summary>
+        private static IGrouping<string, GibddFineDecor> ToFinesGroup(IGrouping<string, GibddFineDecor> fines)
+        {
+            var group = new FinesGroup { Key = fines.Key, LinkedParams = new global::SolnoLor.Entities.CustomServices.GibddFinesFormParams { CarNumber = fines.Key } };
+            group.AddRange(fines);
+            return group;
         }
         #endregion
     }
