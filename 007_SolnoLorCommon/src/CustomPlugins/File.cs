@@ -11,9 +11,11 @@ namespace SolnoLor.Common.CustomPlugins
         {
         }
 
-        public File(byte[] body)
+        public File(SolnoLor.Entities.Payment.ReceiptFile raw)
         {
-            Body = body;
+            Name = raw.Name;
+            Mnemonic = raw.MimeType;
+            Body = raw.Body;
         }
 
         public string Name { get; set; }

@@ -307,9 +307,11 @@ namespace SolnoLor.ContentProviders.Payment
             if (!info.State.IsSuccess)
                 return new ContentResult<ChargeReceipt> { State = info.State };
 
-            var response = await GetChargePdf(info.Content.BillDetails.Id);
+            var bill = info.Content.BillDetails;
+            var response = await GetChargePdf(bill.Id);
             var data = response?.Data?.Data?.DataBase64;
-            return new ContentResult<ChargeReceipt> { State = ContentState.Of(response), Content = data.HasValue() ? new ChargeReceipt { FileRaw = Convert.FromBase64String(data) } : null };
+            var file = new ReceiptFile { Name = bill.BillName + ".pdf", MimeType = response?.Data?.MimeType, Body = data.HasValue() ? Convert.FromBase64String(data) : null };
+            return new ContentResult<ChargeReceipt> { State = ContentState.Of(response), Content = data.HasValue() ? new ChargeReceipt { FileRaw = file } : null };
         }
 
         /// <summary>

@@ -17,10 +17,22 @@ namespace SolnoLor.Entities.Payment
     }
 
     /// <summary>
-    /// A charge's receipt file, decoded.
+    /// A charge's receipt, as the file the server gives.
     /// </summary>
     public class ChargeReceipt
     {
-        public byte[] FileRaw { get; set; }
+        public ReceiptFile FileRaw { get; set; }
+    }
+
+    /// <summary>
+    /// A receipt file: its name, media type and decoded content.
+    /// </summary>
+    public class ReceiptFile
+    {
+        public string Name { get; set; }
+
+        public string MimeType { get; set; }
+
+        public byte[] Body { get; set; }
     }
 }
