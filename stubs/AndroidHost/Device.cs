@@ -116,7 +116,7 @@ namespace AndroidHost
             return started == "ok" ? OnUiThread(RefreshPushToken) : started;
         }
 
-        /// <summary>Runs one command line (screen, tap, type, item, menu, back, drawer, scan, pick, location, open, js, marker, quit) and answers with the screen, "ok" or error lines.</summary>
+        /// <summary>Runs one command line (screen, tap, type, submit, item, menu, back, drawer, scan, pick, location, open, js, marker, quit) and answers with the screen, "ok" or error lines.</summary>
         public string Run(string line)
         {
             line = (line ?? string.Empty).Trim();
@@ -141,6 +141,7 @@ namespace AndroidHost
                         goto case "finger";
                     goto case "type";
                 case "type":
+                case "submit":
                 case "item":
                 case "menu":
                 case "back":
@@ -164,7 +165,7 @@ namespace AndroidHost
                         DeviceInput(verb, rest);
                     });
                 default:
-                    return "error: unknown command '" + verb + "' (screen, tap ID|TEXT, type ID TEXT, item ID N, menu TEXT, back, drawer, "
+                    return "error: unknown command '" + verb + "' (screen, tap ID|TEXT, type ID TEXT, submit ID, item ID N, menu TEXT, back, drawer, "
                         + "scan [TEXT], pick [FILE], location LAT LON, open URL, js NAME.METHOD ARG…, marker TEXT, finger ok|fail, push KEY=VALUE …, network on|off, tap notification N, quit)";
             }
         }

@@ -298,6 +298,13 @@ namespace AndroidHost
                     field.RequestFocus();
                     field.Text = space < 0 ? string.Empty : Unquote(rest.Substring(space + 1));
                     break;
+                case "submit":
+                    // The IME's action key on the field: its editor action (android:imeOptions, else Done).
+                    var edit = Find(rest) as EditText;
+                    if (edit == null)
+                        throw new InputError("'" + rest + "' is not a text field");
+                    edit.OnEditorAction(edit.ImeOptions == Android.Views.InputMethods.ImeAction.Unspecified ? Android.Views.InputMethods.ImeAction.Done : edit.ImeOptions);
+                    break;
                 case "item":
                     var cut = rest.LastIndexOf(' ');
                     if (cut < 0 || !int.TryParse(rest.Substring(cut + 1), NumberStyles.Integer, CultureInfo.InvariantCulture, out var position))

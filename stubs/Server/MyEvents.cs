@@ -226,9 +226,20 @@ namespace SolnoLor.Server
         /// </summary>
         static void MapMailSettings(WebApplication app, Store store)
         {
-            // GepsAgreementStatusRequest: the user's agreement status and addresses.
+            // GepsAgreementStatusRequest: the user's agreement status and addresses; asked with a region
+            // (GepsAgreementStatusRegionalRequest), also the hint whether delivery is offered there
+            // (data/mailhints.json by region code).
             app.MapGet("/api/lk/geps/rp/json/agreement/status", (HttpContext ctx) =>
-                Own(store, ctx, oid => Http.Json(MailSettings(store, oid).DeepClone())));
+                Own(store, ctx, oid =>
+                {
+                    var answer = MailSettings(store, oid).DeepClone().AsObject();
+                    string region = ctx.Request.Query["region"];
+                    if (region != null)
+                    {
+                        answer["hint"] = store.Table("mailhints")[region]?.DeepClone() ?? new JsonObject { ["available"] = false };
+                    }
+                    return Http.Json(answer);
+                }));
 
             // SetAgreementStatusRequest {status, addresses}: delivery turned on or off, with its addresses.
             app.MapPost("/api/lk/geps/rp/json/agreement", async (HttpContext ctx) =>

@@ -154,6 +154,7 @@ namespace Android.Support.V7.Widget
             editFrame.AddView(plate);
             AddView(editFrame);
             queryText.TextChanged += (sender, e) => OnQueryTextChanged();
+            queryText.ImeOptions = Android.Views.InputMethods.ImeAction.Search;
             queryText.EditorAction += (sender, e) => e.Handled = Submit();
         }
 

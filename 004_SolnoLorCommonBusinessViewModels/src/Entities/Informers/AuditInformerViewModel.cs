@@ -229,7 +229,7 @@ namespace SolnoLor.Common.Business.ViewModels.Entities.Informers
                     // text, and any other status shows an empty string.
                     case ServiceInformerStatus.Data:
                         return Total.ToString();
-                    case ServiceInformerStatus.Message:
+                    case ServiceInformerStatus.NoContent:
                         return StringResources.Informers_NotFound;
                     case ServiceInformerStatus.Error:
                         return StringResources_Business.DataError;

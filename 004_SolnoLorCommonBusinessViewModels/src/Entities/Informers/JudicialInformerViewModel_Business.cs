@@ -42,19 +42,19 @@ namespace SolnoLor.Common.Business.ViewModels.Entities.Informers
             {
                 // Any status not listed here, including loading states, shows an empty string
                 // rather than stale text.
-                switch (Status)
+                switch (StatusLite)
                 {
-                    case ServiceInformerStatus.DataOk:
+                    case ServiceInformerStatus.Alert:
                         // Sum is formatted with a suffix and the rouble sign appended after a
                         // space.
                         return $"{TextHelper.SumToStringFrendly(Total, round: true)} ₽";
-                    case ServiceInformerStatus.NotFound:
+                    case ServiceInformerStatus.Ok:
                         return StringResources.Informers_NotFound;
                     case ServiceInformerStatus.Error:
                         // Errors use the business-specific message, unlike the other statuses,
                         // which use the shared resources.
                         return StringResources_Business.DataError;
-                    case ServiceInformerStatus.FsspNotActive:
+                    case ServiceInformerStatus.NotActive:
                         return StringResources.Informers_FsspNotActive;
                     default:
                         return string.Empty;

@@ -34,7 +34,14 @@ namespace Android.Widget
             if (h != null)
                 hint = new Java.Lang.String(Android.Content.Res.Resources.ResolveText(h));
             MaxLines = attrs.GetAttributeIntValue(XmlAttributeSet.AndroidNs, "maxLines", int.MaxValue);
+            var ime = attrs.GetAttributeValue(XmlAttributeSet.AndroidNs, "imeOptions");
+            if (ime != null && ime.StartsWith("action", StringComparison.Ordinal)
+                && Enum.TryParse(ime.Substring(6), true, out Android.Views.InputMethods.ImeAction action))
+                ImeOptions = action;
         }
+
+        /// <summary>The action of the IME's action key (android:imeOptions "actionSearch" …).</summary>
+        public Android.Views.InputMethods.ImeAction ImeOptions { get; set; }
 
         protected TextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 

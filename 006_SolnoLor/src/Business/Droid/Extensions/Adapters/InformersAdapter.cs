@@ -337,9 +337,9 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
                                 Info.SetTextColor(new Color(Android.Support.V4.Content.ContextCompat.GetColor(_context, Resource.Color.informer_text_color_blank)));
                                 break;
                             }
-                        case ServiceInformerStatus.Unknown:
+                        case ServiceInformerStatus.Content:
                             {
-                                // In the Unknown case, both current and upcoming amounts are shown
+                                // In the Content case, both current and upcoming amounts are shown
                                 // when either total is positive. Otherwise PastString is shown
                                 // alone.
                                 Subtitle.Text = "";
