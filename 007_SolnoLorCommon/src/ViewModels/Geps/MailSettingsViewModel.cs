@@ -699,6 +699,7 @@ namespace SolnoLor.Common.ViewModels.Geps
                 // The comment under the switch is shown exactly while the switch is on.
                 IsCommentVisible = _isOnlineDeliveryEnabled;
                 RaisePropertyChanged(() => IsOnlineDeliveryEnabled);
+                RaisePropertyChanged(() => CanSave);
             }
         }
         public string BannerText
@@ -823,10 +824,11 @@ namespace SolnoLor.Common.ViewModels.Geps
         public bool AddressesChange { get; set; }
 
         /// <summary>
-        /// The addresses were edited and not sent yet; a screen with its own save button (the
-        /// Business one) sends them with SaveCommand or drops them with CancelEditCommand.
+        /// The switch or the addresses were changed and not sent yet; a screen with its own save
+        /// button (the Business one) sends them with SaveCommand or drops them with
+        /// CancelEditCommand.
         /// </summary>
-        public bool CanSave => AddressesChange;
+        public bool CanSave => AddressesChange || IsOnlineDeliveryEnabled != _onlineDeliveryRealStatus;
 
         private MvxCommand _saveCommand;
         private MvxCommand _cancelEditCommand;
@@ -841,23 +843,41 @@ namespace SolnoLor.Common.ViewModels.Geps
             get { _cancelEditCommand = _cancelEditCommand ?? new MvxCommand(DoCancelEditCommand); return _cancelEditCommand; }
         }
 
+        /// <summary>
+        /// Edited addresses are sent first; a switch moved away from the confirmed status then
+        /// turns delivery on or off as the switch command does.
+        /// </summary>
         private async void DoSaveCommand()
         {
-            await SetNewAddresses(Addresses, currentStatus);
-            AddressesChange = false;
+            if (AddressesChange)
+            {
+                await SetNewAddresses(Addresses, currentStatus);
+                AddressesChange = false;
+            }
+
+            if (IsOnlineDeliveryEnabled != _onlineDeliveryRealStatus)
+            {
+                DoSetOnlineDeliveryCommand();
+            }
+
             RaisePropertyChanged(() => CanSave);
         }
 
         /// <summary>
-        /// The edits are dropped and the addresses read again from the server.
+        /// The switch goes back to the confirmed status; edited addresses are dropped and read
+        /// again from the server.
         /// </summary>
         private async void DoCancelEditCommand()
         {
-            AddressesChange = false;
-            RaisePropertyChanged(() => CanSave);
-            ShowIndicator(StringResources.Loading);
-            await LoadRuMailAddresses(true);
-            HideIndicator();
+            IsOnlineDeliveryEnabled = _onlineDeliveryRealStatus;
+            if (AddressesChange)
+            {
+                AddressesChange = false;
+                RaisePropertyChanged(() => CanSave);
+                ShowIndicator(StringResources.Loading);
+                await LoadRuMailAddresses(true);
+                HideIndicator();
+            }
         }
 
         private bool _status = false;
