@@ -36,6 +36,32 @@ namespace SolnoLor.Tests
             }
         }
 
+        /// <summary>
+        /// J17 in the Business app, whose phone drawer has no debts item: the fines informer on the
+        /// home screen opens the debts screen with the store's fines grouped by car; a fine shows its
+        /// violation, place and photos, its charge notice goes out as a PDF, and "Оплатить" opens its bill.
+        /// </summary>
+        [Fact]
+        public void J17BusinessFinesInformerListsTheFinesAndAFineOpensItsDetails()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var business = StartSession.SignedIn("business", url))
+            {
+                var debts = business.Do("item RecyclerInformers 1");
+                Assert.Contains("#debts_group_header_title \"Lada Vesta (Госномер: A000AA77)\"", debts);
+                Assert.Contains("#title \"Article 12.9 part 2\"", debts);
+                Assert.Contains("#title \"Article 12.16 part 1\"", debts);
+
+                var fine = business.Do("tap Article 12.9 part 2");
+                Assert.Contains("#toolbar_title \"" + StringResources.GibddFineTitle + "\"", fine);
+                Assert.Contains("#mapaddress \"Moscow, Tverskaya st., 12\"", fine);
+                Assert.Contains("TextView \"Гибдд фото 18810177200000000001 0.png\"", fine);
+
+                Assert.Contains("intent android.intent.action.SEND type=application/pdf", business.Do("tap get_pdf"));
+                Assert.Contains("TextView \"Traffic police fine\"", business.Do("tap Оплатить"));
+            }
+        }
+
         [Fact]
         public void J18APaidFineLeavesTheDebts()
         {
