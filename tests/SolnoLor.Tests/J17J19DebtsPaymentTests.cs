@@ -37,12 +37,13 @@ namespace SolnoLor.Tests
         }
 
         /// <summary>
-        /// J17 in the Business app, whose phone drawer has no debts item: the fines informer on the
-        /// home screen opens the debts screen with the store's fines grouped by car; a fine shows its
-        /// violation, place and photos, its charge notice goes out as a PDF, and "Оплатить" opens its bill.
+        /// J17 and J18 in the Business app, whose phone drawer has no debts item: the fines informer on
+        /// the home screen opens the debts screen with the store's fines grouped by car; a fine shows its
+        /// violation, place and photos, its charge notice goes out as a PDF, and "Оплатить" opens its
+        /// bill, paid by card on the stand-in's card page.
         /// </summary>
         [Fact]
-        public void J17BusinessFinesInformerListsTheFinesAndAFineOpensItsDetails()
+        public void J17J18BusinessFinesInformerListsTheFinesAndAFineIsPaidFromItsDetails()
         {
             using (StartSession.StartServer(out var url))
             using (var business = StartSession.SignedIn("business", url))
@@ -59,6 +60,8 @@ namespace SolnoLor.Tests
 
                 Assert.Contains("intent android.intent.action.SEND type=application/pdf", business.Do("tap get_pdf"));
                 Assert.Contains("TextView \"Traffic police fine\"", business.Do("tap Оплатить"));
+                Assert.Contains("Сумма 500 ₽, комиссия 5 ₽, всего 505 ₽", business.Do("tap Банковская карта"));
+                Assert.Contains("#item_feed_title \"Оплата прошла\"", business.Do("open pay"));
             }
         }
 

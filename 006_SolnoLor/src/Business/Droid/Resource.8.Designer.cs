@@ -4103,6 +4103,9 @@ namespace SolnoLor.Business.Droid {
 			
 			// aapt resource value: 0x7f040400
 			public const int item_fine_photo = 2130969600;
+			
+			// aapt resource value: 0x7f040401
+			public const int item_bill_pay_option = 2130969601;
 		}
 		
 		public partial class Menu {
