@@ -1,5 +1,7 @@
-// Stand-in for the apps' backend (working replacement): messages to support, kept as tickets in the store.
+// Stand-in for the apps' backend (working replacement): messages to support, kept as tickets in the store; a signed-in user's tickets are events of the user's feed.
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Builder;
@@ -9,10 +11,23 @@ namespace SolnoLor.Server
 {
     public static class Support
     {
+        /// <summary>Files uploaded by a session (feedback/fupload) and not yet sent with a message or comment.</summary>
+        static readonly Dictionary<string, List<JsonObject>> Uploads = new Dictionary<string, List<JsonObject>>();
+
         public static void Map(WebApplication app, Store store)
         {
-            // CreateMessageRequest (feedback/new): a message to support, signed in or with the sender's
-            // e-mail, phone and name; stored as a new open ticket. A message without text is refused.
+            // The seeded tickets of signed-in users are feed events (MESSAGE2, extType SUPPORT, extId = ticket id).
+            foreach (var item in store.Table("support")["feed"].AsArray().OfType<JsonObject>())
+            {
+                var feedItem = item.DeepClone().AsObject();
+                feedItem["date"] = DateTimeOffset.Now.AddDays(-(double)feedItem["daysAgo"]).ToString("yyyy-MM-dd'T'HH:mm:ss.fffzzz");
+                feedItem.Remove("daysAgo");
+                store.Feeds.Add(feedItem);
+            }
+
+            // CreateMessageRequest (feedback/new): a message to support. Signed out it carries the sender's
+            // e-mail, phone and name and is stored as a new open ticket; signed in it becomes a new ticket
+            // in the user's feed with the files uploaded before it. A message without text is refused.
             app.MapPost("/api/lk/v1/feedback/new", async (HttpContext ctx) =>
             {
                 var body = await Http.Body(ctx) as JsonObject;
@@ -21,6 +36,45 @@ namespace SolnoLor.Server
                     if (body == null || string.IsNullOrWhiteSpace(Http.Str(body["text"])))
                     {
                         return Http.Error(400, "EMPTY_TEXT", "Текст сообщения не заполнен");
+                    }
+                    var session = Http.Session(store, ctx);
+                    var user = session == null ? null : store.User(session.Oid);
+                    if (user != null)
+                    {
+                        var msgId = ++store.NextId;
+                        store.Feeds.Add(new JsonObject
+                        {
+                            ["id"] = ++store.NextId,
+                            ["userId"] = long.Parse(session.Oid),
+                            ["feedType"] = "MESSAGE2",
+                            ["extType"] = "SUPPORT",
+                            ["extId"] = msgId.ToString(),
+                            ["status"] = "New",
+                            ["title"] = "Support request No. " + msgId,
+                            ["subTitle"] = Http.Str(body["text"]),
+                            ["unread"] = false,
+                            ["date"] = Now(),
+                            ["data"] = new JsonObject(),
+                            ["detail"] = new JsonObject
+                            {
+                                ["allowNps"] = false,
+                                ["message"] = new JsonObject
+                                {
+                                    ["userMsgId"] = msgId,
+                                    ["skufId"] = "INC" + msgId.ToString("D9"),
+                                    ["userId"] = long.Parse(session.Oid),
+                                    ["subject"] = Http.Str(body["subject"]),
+                                    ["channel"] = "MOBILE",
+                                    ["message"] = Http.Str(body["text"]),
+                                    ["lastName"] = Http.Str(user["person"]?["lastName"]),
+                                    ["firstName"] = Http.Str(user["person"]?["firstName"]),
+                                    ["middleName"] = Http.Str(user["person"]?["middleName"]),
+                                    ["files"] = Files(session, body)
+                                },
+                                ["events"] = new JsonArray(Event(msgId, "status", 1, "New", null, null))
+                            }
+                        });
+                        return Http.Ok();
                     }
                     var tickets = store.Table("support")["tickets"].AsArray();
                     var id = tickets.OfType<JsonObject>().Select(t => long.Parse(Http.Str(t["id"]))).DefaultIfEmpty(0).Max() + 1;
@@ -33,12 +87,141 @@ namespace SolnoLor.Server
                         ["phone"] = Http.Str(body["phone"]),
                         ["name"] = Http.Str(body["name"]),
                         ["status"] = "OPEN",
-                        ["created"] = DateTime.UtcNow.ToString("yyyy-MM-dd'T'HH:mm:ss.fffzzz"),
+                        ["created"] = Now(),
                         ["comments"] = new JsonArray()
                     });
                     return Http.Ok();
                 }
             });
+
+            // UploadAttachmentRequest (feedback/fupload, multipart "name" and "file"): kept for the
+            // session's next message or comment.
+            app.MapPost("/api/lk/v1/feedback/fupload", async (HttpContext ctx) =>
+            {
+                var form = await ctx.Request.ReadFormAsync();
+                var file = form.Files.GetFile("file");
+                if (file == null)
+                {
+                    return Http.Error(400, "NO_FILE", "Файл не передан");
+                }
+                using var bytes = new MemoryStream();
+                await file.CopyToAsync(bytes);
+                var name = string.IsNullOrEmpty(file.FileName) ? form["\"name\""].ToString() : file.FileName;
+                lock (store.Lock)
+                {
+                    var session = Http.Session(store, ctx);
+                    if (session == null)
+                    {
+                        return Results.StatusCode(401);
+                    }
+                    if (!Uploads.TryGetValue(session.Id, out var list))
+                    {
+                        Uploads[session.Id] = list = new List<JsonObject>();
+                    }
+                    list.Add(new JsonObject
+                    {
+                        ["name"] = name,
+                        ["ext"] = Path.GetExtension(name).TrimStart('.'),
+                        ["mime"] = file.ContentType,
+                        ["size"] = bytes.Length
+                    });
+                    return Http.Ok();
+                }
+            });
+
+            // CreateCommentaryRequest (feedback/message {msgId, text, uploadedFiles}): the user's comment
+            // on the ticket, listed among its events (event_out; support's answers are event_in, status
+            // changes status). An empty comment or an unknown ticket is refused.
+            app.MapPost("/api/lk/v1/feedback/message", async (HttpContext ctx) =>
+            {
+                var body = await Http.Body(ctx) as JsonObject;
+                return Http.Signed(store, ctx, (session, user) =>
+                {
+                    var ticket = Ticket(store, session.Oid, Http.Str(body?["msgId"]));
+                    if (ticket == null)
+                    {
+                        return Http.Error(404, "NOT_FOUND", "Обращение не найдено");
+                    }
+                    if (string.IsNullOrWhiteSpace(Http.Str(body["text"])))
+                    {
+                        return Http.Error(400, "EMPTY_TEXT", "Текст сообщения не заполнен");
+                    }
+                    var msgId = long.Parse(Http.Str(ticket["extId"]));
+                    Store.List(ticket["detail"].AsObject(), "events").Add(Event(msgId, "event_out", 2, "Comment", Http.Str(body["text"]), Files(session, body)));
+                    ticket["date"] = Now();
+                    return Http.Ok();
+                });
+            });
+
+            // RateMessageRequest (quiz/fnps/submit {evaluation, text, id}): the rating of the answer to the
+            // ticket (its number without the INC prefix); a ticket is rated once.
+            app.MapPost("/api/lk/v1/quiz/fnps/submit", async (HttpContext ctx) =>
+            {
+                var body = await Http.Body(ctx) as JsonObject;
+                return Http.Signed(store, ctx, (session, user) =>
+                {
+                    var ticket = Ticket(store, session.Oid, Http.Str(body?["id"]));
+                    if (ticket == null)
+                    {
+                        return Http.Error(404, "NOT_FOUND", "Обращение не найдено");
+                    }
+                    var detail = ticket["detail"].AsObject();
+                    if (detail["feedbackNps"] != null)
+                    {
+                        return Http.Error(400, "ALREADY_RATED", "Оценка уже поставлена");
+                    }
+                    if (!int.TryParse(Http.Str(body["evaluation"]), out var evaluation) || evaluation < 1 || evaluation > 5)
+                    {
+                        return Http.Error(400, "BAD_EVALUATION", "Оценка не выбрана");
+                    }
+                    detail["feedbackNps"] = new JsonObject { ["evaluation"] = evaluation, ["text"] = Http.Str(body["text"]) };
+                    detail["allowNps"] = false;
+                    return Http.Ok();
+                });
+            });
+        }
+
+        /// <summary>The user's ticket feed event by its ticket id (leading zeros of a number from the ticket's INC number ignored).</summary>
+        static JsonObject Ticket(Store store, string oid, string msgId)
+        {
+            var id = msgId?.TrimStart('0');
+            return store.Feeds.OfType<JsonObject>().FirstOrDefault(x => Http.Str(x["userId"]) == oid
+                && string.Equals(Http.Str(x["extType"]), "SUPPORT", StringComparison.OrdinalIgnoreCase) && Http.Str(x["extId"]) == id);
+        }
+
+        /// <summary>The files the session uploaded for this message (as many as it names in uploadedFiles), taken from the uploads.</summary>
+        static JsonArray Files(Session session, JsonObject body)
+        {
+            var count = (body["uploadedFiles"] as JsonArray)?.Count ?? 0;
+            var files = new JsonArray();
+            if (count > 0 && Uploads.TryGetValue(session.Id, out var list))
+            {
+                foreach (var file in list.Take(count).ToList())
+                {
+                    files.Add(file);
+                    list.Remove(file);
+                }
+            }
+            return files;
+        }
+
+        static JsonObject Event(long msgId, string codename, int statusId, string name, string text, JsonArray files)
+        {
+            return new JsonObject
+            {
+                ["id"] = msgId * 100 + DateTime.UtcNow.Ticks % 100,
+                ["msgId"] = msgId,
+                ["created"] = Now(),
+                ["unread"] = false,
+                ["status"] = new JsonObject { ["codename"] = codename, ["name"] = name, ["closed"] = false, ["id"] = statusId },
+                ["text"] = text,
+                ["files"] = files
+            };
+        }
+
+        static string Now()
+        {
+            return DateTimeOffset.Now.ToString("yyyy-MM-dd'T'HH:mm:ss.fffzzz");
         }
     }
 }

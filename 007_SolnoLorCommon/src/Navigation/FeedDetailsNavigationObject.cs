@@ -127,8 +127,8 @@ namespace SolnoLor.Common.Navigation
 				case FeedType.Message2:
 					ShowViewModel<SupportMessageDetailsViewModel>(new
 					{
-						mnemonic = item.Entity.ExtId,
-						feedItemId = item.Entity.Id
+						messageId = item.Entity.ExtId,
+						feedId = item.Entity.Id
 					});
 					break;
 				case FeedType.Message:

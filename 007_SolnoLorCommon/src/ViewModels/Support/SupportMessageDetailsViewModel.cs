@@ -281,7 +281,7 @@ namespace SolnoLor.Common.ViewModels.Support
             _refreshNeeded = true;
             ShowViewModel<SupportFeedbackViewModel>(new
             {
-                message =  OriginalMessageWrapper.SkufId.TrimStart('I', 'N', 'C', '0')
+                skufId =  OriginalMessageWrapper.SkufId.TrimStart('I', 'N', 'C', '0')
             });
         }
 

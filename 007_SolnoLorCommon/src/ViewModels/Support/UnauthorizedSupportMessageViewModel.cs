@@ -150,6 +150,27 @@ namespace SolnoLor.Common.ViewModels.Support
         public override void ViewLoaded()
         {
             base.ViewLoaded();
+            // The subject line shows the chosen subject; the message is sent under its key.
+            if (SubjId.Key == null)
+            {
+                ChooseSubject();
+            }
+        }
+
+        private void ChooseSubject()
+        {
+            Mvx.Resolve<IUserDialogs>().ActionSheet(new ActionSheetConfig
+            {
+                Title = StringResources.Support_ChoiceSubject,
+                Options = new[]
+                {
+                    new ActionSheetOption(StringResources.Support_Payments, () => SubjId = new KeyValuePair<string, string>(SupportMessageDetailsViewModel.SUBJECT_PAYMENT, StringResources.Support_Payments)),
+                    new ActionSheetOption(StringResources.PersonalData, () => SubjId = new KeyValuePair<string, string>(SupportMessageDetailsViewModel.SUBJECT_REG, StringResources.PersonalData)),
+                    new ActionSheetOption(StringResources.ProfileView_Verification, () => SubjId = new KeyValuePair<string, string>(SupportMessageDetailsViewModel.SUBJECT_REG, StringResources.ProfileView_Verification)),
+                    new ActionSheetOption(StringResources.Support_Service, () => SubjId = new KeyValuePair<string, string>(SupportMessageDetailsViewModel.SUBJECT_USAGE, StringResources.Support_Service)),
+                    new ActionSheetOption(StringResources.Other, () => SubjId = new KeyValuePair<string, string>(SupportMessageDetailsViewModel.SUBJECT_MOBILE, StringResources.Other))
+                }
+            });
         }
 
         /// <summary>
