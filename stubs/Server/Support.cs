@@ -16,7 +16,8 @@ namespace SolnoLor.Server
 
         public static void Map(WebApplication app, Store store)
         {
-            // The seeded tickets of signed-in users are feed events (MESSAGE2, extType SUPPORT, extId = ticket id).
+            // The seeded tickets of signed-in users are feed events (MESSAGE2, extType SUPPORT, extId = ticket id,
+            // listed under the PGU category that the feed asks for).
             foreach (var item in store.Table("support")["feed"].AsArray().OfType<JsonObject>())
             {
                 var feedItem = item.DeepClone().AsObject();
@@ -48,6 +49,7 @@ namespace SolnoLor.Server
                             ["userId"] = long.Parse(session.Oid),
                             ["feedType"] = "MESSAGE2",
                             ["extType"] = "SUPPORT",
+                            ["category"] = "PGU",
                             ["extId"] = msgId.ToString(),
                             ["status"] = "New",
                             ["title"] = "Support request No. " + msgId,

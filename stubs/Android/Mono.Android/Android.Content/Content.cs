@@ -613,7 +613,17 @@ namespace Android.Content
             return Provider(uri) ?? throw new Java.Lang.IllegalArgumentException("Unknown URL " + uri);
         }
 
-        public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) { return Provider(uri)?.Query(uri, projection, selection, selectionArgs, sortOrder); }
+        public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
+        {
+            // A picked file (the host's `pick`) answers as the documents provider does: its name, size and path.
+            if (uri?.Scheme == "file" && System.IO.File.Exists(uri.Path))
+            {
+                var cursor = new Android.Database.MatrixCursor(new[] { "_display_name", "_size", "_data" });
+                cursor.NewRow().Add(System.IO.Path.GetFileName(uri.Path)).Add(new System.IO.FileInfo(uri.Path).Length).Add(uri.Path);
+                return cursor;
+            }
+            return Provider(uri)?.Query(uri, projection, selection, selectionArgs, sortOrder);
+        }
 
         public Android.Net.Uri Insert(Android.Net.Uri url, ContentValues values) { return Known(url).Insert(url, values); }
 
