@@ -1,4 +1,6 @@
 using System.IO;
+using System.Linq;
+using SolnoLor.Common;
 using Xunit;
 
 namespace SolnoLor.Tests
@@ -6,8 +8,9 @@ namespace SolnoLor.Tests
     /// <summary>
     /// J36 help and support through the apps as they start, against stubs/Server: the help screen lists
     /// the server's FAQ categories and questions, and a question opens its answer; signed in, writing
-    /// to support opens the support chat page; signed out, the message form refuses a malformed e-mail
-    /// with the app's message.
+    /// to support opens the support chat page; signed out, the message form (after its subject choice)
+    /// refuses a malformed e-mail with the app's message and sends a well-formed one. A support ticket
+    /// in the feed takes a comment with a picked picture and lists it; rating its answer stores the rating.
     /// </summary>
     public class J36SupportTests
     {
@@ -31,7 +34,7 @@ namespace SolnoLor.Tests
             }
         }
 
-        /// <summary>Business: the login screen's "Частые вопросы" shows the help screen signed out; a question shows its answer; the message form refuses a malformed e-mail.</summary>
+        /// <summary>Business: the login screen's "Частые вопросы" shows the help screen signed out; a question shows its answer; the message form refuses a malformed e-mail and sends a well-formed one.</summary>
         [Fact]
         public void BusinessFaqQuestionOpensItsAnswer()
         {
@@ -48,9 +51,12 @@ namespace SolnoLor.Tests
                     var answer = app.Do("tap How do I change my phone number?");
                     Assert.Contains("Open Profile, then Contacts.", answer);
 
-                    var refused = app.Do("back", "tap Написать в поддержку", "tap Close", "type unauthorizedChatMessageTextInput Hello",
-                        "type unauthorizedMessageEmail abc", "type unauthorizedMessageFio Ivan", "tap btnActionBarButtonText");
+                    var refused = app.Do("back", "tap Написать в поддержку", "tap " + StringResources.Support_Payments, "tap Close",
+                        "type unauthorizedChatMessageTextInput Hello", "type unauthorizedMessageEmail abc", "type unauthorizedMessageFio Ivan", "tap btnActionBarButtonText");
                     Assert.Contains("Адрес электронной почты: неверный формат поля", refused);
+
+                    var sent = app.Do("tap Close", "type unauthorizedMessageEmail ivan@example.org", "tap btnActionBarButtonText");
+                    Assert.Contains(StringResources.SupportNewMessage_SentAlert, sent);
                 }
             }
             finally
@@ -59,7 +65,7 @@ namespace SolnoLor.Tests
             }
         }
 
-        /// <summary>Client: signed out, the login screen's "Все вопросы" leads to the message form, which refuses a malformed e-mail.</summary>
+        /// <summary>Client: signed out, the login screen's "Все вопросы" leads to the message form, which refuses a malformed e-mail and sends a well-formed one.</summary>
         [Fact]
         public void ClientSignedOutMessageRefusesMalformedEmail()
         {
@@ -70,14 +76,50 @@ namespace SolnoLor.Tests
                 using (var app = new StartSession("client", data, url))
                 {
                     var refused = app.Do("item view_pager 4", "tap choose_server_button", "tap Custom", "tap btn_save", "tap allFaq",
-                        "tap Написать в поддержку", "tap Close", "type UnathorizedMessageText Hello", "type unathorized_message_email abc",
-                        "type unathorized_message_fio Ivan", "tap button");
+                        "tap Написать в поддержку", "tap " + StringResources.Support_Payments, "tap Close", "type UnathorizedMessageText Hello",
+                        "type unathorized_message_email abc", "type unathorized_message_fio Ivan", "tap button");
                     Assert.Contains("Адрес электронной почты: неверный формат поля", refused);
+
+                    var sent = app.Do("tap Close", "type unathorized_message_email ivan@example.org", "tap button");
+                    Assert.Contains(StringResources.SupportNewMessage_SentAlert, sent);
                 }
             }
             finally
             {
                 Directory.Delete(data, true);
+            }
+        }
+        /// <summary>Both apps: a support ticket in "My events" takes a comment with a picked picture and lists it; the answer of another ticket is rated.</summary>
+        [Theory]
+        [InlineData("client", "drawer", "messageText", "fragment_support_feedback_recycler")]
+        [InlineData("business", "tap ivBurger", "message_text", "stars_recycler")]
+        public void TicketTakesACommentWithAPictureAndARating(string appName, string openMenu, string messageField, string stars)
+        {
+            var folder = Directory.CreateTempSubdirectory("solnolor-support-").FullName;
+            var picture = Path.Combine(folder, "screenshot.png");
+            var png = new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 0, 4, 0, 0, 0, 4, 8, 2, 0, 0, 0, 0, 0, 0, 0 };
+            File.WriteAllBytes(picture, png.Concat(Enumerable.Repeat((byte)7, 256)).ToArray());
+            try
+            {
+                using (StartSession.StartServer(out var url))
+                using (var app = StartSession.SignedIn(appName, url))
+                {
+                    var ticket = app.Do(openMenu, "tap My events", "tap Support request No. 702");
+                    Assert.Contains("\"How do I add a second car?\"", ticket);
+
+                    Assert.Contains("waiting for pick", app.Do("tap Прикрепить файл"));
+                    var comment = app.Do("pick " + picture, "type " + messageField + " Here is a screenshot", "tap Отправить");
+                    Assert.Contains("\"Here is a screenshot\"", comment);
+                    Assert.Contains("ProgressBar", comment);
+
+                    var rated = app.Do("back", "tap Support request No. 701", "tap Оценить ответ", "item " + stars + " 4", "type Комментарий Thanks", "tap Отправить");
+                    Assert.Contains("\"The bank confirmed the payment; the fine is now shown as paid.\"", rated);
+                    Assert.Contains("TextView \"Thanks\"", rated);
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
             }
         }
     }
