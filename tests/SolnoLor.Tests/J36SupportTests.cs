@@ -7,14 +7,15 @@ namespace SolnoLor.Tests
 {
     /// <summary>
     /// J36 help and support through the apps as they start, against stubs/Server: the help screen lists
-    /// the server's FAQ categories and questions, and a question opens its answer; signed in, writing
+    /// the server's FAQ categories and questions, and a question opens its answer; the support contacts
+    /// start a call and an e-mail; signed in, writing
     /// to support opens the support chat page; signed out, the message form (after its subject choice)
     /// refuses a malformed e-mail with the app's message and sends a well-formed one. A support ticket
     /// in the feed takes a comment with a picked picture and lists it; rating its answer stores the rating.
     /// </summary>
     public class J36SupportTests
     {
-        /// <summary>Client: the drawer's "Support faq" shows the categories with their questions; a question shows its answer; writing to support opens the chat.</summary>
+        /// <summary>Client: the drawer's "Support faq" shows the categories with their questions; a question shows its answer; writing to support opens the chat; the contacts call and write as intents.</summary>
         [Fact]
         public void ClientFaqQuestionOpensItsAnswer()
         {
@@ -31,10 +32,14 @@ namespace SolnoLor.Tests
                 var chat = app.Do("back", "tap Написать в поддержку");
                 Assert.Contains("mobile/pso?", chat);
                 Assert.Contains("title=\"Support chat\"", chat);
+
+                var call = app.Do("back", "tap Контакты поддержки", "tap 8 800 000-00-00");
+                Assert.Contains("intent android.intent.action.DIAL tel:8 800 000-00-00", call);
+                Assert.Contains("intent android.intent.action.SENDTO mailto:", app.Do("tap support@example.org"));
             }
         }
 
-        /// <summary>Business: the login screen's "Частые вопросы" shows the help screen signed out; a question shows its answer; the message form refuses a malformed e-mail and sends a well-formed one.</summary>
+        /// <summary>Business: the login screen's "Частые вопросы" shows the help screen signed out; a question shows its answer; the contacts call and write as intents; the message form refuses a malformed e-mail and sends a well-formed one.</summary>
         [Fact]
         public void BusinessFaqQuestionOpensItsAnswer()
         {
@@ -50,6 +55,10 @@ namespace SolnoLor.Tests
 
                     var answer = app.Do("tap How do I change my phone number?");
                     Assert.Contains("Open Profile, then Contacts.", answer);
+
+                    var call = app.Do("back", "tap Контакты поддержки", "tap 8 800 000-00-00");
+                    Assert.Contains("intent android.intent.action.DIAL tel:8 800 000-00-00", call);
+                    Assert.Contains("extra.EMAIL=[support@example.org]", app.Do("tap support@example.org"));
 
                     var refused = app.Do("back", "tap Написать в поддержку", "tap " + StringResources.Support_Payments, "tap Close",
                         "type unauthorizedChatMessageTextInput Hello", "type unauthorizedMessageEmail abc", "type unauthorizedMessageFio Ivan", "tap btnActionBarButtonText");

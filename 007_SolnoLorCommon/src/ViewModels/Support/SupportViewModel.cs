@@ -32,6 +32,7 @@ namespace SolnoLor.Common.ViewModels.Support
         private int _unreadFeedsCount;
         private bool _unauth;
         private MvxCommand<FaqDecor> _faqSelectCommand;
+        private MvxCommand _contactsCommand;
 
         public SupportViewModel(ISupportContentProvider supportContentProvider, ICommonObjectsService commonObjectsService)
         {
@@ -122,6 +123,14 @@ namespace SolnoLor.Common.ViewModels.Support
         public ICommand FaqSelectCommand
         {
             get { return _faqSelectCommand ?? (_faqSelectCommand = new MvxCommand<FaqDecor>(DoFaqSelectCommand)); }
+        }
+
+        /// <summary>
+        /// The support contacts (phones, e-mail), shown signed in and signed out alike.
+        /// </summary>
+        public ICommand ContactsCommand
+        {
+            get { return _contactsCommand ?? (_contactsCommand = new MvxCommand(() => ShowViewModel<SupportContactsViewModel>())); }
         }
 
         public override async void Activated()
