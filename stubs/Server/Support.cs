@@ -183,6 +183,12 @@ namespace SolnoLor.Server
             });
         }
 
+        /// <summary>The feed's support filters (the Client's Supports, the Business app's Feedback) list the ticket events.</summary>
+        public static bool IsTicket(ICollection<string> types, JsonObject item)
+        {
+            return (types.Contains("FEEDBACK") || types.Contains("SUPPORTS")) && Http.Str(item["extType"]) == "SUPPORT";
+        }
+
         /// <summary>The user's ticket feed event by its ticket id (leading zeros of a number from the ticket's INC number ignored).</summary>
         static JsonObject Ticket(Store store, string oid, string msgId)
         {

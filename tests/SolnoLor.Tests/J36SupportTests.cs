@@ -98,11 +98,11 @@ namespace SolnoLor.Tests
                 Directory.Delete(data, true);
             }
         }
-        /// <summary>Both apps: a support ticket in "My events" takes a comment with a picked picture and lists it; the answer of another ticket is rated.</summary>
+        /// <summary>Both apps: a support ticket in the events (the Client's "My events", the Business app's "Поддержка" feed) takes a comment with a picked picture and lists it; the answer of another ticket is rated.</summary>
         [Theory]
-        [InlineData("client", "drawer", "messageText", "fragment_support_feedback_recycler")]
-        [InlineData("business", "tap ivBurger", "message_text", "stars_recycler")]
-        public void TicketTakesACommentWithAPictureAndARating(string appName, string openMenu, string messageField, string stars)
+        [InlineData("client", "drawer;tap My events", "messageText", "fragment_support_feedback_recycler")]
+        [InlineData("business", "menu Поддержка", "message_text", "stars_recycler")]
+        public void TicketTakesACommentWithAPictureAndARating(string appName, string openFeed, string messageField, string stars)
         {
             var folder = Directory.CreateTempSubdirectory("solnolor-support-").FullName;
             var picture = Path.Combine(folder, "screenshot.png");
@@ -113,7 +113,7 @@ namespace SolnoLor.Tests
                 using (StartSession.StartServer(out var url))
                 using (var app = StartSession.SignedIn(appName, url))
                 {
-                    var ticket = app.Do(openMenu, "tap My events", "tap Support request No. 702");
+                    var ticket = app.Do(openFeed.Split(';').Append("tap Support request No. 702").ToArray());
                     Assert.Contains("\"How do I add a second car?\"", ticket);
 
                     Assert.Contains("waiting for pick", app.Do("tap Прикрепить файл"));
