@@ -38,9 +38,9 @@ namespace SolnoLor.Tests
 
         /// <summary>
         /// J17 and J18 in the Business app, whose phone drawer has no debts item: the fines informer on
-        /// the home screen opens the debts screen with the store's fines grouped by car; a fine shows its
-        /// violation, place and photos, its charge notice goes out as a PDF, and "Оплатить" opens its
-        /// bill, paid by card on the stand-in's card page.
+        /// the home screen opens the debts screen with the store's fines grouped by car, and all debts
+        /// with the court debt and its details; a fine shows its violation, place and photos, its charge
+        /// notice goes out as a PDF, and "Оплатить" opens its bill, paid by card on the stand-in's card page.
         /// </summary>
         [Fact]
         public void J17J18BusinessFinesInformerListsTheFinesAndAFineIsPaidFromItsDetails()
@@ -53,7 +53,9 @@ namespace SolnoLor.Tests
                 Assert.Contains("#title \"Article 12.9 part 2\"", debts);
                 Assert.Contains("#title \"Article 12.16 part 1\"", debts);
 
-                var fine = business.Do("tap Article 12.9 part 2");
+                Assert.Contains("TextView \"Bailiffs of Moscow\"", business.Do("item spinner_debts_type 2", "tap Enforcement proceedings"));
+
+                var fine = business.Do("back", "tap Article 12.9 part 2");
                 Assert.Contains("#toolbar_title \"" + StringResources.GibddFineTitle + "\"", fine);
                 Assert.Contains("#mapaddress \"Moscow, Tverskaya st., 12\"", fine);
                 Assert.Contains("TextView \"Гибдд фото 18810177200000000001 0.png\"", fine);
