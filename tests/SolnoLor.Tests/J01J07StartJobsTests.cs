@@ -47,6 +47,10 @@ namespace SolnoLor.Tests
                 var pin = "1234".Select(d => "tap digit" + d);
                 var root = session.Do(new[] { "tap login_button" }.Concat(pin).Concat(pin).ToArray());
                 Assert.StartsWith("activity RootView", root);
+
+                // The home screen's notice with notifications takes a subscription, kept by the server.
+                var subscribed = session.Do("item banners_view_pager 2", "tap Все события", "tap " + SolnoLor.Common.StringResources.Subscribe);
+                Assert.Contains("#tv_banner_msg \"Some services may answer slowly today.\\n" + SolnoLor.Common.StringResources.Banners_WeNotifyWhenOk + "\"", subscribed);
             }
         }
 
@@ -289,6 +293,11 @@ namespace SolnoLor.Tests
                     {
                         var login = reset.Do("tap fragment_fingerprint_cancel", "tap reset_pincode_link");
                         Assert.Contains("#login_button \"Войти\"", login);
+
+                        // Signed in again (the login screen chose Prod; fingerprint unlock stays on), the profile's exit button signs out to the login screen.
+                        reset.Do(BusinessCustom.Skip(2).Append("tap login_button").Concat(pin).Concat(pin).Append("item list 0").ToArray());
+                        Assert.Contains("\"Exit confirm\"", reset.Do("tap ivBurger", "item recyclerView 0", "tap profile_logout_button"));
+                        Assert.Contains("#login_button \"Войти\"", reset.Do("tap Yes"));
                     }
                 }
             }

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Xunit;
 
@@ -63,7 +64,10 @@ namespace SolnoLor.Tests
             }
         }
 
-        /// <summary>The Business home's fines card leaves its loading state and shows the sum of the store's fines.</summary>
+        /// <summary>
+        /// The Business home's cards leave their loading state and show the store's values: the
+        /// inspections by tab, the sum of the fines and that of the court debts.
+        /// </summary>
         [Fact]
         public void BusinessInformersShowTheStoresValues()
         {
@@ -71,7 +75,43 @@ namespace SolnoLor.Tests
             using (var session = StartSession.SignedIn("business", url))
             {
                 var home = session.Do("location 55.75 37.62");
+                Assert.Contains("#InformerInfo \"Knd current: 1\\nKnd upcoming: 1\"", home);
                 Assert.Contains("#InformerInfo \"2000 ₽\"", home);
+                // The court-debt card: 3000 in the store (this machine's ru-RU format has three decimals, which the app's formatting leaves as a trailing 0).
+                Assert.Matches(@"debts""\n\s*TextView #InformerSubTitle\n\s*TextView #InformerInfo ""3000\d* ₽""", home);
+            }
+        }
+
+        /// <summary>
+        /// The Client's mail-delivery popup: after three logins, with the app rated (the app's
+        /// preferences), the second opening of the home screen asks the server's agreement status for
+        /// the region; a subscribed user in a region that offers delivery gets the popup with its hint.
+        /// </summary>
+        [Fact]
+        public void MailPopupShowsWhenTheAgreementStatusAsksForIt()
+        {
+            using (StartSession.StartServer(out var url))
+            {
+                var data = Directory.CreateTempSubdirectory("solnolor-client-").FullName;
+                try
+                {
+                    using (var session = new StartSession("client", data, url, "--pref", "LoginCount_key=3", "--pref", "IsAppRated_key=true"))
+                    {
+                        Assert.Equal("ok", session.Started);
+                        // The second person of the sign-in stand-in has delivery turned on.
+                        var pin = Enumerable.Repeat("1234".Select(d => "tap digit" + d), 2).SelectMany(d => d);
+                        var home = session.Do(new[] { "item view_pager 4", "tap choose_server_button", "tap Custom", "tap btn_save", "tap Восстановить пароль", "open " + url + "recovery/?login=petrov" }.Concat(pin).ToArray());
+                        Assert.StartsWith("activity RootView", home);
+                        Assert.DoesNotContain("#popupHintText", home);
+                        var popup = session.Do("menu Поиск", "back");
+                        Assert.Contains("#popupHintText \"Letters from the authorities in Moscow can come to your e-mail box instead of paper mail.\"", popup);
+                        Assert.DoesNotContain("#popupHintText", session.Do("tap btnremindLater"));
+                    }
+                }
+                finally
+                {
+                    Directory.Delete(data, true);
+                }
             }
         }
     }

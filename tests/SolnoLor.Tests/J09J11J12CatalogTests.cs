@@ -196,6 +196,25 @@ namespace SolnoLor.Tests
             }
         }
 
+        /// <summary>
+        /// J11: a third party's request in the feed is accepted from its details; the server's answer
+        /// gives the order its accepted status.
+        /// </summary>
+        [Theory]
+        [InlineData("client")]
+        [InlineData("business")]
+        public void ThirdPartyRequestIsAccepted(string app)
+        {
+            using (StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedIn(app, url))
+            {
+                var request = session.Do("tap gotoFeed", "tap Request from LLC Romashka");
+                Assert.Contains("\"Waiting for your answer «Access to your vehicle data»\"", request);
+                var accepted = session.Do("tap acceptThirdParty");
+                Assert.Contains("\"Accepted by the applicant\"", accepted);
+            }
+        }
+
         private static string[] Pin()
         {
             return "1234".Select(digit => "tap digit" + digit).ToArray();

@@ -25,6 +25,13 @@ namespace SolnoLor.Tests
                 Assert.Contains("TextView #title \"Passport replacement\"", suggestions);
                 Assert.Contains("TextView #title \"passport replacement\"", suggestions);
 
+                // The keyboard's search action opens the results for the typed text.
+                var submitted = session.Do("submit search_src_text");
+                Assert.Contains("#ResultTitle \"Passport replacement\"", submitted);
+                Assert.Contains("#ResultTitle \"Foreign passport issue\"", submitted);
+
+                session.Do("back", "type search_src_text passport");
+                Thread.Sleep(2500);
                 var results = session.Do("tap passport replacement");
                 Assert.Contains("TextView \"УСЛУГИ\"", results);
                 Assert.Contains("#ResultTitle \"Passport replacement\"", results);
