@@ -197,6 +197,24 @@ namespace SolnoLor.Tests
         }
 
         /// <summary>
+        /// J09 in the Business app signed out: the login screen's "Каталог услуг" lists the catalog of
+        /// the region the server finds for the device's position.
+        /// </summary>
+        [Fact]
+        public void BusinessSignedOutCatalogListsTheRegionsCategories()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.Fresh("business", url))
+            {
+                Assert.Equal("ok", app.Started);
+                var catalog = app.Do("item tutorial_pager 3", "tap FirstUsTut_LoginButton", "tap enviroment_settings_view", "tap Custom", "tap buttonSave", "tap goCatalog", "location 55.75 37.62");
+                Assert.Contains("#categories_recycler_view items=2", catalog);
+                Assert.Contains("#itemTitle \"Passports and registration\"", catalog);
+                Assert.Contains("#itemTitle \"Moscow (Russia)\"", catalog);
+            }
+        }
+
+        /// <summary>
         /// J11: a third party's request in the feed is accepted from its details; the server's answer
         /// gives the order its accepted status.
         /// </summary>
