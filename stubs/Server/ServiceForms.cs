@@ -55,12 +55,13 @@ namespace SolnoLor.Server
                     }
                     var now = DateTimeOffset.Now.ToString("yyyy-MM-dd'T'HH:mm:ss.fffzzz");
                     order["tpRequestInfo"]["accepted"] = true;
-                    order["orderStatusId"] = 3;
+                    // 51: the third party's request confirmed.
+                    order["orderStatusId"] = 51;
                     order["orderStatusName"] = "Accepted";
                     Store.List(order, "statuses").Add(new JsonObject
                     {
                         ["id"] = ++store.NextId,
-                        ["statusId"] = 3,
+                        ["statusId"] = 51,
                         ["title"] = "Accepted",
                         ["comment"] = "Accepted by the applicant",
                         ["sender"] = "user",

@@ -230,6 +230,7 @@ namespace SolnoLor.Tests
                 Assert.Contains("\"Waiting for your answer «Access to your vehicle data»\"", request);
                 var accepted = session.Do("tap acceptThirdParty");
                 Assert.Contains("\"Accepted by the applicant\"", accepted);
+                Assert.Contains("Button #acceptThirdParty \"Принять\" gone", accepted);
             }
         }
 
