@@ -85,7 +85,8 @@ namespace SolnoLor.Tests
         /// <summary>
         /// The Client's mail-delivery popup: after three logins, with the app rated (the app's
         /// preferences), the second opening of the home screen asks the server's agreement status for
-        /// the region; a subscribed user in a region that offers delivery gets the popup with its hint.
+        /// the region; a subscribed user in a region that offers delivery gets the popup with its hint,
+        /// whose "turn on" opens the mail settings.
         /// </summary>
         [Fact]
         public void MailPopupShowsWhenTheAgreementStatusAsksForIt()
@@ -105,7 +106,10 @@ namespace SolnoLor.Tests
                         Assert.DoesNotContain("#popupHintText", home);
                         var popup = session.Do("menu Поиск", "back");
                         Assert.Contains("#popupHintText \"Letters from the authorities in Moscow can come to your e-mail box instead of paper mail.\"", popup);
-                        Assert.DoesNotContain("#popupHintText", session.Do("tap btnremindLater"));
+                        // Turning delivery on opens the mail settings with the user's addresses.
+                        var settings = session.Do("tap btnTurnOnMail");
+                        Assert.DoesNotContain("#popupHintText", settings);
+                        Assert.Contains("#mailSettingsAddress_AddressText \"Moscow, Moscow, Lenina st., д. 1\"", settings);
                     }
                 }
                 finally
