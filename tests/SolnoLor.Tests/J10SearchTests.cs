@@ -7,7 +7,7 @@ namespace SolnoLor.Tests
     /// <summary>
     /// J10 (Client): the toolbar's search shows the server's suggestions for the typed text; a phrase
     /// opens the detailed search with its result tabs and results; with no results the feedback
-    /// dialog sends the user's answer.
+    /// dialog sends the user's answer; the search settings change what is found.
     /// </summary>
     public class J10SearchTests
     {
@@ -42,6 +42,12 @@ namespace SolnoLor.Tests
                 var none = session.Do("tap Не нашли, что искали?", "type FeedbackMessage Нет нужной услуги", "tap Отправить");
                 Assert.Contains("TextView \"Спасибо за отзыв\"", none);
                 Assert.DoesNotContain("Спасибо за отзыв\" gone", none);
+
+                // The search settings: with offline services too, the results hold them.
+                var online = session.Do("type search_src_text passport", "submit search_src_text");
+                Assert.DoesNotContain("Passport office appointment", online);
+                Assert.Contains("#onlyOnlineServices \"Только электронные услуги\" checked", session.Do("menu Настройки поиска"));
+                Assert.Contains("#ResultTitle \"Passport office appointment\"", session.Do("tap onlyOnlineServices", "back"));
             }
         }
     }
