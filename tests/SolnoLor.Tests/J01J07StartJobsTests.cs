@@ -23,7 +23,7 @@ namespace SolnoLor.Tests
         static readonly string[] BusinessCustom = { "item tutorial_pager 3", "tap FirstUsTut_LoginButton", "tap enviroment_settings_view", "tap Custom", "tap buttonSave" };
 
         [Fact]
-        public void J01ClientClosableNoticeClosesAndIsNotShownAgainAfterSignIn()
+        public void J01ClientClosableNoticeClosesAndASubscribedHomeNoticeStaysSubscribed()
         {
             var notice = new JsonObject
             {
@@ -35,22 +35,45 @@ namespace SolnoLor.Tests
                 ["id"] = "10", ["mnemonic"] = "SMU_COMMON.V2", ["level"] = "Optional", ["target"] = "Href",
                 ["messages"] = new JsonArray(new JsonObject { ["language"] = "ru", ["message"] = notice.ToJsonString() })
             };
-            using (StartServer(disclaimer, out var url))
-            using (var session = Fresh("client", url))
+            // The home screen's notice with notifications, once subscribed: its text and no subscribe action.
+            var subscribed = "#tv_banner_msg \"Some services may answer slowly today.\\\\n" + SolnoLor.Common.StringResources.Banners_WeNotifyWhenOk + "\"\n\\s*TextView #tv_banner_action \"Все события\" gone";
+            var data = Directory.CreateTempSubdirectory("solnolor-client-").FullName;
+            try
             {
-                var shown = session.Do(ClientCustom);
-                Assert.StartsWith("activity AppBlockView", shown);
-                Assert.Contains("#disclamerTitle \"Новая версия\"", shown);
-                Assert.Contains("#closeButton \"Закрыть\"", shown);
-                var login = session.Do("tap closeButton");
-                Assert.Contains("#login_button \"Войти\"", login);
-                var pin = "1234".Select(d => "tap digit" + d);
-                var root = session.Do(new[] { "tap login_button" }.Concat(pin).Concat(pin).ToArray());
-                Assert.StartsWith("activity RootView", root);
+                using (StartServer(disclaimer, out var url))
+                {
+                    using (var session = new StartSession("client", data, url))
+                    {
+                        Assert.Equal("ok", session.Started);
+                        var shown = session.Do(ClientCustom);
+                        Assert.StartsWith("activity AppBlockView", shown);
+                        Assert.Contains("#disclamerTitle \"Новая версия\"", shown);
+                        Assert.Contains("#closeButton \"Закрыть\"", shown);
+                        var login = session.Do("tap closeButton");
+                        Assert.Contains("#login_button \"Войти\"", login);
+                        var pin = "1234".Select(d => "tap digit" + d);
+                        var root = session.Do(new[] { "tap login_button" }.Concat(pin).Concat(pin).ToArray());
+                        Assert.StartsWith("activity RootView", root);
 
-                // The home screen's notice with notifications takes a subscription, kept by the server.
-                var subscribed = session.Do("item banners_view_pager 2", "tap Все события", "tap " + SolnoLor.Common.StringResources.Subscribe);
-                Assert.Contains("#tv_banner_msg \"Some services may answer slowly today.\\n" + SolnoLor.Common.StringResources.Banners_WeNotifyWhenOk + "\"", subscribed);
+                        var offered = session.Do("item banners_view_pager 2");
+                        Assert.Matches("#tv_banner_msg \"Some services may answer slowly today.\"\n\\s*TextView #tv_banner_action \"Все события\"\n", offered);
+                        Assert.Matches(subscribed, session.Do("tap Все события", "tap " + SolnoLor.Common.StringResources.Subscribe));
+                    }
+                    // The next start: the blocking notice shows once a run and closes again; the
+                    // server keeps the subscription (its check answers 409).
+                    using (var next = new StartSession("client", data, url))
+                    {
+                        Assert.Equal("ok", next.Started);
+                        var unlock = next.Do("tap closeButton");
+                        var home = unlock.Contains("#ButtonFingerprintCancel") ? next.Do("finger ok") : next.Do("1234".Select(d => "tap digit" + d).ToArray());
+                        Assert.StartsWith("activity RootView", home);
+                        Assert.Matches(subscribed, next.Do("item banners_view_pager 2"));
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
             }
         }
 
