@@ -176,7 +176,7 @@ namespace SolnoLor.Server
             // CatalogServiceOnlineNewGetRequest (epgu_id "PASSPORT_SERVICE"): the service's card
             // (CatalogServiceDetails) made from its passport: title, description, term, recipients
             // and the department that provides it, with its contacts, and the documents it takes and
-            // gives.
+            // gives; the service's own attributes (e.g. SMS_CANCEL_CONFIRM) follow the recipients.
             app.MapGet("/api/catalog/v3/services/{id}", (string id) =>
             {
                 var (passport, service) = Service(store, id.Split('_'));
@@ -201,7 +201,8 @@ namespace SolnoLor.Server
                     ["stateOrgs"] = new JsonArray(new JsonObject { ["id"] = passport["departmentId"].DeepClone(), ["title"] = passport["departmentTitle"].DeepClone() }),
                     ["places"] = new JsonArray(Places(store, Http.Str(passport["departmentId"]))),
                     ["docs"] = passport["docs"]?.DeepClone(),
-                    ["additionalAttributes"] = new JsonArray(new JsonObject { ["name"] = "SERVICE_RECIPIENT", ["value"] = string.Join(",", recipients) })
+                    ["additionalAttributes"] = new JsonArray(new JsonNode[] { new JsonObject { ["name"] = "SERVICE_RECIPIENT", ["value"] = string.Join(",", recipients) } }
+                        .Concat((service["additionalAttributes"] as JsonArray ?? new JsonArray()).Select(a => a.DeepClone())).ToArray())
                 });
             });
 

@@ -2,10 +2,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.Logging;
 
 namespace SolnoLor.Server
 {
@@ -16,7 +18,24 @@ namespace SolnoLor.Server
 
         public static void Map(WebApplication app, Store store)
         {
+            var sms = app.Services.GetService(typeof(ILoggerFactory)) is ILoggerFactory factory ? factory.CreateLogger("SolnoLor.Server.Sms") : null;
             MapMailSettings(app, store);
+
+            // GetUserDataRequest: the person's name and documents (the passport an election order's
+            // withdrawal statement quotes).
+            app.MapGet("/api/lk/v1/users/data", (HttpContext ctx) =>
+                Own(store, ctx, oid =>
+                {
+                    var user = store.User(oid);
+                    var person = user?["person"];
+                    return Http.Json(new JsonObject
+                    {
+                        ["id"] = oid,
+                        ["formattedName"] = string.Join(" ", new[] { "lastName", "firstName", "middleName" }.Select(k => Http.Str(person?[k])).Where(x => !string.IsNullOrEmpty(x))),
+                        ["snils"] = person?["snils"]?.DeepClone(),
+                        ["person"] = new JsonObject { ["docs"] = (user?["documents"] as JsonArray ?? new JsonArray()).DeepClone() }
+                    });
+                }));
 
             // (GetFeedItemDetailsRequest, by feed id, is answered in Payments.cs: the item with its "detail".)
             // GetFeedItemByExtDetailsRequest: the item by its type (feedType or extType) and external id;
@@ -101,25 +120,26 @@ namespace SolnoLor.Server
                     return file?["signature"] == null ? Http.Error(404, "NOT_FOUND", "No signature") : Http.Json(file["signature"].DeepClone());
                 }));
 
-            // CancelOrderSMSRequest: sends the confirmation code to the user's mobile phone (the last four
-            // digits of the phone in the store) and answers the wait before a new code, in milliseconds.
+            // CancelOrderSMSRequest: sends a new confirmation code to the user's mobile phone (written to
+            // the log as "SMS to PHONE: code NNNNNN") and answers the wait before a new code, in
+            // milliseconds.
             app.MapPost("/api/lk/v1/orders/{orderId:long}/cancel/sms", (HttpContext ctx, long orderId) =>
                 WithOrder(store, ctx, orderId, order =>
                 {
-                    order["smsCode"] = SmsCode(store, ctx);
+                    order["smsCode"] = SmsCode(store, ctx, sms);
                     return Http.Json(JsonValue.Create(ResendInterval));
                 }));
 
-            // OrderCancelCheckSMSRequest: the right code cancels the order; a wrong one is refused.
+            // OrderCancelCheckSMSRequest: the right code is accepted (the app then cancels the order);
+            // a wrong one is refused with 409, which the app counts as a failed attempt.
             app.MapGet("/api/lk/v1/orders/{orderId:long}/cancel/sms/{code}", (HttpContext ctx, long orderId, string code) =>
                 WithOrder(store, ctx, orderId, order =>
                 {
                     if (order["smsCode"] == null || Http.Str(order["smsCode"]) != code)
                     {
-                        return Http.Error(400, "WRONG_CODE", "Wrong confirmation code");
+                        return Http.Error(409, "WRONG_CODE", "Wrong confirmation code");
                     }
                     order.Remove("smsCode");
-                    Cancel(store, order, "Cancelled by the applicant (SMS confirmed)");
                     return Http.Ok();
                 }));
 
@@ -347,12 +367,22 @@ namespace SolnoLor.Server
             order["currentStatusHistory"] = status.DeepClone();
         }
 
-        static string SmsCode(Store store, HttpContext ctx)
+        /// <summary>The SMS gateway stand-in: a new six-digit code, written to the server's log.</summary>
+        static string SmsCode(Store store, HttpContext ctx, ILogger sms)
         {
             var user = Http.SessionUser(store, ctx);
             var mobile = (user?["contacts"] as JsonArray ?? new JsonArray()).FirstOrDefault(c => Http.Str(c?["type"]) == "MBT");
-            var phone = new string((Http.Str(mobile?["value"]) ?? "0000").Where(char.IsDigit).ToArray());
-            return phone.Length >= 4 ? phone.Substring(phone.Length - 4) : phone.PadLeft(4, '0');
+            var code = RandomNumberGenerator.GetInt32(0, 1000000).ToString("D6");
+            var text = "SMS to " + Http.Str(mobile?["value"]) + ": code " + code;
+            if (sms != null)
+            {
+                sms.LogInformation("{Text}", text);
+            }
+            else
+            {
+                Console.WriteLine(text);
+            }
+            return code;
         }
 
         static IEnumerable<JsonObject> Quizzes(Store store)

@@ -303,10 +303,11 @@ namespace SolnoLor.Common.ViewModels.Orders
 
             HideIndicator();
             DataLoaded();
-            // PrimaryAction is raised here because it also depends on LastStatus and
-            // EserviceOnline, which are set after OrderDetails.
+            // PrimaryAction and the rating are raised here because they also depend on LastStatus
+            // and EserviceOnline, which are set after OrderDetails.
             RaisePropertyChanged(() => PrimaryAction);
-            RaisePropertyChanged(() => PrimaryAction);
+            RaisePropertyChanged(() => IsRateAvailable);
+            RaisePropertyChanged(() => RateButtonText);
             RaisePropertyChanged(() => HasQueue);
             // Payments load after the indicator is hidden, and they show their own loading state.
             await PrepareOrderPayments();
@@ -951,9 +952,9 @@ namespace SolnoLor.Common.ViewModels.Orders
                     _needToRefresh = true;
                     ShowViewModel<OrderСonfirmationСancelViewModel>(new
                     {
-                        phone = Settings.UserPhoneNumber,
+                        phoneNumber = Settings.UserPhoneNumber,
                         orderId = _orderId,
-                        interval = response.Data
+                        milliseconds = response.Data
                     });
                 }
             }
