@@ -1,3 +1,7 @@
+using System;
+using System.Linq;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
 using SolnoLor.Common;
 using Xunit;
 
@@ -5,8 +9,9 @@ namespace SolnoLor.Tests
 {
     /// <summary>
     /// The events of the feed (stubs/Server/data/feeds.json) opened from the apps' feed screens:
-    /// an application (J14), an appointment (J15), an official letter (J16, the Client) and the
-    /// survey on an appointment (J37).
+    /// an application (J14; an election application withdrawn with an SMS code), an appointment
+    /// (J15), an official letter and the delivery settings (J16) and the survey on an appointment
+    /// (J37; an application offers it too).
     /// </summary>
     public class J14J15J16J37EventsTests
     {
@@ -21,12 +26,33 @@ namespace SolnoLor.Tests
                 Assert.Contains("\"In progress\"", order);
                 Assert.Contains("Come with your passport on 20 January.", order);
                 Assert.Contains("\"receipt.pdf\"", order);
+                Assert.Contains("Button \"" + StringResources.RateQuality + "\"\n", order);
 
                 Assert.Contains("intent android.intent.action.VIEW", session.Do("tap receipt.pdf"));
 
                 var messages = session.Do("tap Сообщения", "type Сообщение Where do I bring the photos?", "tap Отправить", "back", "tap Сообщения");
                 Assert.Contains("\"Please bring two photos.\"", messages);
                 Assert.Contains("\"Where do I bring the photos?\"", messages);
+            }
+        }
+
+        [Fact]
+        public void J14ElectionApplicationIsWithdrawnWithTheSmsCode()
+        {
+            var sms = new SmsCodes();
+            using (var server = StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedIn("client", url))
+            {
+                server.Services.GetRequiredService<ILoggerFactory>().AddProvider(sms);
+                session.Do("tap gotoFeed", "tap Application No. 5003: voting at the place of stay", "tap " + StringResources.OrdersDetails_CancelOrderElection);
+                Assert.Contains("\"A code was sent to +7(900)0000001\"", session.Do("tap " + StringResources.Accept));
+
+                var wrong = session.Do("type veryfy 000000", "tap proceed_button");
+                Assert.Contains("\"Неверный код, у вас осталось 2 попытки\"", wrong);
+
+                var cancelled = session.Do("type veryfy " + sms.Last, "tap proceed_button");
+                Assert.Contains("\"Cancelled\"", cancelled);
+                Assert.Contains("\"" + StringResources.OrdersDetails_CancelOrderElection + "\" gone", cancelled);
             }
         }
 
@@ -127,6 +153,29 @@ namespace SolnoLor.Tests
             }
         }
 
+        [Fact]
+        public void J16LetterAndDeliverySettingsInTheBusinessApp()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedIn("business", url))
+            {
+                var letter = session.Do("tap gotoFeed", "tap Letter: traffic fine decision");
+                Assert.Contains("\"Decision on a traffic fine\"", letter);
+                Assert.Contains("Decision No. 18810177000000000001 on a fine of 500 rub.", letter);
+                Assert.Contains("\"decision.pdf\"", letter);
+                Assert.Contains("Button \"Оплатить\"\n", letter);
+
+                var settings = session.Do("back", "back", "tap ivBurger", "item recyclerView 0", "tap Уведомления", "tap Онлайн-доставка писем");
+                Assert.Contains("#switch_online_delivery \"Онлайн-доставка писем\" unchecked", settings);
+                Assert.Contains("\"Moscow, Arbat st., 5\"", settings);
+
+                Assert.Contains("#menu_save \"Обновить\"\n", session.Do("tap switch_online_delivery"));
+                var saved = session.Do("tap menu_save", "back", "tap Онлайн-доставка писем");
+                Assert.Contains("#switch_online_delivery \"Онлайн-доставка писем\" checked", saved);
+                Assert.Contains("#menu_save \"Обновить\" disabled", saved);
+            }
+        }
+
         [Theory]
         [InlineData("client")]
         [InlineData("business")]
@@ -144,6 +193,33 @@ namespace SolnoLor.Tests
                 var thanks = session.Do("tap Close", "tap Good", "tap Отправить");
                 Assert.Contains("\"" + StringResources.Splash_SurveyText + "\"", thanks);
                 Assert.DoesNotContain("\"How do you rate the service?\"", thanks);
+            }
+        }
+
+        /// <summary>The codes the server's SMS gateway stand-in logs.</summary>
+        sealed class SmsCodes : ILoggerProvider, ILogger
+        {
+            readonly System.Collections.Concurrent.ConcurrentQueue<string> codes = new System.Collections.Concurrent.ConcurrentQueue<string>();
+
+            public string Last => codes.LastOrDefault() ?? "none";
+
+            public ILogger CreateLogger(string categoryName) => categoryName == "SolnoLor.Server.Sms" ? this : Microsoft.Extensions.Logging.Abstractions.NullLogger.Instance;
+
+            public IDisposable BeginScope<TState>(TState state) => null;
+
+            public bool IsEnabled(LogLevel logLevel) => true;
+
+            public void Log<TState>(LogLevel logLevel, EventId eventId, TState state, Exception exception, Func<TState, Exception, string> formatter)
+            {
+                var match = System.Text.RegularExpressions.Regex.Match(formatter(state, exception), @"code (\d+)");
+                if (match.Success)
+                {
+                    codes.Enqueue(match.Groups[1].Value);
+                }
+            }
+
+            public void Dispose()
+            {
             }
         }
     }
