@@ -4103,6 +4103,8 @@ namespace SolnoLor.Business.Droid {
 			
 			// aapt resource value: 0x7f0403b0
 			public const int item_geps_attachment = 2130969520;
+			// aapt resource value: 0x7f040400
+			public const int item_fine_photo = 2130969600;
 		}
 		
 		public partial class Menu {
