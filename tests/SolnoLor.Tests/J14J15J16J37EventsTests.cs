@@ -154,7 +154,7 @@ namespace SolnoLor.Tests
         }
 
         [Fact]
-        public void J16LetterAndDeliverySettingsInTheBusinessApp()
+        public void J16FineLetterShowsItsBillAndTheFineInTheBusinessApp()
         {
             using (StartSession.StartServer(out var url))
             using (var session = StartSession.SignedIn("business", url))
@@ -163,16 +163,25 @@ namespace SolnoLor.Tests
                 Assert.Contains("\"Decision on a traffic fine\"", letter);
                 Assert.Contains("Decision No. 18810177000000000001 on a fine of 500 rub.", letter);
                 Assert.Contains("\"decision.pdf\"", letter);
-                Assert.Contains("Button \"Оплатить\"\n", letter);
+                Assert.Contains("\"500 ₽\"\n      Button \"Оплатить\"", letter);
+                Assert.Contains("#mapaddress \"Moscow, Tverskaya st., 12\"", letter);
+            }
+        }
 
-                var settings = session.Do("back", "back", "tap ivBurger", "item recyclerView 0", "tap Уведомления", "tap Онлайн-доставка писем");
+        [Fact]
+        public void J16DeliverySettingsChangeIsSavedInTheBusinessApp()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedIn("business", url))
+            {
+                var settings = session.Do("tap ivBurger", "item recyclerView 0", "tap Уведомления", "tap Онлайн-доставка писем");
                 Assert.Contains("#switch_online_delivery \"Онлайн-доставка писем\" unchecked", settings);
                 Assert.Contains("\"Moscow, Arbat st., 5\"", settings);
 
-                Assert.Contains("#menu_save \"Обновить\"\n", session.Do("tap switch_online_delivery"));
+                Assert.EndsWith("#menu_save \"Обновить\"", session.Do("tap switch_online_delivery"));
                 var saved = session.Do("tap menu_save", "back", "tap Онлайн-доставка писем");
                 Assert.Contains("#switch_online_delivery \"Онлайн-доставка писем\" checked", saved);
-                Assert.Contains("#menu_save \"Обновить\" disabled", saved);
+                Assert.EndsWith("#menu_save \"Обновить\" disabled", saved);
             }
         }
 

@@ -470,8 +470,11 @@ namespace SolnoLor.Common.ViewModels.Geps
                         : null;
                     if (fine != null)
                     {
-                        ChildGibddViewModel = Mvx.IocConstruct<GibddFineDetailsViewModel>();
-                        ChildGibddViewModel.Init(Mvx.Resolve<IMvxJsonConverter>().SerializeObject(fine), null, null);
+                        // Loaded as navigation loads view models, so an app that maps the fine
+                        // details to its own view model (the Business one) gets that one.
+                        ChildGibddViewModel = (GibddFineDetailsViewModel)Mvx.Resolve<IMvxViewModelLoader>().LoadViewModel(
+                            new MvxViewModelRequest(typeof(GibddFineDetailsViewModel),
+                                new MvxBundle(new Dictionary<string, string> { { "serializedFine", Mvx.Resolve<IMvxJsonConverter>().SerializeObject(fine) } }), null), null);
                     }
 
                     // The bill is requested only after the message is shown, and DataLoaded runs
