@@ -32,7 +32,7 @@ namespace SolnoLor.Tests
                 Assert.Contains("TextView \"000-000-001 00\"", profile);
 
                 var passport = app.Do("tap Additional data string doc");
-                Assert.Contains("#profile_document_number__edit_text \"000001\" disabled", passport);
+                Assert.Contains("#profile_document_number__edit_text \"00 00 000001\" disabled", passport);
                 var message = app.Do("tap RegistrationNextButton", "type profile_issue_by_edit_text ", "tap RegistrationNextButton");
                 Assert.Contains("dialog", message);
                 Assert.Contains("поле обязательно для заполнения", message);

@@ -284,7 +284,7 @@ namespace SolnoLor.Common.ViewModels.Verification
 							await DoVerification ();
 						else
 							ShowViewModel<VerificationSnilsViewModel> (
-								new { step = StepNumber, isAfterRegistraion = IsAfterRegistration, personalDataFilled = PersonalDataFilled, error = ErrorMessage });
+								new { stepNumber = StepNumber, isAfterRegistration = IsAfterRegistration, personalDataFilled = PersonalDataFilled, errorMessage = ErrorMessage });
 					}
 					else
 						DataLoaded ();
@@ -300,11 +300,11 @@ namespace SolnoLor.Common.ViewModels.Verification
 							await DoVerification ();
 						else
 							ShowViewModel<VerificationSnilsViewModel> (
-								new { step = StepNumber, isAfterRegistraion = IsAfterRegistration, personalDataFilled = PersonalDataFilled, error = ErrorMessage });
+								new { stepNumber = StepNumber, isAfterRegistration = IsAfterRegistration, personalDataFilled = PersonalDataFilled, errorMessage = ErrorMessage });
 					}
 					else
 						ShowViewModel<VerificationPersonalDataViewModel> (
-								new { step = StepNumber, isAfterRegistraion = IsAfterRegistration, personalDataFilled = PersonalDataFilled, error = ErrorMessage });
+								new { stepNumber = StepNumber, isAfterRegistration = IsAfterRegistration, personalDataFilled = PersonalDataFilled, errorMessage = ErrorMessage });
 					break;
 
 				case 3:

@@ -574,7 +574,7 @@ namespace SolnoLor.Common.ViewModels.Verification
             // The document list is replaced in every case.
             if (IdentityDocument?.NumberSeries != null)
             {
-                IdentityDocument.Type = DocumentType.ForeignPassport;
+                IdentityDocument.Type = DocumentType.Passport;
                 DocumentDecor.NumberSerialDivision(IdentityDocument);
             }
             PersonalData.Documents = new Documents { Elements = new List<Document> { IdentityDocument.Entity } };
