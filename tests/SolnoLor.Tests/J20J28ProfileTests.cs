@@ -39,6 +39,38 @@ namespace SolnoLor.Tests
             }
         }
 
+        /// <summary>
+        /// J20: a person with a lite profile (signed in through the recovery page) sends personal data,
+        /// passport and SNILS for verification; a malformed passport number and SNILS get the app's
+        /// messages, another person's SNILS the server's refusal; the profile then reports the running
+        /// verification, whose screen opens from the passport.
+        /// </summary>
+        [Fact]
+        public void VerificationSendsPassportAndSnilsAndTheProfileReportsIt()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.Fresh("client", url))
+            {
+                var pin = "1234".Select(d => "tap digit" + d);
+                var steps = new[] { "item view_pager 4", "tap choose_server_button", "tap Custom", "tap btn_save", "tap forgot_password_button", "open " + url + "recovery/?login=kuznetsova" };
+                app.Do(steps.Concat(pin).Concat(pin).ToArray());
+                OpenProfile(app);
+                Assert.Contains("#profile_lastname \"Kuznetsova\"", app.Do("tap Kuznetsova Anna Sergeevna"));
+
+                var passport = app.Do("tap RegistrationNextButton", "type profile_document_number__edit_text 45 10 12", "tap RegistrationNextButton");
+                Assert.Contains("Номер паспорта: неверный формат поля", passport);
+                var snils = app.Do("tap Close", "type profile_document_number__edit_text 45 10 123456", "tap profile_passport_issue_date_text_view", "tap OK",
+                    "type profile_issue_by_edit_text ОВД города Тулы", "type profile_department_code_edit_text 710-001", "tap RegistrationNextButton",
+                    "type profile_etSnils 123", "tap RegistrationNextButton");
+                Assert.Contains("Snils: неверный формат поля", snils);
+                Assert.Contains("\"Этот СНИЛС уже зарегистрирован в другой учётной записи\"", app.Do("tap Close", "type profile_etSnils 000-000-001 00", "tap RegistrationNextButton"));
+
+                Assert.Contains("#toolbar_title \"Verification data\"", app.Do("type profile_etSnils 112-233-445 95", "tap RegistrationNextButton"));
+                Assert.Contains("#infoBlockHeader \"Verification in progress header\"", app.Do("tap Закрыть"));
+                Assert.Contains("TextView \"Passport check\"", app.Do("tap Additional data string doc"));
+            }
+        }
+
         /// <summary>J26: the saved bank cards of the store, other payment instruments left out.</summary>
         [Fact]
         public void CardsListsTheSavedBankCards()
