@@ -68,22 +68,23 @@ namespace SolnoLor.Server
                     return Http.Json(new JsonObject { ["servicecount"] = points.Length, ["services"] = new JsonArray(points) });
                 }
             });
-            // DaDataNormilizeRequest (q): the address's position, for the map's address search.
+            // DaDataNormilizeRequest (q): the address's position, for the map's address search, and its parts.
             app.MapGet("/api/nsi/v1/dadata/normalize", (HttpContext ctx) =>
             {
                 lock (store.Lock)
                 {
                     string q = ctx.Request.Query["q"];
                     var address = store.Table("map")["addresses"].AsArray().OfType<JsonObject>().FirstOrDefault(a => Http.Str(a["value"]) == q?.Trim());
+                    // The profile's address editor asks for the address's parts (AddressNormalize).
+                    var details = AddressNormalize.Details(store, q);
                     if (address == null)
                     {
-                        return Http.Error(404, "address.not.found", "No address " + q);
+                        return details != null ? Http.Json(details) : Http.Error(404, "address.not.found", "No address " + q);
                     }
-                    return Http.Json(new JsonObject
-                    {
-                        ["geoLat"] = Http.Str(address["lat"]),
-                        ["geoLon"] = Http.Str(address["lon"])
-                    });
+                    details = details ?? new JsonObject();
+                    details["geoLat"] = Http.Str(address["lat"]);
+                    details["geoLon"] = Http.Str(address["lon"]);
+                    return Http.Json(details);
                 }
             });
         }
