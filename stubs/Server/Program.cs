@@ -43,6 +43,7 @@ namespace SolnoLor.Server
             Catalog.Map(app, store);
             Informers.Map(app, store);
             Profile.Map(app, store);
+            Documents.Map(app, store);
             Recaptcha.Map(app, store);
             Files.Map(app, store);
             Onboarding.Map(app, store);

@@ -146,6 +146,30 @@ namespace SolnoLor.Tests
                 Assert.DoesNotContain("АБ 1234567", after);
             }
         }
+        /// <summary>J22: the medical policy is edited, a birth certificate without its issuer gets the app's message, then is added and deleted; a malformed INN gets the app's message, a right one is stored.</summary>
+        [Fact]
+        public void MedicalPolicyBirthCertificateAndInnAreEdited()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("client", url))
+            {
+                Assert.Contains("TextView \"7700123456789012, до 31.12.2030\"", OpenProfile(app));
+                Assert.Contains("#medicalInsuranceNumber \"7700123456789012\"", app.Do("tap Medical insurance"));
+                Assert.Contains("TextView \"7700999, до 31.12.2030\"", app.Do("type medicalInsuranceNumber 7700999", "tap saveInfoButton"));
+
+                app.Do("tap Birth certificate", "type bc_number 1234567");
+                Assert.Contains("Кем выдано: поле обязательно для заполнения", app.Do("tap menuSave"));
+                Assert.Contains("#toolbar_title \"Profile\"", app.Do("tap Close", "type issued_by_et ЗАГС Москвы", "tap menuSave"));
+                Assert.Contains("#issued_by_et \"ЗАГС Москвы\"", app.Do("tap Birth certificate"));
+                Assert.Contains("Confirm delete birth certificate", app.Do("tap Удалить"));
+                app.Do("tap Delete");
+                Assert.Contains("Button \"Удалить\" gone", app.Do("tap Birth certificate"));
+                app.Do("back");
+
+                Assert.Contains("ИНН: поле заполнено неверно", app.Do("tap Private data inn", "type inn_edit_text 1234", "tap title_text_view"));
+                Assert.Contains("TextView \"771234567890\"", app.Do("tap Close", "type inn_edit_text 771234567890", "tap title_text_view"));
+            }
+        }
         /// <summary>J21: the store's registration and living addresses; the deleted living address is gone when the screen opens again.</summary>
         [Fact]
         public void LivingAddressDeletedLeavesTheStore()

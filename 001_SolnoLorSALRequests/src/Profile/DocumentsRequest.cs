@@ -38,6 +38,7 @@ namespace SolnoLor.SAL.Requests.Profile
             ETag = parentETag;
             Client.IgnoreResponseStatusCode = true;
             _method = method;
+            Request.Method = method;
         }
 
         public override string Url => RequestUrls.BaseValnozo;

@@ -500,7 +500,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 
 		private string _parerntEtag;
 		private Document _document;
-		private BirthCertDocument _initialEntry;
+		private BirthCertDocument _initialEntry = new BirthCertDocument();
 		private BaseBirthCertificateDecor _compare;
 	}
 }
