@@ -146,6 +146,7 @@ namespace AndroidHost
                 case "menu":
                 case "back":
                 case "drawer":
+                case "swipe":
                     NextCommand();
                     return OnUiThread(() =>
                     {

@@ -339,6 +339,37 @@ namespace AndroidHost
                         throw new InputError("no side menu to swipe open on screen");
                     layout.OpenDrawer((int)GravityFlags.Left);
                     break;
+                case "swipe":
+                    var last = rest.LastIndexOf(' ');
+                    var direction = last < 0 ? null : rest.Substring(last + 1);
+                    if (direction != "left" && direction != "right")
+                        throw new InputError("usage: swipe ID|TEXT left|right");
+                    Swipe(Find(rest.Substring(0, last)), direction == "right" ? 1 : -1);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// A finger drawn across the view, one width to the side: down, moves and up, delivered to the view or
+        /// the nearest parent that listens for touches (a row that slides out), in its own coordinates.
+        /// </summary>
+        static void Swipe(View view, int sign)
+        {
+            var listener = typeof(View).GetField("touchListener", BindingFlags.Instance | BindingFlags.NonPublic);
+            var target = view;
+            while (target != null && listener.GetValue(target) == null)
+                target = target.Parent as View;
+            if (target == null)
+                throw new InputError("nothing takes a swipe on " + view.GetType().Name);
+            var width = target.Width > 0 ? target.Width : target.MeasuredWidth > 0 ? target.MeasuredWidth : 1080;
+            float start = width / 2f, y = Math.Max(target.Height, 1) / 2f;
+            const int steps = 10;
+            var time = Environment.TickCount64;
+            for (var i = 0; i <= steps + 1; i++)
+            {
+                var action = i == 0 ? MotionEventActions.Down : i <= steps ? MotionEventActions.Move : MotionEventActions.Up;
+                var finger = start + sign * width * Math.Min(i, steps) / steps;
+                target.DispatchTouchEvent(MotionEvent.Obtain(time, time + i * 16, action, finger - target.GetX(), y, 0));
             }
         }
 

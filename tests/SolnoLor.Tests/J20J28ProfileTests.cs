@@ -39,7 +39,7 @@ namespace SolnoLor.Tests
             }
         }
 
-        /// <summary>J26: the saved bank cards of the store, other payment instruments left out.</summary>
+        /// <summary>J26: the saved bank cards of the store, other payment instruments left out; a card swiped aside and confirmed leaves the store.</summary>
         [Fact]
         public void CardsListsTheSavedBankCards()
         {
@@ -51,6 +51,12 @@ namespace SolnoLor.Tests
                 Assert.Contains("ListView #creditcards_list items=2", cards);
                 Assert.Contains("\"**** **** **** 1234\"", cards);
                 Assert.Contains("\"**** **** **** 5678\"", cards);
+
+                // A card swiped aside asks before it is deleted; the store then holds the other one.
+                Assert.Contains("Delete card 427600******1234?", app.Do("swipe \"**** **** **** 1234\" left"));
+                var after = app.Do("tap Yes", "back", "tap Bank cards");
+                Assert.Contains("ListView #creditcards_list items=1", after);
+                Assert.DoesNotContain("1234\"", after);
             }
         }
 
