@@ -907,13 +907,14 @@ namespace SolnoLor.Utilities
         }
 
         /// <summary>
-        /// Linked social networks; relative to BaseValnozo, with {user_id} and {social_id}.
+        /// Linked social networks; relative to BaseValnozo, with {user_id} and {social_id}; the pending
+        /// code is dropped by channel (in the query).
         /// </summary>
         public static class Social
         {
             public static string GetStatusListResource => "rs/prns/{user_id}/socs";
             public static string DetailsResource => "rs/prns/{user_id}/socs/{social_id}";
-            public static string DeleteCodeResource => "rs/prns/{user_id}/socs/{social_id}/code";
+            public static string DeleteCodeResource => "rs/prns/{user_id}/socs/code";
         }
 
         public static class Search

@@ -31,6 +31,9 @@ namespace AndroidHost
         /// <summary>Other apps started for a result: they give RESULT_CANCELED when the user comes back (the next command).</summary>
         readonly List<Request> returning = new List<Request>();
 
+        /// <summary>The activity that an intent for another app (not for a result) covered during the last command.</summary>
+        Entry covered;
+
         /// <summary>The answer `pick` gave before any choice opened: a file, or null for a cancel.</summary>
         bool hasPick;
         string pickedFile;
@@ -39,7 +42,19 @@ namespace AndroidHost
         void External(Activity from, Intent intent, int requestCode)
         {
             external.Add(intent);
-            if (requestCode < 0 || from == null)
+            if (requestCode < 0)
+            {
+                // The other app comes to the front: the app's screen is paused until the user comes back.
+                var top = stack.LastOrDefault();
+                if (top != null && top.Resumed)
+                {
+                    top.Resumed = false;
+                    top.Activity.PerformPause();
+                    covered = top;
+                }
+                return;
+            }
+            if (from == null)
                 return;
             var request = new Request { Requester = from, RequestCode = requestCode, Intent = intent };
             if (!IsChoice(intent))
@@ -64,9 +79,13 @@ namespace AndroidHost
             return actions.Contains(intent.Action);
         }
 
-        /// <summary>The user came back from the other apps of the last command without a result.</summary>
+        /// <summary>The user came back from the other apps of the last command (the screen they covered resumes) without a result.</summary>
         void ComeBack()
         {
+            var uncovered = covered;
+            covered = null;
+            if (uncovered != null && stack.Contains(uncovered) && !uncovered.Resumed && uncovered == stack.Last())
+                Resume(uncovered);
             var back = returning.ToList();
             returning.Clear();
             foreach (var request in back)

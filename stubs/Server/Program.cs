@@ -44,6 +44,7 @@ namespace SolnoLor.Server
             Informers.Map(app, store);
             Profile.Map(app, store);
             Documents.Map(app, store);
+            Channels.Map(app, store);
             Recaptcha.Map(app, store);
             Files.Map(app, store);
             Onboarding.Map(app, store);

@@ -176,6 +176,40 @@ namespace SolnoLor.Tests
                 Assert.Contains("TextView \"771234567890\"", app.Do("tap Close", "type inn_edit_text 771234567890", "tap title_text_view"));
             }
         }
+        /// <summary>
+        /// J27: a messenger channel is added with a code: the code screen shows it, the messenger's bot (played
+        /// here) refuses a wrong code and takes the right one, and the app, back from the messenger, finds the
+        /// channel active.
+        /// </summary>
+        [Fact]
+        public void MessengerChannelIsAddedWithItsCode()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("client", url))
+            using (var messenger = new System.Net.Http.HttpClient())
+            {
+                OpenProfile(app);
+                Assert.Contains("TextView \"Odnoklassniki\"\n          TextView \"Deleted\"", app.Do("tap Мессенджеры"));
+                var screen = app.Do("item fragment_social_list_recycler_view 2");
+                var code = System.Text.RegularExpressions.Regex.Match(screen, "#fragment_validate_social_code_text_view \"(\\d+)\"").Groups[1].Value;
+                Assert.Equal(6, code.Length);
+                Assert.Contains("Код скопирован", app.Do("tap Скопировать код"));
+                Assert.Contains("intent android.intent.action.VIEW " + url + "social/ok", app.Do("tap Готово", "tap fragment_validate_social_short_url"));
+
+                Assert.Equal(System.Net.HttpStatusCode.BadRequest, messenger.PostAsync(url + "social/ok?code=000000", null).Result.StatusCode);
+                Assert.True(messenger.PostAsync(url + "social/ok?code=" + code, null).Result.IsSuccessStatusCode);
+
+                // Back in the app, its check finds the channel active and leaves the code screen.
+                app.Do("drawer");
+                var list = app.Send("screen");
+                for (var i = 0; i < 10 && !list.Contains("TextView \"Odnoklassniki\"\n          TextView \"Active\""); i++)
+                {
+                    System.Threading.Thread.Sleep(500);
+                    list = app.Send("screen");
+                }
+                Assert.Contains("TextView \"Odnoklassniki\"\n          TextView \"Active\"", list);
+            }
+        }
         /// <summary>J21: the store's registration and living addresses; the deleted living address is gone when the screen opens again.</summary>
         [Fact]
         public void LivingAddressDeletedLeavesTheStore()

@@ -352,7 +352,7 @@ namespace SolnoLor.Common.ViewModels.Social
 
             if (socialItem != null)
             {
-                if (socialItem.Status == SocialStatus.None)
+                if (socialItem.Status == SocialStatus.None || socialItem.Status == SocialStatus.Deleted)
                 {
                     return true;
                 }
