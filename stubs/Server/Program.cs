@@ -45,6 +45,7 @@ namespace SolnoLor.Server
             Profile.Map(app, store);
             Documents.Map(app, store);
             Channels.Map(app, store);
+            BusinessNotifications.Map(app, store);
             Recaptcha.Map(app, store);
             Files.Map(app, store);
             Onboarding.Map(app, store);

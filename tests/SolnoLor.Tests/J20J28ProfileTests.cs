@@ -152,7 +152,7 @@ namespace SolnoLor.Tests
                 Assert.DoesNotContain("АБ 1234567", after);
             }
         }
-        /// <summary>J22: the medical policy is edited, a birth certificate without its issuer gets the app's message, then is added and deleted; a malformed INN gets the app's message, a right one is stored.</summary>
+        /// <summary>J22: a malformed driving licence number gets the app's message, a right one is stored; the medical policy is edited, a birth certificate without its issuer gets the app's message, then is added and deleted; a malformed INN gets the app's message, a right one is stored.</summary>
         [Fact]
         public void MedicalPolicyBirthCertificateAndInnAreEdited()
         {
@@ -160,6 +160,10 @@ namespace SolnoLor.Tests
             using (var app = StartSession.SignedIn("client", url))
             {
                 Assert.Contains("TextView \"7700123456789012, до 31.12.2030\"", OpenProfile(app));
+                Assert.Contains("#doc_series_number \"77 01 123456\"", app.Do("tap Driving license number"));
+                Assert.Contains("Number series error", app.Do("type doc_series_number 12", "tap custom_text_view"));
+                Assert.Contains("TextView \"7702 654321, Given n 20.04.2012\"", app.Do("tap Close", "type doc_series_number 7702 654321", "tap custom_text_view", "back"));
+
                 Assert.Contains("#medicalInsuranceNumber \"7700123456789012\"", app.Do("tap Medical insurance"));
                 Assert.Contains("TextView \"7700999, до 31.12.2030\"", app.Do("type medicalInsuranceNumber 7700999", "tap saveInfoButton"));
 
@@ -208,6 +212,62 @@ namespace SolnoLor.Tests
                     list = app.Send("screen");
                 }
                 Assert.Contains("TextView \"Odnoklassniki\"\n          TextView \"Active\"", list);
+            }
+        }
+        /// <summary>J25 in the Business app: a picture picked from the profile's avatar is saved on the server (the avatar then opens in the editor at once); deleting it brings back the choice of a picture.</summary>
+        [Fact]
+        public void BusinessAvatarPickedIsSavedAndDeleted()
+        {
+            var picture = Path.Combine(Directory.CreateTempSubdirectory("solnolor-avatar-").FullName, "avatar.png");
+            var png = new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 0, 64, 0, 0, 0, 64, 8, 2, 0, 0, 0, 0, 0, 0, 0 };
+            File.WriteAllBytes(picture, png.Concat(Enumerable.Repeat((byte)7, 4096)).ToArray());
+            try
+            {
+                using (StartSession.StartServer(out var url))
+                using (var app = StartSession.SignedIn("business", url))
+                {
+                    app.Do("tap ivBurger", "item recyclerView 0");
+                    Assert.Contains("TextView \"Choose from gallery\"", app.Do("tap profile_personaldata_avatar"));
+                    app.Do("tap Choose from gallery", "pick " + picture);
+                    var editor = app.Send("screen");
+                    for (var i = 0; i < 10 && !editor.Contains("#saveMenuItem"); i++)
+                    {
+                        System.Threading.Thread.Sleep(500);
+                        editor = app.Send("screen");
+                    }
+                    Assert.Contains("ScaleImageView #cover_photo_image", editor);
+
+                    Assert.Contains("#toolbar_title \"Profile\"", app.Do("tap saveMenuItem"));
+                    Assert.Contains("ScaleImageView #cover_photo_image", app.Do("tap profile_personaldata_avatar"));
+                    app.Do("tap Удалить");
+                    Assert.Contains("TextView \"Choose from gallery\"", app.Do("tap profile_personaldata_avatar"));
+                }
+            }
+            finally
+            {
+                Directory.Delete(Path.GetDirectoryName(picture), true);
+            }
+        }
+
+        /// <summary>J27 in the Business app: the server's notification plan, the organisation's e-mail (which opens its editing) and the quiet period; a switched e-mail channel is stored when leaving and shows so on reopening.</summary>
+        [Fact]
+        public void BusinessNotificationSwitchIsStoredAndEmailOpensItsEditing()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("business", url))
+            {
+                app.Do("tap ivBurger", "item recyclerView 0");
+                var options = app.Do("tap Уведомления");
+                Assert.Contains("TextView \"Заявления организации\"\n      SwitchCompat \"SMS\" unchecked\n      SwitchCompat \"E-mail\" checked", options);
+                Assert.Contains("TextView \"Задолженности организации\"", options);
+                Assert.Contains("#pf_po \"c 08:00\"", options);
+
+                Assert.Contains("#emailTextEt \"office@romashka.example\"", app.Do("tap office@romashka.example"));
+                app.Do("back");
+
+                Assert.Contains("SwitchCompat \"E-mail\" unchecked\n      SwitchCompat \"Push\" checked\n      TextView \"Задолженности", app.Do("tap E-mail"));
+                Assert.Contains("#toolbar_title \"Profile\"", app.Do("back"));
+                Assert.Contains("TextView \"Заявления организации\"\n      SwitchCompat \"SMS\" unchecked\n      SwitchCompat \"E-mail\" unchecked", app.Do("tap Уведомления"));
             }
         }
         /// <summary>J21: the store's registration and living addresses; the deleted living address is gone when the screen opens again.</summary>

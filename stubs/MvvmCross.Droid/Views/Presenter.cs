@@ -100,9 +100,18 @@ namespace MvvmCross.Droid.Shared.Presenter
             }
         }
 
+        /// <summary>
+        /// A view model that the locator made in place of the one requested (a subclass, as the Business
+        /// app's _Business view models) counts as the registered one it stands for.
+        /// </summary>
         public bool IsTypeRegisteredAsFragment(Type viewModelType)
         {
-            return viewModelType != null && Fragments.ContainsKey(viewModelType);
+            for (var type = viewModelType; type != null; type = type.BaseType)
+            {
+                if (Fragments.ContainsKey(type))
+                    return true;
+            }
+            return false;
         }
 
         private static Type CurrentHostViewModelType()

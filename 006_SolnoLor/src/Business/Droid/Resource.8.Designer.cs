@@ -4100,6 +4100,9 @@ namespace SolnoLor.Business.Droid {
 			
 			// aapt resource value: 0x7f040378
 			public const int item_order_details_history = 2130969464;
+			
+			// aapt resource value: 0x7f0403b0
+			public const int item_push_options_business_line = 2130969520;
 		}
 		
 		public partial class Menu {
