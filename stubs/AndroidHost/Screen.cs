@@ -335,15 +335,22 @@ namespace AndroidHost
             }
         }
 
-        /// <summary>A tap lands on the view, or on the nearest parent that takes clicks (a list row, a card).</summary>
+        /// <summary>
+        /// A tap lands on the view, or on the nearest parent that takes clicks (a list row, a card); a tap on a
+        /// text field gives it the focus first, as a touch does, so the field left loses it.
+        /// </summary>
         static void Tap(View view)
         {
             if (!view.Enabled)
                 throw new InputError(view.GetType().Name + " is disabled");
+            var field = view is EditText;
+            if (field)
+                view.RequestFocus();
             for (var target = view; target != null; target = target.Parent as View)
                 if (target.Enabled && target.PerformClick())
                     return;
-            throw new InputError("nothing takes a tap on " + view.GetType().Name);
+            if (!field)
+                throw new InputError("nothing takes a tap on " + view.GetType().Name);
         }
 
         static void Item(View view, int position)

@@ -1,4 +1,4 @@
-// Stand-in for the backend's organisation records (working replacement): an organisation's details with its contacts and addresses, its e-mail.
+// Stand-in for the backend's organisation records (working replacement): an organisation's details with its contacts and addresses, its e-mail, employees with their powers of attorney, vehicles.
 using System;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -126,6 +126,27 @@ namespace SolnoLor.Server
                         .SelectMany(x => Store.List(x, "employees").OfType<JsonObject>()).Where(x => Http.Str(x["prnOid"]) == id)
                         .SelectMany(x => Store.List(x, "powers")).Select(x => x.DeepClone()).ToArray();
                     return Http.Json(new JsonObject { ["size"] = powers.Length, ["totalSize"] = powers.Length, ["elements"] = new JsonArray(powers) });
+                }
+            });
+
+            // RevokePowerOfAttorneyRequest: the power of attorney with that id is revoked today (404 for an unknown one).
+            app.MapDelete("/valnozo-rs/api/public/v1/powerofattorney/{id}", (HttpContext ctx, string id) =>
+            {
+                lock (store.Lock)
+                {
+                    if (Http.Bearer(store, ctx) == null)
+                    {
+                        return Results.StatusCode(401);
+                    }
+                    var power = store.Table("business")["orgs"].AsObject().Select(x => x.Value).OfType<JsonObject>()
+                        .SelectMany(x => Store.List(x, "employees").OfType<JsonObject>()).SelectMany(x => Store.List(x, "powers").OfType<JsonObject>())
+                        .FirstOrDefault(x => Http.Str(x["id"]) == id);
+                    if (power == null)
+                    {
+                        return Http.Error(404, "NOT_FOUND", "No such power of attorney.");
+                    }
+                    power["revoked"] = DateTime.Today.ToString("dd.MM.yyyy");
+                    return Http.Ok();
                 }
             });
 

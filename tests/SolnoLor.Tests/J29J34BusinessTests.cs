@@ -62,7 +62,7 @@ namespace SolnoLor.Tests
             }
         }
 
-        /// <summary>J29: the drawer's header opens the profile; its organisation entries show the store's details, contacts and e-mail, my rights, and the Client app as an intent.</summary>
+        /// <summary>J29: the drawer's header opens the profile; its organisation entries show the store's details, contacts and e-mail (an empty one can't be saved, a malformed one shows the app's message, a valid one is stored), my rights, and the Client app as an intent.</summary>
         [Fact]
         public void ProfileShowsTheOrganisationsDetailsContactsAndEmail()
         {
@@ -79,14 +79,19 @@ namespace SolnoLor.Tests
                 Assert.Contains("TextView \"+7(495)0000002\"", contacts);
                 var email = app.Do("back", "tap office@romashka.example");
                 Assert.Contains("#emailTextEt \"office@romashka.example\"", email);
-                var rights = app.Do("back", "tap Ivanov Ivan Ivanovich");
+                Assert.Contains("#menuSetting \"Save\" disabled", app.Do("type emailTextEt"));
+                var malformed = app.Do("type emailTextEt office@romashka", "menu Save");
+                Assert.Contains("TextView \"Указан некорректный адрес электронной почты\"", malformed);
+                var saved = app.Do("tap Close", "type emailTextEt info@romashka.example", "menu Save", "back");
+                Assert.Contains("TextView \"info@romashka.example\"", saved);
+                var rights = app.Do("tap Ivanov Ivan Ivanovich");
                 Assert.Contains("TextView \"Profile chief\"", rights);
                 var client = app.Do("back", "tap Открыть приложение для граждан");
                 Assert.Contains("intent android.intent.action.VIEW market://details?id=", client);
             }
         }
 
-        /// <summary>J30: the profile's employees entry lists the organisation's employees of the store, a blocked one marked; an employee is blocked from the edit screen; a malformed e-mail keeps the add button off, a valid new employee is stored and listed.</summary>
+        /// <summary>J30: the profile's employees entry lists the organisation's employees of the store, a blocked one marked; an employee's power of attorney opens and is revoked; an employee is blocked from the edit screen; a malformed e-mail keeps the add button off and shows its message when the field is left, a valid new employee is stored and listed.</summary>
         [Fact]
         public void EmployeesListTheOrganisationsEmployees()
         {
@@ -100,11 +105,19 @@ namespace SolnoLor.Tests
 
                 var edit = app.Do("item profileEmployeeListItems 1");
                 Assert.Contains("#profileEmployeeEditPostEt \"Accountant\"", edit);
+                Assert.Contains("#itemProfileEmployeePoaRowTitle \"Tax reporting\"", edit);
+                var power = app.Do("tap Tax reporting");
+                Assert.Contains("TextView \"1. Submit tax returns\\n\\n2. Receive tax notices\"", power);
+                Assert.Contains("TextView \"с 01.03.2026 по 28.02.2027\"", power);
+                var revoked = app.Do("tap Power of attorney recall");
+                Assert.Contains("#itemProfileEmployeePoaRowStatus \"Power of attorney revoked\"", revoked);
+                Assert.Contains("#itemProfileEmployeePoaRowStatus \"POWER OF ATTORNEY ACTIVE\"", revoked);
                 var blocked = app.Do("tap Do block");
                 Assert.Equal(2, blocked.Split("\"Больше не работает\"").Length - 1);
 
                 var form = app.Do("tap Add employee btn", "type employeeLastNameEt Smirnov", "type employeefirstNameEt Oleg", "type employeeCorporateContactEt smirnov@romashka");
                 Assert.Contains("Button \"Добавить\" disabled", form);
+                Assert.Contains("TextView \"Проверьте правильность введенного адреса\"", app.Do("tap employeeLastNameEt"));
                 var added = app.Do("type employeeCorporateContactEt smirnov@romashka.example", "tap Добавить");
                 Assert.Contains("#employee_fio \"Smirnov Oleg \"", added);
                 Assert.Contains("#page_title \"Employees: 4\"", added);
