@@ -45,7 +45,7 @@ namespace SolnoLor.Tests
             }
         }
 
-        /// <summary>J34: the drawer's supervision item lists the organisation's agencies; an agency shows its requirement statuses from the store.</summary>
+        /// <summary>J34: the drawer's supervision item lists the organisation's agencies; an agency shows its requirement statuses from the store; its requirements open by group (level two) to a requirement whose self-check is stored and shown; a declaration opens; the risks of a kind of supervision open their reason.</summary>
         [Fact]
         public void SupervisionListsAgenciesAndTheirRequirementStatuses()
         {
@@ -59,6 +59,28 @@ namespace SolnoLor.Tests
                 Assert.Contains("#toolbar_title \"Fire safety inspectorate\"", agency);
                 Assert.Contains("#textStatusTitle \"Passed\"", agency);
                 Assert.Contains("#textStatusDescription \"Fire alarm is in working order\"", agency);
+
+                var groups = app.Do("tap Detail mandatory block get requirements text");
+                Assert.Contains("#text1 \"Premises\"", groups);
+                var level2 = app.Do("tap Fire equipment");
+                Assert.Contains("#text1 \"Fire extinguishers are checked yearly\"", level2);
+                var requirement = app.Do("tap Fire alarm is in working order");
+                Assert.Contains("#title \"Is the fire alarm tested each quarter?\"", requirement);
+                var result = app.Do("tap Requirement detail self test button title", "tap Yes", "tap Selftest requirement send to check button title");
+                Assert.Contains("TextView \"Self-test Fire alarm is in working order completed\"", result);
+                var passed = app.Do("tap Requirement result to main screen button title");
+                Assert.Equal(3, passed.Split("#textStatusTitle \"Passed\"").Length);
+
+                var declaration = app.Do("item knoListAgencyList 8");
+                Assert.Contains("#toolbar_title \"Declaration requirementt page title\"", declaration);
+                Assert.Contains("Button #button \"Declaration requirement send declaration button title\" disabled", declaration);
+                var supervisors = app.Do("back", "tap Detail risk block text");
+                Assert.Contains("#text1 \"Forest fire supervision\"", supervisors);
+                var risks = app.Do("tap Federal fire supervision");
+                Assert.Contains("#textValue \"Moscow, Lesnaya st., 5\"", risks);
+                Assert.DoesNotContain("Tverskaya", risks);
+                var reason = app.Do("item KnoList 8");
+                Assert.Contains("#RiskReason \"Warehouse with combustible goods\"", reason);
             }
         }
 

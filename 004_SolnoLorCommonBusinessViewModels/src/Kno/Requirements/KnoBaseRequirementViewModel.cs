@@ -215,14 +215,16 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
         protected RowItem ConventToRowItem(ReqQuestion arg)
         {
             RowItem result;
-            // Only the creating status yields editable rows; the four listed statuses show
-            // read-only answers, and any other status throws.
+            // The creating and unfilled statuses (the screens fill in under Unfilled) yield editable
+            // rows; the listed statuses show read-only answers, and any other status throws.
             switch (StatusCode)
             {
                 case KnoReqStatusCode.KnoReqSelftestAvailable:
                 case KnoReqStatusCode.Passed:
                 case KnoReqStatusCode.DECLINED:
                 case KnoReqStatusCode.KnoReqWaitSelftest:
+                case KnoReqStatusCode.Declared:
+                case KnoReqStatusCode.Sent:
                     result = new ExpandableAnswerRow
                     {
                         Title = arg.Name,
@@ -231,6 +233,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
                     };
                     break;
                 case KnoReqStatusCode.KnoReqSelftestCreating:
+                case KnoReqStatusCode.Unfilled:
                     var row = new ExpandableQuestionRow
                     {
                         Title = arg.Name,
