@@ -145,7 +145,7 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
             // The order is opened by id and requested from the server.
             ShowViewModel<OrderDetailsViewModel>(new
             {
-                orderSid = item.OrderId,
+                orderId = item.OrderId,
                 requestFromServer = true,
             });
         }

@@ -50,7 +50,7 @@ namespace SolnoLor.Business.Droid.Views.Knd.Fragment
 
         /// <summary>
         /// Builds a flat row list: one head row, then per request a title row, a status row, one
-        /// row per document, and a details link only for the last request when it is New.
+        /// row per document, and a details link only for the last request when it is still open.
         /// </summary>
         private void SetupAdapter()
         {
@@ -86,8 +86,9 @@ namespace SolnoLor.Business.Droid.Views.Knd.Fragment
                 }
 
                 // The null-conditional on item comes after item was already dereferenced above, so
-                // it never guards anything here.
-                if (item?.StatusType == KndRequestItemViewModel.RequestStatusType.New && index == ViewModel.Items.Count - 1)
+                // it never guards anything here. An open request (not yet expired, the view model's
+                // status for one still to answer) links to its order.
+                if (item?.StatusType == KndRequestItemViewModel.RequestStatusType.NotExpired && index == ViewModel.Items.Count - 1)
                 {
                     items.Add(new KndRequestsAdapter.RequestsAdapterItemRequestLinkDetails
                     {
