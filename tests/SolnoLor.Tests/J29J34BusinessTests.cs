@@ -8,7 +8,7 @@ namespace SolnoLor.Tests
     /// </summary>
     public class J29J34BusinessTests
     {
-        /// <summary>J32: the drawer's inspections item lists the organisation's inspections of the store, one tab per type; an inspection opens its details.</summary>
+        /// <summary>J32: the drawer's inspections item lists the organisation's inspections of the store, one tab per type; an inspection opens its details, its requests (the open one leads to its order), its results by object with a violation's details, and its linked inspections.</summary>
         [Fact]
         public void InspectionsListTheOrganisationsInspectionsPerTab()
         {
@@ -25,6 +25,20 @@ namespace SolnoLor.Tests
                 var detail = app.Do("item recyclerView 0");
                 Assert.Contains("#TitleView \"Knd list item title prefix 772100000003\"", detail);
                 Assert.Contains("#valueTextView \"Petrov Petr Petrovich, Chief inspector\"", detail);
+
+                var requests = app.Do("tap Knd detail requests");
+                Assert.Contains("#Title \"1. Requests item name motiv\"", requests);
+                Assert.Contains("#Title \"1. Working time records\"", requests);
+                Assert.Contains("#toolbar_title \"Order details title\"", app.Do("tap Подробнее"));
+                var result = app.Do("back", "back", "item ViewPager 1", "tap 1. Moscow, Tverskaya st., 7");
+                Assert.Contains("#valueTextView \"Act of inspection No. 42\"", result);
+                var violation = app.Do("tap 2. No labour safety briefing log");
+                Assert.Contains("#valueTextView \"Briefing log introduced\"", violation);
+                Assert.Contains("#valueTextView \"Keep a briefing log by 01.07.2026\"", violation);
+
+                var linked = app.Do("back", "back", "back", "tap Knd list item title prefix 772100000002", "tap Linked inspections");
+                Assert.Contains("#kndlinkedview_type_tv \"Repeat\"", linked);
+                Assert.Contains("#TitleView \"Knd list item title prefix 772100000003\"", app.Do("tap Knd list item title prefix 772100000003"));
             }
         }
 
