@@ -1,4 +1,4 @@
-// Stand-in for the backend's inspections register of an organisation (working replacement): lists, details, filter values.
+// Stand-in for the backend's inspections register of an organisation (working replacement): lists, details, filter values, documents and their signature checks.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -78,6 +78,54 @@ namespace SolnoLor.Server
                 return Http.Json(answer);
             }));
 
+            // GetKndDocumentsRequest (an inspection's answer message, ids "knd-…"): the message with its attachments (KndDocumentsResponse).
+            app.MapGet("/api/lk/v1/feeds/GEPS/{messageId:regex(^knd-)}", (HttpContext ctx, string messageId) => Org(store, ctx, items =>
+            {
+                var message = Messages(items).FirstOrDefault(x => Http.Str(x["messageId"]) == messageId);
+                if (message == null)
+                {
+                    return Http.Error(404, "NOT_FOUND", "No such message.");
+                }
+                var attachments = new JsonArray();
+                foreach (var file in Store.List(message, "attachments").OfType<JsonObject>())
+                {
+                    var item = new JsonObject();
+                    foreach (var field in new[] { "attachmentId", "fileName", "fileSize", "signed", "mimeType" })
+                    {
+                        item[field] = file[field]?.DeepClone();
+                    }
+                    attachments.Add(item);
+                }
+                return Http.Json(new JsonObject { ["detail"] = new JsonObject { ["messages"] = new JsonArray(new JsonObject { ["messageId"] = messageId, ["attachments"] = attachments }) } });
+            }));
+
+            // GetKndDocumentsLoadAttachment (ids "772…"): the bytes of an attachment of the organisation's inspections.
+            app.MapGet("/api/lk/geps/file/download/{attachmentId:regex(^772)}", (HttpContext ctx, string attachmentId) => Org(store, ctx, items =>
+            {
+                var file = Attachment(items, attachmentId);
+                return file == null
+                    ? Http.Error(404, "NOT_FOUND", "No such file.")
+                    : Results.Bytes(System.Text.Encoding.UTF8.GetBytes(Http.Str(file["content"]) ?? string.Empty), Http.Str(file["mimeType"]) ?? "application/octet-stream");
+            }));
+
+            // GetSignVerifyRequest: the verdict on the attachment's signature, checked on the first request (an unsigned
+            // file has none to check); PostSignVerifyRequest: the signature is checked again.
+            app.MapGet("/api/lk/geps/file/{attachmentId}/eds", (HttpContext ctx, string attachmentId) => Org(store, ctx, items =>
+            {
+                var file = Attachment(items, attachmentId);
+                return file == null ? Http.Error(404, "NOT_FOUND", "No such file.") : Http.Json((file["verified"] ?? Verify(file)).DeepClone());
+            }));
+            app.MapPost("/api/lk/geps/file/{attachmentId}/eds", (HttpContext ctx, string attachmentId) => Org(store, ctx, items =>
+            {
+                var file = Attachment(items, attachmentId);
+                if (file == null)
+                {
+                    return Http.Error(404, "NOT_FOUND", "No such file.");
+                }
+                Verify(file);
+                return Http.Ok();
+            }));
+
             // GetKndVerificationDetailsRequest: the inspection with that erpid, as a one-item list; 404 for an unknown one.
             app.MapGet("/api/lk/v2/procuracy/informers/knd/{erpid}", (HttpContext ctx, string erpid) => Http.Signed(store, ctx, (session, user) =>
             {
@@ -96,6 +144,27 @@ namespace SolnoLor.Server
                 var orgs = Http.SessionOrgs(session, user);
                 return answer(store.Knd.OfType<JsonObject>().Where(x => orgs.Contains(Http.Str(x["orgOid"]))).ToList());
             });
+        }
+
+        static IEnumerable<JsonObject> Messages(List<JsonObject> items)
+        {
+            return items.SelectMany(x => (x["documents"] as JsonArray ?? new JsonArray()).OfType<JsonObject>());
+        }
+
+        /// <summary>Checks the file's signature now and keeps the verdict (SignVerifyResponse) with the file.</summary>
+        static JsonNode Verify(JsonObject file)
+        {
+            var verdict = file["signature"] is JsonObject signature
+                ? (JsonObject)signature.DeepClone()
+                : new JsonObject { ["status"] = "ErrorDataNotSigned", ["resultText"] = "The file is not signed" };
+            verdict["reportDate"] = DateTime.Now.ToString("dd.MM.yyyy HH:mm");
+            file["verified"] = verdict;
+            return verdict;
+        }
+
+        static JsonObject Attachment(List<JsonObject> items, string attachmentId)
+        {
+            return Messages(items).SelectMany(x => Store.List(x, "attachments").OfType<JsonObject>()).FirstOrDefault(x => Http.Str(x["attachmentId"]) == attachmentId);
         }
 
         // The names of the app's KndInspStatus values in their order (the status filter sends the number).

@@ -8,7 +8,7 @@ namespace SolnoLor.Tests
     /// </summary>
     public class J29J34BusinessTests
     {
-        /// <summary>J32: the drawer's inspections item lists the organisation's inspections of the store, one tab per type; an inspection opens its details, its requests (the open one leads to its order), its results by object with a violation's details, and its linked inspections.</summary>
+        /// <summary>J32: the drawer's inspections item lists the organisation's inspections of the store, one tab per type; an inspection opens its details, its requests (the open one leads to its order), its documents (a file opens as an intent, a signature shows the server's verdict), its results by object with a violation's details, and its linked inspections.</summary>
         [Fact]
         public void InspectionsListTheOrganisationsInspectionsPerTab()
         {
@@ -30,7 +30,13 @@ namespace SolnoLor.Tests
                 Assert.Contains("#Title \"1. Requests item name motiv\"", requests);
                 Assert.Contains("#Title \"1. Working time records\"", requests);
                 Assert.Contains("#toolbar_title \"Order details title\"", app.Do("tap Подробнее"));
-                var result = app.Do("back", "back", "item ViewPager 1", "tap 1. Moscow, Tverskaya st., 7");
+                var file = app.Do("back", "tap ivBurger", "tap Knd title", "item recyclerView 0", "item ViewPager 2", "tap act.pdf");
+                Assert.Contains("intent android.intent.action.VIEW file:", file);
+                Assert.Contains("type=application/pdf", file);
+                var signature = app.Do("tap Проверить подпись");
+                Assert.Contains("#Head \"Head confirmed\"", signature);
+                Assert.Contains("#Value \"CN=Labour inspectorate\"", signature);
+                var result = app.Do("back", "item ViewPager 1", "tap 1. Moscow, Tverskaya st., 7");
                 Assert.Contains("#valueTextView \"Act of inspection No. 42\"", result);
                 var violation = app.Do("tap 2. No labour safety briefing log");
                 Assert.Contains("#valueTextView \"Briefing log introduced\"", violation);
