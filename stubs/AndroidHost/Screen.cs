@@ -344,13 +344,13 @@ namespace AndroidHost
 
         /// <summary>
         /// A tap lands on the view, or on the nearest parent that takes clicks (a list row, a card); a tap on a
-        /// text field gives it the focus first, as a touch does, so the field left loses it.
+        /// text field that takes focus gets it first, as a touch does, so the field left loses it.
         /// </summary>
         static void Tap(View view)
         {
             if (!view.Enabled)
                 throw new InputError(view.GetType().Name + " is disabled");
-            var field = view is EditText;
+            var field = view is EditText && view.Focusable;
             if (field)
                 view.RequestFocus();
             for (var target = view; target != null; target = target.Parent as View)
