@@ -255,6 +255,9 @@ namespace AndroidHost
             var types = stack.Select(e => (e.Activity as MvvmCross.Droid.Views.IMvxAndroidView)?.ViewModel?.GetType()).ToList();
             var fragments = (Activity as Android.Support.V4.App.FragmentActivity)?.SupportFragmentManager.Fragments ?? new List<Android.Support.V4.App.Fragment>();
             types.AddRange(fragments.Where(f => f.IsResumed).Select(f => (f as MvvmCross.Droid.Shared.Fragments.IMvxFragmentView)?.ViewModel?.GetType()));
+            // A fragment registered for the requested type shows it, also when the locator built another view model for it.
+            types.AddRange(fragments.Where(f => f.IsResumed).SelectMany(f => f.GetType().GetCustomAttributes(typeof(MvvmCross.Droid.Shared.Attributes.MvxFragmentAttribute), true)
+                .Select(a => ((MvvmCross.Droid.Shared.Attributes.MvxFragmentAttribute)a).ViewModelType)));
             return types.Where(t => t != null).ToList();
         }
 

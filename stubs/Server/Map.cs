@@ -1,4 +1,4 @@
-// Stand-in for the apps' backend (working replacement): the service-centre map (layers, layer filters, points near the user, centres by location span), answered from data/map.json.
+// Stand-in for the apps' backend (working replacement): the service-centre map (layers, layer filters, points near the user, centres by location span), answered from data/map.json and data/servicecentres.json.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -66,6 +66,29 @@ namespace SolnoLor.Server
                             return (JsonNode)point;
                         }).ToArray();
                     return Http.Json(new JsonObject { ["servicecount"] = points.Length, ["services"] = new JsonArray(points) });
+                }
+            });
+            // ServiceCentersGetRequest (lng, lat; bllng, bllat, trlng, trlat; fts; cnt): up to "cnt" centres inside the
+            // box from its bottom-left to its top-right corner, nearest the point first; "fts" keeps those with that feature.
+            app.MapGet("/rs/rcs", (HttpContext ctx) =>
+            {
+                double? Q(string name) => Num(JsonValue.Create((string)ctx.Request.Query[name]));
+                lock (store.Lock)
+                {
+                    var at = new[] { Q("lng") ?? 0, Q("lat") ?? 0 };
+                    var southWest = new[] { Q("bllng") ?? -180, Q("bllat") ?? -90 };
+                    var northEast = new[] { Q("trlng") ?? 180, Q("trlat") ?? 90 };
+                    var count = (int?)Q("cnt") ?? 20;
+                    string feature = ctx.Request.Query["fts"];
+                    var centres = store.Table("servicecentres")["elements"].AsArray().OfType<JsonObject>()
+                        .Where(c => string.IsNullOrEmpty(feature) || (c["features"] as JsonArray)?.Any(f => Http.Str(f) == feature) == true)
+                        .Select(c => new { Centre = c, At = new[] { Num(c["address"]?["lng"]) ?? 0, Num(c["address"]?["lat"]) ?? 0 } })
+                        .Where(c => Inside(c.At, southWest, northEast))
+                        .OrderBy(c => Km(at, c.At))
+                        .Take(count)
+                        .Select(c => c.Centre.DeepClone())
+                        .ToArray();
+                    return Http.Json(new JsonObject { ["size"] = centres.Length, ["elements"] = new JsonArray(centres) });
                 }
             });
             // DaDataNormilizeRequest (q): the address's position, for the map's address search.

@@ -298,7 +298,7 @@ namespace SolnoLor.Common.ViewModels
 
         private void DoShowMapsObjectsCommand()
         {
-            ShowViewModel<MapViewModel>();
+            ShowViewModel<Map.MapViewModel>();
         }
 
         private void DoShowServicesInfoCommand()

@@ -692,7 +692,7 @@ namespace SolnoLor.Common.ViewModels
 
             if (url.TrimEnd('/').EndsWith("/maps", StringComparison.OrdinalIgnoreCase))
             {
-                ShowViewModel<MapViewModel>();
+                ShowViewModel<Map.MapViewModel>();
                 return false;
             }
 
@@ -1145,7 +1145,7 @@ namespace SolnoLor.Common.ViewModels
                     ShowViewModel<Verification.VerificationPassportViewModel>();
                     break;
                 case FormHintType.Confirm:
-                    ShowViewModel<MapViewModel>(new { segmentType = 3 });
+                    ShowViewModel<Map.MapViewModel>(new { segmentType = 3 });
                     break;
             }
         }

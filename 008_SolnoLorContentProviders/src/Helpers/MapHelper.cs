@@ -6,7 +6,7 @@ namespace SolnoLor.ContentProviders.Helpers
     public static class MapHelper
     {
         /// <summary>
-        /// All yields null rather than a code; a value outside the four listed cases throws
+        /// All and UserCentre yield null rather than a code; a value outside the listed cases throws
         /// ArgumentOutOfRangeException.
         /// </summary>
         public static String CenterTypeToString(ServiceCenterType centerType)
@@ -14,6 +14,7 @@ namespace SolnoLor.ContentProviders.Helpers
             switch (centerType)
             {
                 case ServiceCenterType.All:
+                case ServiceCenterType.UserCentre:
                     return null;
                 case ServiceCenterType.Registration:
                     return "reg";

@@ -89,8 +89,12 @@ namespace Android.Gms.Maps
         {
             get
             {
+                // A phone screen of 360 x 640 dp at the camera's zoom (256 dp span 360 degrees of longitude at zoom 0).
                 var target = map.CameraPosition.Target;
-                return new VisibleRegion(new LatLngBounds(target, target));
+                var lonHalf = 360.0 / (256 * System.Math.Pow(2, map.CameraPosition.Zoom)) * 360 / 2;
+                var latHalf = lonHalf * 640 / 360 * System.Math.Cos(target.Latitude * System.Math.PI / 180);
+                return new VisibleRegion(new LatLngBounds(new LatLng(target.Latitude - latHalf, target.Longitude - lonHalf),
+                    new LatLng(target.Latitude + latHalf, target.Longitude + lonHalf)));
             }
         }
 
@@ -243,6 +247,8 @@ namespace Android.Gms.Maps
         public void SetOnMapLoadedCallback(IOnMapLoadedCallback callback)
         {
             mapLoadedCallback = callback;
+            // The map has rendered once the UI thread comes round again.
+            Android.App.Application.UiQueue.Post(() => { if (mapLoadedCallback == callback) callback?.OnMapLoaded(); }, 0, this);
         }
 
         public void SetOnInfoWindowClickListener(IOnInfoWindowClickListener listener)

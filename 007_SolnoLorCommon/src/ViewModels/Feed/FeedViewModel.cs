@@ -680,7 +680,7 @@ namespace SolnoLor.Common.ViewModels.Feed
                     break;
                 case FeedNotificationType.BannerGepsUserLevel1:
                 case FeedNotificationType.GepsUserLevel1:
-                    ShowViewModel<MapViewModel>();
+                    ShowViewModel<Map.MapViewModel>();
                     break;
                 case FeedNotificationType.DraftsNoData:
                 case FeedNotificationType.AppointmentNoData:

@@ -68,7 +68,7 @@ namespace SolnoLor.Common.ViewModels.Feed
 					break;
 				case FeedNotificationType.BannerGepsUserLevel1:
 				case FeedNotificationType.GepsUserLevel1:
-					ShowViewModel<MapViewModel>();
+					ShowViewModel<Map.MapViewModel>();
 					break;
 				case FeedNotificationType.BannerHasUnpaidDebts:
 					Mvx.Resolve<IMetrica>().ReportEvent(MetrikaEvents.FeedDebtsBannerClick);

@@ -289,7 +289,7 @@ namespace SolnoLor.Common.ViewModels.Geps
 			}
 			if (_personalData.IsStandardProfile)
 			{
-				ShowViewModel<MapViewModel>();
+				ShowViewModel<Map.MapViewModel>();
 			}
 		}
 

@@ -476,7 +476,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 
         public ICommand GoToMapCommand => _goToMapCommand ?? (_goToMapCommand = new MvxCommand(DoGoToMapCommand));
 
-        private void DoGoToMapCommand() => ShowViewModel<MapViewModel>();
+        private void DoGoToMapCommand() => ShowViewModel<Map.MapViewModel>();
 
         public ICommand ChangeTypeCommand => _changeTypeCommand ?? (_changeTypeCommand = new MvxCommand(DoChangeTypeCommand));
 

@@ -283,7 +283,7 @@ namespace SolnoLor.Common.ViewModels.Profile
                     ShowViewModel<InnEditViewModel>();
                     break;
                 case InformationBlockType.InProgressProfile:
-                    ShowViewModel<MapViewModel>();
+                    ShowViewModel<Map.MapViewModel>();
                     break;
             }
         }

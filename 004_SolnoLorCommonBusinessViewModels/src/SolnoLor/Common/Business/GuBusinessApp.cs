@@ -112,7 +112,8 @@ namespace SolnoLor.Common.Business
             {typeof(LoginViewModel), typeof(LoginViewModel_Business)},
             {typeof(WebAuthViewModel), typeof(WebAuthViewModel_Business)},
             {typeof(WebFormServiceViewModel), typeof(WebFormServiceViewModel_Business)},
-            {typeof(OrderDetailsViewModel), typeof(OrderDetailsViewModel_Business)}
+            {typeof(OrderDetailsViewModel), typeof(OrderDetailsViewModel_Business)},
+            {typeof(SolnoLor.Common.ViewModels.Map.MapViewModel), typeof(MapViewModel)}
         };
 
         /// <summary>

@@ -31,10 +31,10 @@ using Timer = SolnoLor.Common.Extensions.Timer;
 
 namespace SolnoLor.Business.Droid.Views
 {
-    [MvxFragmentAttribute(typeof(UnauthorizedHostViewModel), Resource.Id.contents, false, AddToBackStack = true,
-        ViewModelType = typeof(MapViewModel), IsCacheableFragment = true)]
-    [MvxFragmentAttribute(typeof(RootViewModel), Resource.Id.contents, false, AddToBackStack = true,
-        ViewModelType = typeof(MapViewModel))]
+    [MvxFragmentAttribute(typeof(UnauthorizedHostViewModel), Resource.Id.content_frame, false, AddToBackStack = true,
+        ViewModelType = typeof(SolnoLor.Common.ViewModels.Map.MapViewModel), IsCacheableFragment = true)]
+    [MvxFragmentAttribute(typeof(RootViewModel), Resource.Id.content_frame, false, AddToBackStack = true,
+        ViewModelType = typeof(SolnoLor.Common.ViewModels.Map.MapViewModel))]
     public class MapFragment : BusyCapableMvxFragment<MapViewModel>,
         IMainMenuItem, IOnMapReadyCallback, GoogleMap.IOnCameraChangeListener, GoogleMap.IOnMyLocationButtonClickListener,
         GoogleMap.ICancelableCallback, GoogleMap.IOnInfoWindowClickListener, GoogleMap.IOnMarkerClickListener,
