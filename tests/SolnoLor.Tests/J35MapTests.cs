@@ -5,7 +5,8 @@ namespace SolnoLor.Tests
 {
     /// <summary>
     /// J35 from the app's start: the service-centre map with the store's centres near the device's
-    /// position, a marker's card and the centre's details with its contacts.
+    /// position, a marker's card and the centre's details with its contacts, the route to a centre and the error
+    /// screen when it can't be had; the Business map (login screen) with the centres in view and a centre's sheet.
     /// </summary>
     public class J35MapTests
     {
@@ -40,6 +41,64 @@ namespace SolnoLor.Tests
                 Assert.Contains("intent", call);
                 Assert.Contains("74950000001", call);
             }
+        }
+
+        [Fact]
+        public void J35ClientLoginMapRoutesToACentreAndShowsTheErrorScreenOffline()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var session = StartSession.Fresh("client", url))
+            {
+                session.Do("item view_pager 4", "tap choose_server_button", "tap Custom", "tap btn_save", "tap map_button", "location 55.75 37.61");
+                var map = WaitFor(session, "marker \"co-1\"");
+                Assert.Contains("#toolbar_title \"Service centres\"", map);
+
+                session.Do("marker co-1", "tap Centre Tverskaya", "tap Маршрут");
+                // The route page loads once the position has settled (2 s); the session plays the page's calls.
+                Assert.Contains("title=\"Маршрут\"", WaitFor(session, "title=\"Маршрут\""));
+                var route = session.Do("js Android.initialInject", "js Android.updateRouteDistance \"0.9 км\" \"2 мин\"");
+                Assert.Contains("#txtDistance \"~ 0.9 км (2 мин)\"", route);
+
+                var error = session.Do("back", "network off", "tap Маршрут");
+                Assert.StartsWith("activity ErrorView", error);
+                Assert.Contains("\"Отсутствует подключение к Интернет. Проверьте подключение и попробуйте еще раз.\"", error);
+                Assert.Contains("#login_button", session.Do("back"));
+            }
+        }
+
+        [Fact]
+        public void J35BusinessMapListsTheCentresInViewAndShowsACentre()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var session = StartSession.Fresh("business", url))
+            {
+                session.Do("item tutorial_pager 3", "tap FirstUsTut_LoginButton", "tap enviroment_settings_view", "tap Custom", "tap buttonSave",
+                    "tap map_button", "location 55.757 37.611");
+                // The centres in view are asked for once the camera has stood still for 1.5 s.
+                var map = WaitFor(session, "marker \"Centre Tverskaya\"");
+                Assert.Contains("#ServiceCenterDistanceItem \"105 м\"", map);
+                Assert.DoesNotContain("Centre Arbat", map);
+
+                var sheet = session.Do("item services_list 0");
+                Assert.Contains("#serviceCenterNameTextView \"Centre Tverskaya\"", sheet);
+                Assert.Contains("#serviceCenterAddressTextView \"125009, Moscow, Tverskaya st., 7\"", sheet);
+
+                var error = session.Do("network off", "tap toOrderServiceCenterButton");
+                Assert.StartsWith("activity ErrorView", error);
+                Assert.Contains("\"Отсутствует подключение к Интернет. Проверьте подключение и попробуйте еще раз.\"", error);
+            }
+        }
+
+        /// <summary>The screen once it shows the text (the map's loads run on timers), after at most 10 s.</summary>
+        private static string WaitFor(StartSession session, string text)
+        {
+            var screen = session.Send("screen");
+            for (var i = 0; i < 20 && !screen.Contains(text); i++)
+            {
+                Thread.Sleep(500);
+                screen = session.Send("screen");
+            }
+            return screen;
         }
     }
 }
