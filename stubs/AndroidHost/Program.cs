@@ -32,6 +32,8 @@ namespace AndroidHost
                 else if (args[i] == "--internet" && i + 1 < args.Length && Uri.TryCreate(args[i + 1], UriKind.Absolute, out var internet))
                 {
                     ModernHttpClient.NativeMessageHandler.Internet = internet;
+                    // Plain web requests (the Business route's directions) go there as to a proxy.
+                    System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(internet) { BypassProxyOnLocal = true };
                     i++;
                 }
                 else if (args[i] == "--peer" && i + 2 < args.Length && (args[i + 1] == "client" || args[i + 1] == "business"))

@@ -1,4 +1,4 @@
-// Stand-in for the apps' backend (working replacement): the service-centre map (layers, layer filters, points near the user, centres by location span), answered from data/map.json and data/servicecentres.json.
+// Stand-in for the apps' backend (working replacement): the service-centre map (layers, layer filters, points near the user, centres by location span), answered from data/map.json and data/servicecentres.json; the directions service that the Business route screen asks.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -91,6 +91,39 @@ namespace SolnoLor.Server
                     return Http.Json(new JsonObject { ["size"] = centres.Length, ["elements"] = new JsonArray(centres) });
                 }
             });
+            // The directions service that the Business route screen asks (origin, destination "lat,lng"; mode), reached with the
+            // host's --internet: the straight way between the two points, by car at 40 km/h, on foot ("walking") at 5 km/h.
+            app.MapGet("/maps/api/directions/json", (HttpContext ctx) =>
+            {
+                var from = LatLng(ctx.Request.Query["origin"]);
+                var to = LatLng(ctx.Request.Query["destination"]);
+                if (from == null || to == null)
+                {
+                    return Http.Json(new JsonObject { ["status"] = "INVALID_REQUEST", ["routes"] = new JsonArray() });
+                }
+                var metres = Km(new[] { from[1], from[0] }, new[] { to[1], to[0] }) * 1000;
+                var speed = ctx.Request.Query["mode"] == "walking" ? 5.0 : 40.0;
+                JsonObject Point(double lat, double lng) => new JsonObject { ["lat"] = lat, ["lng"] = lng };
+                return Http.Json(new JsonObject
+                {
+                    ["status"] = "OK",
+                    ["routes"] = new JsonArray(new JsonObject
+                    {
+                        ["overview_polyline"] = new JsonObject { ["points"] = Encode(from) + Encode(new[] { to[0] - from[0], to[1] - from[1] }) },
+                        ["bounds"] = new JsonObject
+                        {
+                            ["northeast"] = Point(Math.Max(from[0], to[0]), Math.Max(from[1], to[1])),
+                            ["southwest"] = Point(Math.Min(from[0], to[0]), Math.Min(from[1], to[1]))
+                        },
+                        ["legs"] = new JsonArray(new JsonObject
+                        {
+                            ["distance"] = new JsonObject { ["value"] = (int)Math.Round(metres) },
+                            ["duration"] = new JsonObject { ["value"] = (int)Math.Round(metres / 1000 / speed * 3600) }
+                        })
+                    })
+                });
+            });
+
             // DaDataNormilizeRequest (q): the address's position, for the map's address search.
             app.MapGet("/api/nsi/v1/dadata/normalize", (HttpContext ctx) =>
             {
@@ -109,6 +142,32 @@ namespace SolnoLor.Server
                     });
                 }
             });
+        }
+
+        /// <summary>"lat,lng" as [lat, lng], or null.</summary>
+        static double[] LatLng(string text)
+        {
+            var parts = (text ?? string.Empty).Split(',');
+            return parts.Length == 2 && double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var lat)
+                && double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var lng) ? new[] { lat, lng } : null;
+        }
+
+        /// <summary>A step [dlat, dlng] in the encoded polyline format (each value in 1e-5 degrees, 5-bit chunks from 63).</summary>
+        static string Encode(double[] step)
+        {
+            var text = new System.Text.StringBuilder();
+            foreach (var degrees in step)
+            {
+                var value = (int)Math.Round(degrees * 1e5);
+                value = value < 0 ? ~(value << 1) : value << 1;
+                while (value >= 0x20)
+                {
+                    text.Append((char)((0x20 | (value & 0x1f)) + 63));
+                    value >>= 5;
+                }
+                text.Append((char)(value + 63));
+            }
+            return text.ToString();
         }
 
         static double[] Pair(JsonNode node)

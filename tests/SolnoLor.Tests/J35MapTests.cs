@@ -6,7 +6,7 @@ namespace SolnoLor.Tests
     /// <summary>
     /// J35 from the app's start: the service-centre map with the store's centres near the device's
     /// position, a marker's card and the centre's details with its contacts, the route to a centre and the error
-    /// screen when it can't be had; the Business map (login screen) with the centres in view and a centre's sheet.
+    /// screen when it can't be had; the Business map (login screen) with the centres in view, a centre's sheet and its route.
     /// </summary>
     public class J35MapTests
     {
@@ -67,10 +67,10 @@ namespace SolnoLor.Tests
         }
 
         [Fact]
-        public void J35BusinessMapListsTheCentresInViewAndShowsACentre()
+        public void J35BusinessMapListsTheCentresInViewAndShowsACentreAndItsRoute()
         {
             using (StartSession.StartServer(out var url))
-            using (var session = StartSession.Fresh("business", url))
+            using (var session = StartSession.Fresh("business", url, "--internet", url))
             {
                 session.Do("item tutorial_pager 3", "tap FirstUsTut_LoginButton", "tap enviroment_settings_view", "tap Custom", "tap buttonSave",
                     "tap map_button", "location 55.757 37.611");
@@ -83,9 +83,11 @@ namespace SolnoLor.Tests
                 Assert.Contains("#serviceCenterNameTextView \"Centre Tverskaya\"", sheet);
                 Assert.Contains("#serviceCenterAddressTextView \"125009, Moscow, Tverskaya st., 7\"", sheet);
 
-                var error = session.Do("network off", "tap toOrderServiceCenterButton");
-                Assert.StartsWith("activity ErrorView", error);
-                Assert.Contains("\"Отсутствует подключение к Интернет. Проверьте подключение и попробуйте еще раз.\"", error);
+                // The route screen asks the directions service (the server stand-in, through --internet).
+                var route = session.Do("tap toOrderServiceCenterButton");
+                Assert.StartsWith("activity RoutesView", route);
+                Assert.Contains("#routeTimeDistance \"~ 105 м (0 мин)\"", route);
+                Assert.Contains("polyline 2 points 55.757,37.611 … 55.7579,37.6115", route);
             }
         }
 

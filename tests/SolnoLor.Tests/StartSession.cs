@@ -128,6 +128,13 @@ namespace SolnoLor.Tests
             return new StartSession(app, data, serverUrl) { _ownData = data };
         }
 
+        /// <summary>As <see cref="Fresh(string, string)"/>, with more host options (e.g. "--internet", URL).</summary>
+        public static StartSession Fresh(string app, string serverUrl, params string[] options)
+        {
+            var data = Directory.CreateTempSubdirectory("solnolor-" + app + "-").FullName;
+            return new StartSession(app, data, serverUrl, options) { _ownData = data };
+        }
+
         /// <summary>Sends one command line and returns its answer.</summary>
         public string Send(string command)
         {
