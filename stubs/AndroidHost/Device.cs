@@ -166,7 +166,7 @@ namespace AndroidHost
                     });
                 default:
                     return "error: unknown command '" + verb + "' (screen, tap ID|TEXT, type ID TEXT, submit ID, item ID N, menu TEXT, back, drawer, "
-                        + "scan [TEXT], pick [FILE], location LAT LON, open URL, js NAME.METHOD ARG…, marker TEXT, finger ok|fail, push KEY=VALUE …, network on|off, tap notification N, quit)";
+                        + "scan [TEXT], pick [FILE], location LAT LON|off|on, open URL, js NAME.METHOD ARG…, marker TEXT, finger ok|fail, push KEY=VALUE …, network on|off, tap notification N, quit)";
             }
         }
 

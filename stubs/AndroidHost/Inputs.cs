@@ -113,10 +113,16 @@ namespace AndroidHost
                     Pick(rest.Length == 0 ? null : Unquote(rest));
                     break;
                 case "location":
+                    if (rest == "off" || rest == "on")
+                    {
+                        // The device's location setting: off leaves no provider enabled.
+                        Android.Locations.LocationManager.Enabled = rest == "on";
+                        break;
+                    }
                     var parts = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                     if (parts.Length != 2 || !double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var latitude)
                         || !double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var longitude))
-                        throw new InputError("usage: location LAT LON");
+                        throw new InputError("usage: location LAT LON|off|on");
                     Android.Locations.LocationManager.Report(latitude, longitude);
                     foreach (var map in Shown(InputRoot).OfType<MapView>().Select(v => v.Map).Where(m => m != null))
                         map.ReportLocation(Android.Locations.LocationManager.Fix);

@@ -91,6 +91,19 @@ namespace SolnoLor.Tests
             }
         }
 
+        [Fact]
+        public void J35BusinessMapWithLocationOffShowsItsErrorInBothTabs()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var session = StartSession.Fresh("business", url))
+            {
+                var map = session.Do("item tutorial_pager 3", "tap FirstUsTut_LoginButton", "tap enviroment_settings_view", "tap Custom", "tap buttonSave",
+                    "location off", "tap map_button");
+                Assert.Equal(2, map.Split("#textMapErrorSettings \"Геолокация выключена").Length - 1);
+                Assert.Contains("intent android.settings.LOCATION_SOURCE_SETTINGS", session.Do("tap textMapErrorSettings"));
+            }
+        }
+
         /// <summary>The screen once it shows the text (the map's loads run on timers), after at most 10 s.</summary>
         private static string WaitFor(StartSession session, string text)
         {

@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android (plain host stand-in): Android.Locations (location is on; the fix is what the host's `location` command gives; no geocoder results).
+// Stand-in for Mono.Android (plain host stand-in): Android.Locations (location is on unless the host's `location off`; the fix is what the host's `location` command gives; no geocoder results).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -45,9 +45,12 @@ namespace Android.Locations
         {
         }
 
+        /// <summary>Host input (`location off|on`): the device's location setting.</summary>
+        public static bool Enabled { get; set; } = true;
+
         public bool IsProviderEnabled(string provider)
         {
-            return provider == GpsProvider || provider == NetworkProvider;
+            return Enabled && (provider == GpsProvider || provider == NetworkProvider);
         }
 
         public Location GetLastKnownLocation(string provider)
