@@ -8,7 +8,7 @@ namespace SolnoLor.Tests
     /// </summary>
     public class J29J34BusinessTests
     {
-        /// <summary>J32: the drawer's inspections item lists the organisation's inspections of the store, one tab per type; an inspection opens its details.</summary>
+        /// <summary>J32: the drawer's inspections item lists the organisation's inspections of the store, one tab per type; an inspection opens its details, its requests (the open one leads to its order), its documents (a file opens as an intent, a signature shows the server's verdict), its results by object with a violation's details, and its linked inspections.</summary>
         [Fact]
         public void InspectionsListTheOrganisationsInspectionsPerTab()
         {
@@ -25,6 +25,26 @@ namespace SolnoLor.Tests
                 var detail = app.Do("item recyclerView 0");
                 Assert.Contains("#TitleView \"Knd list item title prefix 772100000003\"", detail);
                 Assert.Contains("#valueTextView \"Petrov Petr Petrovich, Chief inspector\"", detail);
+
+                var requests = app.Do("tap Knd detail requests");
+                Assert.Contains("#Title \"1. Requests item name motiv\"", requests);
+                Assert.Contains("#Title \"1. Working time records\"", requests);
+                Assert.Contains("#toolbar_title \"Order details title\"", app.Do("tap Подробнее"));
+                var file = app.Do("back", "tap ivBurger", "tap Knd title", "item recyclerView 0", "item ViewPager 2", "tap act.pdf");
+                Assert.Contains("intent android.intent.action.VIEW file:", file);
+                Assert.Contains("type=application/pdf", file);
+                var signature = app.Do("tap Проверить подпись");
+                Assert.Contains("#Head \"Head confirmed\"", signature);
+                Assert.Contains("#Value \"CN=Labour inspectorate\"", signature);
+                var result = app.Do("back", "item ViewPager 1", "tap 1. Moscow, Tverskaya st., 7");
+                Assert.Contains("#valueTextView \"Act of inspection No. 42\"", result);
+                var violation = app.Do("tap 2. No labour safety briefing log");
+                Assert.Contains("#valueTextView \"Briefing log introduced\"", violation);
+                Assert.Contains("#valueTextView \"Keep a briefing log by 01.07.2026\"", violation);
+
+                var linked = app.Do("back", "back", "back", "tap Knd list item title prefix 772100000002", "tap Linked inspections");
+                Assert.Contains("#kndlinkedview_type_tv \"Repeat\"", linked);
+                Assert.Contains("#TitleView \"Knd list item title prefix 772100000003\"", app.Do("tap Knd list item title prefix 772100000003"));
             }
         }
 
@@ -45,7 +65,7 @@ namespace SolnoLor.Tests
             }
         }
 
-        /// <summary>J34: the drawer's supervision item lists the organisation's agencies; an agency shows its requirement statuses from the store.</summary>
+        /// <summary>J34: the drawer's supervision item lists the organisation's agencies; an agency shows its requirement statuses from the store; its requirements open by group (level two) to a requirement whose self-check is stored and shown; a declaration opens; the risks of a kind of supervision open their reason.</summary>
         [Fact]
         public void SupervisionListsAgenciesAndTheirRequirementStatuses()
         {
@@ -59,10 +79,32 @@ namespace SolnoLor.Tests
                 Assert.Contains("#toolbar_title \"Fire safety inspectorate\"", agency);
                 Assert.Contains("#textStatusTitle \"Passed\"", agency);
                 Assert.Contains("#textStatusDescription \"Fire alarm is in working order\"", agency);
+
+                var groups = app.Do("tap Detail mandatory block get requirements text");
+                Assert.Contains("#text1 \"Premises\"", groups);
+                var level2 = app.Do("tap Fire equipment");
+                Assert.Contains("#text1 \"Fire extinguishers are checked yearly\"", level2);
+                var requirement = app.Do("tap Fire alarm is in working order");
+                Assert.Contains("#title \"Is the fire alarm tested each quarter?\"", requirement);
+                var result = app.Do("tap Requirement detail self test button title", "tap Yes", "tap Selftest requirement send to check button title");
+                Assert.Contains("TextView \"Self-test Fire alarm is in working order completed\"", result);
+                var passed = app.Do("tap Requirement result to main screen button title");
+                Assert.Equal(3, passed.Split("#textStatusTitle \"Passed\"").Length);
+
+                var declaration = app.Do("item knoListAgencyList 8");
+                Assert.Contains("#toolbar_title \"Declaration requirementt page title\"", declaration);
+                Assert.Contains("Button #button \"Declaration requirement send declaration button title\" disabled", declaration);
+                var supervisors = app.Do("back", "tap Detail risk block text");
+                Assert.Contains("#text1 \"Forest fire supervision\"", supervisors);
+                var risks = app.Do("tap Federal fire supervision");
+                Assert.Contains("#textValue \"Moscow, Lesnaya st., 5\"", risks);
+                Assert.DoesNotContain("Tverskaya", risks);
+                var reason = app.Do("item KnoList 8");
+                Assert.Contains("#RiskReason \"Warehouse with combustible goods\"", reason);
             }
         }
 
-        /// <summary>J29: the drawer's header opens the profile; its organisation entries show the store's details, contacts and e-mail, my rights, and the Client app as an intent.</summary>
+        /// <summary>J29: the drawer's header opens the profile; its organisation entries show the store's details, contacts and e-mail (an empty one can't be saved, a malformed one shows the app's message, a valid one is stored), my rights, and the Client app as an intent.</summary>
         [Fact]
         public void ProfileShowsTheOrganisationsDetailsContactsAndEmail()
         {
@@ -79,14 +121,19 @@ namespace SolnoLor.Tests
                 Assert.Contains("TextView \"+7(495)0000002\"", contacts);
                 var email = app.Do("back", "tap office@romashka.example");
                 Assert.Contains("#emailTextEt \"office@romashka.example\"", email);
-                var rights = app.Do("back", "tap Ivanov Ivan Ivanovich");
+                Assert.Contains("#menuSetting \"Save\" disabled", app.Do("type emailTextEt"));
+                var malformed = app.Do("type emailTextEt office@romashka", "menu Save");
+                Assert.Contains("TextView \"Указан некорректный адрес электронной почты\"", malformed);
+                var saved = app.Do("tap Close", "type emailTextEt info@romashka.example", "menu Save", "back");
+                Assert.Contains("TextView \"info@romashka.example\"", saved);
+                var rights = app.Do("tap Ivanov Ivan Ivanovich");
                 Assert.Contains("TextView \"Profile chief\"", rights);
                 var client = app.Do("back", "tap Открыть приложение для граждан");
                 Assert.Contains("intent android.intent.action.VIEW market://details?id=", client);
             }
         }
 
-        /// <summary>J30: the profile's employees entry lists the organisation's employees of the store, a blocked one marked; an employee is blocked from the edit screen; a malformed e-mail keeps the add button off, a valid new employee is stored and listed.</summary>
+        /// <summary>J30: the profile's employees entry lists the organisation's employees of the store, a blocked one marked; an employee's power of attorney opens and is revoked; an employee is blocked from the edit screen; a malformed e-mail keeps the add button off and shows its message when the field is left, a valid new employee is stored and listed.</summary>
         [Fact]
         public void EmployeesListTheOrganisationsEmployees()
         {
@@ -100,11 +147,19 @@ namespace SolnoLor.Tests
 
                 var edit = app.Do("item profileEmployeeListItems 1");
                 Assert.Contains("#profileEmployeeEditPostEt \"Accountant\"", edit);
+                Assert.Contains("#itemProfileEmployeePoaRowTitle \"Tax reporting\"", edit);
+                var power = app.Do("tap Tax reporting");
+                Assert.Contains("TextView \"1. Submit tax returns\\n\\n2. Receive tax notices\"", power);
+                Assert.Contains("TextView \"с 01.03.2026 по 28.02.2027\"", power);
+                var revoked = app.Do("tap Power of attorney recall");
+                Assert.Contains("#itemProfileEmployeePoaRowStatus \"Power of attorney revoked\"", revoked);
+                Assert.Contains("#itemProfileEmployeePoaRowStatus \"POWER OF ATTORNEY ACTIVE\"", revoked);
                 var blocked = app.Do("tap Do block");
                 Assert.Equal(2, blocked.Split("\"Больше не работает\"").Length - 1);
 
                 var form = app.Do("tap Add employee btn", "type employeeLastNameEt Smirnov", "type employeefirstNameEt Oleg", "type employeeCorporateContactEt smirnov@romashka");
                 Assert.Contains("Button \"Добавить\" disabled", form);
+                Assert.Contains("TextView \"Проверьте правильность введенного адреса\"", app.Do("tap employeeLastNameEt"));
                 var added = app.Do("type employeeCorporateContactEt smirnov@romashka.example", "tap Добавить");
                 Assert.Contains("#employee_fio \"Smirnov Oleg \"", added);
                 Assert.Contains("#page_title \"Employees: 4\"", added);

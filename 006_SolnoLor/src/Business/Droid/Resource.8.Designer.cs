@@ -4101,11 +4101,14 @@ namespace SolnoLor.Business.Droid {
 			// aapt resource value: 0x7f040378
 			public const int item_order_details_history = 2130969464;
 			
+			// aapt resource value: 0x7f0403b0
+			public const int item_geps_attachment = 2130969520;
 			// aapt resource value: 0x7f040400
 			public const int item_fine_photo = 2130969600;
 			
 			// aapt resource value: 0x7f040401
 			public const int item_bill_pay_option = 2130969601;
+			public const int item_push_options_business_line = 2130969520;
 		}
 		
 		public partial class Menu {
