@@ -193,7 +193,9 @@ namespace SolnoLor.Server
                     return Results.NotFound();
                 }
                 var list = Store.List(user, name);
-                return Http.Json(new JsonObject { ["size"] = list.Count, ["totalSize"] = list.Count, ["elements"] = list.DeepClone() });
+                // The list's eTag (the parent eTag of its items) follows its content.
+                var eTag = "l" + (list.ToJsonString().GetHashCode() & 0x7fffffff);
+                return Http.Json(new JsonObject { ["size"] = list.Count, ["totalSize"] = list.Count, ["eTag"] = eTag, ["elements"] = list.DeepClone() });
             }));
             app.MapPost("/rs/prns/{oid}/{part}", async (HttpContext ctx, string oid, string part) =>
             {
@@ -205,6 +207,14 @@ namespace SolnoLor.Server
                         return Results.NotFound();
                     }
                     var list = Store.List(user, name);
+                    // A body naming an item of the list updates it (CreateOrUpdateAddressRequest posts both to the list).
+                    var id = Http.Str(body["id"]);
+                    var existing = id == null || id == "0" ? null : list.OfType<JsonObject>().FirstOrDefault(x => Http.Str(x["id"]) == id);
+                    if (existing != null)
+                    {
+                        Merge(existing, body);
+                        return Http.Json(existing.DeepClone());
+                    }
                     var item = new JsonObject();
                     Merge(item, body);
                     item["id"] = list.Select(x => long.TryParse(Http.Str(x["id"]), out var n) ? n : 0).DefaultIfEmpty(0).Max() + 1;

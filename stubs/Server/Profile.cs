@@ -214,23 +214,25 @@ namespace SolnoLor.Server
                 return Http.Ok();
             }));
 
-            // DaDataSuggestionsRequest (q): the dictionary's addresses that hold every typed word,
-            // and the typed text as not normalized.
+            // DaDataSuggestionsRequest (q): the dictionary's addresses (with their index) that hold every
+            // typed word, and how far the typed text is normalized.
             app.MapGet("/api/nsi/v1/dadata/suggestions", (HttpContext ctx) =>
             {
                 var words = (ctx.Request.Query["q"].ToString() ?? string.Empty).Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
                 var found = new JsonArray();
                 foreach (var address in store.Table("address-dictionary").AsArray())
                 {
-                    var text = Http.Str(address["address"]) ?? string.Empty;
+                    var text = Http.Str(address["postIndex"]) + ", " + Http.Str(address["address"]);
                     if (words.Length > 0 && words.All(w => text.Contains(w, StringComparison.OrdinalIgnoreCase)))
                     {
                         found.Add(address.DeepClone());
                     }
                 }
+                // Found addresses are houses (level 8); one that the text names exactly is complete.
+                var exact = found.Count == 1 && string.Equals(Http.Str(found[0]["address"]), ctx.Request.Query["q"].ToString().Trim(), StringComparison.OrdinalIgnoreCase);
                 return Http.Json(new JsonObject
                 {
-                    ["normalized"] = new JsonObject { ["dadataQc"] = 1, ["dadataQcComplete"] = 1, ["dadataQcHouse"] = 10, ["weltelinLevel"] = -1 },
+                    ["normalized"] = new JsonObject { ["dadataQc"] = found.Count > 0 ? 1 : 2, ["dadataQcComplete"] = exact ? 0 : 1, ["dadataQcHouse"] = exact ? 2 : 10, ["weltelinLevel"] = found.Count > 0 ? 8 : -1 },
                     ["suggestions"] = new JsonObject { ["addresses"] = found }
                 });
             });

@@ -71,6 +71,42 @@ namespace SolnoLor.Tests
             }
         }
 
+        /// <summary>
+        /// J21: typing in the living address editor brings the server's suggestions; the chosen one is
+        /// normalized into its parts and, without a flat, saved to the store.
+        /// </summary>
+        [Fact]
+        public void AddressSuggestionIsChosenAndSaved()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("client", url))
+            {
+                OpenProfile(app);
+                app.Do("tap Addresses", "tap 125009, Москва, ул. Тверская, д. 1, кв. 10", "type searchAddressEditText Москва Арбат");
+                // The editor asks the server a second after the last key.
+                var suggestions = app.Send("screen");
+                for (var i = 0; i < 10 && !suggestions.Contains("\"г Москва, ул Арбат, д 5\""); i++)
+                {
+                    System.Threading.Thread.Sleep(300);
+                    suggestions = app.Send("screen");
+                }
+                Assert.Contains("TextView #headerTv \"г Москва, ул Арбат, д 5\"", suggestions);
+                Assert.DoesNotContain("Тверская", suggestions.Substring(suggestions.IndexOf("recyclerSuggest", StringComparison.Ordinal)));
+
+                // The chosen text starts one more search a second later; it is let finish before saving.
+                app.Do("item recyclerSuggest 1");
+                System.Threading.Thread.Sleep(1500);
+                var chosen = app.Send("screen");
+                Assert.Contains("#searchZipEditText \"119019\"", chosen);
+                Assert.Contains("SwitchCompat #noFlatSwitch \"Нет квартиры\" unchecked", chosen);
+                var contacts = app.Do("tap noFlatSwitch", "tap editProfileInputDone");
+                Assert.Contains("TextView \"119019, Москва г, ул Арбат\"", contacts);
+
+                app.Do("back");
+                Assert.Contains("TextView \"119019, Москва г, ул Арбат\"", app.Do("tap Addresses"));
+            }
+        }
+
         /// <summary>J26: the saved bank cards of the store, other payment instruments left out.</summary>
         [Fact]
         public void CardsListsTheSavedBankCards()

@@ -3217,6 +3217,24 @@ namespace SolnoLor.Client.Droid {
 			
 			// aapt resource value: 0x7f0e0c00
 			public const int map_service_centre_details_contacts = 2131627008;
+			
+			// aapt resource value: 0x7f0e0d20
+			public const int manual_region_edit = 2131627296;
+			
+			// aapt resource value: 0x7f0e0d21
+			public const int manual_city_edit = 2131627297;
+			
+			// aapt resource value: 0x7f0e0d22
+			public const int manual_street_edit = 2131627298;
+			
+			// aapt resource value: 0x7f0e0d23
+			public const int manual_house_edit = 2131627299;
+			
+			// aapt resource value: 0x7f0e0d24
+			public const int manual_flat_edit = 2131627300;
+			
+			// aapt resource value: 0x7f0e0d25
+			public const int manual_zip_edit = 2131627301;
 		}
 		
 		public partial class Layout {

@@ -565,7 +565,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 		{
 			ShowViewModel<ManualAddressEditViewModel>(new
 			{
-				serializedNewAddress = _newAddress.SerializeToJson(),
+				address = _newAddress.SerializeToJson(),
 				parentETag = _parentETag,
 				searchText = SearchText,
 				isFromGeps = _isFromGeps,

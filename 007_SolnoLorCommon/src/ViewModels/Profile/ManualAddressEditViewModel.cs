@@ -178,7 +178,7 @@ namespace SolnoLor.Common.ViewModels.Profile
                     // Only the first suggested address is shown for confirmation.
                     var suggestedAddress = dadataAddressResponse.Data.Addresses.Addresses.FirstOrDefault().AddressString;
                     var originalAddress = Address.AddressStringFull;
-                    ShowViewModel<NormalizationConfirmViewModel>(new { addressOriginal = originalAddress, addressSuggested = suggestedAddress, isFromGeps = _isFromGeps, isNewGepsAddress = _isNewGepsAddress, HasNoFlat = Address.HasNoFlat });
+                    ShowViewModel<NormalizationConfirmViewModel>(new { addressManual = originalAddress, addressNormalized = suggestedAddress, isFromGeps = _isFromGeps, isNewGepsAddress = _isNewGepsAddress, noFlat = Address.HasNoFlat });
                 }
                 else
                 {
