@@ -298,6 +298,13 @@ namespace AndroidHost
                     field.RequestFocus();
                     field.Text = space < 0 ? string.Empty : Unquote(rest.Substring(space + 1));
                     break;
+                case "submit":
+                    // The IME's action key on the field: its editor action (android:imeOptions, else Done).
+                    var edit = Find(rest) as EditText;
+                    if (edit == null)
+                        throw new InputError("'" + rest + "' is not a text field");
+                    edit.OnEditorAction(edit.ImeOptions == Android.Views.InputMethods.ImeAction.Unspecified ? Android.Views.InputMethods.ImeAction.Done : edit.ImeOptions);
+                    break;
                 case "item":
                     var cut = rest.LastIndexOf(' ');
                     if (cut < 0 || !int.TryParse(rest.Substring(cut + 1), NumberStyles.Integer, CultureInfo.InvariantCulture, out var position))
@@ -332,18 +339,56 @@ namespace AndroidHost
                         throw new InputError("no side menu to swipe open on screen");
                     layout.OpenDrawer((int)GravityFlags.Left);
                     break;
+                case "swipe":
+                    var last = rest.LastIndexOf(' ');
+                    var direction = last < 0 ? null : rest.Substring(last + 1);
+                    if (direction != "left" && direction != "right")
+                        throw new InputError("usage: swipe ID|TEXT left|right");
+                    Swipe(Find(rest.Substring(0, last)), direction == "right" ? 1 : -1);
+                    break;
             }
         }
 
-        /// <summary>A tap lands on the view, or on the nearest parent that takes clicks (a list row, a card).</summary>
+        /// <summary>
+        /// A finger drawn across the view, one width to the side: down, moves and up, delivered to the view or
+        /// the nearest parent that listens for touches (a row that slides out), in its own coordinates.
+        /// </summary>
+        static void Swipe(View view, int sign)
+        {
+            var listener = typeof(View).GetField("touchListener", BindingFlags.Instance | BindingFlags.NonPublic);
+            var target = view;
+            while (target != null && listener.GetValue(target) == null)
+                target = target.Parent as View;
+            if (target == null)
+                throw new InputError("nothing takes a swipe on " + view.GetType().Name);
+            var width = target.Width > 0 ? target.Width : target.MeasuredWidth > 0 ? target.MeasuredWidth : 1080;
+            float start = width / 2f, y = Math.Max(target.Height, 1) / 2f;
+            const int steps = 10;
+            var time = Environment.TickCount64;
+            for (var i = 0; i <= steps + 1; i++)
+            {
+                var action = i == 0 ? MotionEventActions.Down : i <= steps ? MotionEventActions.Move : MotionEventActions.Up;
+                var finger = start + sign * width * Math.Min(i, steps) / steps;
+                target.DispatchTouchEvent(MotionEvent.Obtain(time, time + i * 16, action, finger - target.GetX(), y, 0));
+            }
+        }
+
+        /// <summary>
+        /// A tap lands on the view, or on the nearest parent that takes clicks (a list row, a card); a tap on a
+        /// text field that takes focus gets it first, as a touch does, so the field left loses it.
+        /// </summary>
         static void Tap(View view)
         {
             if (!view.Enabled)
                 throw new InputError(view.GetType().Name + " is disabled");
+            var field = view is EditText && view.Focusable;
+            if (field)
+                view.RequestFocus();
             for (var target = view; target != null; target = target.Parent as View)
                 if (target.Enabled && target.PerformClick())
                     return;
-            throw new InputError("nothing takes a tap on " + view.GetType().Name);
+            if (!field)
+                throw new InputError("nothing takes a tap on " + view.GetType().Name);
         }
 
         static void Item(View view, int position)

@@ -23,7 +23,7 @@ namespace SolnoLor.Tests
         static readonly string[] BusinessCustom = { "item tutorial_pager 3", "tap FirstUsTut_LoginButton", "tap enviroment_settings_view", "tap Custom", "tap buttonSave" };
 
         [Fact]
-        public void J01ClientClosableNoticeClosesAndIsNotShownAgainAfterSignIn()
+        public void J01ClientClosableNoticeClosesAndASubscribedHomeNoticeStaysSubscribed()
         {
             var notice = new JsonObject
             {
@@ -35,18 +35,45 @@ namespace SolnoLor.Tests
                 ["id"] = "10", ["mnemonic"] = "SMU_COMMON.V2", ["level"] = "Optional", ["target"] = "Href",
                 ["messages"] = new JsonArray(new JsonObject { ["language"] = "ru", ["message"] = notice.ToJsonString() })
             };
-            using (StartServer(disclaimer, out var url))
-            using (var session = Fresh("client", url))
+            // The home screen's notice with notifications, once subscribed: its text and no subscribe action.
+            var subscribed = "#tv_banner_msg \"Some services may answer slowly today.\\\\n" + SolnoLor.Common.StringResources.Banners_WeNotifyWhenOk + "\"\n\\s*TextView #tv_banner_action \"Все события\" gone";
+            var data = Directory.CreateTempSubdirectory("solnolor-client-").FullName;
+            try
             {
-                var shown = session.Do(ClientCustom);
-                Assert.StartsWith("activity AppBlockView", shown);
-                Assert.Contains("#disclamerTitle \"Новая версия\"", shown);
-                Assert.Contains("#closeButton \"Закрыть\"", shown);
-                var login = session.Do("tap closeButton");
-                Assert.Contains("#login_button \"Войти\"", login);
-                var pin = "1234".Select(d => "tap digit" + d);
-                var root = session.Do(new[] { "tap login_button" }.Concat(pin).Concat(pin).ToArray());
-                Assert.StartsWith("activity RootView", root);
+                using (StartServer(disclaimer, out var url))
+                {
+                    using (var session = new StartSession("client", data, url))
+                    {
+                        Assert.Equal("ok", session.Started);
+                        var shown = session.Do(ClientCustom);
+                        Assert.StartsWith("activity AppBlockView", shown);
+                        Assert.Contains("#disclamerTitle \"Новая версия\"", shown);
+                        Assert.Contains("#closeButton \"Закрыть\"", shown);
+                        var login = session.Do("tap closeButton");
+                        Assert.Contains("#login_button \"Войти\"", login);
+                        var pin = "1234".Select(d => "tap digit" + d);
+                        var root = session.Do(new[] { "tap login_button" }.Concat(pin).Concat(pin).ToArray());
+                        Assert.StartsWith("activity RootView", root);
+
+                        var offered = session.Do("item banners_view_pager 2");
+                        Assert.Matches("#tv_banner_msg \"Some services may answer slowly today.\"\n\\s*TextView #tv_banner_action \"Все события\"\n", offered);
+                        Assert.Matches(subscribed, session.Do("tap Все события", "tap " + SolnoLor.Common.StringResources.Subscribe));
+                    }
+                    // The next start: the blocking notice shows once a run and closes again; the
+                    // server keeps the subscription (its check answers 409).
+                    using (var next = new StartSession("client", data, url))
+                    {
+                        Assert.Equal("ok", next.Started);
+                        var unlock = next.Do("tap closeButton");
+                        var home = unlock.Contains("#ButtonFingerprintCancel") ? next.Do("finger ok") : next.Do("1234".Select(d => "tap digit" + d).ToArray());
+                        Assert.StartsWith("activity RootView", home);
+                        Assert.Matches(subscribed, next.Do("item banners_view_pager 2"));
+                    }
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
             }
         }
 
@@ -289,6 +316,11 @@ namespace SolnoLor.Tests
                     {
                         var login = reset.Do("tap fragment_fingerprint_cancel", "tap reset_pincode_link");
                         Assert.Contains("#login_button \"Войти\"", login);
+
+                        // Signed in again (the login screen chose Prod; fingerprint unlock stays on), the profile's exit button signs out to the login screen.
+                        reset.Do(BusinessCustom.Skip(2).Append("tap login_button").Concat(pin).Concat(pin).Append("item list 0").ToArray());
+                        Assert.Contains("\"Exit confirm\"", reset.Do("tap ivBurger", "item recyclerView 0", "tap profile_logout_button"));
+                        Assert.Contains("#login_button \"Войти\"", reset.Do("tap Yes"));
                     }
                 }
             }

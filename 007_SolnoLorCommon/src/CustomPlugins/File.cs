@@ -7,6 +7,17 @@ namespace SolnoLor.Common.CustomPlugins
 {
     public class File : IFile
     {
+        public File()
+        {
+        }
+
+        public File(SolnoLor.Entities.Payment.ReceiptFile raw)
+        {
+            Name = raw.Name;
+            Mnemonic = raw.MimeType;
+            Body = raw.Body;
+        }
+
         public string Name { get; set; }
 
         public string ContentType

@@ -505,12 +505,13 @@ namespace SolnoLor.Common.ViewModels.CustomServices
 
         private void OnInformersDataLoaded(object sender, DebtType e)
         {
-            // All reloads every informer, so the tabs are checked for any filter. Other kinds
-            // matter only when they are the one on screen.
+            // All reloads every informer, so the tabs, the list and its totals are checked for any
+            // filter. Other kinds matter only when they are the one on screen.
             if (e == DebtType.All || e == CurrentFilter)
             {
                 GenerateTabsList();
                 RaiseTabsWarnings();
+                RaiseDebtsAndTotalPropertyChanged();
             }
         }
 
@@ -567,7 +568,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices
                 {
                     case TAB_DEBTS:
                         if (CurrentFilter == DebtType.Gibdd)
-                            return _informersContainer.Gibdd?.Response?.Result?.Total ?? 0;
+                            return _informersContainer.Gibdd?.Section?.Result?.Total ?? 0;
                         if (CurrentFilter == DebtType.Zendatra)
                             return _informersContainer.Tax?.Response?.Result?.Total ?? 0;
                         if (CurrentFilter == DebtType.Bill)

@@ -465,13 +465,16 @@ namespace SolnoLor.Common.ViewModels.Geps
                     }).ToList();
 
                     var fine = IsGibdd && _uinInfo.HasValue()
-                        ? Mvx.Resolve<InformersContainer>().Gibdd?.Response?.Groups?.Where(g => g.Bills != null)
+                        ? Mvx.Resolve<InformersContainer>().Gibdd?.Section?.Groups?.Where(g => g.Bills != null)
                             .SelectMany(g => g.Bills).FirstOrDefault(b => b.BillId == _uinInfo)
                         : null;
                     if (fine != null)
                     {
-                        ChildGibddViewModel = Mvx.IocConstruct<GibddFineDetailsViewModel>();
-                        ChildGibddViewModel.Init(Mvx.Resolve<IMvxJsonConverter>().SerializeObject(fine), null, null);
+                        // Loaded as navigation loads view models, so an app that maps the fine
+                        // details to its own view model (the Business one) gets that one.
+                        ChildGibddViewModel = (GibddFineDetailsViewModel)Mvx.Resolve<IMvxViewModelLoader>().LoadViewModel(
+                            new MvxViewModelRequest(typeof(GibddFineDetailsViewModel),
+                                new MvxBundle(new Dictionary<string, string> { { "serializedFine", Mvx.Resolve<IMvxJsonConverter>().SerializeObject(fine) } }), null), null);
                     }
 
                     // The bill is requested only after the message is shown, and DataLoaded runs

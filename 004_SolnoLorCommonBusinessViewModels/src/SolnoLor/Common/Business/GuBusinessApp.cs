@@ -108,11 +108,13 @@ namespace SolnoLor.Common.Business
             {typeof(BillWebPaymentViewModel), typeof(BillWebPaymentViewModel_Business)},
             {typeof(DebtsViewModel), typeof(DebtsViewModel_Business)},
             {typeof(AboutApplicationViewModel), typeof(AboutApplicationViewModel_Business)},
+            {typeof(GibddFineDetailsViewModel), typeof(GibddFineDetailsViewModel_Business)},
             {typeof(PaymentsViewModel), typeof(PaymentsViewModel_Business)},
             {typeof(LoginViewModel), typeof(LoginViewModel_Business)},
             {typeof(WebAuthViewModel), typeof(WebAuthViewModel_Business)},
             {typeof(WebFormServiceViewModel), typeof(WebFormServiceViewModel_Business)},
-            {typeof(OrderDetailsViewModel), typeof(OrderDetailsViewModel_Business)}
+            {typeof(OrderDetailsViewModel), typeof(OrderDetailsViewModel_Business)},
+            {typeof(SolnoLor.Common.ViewModels.Map.MapViewModel), typeof(MapViewModel)}
         };
 
         /// <summary>
