@@ -4108,7 +4108,9 @@ namespace SolnoLor.Business.Droid {
 			
 			// aapt resource value: 0x7f040401
 			public const int item_bill_pay_option = 2130969601;
-			public const int item_push_options_business_line = 2130969520;
+			
+			// aapt resource value: 0x7f0404b1
+			public const int item_push_options_business_line = 2130969777;
 		}
 		
 		public partial class Menu {
