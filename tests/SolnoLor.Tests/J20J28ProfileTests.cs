@@ -73,7 +73,8 @@ namespace SolnoLor.Tests
 
         /// <summary>
         /// J21: typing in the living address editor brings the server's suggestions; the chosen one is
-        /// normalized into its parts and, without a flat, saved to the store.
+        /// normalized into its parts and, without a flat, saved to the store; an address entered by hand
+        /// gets the dictionary's standard form offered.
         /// </summary>
         [Fact]
         public void AddressSuggestionIsChosenAndSaved()
@@ -104,6 +105,19 @@ namespace SolnoLor.Tests
 
                 app.Do("back");
                 Assert.Contains("TextView \"119019, Москва г, ул Арбат\"", app.Do("tap Addresses"));
+
+                // Entered by hand, the address is checked against the dictionary on leaving, which offers its standard form.
+                app.Do("tap 119019, Москва г, ул Арбат", "type searchAddressEditText Арбат 5");
+                var typed = app.Send("screen");
+                for (var i = 0; i < 10 && !typed.Contains("\"Ввести адрес вручную\""); i++)
+                {
+                    System.Threading.Thread.Sleep(300);
+                    typed = app.Send("screen");
+                }
+                Assert.Contains("#manual_street_edit \"ул Арбат\"", app.Do("tap Ввести адрес вручную"));
+                var confirm = app.Do("back");
+                Assert.Contains("TextView \"119019, Москва г, ул Арбат\"\n      TextView \"Возможно, вы имели в виду:\"\n      TextView \"г Москва, ул Арбат, д 5\"", confirm);
+                Assert.Contains("#searchAddressEditText \"г Москва, ул Арбат, д 5\"", app.Do("tap Да, сохранить этот адрес"));
             }
         }
 
