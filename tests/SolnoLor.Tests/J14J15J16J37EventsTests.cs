@@ -134,6 +134,9 @@ namespace SolnoLor.Tests
                 var signature = session.Do("back", "tap Подпись");
                 Assert.Contains("\"The signature is valid\"", signature);
                 Assert.Contains("\"Traffic police of Moscow, Traffic police\"", signature);
+
+                // Pay opens the fine's bill.
+                Assert.Contains("TextView \"Traffic police fine\"", session.Do("back", "tap Оплатить"));
             }
         }
 
@@ -165,6 +168,10 @@ namespace SolnoLor.Tests
                 Assert.Contains("\"decision.pdf\"", letter);
                 Assert.Contains("\"500 ₽\"\n      Button \"Оплатить\"", letter);
                 Assert.Contains("#mapaddress \"Moscow, Tverskaya st., 12\"", letter);
+
+                var bill = session.Do("tap Оплатить");
+                Assert.Contains("#toolbar_title \"" + StringResources.PaymentMethod + "\"", bill);
+                Assert.Contains("TextView \"Traffic police fine\"", bill);
             }
         }
 

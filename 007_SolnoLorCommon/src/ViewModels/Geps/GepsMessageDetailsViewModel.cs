@@ -565,7 +565,7 @@ namespace SolnoLor.Common.ViewModels.Geps
                 ShowViewModel<BillViewModel>(new
                 {
                     billSource = $"{PaymentConstants.SenderTypeCode}={PaymentConstants.SenderTypeCode_Geps}",
-                    billNumber = BillResponse.Bill.BillNumber.HasValue() ? BillResponse.Bill.BillNumber : _uin,
+                    uin = BillResponse.Bill.BillNumber.HasValue() ? BillResponse.Bill.BillNumber : _uin,
                     billTitle = BillResponse.Bill.BillSource?.Value ?? StringResources.Gibdd,
                     showDiscountDateMessage = false
                 });
