@@ -146,6 +146,7 @@ namespace AndroidHost
                 case "menu":
                 case "back":
                 case "drawer":
+                case "swipe":
                     NextCommand();
                     return OnUiThread(() =>
                     {
@@ -165,8 +166,8 @@ namespace AndroidHost
                         DeviceInput(verb, rest);
                     });
                 default:
-                    return "error: unknown command '" + verb + "' (screen, tap ID|TEXT, type ID TEXT, submit ID, item ID N, menu TEXT, back, drawer, "
-                        + "scan [TEXT], pick [FILE], location LAT LON, open URL, js NAME.METHOD ARG…, marker TEXT, finger ok|fail, push KEY=VALUE …, network on|off, tap notification N, quit)";
+                    return "error: unknown command '" + verb + "' (screen, tap ID|TEXT, type ID TEXT, submit ID, item ID N, menu TEXT, back, drawer, swipe ID|TEXT left|right, "
+                        + "scan [TEXT], pick [FILE], location LAT LON|off|on, open URL, js NAME.METHOD ARG…, marker TEXT, finger ok|fail, push KEY=VALUE …, network on|off, tap notification N, quit)";
             }
         }
 
@@ -256,6 +257,9 @@ namespace AndroidHost
             var types = stack.Select(e => (e.Activity as MvvmCross.Droid.Views.IMvxAndroidView)?.ViewModel?.GetType()).ToList();
             var fragments = (Activity as Android.Support.V4.App.FragmentActivity)?.SupportFragmentManager.Fragments ?? new List<Android.Support.V4.App.Fragment>();
             types.AddRange(fragments.Where(f => f.IsResumed).Select(f => (f as MvvmCross.Droid.Shared.Fragments.IMvxFragmentView)?.ViewModel?.GetType()));
+            // A fragment registered for the requested type shows it, also when the locator built another view model for it.
+            types.AddRange(fragments.Where(f => f.IsResumed).SelectMany(f => f.GetType().GetCustomAttributes(typeof(MvvmCross.Droid.Shared.Attributes.MvxFragmentAttribute), true)
+                .Select(a => ((MvvmCross.Droid.Shared.Attributes.MvxFragmentAttribute)a).ViewModelType)));
             return types.Where(t => t != null).ToList();
         }
 

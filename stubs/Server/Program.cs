@@ -43,6 +43,9 @@ namespace SolnoLor.Server
             Catalog.Map(app, store);
             Informers.Map(app, store);
             Profile.Map(app, store);
+            Documents.Map(app, store);
+            Channels.Map(app, store);
+            BusinessNotifications.Map(app, store);
             Recaptcha.Map(app, store);
             Files.Map(app, store);
             Onboarding.Map(app, store);
@@ -56,6 +59,7 @@ namespace SolnoLor.Server
             BusinessKno.Map(app, store);
             BusinessOrgs.Map(app, store);
             ServiceCentreMap.Map(app, store);
+            Verification.Map(app, store);
             return app;
         }
     }
