@@ -80,7 +80,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices
             if (_bill != null && _bill.BillId.HasValue())
             {
                 ReportMetricaEvent(MetrikaEvents.PayButtonAccount);
-                ShowViewModel<BillViewModel>(new { billNumber = _bill.FkNumber, placeName = StringResources.Fssp, accBillId = _bill.BillId });
+                ShowViewModel<BillViewModel>(new BillViewModel.Input(_bill.FkNumber, StringResources.Fssp, _bill.BillId));
             }
         }
 
