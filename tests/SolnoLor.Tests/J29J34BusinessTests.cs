@@ -8,7 +8,7 @@ namespace SolnoLor.Tests
     /// </summary>
     public class J29J34BusinessTests
     {
-        /// <summary>J32: the drawer's inspections item lists the organisation's inspections of the store, one tab per type; an inspection opens its details, its requests (the open one leads to its order), its documents (a file opens as an intent, a signature shows the server's verdict), its results by object with a violation's details, and its linked inspections.</summary>
+        /// <summary>J32: the drawer's inspections item lists the organisation's inspections of the store, one tab per type, filtered by the month chosen in the filter; an inspection opens its details, its requests (the open one leads to its order), its documents (a file opens as an intent, a signature shows the server's verdict), its results by object with a violation's details, and its linked inspections.</summary>
         [Fact]
         public void InspectionsListTheOrganisationsInspectionsPerTab()
         {
@@ -21,6 +21,12 @@ namespace SolnoLor.Tests
                 Assert.Contains("#tv_knditem_title \"Knd list item title prefix 772100000003\"", list);
                 Assert.Contains("#tv_knditem_detail \"Sanitary supervision service\"", list);
                 Assert.DoesNotContain("772100000005", list);
+
+                var filtered = app.Do("menu Фильтр", "tap Май", "tap Применить");
+                Assert.Contains("TextView \"Knd past (1)\"", filtered);
+                Assert.Contains("#tv_knditem_title \"Knd list item title prefix 772100000003\"", filtered);
+                Assert.DoesNotContain("772100000004", filtered);
+                Assert.DoesNotContain("772100000002", filtered);
 
                 var detail = app.Do("item recyclerView 0");
                 Assert.Contains("#TitleView \"Knd list item title prefix 772100000003\"", detail);

@@ -130,7 +130,23 @@ namespace Android.App
             Application.ActivityFinisher?.Invoke(this);
         }
 
+        bool menuRebuildPosted;
+
+        /// <summary>As on a device, the menu is rebuilt on a later turn of the main thread (once for several calls), after the running lifecycle step.</summary>
         public virtual void InvalidateOptionsMenu()
+        {
+            if (menuRebuildPosted)
+                return;
+            menuRebuildPosted = true;
+            Application.UiQueue.Post(() =>
+            {
+                menuRebuildPosted = false;
+                if (!IsDestroyed)
+                    RebuildOptionsMenu();
+            });
+        }
+
+        void RebuildOptionsMenu()
         {
             var menu = new Menu(this);
             if (OnCreateOptionsMenu(menu))
