@@ -39,7 +39,7 @@ namespace SolnoLor.Tests
                 var file = app.Do("back", "tap ivBurger", "tap Knd title", "item recyclerView 0", "item ViewPager 2", "tap act.pdf");
                 Assert.Contains("intent android.intent.action.VIEW file:", file);
                 Assert.Contains("type=application/pdf", file);
-                var signature = app.Do("tap Проверить подпись");
+                var signature = app.Do("tap Tabs documents", "tap Проверить подпись");
                 Assert.Contains("#Head \"Head confirmed\"", signature);
                 Assert.Contains("#Value \"CN=Labour inspectorate\"", signature);
                 var result = app.Do("back", "item ViewPager 1", "tap 1. Moscow, Tverskaya st., 7");
