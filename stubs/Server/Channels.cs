@@ -19,22 +19,7 @@ namespace SolnoLor.Server
 
         public static void Map(WebApplication app, Store store)
         {
-            foreach (var entry in store.Table("channels").AsObject())
-            {
-                var user = store.User(entry.Key);
-                if (user == null)
-                {
-                    continue;
-                }
-                foreach (var list in entry.Value.AsObject())
-                {
-                    var own = Store.List(user, list.Key);
-                    foreach (var item in list.Value.AsArray())
-                    {
-                        own.Add(item.DeepClone());
-                    }
-                }
-            }
+            Profile.SeedPersonLists(store, "channels");
 
             // SocialAddRequest {channel}: a new code for a channel that is not active.
             app.MapPost("/rs/prns/{oid}/socs", async (HttpContext ctx, string oid) =>

@@ -12,22 +12,7 @@ namespace SolnoLor.Server
     {
         public static void Map(WebApplication app, Store store)
         {
-            foreach (var entry in store.Table("documents").AsObject())
-            {
-                var user = store.User(entry.Key);
-                if (user == null)
-                {
-                    continue;
-                }
-                foreach (var list in entry.Value.AsObject())
-                {
-                    var own = Store.List(user, list.Key);
-                    foreach (var item in list.Value.AsArray())
-                    {
-                        own.Add(item.DeepClone());
-                    }
-                }
-            }
+            Profile.SeedPersonLists(store, "documents");
         }
     }
 }

@@ -18,10 +18,10 @@ namespace SolnoLor.Server
         /// <summary>Uploaded avatar images by their url.</summary>
         static readonly System.Collections.Generic.Dictionary<string, byte[]> Avatars = new System.Collections.Generic.Dictionary<string, byte[]>();
 
-        public static void Map(WebApplication app, Store store)
+        /// <summary>Per-person seed lists (data/TABLE.json, keyed by oid) join the person's own lists.</summary>
+        public static void SeedPersonLists(Store store, string table)
         {
-            // Per-person seed lists (data/profile.json, keyed by oid) join the person's own lists.
-            foreach (var entry in store.Table("profile").AsObject())
+            foreach (var entry in store.Table(table).AsObject())
             {
                 var user = store.User(entry.Key);
                 if (user == null)
@@ -37,6 +37,11 @@ namespace SolnoLor.Server
                     }
                 }
             }
+        }
+
+        public static void Map(WebApplication app, Store store)
+        {
+            SeedPersonLists(store, "profile");
 
             MapContacts(app, store);
 
