@@ -85,12 +85,7 @@ namespace SolnoLor.Tests
                 OpenProfile(app);
                 app.Do("tap Addresses", "tap 125009, Москва, ул. Тверская, д. 1, кв. 10", "type searchAddressEditText Москва Арбат");
                 // The editor asks the server a second after the last key.
-                var suggestions = app.Send("screen");
-                for (var i = 0; i < 10 && !suggestions.Contains("\"г Москва, ул Арбат, д 5\""); i++)
-                {
-                    System.Threading.Thread.Sleep(300);
-                    suggestions = app.Send("screen");
-                }
+                var suggestions = app.WaitFor("\"г Москва, ул Арбат, д 5\"", 10, 300);
                 Assert.Contains("TextView #headerTv \"г Москва, ул Арбат, д 5\"", suggestions);
                 Assert.DoesNotContain("Тверская", suggestions.Substring(suggestions.IndexOf("recyclerSuggest", StringComparison.Ordinal)));
 
@@ -108,12 +103,7 @@ namespace SolnoLor.Tests
 
                 // Entered by hand, the address is checked against the dictionary on leaving, which offers its standard form.
                 app.Do("tap 119019, Москва г, ул Арбат", "type searchAddressEditText Арбат 5");
-                var typed = app.Send("screen");
-                for (var i = 0; i < 10 && !typed.Contains("\"Ввести адрес вручную\""); i++)
-                {
-                    System.Threading.Thread.Sleep(300);
-                    typed = app.Send("screen");
-                }
+                var typed = app.WaitFor("\"Ввести адрес вручную\"", 10, 300);
                 Assert.Contains("#manual_street_edit \"ул Арбат\"", app.Do("tap Ввести адрес вручную"));
                 var confirm = app.Do("back");
                 Assert.Contains("TextView \"119019, Москва г, ул Арбат\"\n      TextView \"Возможно, вы имели в виду:\"\n      TextView \"г Москва, ул Арбат, д 5\"", confirm);
@@ -287,12 +277,7 @@ namespace SolnoLor.Tests
 
                 // Back in the app, its check finds the channel active and leaves the code screen.
                 app.Do("drawer");
-                var list = app.Send("screen");
-                for (var i = 0; i < 10 && !list.Contains("TextView \"Odnoklassniki\"\n          TextView \"Active\""); i++)
-                {
-                    System.Threading.Thread.Sleep(500);
-                    list = app.Send("screen");
-                }
+                var list = app.WaitFor("TextView \"Odnoklassniki\"\n          TextView \"Active\"", 10);
                 Assert.Contains("TextView \"Odnoklassniki\"\n          TextView \"Active\"", list);
             }
         }
@@ -311,12 +296,7 @@ namespace SolnoLor.Tests
                     app.Do("tap ivBurger", "item recyclerView 0");
                     Assert.Contains("TextView \"Choose from gallery\"", app.Do("tap profile_personaldata_avatar"));
                     app.Do("tap Choose from gallery", "pick " + picture);
-                    var editor = app.Send("screen");
-                    for (var i = 0; i < 10 && !editor.Contains("#saveMenuItem"); i++)
-                    {
-                        System.Threading.Thread.Sleep(500);
-                        editor = app.Send("screen");
-                    }
+                    var editor = app.WaitFor("#saveMenuItem", 10);
                     Assert.Contains("ScaleImageView #cover_photo_image", editor);
 
                     Assert.Contains("#toolbar_title \"Profile\"", app.Do("tap saveMenuItem"));
@@ -424,12 +404,7 @@ namespace SolnoLor.Tests
                     Assert.Contains("waiting for pick", app.Do("tap Choose from gallery"));
                     app.Do("pick " + picture);
                     // The app opens the editor after a short pause.
-                    var editor = app.Send("screen");
-                    for (var i = 0; i < 5 && !editor.Contains("#btn_save"); i++)
-                    {
-                        System.Threading.Thread.Sleep(500);
-                        editor = app.Send("screen");
-                    }
+                    var editor = app.WaitFor("#btn_save", 5);
                     Assert.Contains("ScaleImageView #photo_edit_field", editor);
 
                     Assert.Contains("#toolbar_title \"Profile\"", app.Do("tap btn_save"));

@@ -1,4 +1,3 @@
-using System.Threading;
 using Xunit;
 
 namespace SolnoLor.Tests
@@ -18,12 +17,7 @@ namespace SolnoLor.Tests
             {
                 session.Do("location 55.75 37.61", "drawer", "tap Service centres");
                 // The centres are asked for once the position and the camera have settled (timers of 1 s and 0.5 s).
-                var map = session.Send("screen");
-                for (var i = 0; i < 20 && !map.Contains("marker \"co-1\""); i++)
-                {
-                    Thread.Sleep(500);
-                    map = session.Send("screen");
-                }
+                var map = session.WaitFor("marker \"co-1\"");
                 Assert.Contains("marker \"co-1\" 55.7579,37.6115", map);
                 Assert.Contains("marker \"co-2\" 55.7503,37.5936", map);
                 Assert.DoesNotContain("mfc-1", map);
@@ -50,12 +44,12 @@ namespace SolnoLor.Tests
             using (var session = StartSession.Fresh("client", url))
             {
                 session.Do("item view_pager 4", "tap choose_server_button", "tap Custom", "tap btn_save", "tap map_button", "location 55.75 37.61");
-                var map = WaitFor(session, "marker \"co-1\"");
+                var map = session.WaitFor("marker \"co-1\"");
                 Assert.Contains("#toolbar_title \"Service centres\"", map);
 
                 session.Do("marker co-1", "tap Centre Tverskaya", "tap Маршрут");
                 // The route page loads once the position has settled (2 s); the session plays the page's calls.
-                Assert.Contains("title=\"Маршрут\"", WaitFor(session, "title=\"Маршрут\""));
+                Assert.Contains("title=\"Маршрут\"", session.WaitFor("title=\"Маршрут\""));
                 var route = session.Do("js Android.initialInject", "js Android.updateRouteDistance \"0.9 км\" \"2 мин\"");
                 Assert.Contains("#txtDistance \"~ 0.9 км (2 мин)\"", route);
 
@@ -75,7 +69,7 @@ namespace SolnoLor.Tests
                 session.Do("item tutorial_pager 3", "tap FirstUsTut_LoginButton", "tap enviroment_settings_view", "tap Custom", "tap buttonSave",
                     "tap map_button", "location 55.757 37.611");
                 // The centres in view are asked for once the camera has stood still for 1.5 s.
-                var map = WaitFor(session, "marker \"Centre Tverskaya\"");
+                var map = session.WaitFor("marker \"Centre Tverskaya\"");
                 Assert.Contains("#ServiceCenterDistanceItem \"105 м\"", map);
                 Assert.DoesNotContain("Centre Arbat", map);
 
@@ -102,18 +96,6 @@ namespace SolnoLor.Tests
                 Assert.Equal(2, map.Split("#textMapErrorSettings \"Геолокация выключена").Length - 1);
                 Assert.Contains("intent android.settings.LOCATION_SOURCE_SETTINGS", session.Do("tap textMapErrorSettings"));
             }
-        }
-
-        /// <summary>The screen once it shows the text (the map's loads run on timers), after at most 10 s.</summary>
-        private static string WaitFor(StartSession session, string text)
-        {
-            var screen = session.Send("screen");
-            for (var i = 0; i < 20 && !screen.Contains(text); i++)
-            {
-                Thread.Sleep(500);
-                screen = session.Send("screen");
-            }
-            return screen;
         }
     }
 }

@@ -143,6 +143,18 @@ namespace SolnoLor.Tests
             return Answer(command);
         }
 
+        /// <summary>The screen once it shows the text (loads that run on timers), asked again every pause ms, at most tries times.</summary>
+        public string WaitFor(string text, int tries = 20, int pause = 500)
+        {
+            var screen = Send("screen");
+            for (var i = 0; i < tries && !screen.Contains(text); i++)
+            {
+                System.Threading.Thread.Sleep(pause);
+                screen = Send("screen");
+            }
+            return screen;
+        }
+
         /// <summary>Runs the commands, each of which must answer "ok", then returns the screen.</summary>
         public string Do(params string[] commands)
         {
