@@ -409,9 +409,9 @@ namespace SolnoLor.Utilities.Helpers
 
 		public static string SumToStringFrendly(this double sum, bool round = true, bool whiteSpaceDelimeter = false)
 		{
-		    // "N" adds digit group separators and "F" does not. With round set, the culture
-		    // default of two decimals applies, and ",00" is trimmed below.
-		    var format = whiteSpaceDelimeter ? (round ? "N" : "N2") : (round ? "F" : "F2");
+		    // "N" adds digit group separators and "F" does not. Two decimals either way (the culture
+		    // default is three in newer culture data), and ",00" is trimmed below.
+		    var format = whiteSpaceDelimeter ? "N2" : "F2";
 			// Zero and negative sums all print as "0".
 			if (sum <= 0)
 			{
