@@ -59,6 +59,7 @@ namespace SolnoLor.Server
             BusinessKno.Map(app, store);
             BusinessOrgs.Map(app, store);
             ServiceCentreMap.Map(app, store);
+            Geocoder.Map(app, store);
             Verification.Map(app, store);
             return app;
         }

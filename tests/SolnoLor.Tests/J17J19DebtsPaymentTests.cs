@@ -17,7 +17,7 @@ namespace SolnoLor.Tests
         public void J17DebtsShowTheStoresChargesAndAFineOpensItsDetails()
         {
             using (StartSession.StartServer(out var url))
-            using (var client = StartSession.SignedIn("client", url))
+            using (var client = StartSession.SignedInOnline("client", url))
             {
                 var debts = client.Do("drawer", Debts);
                 Assert.Contains("Spinner #debts_spinner_filter", debts);
@@ -32,6 +32,11 @@ namespace SolnoLor.Tests
                 Assert.Contains("#fine_violation_place_text \"Moscow, Tverskaya st., 12\"", fine);
                 Assert.Contains("Button \"Оплатить\"", fine);
 
+                // The place, geocoded by the geocoder stand-in (through --internet), opens on the map.
+                var map = client.Do("tap fine_violation_place_block");
+                Assert.Contains("camera 55.7637,37.6066 zoom=15", map);
+                Assert.Contains("marker \"Moscow, Tverskaya st., 12\" 55.7637,37.6066", map);
+
                 Assert.Contains("#text_image_counter \"1 из 1\"", client.Do("item fine_photos 0"));
             }
         }
@@ -39,14 +44,15 @@ namespace SolnoLor.Tests
         /// <summary>
         /// J17 and J18 in the Business app, whose phone drawer has no debts item: the fines informer on
         /// the home screen opens the debts screen with the store's fines grouped by car, and all debts
-        /// with the court debt and its details; a fine shows its violation, place and photos, its charge
-        /// notice goes out as a PDF, and "Оплатить" opens its bill, paid by card on the stand-in's card page.
+        /// with the court debt and its details; a fine shows its violation, place (on the map) and photos,
+        /// its charge notice goes out as a PDF, and "Оплатить" opens its bill, paid by card on the
+        /// stand-in's card page.
         /// </summary>
         [Fact]
         public void J17J18BusinessFinesInformerListsTheFinesAndAFineIsPaidFromItsDetails()
         {
             using (StartSession.StartServer(out var url))
-            using (var business = StartSession.SignedIn("business", url))
+            using (var business = StartSession.SignedInOnline("business", url))
             {
                 var debts = business.Do("item RecyclerInformers 1");
                 Assert.Contains("#debts_group_header_title \"Lada Vesta (Госномер: A000AA77)\"", debts);
@@ -59,6 +65,7 @@ namespace SolnoLor.Tests
                 Assert.Contains("#toolbar_title \"" + StringResources.GibddFineTitle + "\"", fine);
                 Assert.Contains("#mapaddress \"Moscow, Tverskaya st., 12\"", fine);
                 Assert.Contains("TextView \"Гибдд фото 18810177200000000001 0.png\"", fine);
+                Assert.Contains("marker \"Moscow, Tverskaya st., 12\" 55.7637,37.6066", business.Do("tap fineAdress"));
 
                 Assert.Contains("intent android.intent.action.SEND type=application/pdf", business.Do("tap get_pdf"));
                 Assert.Contains("TextView \"Traffic police fine\"", business.Do("tap Оплатить"));

@@ -104,9 +104,9 @@ namespace SolnoLor.Tests
         }
 
         /// <summary>The same first start and sign-in on the given data folder, which stays when the session ends.</summary>
-        public static StartSession SignedIn(string app, string serverUrl, string data)
+        public static StartSession SignedIn(string app, string serverUrl, string data, params string[] options)
         {
-            var session = new StartSession(app, data, serverUrl);
+            var session = new StartSession(app, data, serverUrl, options);
             Assert.Equal("ok", session.Started);
             var business = app == "business";
             var pin = "1234".Select(digit => (business ? "tap digit_" : "tap digit") + digit);
@@ -115,6 +115,15 @@ namespace SolnoLor.Tests
                 : new[] { "item view_pager 4", "tap choose_server_button", "tap Custom", "tap btn_save", "tap login_button" };
             var root = session.Do(steps.Concat(pin).Concat(pin).Concat(business ? new[] { "tap fragment_fingerprint_no", "item list 0" } : new string[0]).ToArray());
             Assert.StartsWith("activity RootView", root);
+            return session;
+        }
+
+        /// <summary>As <see cref="SignedIn(string, string)"/>, with the internet's fixed addresses sent to the server (--internet).</summary>
+        public static StartSession SignedInOnline(string app, string serverUrl)
+        {
+            var data = Directory.CreateTempSubdirectory("solnolor-" + app + "-").FullName;
+            var session = SignedIn(app, serverUrl, data, "--internet", serverUrl);
+            session._ownData = data;
             return session;
         }
 

@@ -457,6 +457,13 @@ namespace SolnoLor.Business.Droid.Views.CustomServices
 
                     break;
                 }
+                // The view model's geocoding of the place ends with AddressGeocoded (raised once, after
+                // the coordinates), which may come after the data loaded.
+                case nameof(ViewModel.AddressGeocoded):
+                {
+                    GetCoordinates();
+                    break;
+                }
             }
         }
 
