@@ -147,7 +147,7 @@ namespace SolnoLor.Server
                 }
                 answer["passports"] = passports;
                 answer["contacts"] = new JsonArray();
-                answer["offices"] = new JsonArray();
+                answer["offices"] ??= new JsonArray();
                 return Http.Json(answer);
             });
 

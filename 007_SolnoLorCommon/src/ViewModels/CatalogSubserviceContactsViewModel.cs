@@ -158,7 +158,7 @@ namespace SolnoLor.Common.ViewModels
 
         /// <summary>
         /// Does nothing for a null or empty address. Only the first geocoding match is shown on the
-        /// map, passed as a one-element JSON list under the "addresses" parameter.
+        /// map, passed as a one-element JSON list under the "serializedCoords" parameter.
         /// </summary>
         private async void DoFindOnMapCommand(string addressString)
         {
@@ -175,7 +175,7 @@ namespace SolnoLor.Common.ViewModels
             {
                 var coordinates = new List<MvxCoordinates> {firstAddress};
                 var serializedParameters = SerializeHelper.SerializeToJson(coordinates);
-                ShowViewModel<MapPointsViewModel>(new { addresses = serializedParameters });
+                ShowViewModel<MapPointsViewModel>(new { serializedCoords = serializedParameters });
             }
         }
 

@@ -371,7 +371,7 @@ namespace SolnoLor.Common.ViewModels.Feed
                 if (location != null)
                 {
                     var jsonLocations = SerializeHelper.SerializeToJson(new List<MvxCoordinates> { location });
-                    ShowViewModel<MapPointsViewModel>(new { mapPointListStr = jsonLocations });
+                    ShowViewModel<MapPointsViewModel>(new { serializedCoords = jsonLocations });
                 }
             }
         }

@@ -500,7 +500,7 @@ namespace SolnoLor.Common.ViewModels.Orders
                 if (locationPoint != null)
                 {
                     var coordinatesStr = SerializeHelper.SerializeToJson(new List<MvxCoordinates>() { locationPoint });
-                    ShowViewModel<MapPointsViewModel>(new { location = coordinatesStr });
+                    ShowViewModel<MapPointsViewModel>(new { serializedCoords = coordinatesStr });
                 }
                 else
                 {
