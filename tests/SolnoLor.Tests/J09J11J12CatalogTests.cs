@@ -13,14 +13,15 @@ namespace SolnoLor.Tests
     public class J09J11J12CatalogTests
     {
         /// <summary>
-        /// J09: home "Каталог услуг" → all services → a department → its contacts, whose phone calls;
+        /// J09: home "Каталог услуг" → all services → a department → its contacts, whose phone calls
+        /// and whose office's address shows on the map;
         /// back on the tabs, a category → its service → the service card and its description.
         /// </summary>
         [Fact]
         public void CatalogLeadsToDepartmentContactsAndTheServiceCard()
         {
             using (StartSession.StartServer(out var url))
-            using (var app = StartSession.SignedIn("client", url))
+            using (var app = StartSession.SignedInOnline("client", url))
             {
                 Assert.Contains("#title \"Passport replacement\"", app.Do("tap goCatalog"));
                 // The catalog's search menu may answer with its own faults; the screens tell what shows.
@@ -34,6 +35,12 @@ namespace SolnoLor.Tests
                 app.Send("tap FacilityItemCallCenterPhoneContainer");
                 Assert.Contains("intent android.intent.action.DIAL tel:+74950000101", app.Send("screen"));
 
+                // An office's address opens the map with the place the geocoder found for it.
+                var map = app.Do("tap Migration office No. 12", "tap FacilityItemOfficeAdressContainer");
+                Assert.Contains("MapView markers=1", map);
+                Assert.Contains("marker \"\" 55.7521,37.5985", map);
+
+                app.Send("back");
                 app.Send("back");
                 app.Send("back");
                 app.Send("tap CATEGORIES");

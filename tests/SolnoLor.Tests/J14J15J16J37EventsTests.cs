@@ -30,6 +30,11 @@ namespace SolnoLor.Tests
 
                 Assert.Contains("intent android.intent.action.VIEW", session.Do("tap receipt.pdf"));
 
+                // The invitation's address is looked up on the map; with no internet the geocoder is
+                // out of reach and the app says so.
+                Assert.Contains("TextView \"" + StringResources.AdressGeocodeFailed + "\"", session.Do("tap Moscow, Tverskaya st. 7"));
+                session.Send("tap " + StringResources.Close);
+
                 var messages = session.Do("tap Сообщения", "type Сообщение Where do I bring the photos?", "tap Отправить", "back", "tap Сообщения");
                 Assert.Contains("\"Please bring two photos.\"", messages);
                 Assert.Contains("\"Where do I bring the photos?\"", messages);
@@ -97,11 +102,17 @@ namespace SolnoLor.Tests
         public void J15AppointmentGoesToTheCalendarAndIsCancelled(string app)
         {
             using (StartSession.StartServer(out var url))
-            using (var session = StartSession.SignedIn(app, url))
+            using (var session = StartSession.SignedInOnline(app, url))
             {
                 var appointment = session.Do("tap gotoFeed", "tap Appointment on 20 January, 10:30");
                 Assert.Contains("\"20.01.2027, 10:30\"", appointment);
                 Assert.Contains("\"Moscow, Tverskaya st. 7\"", appointment);
+
+                // The address opens the map with the place the geocoder found for it.
+                var map = session.Do("tap Moscow, Tverskaya st. 7");
+                Assert.Contains("MapView markers=1", map);
+                Assert.Contains("marker \"\" 55.7579,37.6115", map);
+                session.Send("back");
 
                 var calendar = session.Do("tap Добавить в календарь");
                 Assert.Contains("intent android.intent.action.INSERT", calendar);
