@@ -141,13 +141,14 @@ namespace SolnoLor.Tests
 
         /// <summary>
         /// J09 in the Business app: the home "Каталог услуг" opens the catalog tabs; a service for
-        /// persons only opens the app's "not available" screen; a life situation opens its page.
+        /// persons only opens the app's "not available" screen; a life situation opens its page; an
+        /// organisation's service leads to its department's contacts, whose office shows on the map.
         /// </summary>
         [Fact]
         public void BusinessCatalogShowsServicesAndSituations()
         {
             using (StartSession.StartServer(out var url))
-            using (var app = StartSession.SignedIn("business", url))
+            using (var app = StartSession.SignedInOnline("business", url))
             {
                 // The catalog lists the services of the region found from the device's location.
                 var catalog = app.Do("location 55.75 37.61", "tap goCatalog");
@@ -161,6 +162,13 @@ namespace SolnoLor.Tests
                 var page = app.Do("item SituationsRecyclerView 1");
                 Assert.Contains("url=\"" + url + "mobile/situation/birth\"", page);
                 Assert.Contains("Register the birth, get the certificate and the benefits.", page);
+
+                // A service's department → its contacts: an office's address opens the map with the
+                // place the geocoder found for it.
+                var map = app.Do("back", "tap Services", "item ServicesRecyclerView 7", "tap Traffic police", "item recyclerView 5",
+                    "tap Registration office No. 1", "tap FacilityItemOfficeAdressContainer");
+                Assert.Contains("MapView markers=1", map);
+                Assert.Contains("marker \"\" 55.7637,37.6066", map);
             }
         }
 
