@@ -259,6 +259,14 @@ namespace AndroidHost
             var byId = known ? shown.FirstOrDefault(v => v.Id == id) : null;
             if (byId != null)
                 return byId;
+            // ID[N]: the Nth view (from 0) on screen with that id, e.g. a field of the third row of a list.
+            var nth = System.Text.RegularExpressions.Regex.Match(key, @"^(\w+)\[(\d+)\]$");
+            if (nth.Success && IdNames != null && idValues.TryGetValue(nth.Groups[1].Value, out id))
+            {
+                var row = shown.Where(v => v.Id == id).ElementAtOrDefault(int.Parse(nth.Groups[2].Value, CultureInfo.InvariantCulture));
+                if (row != null)
+                    return row;
+            }
             foreach (var comparison in new[] { StringComparison.Ordinal, StringComparison.OrdinalIgnoreCase })
             {
                 var found = shown.FirstOrDefault(v => string.Equals((v as TextView)?.Text?.Trim(), key, comparison))

@@ -182,26 +182,42 @@ namespace SolnoLor.Tests
                 Assert.DoesNotContain("Мария", after);
             }
         }
-        /// <summary>J23: the store's vehicles; the number info opens; a deleted vehicle is gone when the screen opens again.</summary>
+        /// <summary>
+        /// J23: the store's vehicles; the number info opens; a new vehicle with a malformed number gets the app's
+        /// message, then is added with its number and certificate, another is edited and one is deleted (saved when
+        /// the screen is left); a new start shows the store's list.
+        /// </summary>
         [Fact]
-        public void VehicleDeletedLeavesTheList()
+        public void VehiclesAreAddedEditedAndDeleted()
         {
             using (StartSession.StartServer(out var url))
-            using (var app = StartSession.SignedIn("client", url))
             {
-                OpenProfile(app);
-                var vehicles = app.Do("tap Private data transport vehicles");
-                Assert.Contains("#vehicleRegNumberEditText \"А123ВС77\"", vehicles);
-                Assert.Contains("#vehicleRegNumberEditText \"В456ОР99\"", vehicles);
+                using (var app = StartSession.SignedIn("client", url))
+                {
+                    OpenProfile(app);
+                    var vehicles = app.Do("tap Private data transport vehicles");
+                    Assert.Contains("#vehicleRegNumberEditText \"А123ВС77\"", vehicles);
+                    Assert.Contains("#vehicleRegNumberEditText \"В456ОР99\"", vehicles);
 
-                Assert.Contains("#text_link", app.Do("tap tipCard"));
-                app.Do("back");
+                    Assert.Contains("#text_link", app.Do("tap tipCard"));
+                    app.Do("back");
 
-                Assert.Contains("Delete vehicle А123ВС77?", app.Do("tap deleteHehicleImage"));
-                app.Do("tap Yes", "back");
-                var after = app.Do("tap Private data transport vehicles");
-                Assert.DoesNotContain("А123ВС77", after);
-                Assert.Contains("#vehicleRegNumberEditText \"В456ОР99\"", after);
+                    // The new card is the third row; a number that fits no plate pattern is refused.
+                    app.Do("tap addCarLayout", "type vehicleNameEditText[2] Ford Focus", "type vehicleRegNumberEditText[2] 12", "type vehicleStsEditText[2] 77АВ123456");
+                    Assert.Contains("Госномер: неверный формат поля", app.Do("tap addCarLayout"));
+                    app.Do("tap Close", "type vehicleRegNumberEditText[2] Е777КХ77", "type vehicleNameEditText Lada Granta", "back");
+
+                    Assert.Contains("Delete vehicle В456ОР99?", app.Do("tap Private data transport vehicles", "tap deleteHehicleImage[1]"));
+                    app.Do("tap Yes", "back");
+                }
+                using (var app = StartSession.SignedIn("client", url))
+                {
+                    OpenProfile(app);
+                    var after = app.Do("tap Private data transport vehicles");
+                    Assert.Contains("#vehicleNameEditText \"Lada Granta\"\n            MaskedEditText #vehicleRegNumberEditText \"А123ВС77\"", after);
+                    Assert.Contains("#vehicleNameEditText \"Ford Focus\"\n            MaskedEditText #vehicleRegNumberEditText \"Е777КХ77\"\n            MaskedEditText #vehicleStsEditText \"77АВ123456\"", after);
+                    Assert.DoesNotContain("В456ОР99", after);
+                }
             }
         }
         /// <summary>J22: the store's documents on the profile and in their screens; a deleted military ID shows as not filled.</summary>
