@@ -366,7 +366,7 @@ namespace SolnoLor.Tests
                 Assert.Contains("#addresses_is_same_switch \"Совпадает с адресом проживания\" checked", after);
             }
         }
-        /// <summary>J27: the server's notification settings and quiet period; a switched-off e-mail channel is stored (a new start shows it off); a messenger channel is disconnected.</summary>
+        /// <summary>J27: the server's notification settings and quiet period; a switched-off e-mail channel is stored (a new start shows it off); a messenger channel is disconnected, and a new link's waiting code is cancelled.</summary>
         [Fact]
         public void NotificationSwitchIsStoredAndChannelDisconnects()
         {
@@ -396,6 +396,11 @@ namespace SolnoLor.Tests
                     Assert.Contains("TextView \"Viber\"\n          TextView \"Active\"", channels);
                     Assert.Contains("#toolbar_title \"Viber\"", app.Do("item fragment_social_list_recycler_view 1"));
                     Assert.Contains("TextView \"Viber\"\n          TextView \"Deleted\"", app.Do("tap Отключить"));
+
+                    // Linking it again asks for a code; cancelling drops the waiting code on the server.
+                    Assert.Matches("#fragment_validate_social_code_text_view \"\\d{6}\"", app.Do("item fragment_social_list_recycler_view 1"));
+                    Assert.Contains("The link to Viber will be removed.", app.Do("tap Отменить"));
+                    Assert.Contains("TextView \"Viber\"\n          TextView \"None\"", app.Do("tap Yes"));
                 }
             }
         }
