@@ -58,6 +58,7 @@ namespace SolnoLor.Tests
                 Assert.Contains("#debts_group_header_title \"Lada Vesta (Госномер: A000AA77)\"", debts);
                 Assert.Contains("#title \"Article 12.9 part 2\"", debts);
                 Assert.Contains("#title \"Article 12.16 part 1\"", debts);
+                Assert.DoesNotContain("Lada Vesta", business.Do("menu Без группировки"));
 
                 Assert.Contains("TextView \"Bailiffs of Moscow\"", business.Do("item spinner_debts_type 2", "tap Enforcement proceedings"));
 

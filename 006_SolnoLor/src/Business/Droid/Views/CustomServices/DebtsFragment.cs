@@ -584,6 +584,7 @@ namespace SolnoLor.Business.Droid.Views.CustomServices
                         UpdateAdapter();
                         break;
                     case nameof(ViewModel.Debts):
+                    case nameof(ViewModel.IsGrouped):
                         UpdateAdapter();
                         break;
                     case nameof(ViewModel.IsGroupingVisible):
