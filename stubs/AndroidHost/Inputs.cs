@@ -184,8 +184,46 @@ namespace AndroidHost
             pickedFile = file;
             // On a web page with a file chooser, the choice is the page's file input.
             var web = Shown(InputRoot).OfType<WebView>().LastOrDefault(w => w.WebChromeClient != null);
-            if (web != null && file != null)
-                web.WebChromeClient.OnShowFileChooser(web, new PageFiles(), new PageFileChooser());
+            var input = web?.PageFields.FirstOrDefault(f => f.Type == "file");
+            if (input != null && file != null)
+                web.TapPageField(input);
+        }
+
+        /// <summary>
+        /// tap, type and submit on a field of the web page on screen (its id or name, a button also by its label) when no view of the
+        /// app answers to that name: a tap on a file input opens the app's file choice, on a submit button sends the form.
+        /// </summary>
+        bool PageInput(string verb, string rest)
+        {
+            var web = Application.ShowingDialogs.Count > 0 ? null : Shown(InputRoot).OfType<WebView>().LastOrDefault();
+            var space = rest.IndexOf(' ');
+            var key = Unquote(verb == "type" && space >= 0 ? rest.Substring(0, space) : rest);
+            var field = web?.FindPageField(key);
+            if (field == null)
+                return false;
+            try
+            {
+                Find(key);
+                return false;
+            }
+            catch (InputError)
+            {
+            }
+            switch (verb)
+            {
+                case "type":
+                    if (!field.IsText)
+                        throw new InputError("'" + key + "' is not a text field of the page");
+                    field.Value = space < 0 ? string.Empty : Unquote(rest.Substring(space + 1));
+                    break;
+                case "submit":
+                    web.SubmitPageForm(field);
+                    break;
+                default:
+                    web.TapPageField(field);
+                    break;
+            }
+            return true;
         }
 
         WebView CurrentWebView()
@@ -229,22 +267,6 @@ namespace AndroidHost
                 throw new InputError(e.Message);
             }
             call.ContinueWith(t => Error(t.Exception), System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted);
-        }
-
-        /// <summary>The page's side of its file input: records the files the app hands back.</summary>
-        sealed class PageFiles : Java.Lang.Object, IValueCallback
-        {
-            public void OnReceiveValue(Java.Lang.Object value)
-            {
-                Console.Error.WriteLine("host: the page's file input received " + (value?.ToString() ?? "nothing"));
-            }
-        }
-
-        sealed class PageFileChooser : WebChromeClient.FileChooserParams
-        {
-            public override ChromeFileChooserMode Mode => ChromeFileChooserMode.Open;
-
-            public override Java.Lang.ICharSequence TitleFormatted => null;
         }
     }
 }

@@ -112,6 +112,10 @@ namespace AndroidHost
                 DescribeMap(text, mapView.Map, depth + 1);
             if (view is Android.Webkit.WebView web && !string.IsNullOrEmpty(web.PageText))
                 text.Append(' ', depth * 2 + 2).AppendLine("text " + Quote(web.PageText, 2000));
+            if (view is Android.Webkit.WebView page)
+                foreach (var field in page.PageFields.Where(f => f.Type != "hidden"))
+                    text.Append(' ', depth * 2 + 2).AppendLine((field.IsButton ? "button " : "field " + (field.Id ?? field.Name) + " " + field.Type + " ")
+                        + Quote(field.Type == "file" ? string.Join(", ", field.Files.Select(u => System.IO.Path.GetFileName(u.Path))) : field.Value ?? string.Empty));
             var group = view as ViewGroup;
             if (group == null)
                 return;
@@ -283,6 +287,8 @@ namespace AndroidHost
                 throw new InputError(verb + " needs an argument");
             if (Activity == null && verb != "back")
                 throw new InputError("no activity (the app has closed)");
+            if ((verb == "tap" || verb == "type" || verb == "submit") && PageInput(verb, rest))
+                return;
             switch (verb)
             {
                 case "tap":

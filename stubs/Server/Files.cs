@@ -1,4 +1,4 @@
-// Stand-in for the apps' backend (working replacement): the support chat page and the files it offers for download, from the store.
+// Stand-in for the apps' backend (working replacement): the support chat page (its message form and the files it offers for download), from the store.
 using System;
 using System.Linq;
 using System.Net;
@@ -17,8 +17,7 @@ namespace SolnoLor.Server
             {
                 lock (store.Lock)
                 {
-                    var links = string.Concat(store.Table("files").AsArray().Select(f => "<li><a href=\"/files/" + Uri.EscapeDataString(Http.Str(f["name"])) + "\">" + WebUtility.HtmlEncode(Http.Str(f["name"])) + "</a></li>"));
-                    return Results.Content("<html><head><title>Support chat</title></head><body><h1>Support chat</h1><ul>" + links + "</ul></body></html>", "text/html; charset=utf-8");
+                    return ChatPage(store, null);
                 }
             });
 
@@ -36,6 +35,19 @@ namespace SolnoLor.Server
                     return Results.Bytes(Encoding.UTF8.GetBytes(Http.Str(file["content"]) ?? string.Empty), Http.Str(file["mimeType"]) ?? "application/octet-stream");
                 }
             });
+        }
+
+        /// <summary>
+        /// The chat page: the chat's files as download links and a plain form for a message with an attached file, posted to the
+        /// page's own address (Support.cs); a notice (the sent ticket, a refusal) above the form.
+        /// </summary>
+        public static IResult ChatPage(Store store, string notice)
+        {
+            var links = string.Concat(store.Table("files").AsArray().Select(f => "<li><a href=\"/files/" + Uri.EscapeDataString(Http.Str(f["name"])) + "\">" + WebUtility.HtmlEncode(Http.Str(f["name"])) + "</a></li>"));
+            var form = (notice == null ? string.Empty : "<p>" + WebUtility.HtmlEncode(notice) + "</p>")
+                + "<form id=\"chat\" method=\"post\" enctype=\"multipart/form-data\"><textarea name=\"message\"></textarea>"
+                + "<input type=\"file\" name=\"attachment\"><input type=\"submit\" value=\"Отправить\"></form>";
+            return Results.Content("<html><head><title>Support chat</title></head><body><h1>Support chat</h1><ul>" + links + "</ul>" + form + "</body></html>", "text/html; charset=utf-8");
         }
     }
 }

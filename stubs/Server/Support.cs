@@ -42,40 +42,7 @@ namespace SolnoLor.Server
                     var user = session == null ? null : store.User(session.Oid);
                     if (user != null)
                     {
-                        var msgId = ++store.NextId;
-                        store.Feeds.Add(new JsonObject
-                        {
-                            ["id"] = ++store.NextId,
-                            ["userId"] = long.Parse(session.Oid),
-                            ["feedType"] = "MESSAGE2",
-                            ["extType"] = "SUPPORT",
-                            ["category"] = "PGU",
-                            ["extId"] = msgId.ToString(),
-                            ["status"] = "New",
-                            ["title"] = "Support request No. " + msgId,
-                            ["subTitle"] = Http.Str(body["text"]),
-                            ["unread"] = false,
-                            ["date"] = Now(),
-                            ["data"] = new JsonObject(),
-                            ["detail"] = new JsonObject
-                            {
-                                ["allowNps"] = false,
-                                ["message"] = new JsonObject
-                                {
-                                    ["userMsgId"] = msgId,
-                                    ["skufId"] = "INC" + msgId.ToString("D9"),
-                                    ["userId"] = long.Parse(session.Oid),
-                                    ["subject"] = Http.Str(body["subject"]),
-                                    ["channel"] = "MOBILE",
-                                    ["message"] = Http.Str(body["text"]),
-                                    ["lastName"] = Http.Str(user["person"]?["lastName"]),
-                                    ["firstName"] = Http.Str(user["person"]?["firstName"]),
-                                    ["middleName"] = Http.Str(user["person"]?["middleName"]),
-                                    ["files"] = Files(session, body)
-                                },
-                                ["events"] = new JsonArray(Event(msgId, "status", 1, "New", null, null))
-                            }
-                        });
+                        NewTicket(store, session.Oid, user, Http.Str(body["subject"]), "MOBILE", Http.Str(body["text"]), Files(session, body));
                         return Http.Ok();
                     }
                     var tickets = store.Table("support")["tickets"].AsArray();
@@ -93,6 +60,40 @@ namespace SolnoLor.Server
                         ["comments"] = new JsonArray()
                     });
                     return Http.Ok();
+                }
+            });
+
+            // The support chat page's form (multipart "message" and "attachment", posted to the page's own address): the
+            // message of the page's signed-in user (its userID) with the attached files becomes a new ticket (channel CHAT)
+            // in the user's feed, and the page answers with the ticket's number; without text the page shows the refusal.
+            app.MapPost("/mobile/pso", async (HttpContext ctx) =>
+            {
+                var form = await ctx.Request.ReadFormAsync();
+                var files = new JsonArray();
+                foreach (var file in form.Files.GetFiles("attachment").Where(f => !string.IsNullOrEmpty(f.FileName)))
+                {
+                    files.Add(new JsonObject
+                    {
+                        ["name"] = file.FileName,
+                        ["ext"] = Path.GetExtension(file.FileName).TrimStart('.'),
+                        ["mime"] = file.ContentType,
+                        ["size"] = file.Length
+                    });
+                }
+                lock (store.Lock)
+                {
+                    string oid = ctx.Request.Query["userID"];
+                    var user = ctx.Request.Query["authenticated"] == "TRUE" ? store.User(oid) : null;
+                    if (user == null)
+                    {
+                        return Results.StatusCode(401);
+                    }
+                    if (string.IsNullOrWhiteSpace(form["message"]))
+                    {
+                        return SolnoLor.Server.Files.ChatPage(store, "Текст сообщения не заполнен");
+                    }
+                    var ticket = NewTicket(store, oid, user, null, "CHAT", form["message"], files);
+                    return SolnoLor.Server.Files.ChatPage(store, "Sent: " + Http.Str(ticket["title"]));
                 }
             });
 
@@ -181,6 +182,47 @@ namespace SolnoLor.Server
                     return Http.Ok();
                 });
             });
+        }
+
+        /// <summary>A new ticket of the signed-in user: a feed event (MESSAGE2, extType SUPPORT) with the message, its files and the status New.</summary>
+        static JsonObject NewTicket(Store store, string oid, JsonObject user, string subject, string channel, string text, JsonArray files)
+        {
+            var msgId = ++store.NextId;
+            var ticket = new JsonObject
+            {
+                ["id"] = ++store.NextId,
+                ["userId"] = long.Parse(oid),
+                ["feedType"] = "MESSAGE2",
+                ["extType"] = "SUPPORT",
+                ["category"] = "PGU",
+                ["extId"] = msgId.ToString(),
+                ["status"] = "New",
+                ["title"] = "Support request No. " + msgId,
+                ["subTitle"] = text,
+                ["unread"] = false,
+                ["date"] = Now(),
+                ["data"] = new JsonObject(),
+                ["detail"] = new JsonObject
+                {
+                    ["allowNps"] = false,
+                    ["message"] = new JsonObject
+                    {
+                        ["userMsgId"] = msgId,
+                        ["skufId"] = "INC" + msgId.ToString("D9"),
+                        ["userId"] = long.Parse(oid),
+                        ["subject"] = subject,
+                        ["channel"] = channel,
+                        ["message"] = text,
+                        ["lastName"] = Http.Str(user["person"]?["lastName"]),
+                        ["firstName"] = Http.Str(user["person"]?["firstName"]),
+                        ["middleName"] = Http.Str(user["person"]?["middleName"]),
+                        ["files"] = files
+                    },
+                    ["events"] = new JsonArray(Event(msgId, "status", 1, "New", null, null))
+                }
+            };
+            store.Feeds.Add(ticket);
+            return ticket;
         }
 
         /// <summary>The feed's support filters (the Client's Supports, the Business app's Feedback) list the ticket events.</summary>

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using SolnoLor.Common;
 using Xunit;
 
@@ -9,7 +10,7 @@ namespace SolnoLor.Tests
     /// J36 help and support through the apps as they start, against stubs/Server: the help screen lists
     /// the server's FAQ categories and questions, and a question opens its answer; the support contacts
     /// start a call and an e-mail; signed in, writing
-    /// to support opens the support chat page; signed out, the message form (after its subject choice)
+    /// to support opens the support chat page, whose form sends a message with a picked file as a ticket; signed out, the message form (after its subject choice)
     /// refuses a malformed e-mail with the app's message and sends a well-formed one. A support ticket
     /// in the feed takes a comment with a picked picture and lists it; rating its answer stores the rating.
     /// </summary>
@@ -36,6 +37,35 @@ namespace SolnoLor.Tests
                 var call = app.Do("back", "tap Контакты поддержки", "tap 8 800 000-00-00");
                 Assert.Contains("intent android.intent.action.DIAL tel:8 800 000-00-00", call);
                 Assert.Contains("intent android.intent.action.SENDTO mailto:", app.Do("tap support@example.org"));
+            }
+        }
+
+        /// <summary>Client, signed in: the chat page's form takes a message and a file (its file input opens the app's file choice, answered by a pick) and sends them; the new ticket shows in My events with its message and attachment.</summary>
+        [Fact]
+        public void ClientChatMessageWithAttachmentIsStoredAsTicket()
+        {
+            var folder = Directory.CreateTempSubdirectory("solnolor-support-").FullName;
+            var receipt = Path.Combine(folder, "receipt.txt");
+            File.WriteAllText(receipt, "Receipt 42");
+            try
+            {
+                using (StartSession.StartServer(out var url))
+                using (var app = StartSession.SignedIn("client", url))
+                {
+                    var choice = app.Do("drawer", "tap Support faq", "tap Написать в поддержку", "type message My receipt is missing", "tap attachment", "tap Файлы");
+                    Assert.Contains("waiting for pick", choice);
+                    Assert.Contains("field attachment file \"receipt.txt\"", app.Do("pick " + receipt));
+
+                    var ticket = Regex.Match(app.Do("tap Отправить"), "Sent: (Support request No. \\d+)").Groups[1].Value;
+                    Assert.NotEmpty(ticket);
+                    var details = app.Do("back", "drawer", "tap My events", "tap " + ticket);
+                    Assert.Contains("TextView #message \"My receipt is missing\"", details);
+                    Assert.Contains("ImageView #imageThumb", details);
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
             }
         }
 

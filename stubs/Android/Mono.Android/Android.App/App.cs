@@ -197,7 +197,7 @@ namespace Android.App
                 root.AddView(b.view);
             if (b.items != null)
             {
-                ListView = new ListView(Context) { Adapter = new ArrayAdapter<string>(Context, 0, b.items) };
+                ListView = new ListView(Context) { Adapter = b.adapter ?? new ArrayAdapter<string>(Context, 0, b.items) };
                 ListView.ItemClick += (s, e) =>
                 {
                     b.itemsHandler?.Invoke(this, new DialogClickEventArgs(e.Position));
@@ -237,6 +237,7 @@ namespace Android.App
             internal View view;
             internal bool cancelable = true;
             internal string[] items;
+            internal IListAdapter adapter;
             internal EventHandler<DialogClickEventArgs> itemsHandler;
             internal IDialogInterfaceOnClickListener itemsListener;
             internal IDialogInterfaceOnDismissListener dismissListener;
@@ -291,6 +292,7 @@ namespace Android.App
                 var list = new List<string>();
                 for (var i = 0; i < adapter.Count; i++)
                     list.Add(adapter.GetItem(i)?.ToString());
+                this.adapter = adapter;
                 return SetItems(list.ToArray(), handler);
             }
 
@@ -299,6 +301,7 @@ namespace Android.App
                 var list = new List<string>();
                 for (var i = 0; i < adapter.Count; i++)
                     list.Add(adapter.GetItem(i)?.ToString());
+                this.adapter = adapter;
                 return SetItems(list.ToArray(), listener);
             }
 

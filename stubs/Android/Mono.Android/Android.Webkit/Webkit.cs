@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android (plain host stand-in): Android.Webkit (WebView loads pages over HTTP and reports navigation and redirects to its WebViewClient; no script runs, but the host follows links and calls the JavaScript interfaces as the page would).
+// Stand-in for Mono.Android (plain host stand-in): Android.Webkit (WebView loads pages over HTTP and reports navigation and redirects to its WebViewClient; no script runs, but the host follows links, fills and sends plain HTML forms and calls the JavaScript interfaces as the page would).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -298,6 +298,65 @@ namespace Android.Webkit
         public string GetMimeTypeFromExtension(string extension) { return extension != null && types.TryGetValue(extension, out var t) ? t : null; }
     }
 
+    /// <summary>A form of a page (plain HTML: no script runs).</summary>
+    public sealed class PageForm
+    {
+        public string Id { get; internal set; }
+        public string Action { get; internal set; }
+        public string Method { get; internal set; }
+        public string Enctype { get; internal set; }
+    }
+
+    /// <summary>A field of a page's form: an input, a text area or a button, with the text typed or the files chosen.</summary>
+    public sealed class PageField
+    {
+        public PageForm Form { get; internal set; }
+        public string Id { get; internal set; }
+        public string Name { get; internal set; }
+        /// <summary>The input's type (text when not given), "textarea" or, for a button, its type (submit when not given).</summary>
+        public string Type { get; internal set; }
+        public string Value { get; set; }
+        public List<Android.Net.Uri> Files { get; } = new List<Android.Net.Uri>();
+        public bool IsButton => Type == "submit";
+        public bool IsText => Type != "file" && Type != "hidden" && !IsButton && Type != "button" && Type != "reset";
+
+        const System.Text.RegularExpressions.RegexOptions Options = System.Text.RegularExpressions.RegexOptions.Singleline | System.Text.RegularExpressions.RegexOptions.IgnoreCase;
+
+        /// <summary>The fields of the forms of an HTML page, in page order.</summary>
+        internal static List<PageField> Parse(string html)
+        {
+            var fields = new List<PageField>();
+            foreach (System.Text.RegularExpressions.Match form in System.Text.RegularExpressions.Regex.Matches(html ?? string.Empty, @"<form\b([^>]*)>(.*?)</form\s*>", Options))
+            {
+                var attributes = Attributes(form.Groups[1].Value);
+                var owner = new PageForm { Id = Get(attributes, "id"), Action = Get(attributes, "action"), Method = Get(attributes, "method") ?? "get", Enctype = Get(attributes, "enctype") };
+                foreach (System.Text.RegularExpressions.Match element in System.Text.RegularExpressions.Regex.Matches(form.Groups[2].Value, @"<input\b([^>]*)>|<(textarea|button)\b([^>]*)>(.*?)</\2\s*>", Options))
+                {
+                    var tag = element.Groups[2].Success ? element.Groups[2].Value.ToLowerInvariant() : "input";
+                    var a = Attributes(tag == "input" ? element.Groups[1].Value : element.Groups[3].Value);
+                    var type = (Get(a, "type") ?? (tag == "button" ? "submit" : tag == "textarea" ? "textarea" : "text")).ToLowerInvariant();
+                    var value = tag == "textarea" ? WebUtility.HtmlDecode(element.Groups[4].Value)
+                        : tag == "button" ? WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Replace(element.Groups[4].Value, "<[^>]*>", string.Empty)).Trim() : Get(a, "value");
+                    fields.Add(new PageField { Form = owner, Id = Get(a, "id"), Name = Get(a, "name"), Type = type, Value = value });
+                }
+            }
+            return fields;
+        }
+
+        static Dictionary<string, string> Attributes(string text)
+        {
+            var attributes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(text, @"([\w-]+)(?:\s*=\s*(?:""([^""]*)""|'([^']*)'|([^\s>]+)))?"))
+                attributes[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Success ? m.Groups[3].Value : m.Groups[4].Value);
+            return attributes;
+        }
+
+        static string Get(Dictionary<string, string> attributes, string name)
+        {
+            return attributes.TryGetValue(name, out var value) ? value : null;
+        }
+    }
+
     /// <summary>
     /// Loads pages over HTTP on a worker and reports to its WebViewClient on the UI queue: OnPageStarted, ShouldOverrideUrlLoading
     /// for each redirect (true stops the load), then OnPageFinished or OnReceivedError. Scripts do not run.
@@ -423,6 +482,97 @@ namespace Android.Webkit
             return System.Convert.ChangeType(text, Nullable.GetUnderlyingType(type) ?? type, System.Globalization.CultureInfo.InvariantCulture);
         }
 
+        /// <summary>The fields of the last page's forms (inputs, text areas, buttons), with what the user gave them (host reading and input).</summary>
+        public IList<PageField> PageFields { get; private set; } = new List<PageField>();
+
+        /// <summary>The page's field (or form) with this id or name, a button also by its label; null when the page has none.</summary>
+        public PageField FindPageField(string key)
+        {
+            return PageFields.FirstOrDefault(f => f.Id == key) ?? PageFields.FirstOrDefault(f => f.Name == key)
+                ?? PageFields.FirstOrDefault(f => f.IsButton && f.Value == key) ?? PageFields.FirstOrDefault(f => f.Form.Id == key);
+        }
+
+        /// <summary>
+        /// Host input: a tap on the page's field: a file input asks the chrome client for files (OnShowFileChooser; the files handed to
+        /// its callback become the field's), a submit button sends its form; a text field only takes the focus.
+        /// </summary>
+        public void TapPageField(PageField field)
+        {
+            if (field.Type == "file")
+            {
+                if (WebChromeClient?.OnShowFileChooser(this, new FileInput(field), new FileInputParams()) != true)
+                    field.Files.Clear();
+            }
+            else if (field.IsButton)
+            {
+                SubmitPageForm(field);
+            }
+        }
+
+        /// <summary>Host input: sends the field's form as the browser does (a submit button adds its own name and value): GET with a query, POST url-encoded or multipart/form-data with the chosen files.</summary>
+        public void SubmitPageForm(PageField submitter)
+        {
+            var form = submitter.Form;
+            var action = string.IsNullOrEmpty(form.Action) ? Url : Uri.TryCreate(new Uri(Url), form.Action, out var resolved) ? resolved.AbsoluteUri : form.Action;
+            var values = PageFields.Where(f => f.Form == form && !string.IsNullOrEmpty(f.Name) && (!f.IsButton || f == submitter)).ToList();
+            if (!string.Equals(form.Method, "post", StringComparison.OrdinalIgnoreCase))
+            {
+                var query = string.Join("&", values.Where(f => f.Type != "file").Select(f => Uri.EscapeDataString(f.Name) + "=" + Uri.EscapeDataString(f.Value ?? string.Empty)));
+                LoadUrl(action.Split('#')[0].Split('?')[0] + "?" + query);
+                return;
+            }
+            HttpContent content;
+            if (string.Equals(form.Enctype, "multipart/form-data", StringComparison.OrdinalIgnoreCase))
+            {
+                var multipart = new MultipartFormDataContent();
+                foreach (var f in values)
+                {
+                    if (f.Type != "file")
+                    {
+                        multipart.Add(new StringContent(f.Value ?? string.Empty), f.Name);
+                        continue;
+                    }
+                    foreach (var uri in f.Files)
+                    {
+                        var stream = Android.App.Application.Context.ContentResolver.OpenInputStream(uri);
+                        var bytes = new System.IO.MemoryStream();
+                        stream?.CopyTo(bytes);
+                        stream?.Dispose();
+                        var name = System.IO.Path.GetFileName(uri.Path ?? "file");
+                        var file = new ByteArrayContent(bytes.ToArray());
+                        file.Headers.TryAddWithoutValidation("Content-Type", MimeTypeMap.Singleton.GetMimeTypeFromExtension(MimeTypeMap.GetFileExtensionFromUrl(name)) ?? "application/octet-stream");
+                        multipart.Add(file, f.Name, name);
+                    }
+                }
+                content = multipart;
+            }
+            else
+            {
+                content = new FormUrlEncodedContent(values.Where(f => f.Type != "file").Select(f => new KeyValuePair<string, string>(f.Name, f.Value ?? string.Empty)));
+            }
+            Navigate(HttpMethod.Post, action, content.ReadAsByteArrayAsync().Result, null, content.Headers.ContentType.ToString());
+        }
+
+        /// <summary>The page's side of a file input: keeps the files the app hands back (an array of URIs; null or Uri.Empty: none).</summary>
+        sealed class FileInput : Java.Lang.Object, IValueCallback
+        {
+            readonly PageField field;
+            public FileInput(PageField field) { this.field = field; }
+
+            public void OnReceiveValue(Java.Lang.Object value)
+            {
+                field.Files.Clear();
+                var items = value is Java.Lang.JavaObjectArray array ? array.Items : new[] { value };
+                field.Files.AddRange(items.OfType<Android.Net.Uri>().Where(u => !string.IsNullOrEmpty(u.ToString())));
+            }
+        }
+
+        sealed class FileInputParams : WebChromeClient.FileChooserParams
+        {
+            public override ChromeFileChooserMode Mode => ChromeFileChooserMode.Open;
+            public override Java.Lang.ICharSequence TitleFormatted => null;
+        }
+
         public void LoadUrl(string url) { LoadUrl(url, null); }
 
         public void LoadUrl(string url, IDictionary<string, string> additionalHttpHeaders)
@@ -468,6 +618,7 @@ namespace Android.Webkit
         {
             Url = url;
             PageContent = body;
+            PageFields = PageField.Parse(body);
             history.Add(url);
             var title = TitleOf(body) ?? url;
             Title = title;
@@ -504,7 +655,7 @@ namespace Android.Webkit
             return tcs.Task;
         }
 
-        void Navigate(HttpMethod method, string url, byte[] body, IDictionary<string, string> headers)
+        void Navigate(HttpMethod method, string url, byte[] body, IDictionary<string, string> headers, string contentType = "application/x-www-form-urlencoded")
         {
             var id = ++navigation;
             Task.Run(async () =>
@@ -546,7 +697,7 @@ namespace Android.Webkit
                             if (body != null && method == HttpMethod.Post)
                             {
                                 request.Content = new ByteArrayContent(body);
-                                request.Content.Headers.TryAddWithoutValidation("Content-Type", "application/x-www-form-urlencoded");
+                                request.Content.Headers.TryAddWithoutValidation("Content-Type", contentType);
                             }
                             using (var response = await client.SendAsync(request))
                             {

@@ -137,7 +137,8 @@ namespace Android.Widget
                 }
                 catch (InflateException)
                 {
-                    view = new TextView(context);
+                    // The platform's item layouts (simple_list_item_1, select_dialog_item) are one text view, id text1.
+                    view = new TextView(context) { Id = Android.Resource.Id.Text1 };
                 }
             }
             var text = textViewResourceId != 0 ? view.FindViewById(textViewResourceId) as TextView : view as TextView;
