@@ -509,7 +509,7 @@ namespace Android.Webkit
             }
         }
 
-        /// <summary>Host input: sends the field's form as the browser does (a submit button adds its own name and value): GET with a query, POST url-encoded or multipart/form-data with the chosen files.</summary>
+        /// <summary>Host input: sends the field's form as the browser does (a submit button adds its own name and value): GET with a query (the client's ShouldOverrideUrlLoading first, as for a link), POST url-encoded or multipart/form-data with the chosen files.</summary>
         public void SubmitPageForm(PageField submitter)
         {
             var form = submitter.Form;
@@ -518,7 +518,8 @@ namespace Android.Webkit
             if (!string.Equals(form.Method, "post", StringComparison.OrdinalIgnoreCase))
             {
                 var query = string.Join("&", values.Where(f => f.Type != "file").Select(f => Uri.EscapeDataString(f.Name) + "=" + Uri.EscapeDataString(f.Value ?? string.Empty)));
-                LoadUrl(action.Split('#')[0].Split('?')[0] + "?" + query);
+                // A page's GET navigation, as a followed link: the client may take it over.
+                FollowLink(action.Split('#')[0].Split('?')[0] + "?" + query);
                 return;
             }
             HttpContent content;
