@@ -118,5 +118,32 @@ namespace SolnoLor.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// After three logins an unrated app asks on every second home opening whether the user likes
+        /// it; "like" asks for a store rating, whose "Yes" opens the store page.
+        /// </summary>
+        [Theory]
+        [InlineData("client", "drawer", "tap Debts")]
+        [InlineData("business", "location 55.75 37.61", "item RecyclerInformers 1")]
+        public void RatePromptAfterThreeLoginsLeadsToTheStore(string app, params string[] away)
+        {
+            using (StartSession.StartServer(out var url))
+            {
+                var data = Directory.CreateTempSubdirectory("solnolor-" + app + "-").FullName;
+                try
+                {
+                    using (var session = StartSession.SignedIn(app, url, data, "--pref", "LoginCount_key=3"))
+                    {
+                        Assert.Contains("\"Rate button like\"", session.Do(away.Concat(new[] { "back" }).ToArray()));
+                        Assert.Contains("intent android.intent.action.VIEW https://redirect.appmetrica", session.Do("tap Rate button like", "tap Yes"));
+                    }
+                }
+                finally
+                {
+                    Directory.Delete(data, true);
+                }
+            }
+        }
     }
 }
