@@ -4111,6 +4111,9 @@ namespace SolnoLor.Business.Droid {
 			
 			// aapt resource value: 0x7f0404b1
 			public const int item_push_options_business_line = 2130969777;
+			
+			// aapt resource value: 0x7f0404c8
+			public const int item_appointment_history_status = 2130969800;
 		}
 		
 		public partial class Menu {
