@@ -124,7 +124,7 @@ namespace SolnoLor.Server
             {
                 string region = ctx.Request.Query["region"];
                 var department = store.Catalog["departments"].AsObject().Select(d => d.Value).OfType<JsonArray>().SelectMany(l => Tree(l))
-                    .FirstOrDefault(d => Http.Str(d["id"]) == id);
+                    .FirstOrDefault(d => Http.Str(d["id"]) == id) ?? Regional(store, id);
                 if (department == null)
                 {
                     return Http.Error(404, "NOT_FOUND", "No such department");
@@ -265,6 +265,16 @@ namespace SolnoLor.Server
                     ["contacts"] = new JsonObject { ["phone"] = department["callCenterPhone"]?.DeepClone(), ["email"] = department["email"]?.DeepClone(), ["web"] = department["webSiteUrl"]?.DeepClone() }
                 }
             };
+        }
+
+        /// <summary>A region's department by its code (as the regional departments page opens it),
+        /// made from its structure info.</summary>
+        static JsonObject Regional(Store store, string code)
+        {
+            var info = store.Catalog["regional"]?.AsObject().Select(r => r.Value).OfType<JsonObject>()
+                .SelectMany(r => r.Select(l => l.Value).OfType<JsonObject>()).SelectMany(l => Store.List(l, "children").OfType<JsonObject>())
+                .Select(d => d["ssInfo"]).OfType<JsonObject>().FirstOrDefault(i => Http.Str(i["ssCode"]) == code);
+            return info == null ? null : new JsonObject { ["id"] = code, ["title"] = info["title"].DeepClone(), ["children"] = new JsonArray() };
         }
 
         /// <summary>The departments of the list and all their children.</summary>

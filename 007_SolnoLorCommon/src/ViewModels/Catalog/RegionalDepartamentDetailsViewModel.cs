@@ -139,7 +139,7 @@ namespace SolnoLor.Common.ViewModels.Catalog
             ShowViewModel<CatalogDepartmentServicesViewModel>(new
             {
                 departmentId = department.SsInfo.SsCode,
-                departmentTitle = department.SsInfo.Title,
+                deptName = department.SsInfo.Title,
                 regionId = _regionId
             });
         }
