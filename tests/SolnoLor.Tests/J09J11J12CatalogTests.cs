@@ -142,7 +142,8 @@ namespace SolnoLor.Tests
         /// <summary>
         /// J09 in the Business app: the home "Каталог услуг" opens the catalog tabs; a service for
         /// persons only opens the app's "not available" screen; a life situation opens its page; an
-        /// organisation's service leads to its department's contacts, whose office shows on the map.
+        /// organisation's service shows its description, contacts and additional pages; its department's
+        /// contacts show an office on the map.
         /// </summary>
         [Fact]
         public void BusinessCatalogShowsServicesAndSituations()
@@ -163,9 +164,16 @@ namespace SolnoLor.Tests
                 Assert.Contains("url=\"" + url + "mobile/situation/birth\"", page);
                 Assert.Contains("Register the birth, get the certificate and the benefits.", page);
 
+                // A service of the department: its description, contacts and additional pages.
+                var description = app.Do("back", "tap Services", "item ServicesRecyclerView 7", "tap Traffic police", "item recyclerView 1",
+                    "tap Описание", "tap how_to_get_service_switcher");
+                Assert.Contains("TextView \"Подайте заявление на портале или в приложении.\"", description);
+                Assert.Contains("#tvHeader \"Traffic police\"", app.Do("back", "tap Контакты"));
+                Assert.Contains("TextView \"Порядок обжалования\"", app.Do("back", "tap Дополнительная информация"));
+
                 // A service's department → its contacts: an office's address opens the map with the
                 // place the geocoder found for it.
-                var map = app.Do("back", "tap Services", "item ServicesRecyclerView 7", "tap Traffic police", "item recyclerView 5",
+                var map = app.Do("back", "back", "item recyclerView 5",
                     "tap Registration office No. 1", "tap FacilityItemOfficeAdressContainer");
                 Assert.Contains("MapView markers=1", map);
                 Assert.Contains("marker \"\" 55.7637,37.6066", map);
@@ -226,6 +234,11 @@ namespace SolnoLor.Tests
                 Assert.Contains("#categories_recycler_view items=2", catalog);
                 Assert.Contains("#itemTitle \"Passports and registration\"", catalog);
                 Assert.Contains("#itemTitle \"Moscow (Russia)\"", catalog);
+
+                // The region's departments, and one of them with its service.
+                var regional = app.Do("tap Regional departments");
+                Assert.Contains("#itemTitleView \"Moscow Department of Transport\"", regional);
+                Assert.Contains("#TitleLabel \"Parking permit\"", app.Do("tap Moscow Department of Transport"));
             }
         }
 

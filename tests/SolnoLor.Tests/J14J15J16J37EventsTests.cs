@@ -114,6 +114,10 @@ namespace SolnoLor.Tests
                 Assert.Contains("marker \"\" 55.7579,37.6115", map);
                 session.Send("back");
 
+                // Its history: the booking's states with their comments.
+                Assert.Contains("\"Booking requested\"", session.Do("tap История записи"));
+                session.Send("back");
+
                 var calendar = session.Do("tap Добавить в календарь");
                 Assert.Contains("intent android.intent.action.INSERT", calendar);
                 Assert.Contains("title=Foreign passport issue", calendar);
