@@ -376,6 +376,11 @@ namespace SolnoLor.Tests
                 Assert.Contains("#inn_error \"INN generic error\"", empty);
                 Assert.Contains("Button \"Зарегистрировать\" disabled", empty);
 
+                // An OGRNIP already registered: the app's dialog, whose "go to registration" stays on the form.
+                var registered = session.Do("type input_inn 770000000002", "type input_ogrnip 300000000000001", "tap Зарегистрировать");
+                Assert.Contains("TextView \"" + SolnoLor.Common.Business.StringResources_Business.RegisterIp_IPisAlreadyRegistered_Message + "\"", registered);
+                Assert.Contains("#input_ogrnip \"300000000000001\"", session.Do("tap " + SolnoLor.Common.Business.StringResources_Business.GoToRegistration));
+
                 var root = session.Do("type input_inn 770000000002", "type input_ogrnip 304770000000021", "tap Зарегистрировать", "tap fragment_fingerprint_no", "tap ivBurger");
                 Assert.StartsWith("activity RootView", root);
                 Assert.Contains("#fio \"Petrov Petr Petrovich\"", root);
