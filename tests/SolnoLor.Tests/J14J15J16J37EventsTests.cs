@@ -21,7 +21,15 @@ namespace SolnoLor.Tests
             using (StartSession.StartServer(out var url))
             using (var session = StartSession.SignedIn("client", url))
             {
-                var order = session.Do("tap gotoFeed", "tap Application No. 5001: in progress");
+                // An application with fees lists them: the unpaid state fee from its bill, the paid one
+                // from its payment.
+                var fees = session.Do("tap gotoFeed", "tap Application No. 3 accepted");
+                Assert.Contains("RecyclerView #orderPaymentListRecycler items=2", fees);
+                Assert.Contains("TextView #amount \"1500 руб.\"", fees);
+                Assert.Contains("TextView #payment_description \"" + StringResources.NotPaid + "\"", fees);
+                Assert.Contains("TextView #payment_description \"" + StringResources.Paid + "\"", fees);
+
+                var order = session.Do("back", "tap Application No. 5001: in progress");
                 Assert.Contains("\"Foreign passport issue\"", order);
                 Assert.Contains("\"In progress\"", order);
                 Assert.Contains("Come with your passport on 20 January.", order);
