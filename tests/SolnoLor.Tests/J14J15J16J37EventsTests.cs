@@ -221,6 +221,12 @@ namespace SolnoLor.Tests
             {
                 var survey = session.Do("tap gotoFeed", "tap Appointment on 20 January, 10:30", "tap Оценить");
                 Assert.Contains("\"How do you rate the service?\"", survey);
+                if (app == "client")
+                {
+                    // Each question shows in its type's card: the text question takes a comment.
+                    Assert.Contains("EditText #comment hint=\"" + StringResources.SupportFeedback_YourComment + "\"", survey);
+                    Assert.Contains("\"Shorter queues please\"", session.Do("type comment Shorter queues please"));
+                }
 
                 // Only the optional question answered: the server refuses, the app shows its message.
                 Assert.Contains(StringResources.SurveyView_SendError, session.Do("tap No", "tap Отправить"));
