@@ -138,10 +138,20 @@ namespace AndroidHost
                         Android.Locations.LocationManager.Enabled = rest == "on";
                         break;
                     }
+                    if (rest == "denied" || rest == "granted")
+                    {
+                        // The app's location permission: denied as by a user who refused it.
+                        var permissions = (Plugin.Permissions.PermissionsStandIn)Plugin.Permissions.CrossPermissions.Current;
+                        if (rest == "denied")
+                            permissions.Statuses[Plugin.Permissions.Abstractions.Permission.Location] = Plugin.Permissions.Abstractions.PermissionStatus.Denied;
+                        else
+                            permissions.Statuses.Remove(Plugin.Permissions.Abstractions.Permission.Location);
+                        break;
+                    }
                     var parts = rest.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                     if (parts.Length != 2 || !double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var latitude)
                         || !double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var longitude))
-                        throw new InputError("usage: location LAT LON|off|on");
+                        throw new InputError("usage: location LAT LON|off|on|denied|granted");
                     Android.Locations.LocationManager.Report(latitude, longitude);
                     foreach (var map in Shown(InputRoot).OfType<MapView>().Select(v => v.Map).Where(m => m != null))
                         map.ReportLocation(Android.Locations.LocationManager.Fix);

@@ -38,6 +38,22 @@ namespace SolnoLor.Tests
         }
 
         [Fact]
+        public void J35ClientMapWithLocationDeniedExplainsHowToAllowIt()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedIn("client", url))
+            {
+                var map = session.Do("location denied", "drawer", "tap Service centres");
+                Assert.Contains("Button #permissionOkButton", map);
+
+                var popup = session.Do("tap permissionOkButton");
+                Assert.Contains("#tv_popupPermission_header \"" + SolnoLor.Common.StringResources.PermissionsPopup_LocationHeaderDrd + "\"", popup);
+                Assert.Contains("#tv_popupPermission_stepthree \"" + SolnoLor.Common.StringResources.PermissionsPopup_3stepLocation + "\"", popup);
+                Assert.DoesNotContain("tv_popupPermission_header", session.Do("tap " + SolnoLor.Common.StringResources.Cancel));
+            }
+        }
+
+        [Fact]
         public void J35ClientLoginMapRoutesToACentreAndShowsTheErrorScreenOffline()
         {
             using (StartSession.StartServer(out var url))
