@@ -3909,9 +3909,6 @@ namespace SolnoLor.Client.Droid {
 			// aapt resource value: 0x7f040374
 			public const int item_survey_block = 2130969460;
 			
-			// aapt resource value: 0x7f040375
-			public const int item_survey_question = 2130969461;
-			
 			// aapt resource value: 0x7f040376
 			public const int item_survey_answer = 2130969462;
 			
