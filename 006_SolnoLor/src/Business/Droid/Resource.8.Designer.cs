@@ -3261,6 +3261,21 @@ namespace SolnoLor.Business.Droid {
 			
 			// aapt resource value: 0x7f0f0a7c
 			public const int meta_service_title = 2131692156;
+			
+			// aapt resource value: 0x7f0f0b70
+			public const int bill_phone_input = 2131692400;
+			
+			// aapt resource value: 0x7f0f0b71
+			public const int requisites_inn = 2131692401;
+			
+			// aapt resource value: 0x7f0f0b72
+			public const int requisites_snils = 2131692402;
+			
+			// aapt resource value: 0x7f0f0b73
+			public const int requisites_passport = 2131692403;
+			
+			// aapt resource value: 0x7f0f0b74
+			public const int requisites_next = 2131692404;
 		}
 		
 		public partial class Layout {
@@ -4107,7 +4122,6 @@ namespace SolnoLor.Business.Droid {
 			public const int item_fine_photo = 2130969600;
 			
 			// aapt resource value: 0x7f040401
-			public const int item_bill_pay_option = 2130969601;
 			
 			// aapt resource value: 0x7f0404b1
 			public const int item_push_options_business_line = 2130969777;
