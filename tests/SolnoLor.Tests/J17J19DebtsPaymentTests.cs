@@ -69,9 +69,42 @@ namespace SolnoLor.Tests
                 Assert.Contains("marker \"Moscow, Tverskaya st., 12\" 55.7637,37.6066", business.Do("tap fineAdress"));
 
                 Assert.Contains("intent android.intent.action.SEND type=application/pdf", business.Do("tap get_pdf"));
-                Assert.Contains("TextView \"Traffic police fine\"", business.Do("tap Оплатить"));
-                Assert.Contains("Сумма 500 ₽, комиссия 5 ₽, всего 505 ₽", business.Do("tap Банковская карта"));
+                var bill = business.Do("tap Оплатить");
+                Assert.Contains("TextView \"Traffic police fine\"", bill);
+                Assert.Contains("#tvGroupName \"Счёт мобильного телефона\"", bill);
+                Assert.Contains("#tvCommissionSize \"+10.00 р.\"", bill);
+                Assert.Contains("Сумма 500 ₽, комиссия 5 ₽, всего 505 ₽", business.Do("tap Pay card"));
                 Assert.Contains("#item_feed_title \"Оплата прошла\"", business.Do("open pay"));
+
+                // The feed's payment event opens the payment's details, whose receipt is sent and printed.
+                var receipt = business.Do("tap Оплата прошла");
+                Assert.Contains("TextView \"18810177200000000001\"", receipt);
+                Assert.Contains("TextView \"Оплачено\"", receipt);
+                Assert.Contains("intent android.intent.action.SEND", business.Do("menu Отправить"));
+                Assert.Contains("activity PrintDialogActivity", business.Do("menu Печать"));
+            }
+        }
+
+        /// <summary>
+        /// J18 in the Business app: the court debt's bill wants the payer's passport first (a malformed
+        /// number gets the app's message), then it is paid from the phone account.
+        /// </summary>
+        [Fact]
+        public void J18BusinessCourtDebtAsksForThePassportAndIsPaidByPhone()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var business = StartSession.SignedIn("business", url))
+            {
+                var requisites = business.Do("item RecyclerInformers 1", "item spinner_debts_type 2", "tap Enforcement proceedings", "tap Оплатить");
+                Assert.Contains("EditText #requisites_passport", requisites);
+                Assert.Contains("Номер паспорта: неверный формат поля", business.Do("type requisites_passport 12", "tap requisites_next"));
+
+                var bill = business.Do("tap Close", "type requisites_passport 4510123456", "tap requisites_next");
+                Assert.Contains("TextView \"Enforcement proceedings\"", bill);
+                Assert.Contains("#tvCommissionSize \"+60.00 р.\"", bill);
+
+                Assert.Contains("EditText #bill_phone_input \"9000000001\"", business.Do("tap tvName[1]"));
+                Assert.Contains("An SMS was sent to 9161234567", business.Do("type bill_phone_input 9161234567", "tap payButtonTextView"));
             }
         }
 
