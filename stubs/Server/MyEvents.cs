@@ -39,11 +39,13 @@ namespace SolnoLor.Server
 
             // (GetFeedItemDetailsRequest, by feed id, is answered in Payments.cs: the item with its "detail".)
             // GetFeedItemByExtDetailsRequest: the item by its type (feedType or extType) and external id;
-            // ORDER (an order's details from a push) stands for each kind of order event.
+            // ORDER (an order's details from a push) stands for each kind of order event, SUBJ_PAYMENT
+            // (a payment's details by its number) for each payment event.
             app.MapGet("/api/lk/v1/feeds/{type}/{extId}", (HttpContext ctx, string type, string extId) =>
                 Own(store, ctx, oid => Answer(UserItems(store, oid).FirstOrDefault(x => Http.Str(x["extId"]) == extId
                     && (Same(x["feedType"], type) || Same(x["extType"], type)
-                        || (Same(JsonValue.Create("ORDER"), type) && (Http.Str(x["feedType"]) ?? string.Empty).StartsWith("ORDER")))))));
+                        || (Same(JsonValue.Create("ORDER"), type) && (Http.Str(x["feedType"]) ?? string.Empty).StartsWith("ORDER"))
+                        || (Same(JsonValue.Create("SUBJ_PAYMENT"), type) && Same(x["category"], "PAYMENT")))))));
 
             // CancelAppointmentRequest: the appointment (event extId) is cancelled by the user.
             app.MapPost("/api/lk/v1/calendar/events/{guid}/cancel", (HttpContext ctx, string guid) =>

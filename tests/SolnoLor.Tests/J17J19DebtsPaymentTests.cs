@@ -86,16 +86,25 @@ namespace SolnoLor.Tests
         }
 
         /// <summary>
-        /// J18 in the Business app: the court debt's bill wants the payer's passport first (a malformed
-        /// number gets the app's message), then it is paid from the phone account.
+        /// J18 in the Business app: an order's paid fee opens its payment; the court debt's bill wants
+        /// the payer's passport first (a malformed number gets the app's message), then it is paid
+        /// from the phone account.
         /// </summary>
         [Fact]
-        public void J18BusinessCourtDebtAsksForThePassportAndIsPaidByPhone()
+        public void J18BusinessOrderFeeShowsItsPaymentAndACourtDebtAsksForThePassportAndIsPaidByPhone()
         {
             using (StartSession.StartServer(out var url))
             using (var business = StartSession.SignedIn("business", url))
             {
-                var requisites = business.Do("item RecyclerInformers 1", "item spinner_debts_type 2", "tap Enforcement proceedings", "tap Оплатить");
+                // An order's fees in the feed: the unpaid one with its sum, the paid one opens its payment.
+                var order = business.Do("tap gotoFeed", "tap Application No. 3 accepted");
+                Assert.Contains("#bill_summ \"1500 руб.\"", order);
+                Assert.Contains("#status \"Paid\"", order);
+                var fee = business.Do("tap duty_paid_2");
+                Assert.Contains("TextView \"State fee for the passport form\"", fee);
+                Assert.Contains("TextView \"Оплачено\"", fee);
+
+                var requisites = business.Do("back", "back", "back", "item RecyclerInformers 1", "item spinner_debts_type 2", "tap Enforcement proceedings", "tap Оплатить");
                 Assert.Contains("EditText #requisites_passport", requisites);
                 Assert.Contains("Номер паспорта: неверный формат поля", business.Do("type requisites_passport 12", "tap requisites_next"));
 

@@ -553,7 +553,7 @@ namespace SolnoLor.Common.ViewModels.Entities.Orders
                 if (_orderPayment.IsPaid)
                 {
                     ReportMetricaEvent(MetrikaEvents.CheckDutyPayment);
-                    ShowViewModel<PaymentDetailsViewModel>(new { paymentId = _orderPayment.PaymentId });
+                    ShowViewModel<PaymentDetailsViewModel>(new { feedExtId = _orderPayment.PaymentId });
 
                 }
                 else
