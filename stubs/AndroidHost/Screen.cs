@@ -110,12 +110,14 @@ namespace AndroidHost
                 text.Append(' ', depth * 2).AppendLine(line);
             if (view is Android.Gms.Maps.MapView mapView && mapView.Map != null)
                 DescribeMap(text, mapView.Map, depth + 1);
-            if (view is Android.Webkit.WebView web && !string.IsNullOrEmpty(web.PageText))
-                text.Append(' ', depth * 2 + 2).AppendLine("text " + Quote(web.PageText, 2000));
-            if (view is Android.Webkit.WebView page)
-                foreach (var field in page.PageFields.Where(f => f.Type != "hidden"))
+            if (view is Android.Webkit.WebView web)
+            {
+                if (!string.IsNullOrEmpty(web.PageText))
+                    text.Append(' ', depth * 2 + 2).AppendLine("text " + Quote(web.PageText, 2000));
+                foreach (var field in web.PageFields.Where(f => f.Type != "hidden"))
                     text.Append(' ', depth * 2 + 2).AppendLine((field.IsButton ? "button " : "field " + (field.Id ?? field.Name) + " " + field.Type + " ")
                         + Quote(field.Type == "file" ? string.Join(", ", field.Files.Select(u => System.IO.Path.GetFileName(u.Path))) : field.Value ?? string.Empty));
+            }
             var group = view as ViewGroup;
             if (group == null)
                 return;

@@ -72,13 +72,7 @@ namespace SolnoLor.Server
                 var files = new JsonArray();
                 foreach (var file in form.Files.GetFiles("attachment").Where(f => !string.IsNullOrEmpty(f.FileName)))
                 {
-                    files.Add(new JsonObject
-                    {
-                        ["name"] = file.FileName,
-                        ["ext"] = Path.GetExtension(file.FileName).TrimStart('.'),
-                        ["mime"] = file.ContentType,
-                        ["size"] = file.Length
-                    });
+                    files.Add(Attachment(file.FileName, file.ContentType, file.Length));
                 }
                 lock (store.Lock)
                 {
@@ -121,13 +115,7 @@ namespace SolnoLor.Server
                     {
                         Uploads[session.Id] = list = new List<JsonObject>();
                     }
-                    list.Add(new JsonObject
-                    {
-                        ["name"] = name,
-                        ["ext"] = Path.GetExtension(name).TrimStart('.'),
-                        ["mime"] = file.ContentType,
-                        ["size"] = bytes.Length
-                    });
+                    list.Add(Attachment(name, file.ContentType, bytes.Length));
                     return Http.Ok();
                 }
             });
@@ -253,6 +241,18 @@ namespace SolnoLor.Server
                 }
             }
             return files;
+        }
+
+        /// <summary>A ticket's or comment's attached file as the app reads it.</summary>
+        static JsonObject Attachment(string name, string mime, long size)
+        {
+            return new JsonObject
+            {
+                ["name"] = name,
+                ["ext"] = Path.GetExtension(name).TrimStart('.'),
+                ["mime"] = mime,
+                ["size"] = size
+            };
         }
 
         static JsonObject Event(long msgId, string codename, int statusId, string name, string text, JsonArray files)

@@ -129,20 +129,10 @@ namespace SolnoLor.Tests
         public void RatePromptAfterThreeLoginsLeadsToTheStore(string app, params string[] away)
         {
             using (StartSession.StartServer(out var url))
+            using (var session = StartSession.SignedInWithOptions(app, url, "--pref", "LoginCount_key=3"))
             {
-                var data = Directory.CreateTempSubdirectory("solnolor-" + app + "-").FullName;
-                try
-                {
-                    using (var session = StartSession.SignedIn(app, url, data, "--pref", "LoginCount_key=3"))
-                    {
-                        Assert.Contains("\"Rate button like\"", session.Do(away.Concat(new[] { "back" }).ToArray()));
-                        Assert.Contains("intent android.intent.action.VIEW https://redirect.appmetrica", session.Do("tap Rate button like", "tap Yes"));
-                    }
-                }
-                finally
-                {
-                    Directory.Delete(data, true);
-                }
+                Assert.Contains("\"Rate button like\"", session.Do(away.Concat(new[] { "back" }).ToArray()));
+                Assert.Contains("intent android.intent.action.VIEW https://redirect.appmetrica", session.Do("tap Rate button like", "tap Yes"));
             }
         }
     }

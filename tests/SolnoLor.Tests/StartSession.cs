@@ -97,8 +97,14 @@ namespace SolnoLor.Tests
         /// </summary>
         public static StartSession SignedIn(string app, string serverUrl)
         {
+            return SignedInWithOptions(app, serverUrl);
+        }
+
+        /// <summary>As <see cref="SignedIn(string, string)"/>, with more host options (e.g. "--pref", "KEY=VALUE").</summary>
+        public static StartSession SignedInWithOptions(string app, string serverUrl, params string[] options)
+        {
             var data = Directory.CreateTempSubdirectory("solnolor-" + app + "-").FullName;
-            var session = SignedIn(app, serverUrl, data);
+            var session = SignedIn(app, serverUrl, data, options);
             session._ownData = data;
             return session;
         }
@@ -121,10 +127,7 @@ namespace SolnoLor.Tests
         /// <summary>As <see cref="SignedIn(string, string)"/>, with the internet's fixed addresses sent to the server (--internet).</summary>
         public static StartSession SignedInOnline(string app, string serverUrl)
         {
-            var data = Directory.CreateTempSubdirectory("solnolor-" + app + "-").FullName;
-            var session = SignedIn(app, serverUrl, data, "--internet", serverUrl);
-            session._ownData = data;
-            return session;
+            return SignedInWithOptions(app, serverUrl, "--internet", serverUrl);
         }
 
         /// <summary>
