@@ -170,6 +170,8 @@ namespace AndroidHost
                 if (!string.IsNullOrEmpty(input.Error))
                     parts.Add("error=" + Quote(input.Error));
             }
+            if (view is RatingBar ratingBar)
+                parts.Add("rating=" + ratingBar.Rating.ToString(CultureInfo.InvariantCulture) + " of " + ratingBar.NumStars);
             if (view is AbsSpinner spinner)
                 parts.Add("selected=" + spinner.SelectedItemPosition + " of " + spinner.Count);
             else if (view is AdapterView || view is RecyclerView)
@@ -409,6 +411,12 @@ namespace AndroidHost
 
         static void Item(View view, int position)
         {
+            // A touch on a rating bar's Nth star: its listeners and bindings hear the new rating.
+            if (view is RatingBar stars && position >= 0 && position <= stars.NumStars)
+            {
+                stars.Rating = position;
+                return;
+            }
             if (position < 0 || position >= Math.Max(ItemCount(view), (view as ViewPager)?.Adapter?.Count ?? 0))
                 throw new InputError(view.GetType().Name + " has no item " + position);
             switch (view)

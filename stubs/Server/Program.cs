@@ -32,6 +32,8 @@ namespace SolnoLor.Server
             builder.Logging.SetMinimumLevel(LogLevel.Warning);
             // The SMS gateway stand-in writes the codes it sends to the log.
             builder.Logging.AddFilter("SolnoLor.Server.Sms", LogLevel.Information);
+            // The survey answers it receives too.
+            builder.Logging.AddFilter("SolnoLor.Server.Quiz", LogLevel.Information);
             if (string.IsNullOrEmpty(builder.Configuration["urls"]))
             {
                 builder.WebHost.UseUrls("http://127.0.0.1:5000");

@@ -11,7 +11,7 @@ namespace SolnoLor.Tests
     /// The events of the feed (stubs/Server/data/feeds.json) opened from the apps' feed screens:
     /// an application (J14; an election application withdrawn with an SMS code), an appointment
     /// (J15), an official letter and the delivery settings (J16) and the survey on an appointment
-    /// (J37; an application offers it too).
+    /// (J37; an application offers it too), whose answers the server's log reports.
     /// </summary>
     public class J14J15J16J37EventsTests
     {
@@ -192,6 +192,11 @@ namespace SolnoLor.Tests
                 Assert.Contains("\"500 ₽\"\n      Button \"Оплатить\"", letter);
                 Assert.Contains("#mapaddress \"Moscow, Tverskaya st., 12\"", letter);
 
+                // An attachment opens in another app by its type.
+                var opened = session.Do("tap decision.pdf");
+                Assert.Contains("intent android.intent.action.VIEW content://solnolor.business.droid.fileProvider/", opened);
+                Assert.Contains("/decision.pdf type=application/pdf", opened);
+
                 var bill = session.Do("tap Оплатить");
                 Assert.Contains("#toolbar_title \"" + StringResources.PaymentMethod + "\"", bill);
                 Assert.Contains("TextView \"Traffic police fine\"", bill);
@@ -220,17 +225,20 @@ namespace SolnoLor.Tests
         [InlineData("business")]
         public void J37SurveyNeedsTheRequiredAnswerAndThanksForAFullOne(string app)
         {
-            using (StartSession.StartServer(out var url))
+            var answers = new SurveyLog();
+            using (var server = StartSession.StartServer(out var url))
             using (var session = StartSession.SignedIn(app, url))
             {
+                server.Services.GetRequiredService<ILoggerFactory>().AddProvider(answers);
                 var survey = session.Do("tap gotoFeed", "tap Appointment on 20 January, 10:30", "tap Оценить");
                 Assert.Contains("\"How do you rate the service?\"", survey);
-                if (app == "client")
-                {
-                    // Each question shows in its type's card: the text question takes a comment.
-                    Assert.Contains("EditText #comment hint=\"" + StringResources.SupportFeedback_YourComment + "\"", survey);
-                    Assert.Contains("\"Shorter queues please\"", session.Do("type comment Shorter queues please"));
-                }
+
+                // Each question shows in its type's card: the text question takes a comment, the
+                // rating question stars.
+                Assert.Contains("EditText #comment hint=\"" + StringResources.SupportFeedback_YourComment + "\"", survey);
+                Assert.Contains("RatingBar #survey_rating rating=0 of 5", survey);
+                Assert.Contains("\"Shorter queues please\"", session.Do("type comment Shorter queues please"));
+                Assert.Contains("RatingBar #survey_rating rating=4 of 5", session.Do("item survey_rating 4"));
 
                 // Only the optional question answered: the server refuses, the app shows its message.
                 Assert.Contains(StringResources.SurveyView_SendError, session.Do("tap No", "tap Отправить"));
@@ -238,6 +246,30 @@ namespace SolnoLor.Tests
                 var thanks = session.Do("tap Close", "tap Good", "tap Отправить");
                 Assert.Contains("\"" + StringResources.Splash_SurveyText + "\"", thanks);
                 Assert.DoesNotContain("\"How do you rate the service?\"", thanks);
+
+                // The server received the comment and the fourth star.
+                Assert.Contains("{\"questionId\":\"13\",\"answerId\":\"131\",\"answer\":\"Shorter queues please\"}", answers.Text);
+                Assert.Contains("{\"questionId\":\"14\",\"answerId\":\"144\"}", answers.Text);
+            }
+        }
+
+        /// <summary>The survey answers that the server writes to its log.</summary>
+        sealed class SurveyLog : ILoggerProvider, ILogger
+        {
+            readonly System.Collections.Concurrent.ConcurrentQueue<string> lines = new System.Collections.Concurrent.ConcurrentQueue<string>();
+
+            public string Text => string.Join("\n", lines);
+
+            public ILogger CreateLogger(string categoryName) => categoryName == "SolnoLor.Server.Quiz" ? this : Microsoft.Extensions.Logging.Abstractions.NullLogger.Instance;
+
+            public IDisposable BeginScope<TState>(TState state) => null;
+
+            public bool IsEnabled(LogLevel logLevel) => true;
+
+            public void Log<TState>(LogLevel logLevel, EventId eventId, TState state, Exception exception, Func<TState, Exception, string> formatter) => lines.Enqueue(formatter(state, exception));
+
+            public void Dispose()
+            {
             }
         }
     }

@@ -9,6 +9,7 @@ namespace SolnoLor.Entities.Constants
         public const string TEXTAREA = "TEXTAREA";
         public const string TEXTAREA1 = "TEXTAREA1";
         public const string STRING = "STRING";
+        public const string TEXT = "TEXT";
         public const string RATING = "RATING";
         public const string CHECKBOX = "CHECKBOX";
     }

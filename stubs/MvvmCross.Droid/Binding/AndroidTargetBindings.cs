@@ -1,4 +1,4 @@
-// Stand-in for MvvmCross (working replacement): Android target bindings (visibility, click commands, text, checked, images) and the default registrations.
+// Stand-in for MvvmCross (working replacement): Android target bindings (visibility, click commands, text, checked, rating, images) and the default registrations.
 using System;
 using System.Windows.Input;
 using Android.Views;
@@ -242,6 +242,55 @@ namespace MvvmCross.Binding.Droid.Target
     }
 
     /// <summary>
+    /// RatingBar.Rating, two-way.
+    /// </summary>
+    public class MvxRatingBarRatingTargetBinding : MvxAndroidTargetBinding
+    {
+        private bool _subscribed;
+
+        public MvxRatingBarRatingTargetBinding(RatingBar target)
+            : base(target)
+        {
+        }
+
+        public override Type TargetType
+        {
+            get { return typeof(float); }
+        }
+
+        public override MvxBindingMode DefaultMode
+        {
+            get { return MvxBindingMode.TwoWay; }
+        }
+
+        protected override void SetValueImpl(object target, object value)
+        {
+            ((RatingBar)target).Rating = (float)value;
+        }
+
+        public override void SubscribeToEvents()
+        {
+            var ratingBar = Target as RatingBar;
+            if (ratingBar == null || _subscribed)
+                return;
+            _subscribed = true;
+            ratingBar.RatingBarChange += OnRatingBarChange;
+        }
+
+        private void OnRatingBarChange(object sender, RatingBar.RatingBarChangeEventArgs args)
+        {
+            FireValueChanged(args.Rating);
+        }
+
+        protected override void Dispose(bool isDisposing)
+        {
+            var ratingBar = Target as RatingBar;
+            if (isDisposing && ratingBar != null && _subscribed)
+                ratingBar.RatingBarChange -= OnRatingBarChange;
+        }
+    }
+
+    /// <summary>
     /// BackgroundColor from an Android Color (or an int ARGB).
     /// </summary>
     public class MvxViewBackgroundColorBinding : MvxAndroidTargetBinding
@@ -349,6 +398,7 @@ namespace MvvmCross.Binding.Droid.Target
             registry.RegisterCustomBindingFactory<View>("BackgroundColor", view => new MvxViewBackgroundColorBinding(view));
             registry.RegisterCustomBindingFactory<TextView>("Text", view => new MvxTextViewTextTargetBinding(view));
             registry.RegisterCustomBindingFactory<CompoundButton>("Checked", view => new MvxCompoundButtonCheckedTargetBinding(view));
+            registry.RegisterCustomBindingFactory<RatingBar>("Rating", view => new MvxRatingBarRatingTargetBinding(view));
             registry.RegisterCustomBindingFactory<ImageView>("DrawableId", view => new MvxImageViewDrawableTargetBinding(view));
             registry.RegisterCustomBindingFactory<ImageView>("DrawableName", view => new MvxImageViewDrawableNameTargetBinding(view));
             registry.RegisterCustomBindingFactory<ImageView>("AssetImagePath", view => new MvxImageViewImageTargetBinding(view));

@@ -22,6 +22,7 @@ namespace SolnoLor.Business.Droid
                     case SolnoLor.Entities.Constants.EQuizType.TEXTAREA:
                     case SolnoLor.Entities.Constants.EQuizType.TEXTAREA1:
                     case SolnoLor.Entities.Constants.EQuizType.STRING:
+                    case SolnoLor.Entities.Constants.EQuizType.TEXT:
                         return Resource.Layout.cell_question_str;
 
                     case SolnoLor.Entities.Constants.EQuizType.RATING:

@@ -2779,6 +2779,9 @@ namespace SolnoLor.Business.Droid {
 			// aapt resource value: 0x7f0f093c
 			public const int support_messsage_done_icon = 2131691836;
 			
+			// aapt resource value: 0x7f0f0b90
+			public const int survey_rating = 2131692432;
+			
 			// aapt resource value: 0x7f0f093d
 			public const int swipeRefreshLayout = 2131691837;
 			
@@ -4106,9 +4109,6 @@ namespace SolnoLor.Business.Droid {
 			
 			// aapt resource value: 0x7f040374
 			public const int item_survey_block = 2130969460;
-			
-			// aapt resource value: 0x7f040375
-			public const int item_survey_question = 2130969461;
 			
 			// aapt resource value: 0x7f040376
 			public const int item_survey_answer = 2130969462;

@@ -2895,6 +2895,9 @@ namespace SolnoLor.Client.Droid {
 			// aapt resource value: 0x7f0e084c
 			public const int support_item_text = 2131626060;
 			
+			// aapt resource value: 0x7f0e0d40
+			public const int survey_rating = 2131627328;
+			
 			// aapt resource value: 0x7f0e084d
 			public const int tab_host = 2131626061;
 			

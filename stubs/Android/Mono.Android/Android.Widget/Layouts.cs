@@ -354,9 +354,14 @@ namespace Android.Widget
         float rating;
 
         public RatingBar(Context context) : base(context) { }
-        public RatingBar(Context context, IAttributeSet attrs) : base(context, attrs) { }
+        public RatingBar(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+            NumStars = attrs?.GetAttributeIntValue(XmlAttributeSet.AndroidNs, "numStars", 5) ?? 5;
+        }
         protected RatingBar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
         public event EventHandler<RatingBarChangeEventArgs> RatingBarChange;
+
+        public int NumStars { get; set; } = 5;
 
         public float Rating
         {

@@ -46,6 +46,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
                 // Setting DataContext makes the bindings in the inflated row layout resolve
                 // against this message.
                 vh.DataContext = item;
+                holder.ItemView.FindViewById<BindableLinearLayout>(Resource.Id.gepsAttachementsList).ItemClick = _viewModel.OpenFileCommand;
                 var webView = holder.ItemView.FindViewById<WebView>(Resource.Id.geps_details_webview);
                 LoadDataIntoWebView(webView, item.MainMessageTextAsHtml);
             }

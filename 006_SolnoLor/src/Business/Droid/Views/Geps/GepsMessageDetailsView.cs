@@ -1,8 +1,12 @@
 using System.ComponentModel;
+using Android.Content;
 using Android.OS;
 using Android.Runtime;
+using Android.Support.V4.Content;
 using Android.Support.V7.Widget;
+using Android.Util;
 using Android.Views;
+using Android.Webkit;
 using CheeseBind;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
@@ -10,7 +14,9 @@ using MvvmCross.Droid.Shared.Attributes;
 using SolnoLor.Business.Droid.Extensions.Adapters;
 using SolnoLor.Business.Droid.Views.Base;
 using SolnoLor.Common.ViewModels;
+using SolnoLor.Common.ViewModels.Entities.DecoratedEntities;
 using SolnoLor.Common.ViewModels.Geps;
+using SolnoLor.Utilities.Helpers;
 
 namespace SolnoLor.Business.Droid.Views.Geps
 {
@@ -43,6 +49,7 @@ namespace SolnoLor.Business.Droid.Views.Geps
 
             ViewModel.PropertyChanged += HandlePropertyChanged;
             ViewModel.OnDataLoaded += OnDataLoaded;
+            ViewModel.AttachDownloaded += HandleAttachDownloaded;
 
             return view;
         }
@@ -66,6 +73,36 @@ namespace SolnoLor.Business.Droid.Views.Geps
                 catch (System.Exception)
                 {
                 }
+            }
+        }
+
+        /// <summary>
+        /// Writes the downloaded attachment into the thread's folder and opens it in another app by
+        /// its type. The bytes are then released, so a subscription left by an earlier view stops at
+        /// the null Data.
+        /// </summary>
+        void HandleAttachDownloaded(object sender, GepsAttachmentDecor attachment)
+        {
+            if (attachment?.Data == null)
+                return;
+            try
+            {
+                var folder = new Java.IO.File(ThreadFolder);
+                folder.Mkdirs();
+                var file = new Java.IO.File(folder, attachment.FileName);
+                System.IO.File.WriteAllBytes(file.Path, attachment.Data);
+                attachment.Data = null;
+
+                var fileType = MimeTypeMap.Singleton.GetMimeTypeFromExtension(MimeTypeMap.GetFileExtensionFromUrl(attachment.FileName))
+                    ?? FileHelper.GetMimeType(FileHelper.FileExtensionFromFileName(attachment.FileName));
+                var intent = new Intent(Intent.ActionView);
+                intent.SetDataAndType(FileProvider.GetUriForFile(Activity, Activity.PackageName + ".fileProvider", file), fileType);
+                intent.SetFlags(ActivityFlags.GrantReadUriPermission);
+                StartActivity(Intent.CreateChooser(intent, "Открыть.."));
+            }
+            catch (System.Exception ex)
+            {
+                Log.Debug(nameof(GepsMessageDetailsView), ex.Message);
             }
         }
 
