@@ -140,6 +140,29 @@ namespace SolnoLor.Tests
         }
 
         /// <summary>
+        /// J12 in the Business app: a person without INN (signed in through the recovery page) opens
+        /// the profile's INN block, the INN editor and its request; an unknown passport gets the app's
+        /// message, the register's INN for the right one fills the editor and, saved, shows on the profile.
+        /// </summary>
+        [Fact]
+        public void BusinessInnBlockFindsTheNumberForThePassport()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.Fresh("business", url))
+            {
+                var pin = "1234".Select(digit => "tap digit_" + digit);
+                var steps = new[] { "item tutorial_pager 3", "tap FirstUsTut_LoginButton", "tap enviroment_settings_view", "tap Custom", "tap buttonSave", "tap Восстановить пароль", "open " + url + "recovery/?login=petrova" };
+                app.Do(steps.Concat(pin).Concat(pin).Append("tap fragment_fingerprint_no").ToArray());
+                var unknown = app.Do("tap ivBurger", "item recyclerView 0", "tap profile_information_banner_template", "tap Узнать ИНН",
+                    "type birthPlaceValue 4510 000000", "tap issueDateValue", "tap OK", "tap Узнать ИНН");
+                Assert.Contains("passport 4510 000000 Inn not found", unknown);
+
+                Assert.Contains("#inn_edit \"772345678901\"", app.Do("tap Ok", "type birthPlaceValue 4510 123456", "tap Узнать ИНН"));
+                Assert.Contains("TextView \"772345678901\"", app.Do("tap saveMenuItem"));
+            }
+        }
+
+        /// <summary>
         /// J09 in the Business app: the home "Каталог услуг" opens the catalog tabs; a service for
         /// persons only opens the app's "not available" screen; a life situation opens its page; an
         /// organisation's service shows its description, contacts and additional pages; its department's

@@ -297,7 +297,7 @@ namespace SolnoLor.Tests
                 Assert.Contains("TextView \"Odnoklassniki\"\n          TextView \"Active\"", list);
             }
         }
-        /// <summary>J25 in the Business app: a picture picked from the profile's avatar is saved on the server (the avatar then opens in the editor at once); deleting it brings back the choice of a picture.</summary>
+        /// <summary>J25 in the Business app (the profile shows the person's INN, J22): a picture picked from the profile's avatar is saved on the server (the avatar then opens in the editor at once); deleting it brings back the choice of a picture.</summary>
         [Fact]
         public void BusinessAvatarPickedIsSavedAndDeleted()
         {
@@ -309,7 +309,7 @@ namespace SolnoLor.Tests
                 using (StartSession.StartServer(out var url))
                 using (var app = StartSession.SignedIn("business", url))
                 {
-                    app.Do("tap ivBurger", "item recyclerView 0");
+                    Assert.Contains("#profile_information_banner gone\n      TextView \"770000000001\"", app.Do("tap ivBurger", "item recyclerView 0"));
                     Assert.Contains("TextView \"Choose from gallery\"", app.Do("tap profile_personaldata_avatar"));
                     app.Do("tap Choose from gallery", "pick " + picture);
                     var editor = app.WaitFor("#saveMenuItem", 10);

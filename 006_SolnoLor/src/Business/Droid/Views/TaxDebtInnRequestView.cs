@@ -33,6 +33,13 @@ namespace SolnoLor.Business.Droid.Views
 			return view;
 		}
 
+		public override void OnViewCreated(View view, Bundle savedInstanceState)
+		{
+			base.OnViewCreated(view, savedInstanceState);
+			SetBirthDatePickerDialog();
+			SetIssueDatePickerDialog();
+		}
+
 		private void HideKeyboardOnLostFocus(View view)
 		{
 			EditText emailEditText = view.FindViewById(Resource.Id.birthPlaceValue) as EditText;

@@ -154,6 +154,7 @@ namespace SolnoLor.Business.Droid.Views.Profile
                         case InformationBlockType.Info:
                         case InformationBlockType.Organization:
                         case InformationBlockType.BankingIdentity:
+                        case InformationBlockType.InputInn:
                             InfoBlockIcon.SetImageResource(Resource.Drawable.info_icon);
                             break;
                         case InformationBlockType.MOEX:
