@@ -143,7 +143,7 @@ namespace SolnoLor.Tests
         /// J09 in the Business app: the home "Каталог услуг" opens the catalog tabs; a service for
         /// persons only opens the app's "not available" screen; a life situation opens its page; an
         /// organisation's service shows its description, contacts and additional pages; its department's
-        /// contacts show an office on the map.
+        /// contacts show an office on the map, and again after it.
         /// </summary>
         [Fact]
         public void BusinessCatalogShowsServicesAndSituations()
@@ -177,6 +177,7 @@ namespace SolnoLor.Tests
                     "tap Registration office No. 1", "tap FacilityItemOfficeAdressContainer");
                 Assert.Contains("MapView markers=1", map);
                 Assert.Contains("marker \"\" 55.7637,37.6066", map);
+                Assert.Contains("#faq_header_text \"Registration office No. 1\"", app.Do("back"));
             }
         }
 

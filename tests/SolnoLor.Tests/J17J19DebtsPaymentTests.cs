@@ -60,7 +60,9 @@ namespace SolnoLor.Tests
                 Assert.Contains("#title \"Article 12.16 part 1\"", debts);
                 Assert.DoesNotContain("Lada Vesta", business.Do("menu Без группировки"));
 
-                Assert.Contains("TextView \"Bailiffs of Moscow\"", business.Do("item spinner_debts_type 2", "tap Enforcement proceedings"));
+                // All debts: the total is the sum of the fines and the court debt listed.
+                Assert.Matches("#debtin_group_header_value \"5000[,.0]* ₽\"", business.Do("item spinner_debts_type 2"));
+                Assert.Contains("TextView \"Bailiffs of Moscow\"", business.Do("tap Enforcement proceedings"));
 
                 var fine = business.Do("back", "tap Article 12.9 part 2");
                 Assert.Contains("#toolbar_title \"" + StringResources.GibddFineTitle + "\"", fine);

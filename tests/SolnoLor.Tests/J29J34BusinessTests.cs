@@ -8,7 +8,7 @@ namespace SolnoLor.Tests
     /// </summary>
     public class J29J34BusinessTests
     {
-        /// <summary>J32: the drawer's inspections item lists the organisation's inspections of the store, one tab per type, filtered by the month chosen in the filter; an inspection opens its details, its requests (the open one leads to its order), its documents (a file opens as an intent, a signature shows the server's verdict), its results by object with a violation's details, and its linked inspections.</summary>
+        /// <summary>J32: the drawer's inspections item lists the organisation's inspections of the store, one tab per type, filtered by the month chosen in the filter; an inspection opens its details, its requests (the open one leads to its order, whose back returns to them), its documents (a file opens as an intent, a signature shows the server's verdict), its results by object with a violation's details, and its linked inspections.</summary>
         [Fact]
         public void InspectionsListTheOrganisationsInspectionsPerTab()
         {
@@ -36,7 +36,8 @@ namespace SolnoLor.Tests
                 Assert.Contains("#Title \"1. Requests item name motiv\"", requests);
                 Assert.Contains("#Title \"1. Working time records\"", requests);
                 Assert.Contains("#toolbar_title \"Order details title\"", app.Do("tap Подробнее"));
-                var file = app.Do("back", "tap ivBurger", "tap Knd title", "item recyclerView 0", "item ViewPager 2", "tap act.pdf");
+                Assert.Contains("#Title \"1. Working time records\"", app.Do("back"));
+                var file = app.Do("back", "back", "back", "tap ivBurger", "tap Knd title", "item recyclerView 0", "item ViewPager 2", "tap act.pdf");
                 Assert.Contains("intent android.intent.action.VIEW file:", file);
                 Assert.Contains("type=application/pdf", file);
                 var signature = app.Do("tap Tabs documents", "tap Проверить подпись");
@@ -172,7 +173,7 @@ namespace SolnoLor.Tests
             }
         }
 
-        /// <summary>J31: the profile's vehicles entry lists the organisation's vehicles; an edited name is stored and listed.</summary>
+        /// <summary>J31: the profile's vehicles entry lists the organisation's vehicles; an edited name is stored and listed; a row swiped open is deleted and stays deleted.</summary>
         [Fact]
         public void VehiclesListAndStoreAnEditedVehicle()
         {
@@ -185,6 +186,13 @@ namespace SolnoLor.Tests
                 Assert.Contains("#et_number \"А123ВС77\"", detail);
                 var saved = app.Do("type et_name Gazelle City", "tap Сохранить");
                 Assert.Contains("#vehicle_name \"Gazelle City\"", saved);
+
+                // A row swiped left shows its delete action (here the swipe's lift also taps the row,
+                // whose screen back closes); the delete is stored and the list read again lacks it.
+                Assert.Contains("#buttonDelete \"Удалить\"", app.Do("swipe swiped_view[1] left", "back"));
+                var deleted = app.Do("tap buttonDelete[1]", "tap Yes", "back", "tap Транспортные средства");
+                Assert.Contains("#vehicle_name \"Gazelle City\"", deleted);
+                Assert.DoesNotContain("Lada Largus", deleted);
             }
         }
     }

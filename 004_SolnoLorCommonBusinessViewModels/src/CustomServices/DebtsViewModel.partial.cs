@@ -136,10 +136,7 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
           }
           else
           {
-            if(InformersContainerBusiness?.Gibdd?.Section?.HasItems == true)
-              total += InformersContainerBusiness.Gibdd.Total;
-            if(InformersContainerBusiness?.Judicial?.Response?.HasItems == true)
-              total += InformersContainerBusiness.Judicial.Total;
+            total = Debts.Sum(x => x.ViolationSumDouble);
           }
 
         }

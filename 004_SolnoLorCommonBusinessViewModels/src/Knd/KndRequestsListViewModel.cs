@@ -142,11 +142,11 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
 
         void GoToDetail(KndRequestItemViewModel item)
         {
-            // The order is opened by id and requested from the server.
+            // The order is opened by id; its back returns to this list.
             ShowViewModel<OrderDetailsViewModel>(new
             {
                 orderId = item.OrderId,
-                requestFromServer = true,
+                isFromRequests = true,
             });
         }
     }

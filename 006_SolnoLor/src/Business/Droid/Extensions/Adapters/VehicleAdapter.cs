@@ -35,12 +35,6 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
 
             vh.VehicleNameTv.Text = item.Name;
             vh.VehicleCtcTv.Text = $"{item.NumberPlate}, {item.RegSertificateString}";
-
-            // When this row's swipe status changes, the other holders are closed.
-            vh.SwipedView.Listener.StatusChange += (sender, arg) =>
-            {
-                CloseOthersViewHolders(vh);
-            };
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)

@@ -31,13 +31,19 @@ namespace SolnoLor.Business.Droid.Views.CatalogDepartment
 			view = this.BindingInflate(Resource.Layout.fragment_subdepartments_contacts_info, null);
 			_catalogDepartmentsContactsInfoListView = view.FindViewById<ExpandableListView>(Resource.Id.authority_contacts_list);
 
-			// The adapter is created only when the view model reports loaded data, so the list
-			// stays empty until then. The handler is never removed, so every creation of the view
-			// adds another one.
-			ViewModel.OnDataLoaded += (sender, e) =>
+			// The adapter is created at once when the data is loaded, else when the view model
+			// reports loaded data.
+			if (ViewModel.IsDataLoaded)
 			{
 				CreateAdapter();
-			};
+			}
+			else
+			{
+				ViewModel.OnDataLoaded += (sender, e) =>
+				{
+					CreateAdapter();
+				};
+			}
 			return view;
 		}
 
