@@ -187,9 +187,8 @@ namespace SolnoLor.Tests
                 var saved = app.Do("type et_name Gazelle City", "tap Сохранить");
                 Assert.Contains("#vehicle_name \"Gazelle City\"", saved);
 
-                // A row swiped left shows its delete action (here the swipe's lift also taps the row,
-                // whose screen back closes); the delete is stored and the list read again lacks it.
-                Assert.Contains("#buttonDelete \"Удалить\"", app.Do("swipe swiped_view[1] left", "back"));
+                // A row swiped left shows its delete action; the delete is stored and the list read again lacks it.
+                Assert.Contains("#buttonDelete \"Удалить\"", app.Do("swipe swiped_view[1] left"));
                 var deleted = app.Do("tap buttonDelete[1]", "tap Yes", "back", "tap Транспортные средства");
                 Assert.Contains("#vehicle_name \"Gazelle City\"", deleted);
                 Assert.DoesNotContain("Lada Largus", deleted);

@@ -251,7 +251,9 @@ namespace Android.Views
         public void AddOnLayoutChangeListener(IOnLayoutChangeListener l) { layoutChangeListeners.Add(l); }
         public void RemoveOnLayoutChangeListener(IOnLayoutChangeListener l) { layoutChangeListeners.Remove(l); }
 
-        public event EventHandler Click;
+        EventHandler click;
+        // As Xamarin's Click, a handler sets the click listener, which makes the view clickable.
+        public event EventHandler Click { add { click += value; Clickable = true; } remove { click -= value; } }
         public event EventHandler<LongClickEventArgs> LongClick;
         public event EventHandler<TouchEventArgs> Touch;
         public event EventHandler<FocusChangeEventArgs> FocusChange;
@@ -259,14 +261,14 @@ namespace Android.Views
         public event EventHandler<ViewAttachedToWindowEventArgs> ViewAttachedToWindow;
         public event EventHandler<ViewDetachedFromWindowEventArgs> ViewDetachedFromWindow;
 
-        public bool HasOnClickListeners { get { return clickListener != null || Click != null; } }
+        public bool HasOnClickListeners { get { return clickListener != null || click != null; } }
 
         public virtual bool PerformClick()
         {
             if (!HasOnClickListeners)
                 return false;
             clickListener?.OnClick(this);
-            Click?.Invoke(this, EventArgs.Empty);
+            click?.Invoke(this, EventArgs.Empty);
             return true;
         }
 
@@ -286,7 +288,7 @@ namespace Android.Views
 
         public virtual bool OnTouchEvent(MotionEvent e)
         {
-            if (e != null && e.Action == MotionEventActions.Up && enabled)
+            if (e != null && e.Action == MotionEventActions.Up && enabled && Clickable)
                 return PerformClick();
             return false;
         }
