@@ -71,7 +71,13 @@ namespace SolnoLor.Tests
                 {
                     using (var first = StartSession.SignedIn("client", url, data))
                     {
-                        Assert.Equal("ok", first.Send("push pguParams=PUSH_NAVIGATION|screen=OnlineServicesCatalog payload=New services"));
+                        foreach (var push in new[] { "ORDER_DETAILS|5001 payload=A", "FEEDBACK|701 payload=B", "GIBDD_DETAILS|0 payload=C",
+                            "PUSH_NAVIGATION|screen=OnlineServicesCatalog payload=New services", "ORDER_STATUS|1 payload=E" })
+                        {
+                            Assert.Equal("ok", first.Send("push pguParams=" + push));
+                        }
+                        // Some of the earlier messages are opened from the tray before the app is left.
+                        first.Do("tap notification 7", "tap notification 1", "tap notification 10");
                     }
 
                     using (var next = new StartSession("client", data, url, "--notification", "11"))
@@ -82,9 +88,8 @@ namespace SolnoLor.Tests
                         Assert.DoesNotContain("notification 11", pin);
 
                         // The fingerprint prompt over the PIN pad is cancelled; the digits take the PIN.
-                        next.Do("tap ButtonFingerprintCancel", "tap digit1", "tap digit2", "tap digit3");
-                        next.Send("tap digit4");
-                        Assert.Contains("TextView #toolbar_title \"Service catalog\"", next.Send("screen"));
+                        var catalog = next.Do("tap ButtonFingerprintCancel", "tap digit1", "tap digit2", "tap digit3", "tap digit4");
+                        Assert.Contains("TextView #toolbar_title \"Service catalog\"", catalog);
                     }
                 }
             }
@@ -187,6 +192,25 @@ namespace SolnoLor.Tests
                 var online = session.Send("screen");
                 Assert.Contains("LinearLayout #errorLayout gone", online);
                 Assert.Contains("\"Passport replacement\"", online);
+            }
+        }
+
+        [Fact]
+        public void BusinessRouteWithoutNetworkShowsTheErrorViewUntilItComesBack()
+        {
+            using (var server = StartSession.StartServer(out var url))
+            using (var session = StartSession.Fresh("business", url, "--internet", url))
+            {
+                session.Do("item tutorial_pager 3", "tap FirstUsTut_LoginButton", "tap enviroment_settings_view", "tap Custom", "tap buttonSave",
+                    "tap map_button", "location 55.757 37.611");
+                session.WaitFor("marker \"Centre Tverskaya\"");
+                var offline = session.Do("item services_list 0", "network off", "tap toOrderServiceCenterButton");
+                Assert.StartsWith("activity ErrorView", offline);
+                Assert.Contains("#message \"Отсутствует подключение к Интернет. Проверьте подключение и попробуйте еще раз.\"", offline);
+
+                var online = session.Do("network on");
+                Assert.StartsWith("activity RoutesView", online);
+                Assert.Contains("polyline 2 points 55.757,37.611 … 55.7579,37.6115", online);
             }
         }
     }

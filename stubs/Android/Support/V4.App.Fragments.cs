@@ -603,9 +603,18 @@ namespace Android.Support.V4.App
         {
             hostState = state;
             var fragments = state > Fragment.Initializing ? added.ToList() : Enumerable.Reverse(added).ToList();
-            foreach (var fragment in fragments)
+            // As on Android: a transaction that a fragment commits while they move (e.g. in its OnResume) runs after, not inside the move.
+            executing = true;
+            try
             {
-                MoveToState(fragment, state);
+                foreach (var fragment in fragments)
+                {
+                    MoveToState(fragment, state);
+                }
+            }
+            finally
+            {
+                executing = false;
             }
             if (state == Fragment.Initializing)
             {

@@ -551,7 +551,8 @@ namespace Android.Widget
             if (position != SelectedItemPosition)
             {
                 SelectedItemPosition = position;
-                FireSelected(position);
+                // As on Android: reported after the next layout pass, to the listener set by then.
+                Post(() => FireSelected(SelectedItemPosition));
             }
         }
 
