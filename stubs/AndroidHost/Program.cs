@@ -1,6 +1,7 @@
 // Stand-in for the Android device (host program): the command line; picks the app, its Resources folder and data folder, then answers line commands from stdin.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 
@@ -48,6 +49,11 @@ namespace AndroidHost
                 Console.Error.WriteLine(Usage);
                 return 2;
             }
+            // The device's culture: ru-RU as a phone of the apps' time has it, with two decimal digits
+            // (this machine's culture data gives three).
+            var culture = new CultureInfo("ru-RU");
+            culture.NumberFormat.NumberDecimalDigits = 2;
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = culture;
             Assembly app;
             try
             {

@@ -463,6 +463,7 @@ namespace SolnoLor.Server
                 ["billNumber"] = b["bill"]?["billId"]?.DeepClone(),
                 ["billId"] = (long)Number(b["bill"]?["fkNumber"]),
                 ["billName"] = b["bill"]?["billName"]?.DeepClone(),
+                ["billDate"] = b["bill"]?["billDate"]?.DeepClone(),
                 ["amount"] = Amount(b["bill"]),
                 ["service"] = new JsonObject { ["code"] = Services.GetValueOrDefault(Http.Str(b["kind"]) ?? string.Empty), ["name"] = b["bill"]?["billName"]?.DeepClone() }
             }).ToArray();

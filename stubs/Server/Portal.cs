@@ -265,16 +265,19 @@ namespace SolnoLor.Server
                 return Http.Json(new JsonObject { ["size"] = groups.Count, ["elements"] = groups.DeepClone() });
             }));
 
-            // GetOrgUserInfo (?embed=(person)) / GetEmployeeAttributes: FullEmployeeAttributes.
+            // GetOrgUserInfo (?embed=(person)) / GetEmployeeAttributes: FullEmployeeAttributes, with the corporate
+            // contact of the organisation's employee record (data/business.json).
             app.MapGet("/rs/orgs/{org}/emps/{oid}", (HttpContext ctx, string org, string oid) => Http.Member(store, ctx, org, oid, (user, member) =>
             {
                 var person = user["person"];
+                var employee = (store.Table("business")["orgs"]?[org]?["employees"] as JsonArray)?.OfType<JsonObject>().FirstOrDefault(x => Http.Str(x["prnOid"]) == oid);
                 var answer = new JsonObject
                 {
                     ["prnOid"] = long.Parse(oid),
                     ["orgOid"] = long.Parse(org),
                     ["chief"] = member["chief"]?.DeepClone() ?? false,
                     ["position"] = member["position"]?.DeepClone(),
+                    ["corporateContact"] = employee?["corporateContact"]?.DeepClone(),
                     ["blocked"] = false
                 };
                 if (ctx.Request.Query["embed"].ToString().Contains("person"))
@@ -409,8 +412,8 @@ namespace SolnoLor.Server
                 }
             });
 
-            // GetFeedListRequest: the user's feed, newest first; filters types (an item's feedType or the
-            // category it is listed under, e.g. PGU for orders, appointments and letters), startDate, lastFeedDate,
+            // GetFeedListRequest: the user's feed, newest first; filters types (an item's feedType, the
+            // category it is listed under, e.g. PGU for orders, appointments and letters, or its kind), startDate, lastFeedDate,
             // q, unread; pages by lastFeedId + pageSize (GetFeedResponse).
             app.MapGet("/api/lk/v1/feeds", (HttpContext ctx) =>
             {
@@ -426,7 +429,7 @@ namespace SolnoLor.Server
                     var to = Date(query["lastFeedDate"]);
                     var text = query["q"].FirstOrDefault();
                     var items = UserFeed(store, session.Oid, Date(query["startDate"]))
-                        .Where(x => types.Count == 0 || types.Contains(Normal(Http.Str(x["feedType"]))) || types.Contains(Normal(Http.Str(x["category"]))) || Dashboard.IsDraft(types, x) || Support.IsTicket(types, x))
+                        .Where(x => types.Count == 0 || types.Contains(Normal(Http.Str(x["feedType"]))) || types.Contains(Normal(Http.Str(x["category"]))) || types.Contains(Kind(x)) || Dashboard.IsDraft(types, x) || Support.IsTicket(types, x))
                         .Where(x => to == null || Date(Http.Str(x["date"])) <= to)
                         .Where(x => text == null || (Http.Str(x["title"]) + " " + Http.Str(x["subTitle"])).Contains(text, StringComparison.OrdinalIgnoreCase))
                         .Where(x => query["unread"] != "true" || Http.Str(x["unread"]) == "true")
@@ -441,7 +444,9 @@ namespace SolnoLor.Server
                 }
             });
 
-            // GetFeedCountersRequest (startDate): totals and unread by feed type (GetFeedCountersResponse).
+            // GetFeedCountersRequest (startDate): totals and unread by the category an item is listed under
+            // (its feedType without one) and by its kind; an organisation's session (the Business app, which
+            // sums every counter) by kind alone (GetFeedCountersResponse).
             app.MapGet("/api/lk/v1/feeds/counters", (HttpContext ctx) =>
             {
                 lock (store.Lock)
@@ -452,7 +457,8 @@ namespace SolnoLor.Server
                         return Results.StatusCode(401);
                     }
                     var items = UserFeed(store, session.Oid, Date(ctx.Request.Query["startDate"])).ToList();
-                    var counter = new JsonArray(items.GroupBy(x => Http.Str(x["feedType"])).Select(g => (JsonNode)new JsonObject
+                    var filed = items.SelectMany(x => new[] { session.OrgOid == null ? Http.Str(x["category"]) ?? Http.Str(x["feedType"]) : null, Kind(x) }, (x, type) => (x, type));
+                    var counter = new JsonArray(filed.Where(p => p.type != null).GroupBy(p => p.type, p => p.x).Select(g => (JsonNode)new JsonObject
                     {
                         ["type"] = g.Key,
                         ["total"] = g.Count(),
@@ -505,6 +511,21 @@ namespace SolnoLor.Server
         static JsonObject Region(Store store, string code)
         {
             return code == null ? null : store.Regions.OfType<JsonObject>().FirstOrDefault(r => Http.Str(r["code"]) == code);
+        }
+
+        /// <summary>
+        /// The kind of the feed's filter (FeedType) that an item is of: drafts, support tickets, bills,
+        /// appointments, letters, orders; null for none.
+        /// </summary>
+        static string Kind(JsonObject item)
+        {
+            var type = Normal(Http.Str(item["feedType"]));
+            return Http.Str(item["status"]) == "Draft" ? "DRAFTS"
+                : Normal(Http.Str(item["extType"])) == "SUPPORT" ? "SUPPORTS"
+                : type == "PAYMENT" || type == "INVOICE" ? "BILLS"
+                : type == "APPOINTMENT" ? "BILLETS"
+                : type == "GEPS" || type == "MESSAGE" ? "LETTERS"
+                : type.StartsWith("ORDER") ? "ORDERSPAID" : null;
         }
 
         /// <summary>

@@ -4,8 +4,9 @@ using Xunit;
 namespace SolnoLor.Tests
 {
     /// <summary>
-    /// J13: the side menu's "My events" opens the events feed with the store's events; "mark all as
-    /// read" clears the unread badge, deleting a draft order's event removes it from the list.
+    /// J13: the side menu's "My events" opens the events feed with the store's events and their unread
+    /// count; "mark all as read" clears the unread badge, deleting a draft order's event removes it
+    /// from the list, and the filter's orders kind lists only the orders.
     /// </summary>
     public class J13FeedTests
     {
@@ -20,7 +21,7 @@ namespace SolnoLor.Tests
                 var feed = session.Do(openMenu, "tap My events");
                 Assert.Contains("#item_feed_title \"Application No. 5001: in progress\"", feed);
                 Assert.Contains("#item_feed_title \"Draft application\"", feed);
-                Assert.DoesNotContain("TextView #badge \"0\" gone", feed);
+                Assert.Contains("TextView #badge \"7\"", feed);
 
                 var read = session.Do("tap Прочитать все", "tap " + StringResources.Feed_MarkAllConfirm);
                 Assert.Contains("TextView #badge \"0\" gone", read);
@@ -29,6 +30,11 @@ namespace SolnoLor.Tests
                 var deleted = session.Do("tap Удалить", "tap " + StringResources.Delete);
                 Assert.DoesNotContain("Draft application", deleted);
                 Assert.Contains("Application No. 5001: in progress", deleted);
+
+                var orders = session.Do("item feed_filter_spinner 1");
+                Assert.Contains("#tv_cat \"Feed orders\"", orders);
+                Assert.Contains("Application No. 5001: in progress", orders);
+                Assert.DoesNotContain("Letter: traffic fine decision", orders);
             }
         }
     }

@@ -136,7 +136,9 @@ namespace SolnoLor.Tests
 
                 var receipt = client.Do("drawer", "tap My events", "tap Оплата прошла");
                 Assert.Contains("TextView \"18810177200000000001\"", receipt);
-                Assert.Contains("intent android.intent.action.SEND_MULTIPLE", client.Do("menu Отправить"));
+                var sent = client.Do("menu Отправить");
+                Assert.Contains("intent android.intent.action.SEND_MULTIPLE", sent);
+                Assert.Contains("Receipt for Traffic police fine No. 18810177200000000001 of 11.12.2026", sent);
                 Assert.Contains("activity PrintDialogActivity", client.Do("menu Печать"));
             }
         }

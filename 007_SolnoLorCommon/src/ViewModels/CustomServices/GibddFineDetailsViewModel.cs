@@ -495,7 +495,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices
 
     private void DoGoToViolationReasonCommand()
     {
-      ShowViewModel<GibddFineViolationReasonViewModel>(new { violationReason = Fine.ViolationReason, articleText = Fine.ArticleText });
+      ShowViewModel<GibddFineViolationReasonViewModel>(new { violationReason = Fine.ViolationReason, violationText = Fine.ArticleText });
     }
 
     private void DoAppealFineGibddCommand()

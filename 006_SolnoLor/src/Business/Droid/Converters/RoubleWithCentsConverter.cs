@@ -6,15 +6,14 @@ using MvvmCross.Platform.Converters;
 namespace SolnoLor.Business.Droid.Converters
 {
     /// <summary>
-    /// Formats an amount string with a comma as the decimal separator, such as "12,5", as "12.50
-    /// р.".
+    /// Formats an amount string with a comma (the device's) or a point (an invariant one) as the
+    /// decimal separator, such as "12,5", as "12.50 р.".
     /// </summary>
     public class RoubleWithCentsConverter : IMvxValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-           // Throws on null. The result depends on the culture's ToString, so a decimal printed
-           // with a dot is not split.
+           // Throws on null.
            return GetConvertedValue(value.ToString());
         }
 
@@ -29,7 +28,7 @@ namespace SolnoLor.Business.Droid.Converters
             var strSubPart = "00";
 
             // Split always yields at least one element, so the Length check always passes.
-            var strParts = strValue.Split(',');
+            var strParts = strValue.Split(',', '.');
             if (strParts.Length > 0)
             {
                 strMainPart = strParts[0];
