@@ -111,7 +111,7 @@ namespace SolnoLor.Tests
             }
         }
 
-        /// <summary>J29: the drawer's header opens the profile; its organisation entries show the store's details, contacts and e-mail (an empty one can't be saved, a malformed one shows the app's message, a valid one is stored), my rights with the corporate contact, and the Client app as an intent.</summary>
+        /// <summary>J29: the drawer's header opens the profile; its organisation entries show the store's details, contacts and e-mail (an empty one can't be saved, a malformed one shows the app's message, a valid one is stored), my rights with the corporate contact and the state phone, and the Client app as an intent.</summary>
         [Fact]
         public void ProfileShowsTheOrganisationsDetailsContactsAndEmail()
         {
@@ -136,6 +136,7 @@ namespace SolnoLor.Tests
                 var rights = app.Do("tap Ivanov Ivan Ivanovich");
                 Assert.Contains("TextView \"Profile chief\"", rights);
                 Assert.Contains("TextView \"ivanov@romashka.example\"", rights);
+                Assert.Contains("TextView \"+7(495)1230001\"", rights);
                 var client = app.Do("back", "tap Открыть приложение для граждан");
                 Assert.Contains("intent android.intent.action.VIEW market://details?id=", client);
             }
