@@ -73,8 +73,8 @@ namespace SolnoLor.Tests
 
         /// <summary>
         /// J21: typing in the living address editor brings the server's suggestions; the chosen one is
-        /// normalized into its parts and, without a flat, saved to the store; an address entered by hand
-        /// gets the dictionary's standard form offered.
+        /// normalized into its parts and, without a flat, saved to the store with its house; an address
+        /// entered by hand gets the dictionary's standard form of the typed house offered.
         /// </summary>
         [Fact]
         public void AddressSuggestionIsChosenAndSaved()
@@ -83,31 +83,32 @@ namespace SolnoLor.Tests
             using (var app = StartSession.SignedIn("client", url))
             {
                 OpenProfile(app);
-                app.Do("tap Addresses", "tap 125009, Москва, ул. Тверская, д. 1, кв. 10", "type searchAddressEditText Москва Арбат");
+                app.Do("tap Addresses", "tap 125009, Москва, ул. Тверская, д. 1, кв. 10", "type searchAddressEditText Казань Баумана");
                 // The editor asks the server a second after the last key.
-                var suggestions = app.WaitFor("\"г Москва, ул Арбат, д 5\"", 10, 300);
-                Assert.Contains("TextView #headerTv \"г Москва, ул Арбат, д 5\"", suggestions);
+                var suggestions = app.WaitFor("\"г Казань, ул Баумана, д 19\"", 10, 300);
+                Assert.Contains("TextView #headerTv \"г Казань, ул Баумана, д 7\"", suggestions);
                 Assert.DoesNotContain("Тверская", suggestions.Substring(suggestions.IndexOf("recyclerSuggest", StringComparison.Ordinal)));
 
                 // The chosen text starts one more search a second later; it is let finish before saving.
                 app.Do("item recyclerSuggest 1");
                 System.Threading.Thread.Sleep(1500);
                 var chosen = app.Send("screen");
-                Assert.Contains("#searchZipEditText \"119019\"", chosen);
+                Assert.Contains("#searchZipEditText \"420111\"", chosen);
                 Assert.Contains("SwitchCompat #noFlatSwitch \"Нет квартиры\" unchecked", chosen);
                 var contacts = app.Do("tap noFlatSwitch", "tap editProfileInputDone");
-                Assert.Contains("TextView \"119019, Москва г, ул Арбат\"", contacts);
+                Assert.Contains("TextView \"420111, Казань г, ул Баумана, д 7\"", contacts);
 
                 app.Do("back");
-                Assert.Contains("TextView \"119019, Москва г, ул Арбат\"", app.Do("tap Addresses"));
+                Assert.Contains("TextView \"420111, Казань г, ул Баумана, д 7\"", app.Do("tap Addresses"));
 
                 // Entered by hand, the address is checked against the dictionary on leaving, which offers its standard form.
-                app.Do("tap 119019, Москва г, ул Арбат", "type searchAddressEditText Арбат 5");
+                Assert.Contains("#searchAddressEditText \"420111, Казань г, ул Баумана, д 7\"", app.Do("tap 420111, Казань г, ул Баумана, д 7"));
+                app.Do("type searchAddressEditText Баумана 7");
                 var typed = app.WaitFor("\"Ввести адрес вручную\"", 10, 300);
-                Assert.Contains("#manual_street_edit \"ул Арбат\"", app.Do("tap Ввести адрес вручную"));
-                var confirm = app.Do("back");
-                Assert.Contains("TextView \"119019, Москва г, ул Арбат\"\n      TextView \"Возможно, вы имели в виду:\"\n      TextView \"г Москва, ул Арбат, д 5\"", confirm);
-                Assert.Contains("#searchAddressEditText \"г Москва, ул Арбат, д 5\"", app.Do("tap Да, сохранить этот адрес"));
+                Assert.Contains("#manual_street_edit \"ул Баумана\"", app.Do("tap Ввести адрес вручную"));
+                var confirm = app.Do("type manual_house_edit 19", "back");
+                Assert.Contains("TextView \"420111, Казань г, ул Баумана, д 19\"\n      TextView \"Возможно, вы имели в виду:\"\n      TextView \"г Казань, ул Баумана, д 19\"", confirm);
+                Assert.Contains("#searchAddressEditText \"г Казань, ул Баумана, д 19\"", app.Do("tap Да, сохранить этот адрес"));
             }
         }
 
@@ -159,7 +160,7 @@ namespace SolnoLor.Tests
                 Assert.Contains("\"Согласие на обработку данных для банка\"", app.Do("tap Архив"));
             }
         }
-        /// <summary>J24: the store's children; a child's card shows its data, an empty name gets the app's message, and deleting the child removes it from the list.</summary>
+        /// <summary>J24: the store's children; a child's card shows its data, an empty name gets the app's message, deleting the child removes it from the list, and a renamed child and an added one are stored.</summary>
         [Fact]
         public void ChildOpensAndDeletedChildLeavesTheList()
         {
@@ -173,13 +174,21 @@ namespace SolnoLor.Tests
 
                 var child = app.Do("tap Мария");
                 Assert.Contains("#lastNameEdit \"Иванова\"", child);
-                Assert.Contains("#series_latin_edit_text \"I-МЮ\"", child);
+                Assert.Contains("#series_latin_edit_text \"I\"", child);
                 Assert.Contains("Имя: поле обязательно для заполнения", app.Do("type firstNameEdit ", "tap ab_button"));
                 app.Do("tap Close");
 
                 var after = app.Do("tap Удалить", "tap Delete");
                 Assert.Contains("TextView \"Пётр\"", after);
                 Assert.DoesNotContain("Мария", after);
+
+                // The date pickers give today.
+                app.Do("tap Пётр", "type firstNameEdit Павел", "tap ab_button", "tap action_addchild_text", "type lastNameEdit Иванов",
+                    "type firstNameEdit Олег", "tap birth_date_edit", "tap OK", "type series_latin_edit_text IV", "type bc_cyr_series АБ",
+                    "type bc_number 7654321", "tap issue_date_edit", "tap OK", "type issued_by_et ЗАГС Казани", "tap ab_button", "back");
+                kids = app.Do("tap Profile children");
+                Assert.Contains("TextView \"Павел\"", kids);
+                Assert.Contains("TextView \"Олег\"\n        TextView \"IV-АБ 7654321, ", kids);
             }
         }
         /// <summary>

@@ -168,6 +168,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 
         private async void CloseView()
         {
+            Address.AddressStr = Address.AddressStringShort;
             var dadataAddressResponse = await _kladrContentProvider.Value.DaDataSuggestionByQuery(Address.AddressStringFull);
             if (CheckServiceResponse(dadataAddressResponse))
             {

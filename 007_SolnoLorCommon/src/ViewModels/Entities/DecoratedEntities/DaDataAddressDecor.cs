@@ -307,8 +307,8 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
         public string AddressStringFull => _originalGosMail != null ? _originalGosMail.AddressStringFull : Entity.AddressStringFull;
 
         /// <summary>
-        /// Region, area, city, settlement, cooperative, district, street and the two addition
-        /// fields, in that order. House, building, frame and flat are left out.
+        /// Region, area, city, settlement, cooperative, district, street, the two addition fields,
+        /// house, building, frame and flat, in that order (no zip code).
         /// </summary>
         public string AddressStringShort
         {
@@ -324,7 +324,11 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
                   .SafeAppend(District)
                   .SafeAppend(Street)
                   .SafeAppend(AdditionArea)
-                  .SafeAppend(AdditionAreaStreet);
+                  .SafeAppend(AdditionAreaStreet)
+                  .SafeAppend(House, "д")
+                  .SafeAppend(Building)
+                  .SafeAppend(Frame)
+                  .SafeAppend(Flat, "кв");
 
                 return sb.ToString();
             }

@@ -123,7 +123,15 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities.DocumentsDecors
     {
         public BirthCertificateDecor(SolnoLor.Entities.Profile.Document entity)
             : base(entity)
-        { }
+        {
+            // A stored series such as "IV-АБ" is split back into the two parts the form edits.
+            var parts = entity?.Series?.Split('-');
+            if (parts?.Length == 2)
+            {
+                _seriesLatin = parts[0];
+                _seriesCyrillic = parts[1];
+            }
+        }
 
         private string _seriesLatin;
         private string _seriesCyrillic;
