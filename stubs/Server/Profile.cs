@@ -223,7 +223,7 @@ namespace SolnoLor.Server
             // typed word, and how far the typed text is normalized.
             app.MapGet("/api/nsi/v1/dadata/suggestions", (HttpContext ctx) =>
             {
-                var words = (ctx.Request.Query["q"].ToString() ?? string.Empty).Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
+                var words = (ctx.Request.Query["q"].ToString() ?? string.Empty).Split(new[] { ' ', ',', '.' }, StringSplitOptions.RemoveEmptyEntries);
                 var found = new JsonArray();
                 foreach (var address in store.Table("address-dictionary").AsArray())
                 {

@@ -83,7 +83,7 @@ namespace SolnoLor.Tests
             using (var app = StartSession.SignedIn("client", url))
             {
                 OpenProfile(app);
-                app.Do("tap Addresses", "tap 125009, Москва, ул. Тверская, д. 1, кв. 10", "type searchAddressEditText Казань Баумана");
+                app.Do("tap Addresses", "tap 125009, Москва, ул. Тверская, д. 1, 10", "type searchAddressEditText Казань Баумана");
                 // The editor asks the server a second after the last key.
                 var suggestions = app.WaitFor("\"г Казань, ул Баумана, д 19\"", 10, 300);
                 Assert.Contains("TextView #headerTv \"г Казань, ул Баумана, д 7\"", suggestions);
@@ -96,19 +96,24 @@ namespace SolnoLor.Tests
                 Assert.Contains("#searchZipEditText \"420111\"", chosen);
                 Assert.Contains("SwitchCompat #noFlatSwitch \"Нет квартиры\" unchecked", chosen);
                 var contacts = app.Do("tap noFlatSwitch", "tap editProfileInputDone");
-                Assert.Contains("TextView \"420111, Казань г, ул Баумана, д 7\"", contacts);
+                Assert.Contains("TextView \"420111, Казань г, ул Баумана, д. 7\"", contacts);
 
                 app.Do("back");
-                Assert.Contains("TextView \"420111, Казань г, ул Баумана, д 7\"", app.Do("tap Addresses"));
+                Assert.Contains("TextView \"420111, Казань г, ул Баумана, д. 7\"", app.Do("tap Addresses"));
 
                 // Entered by hand, the address is checked against the dictionary on leaving, which offers its standard form.
-                Assert.Contains("#searchAddressEditText \"420111, Казань г, ул Баумана, д 7\"", app.Do("tap 420111, Казань г, ул Баумана, д 7"));
+                Assert.Contains("#searchAddressEditText \"420111, Казань г, ул Баумана, д. 7\"", app.Do("tap 420111, Казань г, ул Баумана, д. 7"));
                 app.Do("type searchAddressEditText Баумана 7");
                 var typed = app.WaitFor("\"Ввести адрес вручную\"", 10, 300);
                 Assert.Contains("#manual_street_edit \"ул Баумана\"", app.Do("tap Ввести адрес вручную"));
                 var confirm = app.Do("type manual_house_edit 19", "back");
-                Assert.Contains("TextView \"420111, Казань г, ул Баумана, д 19\"\n      TextView \"Возможно, вы имели в виду:\"\n      TextView \"г Казань, ул Баумана, д 19\"", confirm);
+                Assert.Contains("TextView \"420111, Казань г, ул Баумана, д. 19\"\n      TextView \"Возможно, вы имели в виду:\"\n      TextView \"г Казань, ул Баумана, д 19\"", confirm);
                 Assert.Contains("#searchAddressEditText \"г Казань, ул Баумана, д 19\"", app.Do("tap Да, сохранить этот адрес"));
+
+                // Once the standard form is taken, a house typed by hand replaces its house in the search.
+                System.Threading.Thread.Sleep(2500);
+                Assert.Contains("#manual_house_edit \"19\"", app.Do("tap Ввести адрес вручную"));
+                Assert.Contains("TextView \"420111, Казань г, ул Баумана, д. 7\"\n      TextView \"Возможно, вы имели в виду:\"\n      TextView \"г Казань, ул Баумана, д 7\"", app.Do("type manual_house_edit 7", "back"));
             }
         }
 
@@ -366,7 +371,7 @@ namespace SolnoLor.Tests
             {
                 OpenProfile(app);
                 var addresses = app.Do("tap Addresses");
-                Assert.Contains("\"125009, Москва, ул. Тверская, д. 1, кв. 10\"", addresses);
+                Assert.Contains("\"125009, Москва, ул. Тверская, д. 1, 10\"", addresses);
 
                 Assert.Contains("Living address delete", app.Do("tap Удалить адрес проживания"));
                 app.Do("tap Delete", "back");

@@ -123,7 +123,7 @@ namespace SolnoLor.Tests
                 Assert.Contains("TextView \"Limited Liability Company Romashka\"", info);
                 Assert.Contains("TextView \"7700000001\"", info);
                 var contacts = app.Do("back", "tap Contact data");
-                Assert.Contains("TextView \"101000, 101000, Moscow, Tverskaya st., 7\"", contacts);
+                Assert.Contains("TextView \"101000, Moscow, Tverskaya st., д. 7\"", contacts);
                 Assert.Contains("TextView \"+7(495)0000002\"", contacts);
                 var email = app.Do("back", "tap office@romashka.example");
                 Assert.Contains("#emailTextEt \"office@romashka.example\"", email);

@@ -7,7 +7,8 @@ namespace SolnoLor.Entities.Profile
 {
     /// <summary>
     /// Common part of the person's and the organisation's addresses. AddressStringFull is the zip
-    /// code followed by AddressStr, or by the parts when AddressStr is blank.
+    /// code, AddressStr (or, when it is blank, region, district, city and street), then house,
+    /// building, frame and flat.
     /// </summary>
     public abstract class AbstractAddress : BaseResponse
     {
@@ -58,13 +59,16 @@ namespace SolnoLor.Entities.Profile
                 var sb = new StringBuilder().SafeAppend(ZipCode);
                 if (AddressStr.HasValue())
                 {
-                    return sb.SafeAppend(AddressStr).ToString();
+                    sb.SafeAppend(AddressStr);
                 }
-                return sb.SafeAppend(Region)
-                    .SafeAppend(District)
-                    .SafeAppend(City)
-                    .SafeAppend(Street)
-                    .SafeAppend(House, "д.")
+                else
+                {
+                    sb.SafeAppend(Region)
+                        .SafeAppend(District)
+                        .SafeAppend(City)
+                        .SafeAppend(Street);
+                }
+                return sb.SafeAppend(House, "д.")
                     .SafeAppend(Building)
                     .SafeAppend(Frame)
                     .SafeAppend(Flat)

@@ -307,8 +307,8 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
         public string AddressStringFull => _originalGosMail != null ? _originalGosMail.AddressStringFull : Entity.AddressStringFull;
 
         /// <summary>
-        /// Region, area, city, settlement, cooperative, district, street, the two addition fields,
-        /// house, building, frame and flat, in that order (no zip code).
+        /// Region, area, city, settlement, cooperative, district, street and the two addition
+        /// fields, in that order. House, building, frame and flat are left out.
         /// </summary>
         public string AddressStringShort
         {
@@ -324,11 +324,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
                   .SafeAppend(District)
                   .SafeAppend(Street)
                   .SafeAppend(AdditionArea)
-                  .SafeAppend(AdditionAreaStreet)
-                  .SafeAppend(House, "д")
-                  .SafeAppend(Building)
-                  .SafeAppend(Frame)
-                  .SafeAppend(Flat, "кв");
+                  .SafeAppend(AdditionAreaStreet);
 
                 return sb.ToString();
             }
