@@ -19,7 +19,6 @@ namespace SolnoLor.Server
         public static void Map(WebApplication app, Store store)
         {
             var sms = app.Services.GetService(typeof(ILoggerFactory)) is ILoggerFactory factory ? factory.CreateLogger("SolnoLor.Server.Sms") : null;
-            var quizLog = (app.Services.GetService(typeof(ILoggerFactory)) as ILoggerFactory)?.CreateLogger("SolnoLor.Server.Quiz");
             MapMailSettings(app, store);
 
             // GetUserDataRequest: the person's name and documents (the passport an election order's
@@ -198,8 +197,7 @@ namespace SolnoLor.Server
             app.MapGet("/api/lk/v1/quiz/mkgu/online/{betaId}", (HttpContext ctx, string betaId) =>
                 Own(store, ctx, oid => Quiz(store, betaId)));
 
-            // SubmitQuizRequest {orderId, quizCode, serviceId, qaItems}: every required question needs an answer;
-            // the answers kept are written to the log.
+            // SubmitQuizRequest {orderId, quizCode, serviceId, qaItems}: every required question needs an answer.
             app.MapPost("/api/lk/v1/quiz/MKGU-ORDER-V2/submit", async (HttpContext ctx) =>
             {
                 var body = await Http.Body(ctx);
@@ -221,7 +219,6 @@ namespace SolnoLor.Server
                     answers["userId"] = oid;
                     answers["date"] = Now();
                     Store.List(store.Table("quiz").AsObject(), "answers").Add(answers);
-                    quizLog?.LogInformation("Survey {Code} answered by {User}: {Answers}", Http.Str(body["quizCode"]), oid, body["qaItems"]?.ToJsonString());
                     return Http.Ok();
                 });
             });

@@ -11,6 +11,7 @@ using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 
 namespace SolnoLor.Server
@@ -32,14 +33,13 @@ namespace SolnoLor.Server
             builder.Logging.SetMinimumLevel(LogLevel.Warning);
             // The SMS gateway stand-in writes the codes it sends to the log.
             builder.Logging.AddFilter("SolnoLor.Server.Sms", LogLevel.Information);
-            // The survey answers it receives too.
-            builder.Logging.AddFilter("SolnoLor.Server.Quiz", LogLevel.Information);
             if (string.IsNullOrEmpty(builder.Configuration["urls"]))
             {
                 builder.WebHost.UseUrls("http://127.0.0.1:5000");
             }
-            var app = builder.Build();
             var store = new Store(builder.Configuration["data"] ?? Path.Combine(AppContext.BaseDirectory, "data"));
+            builder.Services.AddSingleton(store);
+            var app = builder.Build();
             SignIn.Map(app, store);
             Portal.Map(app, store);
             Catalog.Map(app, store);

@@ -11,7 +11,7 @@ namespace SolnoLor.Tests
     /// The events of the feed (stubs/Server/data/feeds.json) opened from the apps' feed screens:
     /// an application (J14; an election application withdrawn with an SMS code), an appointment
     /// (J15), an official letter and the delivery settings (J16) and the survey on an appointment
-    /// (J37; an application offers it too), whose answers the server's log reports.
+    /// (J37; an application offers it too), whose answers the server keeps.
     /// </summary>
     public class J14J15J16J37EventsTests
     {
@@ -225,11 +225,9 @@ namespace SolnoLor.Tests
         [InlineData("business")]
         public void J37SurveyNeedsTheRequiredAnswerAndThanksForAFullOne(string app)
         {
-            var answers = new SurveyLog();
             using (var server = StartSession.StartServer(out var url))
             using (var session = StartSession.SignedIn(app, url))
             {
-                server.Services.GetRequiredService<ILoggerFactory>().AddProvider(answers);
                 var survey = session.Do("tap gotoFeed", "tap Appointment on 20 January, 10:30", "tap Оценить");
                 Assert.Contains("\"How do you rate the service?\"", survey);
 
@@ -248,28 +246,9 @@ namespace SolnoLor.Tests
                 Assert.DoesNotContain("\"How do you rate the service?\"", thanks);
 
                 // The server received the comment and the fourth star.
-                Assert.Contains("{\"questionId\":\"13\",\"answerId\":\"131\",\"answer\":\"Shorter queues please\"}", answers.Text);
-                Assert.Contains("{\"questionId\":\"14\",\"answerId\":\"144\"}", answers.Text);
-            }
-        }
-
-        /// <summary>The survey answers that the server writes to its log.</summary>
-        sealed class SurveyLog : ILoggerProvider, ILogger
-        {
-            readonly System.Collections.Concurrent.ConcurrentQueue<string> lines = new System.Collections.Concurrent.ConcurrentQueue<string>();
-
-            public string Text => string.Join("\n", lines);
-
-            public ILogger CreateLogger(string categoryName) => categoryName == "SolnoLor.Server.Quiz" ? this : Microsoft.Extensions.Logging.Abstractions.NullLogger.Instance;
-
-            public IDisposable BeginScope<TState>(TState state) => null;
-
-            public bool IsEnabled(LogLevel logLevel) => true;
-
-            public void Log<TState>(LogLevel logLevel, EventId eventId, TState state, Exception exception, Func<TState, Exception, string> formatter) => lines.Enqueue(formatter(state, exception));
-
-            public void Dispose()
-            {
+                var answers = server.Services.GetRequiredService<SolnoLor.Server.Store>().Table("quiz")["answers"].ToJsonString();
+                Assert.Contains("{\"questionId\":\"13\",\"answerId\":\"131\",\"answer\":\"Shorter queues please\"}", answers);
+                Assert.Contains("{\"questionId\":\"14\",\"answerId\":\"144\"}", answers);
             }
         }
     }
