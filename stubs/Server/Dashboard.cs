@@ -10,12 +10,6 @@ namespace SolnoLor.Server
 {
     public static class Dashboard
     {
-        /// <summary>GetFeedListRequest's types DRAFTS (the feed's "Drafts" filter) takes the events of draft orders.</summary>
-        public static bool IsDraft(System.Collections.Generic.ICollection<string> types, JsonObject item)
-        {
-            return types.Contains("DRAFTS") && Http.Str(item["status"]) == "Draft";
-        }
-
         public static void Map(WebApplication app, Store store)
         {
             // RegionQueryRequest (q): the regions whose name or path holds the text (RegionEntry list).

@@ -429,7 +429,7 @@ namespace SolnoLor.Server
                     var to = Date(query["lastFeedDate"]);
                     var text = query["q"].FirstOrDefault();
                     var items = UserFeed(store, session.Oid, Date(query["startDate"]))
-                        .Where(x => types.Count == 0 || types.Contains(Normal(Http.Str(x["feedType"]))) || types.Contains(Normal(Http.Str(x["category"]))) || types.Contains(Kind(x)) || Dashboard.IsDraft(types, x) || Support.IsTicket(types, x))
+                        .Where(x => types.Count == 0 || types.Contains(Normal(Http.Str(x["feedType"]))) || types.Contains(Normal(Http.Str(x["category"]))) || types.Contains(Kind(x)) || Support.IsTicket(types, x))
                         .Where(x => to == null || Date(Http.Str(x["date"])) <= to)
                         .Where(x => text == null || (Http.Str(x["title"]) + " " + Http.Str(x["subTitle"])).Contains(text, StringComparison.OrdinalIgnoreCase))
                         .Where(x => query["unread"] != "true" || Http.Str(x["unread"]) == "true")
