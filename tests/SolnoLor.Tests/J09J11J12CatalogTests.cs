@@ -156,6 +156,8 @@ namespace SolnoLor.Tests
                 var unknown = app.Do("tap ivBurger", "item recyclerView 0", "tap profile_information_banner_template", "tap Узнать ИНН",
                     "type birthPlaceValue 4510 000000", "tap issueDateValue", "tap OK", "tap Узнать ИНН");
                 Assert.Contains("passport 4510 000000 Inn not found", unknown);
+                Assert.Contains("#birthDateValue \"02.11.1991\"", unknown);
+                Assert.Contains("#issueDateValue \"01.01.2000\"", unknown);
 
                 Assert.Contains("#inn_edit \"772345678901\"", app.Do("tap Ok", "type birthPlaceValue 4510 123456", "tap Узнать ИНН"));
                 Assert.Contains("TextView \"772345678901\"", app.Do("tap saveMenuItem"));

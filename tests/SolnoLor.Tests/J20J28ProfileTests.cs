@@ -180,6 +180,7 @@ namespace SolnoLor.Tests
                 var child = app.Do("tap Мария");
                 Assert.Contains("#lastNameEdit \"Иванова\"", child);
                 Assert.Contains("#series_latin_edit_text \"I\"", child);
+                Assert.Contains("#birth_date_edit \"20.04.2012\"", child);
                 Assert.Contains("Имя: поле обязательно для заполнения", app.Do("type firstNameEdit ", "tap ab_button"));
                 app.Do("tap Close");
 
