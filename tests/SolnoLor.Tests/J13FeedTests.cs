@@ -6,7 +6,8 @@ namespace SolnoLor.Tests
     /// <summary>
     /// J13: the side menu's "My events" opens the events feed with the store's events and their unread
     /// count; "mark all as read" clears the unread badge, deleting a draft order's event removes it
-    /// from the list, and the filter's orders kind lists only the orders.
+    /// from the list, the filter's orders kind lists only the orders, and its payments kind lists the
+    /// payments under the unpaid-debts banner.
     /// </summary>
     public class J13FeedTests
     {
@@ -35,6 +36,11 @@ namespace SolnoLor.Tests
                 Assert.Contains("#tv_cat \"Feed orders\"", orders);
                 Assert.Contains("Application No. 5001: in progress", orders);
                 Assert.DoesNotContain("Letter: traffic fine decision", orders);
+
+                var payments = session.Do("item feed_filter_spinner 0");
+                Assert.Contains("#tv_cat \"Payments\"", payments);
+                Assert.Contains("#item_banner_notification_body \"" + StringResources.FeedBannerText_HasUnpaidDebts + "\"", payments);
+                Assert.Contains("#item_feed_title \"Payment completed\"", payments);
             }
         }
     }
