@@ -120,6 +120,7 @@ namespace SolnoLor.Tests
             {
                 var profile = app.Do("tap ivBurger", "item recyclerView 0");
                 Assert.Contains("TextView \"LLC Romashka\"", profile);
+                Assert.DoesNotContain("#snackbar_text \"Loading\"", profile);
                 var info = app.Do("tap LLC Romashka");
                 Assert.Contains("TextView \"Limited Liability Company Romashka\"", info);
                 Assert.Contains("TextView \"7700000001\"", info);

@@ -292,7 +292,7 @@ namespace Android.Support.Design.Widget
         }
     }
 
-    /// <summary>A snackbar: its layout (message and action) is added to the nearest coordinator or content frame on Show and removed on dismiss; a timed one is dismissed on the UI queue.</summary>
+    /// <summary>A snackbar: its layout (message and action) is added to the nearest coordinator or content frame on Show and removed on dismiss; a timed one is dismissed on the UI queue. One shows at a time: Show dismisses the one on screen.</summary>
     public sealed class Snackbar : Java.Lang.Object
     {
         public const int LengthIndefinite = -2;
@@ -303,6 +303,7 @@ namespace Android.Support.Design.Widget
         readonly SnackbarLayout layout;
         readonly TextView message;
         readonly Button action;
+        static Snackbar current;
 
         Snackbar(ViewGroup parent, string text, int duration)
         {
@@ -397,6 +398,8 @@ namespace Android.Support.Design.Widget
             {
                 return;
             }
+            current?.Dismiss();
+            current = this;
             targetParent.AddView(layout);
             if (Duration != LengthIndefinite)
             {
@@ -406,6 +409,10 @@ namespace Android.Support.Design.Widget
 
         public void Dismiss()
         {
+            if (current == this)
+            {
+                current = null;
+            }
             (layout.Parent as ViewGroup)?.RemoveView(layout);
         }
 
