@@ -192,14 +192,17 @@ namespace SolnoLor.Tests
                 Assert.Contains("\"500 ₽\"\n      Button \"Оплатить\"", letter);
                 Assert.Contains("#mapaddress \"Moscow, Tverskaya st., 12\"", letter);
 
-                // An attachment opens in another app by its type.
-                var opened = session.Do("tap decision.pdf");
-                Assert.Contains("intent android.intent.action.VIEW content://solnolor.business.droid.fileProvider/", opened);
-                Assert.Contains("/decision.pdf type=application/pdf", opened);
-
                 var bill = session.Do("tap Оплатить");
                 Assert.Contains("#toolbar_title \"" + StringResources.PaymentMethod + "\"", bill);
                 Assert.Contains("TextView \"Traffic police fine\"", bill);
+
+                // An attachment opens in another app by its type.
+                var opened = session.Do("back", "tap decision.pdf");
+                Assert.Contains("intent android.intent.action.VIEW content://solnolor.business.droid.fileProvider/", opened);
+                Assert.Contains("/decision.pdf type=application/pdf", opened);
+
+                // Back from that app (the app was paused), the burger opens the drawer's menu.
+                Assert.Contains("#menuItemRegular_sectionText \"My events\"", session.Do("back", "back", "tap ivBurger"));
             }
         }
 

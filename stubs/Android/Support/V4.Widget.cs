@@ -18,6 +18,7 @@ namespace Android.Support.V4.Widget
         public const int LockModeLockedOpen = 2;
 
         readonly List<IDrawerListener> listeners = new List<IDrawerListener>();
+        readonly Dictionary<View, bool> settling = new Dictionary<View, bool>();
         IDrawerListener drawerListener;
 
         public DrawerLayout(Context context) : base(context)
@@ -132,16 +133,7 @@ namespace Android.Support.V4.Widget
 
         public void OpenDrawer(View drawer)
         {
-            if (drawer.Visibility == ViewStates.Visible)
-            {
-                return;
-            }
-            drawer.Visibility = ViewStates.Visible;
-            foreach (var listener in listeners.ToArray())
-            {
-                listener.OnDrawerSlide(drawer, 1f);
-                listener.OnDrawerOpened(drawer);
-            }
+            Settle(drawer, true);
         }
 
         public void CloseDrawer(int gravity)
@@ -155,16 +147,41 @@ namespace Android.Support.V4.Widget
 
         public void CloseDrawer(View drawer)
         {
-            if (drawer.Visibility != ViewStates.Visible || DrawerLockMode == LockModeLockedOpen)
+            if (DrawerLockMode != LockModeLockedOpen)
             {
-                return;
+                Settle(drawer, false);
             }
-            drawer.Visibility = ViewStates.Invisible;
-            foreach (var listener in listeners.ToArray())
+        }
+
+        /// <summary>As on a device, the drawer slides and settles after the current event's handlers have run: only then is it open (IsDrawerOpen) and are its listeners told; the last open or close asked wins.</summary>
+        void Settle(View drawer, bool open)
+        {
+            if (!settling.ContainsKey(drawer))
             {
-                listener.OnDrawerSlide(drawer, 0f);
-                listener.OnDrawerClosed(drawer);
+                Post(() =>
+                {
+                    var opened = settling[drawer];
+                    settling.Remove(drawer);
+                    if (opened == (drawer.Visibility == ViewStates.Visible))
+                    {
+                        return;
+                    }
+                    drawer.Visibility = opened ? ViewStates.Visible : ViewStates.Invisible;
+                    foreach (var listener in listeners.ToArray())
+                    {
+                        listener.OnDrawerSlide(drawer, opened ? 1f : 0f);
+                        if (opened)
+                        {
+                            listener.OnDrawerOpened(drawer);
+                        }
+                        else
+                        {
+                            listener.OnDrawerClosed(drawer);
+                        }
+                    }
+                });
             }
+            settling[drawer] = open;
         }
 
         public void CloseDrawers()
