@@ -18,7 +18,7 @@ namespace SolnoLor.SAL.Requests.Base
 
 			// These headers ask the server to send a fresh response instead of a cached one.
 			this.Request.AddHeader("Cache-Control", "no-cache");
-			this.Request.AddHeader("If-None-Match", "*");
+			this.Request.AddHeader("Pragma", "no-cache");
 		}
 	}
 }
