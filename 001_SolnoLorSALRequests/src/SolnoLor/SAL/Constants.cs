@@ -56,7 +56,7 @@ namespace SolnoLor.SAL.Security
       /// The captured name is an NSC_ cookie name made of word characters; the value group takes
       /// characters up to the next semicolon.
       /// </summary>
-      public const string NscCookieRegex = @"(?<nscname>NSC_\w+)=(?<nscvalue>([^;].)*)";
+      public const string NscCookieRegex = @"(?<nscname>NSC_\w+)=(?<nscvalue>([^;])*)";
       public const string BearerAuthName = "Bearer";
     }
 
