@@ -31,9 +31,9 @@ namespace SolnoLor.SAL.Factory
         public override HttpClient CreateClient(IRestClient client, IRestRequest request)
         {
             var httpClient = base.CreateClient(client, request);
-            // Setting If-Modified-Since to the current time on every client pushes servers to
+            // Sending Cache-Control: no-cache on every client pushes servers to
             // answer with fresh content.
-            httpClient.DefaultRequestHeaders.IfModifiedSince = DateTime.UtcNow;
+            httpClient.DefaultRequestHeaders.CacheControl = new System.Net.Http.Headers.CacheControlHeaderValue { NoCache = true };
 
             // A per-request timeout replaces the HttpClient default. When the timer expires, the
             // call surfaces as a TaskCanceledException.
