@@ -219,12 +219,12 @@ namespace SolnoLor.Common.Business.ViewModels.Catalog
 							// href is preferred over url when both are present.
 							if (action.EventParameters.ContainsKey("href"))
 							{
-								var href = HttpHelper.UrlEncode(action.EventParameters["href"]);
+								var href = action.EventParameters["href"];
 								ParseUrl(href);
 							}
 							else if (action.EventParameters.ContainsKey("url"))
 							{
-								var href = HttpHelper.UrlEncode(action.EventParameters["url"]);
+								var href = action.EventParameters["url"];
 								ParseUrl(href);
 							}
 							break;
