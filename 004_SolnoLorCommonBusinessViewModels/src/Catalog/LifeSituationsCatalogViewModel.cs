@@ -258,7 +258,7 @@ namespace SolnoLor.Common.Business.ViewModels.Catalog
 			SearchText = "";
 			// Setting SearchText to empty already restores the full list through DoSearch; this
 			// assignment sets it again.
-			SituationsCategories = new List<SituationsCategory>(_allSituations);
+			SituationsCategories = _allSituations != null ? new List<SituationsCategory>(_allSituations) : null;
 		}
 
 		void DoOpenSearch()
@@ -277,14 +277,14 @@ namespace SolnoLor.Common.Business.ViewModels.Catalog
 		{
 			if (string.IsNullOrEmpty(_searchText))
 			{
-				// Requires Activated to have loaded data; _allSituations is null until then.
-				SituationsCategories = _allSituations.ToList();
+				// _allSituations is null until Activated has loaded data.
+				SituationsCategories = _allSituations?.ToList();
 				return;
 			}
 
 			var categories = new List<SituationsCategory>();
 
-			foreach (var cat in _allSituations)
+			foreach (var cat in _allSituations ?? new List<SituationsCategory>())
 			{
 				var situations = cat.Situations.Where(x =>
 									(null != x.Title && x.Title.Contains(_searchText, StringComparison.OrdinalIgnoreCase)) ||
