@@ -119,13 +119,13 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
             }
             if (tmpInformer.Debts != null)
             {
-              if (OpenTab == "regional" )
+              if (OpenTab == "regional" && _currentFilter == DebtType.Gibdd)
               {
                 return TextHelper.SumToStringFrendly(tmpInformer.Debts.Where(x => x.SelectedByWhiteList).Sum(x => x.ViolationSumDouble));
               }
               else
               {
-                return TextHelper.SumToStringFrendly(tmpInformer.Debts.Where(x => !x.SelectedByWhiteList).Sum(x => x.ViolationSumDouble));
+                return TextHelper.SumToStringFrendly(tmpInformer.Debts.Where(x => !x.SelectedByWhiteList || _currentFilter != DebtType.Gibdd).Sum(x => x.ViolationSumDouble));
               }
             }
             return TextHelper.SumToStringFrendly(tmpInformer.Total);
@@ -161,13 +161,13 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
             }
             if (tmpInformer.Debts != null)
             {
-              if (OpenTab == "regional" )
+              if (OpenTab == "regional" && _currentFilter == DebtType.Gibdd)
               {
                 return TextHelper.SumToStringFrendly(tmpInformer.Debts.Where(x => x.SelectedByWhiteList && x.OriginalSum.HasValue).Sum(x => x.OriginalSum.Value));
               }
               else
               {
-                return TextHelper.SumToStringFrendly(tmpInformer.Debts.Where(x => !x.SelectedByWhiteList && x.OriginalSum.HasValue).Sum(x => x.OriginalSum.Value));
+                return TextHelper.SumToStringFrendly(tmpInformer.Debts.Where(x => (!x.SelectedByWhiteList || _currentFilter != DebtType.Gibdd) && x.OriginalSum.HasValue).Sum(x => x.OriginalSum.Value));
               }
             }
             return TextHelper.SumToStringFrendly(tmpInformer.OriginalTotal);
