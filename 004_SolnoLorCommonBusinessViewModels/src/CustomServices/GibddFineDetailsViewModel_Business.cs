@@ -139,8 +139,12 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
 									   .FromSuccessGeneric(response.Content)
 									   .Bind(_ => _paymentContentProvider.ProcessPaymentInfo(_));
 
-			// Assumes the processed response has content; a failed payment-info request surfaces
-			// as an exception to the command.
+			// A failed payment-info request or one without content leaves BillDetails null.
+			if (billResponse?.Content == null)
+			{
+				BillDetails = null;
+				return;
+			}
 			BillDetails = billResponse.Content.BillDetails;
 			// TotalAmount from the fine overrides the bill amount; it must parse as a decimal or
 			// this throws FormatException.
@@ -158,6 +162,8 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
 		{
 			// Reloads the bill each time, so the receipt reflects the current payment state.
 			await LoadBillInfo();
+			if (BillDetails == null)
+				return null;
 
 			// определяем нужен ли токен при формировании pdf
 			var paymentAttribute = BillDetails.Attributes.Attributes.FirstOrDefault(x => x?.Name == "isGibddOldBill");
