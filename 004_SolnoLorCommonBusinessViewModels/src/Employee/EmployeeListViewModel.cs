@@ -166,9 +166,9 @@ namespace SolnoLor.Common.Business.ViewModels.Employee
 
                 _searchQuery = value;
                 RaisePropertyChanged(() => SearchQuery);
-                // Setting the query starts a background search. Because of this, _searchQuery is
-                // read from another thread, which is why the field is volatile.
-                Task.Run(SearchData);
+                // Setting the query starts an asynchronous search on the calling thread. The field
+                // is volatile.
+                SearchData();
             }
         }
 
@@ -438,6 +438,7 @@ namespace SolnoLor.Common.Business.ViewModels.Employee
             // A local copy of the page number is used. _currentPage only advances after a
             // successful response, so a failed request retries the same page on the next load.
             var currentPage = _currentPage;
+            var cancellation = _cancellationToken;
             ShowIndicator(StringResources.Loading);
 
             if (_contentProvider == null)
@@ -467,7 +468,7 @@ namespace SolnoLor.Common.Business.ViewModels.Employee
                 {
                     var result = await _contentProvider.GetList(Settings.UserOrganization.Oid, Settings.UserOrganization.BranchOid,
                         currentPage, this.PageLength);
-                    if (CheckServiceResponse(result) && result.Data != null)
+                    if (CheckServiceResponse(result) && result.Data != null && !(cancellation != null && cancellation.IsCancellationRequested))
                     {
                         int totalCount = result.Data.TotalSize ?? 0;
                         _totalItems = totalCount < 0 ? _totalItems : totalCount;
