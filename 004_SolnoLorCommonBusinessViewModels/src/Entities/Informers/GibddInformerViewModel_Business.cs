@@ -76,7 +76,7 @@ namespace SolnoLor.Common.Business.ViewModels.Entities.Informers
 
 				if (this.Response != null)
 				{
-					IEnumerable<GibddFineDecor> decorationItems = response?.Content?.Form?.Items.Select(dec => new GibddFineDecor(dec));
+					IEnumerable<GibddFineDecor> decorationItems = response?.Content?.Form?.Items?.Select(dec => new GibddFineDecor(dec)) ?? Enumerable.Empty<GibddFineDecor>();
 					// Entries with a date sort after undated ones (false before true), newest
 					// dated first; hidden entries are dropped only after ordering.
 					this.Debts = decorationItems.OrderBy(x => x.DebtDate.HasValue)
@@ -173,10 +173,12 @@ namespace SolnoLor.Common.Business.ViewModels.Entities.Informers
                     // regional pass below takes the opposite set.
                     foreach (var item in decorationItems.Where(x => x.IsVisible && !x.SelectedByWhiteList).OrderBy(x => x.DebtDate.HasValue).ThenByDescending(x => x.DebtDate))
                     {
-                        // Matching ignores case and the substring "mode", so a ParamsKey matches
-                        // any group key that contains it; the first such group in insertion order
-                        // wins.
-                        var it = finesGroups.FirstOrDefault(x => (x.Key?.ToLower().Replace("mode", "").Contains(item.ParamsKey?.ToLower().Replace("mode", ""))) ?? false);
+                        // Matching ignores case and the substring "mode"; a group whose key equals
+                        // the ParamsKey wins, else the first group in insertion order whose key
+                        // contains it. A fine without a ParamsKey joins no group.
+                        var it = item.ParamsKey == null ? null
+                            : finesGroups.FirstOrDefault(x => x.Key?.ToLower().Replace("mode", "") == item.ParamsKey.ToLower().Replace("mode", ""))
+                              ?? finesGroups.FirstOrDefault(x => (x.Key?.ToLower().Replace("mode", "").Contains(item.ParamsKey.ToLower().Replace("mode", ""))) ?? false);
 
                         if (it != null)
                         {
@@ -251,7 +253,9 @@ namespace SolnoLor.Common.Business.ViewModels.Entities.Informers
 
                     foreach (var item in decorationItemsRegional.Where(x => x.IsVisible && x.SelectedByWhiteList).OrderBy(x => x.DebtDate.HasValue).ThenByDescending(x => x.DebtDate))
                     {
-                        var it = finesGroups.FirstOrDefault(x => x.Key.ToLower().Replace("mode", "").Contains(item.ParamsKey?.ToLower().Replace("mode", "")));
+                        var it = item.ParamsKey == null ? null
+                            : finesGroups.FirstOrDefault(x => x.Key.ToLower().Replace("mode", "") == item.ParamsKey.ToLower().Replace("mode", ""))
+                              ?? finesGroups.FirstOrDefault(x => x.Key.ToLower().Replace("mode", "").Contains(item.ParamsKey.ToLower().Replace("mode", "")));
 
                         if (it != null)
                         {
