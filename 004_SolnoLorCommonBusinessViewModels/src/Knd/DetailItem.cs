@@ -20,8 +20,7 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
         /// <summary>
         /// Builds new sections and drops rows whose relevant text is blank: Subtitle for
         /// TitleAndValue, Title for OnlyTitle. Sections left with no rows are dropped. Other
-        /// section types are never filtered, because their content stays null and every row counts
-        /// as blank.
+        /// section types are never filtered; their rows are kept as they are.
         /// </summary>
         protected List<DetailSection> FilterEmpty(List<DetailSection> rawList)
         {
@@ -49,6 +48,8 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
                         case DetailSection.ViewType.OnlyTitle:
                             content = row.Title;
                             break;
+                        default:
+                            continue;
                     }
                     if (string.IsNullOrEmpty(content?.Trim()))
                     {
