@@ -187,10 +187,10 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
             {
                 var response = await _kndContentProvider.GetDocumentsByMessageId(documentsBlock.MessageId);
 
-                if (response.Data != null)
+                if (response.Data != null && response.Data.Detail.Messages.Any())
                 {
                     // Only the first message of the response supplies the files; an empty message
-                    // list would throw here.
+                    // list is treated as a load error.
                     documentsBlock.SetLoadedFiles(response.Data.Detail.Messages.First().Attachments);
                     RaisePropertyChanged(() => Documents);
                 }
