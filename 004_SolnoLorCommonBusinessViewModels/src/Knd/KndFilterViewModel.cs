@@ -358,7 +358,7 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
                     if (!Status.HasValue)
                         SelectedStatusItem = null;
                     else
-                        SelectedStatusItem = FilterStatuses.First(item => item.Value == Status);
+                        SelectedStatusItem = FilterStatuses.FirstOrDefault(item => item.Value == Status);
                     skipStatus = false;
                 }
 
