@@ -37,6 +37,8 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
 
 		private CancellationTokenSource _cancellationToken;
 
+		private int _loadGeneration;
+
 	    private readonly IKndContentProvider _contentProvider;
 
 	    private readonly ICommonObjectsService _commonObjectsService;
@@ -210,6 +212,7 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
 		    _items = new ObservableCollection<KndItemNew>();
             _currentPage = 1;
             IgnoredElementsCount = 0;
+            _loadGeneration++;
             await LoadData();
         }
 
@@ -246,7 +249,8 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
 	    }
 
         /// <summary>
-        /// Only one page loads at a time; a call made while busy is dropped rather than queued.
+        /// Only one page loads at a time; a call made while busy is dropped rather than queued,
+        /// except that a reload made meanwhile discards the pending result and loads again.
         /// </summary>
         private async Task LoadData()
         {
@@ -259,7 +263,14 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
             // Captures the page number before the await so that the CanLoadMore check below uses
             // the page that was actually requested.
             var page = _currentPage;
+            var generation = _loadGeneration;
             var result = await _contentProvider.GetList(PageSize, page, Type, Month, Year, Status, SearchQuery, !SameUser);
+            if (generation != _loadGeneration)
+            {
+                IsBusy = false;
+                await LoadData();
+                return;
+            }
 	        if (CheckServiceResponse(result))
 	        {
 	            _total = result.Data.Total;
