@@ -287,6 +287,12 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
                 }
 
                 CheckServiceResponse(response);
+
+                if (response.HasError)
+                {
+                    return;
+                }
+
                 ParseResponse(response);
             }
             catch (Exception e)
