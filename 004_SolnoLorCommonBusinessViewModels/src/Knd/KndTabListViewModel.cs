@@ -153,23 +153,32 @@ namespace SolnoLor.Common.Business.ViewModels.Knd
 			// later informer update overwrites the counts and refreshes Tabs only while the screen
 			// is visible.
 			_auditInformerViewModel = (Mvx.Resolve<SolnoLor.Common.ViewModels.Informers.InformersContainer>() as InformersContainer_Business).Audit;
-			_auditInformerViewModel.InformerUpdated += () =>
-			{
-				TotalLast = _auditInformerViewModel.TotalLast;
-				TotalCurrent = _auditInformerViewModel.TotalCurrent;
-				TotalUpcoming = _auditInformerViewModel.TotalUpcoming;
-
-				if (IsVisible)
-				{
-					RaisePropertyChanged(() => Tabs);
-				}
-			};
+			_auditInformerViewModel.InformerUpdated += OnAuditInformerUpdated;
 
 			SelectedTab = param.SelectedType;
 			TotalLast = param.TotalLast;
 			TotalCurrent = param.TotalCurrent;
 			TotalUpcoming = param.TotalUpcoming;
 			_handleScreenRotate = param.HandleScreenRotate;
+		}
+
+		private void OnAuditInformerUpdated()
+		{
+			TotalLast = _auditInformerViewModel.TotalLast;
+			TotalCurrent = _auditInformerViewModel.TotalCurrent;
+			TotalUpcoming = _auditInformerViewModel.TotalUpcoming;
+
+			if (IsVisible)
+			{
+				RaisePropertyChanged(() => Tabs);
+			}
+		}
+
+		public override void ViewDestroy()
+		{
+			if (_auditInformerViewModel != null)
+				_auditInformerViewModel.InformerUpdated -= OnAuditInformerUpdated;
+			base.ViewDestroy();
 		}
 
 		public override void Activated()
