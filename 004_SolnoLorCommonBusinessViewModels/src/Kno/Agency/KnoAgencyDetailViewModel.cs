@@ -243,6 +243,10 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Agency
 
             #region [ Mandatory ]
 
+            // The message screen is cleared here and shown again only for a finished order.
+            if (!cancelToken.IsCancellationRequested)
+                ShowMessageScreen = false;
+
             // With no order status, or a status in this set of four, the mandatory block becomes a
             // request-requirements row. Every other status gets the mandatory section.
             if (Item.OrderStatus != null && 
