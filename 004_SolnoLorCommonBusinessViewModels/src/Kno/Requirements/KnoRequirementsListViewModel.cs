@@ -132,12 +132,12 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
             var rootGroup = _response?.ReqListContent?.ProfilingResult?.RootGroup;
             // The fresh response holds a new tree, so the shown group has to be re-picked from it
             // rather than kept from the old response.
-            if (rootGroup?.GroupName != CurrentGroup.GroupName)
+            if (rootGroup?.GroupName != CurrentGroup?.GroupName)
             {
                 // After a reload the current group is found again by name anywhere below the root.
                 // If the name is missing from the new tree, CurrentGroup becomes null and the list
                 // shows only the empty header section.
-                CurrentGroup = rootGroup?.SubGroups?.Traverse(x => x.SubGroups).FirstOrDefault(x => x.GroupName == CurrentGroup.GroupName);
+                CurrentGroup = rootGroup?.SubGroups?.Traverse(x => x.SubGroups).FirstOrDefault(x => x.GroupName == CurrentGroup?.GroupName);
             }
             else
             {
@@ -241,7 +241,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Requirements
                             AddRowsToGroupSection(subGroupSection, g);
                         }
                     }
-                    else
+                    else if (subGroup.ReqList != null)
                     {
                         AddRowsToGroupSection(subGroupSection, subGroup);
                     }
