@@ -184,6 +184,7 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Risks
             // Every activation rebuilds the list from page 1 and refetches the organisation block,
             // so returning from the reason screen does not duplicate sections.
             await LoadData();
+            AddButton();
         }
 
         /// <summary>
@@ -285,8 +286,8 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Risks
         //добавление кнопки отправления жалобы
         private void AddButton()
         {
-            // The button is created at most once per view-model instance, since Activated resets
-            // the field but nothing else calls this.
+            // The button is created at most once per activation, since Activated resets the field
+            // before loading and calls this afterwards.
             if (_buttonRow != null)
             {
                 return;
