@@ -48,9 +48,9 @@ namespace SolnoLor.Common.Business.ViewModels.Kno.Risks
 			// Rebuilt from scratch on every activation so returning to the screen does not append
 			// duplicate sections.
 			_sections = new List<SectionItem>();
-			// _response is only set when Init received a non-empty Serialized string, so Activated
-			// without one reaches Select on null.
-			var data = _response
+			// _response is only set when Init received a non-empty Serialized string; without one
+			// the screen shows no sections.
+			var data = (_response ?? new List<KnoSupervisorItemResponse>())
 				.Select(ConventToRowItem)
 				.ToList();
 
