@@ -99,6 +99,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
 
                 if (res.HasError)
                 {
+                    HideIndicator();
                     return;
                 }
 
