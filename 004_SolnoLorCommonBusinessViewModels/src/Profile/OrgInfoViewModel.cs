@@ -99,7 +99,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
         {
             get
             {
-                if (!IsSelfEmployee) return string.Empty;
+                if (IsSelfEmployee) return string.Empty;
 
                 return _orgDetails.Kpp;
             }
@@ -110,7 +110,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
         /// </summary>
         public string TypeOgrn
         {
-            get { return IsSelfEmployee ? StringResources_Business.Ogrn_Title : StringResources_Business.Ogrnip_Title; }
+            get { return IsSelfEmployee ? StringResources_Business.Ogrnip_Title : StringResources_Business.Ogrn_Title; }
         }
 
         
@@ -130,8 +130,8 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
         public bool IsKppVisible
         {
             // KPP is shown only when it has a non-empty value and the organisation is either a
-            // branch or self-employed.
-            get { return Kpp.HasValue() && (IsBranch || IsSelfEmployee); }
+            // branch or not self-employed.
+            get { return Kpp.HasValue() && (IsBranch || !IsSelfEmployee); }
         }
 
         /// <summary>
