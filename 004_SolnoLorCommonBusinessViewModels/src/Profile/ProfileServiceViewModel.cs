@@ -164,6 +164,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
                 var employee = await _organizationsContentProvider.GetEmployeeInfo(_userOid, _orgOid);
                 if (employee.HasError)
                 {
+                    HideIndicator();
                     return;
                 }
                 empl = employee.Data;
@@ -188,6 +189,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
                 var groups = await _organizationsContentProvider.GetEmployeeGroups(_userOid, _orgOid);
                 if (groups.HasError)
                 {
+                    HideIndicator();
                     return;
                 }
                 employeeGroups = groups.Data;
@@ -205,6 +207,7 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
                 var contactData = await _profileContentProvider.GetContactsData(_userOid);
                 if (contactData.HasError)
                 {
+                    HideIndicator();
                     return;
                 }
                 contactResult = contactData.Data;
