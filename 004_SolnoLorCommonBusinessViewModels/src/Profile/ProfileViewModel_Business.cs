@@ -574,43 +574,43 @@ namespace SolnoLor.Common.Business.ViewModels.Profile
 
             OrganizationOgrn = $"{orgDetails.TypeOgrn} {orgNumber}";
 
-            // If the address list has no size, this returns before contacts are read. The e-mail
-            // fields then keep whatever they held before.
-            if (orgDetails.Addresses?.Size == null)
-                return;
-
-            OrgAddress address = null;
-            // The last matching element in list order wins. A postal address always qualifies, and
-            // for a branch a legal address does too, so a postal address later in the list
-            // replaces an earlier legal one.
-            foreach (var addr in orgDetails.Addresses.Elements)
+            // If the address list has no size, the address is left as it was and only the
+            // contacts are read.
+            if (orgDetails.Addresses?.Size != null)
             {
-                // legal address
-                if (IsBranch && addr.Type == OrgAddressType.LegalAddress)
+                OrgAddress address = null;
+                // The last matching element in list order wins. A postal address always qualifies, and
+                // for a branch a legal address does too, so a postal address later in the list
+                // replaces an earlier legal one.
+                foreach (var addr in orgDetails.Addresses.Elements)
                 {
-                    address = addr;
-                }
+                    // legal address
+                    if (IsBranch && addr.Type == OrgAddressType.LegalAddress)
+                    {
+                        address = addr;
+                    }
 
-                if (addr.Type == OrgAddressType.PostAddress)
-                {
-                    address = addr;
+                    if (addr.Type == OrgAddressType.PostAddress)
+                    {
+                        address = addr;
+                    }
                 }
+                // The title prefix follows the type of the address that was picked.
+                // When no address matches, the field becomes empty, and OrganisationAddress then shows
+                // the contact-data placeholder.
+                if (IsBranch)
+                {
+                    _orgAddress = address != null ?
+                        $"{(address.Type == OrgAddressType.LegalAddress ? StringResources_Business.Legal_Address_Title : StringResources_Business.Post_Address_Title)}: {address.AddressStringFull}" : "";
+                }
+                else
+                {
+                    _orgAddress = address != null ?
+                        $"{StringResources_Business.Post_Address_Title}: {address.AddressStringFull}" : "";
+                }
+                RaisePropertyChanged(() => OrganisationAddress);
+                RaisePropertyChanged(() => HasOrganisationAddress);
             }
-            // The title prefix depends only on IsBranch, not on which address type was picked.
-            // When no address matches, the field becomes empty, and OrganisationAddress then shows
-            // the contact-data placeholder.
-            if (IsBranch)
-            {
-                _orgAddress = address != null ?
-                    $"{StringResources_Business.Post_Address_Title}: {address.AddressStringFull}" : "";
-            }
-            else
-            {
-                _orgAddress = address != null ?
-                    $"{StringResources_Business.Legal_Address_Title}: {address.AddressStringFull}" : "";
-            }
-            RaisePropertyChanged(() => OrganisationAddress);
-            RaisePropertyChanged(() => HasOrganisationAddress);
 
             // With no contacts, the previous e-mail is kept rather than cleared.
             if (orgDetails.Contacts == null || orgDetails.Contacts.Size == null || orgDetails.Contacts.Size == 0)
