@@ -272,6 +272,7 @@ namespace SolnoLor.Common.Business.ViewModels
                 if (loginServiceResponse.HasError && loginServiceResponse.Error.Code == "401")
                 {
                     Settings.ClearAuthorizationData();
+                    HideIndicator();
                     ShowViewModel<LoginViewModel>(new { expiredToken = true});
                     return;
                 }
