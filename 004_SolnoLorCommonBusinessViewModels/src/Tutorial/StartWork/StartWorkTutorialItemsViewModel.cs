@@ -149,6 +149,7 @@ namespace SolnoLor.Common.Business.ViewModels.Tutorial.StartWork
             {
                 if (checkResult.Data != null)
                 {
+                    HideIndicator();
                     ShowIpAlreadyRegisteredDialog();
 
                     return;
@@ -156,6 +157,7 @@ namespace SolnoLor.Common.Business.ViewModels.Tutorial.StartWork
             }
             else if (checkResult.Data == null)
             {
+                HideIndicator();
                 CheckServiceResponse(checkResult); //задавили предупреждением, не даем продолжить
 
                 return;
