@@ -207,12 +207,14 @@ namespace SolnoLor.Common.Business.ViewModels.Vehicle
             // The page number is read before the await; it moves on only after a good response, so
             // a failed load asks for the same page next time.
             var pageNumber = _currentPage;
+            var cancellationToken = _cancellationToken;
             ShowIndicator(StringResources.Loading);
             RaisePropertyChanged(() => ShowHint);
             var response = await _profileContentProvider.GetVehiclesOrg(Helpers.Settings.UserOrganization.Oid, pageNumber, PageLength);
 
             HideIndicator();
-            if (CheckServiceResponse(response) && response.Data != null)
+            // A response is used only if no newer reload started and no other load already took this page.
+            if (cancellationToken == _cancellationToken && pageNumber == _currentPage && CheckServiceResponse(response) && response.Data != null)
             {
                 pageNumber++;
                 _currentPage = pageNumber;
