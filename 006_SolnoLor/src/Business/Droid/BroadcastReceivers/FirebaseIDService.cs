@@ -17,9 +17,9 @@ namespace SolnoLor.Business.Droid.BroadcastReceivers
         {
             var refreshedToken = FirebaseInstanceId.Instance.Token;
             Log.Debug("RefreshFirebaseTokenLifecycle", "Refreshed token");
-            // Resolve throws when nothing is registered, while TryResolve tolerates a missing
+            // TryResolve tolerates a missing IPushDataService or
             // PushUseCase.
-            var push = Mvx.Resolve<IPushDataService>();
+            Mvx.TryResolve<IPushDataService>(out var push);
             if (push != null)
                 push.Token = refreshedToken;
             Mvx.TryResolve<PushUseCase>(out var _push);
