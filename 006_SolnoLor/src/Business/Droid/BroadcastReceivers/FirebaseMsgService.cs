@@ -145,7 +145,16 @@ namespace SolnoLor.Business.Droid.BroadcastReceivers
             if (pushType == "GEPS_MESSAGE_STATUS" || pushType == "ORDER_STATUS" || pushType == "EQUEUE_NOTIF" ||
                 pushType == "FEEDBACK")
             {
-                var basePlugin = Mvx.Resolve<Common.CustomPlugins.ICurrentViewModelPlugin>();
+                Common.CustomPlugins.ICurrentViewModelPlugin basePlugin;
+                try
+                {
+                    basePlugin = Mvx.Resolve<Common.CustomPlugins.ICurrentViewModelPlugin>();
+                }
+                catch (System.Exception ex)
+                {
+                    Log.Error(TAG, $"Error resolving current view model on push event: {ex.Message}\n\r{ex.StackTrace}");
+                    return;
+                }
                 if (basePlugin.ViewModel is FeedViewModel)
                 {
                     basePlugin.ViewModel.RefreshCommand.Execute(null);
