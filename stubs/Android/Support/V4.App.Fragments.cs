@@ -944,6 +944,11 @@ namespace Android.Support.V4.App
             DismissInternal();
         }
 
+        public virtual void DismissAllowingStateLoss()
+        {
+            DismissInternal();
+        }
+
         void DismissInternal()
         {
             if (dismissed)

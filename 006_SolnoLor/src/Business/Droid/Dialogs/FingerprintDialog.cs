@@ -111,7 +111,7 @@ namespace SolnoLor.Business.Droid.Dialogs {
             _fingerprintStatus.SetText(Resource.String.FingerprintCorrect);
             _fingerprintStatus.SetTextColor(new Android.Graphics.Color(ContextCompat.GetColor(_activity, Resource.Color.lib_success)));
             await System.Threading.Tasks.Task.Delay(500);
-            Dismiss();
+            DismissAllowingStateLoss();
             if (OnSuccess != null) {
               OnSuccess(str);  
             }
