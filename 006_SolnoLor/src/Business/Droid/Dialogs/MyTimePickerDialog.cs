@@ -36,7 +36,7 @@ namespace SolnoLor.Business.Droid.Dialogs
         {
             // The picker always opens at the constructor values, not at the last selection, and
             // uses the 24-hour format.
-            _timePickerDialog = new TimePickerDialog(Activity.Application.BaseContext, CallBack, _hour, _minute, true);
+            _timePickerDialog = new TimePickerDialog(Activity, CallBack, _hour, _minute, true);
             return _timePickerDialog;
         }
 
