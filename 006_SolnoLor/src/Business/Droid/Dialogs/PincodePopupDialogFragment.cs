@@ -58,8 +58,9 @@ namespace SolnoLor.Business.Droid.Dialogs
 	            HideDialog();
 	        };
 
-	        // Subscribed on every dialog creation and removed only in HideDialog; closing another
-	        // way leaves the handler attached.
+	        // Subscribed on every dialog creation and removed in HideDialog or when the view is
+	        // destroyed.
+	        AppCondition.Instance.ConnectionStateChanged -= HandleNetworkState;
 	        AppCondition.Instance.ConnectionStateChanged += HandleNetworkState;
 
 			return _alertDialog;
@@ -77,6 +78,12 @@ namespace SolnoLor.Business.Droid.Dialogs
             }            
 
             base.OnStart();
+        }
+
+        public override void OnDestroyView()
+        {
+            AppCondition.Instance.ConnectionStateChanged -= HandleNetworkState;
+            base.OnDestroyView();
         }
 
         /// <summary>
