@@ -32,8 +32,8 @@ namespace SolnoLor.Business.Droid.Dialogs
 
 		public override Dialog OnCreateDialog(Bundle savedState)
 		{
-		    // Without a context, falls back to the application context.
-		    var builder = new AlertDialog.Builder(_context ?? Android.App.Application.Context);
+		    // Without a context, falls back to the hosting activity.
+		    var builder = new AlertDialog.Builder(_context ?? Activity);
 			builder.SetTitle(_title);
 
 			builder.SetItems(_itemList, (o, e) =>
