@@ -102,7 +102,7 @@ namespace SolnoLor.Business.Droid.Dialogs
             {
                 return;
             }
-            _alertDialog.Hide();
+            DismissAllowingStateLoss();
         }
     }
 }
