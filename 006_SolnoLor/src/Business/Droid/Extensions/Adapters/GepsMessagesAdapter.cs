@@ -85,7 +85,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
                 {
                     // Plain newlines become <br> so line breaks survive HTML rendering, e.g.
                     // "a\nb" loads as "a<br>b".
-                    webView.LoadData(message.Replace("\n", "<br>"), "text/html; charset=utf-8", "UTF-8");
+                    webView.LoadDataWithBaseURL(null, message.Replace("\n", "<br>"), "text/html", "UTF-8", null);
                 }
             }
         }
