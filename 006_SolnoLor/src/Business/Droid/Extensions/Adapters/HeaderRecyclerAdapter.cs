@@ -35,9 +35,9 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
         /// <returns>Int type</returns>
         public override int GetItemViewType(int position)
         {
-            // Position 0 always has the header type; main types are looked up with the header
+            // With EnableHeader, position 0 has the header type; main types are looked up with the header
             // offset removed, so adapter position 3 asks GetMainItemType(2).
-            return position == 0 ? HEADER_ITEM_VIEW_TYPE : GetMainItemType(position - 1);
+            return EnableHeader && position == 0 ? HEADER_ITEM_VIEW_TYPE : GetMainItemType(EnableHeader ? position - 1 : position);
         }
 
         /// <summary>
@@ -62,9 +62,9 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
                     OnBindEmptyViewHolder(holder);
                     return;
                 }
-                // Main holders get the same shifted index as GetItemViewType, e.g. adapter
+                // Main holders get the same index as GetItemViewType, e.g. with EnableHeader adapter
                 // position 1 binds main item 0.
-                OnBindMainViewHolder(holder, position - 1);
+                OnBindMainViewHolder(holder, EnableHeader ? position - 1 : position);
             }
         }
 
