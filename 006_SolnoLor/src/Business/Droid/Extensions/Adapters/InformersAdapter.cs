@@ -84,11 +84,22 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
         }
 
         /// <summary>
-        /// Only Move and Add are handled. Removes, replaces and resets raise no adapter
-        /// notification here.
+        /// Move and Add raise row-level notifications. Removes, replaces and resets refresh the
+        /// whole list.
         /// </summary>
         void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
+            if (e.OldItems != null)
+            {
+                foreach (IInformerEntityViewModel item in e.OldItems)
+                    item.PropertyChanged -= OnInformerPropertyChanged;
+            }
+            if (e.NewItems != null)
+            {
+                foreach (IInformerEntityViewModel item in e.NewItems)
+                    item.PropertyChanged += OnInformerPropertyChanged;
+            }
+
             if (e.Action == NotifyCollectionChangedAction.Move)
             {
                 // When a card moves to the front, the list scrolls to it. Row 0 is redrawn because
@@ -113,6 +124,9 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
                 for (int i = 0; i < ItemCount; i++)
                     NotifyItemChanged(i);
             }
+
+            if (e.Action == NotifyCollectionChangedAction.Remove || e.Action == NotifyCollectionChangedAction.Replace || e.Action == NotifyCollectionChangedAction.Reset)
+                NotifyDataSetChanged();
         }
 
         /// <summary>
