@@ -29,6 +29,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
 
         private KndAdditionalDetailViewModel _viewModel;
         private readonly List<KndAdapterDetailItem> _items = new List<KndAdapterDetailItem>();
+        private readonly Dictionary<KndSelectHolderView, EventHandler> _selectClickHandlers = new Dictionary<KndSelectHolderView, EventHandler>();
 
         private void MapAdapterItems()
         {
@@ -364,6 +365,13 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
         {
             detailView.Title.Text = item.Title;
 
+            EventHandler previousHandler;
+            if (_selectClickHandlers.TryGetValue(detailView, out previousHandler))
+            {
+                detailView.ItemView.Click -= previousHandler;
+                _selectClickHandlers.Remove(detailView);
+            }
+
             if (item.Row != null)
             {
                 detailView.IndicatorImage.Visibility = item.Row.DisclosureImageHidden ? ViewStates.Gone : ViewStates.Visible;
@@ -380,11 +388,13 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
                         break;
                 }
 
-                // The handler is added with += on every bind, so a recycled holder collects
-                // handlers and one tap can call DidSelect on several earlier rows.
-                detailView.ItemView.Click += (sender, e) => {
+                // The previous handler is removed above, so a recycled holder only ever calls
+                // DidSelect for the current row.
+                EventHandler handler = (sender, e) => {
                     item.Row.DidSelect();
                 };
+                _selectClickHandlers[detailView] = handler;
+                detailView.ItemView.Click += handler;
             }
         }
 
