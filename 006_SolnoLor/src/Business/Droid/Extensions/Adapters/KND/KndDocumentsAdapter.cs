@@ -156,12 +156,13 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
         }
 
 		/// <summary>
-		/// Clear empties the old list, which is the caller's if it came from the constructor or an
-		/// earlier call, before the reference is swapped.
+		/// When a different list is passed, Clear empties the old list, which is the caller's if it
+		/// came from the constructor or an earlier call, before the reference is swapped.
 		/// </summary>
 		public void ChangeItems(List<DocumentsAdapterItem> list)
 		{
-            _items.Clear();
+            if (!ReferenceEquals(_items, list))
+                _items.Clear();
             _items = list;
 			NotifyDataSetChanged();
 		}
