@@ -48,14 +48,17 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
     {
         private readonly KndFilterViewModel _viewModel;
         private readonly List<KndAdapterFilterItem> _items = new List<KndAdapterFilterItem>();
+        private System.Collections.Specialized.INotifyCollectionChanged _sections;
 
         public KndFilterAdapter(KndFilterViewModel viewModel)
         {
             _viewModel = viewModel;
-            // The adapter subscribes to the view model and never unsubscribes, so it lives as long
+            // The adapter subscribes to the view model and never unsubscribes from it, so it lives as long
             // as the view model holds these handlers.
-            _viewModel.Sections.CollectionChanged += Sections_CollectionChanged;
+            _sections = _viewModel.Sections;
+            _sections.CollectionChanged += Sections_CollectionChanged;
             _viewModel.PropertyChanged += OnPropertyChanged;
+            MapAdapterItems();
         }
 
         private void OnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
@@ -65,6 +68,9 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
 				// Replacing the whole Sections collection and changing its contents both lead to a
 				// full rebuild.
 				case "Sections":
+                    _sections.CollectionChanged -= Sections_CollectionChanged;
+                    _sections = _viewModel.Sections;
+                    _sections.CollectionChanged += Sections_CollectionChanged;
                     MapAdapterItems();
                     break;
 			}
