@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Android.Graphics;
 using Android.Support.V4.Content;
 using Android.Support.V7.Widget;
@@ -17,6 +18,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
     class KndSectionListViewAdapter : RecyclerView.Adapter
     {
         private KndDetailDataSectionViewHolder _sectionFragment;
+        private readonly Dictionary<RecyclerView.ViewHolder, EventHandler> _selectClickHandlers = new Dictionary<RecyclerView.ViewHolder, EventHandler>();
 
         public KndSectionListViewAdapter(KndDetailDataSectionViewHolder sectionFragment)
         {
@@ -83,9 +85,13 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
                         break;
                 }
 
-                // This adds a new handler on every bind without removing the old one, so a
-                // recycled view runs DidSelect for each item it has shown.
-                selectHolder.ItemView.Click += (sender, e) => { item.Row.DidSelect(); };
+                // The handler from the previous bind is removed first, so a recycled view runs
+                // DidSelect only for its current item.
+                if (_selectClickHandlers.TryGetValue(selectHolder, out var oldHandler))
+                    selectHolder.ItemView.Click -= oldHandler;
+                EventHandler clickHandler = (sender, e) => { item.Row.DidSelect(); };
+                _selectClickHandlers[selectHolder] = clickHandler;
+                selectHolder.ItemView.Click += clickHandler;
             }
 
             if (holder is KndSeparatorHolderView separatorHolder)
