@@ -202,10 +202,12 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.Kno
 			// colour is set.
 			var statusDrawable = ContextCompat.GetDrawable(_statusIcon.Context, Resource.Drawable.no_status);
 			_statusIcon.SetImageDrawable(statusDrawable);
-			// With no status colour the filter is not touched, so a recycled holder can keep the
+			// With no status colour the filter is cleared, so a recycled holder keeps no
 			// tint of an earlier row.
 			if (statusRow.StatusColor != null)
 				_statusIcon.SetColorFilter(statusRow.StatusColor.ToAndroidColor());
+			else
+				_statusIcon.ClearColorFilter();
 
 			Utils.SetBooleanVisibility(_underline, item.Corners != KnoRowItem.Corner.All &&
 			                    item.Corners != KnoRowItem.Corner.Bottom);
