@@ -35,9 +35,9 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.Kno
             // synthetic bold is added on top.
             var font = row.IsBoldTextStyle ? Typeface.CreateFromAsset(_titleTv.Context.Assets, "fonts/Roboto-Medium.ttf") : Typeface.SansSerif;
             _titleTv.SetTypeface(font, TypefaceStyle.Normal);
-            // GetDimension returns pixels; dividing by density turns them back into a number
-            // passed as sp, e.g. 28 px at density 2 gives 14.
-            float density = _titleTv.Resources.DisplayMetrics.Density;
+            // GetDimension returns pixels; dividing by the scaled density turns them back into a number
+            // passed as sp, e.g. 28 px at scaled density 2 gives 14.
+            float density = _titleTv.Resources.DisplayMetrics.ScaledDensity;
             // Any other size value leaves the size from an earlier bind in place.
             switch (row.TextSize)
             {
