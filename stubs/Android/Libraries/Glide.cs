@@ -32,6 +32,10 @@ namespace Com.Bumptech.Glide
         public void ClearMemory()
         {
         }
+
+        public static void Clear(Android.Views.View view)
+        {
+        }
     }
 
     public class RequestManager : Java.Lang.Object

@@ -93,6 +93,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
 
                 if (value == null)
                 {
+                    NotifyDataSetChanged();
                     return;
                 }
 
@@ -203,6 +204,11 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
                         Glide.With(ItemView.Context).Load(Android.Net.Uri.Parse(item.ImageUrl))
                             .Placeholder(Resource.Mipmap.empty_case)
                             .Into(Icon);
+                    }
+                    else
+                    {
+                        Glide.Clear(Icon);
+                        Icon.SetImageResource(Resource.Mipmap.empty_case);
                     }
 
                     Title.Text = Item.Title;
