@@ -81,8 +81,8 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
             _viewModel = viewModel;
             Cheeseknife.Bind(this, itemView);
 
-            // Link movement lets the fee notice links respond to taps; StripUnderlines later swaps
-            // it for arrow-key movement whenever the notice body has text.
+            // Link movement lets the fee notice links respond to taps; StripUnderlines sets it
+            // again whenever the notice body has text.
             FeeIssueBody.MovementMethod = new LinkMovementMethod();
         }
 
@@ -175,7 +175,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
                 s.SetSpan(underline, start, end, 0);
             }
             textViewBody.TextFormatted = s;
-            textViewBody.MovementMethod = new ArrowKeyMovementMethod();
+            textViewBody.MovementMethod = new LinkMovementMethod();
             // Yellow and Red notices get the blue header colour; every other type gets red.
             textViewHeader.SetTextColor(new Color(ContextCompat.GetColor(textViewHeader.Context, _orderPayment.FeeIssueType == FeeIssueType.Yellow || _orderPayment.FeeIssueType == FeeIssueType.Red
                                                                                                                 ? Resource.Color.new_blue_for_text
