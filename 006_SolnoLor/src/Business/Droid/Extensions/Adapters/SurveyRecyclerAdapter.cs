@@ -109,6 +109,10 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
 					{
 						if (block is SwitchBlockModel && !(block as SwitchBlockModel).ContentVisible)
 						{
+							if (block == baseBlock)
+							{
+								break;
+							}
 							continue;
 						}
 
