@@ -204,6 +204,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.Tabs
 			{
 				// AdapterPosition is read at click time so the current item is opened after the
 				// list shifts.
+				if (vh.AdapterPosition == RecyclerView.NoPosition) return;
 				_viewModel.GoToDetail(_viewModel.Items[vh.AdapterPosition]);
 			};
 			return vh;
