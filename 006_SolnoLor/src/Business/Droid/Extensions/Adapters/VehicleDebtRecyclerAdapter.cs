@@ -297,6 +297,11 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
 
             public TextView EmptyDebtText { get; set; }
 
+            private void OnVerificationDebtsClick(object sender, EventArgs e)
+            {
+                _viewModel.GoToCarsCommand.Execute(null);
+            }
+
             public void RebindViewHolder(IGrouping<string, GibddFine> item)
             {
                 // Groups whose key contains "ВУ" always get the licence-specific empty message,
@@ -314,12 +319,10 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
                     var messageString = $"{"Указанные вами \"Госномер\" и \"СТС\" относятся к разным ТС. Пожалуйста, "} <u>проверьте их правильность еще раз</u>";
                     var formattedString = Android.Text.Html.FromHtml(Utils.GetHtmlWebLinkStyleString(messageString, "#333840"));
                     VerificationDebtsTextView.TextFormatted = formattedString;
-                    // A new handler is added on every bind, so a recycled holder runs the command
-                    // once per earlier bind.
-                    VerificationDebtsTextView.Click += (sender, e) =>
-                    {
-                        _viewModel.GoToCarsCommand.Execute(null);
-                    };
+                    // The handler is detached before it is attached, so a recycled holder runs the
+                    // command once per tap.
+                    VerificationDebtsTextView.Click -= OnVerificationDebtsClick;
+                    VerificationDebtsTextView.Click += OnVerificationDebtsClick;
                 }
                 else
                 {
