@@ -247,7 +247,7 @@ namespace SolnoLor.Business.Droid.Extensions
                     {
                         var tvGroupName = view.FindViewById<TextView>(Resource.Id.tvGroupName);
                         tvGroupName.Text = item.Item2;
-                        tvGroupName.FindViewById<TextView>(Resource.Id.text1).ChangeStandartFont("fonts/Roboto-Medium.ttf");
+                        tvGroupName.ChangeStandartFont("fonts/Roboto-Medium.ttf");
 
                         var tvMobileBeeline = view.FindViewById<TextView>(Resource.Id.tvMobileBeelineGroupInfo);
                         // The notice in the bank-card group shows only when the entered amount or
