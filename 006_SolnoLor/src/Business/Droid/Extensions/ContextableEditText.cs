@@ -15,6 +15,9 @@ namespace SolnoLor.Business.Droid.Extensions
     /// </summary>
     public class ContextableEditText : Android.Widget.EditText, View.IOnLongClickListener, View.IOnTouchListener
     {
+        private Android.Text.InputTypes? savedInputType;
+        private Android.Text.Method.IKeyListener savedKeyListener;
+
         public ContextableEditText(Android.Content.Context context) : base(context)
         {
             init();
@@ -40,15 +43,30 @@ namespace SolnoLor.Business.Droid.Extensions
                     Focusable = true;
                     FocusableInTouchMode = true;
                     SetOnTouchListener(this);
-                    // This assignment goes back through this setter with true, which sets
-                    // base.Enabled to true.
-                    Enabled = true;
+                    // This assignment sets base.Enabled to true directly.
+                    base.Enabled = true;
+                    if (InputType != Android.Text.InputTypes.Null)
+                    {
+                        savedInputType = InputType;
+                        savedKeyListener = KeyListener;
+                    }
                     InputType = Android.Text.InputTypes.Null;
                     SetOnKeyListener(null);
                 }
                 else
                 {
                     base.Enabled = value;
+                    if (savedInputType.HasValue)
+                    {
+                        SetOnTouchListener(null);
+                        InputType = savedInputType.Value;
+                        if (savedKeyListener != null)
+                        {
+                            KeyListener = savedKeyListener;
+                        }
+                        savedInputType = null;
+                        savedKeyListener = null;
+                    }
                 }
 
             }
