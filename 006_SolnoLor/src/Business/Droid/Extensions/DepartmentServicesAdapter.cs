@@ -41,6 +41,7 @@ namespace SolnoLor.Business.Droid.Extensions
             // never carried over.
             _viewModel.SearchText = "";
             _viewModel.PropertyChanged += HandlePropertyChanged;
+            _filter = new HighlightFilter(this);
             Items = new List<CatalogService>();
             // Offline data already present is shown at once. Otherwise rows appear after the next
             // "Department" change.
@@ -175,6 +176,26 @@ namespace SolnoLor.Business.Droid.Extensions
         {
             var viewHolder = (sender as View).Tag as ViewHolder;
             _viewModel.SelectServiceCommand.Execute(viewHolder.Item);
+        }
+
+        private class HighlightFilter : Filter
+        {
+            private readonly DepartmentServicesAdapter _adapter;
+
+            public HighlightFilter(DepartmentServicesAdapter adapter)
+            {
+                _adapter = adapter;
+            }
+
+            protected override Filter.FilterResults PerformFiltering(Java.Lang.ICharSequence constraint)
+            {
+                return new Filter.FilterResults();
+            }
+
+            protected override void PublishResults(Java.Lang.ICharSequence constraint, Filter.FilterResults results)
+            {
+                _adapter.NotifyDataSetChanged();
+            }
         }
 
         private class ViewHolder : Java.Lang.Object
