@@ -77,7 +77,7 @@ namespace SolnoLor.Business.Droid.Extensions.KeyChain
         /// <summary>
         /// Called by KeyChain off the UI thread, which is why the blocking GetCertificateChain and
         /// GetPrivateKey calls are allowed here. Any failure is swallowed, and the task is then
-        /// left to the timeout.
+        /// completed with null.
         /// </summary>
         public void Alias(string alias)
         {
@@ -91,6 +91,10 @@ namespace SolnoLor.Business.Droid.Extensions.KeyChain
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                TimeOutTimerCallBack(null);
             }
         }
 
