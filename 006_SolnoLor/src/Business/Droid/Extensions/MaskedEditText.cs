@@ -85,7 +85,7 @@ namespace SolnoLor.Business.Droid.Extensions
 
         private void AfterChanged(object sender, Android.Text.AfterTextChangedEventArgs e)
         {
-            Android.Util.Log.Debug("MTC", Text);
+            Android.Util.Log.Debug("MTC", "length " + (Text?.Length ?? 0));
         }
 
         public MaskedEditText(System.IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
