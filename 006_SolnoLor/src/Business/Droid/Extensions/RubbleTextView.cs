@@ -43,7 +43,7 @@ namespace SolnoLor.Business.Droid.Extensions
             var result = new List<int[]>();
             foreach (var val in replaceValue)
             {
-                result.AddRange(Utils.AllIndexesOf(origString, val.ToLower()).Select(ind1 => new[] { ind1, ind1 + val.Length }));
+                result.AddRange(Utils.AllIndexesOf(origString, val.ToLower()).Where(ind1 => ind1 == 0 || !char.IsLetter(origString[ind1 - 1])).Select(ind1 => new[] { ind1, ind1 + val.Length }));
             }
             // Тк рубль заменяется на символ уникода, длина замененных слов может изменяться.
             // Работа происходит справа налево, чтобы в левой части не сбить индексы
@@ -58,17 +58,20 @@ namespace SolnoLor.Business.Droid.Extensions
             {
                 return;
             }
+            var text = _owner.Text;
             foreach (var ind in indexes)
             {
-                _owner.Text = _owner.Text.Remove(ind[0], ind[1] - ind[0]);
-                _owner.Text = _owner.Text.Insert(ind[0], '₽'.ToString());
+                text = text.Remove(ind[0], ind[1] - ind[0]);
+                text = text.Insert(ind[0], '₽'.ToString());
             }
 
-            var spannable = new SpannableStringBuilder(_owner.Text);
-            foreach (var ind in indexes)
+            var spannable = new SpannableStringBuilder(text);
+            var shift = 0;
+            foreach (var ind in Enumerable.Reverse(indexes))
             {
                 var custom = new TypefaceSpanAlt(AltTypeFaces.RubbleFont);
-                spannable.SetSpan(custom, ind[0], ind[0] + 1, 0);
+                spannable.SetSpan(custom, ind[0] - shift, ind[0] - shift + 1, 0);
+                shift += ind[1] - ind[0] - 1;
             }
             _owner.SetText(spannable, TextView.BufferType.Spannable);
         }
