@@ -29,7 +29,7 @@ namespace SolnoLor.Business.Droid.Extensions
                 }
                 else
                 {                      
-                    widthMeasureSpec = View.MeasureSpec.MakeMeasureSpec(layout.Width, MeasureSpecMode.Unspecified);
+                    widthMeasureSpec = View.MeasureSpec.MakeMeasureSpec(layout.Width, MeasureSpecMode.Exactly);
                     childLayout.Measure(widthMeasureSpec, heightMeasureSpec);
                     totalHeight += childLayout.MeasuredHeight;
                 }
