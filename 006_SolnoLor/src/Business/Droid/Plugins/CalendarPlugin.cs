@@ -22,6 +22,7 @@ namespace SolnoLor.Business.Droid.Plugins
 			// Java months start at 0, so March (3) is passed as 2. The time is taken in the
 			// device's default time zone.
 			cal.Set(dt.Year, dt.Month > 0 ? dt.Month - 1 : dt.Month, dt.Day, dt.Hour, dt.Minute, dt.Second);
+			cal.Set(CalendarField.Millisecond, 0);
 			return cal.TimeInMillis;
 		}
 
@@ -54,12 +55,12 @@ namespace SolnoLor.Business.Droid.Plugins
 			Activity activity = AppCondition.Instance.CurrentActivity;
 			activity.StartActivity(intent);
 
-			return new Task<bool>(() => true);
+			return Task.FromResult(true);
 		}
 
 		public Task<bool> DeleteEvent(CalendarEvent calendarEvent)
 		{
-			return new Task<bool>(() => true);
+			return Task.FromResult(true);
 		}
 
 		public Task<bool> UpdateEvent(CalendarEvent oldEvent, CalendarEvent newEvent)
@@ -67,6 +68,11 @@ namespace SolnoLor.Business.Droid.Plugins
 			// The old event is located by its title and exact start in milliseconds, so both must
 			// match what was stored.
 			var eventId = FindEventId(oldEvent);
+			if (eventId < 0)
+			{
+				OnError?.Invoke(this, "Event not found");
+				return Task.FromResult(false);
+			}
 			var uri = ContentUris.WithAppendedId(CalendarContract.Events.ContentUri, eventId);
 
 			var startTime = DateTimeToMillisec(newEvent.Date);
@@ -78,6 +84,7 @@ namespace SolnoLor.Business.Droid.Plugins
 
 			Intent intent = new Intent(Intent.ActionEdit);
 			intent.SetData(uri);
+			intent.PutExtra("beginTime", startTime);
 
 			if (endingMS > 0)
 			{
@@ -94,12 +101,12 @@ namespace SolnoLor.Business.Droid.Plugins
 			Activity activity = AppCondition.Instance.CurrentActivity;
 			activity.StartActivity(intent);
 
-			return new Task<bool>(() => true);
+			return Task.FromResult(true);
 		}
 
 		public Task<CalendarEvent> FindEvent(CalendarEvent calendarEvent)
 		{
-			return new Task<CalendarEvent>(() =>
+			return Task.Run<CalendarEvent>(() =>
 			{
 				return calendarEvent;
 			});
@@ -118,7 +125,16 @@ namespace SolnoLor.Business.Droid.Plugins
 			String[] projection = new String[] { Android.Provider.CalendarContract.Events.InterfaceConsts.Id, Android.Provider.CalendarContract.Events.InterfaceConsts.Title, Android.Provider.CalendarContract.Events.InterfaceConsts.Dtstart, Android.Provider.CalendarContract.Events.InterfaceConsts.Dtend, Android.Provider.CalendarContract.Events.InterfaceConsts.Description };
 			var cur = AppCondition.Instance.CurrentActivity.ContentResolver.Query(mUri, projection, selection, selectionArgs, null);
 
-			cur.MoveToFirst();
+			if (cur == null)
+			{
+				return -1;
+			}
+
+			if (!cur.MoveToFirst())
+			{
+				cur.Close();
+				return -1;
+			}
 
 			// fetching event id
 			int event_id = cur.GetInt(0);
