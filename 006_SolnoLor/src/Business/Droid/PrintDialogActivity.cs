@@ -56,7 +56,13 @@ namespace SolnoLor.Business.Droid
             base.OnActivityResult(requestCode, resultCode, data);
             if (requestCode == ZXING_SCAN_REQUEST && resultCode == Result.Ok)
             {
-                dialogWebView.LoadUrl(data.GetStringExtra("SCAN_RESULT"));
+                var scanResult = data.GetStringExtra("SCAN_RESULT");
+                var scanScheme = string.IsNullOrEmpty(scanResult) ? null : Android.Net.Uri.Parse(scanResult).Scheme;
+                if (string.Equals(scanScheme, "https", StringComparison.OrdinalIgnoreCase)
+                    || string.Equals(scanScheme, "http", StringComparison.OrdinalIgnoreCase))
+                {
+                    dialogWebView.LoadUrl(scanResult);
+                }
             }
         }
 
