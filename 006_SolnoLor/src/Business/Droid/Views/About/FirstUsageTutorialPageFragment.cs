@@ -80,7 +80,7 @@ namespace SolnoLor.Business.Droid.Views.About {
 				return BitmapFactory.DecodeResource (context.Resources, resDrId, options);
 			}
 			catch (Java.Lang.OutOfMemoryError e) {
-				if (sampleSize == 4) {
+				if (sampleSize >= 4) {
 					return null;
 				}
 				else {
