@@ -52,6 +52,12 @@ namespace SolnoLor.Business.Droid.Views.Authorization
 
             return view;
         }
+
+        public override void OnDestroyView()
+        {
+            ViewModel.ShowReCaptchaEvent -= OnShowReCaptcha;
+            base.OnDestroyView();
+        }
         
         public override void SetupToolbar()
         {
