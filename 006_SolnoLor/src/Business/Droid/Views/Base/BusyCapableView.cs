@@ -219,8 +219,8 @@ namespace SolnoLor.Business.Droid.Views.Base
         }
 
         /// <summary>
-        /// Returns at once when nothing needs to be asked; otherwise it waits until
-        /// OnRequestPermissionsResult completes the task.
+        /// Returns at once when nothing needs to be asked or the snackbar is shown; otherwise it
+        /// waits until OnRequestPermissionsResult completes the task.
         /// </summary>
         public async Task<PermissionResult> RequestPermissionsAsync(int request_code, string[] permissions, string title)
         {
@@ -249,6 +249,7 @@ namespace SolnoLor.Business.Droid.Views.Base
                     {
                         OpenAppSettingsClickListener listener = new OpenAppSettingsClickListener();
                         AppCondition.Instance.ShowSnack(title, Color.White, 0, "РАЗРЕШИТЬ", listener);
+                        return new PermissionResult(request_code, false);
                     }
                     else
                     {
@@ -266,8 +267,8 @@ namespace SolnoLor.Business.Droid.Views.Base
                 return new PermissionResult(request_code, permissions, new Permission[] { Permission.Granted });
             }
 
-            // In the snackbar case the system dialog is never shown, so this task stays pending
-            // until some later permission result arrives.
+            // In the snackbar case the system dialog is never shown, so that case returns a
+            // not-granted result at once instead of waiting here.
             return await _permissionRequestCompletionSource.Task;
         }
 
@@ -422,7 +423,7 @@ namespace SolnoLor.Business.Droid.Views.Base
                     var imm = GetSystemService(Context.InputMethodService) as InputMethodManager;
                     if (imm != null && view.WindowToken != null)
                     {
-                        imm.ShowSoftInputFromInputMethod(view.WindowToken, 0);
+                        imm.ShowSoftInput(view, 0);
                     }
                 }
                 catch (System.Exception ex)
