@@ -18,14 +18,13 @@ namespace SolnoLor.Business.Droid.Views.Base
         public bool EverythingOk { get; set; } = false;
 
         /// <summary>
-        /// Success holds when the flag is set or when no result is Denied.
+        /// Success holds when the flag is set or when results are present and none is Denied.
         /// </summary>
-        public bool Success => EverythingOk || AllGranted();
+        public bool Success => EverythingOk || (PermissionResults != null && AllGranted());
 
         public bool AllGranted()
         {
-            // A null results array counts as all granted, which the constructor taking the flag
-            // depends on.
+            // A null results array counts as all granted here; Success checks for null itself.
             if (PermissionResults == null)
             {
                 return true;
