@@ -27,12 +27,14 @@ namespace SolnoLor.Business.Droid.Views.Catalog
         WebView _webView;
 
         bool _AnotherActivityRunnin;
+        Android.Content.PM.ScreenOrientation _previousOrientation;
         public override bool ReplaceFragment => true;
 
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             // Orientation is locked while the page is open so a rotation does not rebuild the
             // fragment and reload the web page.
+            _previousOrientation = ParentActivity.RequestedOrientation;
             ParentActivity.RequestedOrientation = Android.Content.PM.ScreenOrientation.Locked;
             _pageTitleCapitalizeFirst = false;
             var view = base.OnCreateView(inflater, container, savedInstanceState);
@@ -142,6 +144,13 @@ namespace SolnoLor.Business.Droid.Views.Catalog
         {
             base.OnPause();
             _webView.OnPause();
+        }
+
+        public override void OnDestroyView()
+        {
+            base.OnDestroyView();
+            if (ParentActivity != null)
+                ParentActivity.RequestedOrientation = _previousOrientation;
         }
 
 
@@ -376,8 +385,8 @@ namespace SolnoLor.Business.Droid.Views.Catalog
 				return false;
 			}
 
-			// ParseUrl returns true when the view model handles the URL; the web view then loads
-			// only URLs it did not handle.
+			// ParseUrl returns false when the view model hands the URL on; the web view then loads
+			// only URLs that it allows.
 			return !SituationViewModel.ParseUrl(url);
 		}
     }
