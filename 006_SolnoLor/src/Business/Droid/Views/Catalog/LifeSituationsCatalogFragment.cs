@@ -65,14 +65,34 @@ namespace SolnoLor.Business.Droid.Views.Catalog
         {
             base.OnStart();
 
-            // These handlers are added on every start and never removed, so each return to the
-            // page adds another set.
-            ViewModel.OnDataLoaded += (sender, e) =>
-            {
-                UpdateRecyclerViewDataSource();
-            };
-            ViewModel.PropertyChanged += (sender, args) =>
-            {
+            // These handlers are added on every start and removed on stop.
+            ViewModel.OnDataLoaded += OnViewModelDataLoaded;
+            ViewModel.PropertyChanged += OnViewModelPropertyChanged;
+
+            // Attached only while started, so text set while stopped does not reach the view
+            // model.
+            _searchEditText.AddTextChangedListener(_watcher);
+
+            ViewModel.Activated();
+        }
+
+        public override void OnStop()
+        {
+            base.OnStop();
+            ViewModel.OnDataLoaded -= OnViewModelDataLoaded;
+            ViewModel.PropertyChanged -= OnViewModelPropertyChanged;
+            _searchEditText.RemoveTextChangedListener(_watcher);
+            ViewModel.Deactivated();
+        }
+
+        #region methods
+        private void OnViewModelDataLoaded(object sender, System.EventArgs e)
+        {
+            UpdateRecyclerViewDataSource();
+        }
+
+        private void OnViewModelPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs args)
+        {
                 if (args.PropertyName.Equals("SituationsCategories"))
                 {
                     UpdateRecyclerViewDataSource();
@@ -96,23 +116,8 @@ namespace SolnoLor.Business.Droid.Views.Catalog
                     }
                 }
 
-            };
-
-            // Attached only while started, so text set while stopped does not reach the view
-            // model.
-            _searchEditText.AddTextChangedListener(_watcher);
-
-            ViewModel.Activated();
         }
 
-        public override void OnStop()
-        {
-            base.OnStop();
-            _searchEditText.RemoveTextChangedListener(_watcher);
-            ViewModel.Deactivated();
-        }
-
-        #region methods
         private void UpdateRecyclerViewDataSource()
         {
             _adapter.Items = ViewModel.SituationsCategories;
