@@ -44,6 +44,7 @@ namespace SolnoLor.Business.Droid.Views.Catalog
     {
         #region fields
         private RecyclerView _services;
+        private OnlineServicesCatalogViewModel _subscribedViewModel;
 
         #endregion
 
@@ -76,10 +77,10 @@ namespace SolnoLor.Business.Droid.Views.Catalog
                     // loads refresh it through the handlers below.
                     UpdateRecyclerViewDataSource();
 
-                    if (ViewModel != null)
+                    if (ViewModel != null && ViewModel != _subscribedViewModel)
                     {
-                        // These handlers are added on every view creation and are never removed,
-                        // so a recreated view adds more of them.
+                        // These handlers are added once per view model and act on the current view.
+                        _subscribedViewModel = ViewModel;
                         ViewModel.OnDataLoaded += (sender, e) =>
                         {
                             UpdateRecyclerViewDataSource();
@@ -109,6 +110,12 @@ namespace SolnoLor.Business.Droid.Views.Catalog
             // Runs on each start, so the view model is told it is active again every time the page
             // returns.
             ViewModel.Activated();
+        }
+
+        public override void OnDestroyView()
+        {
+            base.OnDestroyView();
+            _services = null;
         }
         #endregion
 
