@@ -527,6 +527,13 @@ namespace SolnoLor.Business.Droid.Views
                 string searchFilterState = Arguments.GetString("filter");
                 if (!string.IsNullOrEmpty(searchFilterState))
                 {
+                    if (_searchView == null)
+                    {
+                        ViewModel.SearchText = searchFilterState;
+                        UpdateVisibility();
+                        return;
+                    }
+
                     UpdateVisibility();
                     // Submitting the restored query reapplies the filter and expands the search
                     // view.
