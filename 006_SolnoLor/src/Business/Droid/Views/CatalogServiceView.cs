@@ -25,6 +25,8 @@ namespace SolnoLor.Business.Droid.Views
             var view = base.OnCreateView(inflater, container, savedInstanceState);
 
             view = this.BindingInflate(Resource.Layout.ServiceFragment, null);
+            // A new view starts collapsed, also when the cached fragment builds it again.
+            textExpanded = false;
 
             TextView collapsedTextView = view.FindViewById<TextView>(Resource.Id.infoText);
             LinearLayout expandButton = view.FindViewById<LinearLayout>(Resource.Id.expandingVariant);
@@ -42,7 +44,8 @@ namespace SolnoLor.Business.Droid.Views
                 else if (o is TextView && collapsedTextView.LineCount > 5)
                 {
                     expandButton.Visibility = ViewStates.Visible;
-                    ((TextView) o).SetMaxLines(5);
+                    if (!textExpanded)
+                        ((TextView) o).SetMaxLines(5);
                 }
             };
 
