@@ -159,14 +159,13 @@ namespace SolnoLor.Business.Droid.Views
 					// Invalidate first so the new expanded layout is drawn before the position is
 					// read.
 					view.Invalidate();
-					var rootView = view.RootView;
 					int[] viewCoords = new int[2];
 					view.GetLocationInWindow(viewCoords);
 					int[] rootCoords = new int[2];
-					rootView.GetLocationInWindow(rootCoords);
-					// The offset is the section's window Y minus the root's window Y; e.g. section
-					// at 900 and root at 75 scrolls to 825.
-					int scrollToPosition = viewCoords[1] - rootCoords[1];
+					scrollView.GetLocationInWindow(rootCoords);
+					// The offset is the section's window Y minus the scroll view's window Y, plus the
+					// current scroll; e.g. section at 900, scroll view at 75 and scroll 0 scrolls to 825.
+					int scrollToPosition = viewCoords[1] - rootCoords[1] + scrollView.ScrollY;
 					scrollView.SmoothScrollTo(0, scrollToPosition);
 				}
 			}
