@@ -288,15 +288,14 @@ namespace SolnoLor.Business.Droid.Views
 				var extension = "";
 				if(!string.IsNullOrEmpty(file.Ext)) extension = "." + file.Ext;
 				var mime = "*/*";
-				// Files with no Link are written to a temp folder under a name hashed from the
-				// current UTC time; two attachments bound within the same clock tick get the same
-				// name and the second overwrites the first.
+				// Files with no Link are written to a temp folder under a name hashed from a new
+				// unique id, so each attachment gets its own file.
 				if(string.IsNullOrEmpty(file.Link))
 				{
 					var dirs = new File(AppCondition.Instance.Settings.SupportAttachementsFolder + "temp/");
 					if(!dirs.Exists())
 						dirs.Mkdirs();
-					var md5 = CryptoHelper.MD5Base64(DateTime.UtcNow.ToString());
+					var md5 = CryptoHelper.MD5Base64(Guid.NewGuid().ToString());
 					var fileForSave = new File(dirs, md5);
 					if(!string.IsNullOrEmpty(file.Name))
 					{
