@@ -120,10 +120,8 @@ namespace SolnoLor.Business.Droid.Views.CustomServices
             // the button is plain text colour with no handler.
             if (!string.IsNullOrEmpty(ViewModel.Fine.DeptCode))
             {
-                OffenseDivisionButton.Click += (o, args) =>
-                {
-                    ViewModel.ShowOffenseDivisionCommand.Execute(null);
-                };
+                OffenseDivisionButton.Click -= OnOffenseDivisionButtonClick;
+                OffenseDivisionButton.Click += OnOffenseDivisionButtonClick;
             }
 
             // Errors while opening the PDF are caught inside SendPdfTo, so this block only covers
@@ -444,14 +442,12 @@ namespace SolnoLor.Business.Droid.Views.CustomServices
                             ? new Color(ContextCompat.GetColor(ParentActivity, Resource.Color.blue))
                             : new Color(ContextCompat.GetColor(ParentActivity, Resource.Color.text_color)));
 
-                        // Each time the division name changes to a non-empty value, another click
-                        // handler is added on top of the one from OnCreateView.
+                        // The click handler is attached at most once, however often the division
+                        // name changes.
                         if (!string.IsNullOrEmpty(ViewModel.Fine.DeptCode))
                         {
-                            OffenseDivisionButton.Click += (o, args) =>
-                            {
-                                ViewModel.ShowOffenseDivisionCommand.Execute(null);
-                            };
+                            OffenseDivisionButton.Click -= OnOffenseDivisionButtonClick;
+                            OffenseDivisionButton.Click += OnOffenseDivisionButtonClick;
                         }
                     }
 
@@ -465,6 +461,11 @@ namespace SolnoLor.Business.Droid.Views.CustomServices
                     break;
                 }
             }
+        }
+
+        private void OnOffenseDivisionButtonClick(object sender, EventArgs e)
+        {
+            ViewModel.ShowOffenseDivisionCommand.Execute(null);
         }
 
         private void ViewModelOnOnDataLoaded(object sender, EventArgs e)
