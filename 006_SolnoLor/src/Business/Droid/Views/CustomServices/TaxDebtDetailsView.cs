@@ -88,9 +88,9 @@ namespace SolnoLor.Business.Droid.Views.CustomServices
                         // TimeSpan.Days truncates toward zero, so 5 days 23 hours counts as 5.
                         var ts = (DateTime) ViewModel.TaxDebt.PayBefore - DateTime.Now;
 						var days = ts.Days;
-						// A countdown is shown for 5 days or fewer; otherwise the due date is
+						// A countdown is shown for 0 to 5 days; otherwise the due date is
 						// shown.
-						if (days <= 5)
+						if (days >= 0 && days <= 5)
 						{
 							// Russian plural form. 1 takes "день", 2 to 4 take "дня", 5 and 0 take
 							// "дней". The end index grows by one for the four-letter words.
