@@ -39,7 +39,7 @@ namespace SolnoLor.Business.Droid.Views
             var showSupport = Intent.GetBooleanExtra("show_support", true);
             elabel.Text = Intent.GetStringExtra("title");
             // Title visibility is set from whether the title is empty.
-            Utils.SetBooleanVisibility(elabel, string.IsNullOrEmpty(elabel.Text));
+            Utils.SetBooleanVisibility(elabel, !string.IsNullOrEmpty(elabel.Text));
             // Throws if no title extra was given, since Text is then empty or null before ToUpper.
             var noInternet = elabel.Text.ToUpper().Contains("ИНТЕРНЕТ");
             // The support button is always hidden here, even though its click handler is attached.
