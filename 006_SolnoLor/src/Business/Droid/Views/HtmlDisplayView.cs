@@ -53,10 +53,9 @@ namespace SolnoLor.Business.Droid.Views {
 			_webView.VerticalScrollBarEnabled = true;
 			_webView.SetWebViewClient(client);
 			if (ViewModel.UseUrl) {
-				_webView.LoadUrl(ViewModel.UrlString);
-				// Cookies are set after LoadUrl is called, so the first request may go without
-				// them.
+				// Cookies are set before LoadUrl is called, so the first request carries them.
 				SetCookies();
+				_webView.LoadUrl(ViewModel.UrlString);
 			}
 			else {
 				// Wraps the view model's HTML fragment in a page that declares UTF-8 so Cyrillic
@@ -67,7 +66,7 @@ namespace SolnoLor.Business.Droid.Views {
 				                "<head><body>"; 
 				var htmlEnd = "</body></html>";
 				var span = htmlStart + ViewModel.Html + htmlEnd;
-				_webView.LoadData(span, "text/html; charset=utf-8", "UTF-8");
+				_webView.LoadDataWithBaseURL(null, span, "text/html; charset=utf-8", "UTF-8", null);
 			}
 			return view;
 		}
