@@ -56,8 +56,14 @@ namespace SolnoLor.Business.Droid.Views.Knd
 
 		public override void OnViewCreated(View view, Android.OS.Bundle savedInstanceState)
 		{
-			// Subscribed here without base.OnViewCreated and without an unsubscribe.
+			// Subscribed here without base.OnViewCreated; removed again in OnDestroyView.
 			ViewModel.PropertyChanged += OnPropertyChanged;
+		}
+
+		public override void OnDestroyView()
+		{
+			ViewModel.PropertyChanged -= OnPropertyChanged;
+			base.OnDestroyView();
 		}
 
 		private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
