@@ -46,6 +46,7 @@ namespace SolnoLor.Business.Droid.Views.Kno
         public override void OnDestroyView()
         {
             base.OnDestroyView();
+            ViewModel.PropertyChanged -= PropertyChanged;
             (knoList.GetAdapter() as KnoDetailsAdapter)?.OnDestroy();
         }
 
