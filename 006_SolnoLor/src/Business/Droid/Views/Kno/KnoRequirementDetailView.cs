@@ -44,6 +44,7 @@ namespace SolnoLor.Business.Droid.Views.Kno
 
         public override void OnDestroyView()
         {
+            ViewModel.PropertyChanged -= PropertyChanged;
             base.OnDestroyView();
             (knoList.GetAdapter() as KnoDetailsAdapter)?.OnDestroy();
         }
