@@ -45,6 +45,12 @@ namespace SolnoLor.Business.Droid.Views.Kno.Risk
 			return view;
 		}
 
+		public override void OnDestroyView()
+		{
+			ViewModel.PropertyChanged -= PropertyChanged;
+			base.OnDestroyView();
+		}
+
 		private void PropertyChanged(object o, PropertyChangedEventArgs args)
 		{
 			switch (args.PropertyName)
