@@ -190,7 +190,7 @@ namespace SolnoLor.Business.Droid.Views
 
             ValueAnimator animator = SlideAnimatorHelper.SlideAnimator(tv, startHeight, endHeight);
             animator.SetDuration(600);
-            ((tv.Parent as FrameLayout) as ViewGroup).AnimationEnd += OnSliderAnimationEnd;
+            animator.AnimationEnd += (s, args) => OnSliderAnimationEnd(tv.Parent as FrameLayout, null);
             animator.Start();
         }
 
@@ -208,7 +208,7 @@ namespace SolnoLor.Business.Droid.Views
 
             ValueAnimator animator = SlideAnimatorHelper.SlideAnimator(tv, startHeight, endHeight);
             animator.SetDuration(600);
-            ((tv.Parent as FrameLayout) as ViewGroup).AnimationEnd += OnSliderAnimationEnd;
+            animator.AnimationEnd += (s, args) => OnSliderAnimationEnd(tv.Parent as FrameLayout, null);
             animator.Start();
         }
 
@@ -217,7 +217,6 @@ namespace SolnoLor.Business.Droid.Views
         private void OnSliderAnimationEnd(object sender, Animation.AnimationEndEventArgs e)
         {
             _manualExpand = false;
-            (sender as FrameLayout).AnimationEnd -= OnSliderAnimationEnd;
             if (sender is View)
             {
                 var hiddenScreenSpace = (sender as View)
