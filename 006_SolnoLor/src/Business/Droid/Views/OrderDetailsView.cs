@@ -199,7 +199,8 @@ namespace SolnoLor.Business.Droid.Views
 
             var animation = SlideAnimatorHelper.SlideAnimator(tv, previousHeight, newHeight);
             animation.SetDuration(600);
-            (tv.Parent as FrameLayout).AnimationEnd += OnSliderAnimationEnd;
+            var parentFrame = tv.Parent as FrameLayout;
+            animation.AnimationEnd += (s, e) => OnSliderAnimationEnd(parentFrame, null);
 
             animation.Start();
         }
@@ -220,19 +221,15 @@ namespace SolnoLor.Business.Droid.Views
             var newHeight = tv.MeasuredHeight;
             var animation = SlideAnimatorHelper.SlideAnimator(tv, previousHeight, newHeight);
             animation.SetDuration(600);
-            (tv.Parent as FrameLayout).AnimationEnd += OnSliderAnimationEnd;
+            var parentFrame = tv.Parent as FrameLayout;
+            animation.AnimationEnd += (s, e) => OnSliderAnimationEnd(parentFrame, null);
 
             animation.Start();
         }
 
-        /// <summary>
-        /// Each expand or collapse subscribes this handler again, so it unsubscribes itself here to
-        /// run once per animation.
-        /// </summary>
         void OnSliderAnimationEnd(object sender, global::Android.Views.Animations.Animation.AnimationEndEventArgs e)
         {
             _manualExpand = false;
-            (sender as FrameLayout).AnimationEnd -= OnSliderAnimationEnd;
             if (sender is View)
             {
                 var view = sender as View;
