@@ -300,17 +300,24 @@ namespace SolnoLor.Business.Droid.Views.Payments
         }
 
         /// <summary>
-        /// This is async void, so an exception from loading or saving the PDF is not caught here.
+        /// This is async void, so an exception from loading or saving the PDF is caught and logged here.
         /// </summary>
         public async void SendPdfToPrint()
         {
-            var uri = FileOperationsPlugin.SaveAttachmentAndGetPath(await ViewModel.GetPaymentPdf());
-            var printDialogActivity = new Intent(ParentActivity, typeof(PrintDialogActivity));
-            printDialogActivity.SetDataAndType(uri, "application/pdf");
-            // The print title is Russian user text ("payment").
-            printDialogActivity.PutExtra("title", "платеж");
+            try
+            {
+                var uri = FileOperationsPlugin.SaveAttachmentAndGetPath(await ViewModel.GetPaymentPdf());
+                var printDialogActivity = new Intent(ParentActivity, typeof(PrintDialogActivity));
+                printDialogActivity.SetDataAndType(uri, "application/pdf");
+                // The print title is Russian user text ("payment").
+                printDialogActivity.PutExtra("title", "платеж");
 
-            StartActivity(printDialogActivity);
+                StartActivity(printDialogActivity);
+            }
+            catch (System.Exception e)
+            {
+                global::Android.Util.Log.Debug("PaymentDetailsView", e.Message);
+            }
         }
     }
 
