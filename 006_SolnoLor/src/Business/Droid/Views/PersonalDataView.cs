@@ -55,8 +55,9 @@ namespace SolnoLor.Business.Droid.Views
             ((Android.App.Activity) Activity).Window.SetSoftInputMode(SoftInput.AdjustPan | SoftInput.StateHidden);
             ((Android.App.Activity) Activity).Window.SetSoftInputMode(SoftInput.AdjustResize);
 
-            // Subscriptions are added on every OnCreateView and never removed here, so a cached
-            // fragment that is recreated gets repeated handlers.
+            // ShowPopup is removed before being added so a recreated cached fragment keeps one
+            // handler; the other subscriptions are added on every OnCreateView and never removed here.
+            ViewModel.ShowPopup -= ShowPopup;
             ViewModel.ShowPopup += ShowPopup;
             ViewModel.PincodeFormViewModel.ClosePopup += () =>
             {
