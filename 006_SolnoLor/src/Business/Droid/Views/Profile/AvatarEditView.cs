@@ -67,11 +67,11 @@ namespace SolnoLor.Business.Droid.Views.Profile
 					AvatarImage.SetImageBitmap(ImageBitmap);
                 }
 
-                SaveCommand.Click += async (sender, e) =>
+                SaveCommand.Click += (sender, e) =>
 				{
-					// Runs on a background thread; the work then touches the view and its drawing
-					// cache from that thread.
-					await Task.Run(()=> OnSaveCommandClick());
+					// Runs on the UI thread, since the work touches the view and its drawing
+					// cache.
+					OnSaveCommandClick();
 				};
 
 				// Subscribe only while data is still loading, so the avatar and new-image state
@@ -140,7 +140,7 @@ namespace SolnoLor.Business.Droid.Views.Profile
 
 		public override void OnDestroy()
 		{
-			base.OnDestroyView();
+			base.OnDestroy();
 			ParentActivity.Toolbar.Visibility = ViewStates.Visible;
 
 			// Clearing the property recycles the bitmap; the view's drawable is cleared too so it
