@@ -108,6 +108,7 @@ namespace SolnoLor.Business.Droid.Views.Profile
             EmployeeCorporateContactEt.FocusChange += FocusListener;
             EmployeePositionEt.FocusChange += FocusListener;
             ViewModel.PropertyChanged += EmployeeViewModelOnPropertyChanged;
+            EmployeeViewModelOnPropertyChanged(ViewModel, new PropertyChangedEventArgs(nameof(ViewModel.PowerOfAttorneyDataList)));
         }
 
         public override void OnStop()
