@@ -271,6 +271,11 @@ namespace SolnoLor.Business.Droid.Views.Profile
             ViewModel.PropertyChanged += EmployeeViewModelOnPropertyChanged;
             ListView.AddOnScrollListener(_scrollListener);
             _scrollListener.OnScroll += ScrollListenerOnOnScroll;
+            if (_searchView != null)
+            {
+                _searchView.QueryTextChange -= OnQueryTextChanged;
+                _searchView.QueryTextChange += OnQueryTextChanged;
+            }
             // Resynced from the view model because the fragment is cached and the query may have
             // changed while it was stopped.
             _searchQuery = ViewModel.SearchQuery;
