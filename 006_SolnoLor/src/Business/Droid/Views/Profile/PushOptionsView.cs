@@ -34,6 +34,7 @@ namespace SolnoLor.Business.Droid.Views.Profile
 			timeToView.Click += Pt_Click;
 
 			// Raised by the view model when notifications must be enabled in the system settings.
+			ViewModel.GotoSettings -= OnGotoSettings;
 			ViewModel.GotoSettings += OnGotoSettings;
 
 			return view;
