@@ -224,6 +224,8 @@ namespace SolnoLor.Business.Droid.Views
             // Coordinates use the invariant culture so the decimal separator is always a dot.
             WebRequest request = WebRequest.Create(new System.Uri($"http://maps.googleapis.com/maps/api/directions/json?origin={_myLocation.Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture)},{_myLocation.Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture)}&destination={target.Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture)},{target.Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture)}&sensor=true&units=metric&mode={vehicle}" + additionalUrls));
 
+            System.Threading.Tasks.Task.Run(() =>
+            {
             try
             {
                 using (var reader = new StreamReader(request.GetResponse().GetResponseStream()))
@@ -250,10 +252,16 @@ namespace SolnoLor.Business.Droid.Views
                             _duration = Convert.ToInt32(legs.OptJSONObject(0).GetJSONObject("duration").GetInt("value"));
                             // Shown like "~ 2.5 km (10 min)", with the format set by the Utils
                             // helpers.
-                            FindViewById<RobotoTextView>(Resource.Id.routeTimeDistance).Text = "~ " + Utils.MeterDistanceToText(_distance) + " (" + Utils.SecondsDurationToText(_duration) + ")";
+                            var routeText = "~ " + Utils.MeterDistanceToText(_distance) + " (" + Utils.SecondsDurationToText(_duration) + ")";
 
                             var bounds = new LatLngBounds(new LatLng(bound_southwest_lat, bound_southwest_lng), new LatLng(bound_northeast_lat, bound_northeast_lng));
-                            DrawRoute(polyline);
+                            RunOnUiThread(() =>
+                            {
+                                if (vehicle != route_type)
+                                    return;
+                                FindViewById<RobotoTextView>(Resource.Id.routeTimeDistance).Text = routeText;
+                                DrawRoute(polyline);
+                            });
                         }
                     }
                 }
@@ -264,9 +272,10 @@ namespace SolnoLor.Business.Droid.Views
                 // dropped and the old route stays.
                 if (ex is WebException)
                 {
-                    ShowErrorView();
+                    RunOnUiThread(ShowErrorView);
                 }
             }
+            });
             // Always returns true, whether or not a route was drawn.
             return true;
         }
