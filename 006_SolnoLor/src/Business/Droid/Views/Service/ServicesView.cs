@@ -275,6 +275,7 @@ namespace SolnoLor.Business.Droid.Views.Service
             {
                 _adapter = new InformersAdapter(ParentActivity, ViewModel, ViewModel.BannersContainer);
                 _informersRecyclerView.SetAdapter(_adapter);
+                ViewModel.InformersContainer.PropertyChanged -= PropChanged;
                 ViewModel.InformersContainer.PropertyChanged += PropChanged;
             }
             SetRecyclerViewItems();
