@@ -354,7 +354,7 @@ namespace SolnoLor.Business.Droid.Views.Support
 			{
 				// Вычисление якобы бесконечной прокрутки
 				position %= Fragments.Count;
-				return Fragments[position];
+				return new SupportQuestionPageFragment { Arguments = new Bundle(Fragments[position].Arguments), ViewModel = _viewModel };
 			}
 
 			return null;
