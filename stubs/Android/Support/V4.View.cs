@@ -89,8 +89,11 @@ namespace Android.Support.V4.View
             {
                 return;
             }
-            currentItem = item;
-            DispatchPageSelected(item);
+            if (item != currentItem)
+            {
+                currentItem = item;
+                DispatchPageSelected(item);
+            }
             PostPopulate();
         }
 

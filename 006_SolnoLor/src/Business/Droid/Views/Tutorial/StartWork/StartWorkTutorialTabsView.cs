@@ -87,6 +87,7 @@ namespace SolnoLor.Business.Droid.Views.Tutorial.StartWork
 
             var view = this.BindingInflate(Resource.Layout.fragment_tutorial_tabs, null);
             Cheeseknife.Bind(this, view);
+            _old = null;
 
             // The tab strip wraps the tabs_layout container from the freshly inflated view, so it
             // must be made after inflation.
