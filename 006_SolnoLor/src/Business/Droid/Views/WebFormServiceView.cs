@@ -265,6 +265,7 @@ namespace SolnoLor.Business.Droid.Views {
 			var builder = new AlertDialog.Builder(this.ParentActivity);
 			builder.SetTitle("Приложить файл");
 			builder.SetAdapter(new ChooserAdapter(this.ParentActivity, Android.Resource.Layout.SelectDialogItem, list, list), async (sender, e) => {
+				_AnotherActivityRunnin = true;
 				switch (e.Which) {
 					case 0:
 						if ((await ParentActivity.RequestPermissionsAsync(11, new string[] { Manifest.Permission.ReadExternalStorage }, "Необходимо доступ к хранилищу")).Success)
@@ -346,7 +347,7 @@ namespace SolnoLor.Business.Droid.Views {
 
 		public void OnDismiss(IDialogInterface dialog) {
 			if (!_AnotherActivityRunnin)//удалось дожать UploadClear if Cancel select
-				OnActivityResult(0, 0, null);
+				OnActivityResult(FILECHOOSER_RESULTCODE, 0, null);
 		}
 
 		public override void OnActivityResult(int requestCode, int resultCode, Intent data) {
@@ -619,8 +620,10 @@ namespace SolnoLor.Business.Droid.Views {
 						}
 						else {
 							var fallbackUrl = intent.GetStringExtra("browser_fallback_url");
-							var webIntent = new Intent(Intent.ActionView, global::Android.Net.Uri.Parse(fallbackUrl));
-							localContext.StartActivity(webIntent);
+							if (!string.IsNullOrEmpty(fallbackUrl)) {
+								var webIntent = new Intent(Intent.ActionView, global::Android.Net.Uri.Parse(fallbackUrl));
+								localContext.StartActivity(webIntent);
+							}
 						}
 
 						return true;
