@@ -57,9 +57,9 @@ namespace SolnoLor.Business.Droid.Views
 
             Android.Net.Uri source = Android.Net.Uri.Parse(url);
 
-            // Takes everything after "filename=" to the end, including any quotes or later
+            // Takes the value after "filename=", without surrounding quotes or later
             // parameters.
-            var regex = "(filename=)(?<file_name>.+)$";
+            var regex = "(filename=)\"?(?<file_name>[^\";]+)";
             string fileName = "file";
 
             if (contentDisposition != null && Regex.IsMatch(contentDisposition, regex))
