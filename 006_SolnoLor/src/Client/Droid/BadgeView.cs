@@ -44,6 +44,7 @@ namespace SolnoLor.Client.Droid
                     ((ViewGroup)parent).RemoveView(target);
                     ((ViewGroup)parent).AddView(frame, index, lp);
                     frame.AddView(target);
+                    frame.AddView(this);
                     ((ViewGroup)parent).Invalidate();
                 }
 
