@@ -16,7 +16,7 @@ namespace SolnoLor.Client.Droid.Converters
             // Unboxing throws if the value is null or not a bool.
             bool isRegionDefined = (bool) value;
 
-            return isRegionDefined ? new MvxColor(0, 3429, 177) : new MvxColor(51, 56, 64);
+            return isRegionDefined ? new MvxColor(0, 101, 177) : new MvxColor(51, 56, 64);
         }
 
         public override object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
