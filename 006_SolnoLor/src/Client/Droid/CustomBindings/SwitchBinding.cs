@@ -8,7 +8,7 @@ namespace SolnoLor.Client.Droid.CustomBindings
     {
         public SwitchBinding(object target) : base(target)
         {
-
+            _switchCompat = target as Android.Widget.Switch;
         }
 
         public override Type TargetType
@@ -20,7 +20,7 @@ namespace SolnoLor.Client.Droid.CustomBindings
 
         protected override void SetValueImpl(object target, object value)
         {
-            // SubscribeToEvents uses this field, so a value must be set before subscribing.
+            // SubscribeToEvents also uses this field.
             _switchCompat = target as Android.Widget.Switch;
 
             if (target is Android.Widget.Switch && value is bool)
