@@ -27,9 +27,9 @@ namespace SolnoLor.Client.Droid.Dialogs
 		TimePickerDialog _timePickerDialog;
 		public override Dialog OnCreateDialog(Bundle savedState)
 		{
-			// The dialog uses the application's base context, not the activity itself. The last
+			// The dialog uses the hosting activity as its context. The last
 			// argument selects 24-hour format.
-			_timePickerDialog = new TimePickerDialog(((ContextWrapper)((Activity)Activity).Application).BaseContext, CallBack, _hour, _minute, true);
+			_timePickerDialog = new TimePickerDialog(Activity, CallBack, _hour, _minute, true);
 			return _timePickerDialog;
 		}
 
