@@ -59,10 +59,15 @@ namespace SolnoLor.Client.Droid.Dialogs
 				HideDialog();
 			};
 
-			// The subscription lives until HideDialog; closing the dialog any other way leaves the
-			// handler attached.
+			// The subscription lives until HideDialog or until the dialog view is destroyed.
 			AppCondition.Instance.ConnectionStateChanged += HandleNetworkState;
 			return _alertDialog;
+		}
+
+		public override void OnDestroyView()
+		{
+			AppCondition.Instance.ConnectionStateChanged -= HandleNetworkState;
+			base.OnDestroyView();
 		}
 
 		private PincodeFormViewModel PincodeFormViewModel => ViewModel as PincodeFormViewModel;
@@ -103,8 +108,8 @@ namespace SolnoLor.Client.Droid.Dialogs
 			if (_alertDialog != null)
 			{
 				AppCondition.Instance.ConnectionStateChanged -= HandleNetworkState;
-				// The dialog is only hidden, not dismissed, so the fragment stays attached.
-				_alertDialog.Hide();
+				// The fragment is dismissed, which closes the dialog and detaches the fragment.
+				Dismiss();
 			}
 		}
 	}
