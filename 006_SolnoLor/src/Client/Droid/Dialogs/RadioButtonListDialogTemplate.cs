@@ -61,9 +61,9 @@ namespace SolnoLor.Client.Droid.Dialogs
             // duplicates the last match wins.
             var selectedItemPosition = 0;
             var i = 0;
-            foreach (var item in _listView.ItemsSource)
+            foreach (var item in _listViewSource.Source)
             {
-                if (item.Equals(SelectedItemName))
+                if (Equals(item.Title, SelectedItemName))
                 {
                     selectedItemPosition = i;
                 }
