@@ -28,9 +28,8 @@ namespace SolnoLor.Client.Droid.Dialogs
 
         public override Dialog OnCreateDialog(Bundle savedState)
         {
-            // Built on the application context rather than the activity, so the activity theme is
-            // not applied.
-            var builder = new AlertDialog.Builder(Application.Context);
+            // Built on the hosting activity, so the activity theme is applied.
+            var builder = new AlertDialog.Builder(Activity);
 
             builder.SetTitle(_title);
             builder.SetItems(_itemList, (o, e) =>
