@@ -75,7 +75,7 @@ namespace SolnoLor.Client.Droid.Dialogs
         private void ItemSelected(GuTimeZone selectedTimeZone)
         {
             SelectedTimeZoneName = selectedTimeZone.Name;
-            // Hides rather than dismisses, so the fragment stays attached.
+            // Dismisses the dialog, which also removes the fragment.
             HideDialog();
         }
 
@@ -88,7 +88,7 @@ namespace SolnoLor.Client.Droid.Dialogs
 
         public void HideDialog()
         {
-            _alertDialog?.Hide();
+            DismissAllowingStateLoss();
         }
     }
 
