@@ -151,6 +151,7 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
 
         protected override void OnBindFooterViewHolder(RecyclerView.ViewHolder holder)
         {
+            (holder as FooterViewHolder).RebindViewHolder(FooterVisible);
         }
 
         protected override RecyclerView.ViewHolder OnCreateHeaderViewHolder(ViewGroup parent)
