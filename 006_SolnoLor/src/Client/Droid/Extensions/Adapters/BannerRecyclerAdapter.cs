@@ -117,7 +117,8 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
                 }
 
                 var bannerText = banner.Text;
-                // With empty text, the message keeps whatever text the recycled view last held.
+                // With empty text, the message is cleared so the recycled view shows no old text.
+                _message.Text = string.Empty;
                 if (bannerText.HasValue())
                 {
                     ISpanned spanned = Html.FromHtml(bannerText);
