@@ -107,12 +107,13 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
                     // Item is assigned before anything that can throw, so taps use the new
                     // category even if the image or text update fails.
                     Item = item;
-                    Glide.With(ItemView.Context).Load(Android.Net.Uri.Parse(item.ImageUrl)).Placeholder(Resource.Drawable.defaultImg).Into(Icon);
                     Title.Text = Item.Title;
                     Decsription.Text = Item.Description;
+                    Glide.With(ItemView.Context).Load(Android.Net.Uri.Parse(item.ImageUrl)).Placeholder(Resource.Drawable.defaultImg).Into(Icon);
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    Log.Debug("CategoriesRecyclerAdapter.RebindViewHolder", e.Message);
                 }
             }
 
