@@ -512,11 +512,11 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
                         Groups.PropertyChanged -= FinesGroup_PropertyChanged;
                     }
 
-                    // With a null group the previous Groups value is kept, so a recycled holder
-                    // can still refer to an old group in flat mode.
-                    if (wrapper.Fgroup != null)
+                    // A null group clears Groups, so a recycled holder does not keep an old group
+                    // in flat mode.
+                    Groups = wrapper.Fgroup;
+                    if (Groups != null)
                     {
-                        Groups = wrapper.Fgroup;
                         Groups.PropertyChanged += FinesGroup_PropertyChanged;
                     }
                     if (DebtsTab != null)
