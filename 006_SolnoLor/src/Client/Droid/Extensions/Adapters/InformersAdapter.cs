@@ -305,9 +305,20 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
 
         private void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            // Only Move and Add are turned into RecyclerView notifications. Remove, Replace and
-            // Reset raise no notify here, so the list shown can fall out of step with the
-            // collection after them.
+            // Move and Add get targeted RecyclerView notifications. Remove, Replace and Reset
+            // refresh the whole list, since first/last margins depend on position.
+            if (e.OldItems != null)
+                foreach (IInformerEntityViewModel informer in e.OldItems)
+                    informer.PropertyChanged -= OnInformerPropertyChanged;
+            if (e.NewItems != null)
+                foreach (IInformerEntityViewModel informer in e.NewItems)
+                    informer.PropertyChanged += OnInformerPropertyChanged;
+
+            if (e.Action == NotifyCollectionChangedAction.Remove || e.Action == NotifyCollectionChangedAction.Replace || e.Action == NotifyCollectionChangedAction.Reset)
+            {
+                NotifyDataSetChanged();
+            }
+
             if (e.Action == NotifyCollectionChangedAction.Move)
             {
                 // When an item moves to the front, the list scrolls back to the first card, and
@@ -370,6 +381,11 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
             if (sender is IInformerEntityViewModel && _items != null)
             {
                 var index = _items.IndexOf(sender as IInformerEntityViewModel);
+                if (index < 0)
+                {
+                    ((IInformerEntityViewModel)sender).PropertyChanged -= OnInformerPropertyChanged;
+                    return;
+                }
                 NotifyItemChanged(index);
             }
         }
