@@ -32,8 +32,8 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
         {
             _viewModel = viewModel;
             Cheeseknife.Bind(this, itemView);
-            // Links in the notice body are active until StripUnderlines replaces the movement
-            // method during Bind.
+            // Links in the notice body are active; StripUnderlines sets the movement method again
+            // during Bind.
             FeeIssueBody.MovementMethod = new LinkMovementMethod();
         }
 
@@ -171,7 +171,7 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
                 }
 
                 textViewBody.TextFormatted = s;
-                textViewBody.MovementMethod = new ArrowKeyMovementMethod();
+                textViewBody.MovementMethod = new LinkMovementMethod();
 
                 // Informational notices show links in black and are not clickable.
                 if (_orderPayment.FeeIssueType == FeeIssueType.Info)
