@@ -163,6 +163,11 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
 				            .Placeholder(Resource.Drawable.default_government_service)
 				            .Into(Icon);
 				    }
+				    else
+				    {
+				        Glide.Clear(Icon);
+				        Icon.SetImageResource(Resource.Drawable.default_government_service);
+				    }
 				    Title.Text = Item.Title;
 				    Description.Text = Item.Description;
 				}
