@@ -107,6 +107,7 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
                         // exist.
                         if (baseBlockModel is SwitchBlockModel switchBlock && !switchBlock.ContentVisible)
                         {
+                            if (baseBlockModel == block) break;
                             continue;
                         }
 
