@@ -96,8 +96,12 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
         {
             get
             {
-                // A single photo gets exactly one page. Any other count makes the pager
-                // practically endless, with InstantiateItem wrapping positions.
+                // No photos give no pages and a single photo gets exactly one page. Any other
+                // count makes the pager practically endless, with InstantiateItem wrapping positions.
+                if (_images == null || _images.Count == 0)
+                {
+                    return 0;
+                }
                 if (_images != null && _images.Count == 1)
                 {
                     return 1;
