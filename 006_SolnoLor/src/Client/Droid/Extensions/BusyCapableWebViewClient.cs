@@ -96,6 +96,8 @@ namespace SolnoLor.Client.Droid.Extensions
         private void _timer_Elapsed(object sender, ElapsedEventArgs e)
         {
             _timer.Stop();
+            // Elapsed runs on a pool thread; the handlers show screens, so they run on the UI thread.
+            _webView.Post(() => { if (_timeout) TimeOut?.Invoke(this, EventArgs.Empty); });
         }
 
         public override void OnPageFinished(WebView view, string url)
