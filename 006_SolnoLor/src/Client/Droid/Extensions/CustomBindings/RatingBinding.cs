@@ -67,7 +67,11 @@ namespace SolnoLor.Client.Droid.Extensions.CustomBindings
 		/// </summary>
 		protected override void Dispose(bool isDisposing)
 		{
-			RatingBar.RatingBarChange -= RatingBar_RatingBarChange;
+			var ratingBar = isDisposing ? Target as RatingBar : null;
+			if (ratingBar != null)
+			{
+				ratingBar.RatingBarChange -= RatingBar_RatingBarChange;
+			}
 			base.Dispose(isDisposing);
 		}
 	}
