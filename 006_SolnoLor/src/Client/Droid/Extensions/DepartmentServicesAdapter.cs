@@ -68,6 +68,7 @@ namespace SolnoLor.Client.Droid.Extensions
                 {
                     _items.Clear();
                     originalHash = 404;
+                    NotifyDataSetChanged();
                 }
             }
         }
