@@ -29,6 +29,18 @@ namespace SolnoLor.Client.Droid.Extensions
         public GepsAttachementsLinearLayout(Context owner, IAttributeSet attrs)
             : base(owner, attrs, new GepsAttachementSelectorAdapter(owner))
         { }
+
+        protected override void OnAttachedToWindow()
+        {
+            base.OnAttachedToWindow();
+            (Adapter as GepsAttachementSelectorAdapter)?.SetViewModelSubscription(true);
+        }
+
+        protected override void OnDetachedFromWindow()
+        {
+            (Adapter as GepsAttachementSelectorAdapter)?.SetViewModelSubscription(false);
+            base.OnDetachedFromWindow();
+        }
     }
 
     public class GepsAttachementSelectorAdapter : MvxAdapterWithChangedEvent
@@ -55,6 +67,15 @@ namespace SolnoLor.Client.Droid.Extensions
             _viewModel = Mvx.Resolve<ICurrentViewModelPlugin>().ViewModel as GepsMessageDetailsViewModel;
             _viewModel.AttachDownloaded += HandleAttachDownloaded;
             _downloadedAttachments = new List<string>();
+        }
+
+        internal void SetViewModelSubscription(bool subscribe)
+        {
+            if (_viewModel == null)
+                return;
+            _viewModel.AttachDownloaded -= HandleAttachDownloaded;
+            if (subscribe)
+                _viewModel.AttachDownloaded += HandleAttachDownloaded;
         }
 
         private async void HandleAttachDownloaded(object sender, GepsAttachmentDecor e)
