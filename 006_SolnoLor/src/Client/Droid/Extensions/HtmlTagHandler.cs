@@ -24,6 +24,11 @@ namespace SolnoLor.Client.Droid.Extensions
         private int mListItemCount = 0;
 
         /// <summary>
+        /// mListItemCounts
+        /// </summary>
+        private readonly List<int> mListItemCounts = new List<int>();
+
+        /// <summary>
         /// handleTag
         /// </summary>
         public void HandleTag(bool opening, string tag, IEditable output, IXMLReader xmlReader)
@@ -37,6 +42,7 @@ namespace SolnoLor.Client.Droid.Extensions
                     // The list of open parents is a stack; the last entry picks bullet or number
                     // style and its count sets the indent depth.
                     this.mListParents.Add(tag);
+                    mListItemCounts.Add(mListItemCount);
                     mListItemCount = 0;
                 }
                 else if (tag.CompareIgnoreCaseAndTrim("code"))
@@ -55,9 +61,17 @@ namespace SolnoLor.Client.Droid.Extensions
                     // Remove drops the first equal entry, not the last, so with mixed nesting the
                     // stack order can differ from document order.
                     this.mListParents.Remove(tag);
-                    // Numbering restarts at every list boundary, so an ordered list resumes at 1
-                    // after a nested list closes.
-                    mListItemCount = 0;
+                    // The enclosing list's count is restored, so an ordered list continues its
+                    // numbering after a nested list closes.
+                    if (mListItemCounts.Count > 0)
+                    {
+                        mListItemCount = mListItemCounts.Last();
+                        mListItemCounts.RemoveAt(mListItemCounts.Count - 1);
+                    }
+                    else
+                    {
+                        mListItemCount = 0;
+                    }
                 }
                 else if (tag.CompareIgnoreCaseAndTrim("li"))
                 {
@@ -147,9 +161,9 @@ namespace SolnoLor.Client.Droid.Extensions
             {
                 output.Append("\n");
                 var split = output.ToString().Split('\n');
-                var lastIndex = split.Length - 1;
-                // Start of the line just finished: the length of the last split piece is zero
-                // after the appended break, so start is length minus one.
+                var lastIndex = split.Length - 2;
+                // Start of the line just finished: the piece before the empty trailing one is
+                // that line, so start is length minus its length minus one.
                 var start = output.Length() - split[lastIndex].Length - 1;
 
                 // Indent is 15 per nesting level, e.g. 30 inside two lists.
@@ -162,7 +176,7 @@ namespace SolnoLor.Client.Droid.Extensions
                 output.Append("\n");
                 string[] split = output.ToString().Split('\n');
 
-                var lastIndex = split.Length - 1;
+                var lastIndex = split.Length - 2;
                 var start = output.Length() - split[lastIndex].Length - 1;
                 // Inserting the number before the span is set keeps it inside the indented range.
                 output.Insert(start, mListItemCount + ". ");
