@@ -77,6 +77,8 @@ namespace Android.Widget
         public virtual Android.Text.Method.IKeyListener KeyListener { get; set; }
         public virtual TextUtils.TruncateAt Ellipsize { get; set; }
         public virtual Android.Text.Layout Layout { get { return null; } }
+        /// <summary>-1 as on Android without a layout: there is none here (see Layout).</summary>
+        public int GetOffsetForPosition(float x, float y) { return -1; }
         public virtual int CurrentTextColor { get; private set; }
         public virtual Android.Content.Res.ColorStateList TextColors { get; private set; }
         public virtual int CompoundDrawablePadding { get; set; }

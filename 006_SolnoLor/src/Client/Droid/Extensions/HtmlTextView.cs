@@ -6,6 +6,7 @@ using Android.OS;
 using Android.Runtime;
 using Android.Text;
 using Android.Text.Method;
+using Android.Text.Style;
 using Android.Util;
 using Android.Widget;
 using Android.Views;
@@ -46,6 +47,11 @@ namespace SolnoLor.Client.Droid.Extensions
         public override bool OnTouchEvent(MotionEvent e)
         {
             linkHit = false;
+            if (TextFormatted is ISpanned spanned)
+            {
+                int off = GetOffsetForPosition(e.GetX(), e.GetY());
+                linkHit = spanned.GetSpans(off, off, Java.Lang.Class.FromType(typeof(ClickableSpan))).Length > 0;
+            }
             var res = base.OnTouchEvent(e);
 
             // linkHit is reset before every touch; when it stays false the touch passes to the
