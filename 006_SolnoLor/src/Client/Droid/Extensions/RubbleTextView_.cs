@@ -34,6 +34,8 @@ namespace SolnoLor.Client.Droid.Extensions
             {
                 foreach (var index in Utils.AllIndexesOf(orig_string, value.ToLower()))
                 {
+                    if (index > 0 && char.IsLetter(orig_string[index - 1]))
+                        continue;
                     index_list.Add(new int[] { index, index + value.Length });
                 }
             }
@@ -50,22 +52,24 @@ namespace SolnoLor.Client.Droid.Extensions
             var replace_list = IndexToReplace(_owner.Text, new string[] { "р.", "руб.", "рублей", "рубля", "рубль" });
             if (replace_list.Count > 0)
             {
+                var text = _owner.Text;
                 foreach (var index in replace_list)
                 {
-                    // Setting Text fires this watcher again; the rerun finds no remaining words,
-                    // which ends the repetition.
-                    _owner.Text = _owner.Text.Remove(index[0], index[1] - index[0]);
-                    _owner.Text = _owner.Text.Insert(index[0], '₽'.ToString());
+                    // The text is built locally; setting it below fires this watcher again, and the
+                    // rerun finds no remaining words, which ends the repetition.
+                    text = text.Remove(index[0], index[1] - index[0]);
+                    text = text.Insert(index[0], '₽'.ToString());
                 }
 
-                SpannableStringBuilder spannable = new SpannableStringBuilder(_owner.Text);
+                SpannableStringBuilder spannable = new SpannableStringBuilder(text);
 
                 foreach (var index in replace_list)
                 {
                     var rublespan = new TypefaceSpanAlt(AltTypeFaces.RubbleFont);
-                    // After replacement each sign sits at the word's start index and is one
-                    // character long.
-                    spannable.SetSpan(rublespan, index[0], index[0] + 1, 0);
+                    // After replacement each sign is one character long and sits at the word's start
+                    // index, shifted left by the shrinkage of all words before it.
+                    var start = index[0] - replace_list.Where(x => x[0] < index[0]).Sum(x => x[1] - x[0] - 1);
+                    spannable.SetSpan(rublespan, start, start + 1, 0);
 
                 }
                 _owner.SetText(spannable, TextView.BufferType.Spannable);
