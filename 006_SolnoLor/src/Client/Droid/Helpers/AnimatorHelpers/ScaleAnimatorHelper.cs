@@ -12,11 +12,12 @@ namespace SolnoLor.Client.Droid.Helpers.AnimatorHelpers
             {
                 Duration = 400
             };
-            // The view is shown only after the scale animation ends.
+            // The view is shown before the scale animation starts so that it is drawn.
             expandView.Animation.AnimationEnd += (o, e) =>
             {
                 expandView.Visibility = ViewStates.Visible;
             };
+            expandView.Visibility = ViewStates.Visible;
             expandView.Animation.Start();
         }
 
