@@ -115,8 +115,8 @@ namespace SolnoLor.Client.Droid.Helpers
         private readonly float _resistance;
 
         /// <summary>
-        /// Visible fraction (size - |position|) / size, reset to 1 on Down. Example: width 400
-        /// dragged to X = -100 gives 300 / 400 = 0.75.
+        /// Visible fraction (size - |offset from start|) / size, reset to 1 on Down. Example: width 400
+        /// dragged 100 px to the left gives 300 / 400 = 0.75.
         /// </summary>
         private float _percent;
 
@@ -136,7 +136,7 @@ namespace SolnoLor.Client.Droid.Helpers
 
             _currentView.Clickable = false;
 
-            switch (e.Action)
+            switch (e.ActionMasked)
             {
                 case MotionEventActions.Down:
                     {
@@ -198,13 +198,13 @@ namespace SolnoLor.Client.Droid.Helpers
                         // stays put.
                         if (_direction == SwipeToDismissDirection.Horizontal)
                         {
-                            var perc = (float)(_viewWidth - Math.Abs(_viewX)) / _viewWidth;
-                            if (_viewX < 0 && _toLeft)
+                            var perc = (float)(_viewWidth - Math.Abs(_viewX - _initialX)) / _viewWidth;
+                            if (_viewX < _initialX && _toLeft)
                             {
                                 _currentView.SetX(_viewX);
                                 _currentView.Alpha = perc;
                             }
-                            else if (_viewX > 0 && _toRight)
+                            else if (_viewX > _initialX && _toRight)
                             {
                                 _currentView.SetX(_viewX);
                                 _currentView.Alpha = perc;
@@ -215,13 +215,13 @@ namespace SolnoLor.Client.Droid.Helpers
                         }
                         else
                         {
-                            var percY = (float)(_viewHeight - Math.Abs(_viewY)) / _viewHeight;
-                            if (_viewY < 0 && _toTop)
+                            var percY = (float)(_viewHeight - Math.Abs(_viewY - _initialY)) / _viewHeight;
+                            if (_viewY < _initialY && _toTop)
                             {
                                 _currentView.SetY(_viewY);
                                 _currentView.Alpha = percY;
                             }
-                            else if (_viewY > 0 && _toBottom)
+                            else if (_viewY > _initialY && _toBottom)
                             {
                                 _currentView.SetY(_viewY);
                                 _currentView.Alpha = percY;
