@@ -18,6 +18,7 @@ namespace SolnoLor.Client.Droid.Plugins
         {
             var cal = Java.Util.Calendar.Instance;
             cal.Set(dt.Year, dt.Month > 0 ? dt.Month - 1 : dt.Month, dt.Day, dt.Hour, dt.Minute, dt.Second);
+            cal.Set(Java.Util.CalendarField.Millisecond, 0);
             return cal.TimeInMillis;
         }
 
@@ -53,7 +54,7 @@ namespace SolnoLor.Client.Droid.Plugins
 
             var activity = AppCondition.Instance.CurrentActivity;
             activity.StartActivity(intent);
-            return new Task<bool>(() =>
+            return Task.Run(() =>
             {
                 return true;
             });
@@ -61,7 +62,7 @@ namespace SolnoLor.Client.Droid.Plugins
 
         public Task<bool> DeleteEvent(CalendarEvent calendarEvent)
         {
-            return new Task<bool>(() =>
+            return Task.Run(() =>
             {
                 return true;
             });
@@ -70,6 +71,11 @@ namespace SolnoLor.Client.Droid.Plugins
         public Task<bool> UpdateEvent(CalendarEvent oldEvent, CalendarEvent newEvent)
         {
             var eventId = FindEventId(oldEvent);
+            if (eventId < 0)
+            {
+                OnError?.Invoke(this, "Event not found");
+                return Task.FromResult(false);
+            }
             var uri = ContentUris.WithAppendedId(CalendarContract.Events.ContentUri, eventId);
             var startTime = DateTimeToMillisec(newEvent.Date);
             var endingMS = (long)0;
@@ -78,9 +84,10 @@ namespace SolnoLor.Client.Droid.Plugins
                 endingMS = startTime + (long)newEvent.Duration.Value.TotalMilliseconds;
             }
 
-            // The edit intent sets no begin time, so the start from newEvent.Date only affects the
-            // end time.
+            // The edit intent carries the begin time from newEvent.Date and the end time derived
+            // from it.
             Intent intent = new Intent(Intent.ActionEdit);
+            intent.PutExtra("beginTime", startTime);
             intent.SetData(uri);
             if (endingMS > 0)
             {
@@ -95,7 +102,7 @@ namespace SolnoLor.Client.Droid.Plugins
 
             var activity = AppCondition.Instance.CurrentActivity;
             activity.StartActivity(intent);
-            return new Task<bool>(() =>
+            return Task.Run(() =>
             {
                 return true;
             });
@@ -103,7 +110,7 @@ namespace SolnoLor.Client.Droid.Plugins
 
         public Task<CalendarEvent> FindEvent(CalendarEvent calendarEvent)
         {
-            return new Task<CalendarEvent>(() =>
+            return Task.Run(() =>
             {
                 return calendarEvent;
             });
@@ -124,8 +131,7 @@ namespace SolnoLor.Client.Droid.Plugins
             var eventUri = CalendarContract.Events.ContentUri;
 
             var eventCursor = AppCondition.Instance.CurrentActivity.ContentResolver.Query(eventUri, new[] { "_id", "title", "dtstart", "dtend", "description" }, selection, selectionArgs, null);
-            eventCursor.MoveToFirst();
-            int id = eventCursor.GetInt(0);
+            int id = eventCursor.MoveToFirst() ? eventCursor.GetInt(0) : -1;
             eventCursor.Close();
             return id;
         }
