@@ -6,14 +6,15 @@ namespace SolnoLor.Client.Droid.Plugins
     public class CustomActionSheetDialog : ActionSheetDialogFragment
     {
         /// <summary>
-        /// With the extended config, the custom cancel action runs instead of base.Dismiss, so this
-        /// override never closes the dialog itself.
+        /// With the extended config, the custom cancel action runs before base.Dismiss closes
+        /// the dialog.
         /// </summary>
         public override void Dismiss()
         {
             if (Config is ActionSheetConfigExtended configExtended)
             {
                 configExtended.CustomCancelAction();
+                base.Dismiss();
             }
             else
             {
