@@ -191,7 +191,10 @@ namespace SolnoLor.Client.Droid
 
             if (requestCode == ZXING_SCAN_REQUEST && resultCode == Result.Ok)
             {
-                dialogWebView.LoadUrl(data.GetStringExtra("SCAN_RESULT"));
+                string scanResult = data?.GetStringExtra("SCAN_RESULT");
+                string scheme = scanResult == null ? null : Android.Net.Uri.Parse(scanResult).Scheme?.ToLowerInvariant();
+                if (scheme == "https" || scheme == "http")
+                    dialogWebView.LoadUrl(scanResult);
             }
         }
     }
