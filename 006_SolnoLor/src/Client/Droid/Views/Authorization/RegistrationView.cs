@@ -49,11 +49,16 @@ namespace SolnoLor.Client.Droid.Views.Authorization
             Activity.Window.SetSoftInputMode(SoftInput.AdjustResize);
 
             SetHideKeyboardOnLostFocus();
-            // Subscribed in OnCreateView. If the view is created again, the handler is attached
-            // again as well.
+            // Subscribed in OnCreateView and detached in OnDestroyView.
             ViewModel.ShowReCaptchaEvent += OnShowReCaptcha;
 
             return view;
+        }
+
+        public override void OnDestroyView()
+        {
+            ViewModel.ShowReCaptchaEvent -= OnShowReCaptcha;
+            base.OnDestroyView();
         }
 
         private void SetHideKeyboardOnLostFocus()
