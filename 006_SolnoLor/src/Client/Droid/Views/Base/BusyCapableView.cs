@@ -296,8 +296,8 @@ namespace SolnoLor.Client.Droid.Views.Base
                 if (list_permissions_to_request.Any())
                 {
                     // Only a single permission that needs a rationale gets a snackbar with a link
-                    // to app settings. The system dialog is not shown in that case, and this call
-                    // does not complete the pending task.
+                    // to app settings. The system dialog is not shown in that case, so a not-granted
+                    // result is returned at once.
                     if (list_permissions_to_request.Count == 1 &&
                         ShouldShowRequestPermissionRationale(list_permissions_to_request[0]))
                     {
@@ -305,6 +305,7 @@ namespace SolnoLor.Client.Droid.Views.Base
 
                         //Отображение снэка
                         AppCondition.Instance.ShowSnack(title, Color.White, 0, "РАЗРЕШИТЬ", openSettingsListener);
+                        return new PermissionResult(request_code, false);
                     }
                     else
                     {
@@ -324,6 +325,8 @@ namespace SolnoLor.Client.Droid.Views.Base
         {
             // Passes the result to Plugin.Permissions so that its own pending requests can finish.
             PermissionsImplementation.Current.OnRequestPermissionsResult(requestCode, permissions, grantResults);
+
+            _permissionRequestCompletionSource.TrySetResult(new PermissionResult(requestCode, permissions, grantResults));
 
             base.OnRequestPermissionsResult(requestCode, permissions, grantResults);
         }
@@ -555,7 +558,7 @@ namespace SolnoLor.Client.Droid.Views.Base
                     {
                          // Nothing is shown if the view is not attached to a window yet, because
                          // its WindowToken is then null.
-                         mgr.ShowSoftInputFromInputMethod(view.WindowToken, 0);
+                         mgr.ShowSoftInput(view, 0);
                     }
                 }
                 catch (Exception ex)
