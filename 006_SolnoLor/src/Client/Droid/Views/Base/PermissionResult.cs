@@ -46,8 +46,8 @@ namespace SolnoLor.Client.Droid.Views.Base
         public bool Success
         {
             // Treated as success when the flag is set or no entry is denied; a result built from
-            // the flag alone has null arrays and so counts as successful.
-            get { return EverythingOk || AllGranted(); }
+            // the flag alone has null arrays and so relies on the flag only.
+            get { return EverythingOk || (PermissionResults != null && AllGranted()); }
         }
 
         public bool AllGranted()
