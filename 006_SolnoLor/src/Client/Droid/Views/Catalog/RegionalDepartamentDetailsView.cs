@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using Android.OS;
 using Android.Runtime;
 using Android.Support.V7.Widget;
@@ -38,30 +39,44 @@ namespace SolnoLor.Client.Droid.Views.Catalog
 
 			// After loading, the menu is rebuilt because the options depend on IsTopLevel and
 			// IsRegionDefined, and the action bar is prepared when the host is a RootView.
-			ViewModel.OnDataLoaded += (sender, e) => 
-			{
-				ParentActivity.InvalidateOptionsMenu ();
-				CreateOrUpdateAdapter ();
-				(ParentActivity as RootView)?.PrepareActionBar ();
-			};
+			ViewModel.OnDataLoaded += OnViewModelDataLoaded;
 
-			ViewModel.PropertyChanged += (sender, e) => 
-			{
-				switch (e.PropertyName) 
-				{
-					case "PageTitle":
-                        ParentActivity.InvalidateOptionsMenu();
-                        break;
-
-					case "Departaments":
-                        CreateOrUpdateAdapter();
-                        break;
-				}
-			};
+			ViewModel.PropertyChanged += OnViewModelPropertyChanged;
 
 			HasOptionsMenu = true;
 
 			return view;
+		}
+
+
+		public override void OnDestroyView ()
+		{
+			ViewModel.OnDataLoaded -= OnViewModelDataLoaded;
+			ViewModel.PropertyChanged -= OnViewModelPropertyChanged;
+			base.OnDestroyView ();
+		}
+
+
+		private void OnViewModelDataLoaded (object sender, EventArgs e)
+		{
+			ParentActivity.InvalidateOptionsMenu ();
+			CreateOrUpdateAdapter ();
+			(ParentActivity as RootView)?.PrepareActionBar ();
+		}
+
+
+		private void OnViewModelPropertyChanged (object sender, PropertyChangedEventArgs e)
+		{
+			switch (e.PropertyName) 
+			{
+				case "PageTitle":
+                    ParentActivity.InvalidateOptionsMenu();
+                    break;
+
+				case "Departaments":
+                    CreateOrUpdateAdapter();
+                    break;
+			}
 		}
 
 
