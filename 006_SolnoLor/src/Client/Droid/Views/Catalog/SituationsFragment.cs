@@ -30,8 +30,8 @@ namespace SolnoLor.Client.Droid.Views.Catalog
 			base.OnCreateView (inflater, container, savedInstanceState);
 			var view = this.BindingInflate(Resource.Layout.fragment_catalog_situations, null);
 			Cheeseknife.Bind( this, view);
-			// As the view is retained, a repeated OnCreateView adds the handlers below to the view
-			// model again.
+			// As the instance is retained, OnCreateView may run again, so the handlers below are
+			// removed before being added to the view model.
 			RetainInstance = true;
 
 			InitViews(view);
@@ -39,20 +39,13 @@ namespace SolnoLor.Client.Droid.Views.Catalog
 
 			if (CatalogDepartmentsVm != null)
 			{
-				CatalogDepartmentsVm.PropertyChanged += (sender, args) =>
-				{
-					// Only "SituationsCategories" changes after loading refresh the list; earlier
-					// ones are covered by OnDataLoaded.
-					if (CatalogDepartmentsVm.IsDataLoaded && args.PropertyName.Equals("SituationsCategories"))
-					{
-                        UpdateSituationsRecyclerAdapter();
-					}
-				};
+				// Only "SituationsCategories" changes after loading refresh the list; earlier
+				// ones are covered by OnDataLoaded.
+				CatalogDepartmentsVm.PropertyChanged -= OnPropChanged;
+				CatalogDepartmentsVm.PropertyChanged += OnPropChanged;
 
-                CatalogDepartmentsVm.OnDataLoaded += (sender, args) =>
-                {
-                    UpdateSituationsRecyclerAdapter();
-                };
+                CatalogDepartmentsVm.OnDataLoaded -= ViewModelOnOnDataLoaded;
+                CatalogDepartmentsVm.OnDataLoaded += ViewModelOnOnDataLoaded;
 			}
 
 			return view;
