@@ -371,7 +371,7 @@ namespace SolnoLor.Client.Droid.Views
             {
                 Item = item;
 
-                // A row with no ImageUrl leaves the icon as it was, so a reused holder can show
+                // A row with no ImageUrl has its icon cleared, so a reused holder does not show
                 // the image from an earlier row.
                 if (!string.IsNullOrEmpty(Item.ImageUrl))
                 {
@@ -385,6 +385,11 @@ namespace SolnoLor.Client.Droid.Views
                     {
 
                     }
+                }
+                else
+                {
+                    Glide.Clear(Icon);
+                    Icon.SetImageDrawable(null);
                 }
 
                 Title.Text = Item.ShortTitle;
