@@ -104,6 +104,7 @@ namespace SolnoLor.Tests
                 var supervisors = app.Do("back", "tap Detail risk block text");
                 Assert.Contains("#text1 \"Forest fire supervision\"", supervisors);
                 var risks = app.Do("tap Federal fire supervision");
+                Assert.Contains("Button #BottomButton \"Risk detail send appeal button title\"", risks);
                 Assert.Contains("#textValue \"Moscow, Lesnaya st., 5\"", risks);
                 Assert.DoesNotContain("Tverskaya", risks);
                 var reason = app.Do("item KnoList 8");
@@ -124,6 +125,9 @@ namespace SolnoLor.Tests
                 var info = app.Do("tap LLC Romashka");
                 Assert.Contains("TextView \"Limited Liability Company Romashka\"", info);
                 Assert.Contains("TextView \"7700000001\"", info);
+                // A legal entity: the OGRN title and its KPP.
+                Assert.Contains("TextView \"Ogrn title\"", info);
+                Assert.Matches("(?m)TextView \"770001001\"$", info);
                 var contacts = app.Do("back", "tap Contact data");
                 Assert.Contains("TextView \"101000, Moscow, Tverskaya st., д. 7\"", contacts);
                 Assert.Contains("TextView \"+7(495)0000002\"", contacts);
