@@ -131,7 +131,7 @@ namespace SolnoLor.Client.Droid.Dialogs
 			_fingerprintStatus.SetText(Resource.String.fingerprint_description_success);
 			_fingerprintStatus.SetTextColor(new Color(ContextCompat.GetColor(_activity, Resource.Color.text_field_success)));
 			await Task.Delay(500);
-			Dismiss();
+			DismissAllowingStateLoss();
 			OnSuccess?.Invoke(str);
 		}
 
