@@ -111,14 +111,14 @@ namespace SolnoLor.Business.Droid.IoC
         }
 
         /// <summary>
-        /// Registers the delegate object itself, so the container exposes Func&lt;TInterface&gt;
-        /// rather than TInterface.
+        /// Registers the delegate as the factory for TInterface, so each resolve of TInterface
+        /// invokes it.
         /// </summary>
         public void RegisterType<TInterface>(Func<TInterface> constructor)
             where TInterface : class
         {
             var builder = new ContainerBuilder();
-            builder.RegisterInstance(constructor);
+            builder.Register(cc => constructor()).As<TInterface>();
             
             builder.Update(_container); 
         }
@@ -126,9 +126,9 @@ namespace SolnoLor.Business.Droid.IoC
         public void RegisterType(Type t, Func<object> constructor)
         {
             var builder = new ContainerBuilder();
-            // Registers the delegate as Func<object>; the type t plays no part in the
-            // registration.
-            builder.RegisterInstance(constructor);
+            // Registers the delegate as the factory for the type t; each resolve of t
+            // invokes it.
+            builder.Register(cc => constructor()).As(t);
             
             builder.Update(_container); 
         }
