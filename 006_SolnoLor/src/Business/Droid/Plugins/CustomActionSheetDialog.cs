@@ -6,14 +6,15 @@ namespace SolnoLor.Business.Droid.Plugins
     public class CustomActionSheetDialog : ActionSheetDialogFragment
     {
         /// <summary>
-        /// With the extended config, Dismiss runs CustomCancelAction instead of the base dismiss,
-        /// so closing is left to that action.
+        /// With the extended config, Dismiss runs CustomCancelAction before the base dismiss
+        /// closes the dialog.
         /// </summary>
         public override void Dismiss()
         {
             if (Config is ActionSheetConfigExtended)
             {
                 ((Config as ActionSheetConfigExtended)).CustomCancelAction();
+                base.Dismiss();
             }
             else
             {
