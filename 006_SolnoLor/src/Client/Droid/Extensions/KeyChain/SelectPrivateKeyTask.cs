@@ -83,7 +83,7 @@ namespace SolnoLor.Client.Droid.Extensions.KeyChain
 
 		/// <summary>
 		/// KeyChain callback after the user chooses. Any exception while reading the chain or key
-		/// is swallowed, leaving the task to the timeout.
+		/// is swallowed, and the task is then completed with null.
 		/// </summary>
 		public void Alias(string alias)
 		{
@@ -98,6 +98,10 @@ namespace SolnoLor.Client.Droid.Extensions.KeyChain
 			}
 			catch (Exception ex)
 			{
+			}
+			finally
+			{
+				TimeOutTimerCallBack(null);
 			}
 		}
 
