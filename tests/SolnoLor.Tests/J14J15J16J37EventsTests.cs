@@ -129,6 +129,9 @@ namespace SolnoLor.Tests
                 var calendar = session.Do("tap Добавить в календарь");
                 Assert.Contains("intent android.intent.action.INSERT", calendar);
                 Assert.Contains("title=Foreign passport issue", calendar);
+                // Back from the calendar, the screen says the event was added.
+                Assert.Contains(StringResources.AppointmentDetails_CalendAddSuccess, session.Do("back"));
+                session.Do("tap Ok");
 
                 Assert.Contains(StringResources.AppointmentDetails_CancelQuestion, session.Do("tap Отменить запись"));
                 Assert.Contains("\"CanceledByUser\"", session.Do("tap " + StringResources.Yes));
