@@ -44,9 +44,9 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
 		/// <summary> Метод, который используется для того, чтобы установить тип отображения элемента </summary>
 		public override int GetItemViewType (int position)
 		{
-			// Position 0 is the header; every other position is shifted down by one before the
-			// subclass sees it.
-			return position == 0 ? HEADER_ITEM_VIEW_TYPE : GetMainItemType (position - 1);
+			// With EnableHeader, position 0 is the header; every other position is shifted down by
+			// one before the subclass sees it.
+			return EnableHeader && position == 0 ? HEADER_ITEM_VIEW_TYPE : GetMainItemType (EnableHeader ? position - 1 : position);
 		}
 
 		public override void OnBindViewHolder (RecyclerView.ViewHolder holder, int position)
@@ -59,7 +59,7 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
 				else if (holder.ItemViewType == EMPTY_ITEM_VIEW_TYPE)
 					OnBindEmptyViewHolder (holder);
 				else
-					OnBindMainViewHolder (holder, position - 1);
+					OnBindMainViewHolder (holder, EnableHeader ? position - 1 : position);
 		}
 
 		/// <summary>Called when [create view holder].</summary>
