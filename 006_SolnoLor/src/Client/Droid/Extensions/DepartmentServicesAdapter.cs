@@ -40,6 +40,7 @@ namespace SolnoLor.Client.Droid.Extensions
             _viewModel.SearchText = "";
 
             _viewModel.PropertyChanged += HandlePropertyChanged;
+            _filter = new HighlightFilter(this);
 
             _items = new List<CatalogService>();
             // Offline, the service list is already in the view model, so the list is filled right
@@ -173,6 +174,26 @@ namespace SolnoLor.Client.Droid.Extensions
                 convertView.Click += ItemView_Click;
             }
             return convertView;
+        }
+
+        private class HighlightFilter : Filter
+        {
+            private readonly DepartmentServicesAdapter _adapter;
+
+            public HighlightFilter(DepartmentServicesAdapter adapter)
+            {
+                _adapter = adapter;
+            }
+
+            protected override Filter.FilterResults PerformFiltering(Java.Lang.ICharSequence constraint)
+            {
+                return new Filter.FilterResults();
+            }
+
+            protected override void PublishResults(Java.Lang.ICharSequence constraint, Filter.FilterResults results)
+            {
+                _adapter.NotifyDataSetChanged();
+            }
         }
 
         private class ViewHolder : Java.Lang.Object
