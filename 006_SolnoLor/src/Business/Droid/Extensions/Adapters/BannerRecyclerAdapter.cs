@@ -130,8 +130,9 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
                 }
 
                 string message = banner.Text;
-                // When there is no text, the message view keeps whatever text a recycled holder
-                // had before.
+                // When there is no text, the message is cleared so a recycled holder shows no old
+                // text.
+                this._message.Text = string.Empty;
                 if (message.HasValue())
                 {
                     ISpanned messageText = Html.FromHtml(message);
