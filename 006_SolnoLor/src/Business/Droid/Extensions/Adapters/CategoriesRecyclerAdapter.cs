@@ -108,23 +108,22 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
 
             public async Task RebindViewHolder(CatalogCategory item)
             {
-                // Any exception is swallowed. The image load runs before the texts are set, so a
-                // failure there, such as a null ImageUrl, leaves this holder showing the previous
-                // item's title and description.
+                // Any exception is logged. The texts are set before the image load, so a failure
+                // there, such as a null ImageUrl, still shows this item's title and description.
                 try
                 {
                     Item = item;
+                    Title.Text = Item.Title;
+                    Decsription.Text = Item.Description;
+
                     Glide.With(ItemView.Context)
                         .Load(Uri.Parse(item.ImageUrl))
                         .Placeholder(Resource.Drawable.ic_aqua_info)
                         .Into(Icon);
-
-
-                    Title.Text = Item.Title;
-                    Decsription.Text = Item.Description;
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    Android.Util.Log.Debug("CategoriesRecyclerAdapter.RebindViewHolder", ex.Message);
                 }
             }
         }
