@@ -160,8 +160,8 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
             {
                 case nameof(FeedViewModel.IsBannerVisible):
                     // Toggling the banner changes the item count and the meaning of position 0.
-                    // Only row 0 is refreshed here.
-                    NotifyItemChanged(0);
+                    // The whole list is refreshed here.
+                    NotifyDataSetChanged();
                     break;
 
                 default:
@@ -266,9 +266,9 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
 
             private bool Callback(object sender, SwipeToDismissEventArgs args)
             {
-                // This passes the holder itself rather than a View, so the check in DeleteOrder
-                // fails and a completed swipe issues no delete command.
-                DeleteOrder(this, null);
+                // The item view is passed as the sender, so the check in DeleteOrder
+                // succeeds and a completed swipe issues the delete command.
+                DeleteOrder(ItemView, null);
                 return true;
             }
 
