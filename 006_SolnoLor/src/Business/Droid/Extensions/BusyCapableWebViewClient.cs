@@ -120,6 +120,8 @@ namespace SolnoLor.Business.Droid.Extensions
         void _timer_Elapsed(object sender, ElapsedEventArgs e)
         {
             _timer.Stop();
+            // Elapsed runs on a pool thread; the handlers show screens, so they run on the UI thread.
+            _webView.Post(() => { if (_timeout) TimeOut?.Invoke(this, EventArgs.Empty); });
         }
 
         public override void OnPageFinished(WebView view, string url)
