@@ -19,8 +19,8 @@ namespace SolnoLor.Business.Droid.Extensions
     public class RobotoTextView : TextView
     {
         /// <summary>
-        /// Written only by CreateTypeface, so it matches the chosen font only when that font is
-        /// built here; a typeface taken from the cache leaves the default style in place.
+        /// Written by CreateTypeface, and restored from the style cache when the typeface is taken
+        /// from the cache.
         /// </summary>
         private TypefaceStyle m_Style;
         /// <summary>
@@ -86,11 +86,13 @@ namespace SolnoLor.Business.Droid.Extensions
                 if (Typefaces.ContainsKey(typefaceValue))
                 {
                     typeface = Typefaces[typefaceValue];
+                    TypefaceStyles.TryGetValue(typefaceValue, out m_Style);
                 }
 
                 if (typeface == null)
                 {
                     typeface = CreateTypeface(context, typefaceValue);
+                    TypefaceStyles[typefaceValue] = m_Style;
                     Typefaces.Add(typefaceValue, typeface);
                 }
                 return typeface;
@@ -234,6 +236,7 @@ namespace SolnoLor.Business.Droid.Extensions
         /// Capacity 16 matches the sixteen constants above.
         /// </summary>
         private static readonly Dictionary<int, Typeface> Typefaces = new Dictionary<int, Typeface>(16);
+        private static readonly Dictionary<int, TypefaceStyle> TypefaceStyles = new Dictionary<int, TypefaceStyle>(16);
 #endregion
         /// <summary>
         /// This event is raised whenever the ellipsize state of this textview changes.
@@ -356,6 +359,7 @@ namespace SolnoLor.Business.Droid.Extensions
         {
             var maxLines = GetMaxLines();
             var workingText = fullText;
+            var workingTextFormatted = fullTextFormatted;
             var ellipsized = false;
 
             // Only ellipsize if max lines is set
@@ -375,7 +379,7 @@ namespace SolnoLor.Business.Droid.Extensions
 
                     if (useTextFormatted)
                     {
-                        fullTextFormatted = fullTextFormatted.SubSequenceFormatted(0, layout.GetLineEnd(maxLines - 1));
+                        workingTextFormatted = fullTextFormatted.SubSequenceFormatted(0, layout.GetLineEnd(maxLines - 1));
                     }
 
                     // Shorten the text a word at a time until it fits in
@@ -394,7 +398,7 @@ namespace SolnoLor.Business.Droid.Extensions
 
                         if (useTextFormatted)
                         {
-                            fullTextFormatted = fullTextFormatted.SubSequenceFormatted(0, lastSpace);
+                            workingTextFormatted = workingTextFormatted.SubSequenceFormatted(0, lastSpace);
                         }
                     }
 
@@ -402,11 +406,11 @@ namespace SolnoLor.Business.Droid.Extensions
 
                     if (useTextFormatted)
                     {
-                        var temp = new SpannableStringBuilder(fullTextFormatted);
+                        var temp = new SpannableStringBuilder(workingTextFormatted);
                         temp.Append(Ellipsis);
                         // The range covers the whole builder, so this only converts it back to
                         // ICharSequence with the ellipsis included.
-                        fullTextFormatted = temp.SubSequenceFormatted(0, fullTextFormatted.Length() + Ellipsis.Length);
+                        workingTextFormatted = temp.SubSequenceFormatted(0, workingTextFormatted.Length() + Ellipsis.Length);
                     }
 
                     ellipsized = true;
@@ -427,7 +431,7 @@ namespace SolnoLor.Business.Droid.Extensions
                     {
                         // Set after the plain Text so the spanned version is what ends up
                         // displayed.
-                        TextFormatted = fullTextFormatted;
+                        TextFormatted = workingTextFormatted;
                     }
                 }
                 finally
