@@ -45,7 +45,7 @@ namespace SolnoLor.Business.Droid.Converters
             // state rather than on the feed status.
             if (item?.FeedType == FeedType.PaymentRequest)
             {
-                if (item?.Entity?.Data?.PaymentStatus == null || item.Entity.Data.PaymentStatus == PaymentStatus.Error)
+                if (item?.Entity?.Data?.PaymentStatus != null && item.Entity.Data.PaymentStatus != PaymentStatus.Error)
                 {
                     var commonStatus = PaymentBase.GetCommonStatus(item.Entity.Data.PaymentStatus);
 
