@@ -133,7 +133,7 @@ namespace org.dorvoria.SwipeOutView
             // The event is passed to the view's own handler first, and this listener then claims
             // it by returning true.
             v.OnTouchEvent(e);
-            var action = e.Action;
+            var action = e.ActionMasked;
             switch (action){
                 case MotionEventActions.Down:
                     v.Clickable = false;
