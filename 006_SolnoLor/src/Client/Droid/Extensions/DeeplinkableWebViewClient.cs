@@ -16,13 +16,18 @@ namespace SolnoLor.Client.Droid.Extensions
         }
 
         /// <summary>
-        /// Parses url as an intent URI; when it parses, loading stops and true is returned even if
+        /// Leaves http and https urls to the WebView; any other url is parsed as an intent URI;
+        /// when it parses, loading stops and true is returned even if
         /// nothing could be launched.
         /// </summary>
         public override bool ShouldOverrideUrlLoading(WebView view, string url)
         {
             try
             {
+                if (url.StartsWith("http://") || url.StartsWith("https://"))
+                {
+                    return false;
+                }
                 var context = view.Context;
                 var intent = Intent.ParseUri(url, IntentUriType.Scheme);
                 if (intent != null)
