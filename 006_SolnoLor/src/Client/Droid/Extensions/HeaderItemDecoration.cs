@@ -42,6 +42,7 @@ namespace SolnoLor.Client.Droid.Extensions
 		public override void OnDrawOver(Canvas c, RecyclerView parent, RecyclerView.State state)
 		{
 			base.OnDrawOver(c, parent, state);
+			_stickyHeaderHeight = 0;
 
 			// Child 0 is the topmost attached view; with an empty list nothing is drawn.
 			View topChild = parent.GetChildAt(0);
@@ -62,12 +63,16 @@ namespace SolnoLor.Client.Droid.Extensions
 			View childInContact = GetChildInContact(parent, contactPoint);
 
 			if (childInContact == null)
+			{
+				_stickyHeaderHeight = 0;
 				return;
+			}
 
 			// When the row at that edge is itself a header, the sticky header is not drawn, so the
 			// two don't overlap.
 			if (_listener.IsHeader(parent.GetChildAdapterPosition(childInContact)))
 			{
+				_stickyHeaderHeight = 0;
 				return;
 			}
 			else
