@@ -59,7 +59,7 @@ namespace SolnoLor.Client.Droid.Extensions
 
         private void AfterChanged(object sender, AfterTextChangedEventArgs e)
         {
-            Android.Util.Log.Debug("MTC", Text);
+            Android.Util.Log.Debug("MTC", "length " + (Text?.Length ?? 0));
         }
 
         public MaskedEditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
