@@ -6,7 +6,7 @@ namespace SolnoLor.Client.Droid.Extensions
     public class ViewHelper
     {
         /// <summary>
-        /// Sums heights of all leaves measured unconstrained, recursing into nested groups;
+        /// Sums heights of all leaves measured at the group's width, recursing into nested groups;
         /// padding, margins and group-level spacing are not counted.
         /// </summary>
         public static int GetFullHeight(ViewGroup layout)
@@ -28,7 +28,7 @@ namespace SolnoLor.Client.Droid.Extensions
                 }
                 else
                 {
-                    var vieww = View.MeasureSpec.MakeMeasureSpec(layout.Width, MeasureSpecMode.Unspecified);
+                    var vieww = View.MeasureSpec.MakeMeasureSpec(layout.Width, MeasureSpecMode.Exactly);
                     view.Measure(vieww, measureheight);
                     height += view.MeasuredHeight;
                 }
