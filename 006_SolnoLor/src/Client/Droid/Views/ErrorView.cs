@@ -49,9 +49,8 @@ namespace SolnoLor.Client.Droid.Views
             var showSupport = Intent.GetBooleanExtra("show_support", true);
 
             titleTextView.Text = Intent.GetStringExtra("title");
-            // This passes true when the title is empty; the visibility meaning of that flag is set
-            // by Utils.
-            Utils.SetBooleanVisibility(titleTextView, string.IsNullOrEmpty(titleTextView.Text));
+            // The title shows only when it is not empty.
+            Utils.SetBooleanVisibility(titleTextView, !string.IsNullOrEmpty(titleTextView.Text));
             // The result of this check is discarded; it also throws if no title extra was given.
             titleTextView.Text.ToUpper().Contains("ИНТЕРНЕТ");
             Utils.SetBooleanVisibility(supportButton, false);
