@@ -59,11 +59,11 @@ namespace SolnoLor.Client.Droid.Views
             _webView.VerticalScrollBarEnabled = true;
             _webView.SetWebViewClient(browserClient);
 
-            // Cookies are set just after LoadUrl is called; the load runs asynchronously.
+            // Cookies are set before LoadUrl is called, so the first request carries them.
             if (ViewModel.UseUrl)
             {
-                _webView.LoadUrl(ViewModel.UrlString);
                 SetCookies();
+                _webView.LoadUrl(ViewModel.UrlString);
             }
             else
             {
@@ -79,7 +79,7 @@ namespace SolnoLor.Client.Droid.Views
                 var source = $"<!DOCTYPE html><html>{additionalHead}<body><p>{ViewModel.Text}</p></body></html>";
                 // Text and AdditionalText are inserted into the HTML unescaped, so their markup is
                 // rendered.
-                _webView.LoadData(source, "text/html; charset=utf-8", "UTF-8");
+                _webView.LoadDataWithBaseURL(null, source, "text/html; charset=utf-8", "UTF-8", null);
             }
 
             return view;
