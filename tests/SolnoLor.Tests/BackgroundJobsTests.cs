@@ -207,6 +207,8 @@ namespace SolnoLor.Tests
                 var offline = session.Do("item services_list 0", "network off", "tap toOrderServiceCenterButton");
                 Assert.StartsWith("activity ErrorView", offline);
                 Assert.Contains("#message \"Отсутствует подключение к Интернет. Проверьте подключение и попробуйте еще раз.\"", offline);
+                Assert.Contains("#errorTitle \"Отсутствует Интернет подключение\"", offline);
+                Assert.DoesNotContain("подключение\" gone", offline);
 
                 var online = session.Do("network on");
                 Assert.StartsWith("activity RoutesView", online);

@@ -72,6 +72,8 @@ namespace SolnoLor.Tests
                 var error = session.Do("back", "network off", "tap Маршрут");
                 Assert.StartsWith("activity ErrorView", error);
                 Assert.Contains("\"Отсутствует подключение к Интернет. Проверьте подключение и попробуйте еще раз.\"", error);
+                Assert.Contains("#textView_title \"Отсутствует Интернет подключение\"", error);
+                Assert.DoesNotContain("подключение\" gone", error);
                 Assert.Contains("#login_button", session.Do("back"));
             }
         }
