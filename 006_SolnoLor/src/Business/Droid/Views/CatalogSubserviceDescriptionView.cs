@@ -199,14 +199,13 @@ namespace SolnoLor.Business.Droid.Views
 				{
 					// Invalidate before measuring so the expanded size is drawn first.
 					view.Invalidate();
-					var rootView = view.RootView;
 					int[] viewCoords = new int[2];
 					view.GetLocationInWindow(viewCoords);
 					int[] rootCoords = new int[2];
-					rootView.GetLocationInWindow(rootCoords);
-					// The position is relative to the root view in window coordinates; e.g.
-					// section at 600 and root at 50 gives a scroll to 550.
-					int scrollToPosition = viewCoords[1] - rootCoords[1];
+					scrollView.GetLocationInWindow(rootCoords);
+					// The position is relative to the scroll view in window coordinates, plus the
+					// current scroll; e.g. section at 600, scroll view at 50 and scroll 0 gives 550.
+					int scrollToPosition = viewCoords[1] - rootCoords[1] + scrollView.ScrollY;
 					scrollView.SmoothScrollTo(0, scrollToPosition);
 				}
 			}
