@@ -150,15 +150,14 @@ namespace SolnoLor.Client.Droid.Views
                     // Invalidate only asks for a redraw. The window positions read below are the
                     // ones laid out when the animation ends.
                     view.Invalidate();
-                    var parent = view.RootView;
                     var viewPosition = new int[2];
                     var parentPosition = new int[2];
                     view.GetLocationInWindow(viewPosition);
-                    parent.GetLocationInWindow(parentPosition);
-                    // This is the slider's offset from the top of the window's root view, not from
-                    // the scroll content. For example, a slider at window y 900 with the root at 0
-                    // gives scrollY 900, whatever the current scroll position.
-                    var scrollY = viewPosition[1] - parentPosition[1];
+                    scroll.GetLocationInWindow(parentPosition);
+                    // This is the slider's offset in the scroll content: its offset from the scroll
+                    // view's top plus the current scroll. For example, a slider at window y 900 with
+                    // the scroll view at 0 and scrolled by 300 gives scrollY 1200.
+                    var scrollY = viewPosition[1] - parentPosition[1] + scroll.ScrollY;
 
                     // SmoothScrollTo takes an absolute content offset, and the ScrollView clamps
                     // it to its scroll range.
