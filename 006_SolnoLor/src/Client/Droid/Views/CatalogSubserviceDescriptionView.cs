@@ -192,15 +192,14 @@ namespace SolnoLor.Client.Droid.Views
                 if (scroll is object)
                 {
                     view.Invalidate();
-                    var parent = view.RootView;
                     var viewPosition = new int[2];
                     var parentPosition = new int[2];
                     view.GetLocationInWindow(viewPosition);
-                    parent.GetLocationInWindow(parentPosition);
-                    // This is window-relative. A slider at y 1200 with the root at 0 asks for
-                    // content offset 1200 even if the view has already been scrolled, and the
-                    // ScrollView clamps any overshoot.
-                    var scrollY = viewPosition[1] - parentPosition[1];
+                    scroll.GetLocationInWindow(parentPosition);
+                    // This is relative to the scroll view, plus the current scroll. A slider at y 1200
+                    // with the scroll view at 0 and scrolled by 300 asks for content offset 1500, and
+                    // the ScrollView clamps any overshoot.
+                    var scrollY = viewPosition[1] - parentPosition[1] + scroll.ScrollY;
 
                     scroll.SmoothScrollTo(0, scrollY);
                 }
