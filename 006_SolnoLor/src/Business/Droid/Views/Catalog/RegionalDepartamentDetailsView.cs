@@ -48,36 +48,46 @@ namespace SolnoLor.Business.Droid.Views.Catalog
             _emptyState = view.FindViewById<View>(Resource.Id.EmptyState);
             PrepareRecyclerView(view);
 
-            ViewModel.OnDataLoaded += (sender, e) =>
-            {
-                // The menu depends on IsTopLevel and IsRegionDefined, which may change with new
-                // data, so it is rebuilt.
-                ParentActivity.InvalidateOptionsMenu();
-                CreateOrUpdateAdapter();
-                if(ParentActivity is RootView)
-                {
-                    (ParentActivity as RootView).PrepareActionBar();
-                }
-            };
-
-            ViewModel.PropertyChanged += (sender, e) =>
-            {
-                switch(e.PropertyName)
-                {
-                    case "PageTitle":
-                        ParentActivity.InvalidateOptionsMenu();
-                        break;
-                    case "Departaments":
-                        CreateOrUpdateAdapter();
-                        break;
-                    default:
-                        break;
-                }
-            };
+            ViewModel.OnDataLoaded += OnViewModelDataLoaded;
+            ViewModel.PropertyChanged += OnViewModelPropertyChanged;
 
             // Without this flag OnCreateOptionsMenu is never called for this fragment.
             HasOptionsMenu = true;
             return view;
+        }
+
+        public override void OnDestroyView()
+        {
+            ViewModel.OnDataLoaded -= OnViewModelDataLoaded;
+            ViewModel.PropertyChanged -= OnViewModelPropertyChanged;
+            base.OnDestroyView();
+        }
+
+        private void OnViewModelDataLoaded(object sender, System.EventArgs e)
+        {
+            // The menu depends on IsTopLevel and IsRegionDefined, which may change with new
+            // data, so it is rebuilt.
+            ParentActivity.InvalidateOptionsMenu();
+            CreateOrUpdateAdapter();
+            if(ParentActivity is RootView)
+            {
+                (ParentActivity as RootView).PrepareActionBar();
+            }
+        }
+
+        private void OnViewModelPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            switch(e.PropertyName)
+            {
+                case "PageTitle":
+                    ParentActivity.InvalidateOptionsMenu();
+                    break;
+                case "Departaments":
+                    CreateOrUpdateAdapter();
+                    break;
+                default:
+                    break;
+            }
         }
 
         #region Methods
