@@ -77,6 +77,8 @@ namespace SolnoLor.Client.Droid.Views
             // The view from the base call is replaced by this inflated layout, which is the one
             // returned and bound.
             view = this.BindingInflate(Resource.Layout.FragmentCatalogService, null);
+            // A new view starts collapsed, also when the cached fragment builds it again.
+            textExpanded = false;
             HasOptionsMenu = true;
             var collapsedTextView = view.FindViewById<TextView>(Resource.Id.service_text_description);
             var expandButton = view.FindViewById<LinearLayout>(Resource.Id.expandButton);
@@ -98,9 +100,9 @@ namespace SolnoLor.Client.Droid.Views
                     else
                     {
                         expandButton.Visibility = ViewStates.Visible;
-                        // This runs on every layout change, so it also resets an expanded view to
-                        // five lines; it leaves textExpanded as it was.
-                        collapsedView.SetMaxLines(5);
+                        // This runs on every layout change, so an expanded view is left as it is.
+                        if (!textExpanded)
+                            collapsedView.SetMaxLines(5);
                     }
                 }
             };
