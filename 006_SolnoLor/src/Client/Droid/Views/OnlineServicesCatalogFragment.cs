@@ -25,6 +25,7 @@ namespace SolnoLor.Client.Droid.Views
     public class OnlineServicesCatalogFragment : BusyCapableMvxFragment<OnlineServicesCatalogViewModel>, IMainMenuItem
     {
         private RecyclerView _services;
+        private OnlineServicesCatalogViewModel _subscribedViewModel;
         private const int menuItemId = 1;
 
         /// <summary>
@@ -95,10 +96,10 @@ namespace SolnoLor.Client.Droid.Views
                     _services.SetLayoutManager(serviceLayoutManager);
                     UpdateRecyclerViewDataSource();
 
-                    if (ViewModel != null)
+                    if (ViewModel != null && ViewModel != _subscribedViewModel)
                     {
-                        // These handlers are anonymous and never removed, so every OnViewCreated
-                        // call adds another pair to the view model.
+                        // These handlers are added once per view model and act on the current view.
+                        _subscribedViewModel = ViewModel;
                         ViewModel.OnDataLoaded += (sender, e) =>
                         {
                             UpdateRecyclerViewDataSource();
@@ -120,6 +121,12 @@ namespace SolnoLor.Client.Droid.Views
             {
                 MvxTrace.Trace(e.StackTrace);
             }
+        }
+
+        public override void OnDestroyView()
+        {
+            base.OnDestroyView();
+            _services = null;
         }
 
         /// <summary>
