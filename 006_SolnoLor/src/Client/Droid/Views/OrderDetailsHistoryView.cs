@@ -200,7 +200,7 @@ namespace SolnoLor.Client.Droid.Views
             var endHeight = tv.MeasuredHeight;
             var slider = SlideAnimatorHelper.SlideAnimator(tv, startHeight, endHeight);
             slider.SetDuration(600);
-            ((tv.Parent as FrameLayout) as ViewGroup).AnimationEnd += OnSliderAnimationEnd;
+            slider.AnimationEnd += (s, args) => OnSliderAnimationEnd(tv.Parent as FrameLayout, null);
             slider.Start();
         }
 
@@ -216,16 +216,14 @@ namespace SolnoLor.Client.Droid.Views
             var endHeight = tv.MeasuredHeight;
             var slider = SlideAnimatorHelper.SlideAnimator(tv, startHeight, endHeight);
             slider.SetDuration(600);
-            ((tv.Parent as FrameLayout) as ViewGroup).AnimationEnd += OnSliderAnimationEnd;
+            slider.AnimationEnd += (s, args) => OnSliderAnimationEnd(tv.Parent as FrameLayout, null);
             slider.Start();
         }
 
         void OnSliderAnimationEnd(object sender, Android.Views.Animations.Animation.AnimationEndEventArgs e)
         {
-            // Clears the animation flag and detaches itself so one end event does not trigger
-            // later scrolls.
+            // Clears the animation flag.
             _manualExpand = false;
-            (sender as FrameLayout).AnimationEnd -= OnSliderAnimationEnd;
             if (sender is global::Android.Views.View)
             {
                 global::Android.Views.View view = sender as global::Android.Views.View;
