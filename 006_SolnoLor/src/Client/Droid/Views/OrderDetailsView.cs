@@ -256,7 +256,7 @@ namespace SolnoLor.Client.Droid.Views
             var animation = tv.SlideAnimator(oldHeight, newHeight);
             animation.SetDuration(600);
 
-            ((FrameLayout) ((View) tv).Parent).AnimationEnd += OnSliderAnimationEnd;
+            animation.AnimationEnd += (s, args) => OnSliderAnimationEnd((FrameLayout) ((View) tv).Parent, null);
             animation.Start();
         }
 
@@ -383,7 +383,7 @@ namespace SolnoLor.Client.Droid.Views
             var animation = tv.SlideAnimator(oldHeight, newHeight);
             animation.SetDuration(600);
             
-            ((FrameLayout) ((View) tv).Parent).AnimationEnd += OnSliderAnimationEnd;
+            animation.AnimationEnd += (s, args) => OnSliderAnimationEnd((FrameLayout) ((View) tv).Parent, null);
             animation.Start();
         }
 
@@ -396,9 +396,6 @@ namespace SolnoLor.Client.Droid.Views
             {
                 return;
             }
-
-            var sliderParent = (FrameLayout) sender;
-            sliderParent.AnimationEnd -= OnSliderAnimationEnd;
 
             View item = (View) sender;
             ScrollView scrollView = item.FindParentByType<ScrollView>();
