@@ -147,7 +147,7 @@ namespace SolnoLor.Client.Droid.Views.Feed
             ValueAnimator valueAnimator = SlideAnimatorHelper.SlideAnimator(tv, startHeight, endHeight);
             valueAnimator.SetDuration(600);
 
-            ((FrameLayout)tv.Parent).AnimationEnd += OnSliderAnimationEnd;
+            valueAnimator.AnimationEnd += (s, args) => OnSliderAnimationEnd(tv.Parent, null);
             valueAnimator.Start();
         }
 
@@ -164,7 +164,7 @@ namespace SolnoLor.Client.Droid.Views.Feed
             ValueAnimator valueAnimator = SlideAnimatorHelper.SlideAnimator(tv, initialHeight, finalHeight);
             valueAnimator.SetDuration(600);
 
-            ((FrameLayout)tv.Parent).AnimationEnd += OnSliderAnimationEnd;
+            valueAnimator.AnimationEnd += (s, args) => OnSliderAnimationEnd(tv.Parent, null);
             valueAnimator.Start();
         }
 
@@ -174,7 +174,6 @@ namespace SolnoLor.Client.Droid.Views.Feed
             _manualExpand = false;
             if (sender != null)
             {
-                ((FrameLayout)sender).AnimationEnd -= OnSliderAnimationEnd;
                 var frame = (View)sender;
                 var scroll = frame.FindParentByType<ScrollView>();
                 if (scroll != null)
