@@ -169,7 +169,7 @@ namespace SolnoLor.Client.Droid.Views.Feed
 
 			var anim = SlideAnimatorHelper.SlideAnimator(tv, prevHeight, newHeight);
 			anim.SetDuration(600);
-			((FrameLayout)tv.Parent).AnimationEnd += OnSliderAnimationEnd;
+			anim.AnimationEnd += (s, args) => OnSliderAnimationEnd(tv.Parent, null);
 			anim.Start();
 		}
 
@@ -187,7 +187,7 @@ namespace SolnoLor.Client.Droid.Views.Feed
 
 			var anim = SlideAnimatorHelper.SlideAnimator(tv, prevHeight, newHeight);
 			anim.SetDuration(600);
-			((FrameLayout)tv.Parent).AnimationEnd += OnSliderAnimationEnd;
+			anim.AnimationEnd += (s, args) => OnSliderAnimationEnd(tv.Parent, null);
 			anim.Start();
 		}
 
@@ -201,7 +201,6 @@ namespace SolnoLor.Client.Droid.Views.Feed
 
 			if (sender != null)
 			{
-				((FrameLayout)sender).AnimationEnd -= OnSliderAnimationEnd;
 				var view = (View)sender;
 				var scroller = view.FindParentByType<ScrollView>();
 				if (scroller != null)
