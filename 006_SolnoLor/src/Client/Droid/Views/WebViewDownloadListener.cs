@@ -28,7 +28,7 @@ namespace SolnoLor.Client.Droid.Views
                 return;
 
             var uri = Android.Net.Uri.Parse(url);
-            var regexp = "(filename=)(?<file_name>.+)$";
+            var regexp = "(filename=)\"?(?<file_name>[^\";]+)";
             var filename = "file";
             if (System.Text.RegularExpressions.Regex.IsMatch(contentDisposition, regexp))
             {
