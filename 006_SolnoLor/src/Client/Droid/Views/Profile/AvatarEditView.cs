@@ -161,7 +161,7 @@ namespace SolnoLor.Client.Droid.Views.Profile
         /// </summary>
         public override void OnDestroy()
         {
-            base.OnDestroyView();
+            base.OnDestroy();
             ParentActivity.Toolbar.Visibility = ViewStates.Visible;
             ImageBitmap = null;
             AvatarImage.SetImageDrawable(null);
