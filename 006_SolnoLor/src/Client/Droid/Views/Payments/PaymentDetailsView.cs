@@ -292,11 +292,18 @@ namespace SolnoLor.Client.Droid.Views.Payments
             if(await PermissionsCheckHelper.GetInstance().CheckPermissions(PermissionType.Storage) == false)
                 return;
             
-            var uri = FileOperationsPlugin.SaveAttachmentAndGetPath(await ViewModel.GetPaymentPdf());
-            Intent i = new Intent(ParentActivity, typeof (PrintDialogActivity));
-            i.SetDataAndType(uri, "application/pdf");
-            i.PutExtra("title", "платеж");
-            StartActivity(i);
+            try
+            {
+                var uri = FileOperationsPlugin.SaveAttachmentAndGetPath(await ViewModel.GetPaymentPdf());
+                Intent i = new Intent(ParentActivity, typeof (PrintDialogActivity));
+                i.SetDataAndType(uri, "application/pdf");
+                i.PutExtra("title", "платеж");
+                StartActivity(i);
+            }
+            catch (System.Exception ex)
+            {
+                Android.Util.Log.Debug("PaymentDetailsView", ex.Message);
+            }
         }
     }
 
