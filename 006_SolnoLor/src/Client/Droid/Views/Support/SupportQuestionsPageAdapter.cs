@@ -78,7 +78,8 @@ namespace SolnoLor.Client.Droid.Views.Support
                 // Maps a virtual position back to a FAQ. Example: 10 FAQs, position 5003 becomes
                 // index 3.
                 position = position % (Fragments.Count);
-                return Fragments[position];
+                var page = Fragments[position];
+                return new SupportQuestionPageFragment { Arguments = new Bundle(page.Arguments), ViewModel = page.ViewModel, WriteToSupportCommand = page.WriteToSupportCommand, IsUnauhtorized = page.IsUnauhtorized };
             }
 
             return null;
