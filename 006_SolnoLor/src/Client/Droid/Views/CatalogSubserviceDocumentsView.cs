@@ -66,6 +66,7 @@ namespace SolnoLor.Client.Droid.Views
 
             // The lists are filled by binding only after Details changes, so child rows can be
             // found and wired only from this handler.
+            ViewModel.PropertyChanged -= ViewModelOnPropertyChanged;
             ViewModel.PropertyChanged += ViewModelOnPropertyChanged;
 
             return view;
@@ -87,8 +88,8 @@ namespace SolnoLor.Client.Droid.Views
         /// </summary>
         public void CheckVisibilityDocuments()
         {
-            // Click handlers are added again on each call, so a row that is kept across several
-            // Details changes gets more than one handler.
+            // Click handlers are added only to rows not wired before, so a row that is kept across
+            // several Details changes keeps a single handler.
             CreateExpandHandlers(_forPrepareDocumentsLinearLayout);
             CreateExpandHandlers(_forResultDocumentsLinearLayout);
 
@@ -115,11 +116,12 @@ namespace SolnoLor.Client.Droid.Views
                     var locationOfViewInWindow = new int[2];
                     v.GetLocationInWindow(locationOfViewInWindow);
                     var locationOfRootViewInWindow = new int[2];
-                    root.GetLocationInWindow(locationOfRootViewInWindow);
+                    scroll.GetLocationInWindow(locationOfRootViewInWindow);
 
-                    // Vertical distance from the root view to the row, both in window coordinates,
-                    // used as the scroll target. Example: row at y=900 and root at y=80 gives 820.
-                    var offset = locationOfViewInWindow[1] - locationOfRootViewInWindow[1];
+                    // Vertical distance from the ScrollView to the row, both in window coordinates,
+                    // plus the current scroll, used as the scroll target. Example: row at y=900,
+                    // ScrollView at y=80 and not yet scrolled gives 820.
+                    var offset = scroll.ScrollY + locationOfViewInWindow[1] - locationOfRootViewInWindow[1];
 
                     scroll.SmoothScrollTo(0, offset);
                 });
@@ -139,6 +141,11 @@ namespace SolnoLor.Client.Droid.Views
                 }
 
                 var header = s.FindViewById<RelativeLayout>(Resource.Id.catalogsubservicedocuments_item_relative_layout);
+                if (header.Tag != null)
+                {
+                    continue;
+                }
+                header.Tag = true;
                 var sliderLayout = s.FindViewById<LinearLayout>(Resource.Id.catalogsubservicedocuments_item_slider);
                 var arrowImage = s.FindViewById<ImageView>(Resource.Id.catalogsubservicedocuments_item_arrow);
                 var docType = s.FindViewById<TextView>(Resource.Id.catalogsubservicedocuments_item_doctype);
