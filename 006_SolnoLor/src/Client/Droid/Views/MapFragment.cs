@@ -367,11 +367,11 @@ namespace SolnoLor.Client.Droid.Views
 			MapView.OnPause();
 		}
 
-		public override void OnDestroy()
+		public override void OnDestroyView()
 		{
 			MapView.OnDestroy();
 			RemoveListeners();
-			base.OnDestroy();
+			base.OnDestroyView();
 		}
 
 		private void RemoveListeners()
