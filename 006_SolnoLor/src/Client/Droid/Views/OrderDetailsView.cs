@@ -69,7 +69,7 @@ namespace SolnoLor.Client.Droid.Views
         private File _file;
         private bool isImageScaled;
         /// <summary>
-        /// Never assigned here, so GetOrdersFolder always takes the "qrcode" fallback.
+        /// Never assigned here; GetOrdersFolder falls back to the bound ViewModel.
         /// </summary>
         private readonly IOrderFiles _viewModel;
 
@@ -325,7 +325,7 @@ namespace SolnoLor.Client.Droid.Views
             get
             {
                 var ordersAttachementsFolder = AppCondition.Instance.Settings.OrdersAttachementsFolder;
-                var orderId = _viewModel?.OrderDetails?.OrderId.ToString() ?? "qrcode";
+                var orderId = (_viewModel ?? ViewModel as IOrderFiles)?.OrderDetails?.OrderId.ToString() ?? "qrcode";
                 var ordersFolder = ordersAttachementsFolder + orderId + "/";
                 return ordersFolder;
             }
