@@ -175,13 +175,14 @@ namespace SolnoLor.Client.Droid.Views.Payments
                         .SetCancelable(false)
                         .SetNegativeButton(
                             StringResources.Continue,
-                            (sender, args) => { })
+                            (sender, args) => { _alertDialog = null; })
                         .SetPositiveButton(StringResources.AlreadyPaidPopUpButton, (o, e) =>
                         {
                             // Only the positive button clears the flag; the negative button leaves
                             // it set, so no new dialog opens until OnStop resets it.
                             ViewModel.DoShowPaymentsCommand();
                             _areadyPaidPopupIsShown = false;
+                            _alertDialog = null;
                         })
                         .Show();
 
