@@ -309,7 +309,7 @@ namespace SolnoLor.Client.Droid.Views
 			}
 			else
 			{
-				_drawerLayout.SetDrawerLockMode(DrawerLayout.LockModeUnlocked);
+				_drawerLayout.SetDrawerLockMode(DrawerLayout.LockModeLockedOpen);
 			}
 		}
 
@@ -463,10 +463,13 @@ namespace SolnoLor.Client.Droid.Views
 				if (fragment is IMainMenuItem && isServicePage && SupportFragmentManager.BackStackEntryCount > 1)
 				{
 					// Pops entries one by one until a ServicesView is on top. If no ServicesView
-					// is left in the stack, this loop does not end by itself.
+					// is left in the stack, the loop stops once nothing more can be popped.
 					while (!(fragment is ServicesView))
 					{
-						SupportFragmentManager.PopBackStackImmediate();
+						if (!SupportFragmentManager.PopBackStackImmediate())
+						{
+							break;
+						}
 						fragment = SupportFragmentManager.FindFragmentById(Resource.Id.content_frame);
 					}
 					return;
