@@ -87,32 +87,35 @@ namespace SolnoLor.Client.Droid.Views.Service
 			Cheeseknife.Bind(this, view);
 		    Activity?.Window?.SetSoftInputMode(SoftInput.AdjustResize);
 		    HasOptionsMenu = true;
-		    // The Click handlers are added each time the popup is shown with true, so repeated
-		    // shows stack extra handlers on the same buttons.
-		    ViewModel.ShowRegistrationIsCompletePopup += arg =>
+		    // The Click handlers are added once per created view, and the popup handler is
+		    // subscribed only once.
+		    RegistrationOkButton.Click += (sender, e) =>
 		    {
-		        if (arg)
-		        {
-		            ParentActivity.Toolbar.Visibility = ViewStates.Gone;
-		            RegistrationLayout.Visibility = ViewStates.Visible;
-		            RegistrationOkButton.Click += (sender, e) =>
-		            {
-		                ParentActivity.Toolbar.Visibility = ViewStates.Visible;
-		                ViewModel.GoToVerificationCommand.Execute();
-		            };
-		            CloseButton.Click += (sender, e) =>
-		            {
-		                ParentActivity.Toolbar.Visibility = ViewStates.Visible;
-		                ViewModel.HideRegistrationIsCompletePopup.Execute();
-		            };
-		        }
-		        else
-		        {
-		            RegistrationLayout.Visibility = ViewStates.Gone;
-		            ParentActivity.Toolbar.Visibility = ViewStates.Visible;
-		        }
+		        ParentActivity.Toolbar.Visibility = ViewStates.Visible;
+		        ViewModel.GoToVerificationCommand.Execute();
 		    };
+		    CloseButton.Click += (sender, e) =>
+		    {
+		        ParentActivity.Toolbar.Visibility = ViewStates.Visible;
+		        ViewModel.HideRegistrationIsCompletePopup.Execute();
+		    };
+		    ViewModel.ShowRegistrationIsCompletePopup -= OnShowRegistrationIsCompletePopup;
+		    ViewModel.ShowRegistrationIsCompletePopup += OnShowRegistrationIsCompletePopup;
 			return view;
+		}
+
+		private void OnShowRegistrationIsCompletePopup(bool arg)
+		{
+		    if (arg)
+		    {
+		        ParentActivity.Toolbar.Visibility = ViewStates.Gone;
+		        RegistrationLayout.Visibility = ViewStates.Visible;
+		    }
+		    else
+		    {
+		        RegistrationLayout.Visibility = ViewStates.Gone;
+		        ParentActivity.Toolbar.Visibility = ViewStates.Visible;
+		    }
 		}
 
 		public override void OnViewCreated(View view, Bundle savedInstanceState)
@@ -362,6 +365,13 @@ namespace SolnoLor.Client.Droid.Views.Service
             ViewModel.ConsentsPopUp += ShowConsentsPopup;
         }
 
+        public override void OnPause()
+        {
+            ViewModel.ShowMailPopupEvent -= ShowPopup;
+            ViewModel.ConsentsPopUp -= ShowConsentsPopup;
+            base.OnPause();
+        }
+
         private void ShowPopup(object sender, string popupText)
         {
             _mailPopupView = new MailPopupView
@@ -406,7 +416,7 @@ namespace SolnoLor.Client.Droid.Views.Service
                     ViewModel.InformersContainer.PropertyChanged -= PropChanged;
                 }
                 // Only unsubscribed when the event has handlers; the events subscribed in OnResume
-                // are not removed on pause, so each resume adds another handler.
+                // are also removed on pause.
                 if (ViewModel.ShowMailPopupEvent != null)
                 {
                     ViewModel.ShowMailPopupEvent -= ShowPopup;
