@@ -256,6 +256,7 @@ namespace SolnoLor.Client.Droid.Views.Support
         /// </summary>
         private async void LaunchCamera()
         {
+            _anotherActivityRunning = true;
             try
             {
                 var permissionsDenied = !await PermissionsCheckHelper.GetInstance().CheckPermissions(PermissionType.Camera);
@@ -517,9 +518,9 @@ namespace SolnoLor.Client.Droid.Views.Support
 
             var uri = Android.Net.Uri.Parse(url);
 
-            // Takes everything after "filename=" to the end of Content-Disposition. When there is
-            // no match, the last URL segment is used instead.
-            var patternBefore = @"(filename=)(?<file_name>.+)$";
+            // Takes the value after "filename=", without surrounding quotes and up to the next
+            // parameter. When there is no match, the last URL segment is used instead.
+            var patternBefore = @"(filename=)""?(?<file_name>[^"";]+)";
             var fileName = "file";
             if (Regex.IsMatch(contentDisposition, patternBefore))
             {
