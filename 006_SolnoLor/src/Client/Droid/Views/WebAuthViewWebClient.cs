@@ -99,7 +99,7 @@ namespace SolnoLor.Client.Droid.Views
         {
             // Error code -15 and failures loading fonts or the metrika script are ignored, so
             // these requests never block the sign-in screen.
-            if ((int)error.ErrorCode == -15 || request.Url.Path.Contains("idp/resources/fonts/") || request.Url.Path.Contains("/metrika/tag.js") || request.Url.Path.Contains("resource/fonts/template/")) return;
+            if (!request.IsForMainFrame || (int)error.ErrorCode == -15 || request.Url.Path.Contains("idp/resources/fonts/") || request.Url.Path.Contains("/metrika/tag.js") || request.Url.Path.Contains("resource/fonts/template/")) return;
             var err = new Entities.Error
             {
                 Title = "Сетевая ошибка",
