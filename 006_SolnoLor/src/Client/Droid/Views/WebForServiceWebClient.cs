@@ -42,7 +42,7 @@ namespace SolnoLor.Client.Droid.Views
         public override bool ShouldOverrideUrlLoading(WebView view, string url)
         {
             //Разрабы полюбили испольовать mailto:// для формы обратной связи, и установить дефолтный мобильный клиент не просты.
-            if (url.Contains("mailto"))
+            if (MailTo.IsMailTo(url))
             {
                 // Only the recipient address from the mailto link is passed on; subject and body
                 // are dropped.
