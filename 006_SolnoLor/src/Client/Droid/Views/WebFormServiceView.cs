@@ -335,6 +335,7 @@ namespace SolnoLor.Client.Droid.Views
 
         private async void LaunchCamera()
         {
+            _AnotherActivityRunnin = true;
             try
             {
                 bool success = await Common.Helpers.PermissionsCheckHelper.GetInstance().CheckPermissions(Common.Helpers.PermissionType.Camera);
@@ -352,7 +353,7 @@ namespace SolnoLor.Client.Droid.Views
                 var takePictureIntent = new Intent(MediaStore.ActionImageCapture);
                 if (takePictureIntent.ResolveActivity(ParentActivity.PackageManager) != null)
                 {
-                    var filename = "ru.quavimex_cam_" + DateTime.Now + ".jpg";
+                    var filename = "ru.quavimex_cam_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".jpg";
                     var directory = new Java.IO.File(Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryPictures), "Госуслуги");
                     if (!directory.Exists())
                         directory.Mkdirs();
@@ -391,9 +392,10 @@ namespace SolnoLor.Client.Droid.Views
 
         public void OnDismiss(global::Android.Content.IDialogInterface dialog)
         {
-            if (!_AnotherActivityRunnin)
+            if (!_AnotherActivityRunnin && mUploadMessage != null)
             {
-                OnActivityResult(0, 0, null);
+                mUploadMessage.OnReceiveValue(null);
+                mUploadMessage = null;
             }
         }
 
