@@ -136,7 +136,7 @@ namespace SolnoLor.Common.Component
             }
             else
             {
-                result = obj.Elements.Select(x => new AddressDecor(x)).ToList();
+                result = obj.Elements?.Select(x => new AddressDecor(x)).ToList();
             }
 
             return result;
