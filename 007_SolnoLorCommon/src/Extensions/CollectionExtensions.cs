@@ -126,17 +126,22 @@ namespace SolnoLor.Common.Extensions
             var ptr = 0;
             while (ptr < sorted.Count)
             {
-                // The item is removed and reinserted at its sorted index; ptr only advances once
-                // the slot already matches, so each pass fixes one element.
+                // The item that belongs at ptr is removed from later in the collection and
+                // reinserted at ptr; ptr only advances once the slot matches, so each pass fixes one element.
                 if (!observable[ptr].Equals(sorted[ptr]))
                 {
-                    var t = observable[ptr];
+                    var t = sorted[ptr];
 
-                    observable.RemoveAt(ptr);
+                    var from = ptr + 1;
+                    while (!Equals(observable[from], t))
+                    {
+                        from++;
+                    }
 
-                    // IndexOf finds the first equal item, so with duplicates the target index can
-                    // repeat; the loop then keeps moving items until every slot compares equal.
-                    observable.Insert(sorted.IndexOf(t), t);
+                    observable.RemoveAt(from);
+
+                    // With duplicates any equal item serves, since the slot only has to compare equal.
+                    observable.Insert(ptr, t);
                 }
                 else
                 {
