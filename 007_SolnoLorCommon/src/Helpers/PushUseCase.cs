@@ -27,17 +27,18 @@ namespace SolnoLor.Common.Helpers
         {
             // The token is always stored, even when no user is signed in, so later sign-in
             // processing can reuse it.
+            var tokenChanged = Settings.PushToken != token;
             Settings.PushToken = token;
 
             if (!Settings.IsUserAuthorizedOnDevice)
                 return;
             
-            // Registration runs only while pushes are not yet enabled, and the VALNOZO send runs only
-            // until it once succeeds.
-            if (!Settings.PushEnable)
+            // Registration runs while pushes are not yet enabled, and the VALNOZO send runs until it
+            // once succeeds; both run again when the token has changed.
+            if (!Settings.PushEnable || tokenChanged)
                 SubscribeUserPushes(token);
 
-            if (!Settings.ValnozoPushTokenSentBusiness)
+            if (!Settings.ValnozoPushTokenSentBusiness || tokenChanged)
                 UpdateValnozoPushToken(token);
         }
     
@@ -80,9 +81,10 @@ namespace SolnoLor.Common.Helpers
             {
                 Settings.MobileDeviceIdBusiness = response.Data.MobileId.ToString() ?? string.Empty;
                 // Uses the stored id, so it must parse as a long. PushEnable is set only after
-                // configuration completes.
-                await Mvx.Resolve<IPushContentProvider>().ConfigureDevice(Convert.ToInt64(Settings.MobileDeviceIdBusiness), true, true);
-                Settings.PushEnable = true;
+                // configuration succeeds.
+                var configResponse = await Mvx.Resolve<IPushContentProvider>().ConfigureDevice(Convert.ToInt64(Settings.MobileDeviceIdBusiness), true, true);
+                if (configResponse?.HasError == false)
+                    Settings.PushEnable = true;
             }
         }
 
