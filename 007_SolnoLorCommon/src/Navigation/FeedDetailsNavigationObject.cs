@@ -136,7 +136,7 @@ namespace SolnoLor.Common.Navigation
 					{
 						threadId = item.Entity.ExtId,
 						status = (int)item.Status,
-						isUnread = item.Entity.Id.ToString()
+						feedItemId = item.Entity.Id.ToString()
 					});
 					break;
 				default:
