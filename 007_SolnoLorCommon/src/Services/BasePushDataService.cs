@@ -28,14 +28,14 @@ namespace SolnoLor.Common.Services
     public abstract class BasePushDataService : MvxNavigatingObject
     {
         /// <summary>
-        /// Only these mnemonics pass IsKnownParameter. EQUEUE_NOTIF_REMINDER is absent, so it fails
-        /// that check even though ProcessParameter can route it.
+        /// Only these mnemonics pass IsKnownParameter.
         /// </summary>
         private static readonly string[] KnownParameters = new string[]
         {
             FEEDBACK_KEY,
             ORDER_STATUS,
             ORDER_PAYMENT,
+            EQUEUE_NOTIF_REMINDER,
             EQUEUE_NOTIF,            
             GEPS_MESSAGE_STATUS,
             ORDER_DETAILS,
