@@ -335,10 +335,12 @@ namespace SolnoLor.Common.Services
         /// <summary>
         /// Loads the catalogue when none is cached yet, detecting the region first if it is
         /// unknown. Then it opens the passport for epguId, or offers the web page. A missing
-        /// "epguId" parameter throws KeyNotFoundException.
+        /// "epguId" parameter throws KeyNotFoundException, which is caught and logged here.
         /// </summary>
         async private void HandlePassportNavigation(string newLink, Dictionary<string, string> prms)
         {
+            try
+            {
             OnlineCatalogServicesResponse catalog = null;
 
             var catalogServicesContainer = Mvx.Resolve<CatalogServicesContainer>();
@@ -375,6 +377,11 @@ namespace SolnoLor.Common.Services
                         }
                     }
                 });
+            }
+            }
+            catch (Exception e)
+            {
+                Mvx.Error(e.Message);
             }
         }
 
