@@ -138,8 +138,8 @@ namespace SolnoLor.Common.ViewModels
 
                     if (CheckServiceResponse(paymentCreationResult, ViewLoaded, CommonStrings.ServiceNotAvailable_BillOptions))
                     {
-                        _paymentId = paymentCreationResult.Data.PaymentResult.Id;
-                        _multiPaymentId = paymentCreationResult.Data.PaymentResult.MultipaymentId;
+                        _paymentId = paymentCreationResult.Data.PaymentResult?.Id ?? 0;
+                        _multiPaymentId = paymentCreationResult.Data.PaymentResult?.MultipaymentId ?? 0;
                         // This is zero when the request has no item list. The count is only used
                         // in metric events.
                         _multipaymentCount = _createPaymentRequest.PaymentOrderItems?.PaymentOrderItems?.Count() ?? 0;
@@ -374,9 +374,12 @@ namespace SolnoLor.Common.ViewModels
                         attr.Value = Uri.EscapeDataString(attr.Value);
                     }
 
-                    // Dictionary.Add throws on a repeated name, and on a null name, when the
-                    // service sends a nameless attribute.
-                    newAttributes.Add(attr.Name, attr.Value);
+                    // A repeated name keeps the last value, and a nameless attribute is left
+                    // out of the query.
+                    if (attr.Name != null)
+                    {
+                        newAttributes[attr.Name] = attr.Value;
+                    }
 
                     //Сохраняем адрес для перенаправления
                     if (!attr.Name.HasValue() || attr.Name.ToLowerInvariant() != URL_RETURN_ATTR.ToLowerInvariant())
