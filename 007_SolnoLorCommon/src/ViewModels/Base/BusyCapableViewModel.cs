@@ -574,9 +574,8 @@ namespace SolnoLor.Common.ViewModels.Base
         protected virtual void DoWriteToSupportCommand(string source)
         {
             // Only one support request may be in flight until the screen is activated again, and
-            // Activated resets the lock to 0. The lock is not released when the host is
-            // unreachable. The retry from the popup therefore returns early until the next
-            // activation.
+            // Activated resets the lock to 0. When the host is unreachable, the lock is released,
+            // so the retry from the popup can run.
             if (Interlocked.CompareExchange(ref _newMessageLock, 1, 0)!=0)
             {
                 return;
@@ -584,7 +583,10 @@ namespace SolnoLor.Common.ViewModels.Base
             // When the host is unreachable, the blocking popup is offered with a repeat of this
             // command, but only if a view listens to the popup event.
             if(!CheckHostReachability(() => DoWriteToSupportCommand(source)))
+            {
+                Interlocked.Exchange(ref _newMessageLock, 0);
                 return;
+            }
             ReportWriteSupportMetrica();
             // Without a session, metrica is still reported, but no chat screen opens.
             if (Session.Instance.SessionId.HasValue())
@@ -919,6 +921,8 @@ namespace SolnoLor.Common.ViewModels.Base
             BaseServiceResponse failedResponse = null;
             for (int i = 0; i < responses.Length; i++)
             {
+                if (responses[i] == null)
+                    return CheckServiceResponseInternal(null, onError, onRepeat, blockingPopup, title);
                 if (responses[i].HasError)
                 {
                     // The first failed response is kept by default. A later failure with code 401
