@@ -268,6 +268,8 @@ namespace SolnoLor.Common.ViewModels
                             ShowAlert(response.Data.Error.Message, StringResources.Close);
                             return;
                         }
+
+                        ShowAlert(response.Data.Error.Message, StringResources.Close);
                     }
                     else if (CheckServiceResponse(response, DoCommitPayment, CommonStrings.ServiceNotAvailable_BillOptions))
                     {
@@ -279,9 +281,11 @@ namespace SolnoLor.Common.ViewModels
             }
             catch (Exception ex)
             {
-                // Every failure ends here with only a trace of the stack. The user sees no
-                // message.
+                // Every failure ends here with a trace of the stack. The indicator is hidden and
+                // the user sees a message.
                 MvxTrace.Trace(ex.StackTrace);
+                HideIndicator();
+                ShowAlert(CommonStrings.ServiceNotAvailable_BillOptions, StringResources.Close);
             }
         }
     }
