@@ -210,7 +210,7 @@ namespace SolnoLor.Common.ViewModels
                         {
                             decimal amount;
                             amount = default(decimal);
-                            if (decimal.TryParse(bill.Attributes.Attributes.FirstOrDefault(x => x.Name == "OriginalAmount")?.Value, out amount))
+                            if (decimal.TryParse(bill?.Attributes?.Attributes?.FirstOrDefault(x => x.Name == "OriginalAmount")?.Value, out amount))
                             {
                                 result += amount;
                             }
@@ -342,8 +342,7 @@ namespace SolnoLor.Common.ViewModels
                     decimal min = minAmount > decimal.Zero ? minAmount : new decimal(0.01);
 
                     // This check only marks the amount invalid. The branches below still run and
-                    // set the stored text, and for an amount below the minimum but above zero they
-                    // set it valid again.
+                    // set the stored text, and an amount below the minimum stays invalid.
                     if (_amountParsed < min)
                     {
                         IsManualAmountValid = false;
@@ -356,7 +355,7 @@ namespace SolnoLor.Common.ViewModels
                         _manualAmount = max.ToString()?.Replace(',', '.');
                         IsManualAmountValid = false;
                     }
-                    else if (_amountParsed != decimal.Zero)
+                    else if (_amountParsed >= min)
                     {
                         _manualAmount = tempStr.Replace(',', '.');
                         IsManualAmountValid = true;
@@ -902,6 +901,8 @@ namespace SolnoLor.Common.ViewModels
                                                             Close(this);
                                                         }
                                                     });
+                                                    DataLoaded();
+                                                    HideIndicator();
                                                     return;
                                                 }
                                             }
