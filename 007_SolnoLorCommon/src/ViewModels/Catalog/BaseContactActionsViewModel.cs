@@ -237,9 +237,20 @@ namespace SolnoLor.Common.ViewModels.Catalog
 				return;
 
 			ShowIndicator();
-			var addressLocations = await _mapComponent.Value.GetCoordinatesFromAddressString(addressString);
-			HideIndicator();
-			var firstLocation = addressLocations.FirstOrDefault();
+			MvxCoordinates firstLocation = null;
+			try
+			{
+				var addressLocations = await _mapComponent.Value.GetCoordinatesFromAddressString(addressString);
+				firstLocation = addressLocations.FirstOrDefault();
+			}
+			catch (Exception ex)
+			{
+				Mvx.Trace(ex.Message);
+			}
+			finally
+			{
+				HideIndicator();
+			}
 
 			if (firstLocation != null)
 			{
