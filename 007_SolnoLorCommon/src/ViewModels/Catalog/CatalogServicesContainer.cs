@@ -188,7 +188,7 @@ namespace SolnoLor.Common.ViewModels.Catalog
         }
 
         /// <summary>
-        /// Unlike GetServiceByEpguId, this does not check pass.Service for null before looping.
+        /// Like GetServiceByEpguId, this skips passports whose Service is null.
         /// </summary>
         public Service GetServiceByTargetId(string targetId)
         {
@@ -200,7 +200,7 @@ namespace SolnoLor.Common.ViewModels.Catalog
                     {
                         foreach (var pass in cat.Passports)
                         {
-                            foreach (var serv in pass.Service)
+                            foreach (var serv in pass.Service ?? Enumerable.Empty<Service>())
                             {
                                 if (serv.ServiceTargetExtId == targetId)
                                 {
