@@ -229,7 +229,7 @@ namespace SolnoLor.Common.ViewModels.Catalog
                             if (eventData.EventParameters.ContainsKey("url"))
                             {
                                 var withAuth = false;
-                                if (eventData.BoolParameters.ContainsKey("withAuth"))
+                                if (eventData.BoolParameters != null && eventData.BoolParameters.ContainsKey("withAuth"))
                                 {
                                     withAuth = eventData.BoolParameters["withAuth"];
                                 }
@@ -365,9 +365,12 @@ namespace SolnoLor.Common.ViewModels.Catalog
                     }
                 }
 
-                // A redirect pop happens before this one, so a redirect with only one history
-                // entry throws from Stack.Pop.
-                result = NavHistory.Pop();
+                // A redirect pop happens before this one; when it took the only history entry,
+                // that entry is the result.
+                if (NavHistory.Count != 0)
+                {
+                    result = NavHistory.Pop();
+                }
 
                 if (_linkParameteres.ContainsKey(result))
                 {
