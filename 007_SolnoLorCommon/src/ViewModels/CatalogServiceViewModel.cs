@@ -221,6 +221,7 @@ namespace SolnoLor.Common.ViewModels
 	                        // The service is picked by id from the region and department listing.
 	                        // With no match the result is null, and both groups end up empty.
 	                        CatalogService = response.Data.Items.FirstOrDefault(x => x.Id == _serviceId);
+	                        _passportEpguId = CatalogService?.EpguId;
 	                    }
 	                }
                     
