@@ -109,7 +109,7 @@ namespace SolnoLor.Common.ViewModels
             get
             {
                 if (Details == null || Details.Description == null || Details.Description.ReasonsInfo == null) return false;
-                return Details.Description.ReasonsInfo.CommonInfo.HasValue() || Details.Description.ReasonsInfo.RejectReasons.Description.HasValue();
+                return Details.Description.ReasonsInfo.CommonInfo.HasValue() || (Details.Description.ReasonsInfo.RejectReasons != null && Details.Description.ReasonsInfo.RejectReasons.Description.HasValue());
             }
         }
 
@@ -117,7 +117,7 @@ namespace SolnoLor.Common.ViewModels
         {
             get
             {
-                if (Details == null || Details.Consulting == null || Details.Description == null) return false;
+                if (Details == null || Details.Description == null) return false;
                 return Details.Description.Results.HasValue();
             }
         }
