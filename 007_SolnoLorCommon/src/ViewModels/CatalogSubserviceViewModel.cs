@@ -100,7 +100,7 @@ namespace SolnoLor.Common.ViewModels
 		{
 			// The last state organisation is treated as the provider. The same choice is made in
 			// DoGoToDepartmentCommand.
-			get { return Details?.StateOrgs?.Last()?.Title ?? string.Empty; }
+			get { return Details?.StateOrgs?.LastOrDefault()?.Title ?? string.Empty; }
 		}
 
 		public bool IsServiceProvidesBy
