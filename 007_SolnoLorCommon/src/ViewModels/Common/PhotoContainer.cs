@@ -118,6 +118,7 @@ namespace SolnoLor.Common.ViewModels.Common
                 catch (System.Exception)
                 {
                     Mvx.Trace("Error while loading photo");
+                    LoadingError = true;
                 }
                 finally
                 {
