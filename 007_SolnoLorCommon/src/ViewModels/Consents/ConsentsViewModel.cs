@@ -52,22 +52,22 @@ namespace SolnoLor.Common.ViewModels.Consents
 
         public bool HasConsents
         {
-            get { return ConsentsAll.Count > 0; }
+            get { return ConsentsAll?.Count > 0; }
         }
 
         public bool HasConsentsActive
         {
-            get { return ConsentsActive.Count > 0; }
+            get { return ConsentsActive?.Count > 0; }
         }
 
         public bool HasConsentsRequest
         {
-            get { return ConsentsRequest.Count > 0; }
+            get { return ConsentsRequest?.Count > 0; }
         }
 
         public bool HasConsentsArchive
         {
-            get { return ConsentsArchive.Count > 0; }
+            get { return ConsentsArchive?.Count > 0; }
         }
 
         #region Команды
@@ -157,8 +157,8 @@ namespace SolnoLor.Common.ViewModels.Consents
             // screen closes after the message.
             if (CheckServiceResponse(response, () => { Close(this); }) && response.Data != null)
             {
-                // If Elements is null, ConsentsAll becomes null. The Has* properties then throw on
-                // Count, while the filtered lists return null.
+                // If Elements is null, ConsentsAll becomes null. The Has* properties then report
+                // false, while the filtered lists return null.
                 ConsentsAll = response.Data.Elements?.Select(x => new ConsentsItemDecor(x)).ToList();
                 DataLoaded();
             }
