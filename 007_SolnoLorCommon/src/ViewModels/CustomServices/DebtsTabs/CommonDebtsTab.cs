@@ -30,7 +30,8 @@ namespace SolnoLor.Common.ViewModels.CustomServices.DebtsTabs
             : base(debtsViewModel, tab, title, currentFilter)
         {
             PrepareSource();
-            _informersContainer.GetInformerByType(currentFilter).PropertyChanged += InformerPropertyChanged;
+            if (_informersContainer.GetInformerByType(currentFilter) is IInformerEntityViewModel informer)
+                informer.PropertyChanged += InformerPropertyChanged;
         }
 
         /// <summary>
