@@ -18,6 +18,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices.DebtsTabs
         private List<string> _regionalSuppliers;
         private int _pageNumberToLoad = 1;
         private int _totalPageCount;
+        private bool _isLoadingPage;
 
         #endregion
 
@@ -120,13 +121,15 @@ namespace SolnoLor.Common.ViewModels.CustomServices.DebtsTabs
         {                                        
             // Only the tab matching the view model's active filter loads, and nothing is requested
             // once the final page has been reached.
-            if (AllPagesPaymentDataLoaded || DebtsVM.CurrentFilter != CurrentFilter)
+            if (_isLoadingPage || AllPagesPaymentDataLoaded || DebtsVM.CurrentFilter != CurrentFilter)
             {
                 return;
             }                        
             PaymentsState = PaymentsState.Loading;
             DebtsVM.ShowIndicator(StringResources.Loading);            
+            _isLoadingPage = true;
             var paymentResult = await _paymentContentProvider.GetPaymentHistoryByCategoryCode(GetPaymentSupplierCodeByFilter(), _pageNumberToLoad);            
+            _isLoadingPage = false;
             if (paymentResult?.Data != null)
             {
                 // Error code "3010" is treated like success, so its data is still read instead of
