@@ -426,6 +426,7 @@ namespace SolnoLor.Common.ViewModels.CustomServices
         public override void ViewLoaded()
         {
             base.ViewLoaded();
+            _informersContainer.DataLoaded -= OnInformersDataLoaded;
             _informersContainer.DataLoaded += OnInformersDataLoaded;
             _updateFilterSubscriptionToken = _messenger.Subscribe<UpdateDebtsFilterMessage>(OnFilterUpdated);
             _informersContainer.TryRefreshPrimaryData();
@@ -446,6 +447,8 @@ namespace SolnoLor.Common.ViewModels.CustomServices
         public async override void Activated()
         {
             base.Activated();
+            _informersContainer.DataLoaded -= OnInformersDataLoaded;
+            _informersContainer.DataLoaded += OnInformersDataLoaded;
             try
             {
                 RestoreGroupedState();
