@@ -79,9 +79,12 @@ namespace SolnoLor.Common.ViewModels.CustomServices
             }
             catch (Exception ex)
             {
-                // Only the stack trace is traced, not the message. The banner falls back to
-                // whatever state the properties already hold.
+                // Only the stack trace is traced, not the message. The banner is recomputed from
+                // the Error state.
                 MvxTrace.Trace(ex.StackTrace);
+                HideIndicator();
+                PaymentsState = PaymentsState.Error;
+                RaiseWarningsPropertyChanged();
             }
 
 
