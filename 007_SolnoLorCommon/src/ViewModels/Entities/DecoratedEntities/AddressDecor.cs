@@ -390,7 +390,8 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
             }
 
             // The zip code is prefixed only when the address line does not already contain it.
-            var stringForChecking = AddressStr.Contains(ZipCode) ? string.Empty : ZipCode;
+            var addressStr = AddressStr ?? string.Empty;
+            var stringForChecking = ZipCode == null || addressStr.Contains(ZipCode) ? string.Empty : ZipCode;
 
             var builder = new StringBuilder(stringForChecking);
             if (AddressStr.HasValue())
@@ -402,22 +403,22 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
 
             // Each part is appended only when its marker is missing from AddressStr, so a registry
             // line that already names it is not duplicated.
-            if (Frame.HasValue() && !AddressStr.Contains(" корпус "))
+            if (Frame.HasValue() && !addressStr.Contains(" корпус "))
             {
                 builder.Append(", корпус " + Frame);
             }
 
-            if (Building.HasValue() && !AddressStr.Contains(" строение "))
+            if (Building.HasValue() && !addressStr.Contains(" строение "))
             {
                 builder.Append(", строение " + Building);
             }
 
-            if (House.HasValue() && !AddressStr.Contains(" д. "))
+            if (House.HasValue() && !addressStr.Contains(" д. "))
             {
                 builder.Append(", д. " + House);
             }
 
-            if (Flat.HasValue() && !AddressStr.Contains(" кв ") && !AddressStr.Contains(" кв. "))
+            if (Flat.HasValue() && !addressStr.Contains(" кв ") && !addressStr.Contains(" кв. "))
             {
                 builder.Append(", кв. " + Flat);
             }
