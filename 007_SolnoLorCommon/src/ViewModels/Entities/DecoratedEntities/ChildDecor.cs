@@ -119,14 +119,13 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
         private void SetupAllDecors()
         {
             // Only the Russian kind keeps the act number issue date. For the other kinds it is
-            // removed from the initial document before the copy is made, so the new decor never
-            // carries it.
-            if (_certificateType != BirthCertificateType.Russia)
-                _initialBirthCertificate.BirthCert.ActNumberIssueDate = null;
+            // removed from the copy, so the new decor never carries it.
 
             // Edits go to a deep copy, so the original document stays as it was for BcHasChanges
             // to compare against.
             Document document = SerializeHelper.DeepCopy(_initialBirthCertificate.BirthCert);
+            if (_certificateType != BirthCertificateType.Russia)
+                document.ActNumberIssueDate = null;
             // Only the decor for the selected kind is rebuilt. Decors for the other kinds keep
             // their earlier instances, which may be null if that kind was never selected.
             switch (_certificateType)
