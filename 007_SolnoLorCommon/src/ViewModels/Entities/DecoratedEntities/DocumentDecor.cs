@@ -36,8 +36,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
 
         /// <summary>
         /// Builds the combined display string from the entity: a series "1234" with number "567890"
-        /// gives "12 34 567890". A series of three characters throws, because Substring(2, 2) needs
-        /// at least four.
+        /// gives "12 34 567890". A series of three characters is split as "12 3".
         /// </summary>
         public DocumentDecor(Document entity)
             : base(entity)
@@ -49,7 +48,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
                 {
                     sb.Append(entity.Series.Substring(0, 2));
                     sb.Append(" ");
-                    sb.Append(entity.Series.Substring(2, 2));
+                    sb.Append(entity.Series.Substring(2, Math.Min(2, entity.Series.Length - 2)));
                 }
                 else
                 {
