@@ -187,7 +187,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
                 }
                 // A first snippet with status 50 and an expiry date shows "before" the expiry date
                 // instead of the item date.
-                if (Entity.Data.Snippets != null && Entity.Data.Snippets.Count != 0
+                if (Entity.Data?.Snippets != null && Entity.Data.Snippets.Count != 0
                     && Entity.Data.Snippets.First().StatusId.Equals(50))
                 {
                     if (Entity.Data.ImExpireDate != null)
@@ -195,11 +195,10 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
                         return StringResources.Feed_BeforeDateFormat.F(Entity.Data.ImExpireDate?.ToString("HH:mm\r\ndd.MM.yy"));
                     }
                 }
-                // Reads Entity.Date directly, not Date, so it throws when Entity.Date is null even
-                // if Date found a snippet date.
+                // Prefers Entity.Date over Date, and uses Date when Entity.Date is null.
                 if (FeedType == FeedType.OtherMessage)
                 {
-                    return Entity.Date.Value.ToString("dd.MM.yy\r\nHH:mm");
+                    return (Entity.Date ?? Date).Value.ToString("dd.MM.yy\r\nHH:mm");
                 }
 
                 // The third argument is true when the first snippet has no Date string or there
@@ -221,6 +220,10 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
         {
             get
             {
+                if (Entity.Date == null)
+                {
+                    return string.Empty;
+                }
                 if (FeedType == FeedType.OtherMessage)
                 {
                     return StringResources.Feed_BeforeDateFormat.F(Entity.Date.Value.ToString("dd.MM.yyyy HH:mm"));
@@ -453,7 +456,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
         {
             get
             {
-                return Entity.Data.HasRegLetter;
+                return Entity.Data?.HasRegLetter == true;
             }
         }
     }
