@@ -38,6 +38,7 @@ namespace SolnoLor.Common.ViewModels.Entities.DecoratedEntities
                 _isGranted = value;
                 RaisePropertyChanged(() => IsGranted);
                 RaisePropertyChanged(() => OptionDescription);
+                RaisePropertyChanged(() => OptionName);
             }
         }
 
