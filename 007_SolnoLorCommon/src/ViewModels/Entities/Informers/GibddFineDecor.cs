@@ -441,9 +441,8 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
                 }
 
                 DateTime parsedDate;
-                // PayBeforeDate is read here as dd.MM.yyyy, while PayBefore parses the same field
-                // as yyyy-MM-dd, so at most one of the two can succeed for a given value.
-                if (PayBeforeDate.HasValue() && DateTime.TryParseExact(PayBeforeDate, "dd.MM.yyyy",
+                // PayBeforeDate is read here as yyyy-MM-dd, the same form PayBefore parses.
+                if (PayBeforeDate.HasValue() && DateTime.TryParseExact(PayBeforeDate, "yyyy-MM-dd",
                         CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDate))
                 {
                     // Equal to the deadline counts as Overdue; e.g. deadline 10.05 and today 10.05
