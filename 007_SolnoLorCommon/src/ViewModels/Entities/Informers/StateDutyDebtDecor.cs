@@ -63,10 +63,10 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
         }
 
         /// <summary>
-        /// Takes .Value without checking, so an ActualDate that does not parse as yyyy-MM-dd throws
-        /// here. For example, "2024-03-05" is shown as 05.03.2024.
+        /// An ActualDate that does not parse as yyyy-MM-dd leaves the date part empty.
+        /// For example, "2024-03-05" is shown as 05.03.2024.
         /// </summary>
-        public string PayBeforeText => $"Оплатите до {TryParseDate(Entity.ActualDate, "yyyy-MM-dd").Value:dd.MM.yyyy}";
+        public string PayBeforeText => $"Оплатите до {TryParseDate(Entity.ActualDate, "yyyy-MM-dd"):dd.MM.yyyy}";
 
         public string ActualDate
         {
