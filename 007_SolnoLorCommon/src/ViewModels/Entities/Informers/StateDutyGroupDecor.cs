@@ -116,10 +116,10 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
                     _replacedName = string.Format("Госномер {0}", Entity.Document.NumberPlate);
                 }
             }
-            else
+            else if (Document != null)
             {
                 // Needs Document, which the constructor sets only when Entity.Document is not
-                // null; an unnamed group with no document throws here.
+                // null; an unnamed group with no document is left without a name.
                 Name = string.Format("{0} {1}", Document.TypeName, Document.Info);
             }
         }
