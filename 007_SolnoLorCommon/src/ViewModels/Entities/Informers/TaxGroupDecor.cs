@@ -119,8 +119,8 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
             else
             {
                 // Needs Document, which the constructor sets only when Entity.Document is not
-                // null; an unnamed group with no document throws here.
-                Name = string.Format("{0} {1}", Document.TypeName, Document.Info);
+                // null; an unnamed group with no document keeps its own name.
+                Name = Document != null ? string.Format("{0} {1}", Document.TypeName, Document.Info) : Entity.Name;
             }
         }
     }
