@@ -56,7 +56,7 @@ namespace SolnoLor.Common.ViewModels.Entities
     /// </summary>
     public bool Equals(MapFilterState other)
     {
-      if (other != null && other.LayerListDecor != null && LayerListDecor.CurrentCode == other.LayerListDecor.CurrentCode && ServiceUrl == other.ServiceUrl)
+      if (other != null && LayerListDecor != null && other.LayerListDecor != null && LayerListDecor.CurrentCode == other.LayerListDecor.CurrentCode && ServiceUrl == other.ServiceUrl)
       {
         // When either side has no filters, a matching layer and URL is enough for equality.
         if (Filters?.Count > 0 && other.Filters?.Count > 0)
