@@ -106,7 +106,10 @@ namespace SolnoLor.Common.ViewModels.Entities
                     Entity.RegCertificate.Number = value.Substring(4, value.Length - 4);
                 }
                 else
+                {
                     Entity.RegCertificate.Series = value.Substring(0, value.Length);
+                    Entity.RegCertificate.Number = string.Empty;
+                }
 
                 RaisePropertyChanged(() => Sts);
                 RaisePropertyChanged(() => ValuesModified);
