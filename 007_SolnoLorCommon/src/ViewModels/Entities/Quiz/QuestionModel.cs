@@ -57,6 +57,15 @@ namespace SolnoLor.Common.ViewModels.Entities.Quiz
                     DoSelectAnswer(null);
                 }
 
+                if (!isVisible && selectedAnswers.Any())
+                {
+                    selectedAnswers.Clear();
+                    if (AnswersModels != null)
+                        foreach (var item in AnswersModels)
+                            item.IsSelected = false;
+                    SelectedAnswers = selectedAnswers;
+                }
+
                 IsVisible = isVisible;
             }
             else IsVisible = true;
