@@ -111,10 +111,10 @@ namespace SolnoLor.Common.ViewModels.Entities
         // A null value keeps the previous list but still raises the notifications.
         if (value != null)
         {
-          // The sort runs on a temporary copy from ToList, and the unsorted value is what gets
-          // stored.
-          value.ToList().Sort((x, y) => x.CreatedDate > y.CreatedDate ? 1 : x.CreatedDate == y.CreatedDate ? 0 : -1);
-          _commentaries = value;
+          // The sort runs on a copy from ToList, and that sorted copy is what gets stored.
+          var sorted = value.ToList();
+          sorted.Sort((x, y) => x.CreatedDate > y.CreatedDate ? 1 : x.CreatedDate == y.CreatedDate ? 0 : -1);
+          _commentaries = sorted;
         }
         // The dependent support-reply flags are raised here because they are computed from
         // Commentaries.
@@ -204,8 +204,8 @@ namespace SolnoLor.Common.ViewModels.Entities
 
     public ISupportMessage LastFeedbackFormSupport
     {
-      // Despite the name, this returns the first incoming commentary in stored order.
-      get { return (Commentaries == null || !Commentaries.Any()) ? null : Commentaries.FirstOrDefault(x => x.IsIncoming); }
+      // Returns the last incoming commentary in stored (date-sorted) order.
+      get { return (Commentaries == null || !Commentaries.Any()) ? null : Commentaries.LastOrDefault(x => x.IsIncoming); }
     }
 
     public bool HasFeedbackFromSupport
