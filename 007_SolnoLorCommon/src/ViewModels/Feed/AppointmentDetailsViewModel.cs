@@ -98,11 +98,11 @@ namespace SolnoLor.Common.ViewModels.Feed
                 {
                     return AppointmentDetails.Data.Snippets.FirstOrDefault()?.DateFormatted;
                 }
-                else if (!string.IsNullOrEmpty(AppointmentDetails.Date.ToString()))
+                else if (!string.IsNullOrEmpty(AppointmentDetails?.Date.ToString()))
                 {
                     return AppointmentDetails.DateFormatted;
                 }
-                else if(!string.IsNullOrEmpty(AppointmentDetails.Detail.EventDateFormatted))
+                else if(!string.IsNullOrEmpty(AppointmentDetails?.Detail.EventDateFormatted))
                 {
                     return AppointmentDetails.Detail.EventDateFormatted;
                 }
