@@ -146,12 +146,12 @@ namespace SolnoLor.Common.ViewModels.Feed
                     {
                         // The order matters: missing SNILS, then an unconfirmed profile, then
                         // online delivery off, then plain no data. Each step assumes the one
-                        // before it passed. Unlike the banner branch below, _personalData is not
-                        // null-checked here.
+                        // before it passed. As in the banner branch below, null personal data
+                        // skips the first two checks.
                         case FeedType.Letters:
-                            if (!_personalData.Snils.HasValue())
+                            if (_personalData != null && !_personalData.Snils.HasValue())
                                 return FeedNotificationType.GepsUserLevel0;
-                            if (!_personalData.IsConfirmedProfile)
+                            if (_personalData?.IsConfirmedProfile == false)
                                 return FeedNotificationType.GepsUserLevel1;
                             if (!_isGepsTurnedOn)
                                 return FeedNotificationType.GepsOnlineDelivery;
@@ -1172,7 +1172,7 @@ namespace SolnoLor.Common.ViewModels.Feed
             Mvx.Resolve<IUserDialogs>().ActionSheet(new ActionSheetConfigExtended
             {
                 Parameter = parameter,
-                SelectedText = options[CurrentFilter].Text,
+                SelectedText = options.TryGetValue(CurrentFilter, out var selectedOption) ? selectedOption.Text : null,
                 UseDefaultSheet = true,
                 UseBottomSheet = true,
                 Options = options.Values.ToList(),
