@@ -34,8 +34,7 @@ namespace SolnoLor.Common.ViewModels.Feed
         }
 
         /// <summary>
-        /// Maps each status to a headline; any status not listed, including HasArrestCert, falls to
-        /// the in-progress text.
+        /// Maps each status to a headline; any status not listed falls to the in-progress text.
         /// </summary>
         public string StatusText
         {
@@ -63,6 +62,7 @@ namespace SolnoLor.Common.ViewModels.Feed
                     case SignStatus.SignTypingPeriod:
                     case SignStatus.CertPeriod:
                     case SignStatus.ArrestPeriod:
+                    case SignStatus.HasArrestCert:
                         return StringResources.OrderDetailsSignDocuments_StatusNotValid;
                     default: return StringResources.OrderDetailsSignDocuments_StatusInProgress;
                 }
@@ -91,6 +91,7 @@ namespace SolnoLor.Common.ViewModels.Feed
                     case SignStatus.InvalidRequestCertFormat:
                     case SignStatus.InvalidSignatureValue:
                     case SignStatus.UnknownError:
+                    case SignStatus.HasArrestCert:
                         return StringResources.OrderDetailsSignDocuments_StatusDescriptionFail;
 
                     case SignStatus.Ok:
@@ -126,8 +127,7 @@ namespace SolnoLor.Common.ViewModels.Feed
         }
 
         /// <summary>
-        /// HasArrestCert shows the explanation block even though StatusTextDescription has no case
-        /// for it and returns the in-progress text.
+        /// HasArrestCert shows the explanation block together with the failed statuses.
         /// </summary>
         public bool IsStatusDescription
         {
