@@ -103,6 +103,9 @@ namespace SolnoLor.Common.ViewModels.Geps
 		{
 			base.Activated();
 
+			PhotoContainer.PropertyChanged -= PhotoContainerOnPropertyChanged;
+			PhotoContainer.PropertyChanged += PhotoContainerOnPropertyChanged;
+
 			// Without both identifiers nothing is requested and the screen stays empty.
 			if (_uin.HasValue() && _md5.HasValue())
 			{
