@@ -218,7 +218,7 @@ namespace SolnoLor.Common.ViewModels.Geps
 		{
 			get
 			{
-				if (Messages.Count != 0 && !string.IsNullOrEmpty(SearchText))
+				if (Messages.Count == 0 && !string.IsNullOrEmpty(SearchText))
 					return StringResources.SearchNoData;
 				switch (ListType)
 				{
@@ -614,7 +614,7 @@ namespace SolnoLor.Common.ViewModels.Geps
 			sumThreads.Sort((x, y) =>
 			{
 				if (!y.UpdateDateMilliseconds.HasValue)
-					return -1;
+					return x.UpdateDateMilliseconds.HasValue ? -1 : 0;
 
 				if (x.UpdateDateMilliseconds > y.UpdateDateMilliseconds)
 					return -1;
