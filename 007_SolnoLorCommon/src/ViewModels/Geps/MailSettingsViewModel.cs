@@ -762,11 +762,12 @@ namespace SolnoLor.Common.ViewModels.Geps
         /// <summary>
         /// The switch is usable when any delivery, living or registration address exists. A
         /// confirmed profile with an empty list is also allowed, but only until the first failed
-        /// attempt. Both Addresses and _personalData must be set before the view reads this.
+        /// attempt. Addresses must be set before the view reads this; missing personal data
+        /// counts as an unconfirmed profile.
         /// </summary>
         public bool EnabledOnlineDelivery
         {
-            get { return Addresses.Count > 0 || !string.IsNullOrEmpty(LivingAddress) || !string.IsNullOrEmpty(RegistrationAddress) || (_personalData.IsConfirmedProfile && !Addresses.Any() && _isFirstTryEnableDelivery); }
+            get { return Addresses.Count > 0 || !string.IsNullOrEmpty(LivingAddress) || !string.IsNullOrEmpty(RegistrationAddress) || (_personalData?.IsConfirmedProfile == true && !Addresses.Any() && _isFirstTryEnableDelivery); }
         }
 
         public string RegistrationAddress
