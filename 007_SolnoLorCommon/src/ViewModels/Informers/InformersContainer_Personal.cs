@@ -106,23 +106,28 @@ namespace SolnoLor.Common.ViewModels.Informers
 					// Each continuation removes its own key once that load finishes, so
 					// IsDebtTypeLoading reports only panels still in flight; the dictionary is
 					// cleared again after WhenAll.
-					_tasks[DebtType.OrderPayments] = CheckOrderPayments().ContinueWith((d) =>
+					Task[] allTasks;
+					lock (_tasks)
 					{
-						_tasks.Remove(DebtType.OrderPayments);
-					});
-					_tasks[DebtType.Gibdd] = LoadInformer<GibddFinesInformerResult>(Gibdd, withMetricaLog).ContinueWith((d) =>
-					{
-						_tasks.Remove(DebtType.Gibdd);
-					});
-					_tasks[DebtType.Zendatra] = LoadInformer<TaxDebtInformerResult>(Tax, withMetricaLog).ContinueWith((d) =>
+						_tasks[DebtType.OrderPayments] = CheckOrderPayments().ContinueWith((d) =>
 						{
-							_tasks.Remove(DebtType.Zendatra);
+							lock (_tasks) { _tasks.Remove(DebtType.OrderPayments); }
 						});
-					_tasks[DebtType.Fssp] = LoadInformer<JudicialDebtInformerResult>(Judicial, withMetricaLog).ContinueWith((d) =>
-					{
-						_tasks.Remove(DebtType.Fssp);
-					});
-					await Task.WhenAll(_tasks.Values);
+						_tasks[DebtType.Gibdd] = LoadInformer<GibddFinesInformerResult>(Gibdd, withMetricaLog).ContinueWith((d) =>
+						{
+							lock (_tasks) { _tasks.Remove(DebtType.Gibdd); }
+						});
+						_tasks[DebtType.Zendatra] = LoadInformer<TaxDebtInformerResult>(Tax, withMetricaLog).ContinueWith((d) =>
+							{
+								lock (_tasks) { _tasks.Remove(DebtType.Zendatra); }
+							});
+						_tasks[DebtType.Fssp] = LoadInformer<JudicialDebtInformerResult>(Judicial, withMetricaLog).ContinueWith((d) =>
+						{
+							lock (_tasks) { _tasks.Remove(DebtType.Fssp); }
+						});
+						allTasks = _tasks.Values.ToArray();
+					}
+					await Task.WhenAll(allTasks);
 					_tasks.Clear();
 					RefreshCompletedAction();
 				}
@@ -236,7 +241,13 @@ namespace SolnoLor.Common.ViewModels.Informers
 					Updated(false);
 				}
 			}
-			catch (Exception) { }
+			catch (Exception)
+			{
+				if (loading)
+				{
+					informer.Status = ServiceInformerStatus.Error;
+				}
+			}
 		}
 	}
 }
