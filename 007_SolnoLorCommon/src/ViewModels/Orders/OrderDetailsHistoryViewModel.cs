@@ -176,7 +176,7 @@ namespace SolnoLor.Common.ViewModels.Orders
                         {
                             // Only the text after the first "?" is parsed as form parameters; if
                             // it is empty, the dictionary stays empty.
-                            var strParam = OrderDetails.Entity.InviteToEqueueUrl.Split(new[] { "?" }, StringSplitOptions.RemoveEmptyEntries)[1];
+                            var strParam = OrderDetails.Entity.InviteToEqueueUrl.Split(new[] { "?" }, 2, StringSplitOptions.None)[1];
                             if (strParam.HasValue())
                             {
                                 inviteToEqueueUrlParams = HttpUtility.ParseQueryString(strParam);
@@ -379,10 +379,13 @@ namespace SolnoLor.Common.ViewModels.Orders
             
             // Entries without a date are placed ahead of dated ones, and dated entries run from
             // oldest to newest, so the most recent status ends up last.
-            statuses.Sort((x, y) =>{  if (!y.Date.HasValue) return 1; else if (!x.Date.HasValue) return -1; else return x.Date.Value.CompareTo(y.Date.Value); });
+            statuses.Sort((x, y) =>{  if (!x.Date.HasValue && !y.Date.HasValue) return 0; else if (!y.Date.HasValue) return 1; else if (!x.Date.HasValue) return -1; else return x.Date.Value.CompareTo(y.Date.Value); });
             // Only the final entry after sorting is flagged as last; the removal below depends on
             // this flag.
-            statuses.Last().IsLast = true;
+            if (statuses.Count > 0)
+            {
+                statuses.Last().IsLast = true;
+            }
             // Entries with StatusId 0 are dropped unless they are the last one, so a zero-status
             // entry can still close the history. Notices carry 100 and are never removed here.
             statuses.RemoveAll(x => x.IsLast != true && x.StatusId != 100 && x.StatusId == 0);
