@@ -278,6 +278,7 @@ namespace SolnoLor.Common.ViewModels.Orders
                     // the second reads x.Date, so the two must stay in step with each other.
                     OrderStatuses.Sort((x, y) =>
                     {
+                        if (!x.Date.HasValue && !y.Entity.Date.HasValue) { return 0; }
                         if (!y.Entity.Date.HasValue) { return -1; }
                         if (!x.Date.HasValue) { return 1; }
                         return y.Date.Value.CompareTo(x.Date.Value);
@@ -1317,11 +1318,11 @@ namespace SolnoLor.Common.ViewModels.Orders
 
         public bool IsRateVisible
         {
-            // This reads LastStatus.StatusId, so it needs LastStatus to be set before it is
-            // evaluated. Elections never show rating.
+            // This reads LastStatus.StatusId when LastStatus is set. Elections never show
+            // rating.
             get
             {
-                return _isRateVisible && !(new[] { 4, 5, 10, 30, 22, 24, 52, 53 }.Contains(LastStatus.StatusId))
+                return _isRateVisible && !(LastStatus != null && new[] { 4, 5, 10, 30, 22, 24, 52, 53 }.Contains(LastStatus.StatusId))
                     && !IsElection;
             }
             set
