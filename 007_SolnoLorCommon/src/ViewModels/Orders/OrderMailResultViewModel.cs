@@ -34,10 +34,10 @@ namespace SolnoLor.Common.ViewModels.Orders
 		private string _email;
 
 		/// <summary>
-		/// Submit is enabled only for a non-empty address that passes a silent validation; IsAgreed
-		/// does not enter this check.
+		/// Submit is enabled only for a non-empty address that passes a silent validation, and
+		/// only once IsAgreed is set.
 		/// </summary>
-		public bool CanSubmit { get { return !string.IsNullOrEmpty (_email) && Validate (false); } }
+		public bool CanSubmit { get { return _isAgreed && !string.IsNullOrEmpty (_email) && Validate (false); } }
         public bool IsValid
         {
             get { return _isValid; }
