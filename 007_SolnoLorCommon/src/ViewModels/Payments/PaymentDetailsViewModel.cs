@@ -355,6 +355,7 @@ namespace SolnoLor.Common.ViewModels.Payments
             catch (Exception ex)
             {
                 Mvx.Trace(ex.ToLongString());
+                HideIndicator();
             }
         }
 
