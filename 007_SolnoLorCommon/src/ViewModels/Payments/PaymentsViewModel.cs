@@ -90,7 +90,7 @@ namespace SolnoLor.Common.ViewModels.Payments
         /// Compares the next page number with the page total from the last response; it is false
         /// until a response has set the total.
         /// </summary>
-        public bool CanLoadMore => PaymentPagesLoaded < TotalNumberOfPaymentPages;
+        public bool CanLoadMore => PaymentPagesLoaded <= TotalNumberOfPaymentPages;
 
         public ICommand LoadPaymentPortionCommand
         {
@@ -158,8 +158,10 @@ namespace SolnoLor.Common.ViewModels.Payments
                 var response = await _paymentContentProvider.GetPaymentList(null, null, itemsPerPage: PAYMENT_ITEMS_PER_PAGE, pageNumber: PaymentPagesLoaded, forceUpdate: isRefreshing);
                 if (CheckServiceResponse(response))
                 {
-                    // Replaces the list with the items of the page just received.
-                    Payments = response.Data.Payments.ToList();
+                    // Replaces the list for the first page and appends the items of later pages.
+                    Payments = PaymentPagesLoaded == 1 || Payments == null
+                        ? response.Data.Payments.ToList()
+                        : Payments.Concat(response.Data.Payments).ToList();
                     RaisePropertyChanged(() => Payments);
 
                     PaymentPagesLoaded++;
