@@ -414,7 +414,9 @@ namespace SolnoLor.Common.ViewModels
                 }
             }
             catch
-            { }
+            {
+                IsCooldownPincodeResent = false;
+            }
             finally
             {
                 if (lockTaken)
