@@ -430,8 +430,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 				else
 				{
 					// The address list is fetched only on a cache miss. If the fetch fails,
-					// _tempAddresses stays unset and the ETag access below throws; the catch block
-					// only traces that exception.
+					// the indicator is hidden and loading stops.
 					if (!TryGetFromCache(out _tempAddresses))
 					{
 						ShowIndicator(StringResources.Loading);
@@ -440,6 +439,11 @@ namespace SolnoLor.Common.ViewModels.Profile
 						if (CheckServiceResponse(serviceResult, Activated, CommonStrings.ServiceNotAvailable_AddressEdit))
 						{
 							_tempAddresses = serviceResult.Data;
+						}
+						else
+						{
+							HideIndicator();
+							return;
 						}
 					}
 
