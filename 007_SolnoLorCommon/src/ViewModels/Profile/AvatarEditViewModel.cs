@@ -410,9 +410,9 @@ namespace SolnoLor.Common.ViewModels.Profile
                     avatar.CopyTo(ms);
                     var img = ms.ToArray();
                     _avatarBody = Convert.ToBase64String(img);
-                    // Avatar must be non-null here, or Convert throws and the catch only traces
-                    // it. The current image is saved so DoGoBackCommand can bring it back.
-                    _previousBody = Convert.ToBase64String(Avatar);
+                    // With no current image there is nothing to keep. Otherwise the current image
+                    // is saved so DoGoBackCommand can bring it back.
+                    _previousBody = Avatar != null ? Convert.ToBase64String(Avatar) : null;
 
                     if (_platform.IsIosPlatform())
                     {
