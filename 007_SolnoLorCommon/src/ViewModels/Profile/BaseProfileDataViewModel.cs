@@ -91,8 +91,8 @@ namespace SolnoLor.Common.ViewModels.Profile
                     data.Elements.Remove(item);
                 }
 
-                // When Elements is null, the null-conditional above lets lookup pass but this Add
-                // throws.
+                if (data.Elements == null)
+                    data.Elements = new System.Collections.Generic.List<Address>();
                 data.Elements.Add(address);
             }
         }
