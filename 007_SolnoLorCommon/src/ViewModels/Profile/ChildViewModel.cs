@@ -470,7 +470,11 @@ namespace SolnoLor.Common.ViewModels.Profile
         /// </summary>
         private void DoCancelCommand()
         {
+            _child.PropertyChanged -= ChildOnPropertyChanged;
             Child = new ChildDecor(_initialChild.Entity.DeepCopy());
+            ClearDecorFieldsListeners();
+            ResetChildDecorEvents();
+            _child.PropertyChanged += ChildOnPropertyChanged;
             RaisePropertyChanged(() => CanSubmit);
         }
 
