@@ -44,6 +44,8 @@ namespace SolnoLor.Common.ViewModels.Profile
         private void DoAddCardCommand()
         {
             // Adds an empty decorator to the list; nothing is sent to the service here.
+            if (Cards == null)
+                Cards = new ObservableCollection<PayInstrumentDecor>();
             Cards.Add(new PayInstrumentDecor());
         }
 
