@@ -290,13 +290,17 @@ namespace SolnoLor.Common.ViewModels.Profile
 
         protected override void OnError(Error error, Action onError = null)
         {
-            // Every error is reported as a phone already in use; only the two listed codes also
-            // offer access recovery.
-            ErrorText = StringResources.ThePhoneIsAlreadyInUse;
+            // Only the two listed codes are reported as a phone already in use and offer access
+            // recovery; other errors go to the base handling.
             if(error.Code == "VALNOZO-039812" ||
                   error.Code == "VALNOZO-039804") {
+                ErrorText = StringResources.ThePhoneIsAlreadyInUse;
                 RestoreAccessVisible = true;
                 IsContactModified = false;
+            }
+            else
+            {
+                base.OnError(error, onError);
             }
         }
         /// <summary>
@@ -305,8 +309,7 @@ namespace SolnoLor.Common.ViewModels.Profile
         /// <param name="text">значение для проверки</param>
         private void ValidateEmailOrMobile(string text)
         {
-            // Empty input returns early, leaving the previous error text and IsContactModified
-            // unchanged.
+            // Empty input clears the error text and disables proceeding.
             if (text.HasValue())
             {
                 string formattedText = string.Empty;
@@ -361,6 +364,11 @@ namespace SolnoLor.Common.ViewModels.Profile
                     }
 
                 }
+            }
+            else
+            {
+                ErrorText = string.Empty;
+                IsContactModified = false;
             }
         }
 
