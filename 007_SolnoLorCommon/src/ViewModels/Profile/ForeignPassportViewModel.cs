@@ -116,6 +116,10 @@ namespace SolnoLor.Common.ViewModels.Profile
                     // count as unsaved changes.
                     FillNewForeignPassportFromProfile();
                 }
+                if (ForeignPassport == null)
+                {
+                    return;
+                }
                 // The setter already subscribes; this second subscription means each change raises
                 // CanSubmit twice, and ViewUnloaded removes only one handler.
                 ForeignPassport.PropertyChanged += ForeignPassport_PropertyChanged;
