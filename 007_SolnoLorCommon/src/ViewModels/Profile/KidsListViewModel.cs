@@ -136,7 +136,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 
             var response = await _kidsContentProvider.GetKids(_userOid);
 
-            if (CheckServiceResponse(response, ViewLoaded, CommonStrings.ServiceNotAvailable_Kids))
+            if (CheckServiceResponse(response, async () => { await LoadKids(); DataLoaded(); }, CommonStrings.ServiceNotAvailable_Kids))
             {
                 var child = response.Data;
                 if (child != null)
