@@ -80,6 +80,8 @@ namespace SolnoLor.Common.ViewModels.Profile
                     MedicalInsurance = _initialMedicalInsurance.DeepCopy();
                 }
 
+                if (documents == null) return;
+
                 MedicalInsurance.PropertyChanged += MedicalInsurancePropertyChanged;
                 MedicalInsurance.RaiseAllPropertiesChanged();
 
