@@ -117,6 +117,10 @@ namespace SolnoLor.Common.ViewModels.Profile
                     // CanSubmit and Cancel compare against.
                     MilitaryId = _initialMilitaryId.DeepCopy();
                 }
+                else
+                {
+                    return;
+                }
                 MilitaryId.PropertyChanged += MilitaryId_PropertyChanged;
                 RaisePropertyChanged(() => CanDelete);
                 RaisePropertyChanged(() => CanSubmit);
