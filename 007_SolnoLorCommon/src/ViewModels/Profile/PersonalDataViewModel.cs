@@ -516,7 +516,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 					{
 						// A cleared contact with no Id was never stored on the server; it falls
 						// through to the save check below, which skips it because the value is
-						// empty.
+						// cleared.
 						if (arr[i].Id != null && arr[i].Id > 0)
 						{
 							var response = await DeleteContact(arr[i]);
@@ -542,7 +542,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 						}
 					}
 
-					if (arr[i].Value.HasValue())
+					if (arr[i].Value.HasValue() && arr[i].Value != "+7(")
 					{
 						var response = await SaveContact(arr[i]);
 
@@ -665,25 +665,25 @@ namespace SolnoLor.Common.ViewModels.Profile
 							break;
 					}
 				}
-				// A missing contact type gets an empty placeholder, so the later code can rely on
-				// all three being non-null. This happens only when Elements is not null.
-				if (HomePhone == null)
-				{
-					HomePhone = new PersonalContactDecor { ContactType = PersonalContactType.HomePhone };
-				}
-				if (Email == null)
-				{
-					Email = new PersonalContactDecor { ContactType = PersonalContactType.Email };
-				}
-				if (Mobile == null)
-				{
-					Mobile = new PersonalContactDecor { ContactType = PersonalContactType.Mobile };
-				}
-
-				HomePhone.PropertyChanged += OnContactPropertyChanged;
-				Email.PropertyChanged += OnContactPropertyChanged;
-				Mobile.PropertyChanged += OnContactPropertyChanged;
 			}
+			// A missing contact type gets an empty placeholder, so the later code can rely on
+			// all three being non-null, even when Elements is null.
+			if (HomePhone == null)
+			{
+				HomePhone = new PersonalContactDecor { ContactType = PersonalContactType.HomePhone };
+			}
+			if (Email == null)
+			{
+				Email = new PersonalContactDecor { ContactType = PersonalContactType.Email };
+			}
+			if (Mobile == null)
+			{
+				Mobile = new PersonalContactDecor { ContactType = PersonalContactType.Mobile };
+			}
+
+			HomePhone.PropertyChanged += OnContactPropertyChanged;
+			Email.PropertyChanged += OnContactPropertyChanged;
+			Mobile.PropertyChanged += OnContactPropertyChanged;
 
 			DataLoaded();
 
