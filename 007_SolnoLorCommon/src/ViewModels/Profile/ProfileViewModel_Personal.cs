@@ -252,6 +252,7 @@ namespace SolnoLor.Common.ViewModels.Profile
 				RaisePropertyChanged(() => PersonalData);
 				RaisePropertyChanged(() => FirstName);
 				RaisePropertyChanged(() => LastName);
+				RaisePropertyChanged(() => MiddleName);
 				RaisePropertyChanged(() => FullName);
 				RaisePropertyChanged(() => FirstAndMiddleName);
 				RaisePropertyChanged(() => Snils);
@@ -316,23 +317,35 @@ namespace SolnoLor.Common.ViewModels.Profile
 			=> ShowViewModel<PersonalDataViewModel>();
 
 		/// <summary>
-		/// PersonalData.Trusted is read without a null check, so this must only run after personal
-		/// data has loaded successfully.
+		/// PersonalData.Trusted is needed, so nothing opens until personal data has loaded
+		/// successfully.
 		/// </summary>
 		private void DoOpenContactsCommand()
-			=> ShowViewModel<ContactsViewModel>(new { trusted = PersonalData.Trusted });
+		{
+			if (PersonalData != null)
+				ShowViewModel<ContactsViewModel>(new { trusted = PersonalData.Trusted });
+		}
 
 		private void DoOpenCreditCardsCommand()
 			=> ShowViewModel<CreditCardsViewModel>();
 
 		private void DoOpenVehiclesCommand()
-			=> ShowViewModel<VehiclesViewModel>(new { trusted = PersonalData.Trusted });
+		{
+			if (PersonalData != null)
+				ShowViewModel<VehiclesViewModel>(new { trusted = PersonalData.Trusted });
+		}
 
 		private void DoOpenDoumentsCommand()
-			=> ShowViewModel<DocumentsViewModel>(new { trusted = PersonalData.Trusted });
+		{
+			if (PersonalData != null)
+				ShowViewModel<DocumentsViewModel>(new { trusted = PersonalData.Trusted });
+		}
 
 		private void DoOpenMailSettingsCommand()
-			=> ShowViewModel<Geps.MailSettingsViewModel>(new { trusted = PersonalData.Trusted });
+		{
+			if (PersonalData != null)
+				ShowViewModel<Geps.MailSettingsViewModel>(new { trusted = PersonalData.Trusted });
+		}
 
 		/// <summary>
 		/// While verification is in progress the automatic verification screen always takes
