@@ -413,10 +413,9 @@ namespace SolnoLor.Common.ViewModels.Profile
 
                         if (res == null)
                         {
-                            // A successful creation writes over isError with the etag-refresh
-                            // result. An error from an earlier update or creation can therefore be
-                            // cleared, while anError keeps its value.
-                            isError = await RefreshEtag(UserOid);
+                            // A successful creation refreshes the etag. A failed refresh sets
+                            // isError, and an error from an earlier update or creation is kept.
+                            isError = await RefreshEtag(UserOid) || isError;
                         }
                         else
                         {
@@ -610,8 +609,8 @@ namespace SolnoLor.Common.ViewModels.Profile
             var resp = await ProfileContentProvider.GetVehicles(oid);
 
             // Returns true when the list request fails and false on success, so the result means
-            // "an error occurred". CreateOrUpdateAllVehicles assigns it straight to isError after
-            // each successful creation.
+            // "an error occurred". CreateOrUpdateAllVehicles adds it to isError after each
+            // successful creation.
             if (resp.HasError)
                 return true;
 
