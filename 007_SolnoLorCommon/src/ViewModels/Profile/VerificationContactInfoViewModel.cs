@@ -286,8 +286,7 @@ namespace SolnoLor.Common.ViewModels.Profile
         }
 
         /// <summary>
-        /// Exceptions are only traced. The screen stays as it was and no error flag is set for
-        /// them.
+        /// Exceptions are traced and set the error flag.
         /// </summary>
         async Task RequestVerificationCode()
         {
@@ -321,12 +320,18 @@ namespace SolnoLor.Common.ViewModels.Profile
                     if (CheckServiceResponse(contactsResponse, false, null))
                     {
                         ShowIndicator();
-                        // Relies on the account already having a mobile contact. FirstOrDefault
-                        // returns null otherwise.
-                        var mobileContact = contactsResponse.Data.Elements.FirstOrDefault(x => x.ContactType == PersonalContactType.Mobile);
-                        mobileContact.Value = VerificationValue;
-                        await profileContentProvider.CreateOrUpdateContact(mobileContact, Settings.ValnozoOid, contactsResponse.Data.ETag);
-                        HideIndicator();
+                        try
+                        {
+                            // Relies on the account already having a mobile contact. FirstOrDefault
+                            // returns null otherwise.
+                            var mobileContact = contactsResponse.Data.Elements.FirstOrDefault(x => x.ContactType == PersonalContactType.Mobile);
+                            mobileContact.Value = VerificationValue;
+                            await profileContentProvider.CreateOrUpdateContact(mobileContact, Settings.ValnozoOid, contactsResponse.Data.ETag);
+                        }
+                        finally
+                        {
+                            HideIndicator();
+                        }
                     }
                     StartTimer(true);
                 }
@@ -334,6 +339,7 @@ namespace SolnoLor.Common.ViewModels.Profile
             catch (Exception ex)
             {
                 Mvx.Trace(ex.ToString());
+                IsHasError = true;
             }
         }
 
