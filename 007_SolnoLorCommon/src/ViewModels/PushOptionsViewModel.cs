@@ -356,8 +356,26 @@ namespace SolnoLor.Common.ViewModels
             // The snapshot is cloned again so Undo can be repeated without the restored lines
             // sharing the snapshot instances.
             NotificationSettingsLines = CloneSettingsLines(_initialNotificationSettingsLines);
+            AttachCanSaveHandlers(NotificationSettingsLines);
             // Assigning NotificationSettingsLines also recomputes the SMS hints.
             SetTimePeriod(_initialPeriod?.DeepCopy());
+        }
+
+        private void AttachCanSaveHandlers(List<NotificationSettingsLine> lines)
+        {
+            foreach (var line in lines)
+            {
+                for (int i = 1; i < line.ItemsCount; i++)
+                {
+                    line[i].PropertyChanged += (sender, args) =>
+                    {
+                        if (args.PropertyName == "Value")
+                        {
+                            RaisePropertyChanged(() => CanSave);
+                        }
+                    };
+                }
+            }
         }
 
         /// <summary>
@@ -521,10 +539,10 @@ namespace SolnoLor.Common.ViewModels
                 var profileConfigResponse = await profileConfig;
                 var avaliableSocialsResponse = await tskSocialTypes;
 
-                // The contacts response is not part of this check. Passing Activated lets the
+                // The contacts response is part of this check too. Passing Activated lets the
                 // helper retry the whole load.
                 if (CheckManyServiceResponse(true, null, Activated, CommonStrings.ServiceNotAvailable_NotificationEdit,
-                    periodResponse, settingsResponse, profileConfigResponse, avaliableSocialsResponse))
+                    periodResponse, settingsResponse, profileConfigResponse, avaliableSocialsResponse, contactsResponse))
                 {
                     SetMobileAndEmailDetails(contactsResponse.Data);
                     SetTimePeriod(periodResponse.Data);
