@@ -91,6 +91,27 @@ namespace SolnoLor.Common.ViewModels
             // Restores a deep copy rather than the stored list itself, so later edits cannot
             // change the baseline that undo and change detection rely on.
             NotificationSettingsLines = SerializeHelper.DeepCopy(_initialNotificationSettingsLines);
+            if (NotificationSettingsLines != null)
+            {
+                foreach (var item in NotificationSettingsLines)
+                {
+                    item.FirstItem.PropertyChanged += (o, e) =>
+                    {
+                        if (e.PropertyName == "Value")
+                            RaisePropertyChanged(() => CanSave);
+                    };
+                    item.SecondItem.PropertyChanged += (o, e) =>
+                    {
+                        if (e.PropertyName == "Value")
+                            RaisePropertyChanged(() => CanSave);
+                    };
+                    item.ThirdItem.PropertyChanged += (o, e) =>
+                    {
+                        if (e.PropertyName == "Value")
+                            RaisePropertyChanged(() => CanSave);
+                    };
+                }
+            }
             base.DoUndoCommand();
         }
 
@@ -147,9 +168,8 @@ namespace SolnoLor.Common.ViewModels
             _initialNotificationSettingsLines = SerializeHelper.DeepCopy(NotificationSettingsLines);
             foreach (var item in NotificationSettingsLines)
             {
-                // CanSave is recomputed on every Value change of any of the three items. These
-                // handlers are attached only to the lines built here, not to lines that undo puts
-                // back.
+                // CanSave is recomputed on every Value change of any of the three items. Lines
+                // that undo puts back get the same handlers in DoUndoCommand.
                 item.FirstItem.PropertyChanged += (o, e) =>
                 {
                     if (e.PropertyName == "Value")
