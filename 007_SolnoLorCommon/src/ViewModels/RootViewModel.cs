@@ -493,8 +493,8 @@ namespace SolnoLor.Common.ViewModels
 
                     isUpdatedProfileData |= await LoadAppSpecificData(wasErrorBefore, userOid);
 
-                    // This is the only place the indicator is hidden. If a fetch throws, control
-                    // jumps to the catch block and the indicator stays shown.
+                    // The indicator is hidden here. If a fetch throws, control jumps to the catch
+                    // block, which hides it as well.
                     HideIndicator();
 
                     // ProfileLoaded is published whenever any fetch was attempted, even if that
@@ -532,6 +532,7 @@ namespace SolnoLor.Common.ViewModels
             }
             catch (Exception ex)
             {
+                HideIndicator();
                 Mvx.Trace(ex.Message + ex.StackTrace);
             }
         }
