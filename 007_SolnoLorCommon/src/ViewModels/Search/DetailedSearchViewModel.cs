@@ -346,7 +346,7 @@ namespace SolnoLor.Common.ViewModels.Search
 
                     // Only results not already shown are appended, so overlapping pages add no
                     // duplicates.
-                    Results.AddRange(GetUniquesSuggestions(res?.Data?.Kmdata?.Epgu?.Kms?.Rs[0]?.Rs));
+                    Results.AddRange(GetUniquesSuggestions(res?.Data?.Kmdata?.Epgu?.Kms?.Rs?.FirstOrDefault()?.Rs ?? new List<Result>()));
                     RaisePropertyChanged(() => Results);
                 }
 
@@ -630,9 +630,9 @@ namespace SolnoLor.Common.ViewModels.Search
 
         private async Task UpdateTabs()
         {
-            // The current list is emptied in place. TabList is replaced, with notifications, only
-            // when the server returns tabs.
-            _tabList.Clear();
+            // The current list is replaced by an empty one, with notifications. It is replaced
+            // again when the server returns tabs.
+            TabList = new List<DetailedSearchTabModel>();
             if (!string.IsNullOrEmpty(_query))
             {
                 var res = await _searchContentProvider.GetTabs(_query, Settings.SearchSettingsOnlineOnly,
