@@ -43,6 +43,7 @@ namespace SolnoLor.Common.ViewModels.Search
         private MvxCommand _clearSearchHistory;
 
         private bool _isSearchHistoryVisible;
+        private int _suggestsRequestId;
 
         public SearchViewModel(ISearchContentProvider searchContentProvider, IBaseEntityRepository<SearchHistoryService> searchHistoryService)
         {
@@ -274,6 +275,7 @@ namespace SolnoLor.Common.ViewModels.Search
 
         private async Task LoadSuggests(string query)
         {
+            var requestId = ++_suggestsRequestId;
             Searching = true;
             IsSearchHistoryVisible = false;
             // Both requests run in parallel; results are shown only if both succeed with data,
@@ -282,6 +284,10 @@ namespace SolnoLor.Common.ViewModels.Search
             var sputnikTask = _searchContentProvider.SuggestV3(query);
 
             await Task.WhenAll(suggeststask, sputnikTask);
+
+            // A newer fetch has started since this one; its results and state take precedence.
+            if (requestId != _suggestsRequestId)
+                return;
 
             if (CheckServiceResponse(suggeststask.Result) && suggeststask.Result.Data != null && CheckServiceResponse(sputnikTask.Result) && sputnikTask.Result.Data != null)
             {
