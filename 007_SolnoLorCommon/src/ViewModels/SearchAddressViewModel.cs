@@ -197,9 +197,9 @@ namespace SolnoLor.Common.ViewModels
         private double GetDouble(string value, double defaultValue)
         {
             double result;
-            if (!double.TryParse(value, NumberStyles.Any, CultureInfo.CurrentCulture, out result))
+            if (!double.TryParse(value, NumberStyles.Float, CultureInfo.CurrentCulture, out result))
             {
-                if (!double.TryParse(value, NumberStyles.Any, CultureInfo.InvariantCulture, out result))
+                if (!double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out result))
                 {
                     if (!double.TryParse(value, NumberStyles.AllowDecimalPoint, CultureInfo.CurrentCulture, out result))
                     {
