@@ -466,7 +466,7 @@ namespace SolnoLor.Common.ViewModels
 					// Reached only when the app is already rated; the mail agreement reminder
 					// replaces the rate prompt.
 					var agreementInfo = await _gepsContentProvider.GetAgreementInfoRegional(Settings.RegionEntry.Code).ConfigureAwait(true);
-					if (!agreementInfo.HasError && agreementInfo.Data.Hint.Available)
+					if (!agreementInfo.HasError && agreementInfo.Data?.Hint?.Available == true)
 					{
 						if (agreementInfo.Data?.Status == AgreementStatus.SUBSCRIBED)
 						{
@@ -744,7 +744,7 @@ namespace SolnoLor.Common.ViewModels
 
 			{
 				Settings.NeedUpdateDashboardFeed = false;
-				var tmp = feedResponce.Data.Items?.Select(x => new FeedItemDecor(x)).ToList();
+				var tmp = feedResponce.Data.Items?.Select(x => new FeedItemDecor(x)).ToList() ?? new List<FeedItemDecor>();
 				// A cached answer is shown at once if nothing is shown yet, then a second request
 				// is made to replace it with fresh data.
 				if (feedResponce.Data.IsFromLocalCache)
@@ -756,7 +756,7 @@ namespace SolnoLor.Common.ViewModels
 					var feedResponseFromServer = await _feedContentProvider.GetFeeds(3, null, null, default(FeedType), null).ConfigureAwait(true);
 					if (CheckServiceResponse(feedResponseFromServer))
 					{
-						tmp = feedResponseFromServer.Data.Items?.Select(x => new FeedItemDecor(x)).ToList();
+						tmp = feedResponseFromServer.Data.Items?.Select(x => new FeedItemDecor(x)).ToList() ?? new List<FeedItemDecor>();
 						Feeds = new ObservableCollection<FeedItemDecor>(tmp);
 					}
 				}
