@@ -304,10 +304,12 @@ namespace SolnoLor.Common.ViewModels.Social
                 {                    
                     if (enabledSocial.Any(x => x == pair.Key))
                     {
-                        // Adds the match even when it is null, so a configured channel the server
-                        // did not return becomes a null entry in the list.
+                        // Skips a configured channel the server did not return.
                         var matchedItem = input.FirstOrDefault(x => x.Channel == pair.Key);
-                        output.Add(matchedItem);
+                        if (matchedItem != null)
+                        {
+                            output.Add(matchedItem);
+                        }
                     }
                 }
             }
