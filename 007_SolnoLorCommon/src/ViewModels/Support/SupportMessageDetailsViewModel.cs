@@ -835,7 +835,7 @@ namespace SolnoLor.Common.ViewModels.Support
                 .Where(x => x.EventType != "status")
                 .Select(x => new StatusHistoryDecor(x))
                 .ToObservableCollection<ISupportMessage>()
-                .OrderBy(x => x.CreatedDate);
+                .OrderBy(x => x.CreatedDate) ?? Enumerable.Empty<ISupportMessage>();
 
             // Attachments that arrive without a valid MIME type get one guessed from their
             // extension, so they can still be opened.
@@ -844,7 +844,7 @@ namespace SolnoLor.Common.ViewModels.Support
             Messages.Add(OriginalMessageWrapper);
 
             // The null-conditional chain gives null when any level of the details is missing, and
-            // AddRange is then passed null.
+            // an empty sequence is used instead.
             Messages.AddRange(responseList);
         }
 
