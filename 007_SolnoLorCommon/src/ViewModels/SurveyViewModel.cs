@@ -231,11 +231,12 @@ namespace SolnoLor.Common.ViewModels
             // The metric is reported before validation, so it counts every press of send,
             // including attempts that fail validation.
             MetricaParameter param = new MetricaParameter();
-            param.Parameters.Add("service_id", _quizDetails.TargetId);
+            if (_quizDetails != null)
+                param.Parameters.Add("service_id", _quizDetails.TargetId);
             ReportMetricaEvent(MetrikaEvents.SurveySended, param);
 
 
-            if (!Validate(true))
+            if (!Validate(true) || _quizDetails == null)
                 return;
 
             var answers = new List<QaItem>();
