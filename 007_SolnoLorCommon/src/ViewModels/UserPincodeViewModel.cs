@@ -784,6 +784,15 @@ namespace SolnoLor.Common.ViewModels
 			{
 				var message = $"{ex.Message} {ex.StackTrace}";
 				Mvx.Trace(message);
+
+				_authInProcess = false;
+				HideIndicator();
+				IsShowBuysScreen = false;
+				ShowAlert(StringResources.ApiError, StringResources.Close, async () =>
+				{
+					_authorizeCheckState = CheckState.RefreshTokenError;
+					await RefreshCheckState();
+				}, StringResources.SomethingWentWrong);
 			}
 		}
 
