@@ -309,9 +309,8 @@ namespace SolnoLor.Common.ViewModels.Verification
 
         public bool SnilsFailed
         {
-            // Only Failure counts as a SNILS fault. An Error status for SNILS leaves this false,
-            // so the texts below then point to the passport.
-            get { return SnilsState == VerificationStatus.Failure; }
+            // Both Failure and Error count as a SNILS fault, so the texts below then point to SNILS.
+            get { return SnilsState == VerificationStatus.Failure || SnilsState == VerificationStatus.Error; }
         }
 
         #endregion
