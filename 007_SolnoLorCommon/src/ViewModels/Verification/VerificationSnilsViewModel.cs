@@ -153,7 +153,7 @@ namespace SolnoLor.Common.ViewModels.Verification
 			// Authorization data is cleared before the web login opens in restore mode. The badge
 			// is reset only if the plugin is registered.
 			Settings.ClearAuthorizationData();
-			ShowViewModel<WebAuthViewModel>(new { RestoreAccess = true });
+			ShowViewModel<WebAuthViewModel>(new { isRecovery = true });
 			if (Mvx.TryResolve<IBadgePlugin>(out var plugin))
 			{
 				plugin.Badge = 0;
