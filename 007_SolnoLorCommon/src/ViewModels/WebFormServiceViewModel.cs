@@ -372,7 +372,7 @@ namespace SolnoLor.Common.ViewModels
                         {
                             Parameters =
                             {
-                                { "Status", isExistUiksResult.Data.FirstOrDefault().Result == 1 ? "matched" : "unmatched" }
+                                { "Status", isExistUiksResult.Data.FirstOrDefault()?.Result == 1 ? "matched" : "unmatched" }
                             }
                         });
                         ReportMetricaEvent("OrgElectionBannerRegion", new MetricaParameter
