@@ -206,6 +206,13 @@ namespace SolnoLor.ContentProviders
             }
             catch (Exception ex)
             {
+                response.Error = new Error
+                {
+                    Code = "400",
+                    Title = "Ошибка",
+                    Message = "Сервис временно недоступен. Попробуйте позже.",
+                };
+
                 Mvx.Trace($"{ex.Message} {ex.StackTrace}");
             }
 
@@ -285,7 +292,7 @@ namespace SolnoLor.ContentProviders
             {
                 // The payload carries both the extracted value and the raw link so the failure can
                 // be traced.
-                var metricaMessage = "{ \"fatCodeOutput\"  : \"{0}\", \"originalUrl\" : \"{1}\" }".F(fatCodeValue, urlWithFatCode);
+                var metricaMessage = "{{ \"fatCodeOutput\"  : \"{0}\", \"originalUrl\" : \"{1}\" }}".F(fatCodeValue, urlWithFatCode);
 
                 Metrica.ReportEvent(CommonMetricaConsts.FatCodeIsEmptyError, metricaMessage);
             }
@@ -427,8 +434,11 @@ namespace SolnoLor.ContentProviders
             // empty. One of them alone is enough to continue.
             if (string.IsNullOrEmpty(response.Data.RegistrationToken) && string.IsNullOrEmpty(response.Data.RequestId))
             {
-                response.Error.Message = @"Ошибка при обращении к серверу авторизации.";
-                response.Error.Code = "101";
+                response.Error = new Error
+                {
+                    Message = @"Ошибка при обращении к серверу авторизации.",
+                    Code = "101",
+                };
 
                 return response;
             }
