@@ -136,8 +136,8 @@ namespace SolnoLor.ContentProviders.Employee
         {
             if (requestResult.HasError)
             {
-                // The rewrite applies only when the error code meets both string checks.
-                if (requestResult.Error.Code.Equals("400") && requestResult.Error.Code.Contains("VALNOZO"))
+                // The rewrite applies only to a 400 error whose data code contains the validation marker.
+                if (requestResult.Error.Code.Equals("400") && requestResult.Data?.Code != null && requestResult.Data.Code.Contains("VALNOZO"))
                 {
                     // Both Message and Code must be present in the data; otherwise the original
                     // error is kept unchanged.
