@@ -65,6 +65,7 @@ namespace SolnoLor.ContentProviders.Services
 	        CreateMessageRequest request = new CreateMessageRequest();
 
 	        JsonParameter json = new JsonParameter();
+            json.AddEntry(ParameterNames.Support.SupportNewSubject, subjectId);
             json.AddEntry(ParameterNames.Support.SupportNewText, text);
 
 	        if (attachments.Any())
