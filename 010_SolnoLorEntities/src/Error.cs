@@ -60,8 +60,8 @@ namespace SolnoLor.Entities
         [JsonProperty("message")]
         public string Message
         {
-            // Works like Code. ReplaceErrorMessage changes only the errorMessage half, so a value
-            // from "message" stays in front.
+            // Works like Code. ReplaceErrorMessage clears the "message" half and sets the errorMessage
+            // half, so only the replacement remains.
             get { return _message + _errorMessage; }
             set { _message = value; }
         }
@@ -74,6 +74,7 @@ namespace SolnoLor.Entities
         {
             if (mes.HasValue())
             {
+                _message = null;
                 _errorMessage = mes;
             }
         }
