@@ -14,10 +14,9 @@ namespace SolnoLor.Entities.Forms
         }
 
         /// <summary>
-        /// Both Mask and TheMaskValue declare the JSON key "theMaskValue", and Newtonsoft.Json
-        /// rejects two members with the same name.
+        /// The mask pattern, stored under the JSON key "mask"; TheMaskValue keeps "theMaskValue".
         /// </summary>
-        [JsonProperty("theMaskValue")]
+        [JsonProperty("mask")]
         public string Mask { get; set; }
 
         [JsonProperty("saveWithMask")]
