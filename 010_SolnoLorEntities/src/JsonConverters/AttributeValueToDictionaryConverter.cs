@@ -8,7 +8,7 @@ namespace SolnoLor.Entities.JsonConverters
     {
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
         {
-            writer.WriteValue(value);
+            JToken.FromObject(value).WriteTo(writer);
         }
 
         /// <summary>
@@ -30,6 +30,10 @@ namespace SolnoLor.Entities.JsonConverters
                         result.Add(keyVal.Key, val);
                     }
                 }
+            }
+            else
+            {
+                reader.Skip();
             }
 
             return result;
