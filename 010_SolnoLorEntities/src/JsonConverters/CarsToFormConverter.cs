@@ -60,12 +60,12 @@ namespace SolnoLor.Entities.JsonConverters
         }
 
         /// <summary>
-        /// Works only when an existing content instance is passed in; otherwise it returns null and
-        /// the JSON is consumed without a result.
+        /// Builds the content from the JSON object whether or not an existing instance is passed in;
+        /// a JSON null reads as null.
         /// </summary>
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
-            if (existingValue is CustomServices.GibddCustomFormContent content)
+            if (reader.TokenType != JsonToken.Null && (existingValue == null || existingValue is CustomServices.GibddCustomFormContent))
             {
                 var formPropertiesSerializer = new JsonSerializer
                 {
