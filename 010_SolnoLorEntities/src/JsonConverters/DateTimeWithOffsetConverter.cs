@@ -70,7 +70,7 @@ namespace SolnoLor.Entities.JsonConverters {
             }
 
             var epoc = new DateTime(1970, 1, 1);
-            var delta = dateTime - epoc;
+            var delta = (dateTime.Kind == DateTimeKind.Local ? dateTime.ToUniversalTime() : dateTime) - epoc;
             // Dates before 1970 cannot be expressed and throw.
             if (delta.TotalMilliseconds < 0) throw new ArgumentOutOfRangeException(InvalidUnixEpochErrorMessage);
             return (long)delta.TotalMilliseconds;
