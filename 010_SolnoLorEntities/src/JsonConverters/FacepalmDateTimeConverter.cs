@@ -61,7 +61,7 @@ namespace SolnoLor.Entities.JsonConverters {
             }
 
             var epoc = new DateTime(1970, 1, 1);
-            var delta = dateTime - epoc;
+            var delta = (dateTime.Kind == DateTimeKind.Local ? dateTime.ToUniversalTime() : dateTime) - epoc;
             if (delta.TotalMilliseconds < 0) throw new ArgumentOutOfRangeException(InvalidUnixEpochErrorMessage);
             return (long)delta.TotalMilliseconds;
         }
