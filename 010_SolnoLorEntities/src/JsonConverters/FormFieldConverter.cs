@@ -18,9 +18,9 @@ namespace SolnoLor.Entities.JsonConverters {
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer) {
             if (value is FormField) {
                 var v = value as FormField;
-                // Null or empty string values write nothing, so the property is left without a
-                // value.
+                // Null or empty string values are written as null.
                 if (v.Value == null || v.Value is string && !(v.Value as string).HasValue()) {
+                    writer.WriteNull();
                     return;
                 }
 
