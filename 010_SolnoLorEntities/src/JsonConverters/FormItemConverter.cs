@@ -13,7 +13,7 @@ namespace SolnoLor.Entities.JsonConverters
     {
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
         {
-            writer.WriteValue(value);
+            JToken.FromObject(value).WriteTo(writer);
         }
         
         public override object ReadJson(JsonReader reader, System.Type objectType, object existingValue, JsonSerializer serializer)
