@@ -11,10 +11,15 @@ namespace SolnoLor.Entities.JsonConverters {
         private readonly IContractResolver _resolver = new TContractResolver();
 
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer) {
-            // This replaces the resolver on the shared serializer, so it stays changed for the
-            // rest of that serializer's use.
+            // This replaces the resolver on the shared serializer for this value only, then
+            // puts the previous resolver back.
+            var previousResolver = serializer.ContractResolver;
             serializer.ContractResolver = _resolver;
-            serializer.Serialize(writer, value);
+            try {
+                serializer.Serialize(writer, value);
+            } finally {
+                serializer.ContractResolver = previousResolver;
+            }
         }
 
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer) {
