@@ -18,8 +18,11 @@ namespace SolnoLor.Entities.JsonConverters
         {
             var field = value as KladrField;
             
-            var jo = JObject.FromObject(field);
-            jo.Add(field);
+            var excludedSerializer = new JsonSerializer();
+            excludedSerializer.ContractResolver = _exclusionResolver;
+
+            var jo = JObject.FromObject(field, excludedSerializer);
+            jo.Merge(JObject.FromObject(field.Value));
             jo.WriteTo(writer);
         }
 
