@@ -39,6 +39,10 @@ namespace SolnoLor.Entities.JsonConverters
             if (reader.TokenType == JsonToken.String)
             {
                 var dateTimeValue = reader.Value.ToString();
+                if (string.IsNullOrEmpty(dateTimeValue))
+                {
+                    return null;
+                }
                 // Only the part before the first "." counts, so "1551790200000.5" reads as
                 // 1551790200000.
                 var timeInt = Convert.ToInt64(reader.Value.ToString().Split(new[]{ "." }, StringSplitOptions.RemoveEmptyEntries)[0]);
@@ -76,7 +80,7 @@ namespace SolnoLor.Entities.JsonConverters
             }
 
             var epoc = new DateTime(1970, 1, 1);
-            var delta = dateTime - epoc;
+            var delta = (dateTime.Kind == DateTimeKind.Local ? dateTime.ToUniversalTime() : dateTime) - epoc;
             // Dates before the epoch throw. The cast below cuts off fractions of a millisecond.
             if (delta.TotalMilliseconds < 0)
             {
