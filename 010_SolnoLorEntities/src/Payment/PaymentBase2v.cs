@@ -152,8 +152,8 @@ namespace SolnoLor.Entities.Payment
             get
             {
                 // Only the first item's requisites are read. The null-conditional guards a null
-                // list, but an empty list still throws on index 0.
-                PayRequsites payRequsites = PaymentItems?[0 ]?.PaymentRequisites;
+                // list, and an empty list gives no requisites.
+                PayRequsites payRequsites = PaymentItems?.FirstOrDefault()?.PaymentRequisites;
                 // Without requisites, the purpose falls back to the payment name with a trailing
                 // discount suffix removed, e.g. "Штраф Оплата со скидкой 50%" becomes "Штраф "
                 // with the space kept.
