@@ -177,12 +177,12 @@ namespace SolnoLor.Entities.Payment
             get
             {
                 // GIBDD, AMPP and MADI bills all count as GIBDD unless the service is the GIBDD
-                // fee; Service is read without a null check here.
+                // fee; a missing Service is treated as not the fee.
                 return (Supplier != null &&
                     (Supplier.Code.ToLower() == _GIBDD_SUPPLIER_CODE ||
                      Supplier.Code.ToLower() == _AMPP_SUPPLIER_CODE ||
                      Supplier.Code.ToLower() == _MADI_SUPPLIER_CODE) &&
-                    Service.Code != _GIBDD_FEE_SERVICE_CODE);
+                    Service?.Code != _GIBDD_FEE_SERVICE_CODE);
             }
         }
 
