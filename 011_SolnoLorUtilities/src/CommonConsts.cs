@@ -9,8 +9,8 @@ namespace SolnoLor.Utilities
         /// </summary>
         public const int MAX_CHARACTERS_IN_MESSAGE = 2000;
 
-        public const double DefaultLatitude = 37.646961;
-        public const double DefaultLongitude = 55.725045;
+        public const double DefaultLatitude = 55.725045;
+        public const double DefaultLongitude = 37.646961;
         public const string DefaultRegion = "00000000000";
         /// <summary>
         /// Same pattern as DateTimeExtension.ToLocalString. Change both together.
