@@ -314,16 +314,17 @@ namespace SolnoLor.Utilities.Helpers
 
 				}
 			}
-		    // The value is already local when convertToLocal is true; a local DateTime is not
-		    // shifted again by ToLocalTime.
-		    if (twoString) { return $"{dt.ToLocalTime().ToString(shortYear ? "dd.MM.yy\r\nHH:mm" : "dd.MM.yyyy\r\nHH:mm")}"; }
-		    return $"{dt.ToLocalTime().ToString(shortYear ? "dd.MM.yy HH:mm" : "dd.MM.yyyy HH:mm")}";
+		    // The value is already local when convertToLocal is true, and is shown as given
+		    // otherwise.
+		    if (twoString) { return $"{dt.ToString(shortYear ? "dd.MM.yy\r\nHH:mm" : "dd.MM.yyyy\r\nHH:mm")}"; }
+		    return $"{dt.ToString(shortYear ? "dd.MM.yy HH:mm" : "dd.MM.yyyy HH:mm")}";
 		}
 
         public static string CommonGuDateFormat(this DateTime dt, bool shortYear = false)
         {
-            // No conversion is done here, so dt is compared as given, while the fallback below
-            // converts it with ToLocalTime.
+            // dt is converted to local time first, so the comparison and the fallback below use
+            // the same value.
+            dt = dt.ToLocalTime();
             var dtdiff = dt - DateTime.Now;
             if (Math.Abs(dtdiff.TotalDays) < 2)
             {
