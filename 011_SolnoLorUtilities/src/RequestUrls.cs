@@ -679,7 +679,7 @@ namespace SolnoLor.Utilities
             /// </summary>
             public static string List => BaseValnozo + "rs/orgs/{0}/emps?embed=(elements.person)";
             public static string EditListExternal => $"{BaseValnozo}profile/org/emps.xhtml";
-            public static string Filtered => $"{BaseValnozo}/valnozo-rs/api/public/v1/orgs/{{0}}/emps?embed=(elements.person)";
+            public static string Filtered => $"{BaseValnozo}valnozo-rs/api/public/v1/orgs/{{0}}/emps?embed=(elements.person)";
 
             public static string CreateEmployee => BaseValnozo + "rs/orgs/{0}/invts";
             /// <summary>
