@@ -27,6 +27,7 @@ namespace org.dorvoria.SwipeOutView
 
 		private bool _waitResult;
 		private bool _fromDummy;
+		private bool _buttonsChanged;
 		
 		private SwipeToDismissEventArgs _resultArgs;
 
@@ -159,12 +160,13 @@ namespace org.dorvoria.SwipeOutView
 		protected override void OnLayout (bool changed, int left, int top, int right, int bottom)
 		{
 			base.OnLayout (changed, left, top, right, bottom);
-			// Buttons are added only on a layout change, because their size comes from the
+			// Buttons are added only on a layout change or after they were replaced, because their size comes from the
 			// measured frame. Example: a 300px frame with 3 buttons gives each button 100px.
 			// AddView throws if a button already has a parent, and that is swallowed so a repeated
 			// layout does not add it twice.
-			if (changed)
+			if (changed || _buttonsChanged)
 			{
+				_buttonsChanged = false;
 				int measuredWidth = _positiveFrame.MeasuredWidth;
 				int measuredHeight = _positiveFrame.MeasuredHeight;
 				if (_positiveButtons.Count > 0)
@@ -314,7 +316,7 @@ namespace org.dorvoria.SwipeOutView
 		}
 
 		/// <summary>
-		/// Only the list is replaced here; the buttons are added to the frame on the next changed
+		/// Only the list is replaced here; the buttons are added to the frame on the next
 		/// layout.
 		/// </summary>
 		public void SetPositiveButtons(ButtonFactory buttons)
@@ -322,6 +324,8 @@ namespace org.dorvoria.SwipeOutView
 			_positiveFrame.RemoveAllViews();
 			buttons.Context = Context;
 			_positiveButtons = buttons.GetButtons ();
+			_buttonsChanged = true;
+			RequestLayout ();
 
 		}
 
@@ -331,6 +335,8 @@ namespace org.dorvoria.SwipeOutView
 			buttons.Context = Context;
 
 			_negativeButtons = buttons.GetButtons ();
+			_buttonsChanged = true;
+			RequestLayout ();
 		}
 
 		public Button GetNegativeButtonByTag (Java.Lang.Object tag)
