@@ -141,10 +141,10 @@ namespace org.dorvoria.SwipeOutView
                         var pointerIndex = e.ActionIndex;
                         var pointerCoords = new MotionEvent.PointerCoords();
                         e.GetPointerCoords(pointerIndex, pointerCoords);
-                        // _viewX still holds the position from the previous gesture here, because
-                        // it is reassigned from v.GetX() only a few lines below.
-                        var x = pointerCoords.X + _viewX;
-                        var y = pointerCoords.Y + _viewY;
+                        // The current view position turns the view-relative touch into parent
+                        // space, the same way Move does.
+                        var x = pointerCoords.X + v.GetX();
+                        var y = pointerCoords.Y + v.GetY();
                         _performClick = true;
                         // 1 means no displacement, and _performClick starts true, so a touch with
                         // no Move counts as a tap.
@@ -197,15 +197,15 @@ namespace org.dorvoria.SwipeOutView
 
                         var currentX = x;
                         var dx = currentX - _lastTouchX;
-                        // The touch delta is doubled, then the whole position is scaled by
-                        // _resistance. With a resistance of 1 the view moves twice as fast as the
-                        // finger; below 1 it drifts back toward zero on every move.
-                        _viewX = (_viewX + dx *  2) * _resistance;
+                        // The touch delta is doubled, then scaled by _resistance. With a
+                        // resistance of 1 the view moves twice as fast as the finger; below 1 it
+                        // moves more slowly.
+                        _viewX = _viewX + dx *  2 * _resistance;
                             
   
                         var currentY = y;
                         var dy = currentY - _lastTouchY;
-                        _viewY = (_viewY + dy * 2) * _resistance;
+                        _viewY = _viewY + dy * 2 * _resistance;
 
                         _motionVector = new MotionVector(oviewX, oviewY, _viewX, _viewY);                        
 
@@ -258,11 +258,14 @@ namespace org.dorvoria.SwipeOutView
                         // Once the drag passes the click threshold the parent is told not to steal
                         // the gesture, for example for list scrolling, and the tap is cancelled
                         // for the rest of this gesture.
-                        if (_percent <= _clickThreshold && _interceptableContainer != null)
+                        if (_percent <= _clickThreshold)
                         {
                             v.Clickable = false;
 
-                            this._interceptableContainer.RequestDisallowInterceptTouchEvent(true);
+                            if (_interceptableContainer != null)
+                            {
+                                this._interceptableContainer.RequestDisallowInterceptTouchEvent(true);
+                            }
                             _performClick = false;
                         }
 
