@@ -258,7 +258,7 @@ namespace SolnoLor.Business.Droid.Views
             base.OnStop();
         }
 
-        public override void OnDestroy()
+        public override void OnDestroyView()
         {
             if (_tabs != null)
                 _tabs.TabChanged -= _tabs_TabChanged;
@@ -272,11 +272,6 @@ namespace SolnoLor.Business.Droid.Views
             if (_locWatcher != null)
                 ((DroidLocationWatcher) _locWatcher).StatusChanged -= LocationStatusChanged;
 
-            base.OnDestroy();
-        }
-
-        public override void OnDestroyView()
-        {
             _mapView.OnDestroy();
             base.OnDestroyView();
         }
