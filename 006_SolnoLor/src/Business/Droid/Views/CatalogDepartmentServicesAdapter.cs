@@ -273,8 +273,9 @@ namespace SolnoLor.Business.Droid.Views
         }
 
         /// <summary>
-        /// One row is always counted, then one per item, then one more only when the view model
-        /// reports sub-departments. For example, 3 items with sub-departments gives 5 rows.
+        /// One row is always counted, then one per item, one for the no-result hint when a search
+        /// finds nothing, then one more only when the view model reports sub-departments. For
+        /// example, 3 items with sub-departments gives 5 rows.
         /// </summary>
         public override int ItemCount
         {
@@ -284,6 +285,9 @@ namespace SolnoLor.Business.Droid.Views
                 
                 if(!NoItems)
                     size += Items.Count;
+
+                if(_viewModel.AllServices != null && _viewModel.AllServices.Count > 0 && !string.IsNullOrEmpty(_viewModel.SearchText) && NoItems)
+                    size++;
 
                 if(_viewModel.HasSubDepartments)
                     size++;
