@@ -44,6 +44,7 @@ namespace SolnoLor.Business.Droid.Views
 
         private RecyclerView _recyclerView;
         private View _emptyServicesBlock;
+        private CatalogDepartmentServicesViewModel _dataLoadedSubscribedViewModel;
         public override bool ReplaceFragment { get { return true; } }
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
@@ -80,13 +81,16 @@ namespace SolnoLor.Business.Droid.Views
                 LoadImage(view);
                 UpdateAll();
             }
-            // This adds a handler on every OnCreateView without removing the old one, so each one
-            // captures its own view.
-            ViewModel.OnDataLoaded += (sender, e) =>
+            // The handler is added once per view model and uses the fragment's current view.
+            if (_dataLoadedSubscribedViewModel != ViewModel)
             {
-                LoadImage(view);
-                UpdateAll();
-            };
+                _dataLoadedSubscribedViewModel = ViewModel;
+                ViewModel.OnDataLoaded += (sender, e) =>
+                {
+                    LoadImage(View);
+                    UpdateAll();
+                };
+            }
             HideKeyboardLocal();
 
             return view;
