@@ -181,7 +181,7 @@ namespace SolnoLor.Common.Business.ViewModels.Catalog
 							if (action.EventParameters.ContainsKey("url"))
 							{
 								var openInBrowser = false;
-								if (action.BoolParameters.ContainsKey("withAuth"))
+								if (action.BoolParameters != null && action.BoolParameters.ContainsKey("withAuth"))
 									openInBrowser = action.BoolParameters["withAuth"];
 								// Auth parameters are added only when withAuth is true and the
 								// host matches the portal host, so credentials are not appended to
