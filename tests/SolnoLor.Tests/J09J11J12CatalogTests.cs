@@ -57,6 +57,8 @@ namespace SolnoLor.Tests
                 var description = app.Send("screen");
                 Assert.Contains("RelativeLayout #title_time_limits_layout", description);
                 Assert.Contains("RelativeLayout #title_payments_layout gone", description);
+                Assert.Contains("RelativeLayout #title_results_layout", description);
+                Assert.DoesNotContain("#title_results_layout gone", description);
             }
         }
 
