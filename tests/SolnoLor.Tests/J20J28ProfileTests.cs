@@ -478,5 +478,18 @@ namespace SolnoLor.Tests
                 Assert.Contains("#profileMobileTextView \"+7(900)1112233\"", profile);
             }
         }
+
+        /// <summary>J21: a phone field cleared after a new number was typed cannot be saved.</summary>
+        [Fact]
+        public void ClearedPhoneCannotBeSaved()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("client", url))
+            {
+                OpenProfile(app);
+                app.Do("tap profileMobileTextView", "type +7(900)0000001 +7(900)1112233");
+                Assert.Contains("Button \"Сохранить\" disabled", app.Do("type +7(900)1112233 "));
+            }
+        }
     }
 }
