@@ -19,6 +19,15 @@ namespace SolnoLor.Tests
             return app.Do("drawer", "tap nameUserLayout");
         }
 
+        /// <summary>Signs in Kuznetsova, who has a lite profile, through the recovery page, and opens the profile.</summary>
+        static void SignInWithLiteProfile(StartSession app, string url)
+        {
+            var pin = "1234".Select(d => "tap digit" + d);
+            var steps = new[] { "item view_pager 4", "tap choose_server_button", "tap Custom", "tap btn_save", "tap forgot_password_button", "open " + url + "recovery/?login=kuznetsova" };
+            app.Do(steps.Concat(pin).Concat(pin).ToArray());
+            OpenProfile(app);
+        }
+
         /// <summary>J20: the profile shows the person's data; the passport screen refuses an empty issuer with the app's message.</summary>
         [Fact]
         public void ProfileShowsPersonalDataAndPassportCheckRefusesEmptyIssuer()
@@ -51,10 +60,7 @@ namespace SolnoLor.Tests
             using (StartSession.StartServer(out var url))
             using (var app = StartSession.Fresh("client", url))
             {
-                var pin = "1234".Select(d => "tap digit" + d);
-                var steps = new[] { "item view_pager 4", "tap choose_server_button", "tap Custom", "tap btn_save", "tap forgot_password_button", "open " + url + "recovery/?login=kuznetsova" };
-                app.Do(steps.Concat(pin).Concat(pin).ToArray());
-                OpenProfile(app);
+                SignInWithLiteProfile(app, url);
                 Assert.Contains("#profile_lastname \"Kuznetsova\"", app.Do("tap Kuznetsova Anna Sergeevna"));
 
                 var passport = app.Do("tap RegistrationNextButton", "type profile_document_number__edit_text 45 10 12", "tap RegistrationNextButton");
@@ -489,6 +495,25 @@ namespace SolnoLor.Tests
                 OpenProfile(app);
                 app.Do("tap profileMobileTextView", "type +7(900)0000001 +7(900)1112233");
                 Assert.Contains("Button \"Сохранить\" disabled", app.Do("type +7(900)1112233 "));
+            }
+        }
+
+        /// <summary>J20: a SNILS registered to another account offers access recovery, which opens the sign-in service's recovery page.</summary>
+        [Fact]
+        public void SnilsOfAnotherAccountOffersTheRecoveryPage()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.Fresh("client", url))
+            {
+                SignInWithLiteProfile(app, url);
+                var refused = app.Do("tap Kuznetsova Anna Sergeevna", "tap RegistrationNextButton", "type profile_document_number__edit_text 45 10 123456",
+                    "tap profile_passport_issue_date_text_view", "tap OK", "type profile_issue_by_edit_text ОВД города Тулы",
+                    "type profile_department_code_edit_text 710-001", "tap RegistrationNextButton", "type profile_etSnils 000-000-001 00", "tap RegistrationNextButton");
+                Assert.Contains("\"Этот СНИЛС уже зарегистрирован в другой учётной записи\"", refused);
+
+                var recovery = app.Do("tap Восстановить доступ");
+                Assert.Contains("title=\"Восстановление пароля\"", recovery);
+                Assert.Contains("recovery/", recovery);
             }
         }
     }
