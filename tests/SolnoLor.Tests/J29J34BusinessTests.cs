@@ -201,5 +201,18 @@ namespace SolnoLor.Tests
                 Assert.DoesNotContain("Lada Largus", deleted);
             }
         }
+
+        /// <summary>J30: a search by last name lists only the employees of that name.</summary>
+        [Fact]
+        public void EmployeeSearchListsTheEmployeesOfThatName()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("business", url))
+            {
+                var found = app.Do("tap ivBurger", "item recyclerView 0", "tap Сотрудники", "menu Поиск", "type search_src_text Petrova", "submit search_src_text");
+                Assert.Contains("#employee_fio \"Petrova Anna Sergeevna\"", found);
+                Assert.DoesNotContain("Ivanov Ivan Ivanovich", found);
+            }
+        }
     }
 }
