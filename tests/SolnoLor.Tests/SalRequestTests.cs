@@ -312,5 +312,15 @@ namespace SolnoLor.Tests
             Assert.Equal("VALNOZO-034501", response.Error.Code);
             Assert.Equal("Номер указан неверно", response.Error.Message);
         }
+
+        [Fact]
+        public async Task KnownErrorCodeShowsItsValnozoTextInsteadOfTheServerMessage()
+        {
+            _fixture.Answer(200, "{\"error\":{\"code\":\"VALNOZO-020007\",\"message\":\"Server text\"}}");
+
+            var response = await new ProfileContentProvider().GetVehicles("oid-1");
+
+            Assert.Equal("Не удается обновить данные.", response.Error.Message);
+        }
     }
 }
