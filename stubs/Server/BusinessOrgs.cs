@@ -63,7 +63,7 @@ namespace SolnoLor.Server
         {
             // EmployeeListRequest (pageIndex, pageSize, brhOid) / FilteredEmplListRequest (lastname, firstname,
             // middlename): the organisation's employees with their person (FullEmployeeAttributes), "LastPage" on the last page.
-            app.MapGet("/rs/orgs/{org}/emps", (HttpContext ctx, string org) => Member(store, ctx, org, (organisation, details) =>
+            Delegate employees = (HttpContext ctx, string org) => Member(store, ctx, org, (organisation, details) =>
             {
                 var q = ctx.Request.Query;
                 var found = Store.List(details, "employees").OfType<JsonObject>().ToList();
@@ -87,7 +87,9 @@ namespace SolnoLor.Server
                     facts.Add("LastPage");
                 }
                 return Http.Json(new JsonObject { ["stateFacts"] = facts, ["size"] = elements.Count, ["totalSize"] = found.Count, ["elements"] = elements });
-            }));
+            });
+            app.MapGet("/rs/orgs/{org}/emps", employees);
+            app.MapGet("/valnozo-rs/api/public/v1/orgs/{org}/emps", employees);
 
             // UpdateEmployeeRequest / ChangeBlockingStatusRequest: the employee's position, corporate contact and
             // phone, and blocked state; DeleteEmployeeRequest: the employee leaves the organisation (404 for an unknown one).
