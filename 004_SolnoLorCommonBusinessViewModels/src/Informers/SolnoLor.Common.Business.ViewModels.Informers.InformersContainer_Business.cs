@@ -188,33 +188,33 @@ namespace SolnoLor.Common.Business.ViewModels.Informers
                     // Every task is wrapped in a continuation that deletes its own key. This is
                     // what lets IsDebtTypeLoading report each type individually while the round is
                     // still running.
-                    _tasks[DebtType.Audit] = LoadInformer(Audit, withMetricaLog).ContinueWith(d =>
+                    lock (_tasks) _tasks[DebtType.Audit] = LoadInformer(Audit, withMetricaLog).ContinueWith(d =>
                     {
-                        _tasks.Remove(DebtType.Audit);
+                        lock (_tasks) _tasks.Remove(DebtType.Audit);
                     });
                 }
 
                 if (Gibdd != null)
                 {
-                    _tasks[DebtType.Gibdd] = _informersDataProvider.LoadDataShort().ContinueWith(d =>
+                    lock (_tasks) _tasks[DebtType.Gibdd] = _informersDataProvider.LoadDataShort().ContinueWith(d =>
                     {
-                        _tasks.Remove(DebtType.Gibdd);
+                        lock (_tasks) _tasks.Remove(DebtType.Gibdd);
                     });
                 }
 
                 if (Judicial != null)
                 {
-                    _tasks[DebtType.Fssp] = _informersDataProvider.LoadDataShort().ContinueWith(d =>
+                    lock (_tasks) _tasks[DebtType.Fssp] = _informersDataProvider.LoadDataShort().ContinueWith(d =>
                     {
-                        _tasks.Remove(DebtType.Fssp);
+                        lock (_tasks) _tasks.Remove(DebtType.Fssp);
                     });
                 }
 
                 // Order payments are checked on every refresh, whatever cards exist.
                 // CheckOrderPayments adds or removes its card itself.
-                _tasks[DebtType.OrderPayments] = CheckOrderPayments().ContinueWith(d =>
+                lock (_tasks) _tasks[DebtType.OrderPayments] = CheckOrderPayments().ContinueWith(d =>
                 {
-                    _tasks.Remove(DebtType.OrderPayments);
+                    lock (_tasks) _tasks.Remove(DebtType.OrderPayments);
                 });
 
                 //Отдельно от остальных. Определим, пригласили ли нас в какую-нибудь организацию.
@@ -223,16 +223,18 @@ namespace SolnoLor.Common.Business.ViewModels.Informers
                     employeeRights == EmployeeAccessRights.FULL ||
                     employeeRights == EmployeeAccessRights.Payments)
                 {
-                    _tasks[DebtType.KnoRisk] = CheckKno().ContinueWith(d =>
+                    lock (_tasks) _tasks[DebtType.KnoRisk] = CheckKno().ContinueWith(d =>
                     {
-                        _tasks.Remove(DebtType.KnoRisk);
+                        lock (_tasks) _tasks.Remove(DebtType.KnoRisk);
                     });
                 }
 
                 // WhenAll waits on the continuations, not on the loads. The continuations run
                 // whether a load faulted or not, so one failed card does not stop the round from
                 // reaching RefreshCompletedAction.
-                await Task.WhenAll(_tasks.Values);
+                Task[] pending;
+                lock (_tasks) pending = _tasks.Values.ToArray();
+                await Task.WhenAll(pending);
 
                 _tasks.Clear();
 
@@ -446,6 +448,10 @@ namespace SolnoLor.Common.Business.ViewModels.Informers
             }
             catch (Exception)
             {
+                if (loading)
+                {
+                    informer.Status = ServiceInformerStatus.Error;
+                }
             }
         }
 
