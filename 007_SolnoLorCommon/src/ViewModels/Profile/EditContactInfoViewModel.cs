@@ -196,7 +196,7 @@ namespace SolnoLor.Common.ViewModels.Profile
                 Settings.ClearAuthorizationData();
             }
 
-            ShowViewModel<WebAuthViewModel>(new { isRestoreAccess = true });
+            ShowViewModel<WebAuthViewModel>(new { isRecovery = true });
         }
 
         private async void DoProceedCommand()
