@@ -121,9 +121,9 @@ namespace SolnoLor.Common.ViewModels.Entities.Informers
                     _replacedName = $"Госномер {Entity.Document.NumberPlate}";
                 }
             }
-            else
+            else if (Document != null)
             {
-                // Throws if both Name and Document are missing.
+                // A group with neither a name nor a document is left without a name.
                 Name = $"{Document.TypeName} {Document.Info}";
             }
         }
