@@ -73,6 +73,7 @@ namespace SolnoLor.Client.Droid.Views.Profile
             // Zoom is forced on here, while the actual zoom state follows IsNew through SetZoom.
             AvatarImage.ForceZoom = true;
             SetZoom();
+            SetAvatarImage();
 
 
 
