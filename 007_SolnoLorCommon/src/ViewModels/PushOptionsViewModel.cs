@@ -365,10 +365,14 @@ namespace SolnoLor.Common.ViewModels
         {
             foreach (var line in lines)
             {
+                // A change to the first item of a line does not refresh CanSave. Its change is
+                // only picked up the next time CanSave is read.
                 for (int i = 1; i < line.ItemsCount; i++)
                 {
                     line[i].PropertyChanged += (sender, args) =>
                     {
+                        // Only changes to Value matter to CanSave. Other property notifications
+                        // from the item are ignored.
                         if (args.PropertyName == "Value")
                         {
                             RaisePropertyChanged(() => CanSave);
@@ -596,24 +600,7 @@ namespace SolnoLor.Common.ViewModels
             // so the snapshot lines raise no CanSave updates.
             _initialNotificationSettingsLines = CloneSettingsLines(NotificationSettingsLines);
 
-            foreach (var notificationSettingsLine in NotificationSettingsLines)
-            {
-                for (int i = 0; i < notificationSettingsLine.ItemsCount; i++)
-                {
-                    // A change to the first item of a line does not refresh CanSave. Its change is
-                    // only picked up the next time CanSave is read.
-                    if (i != 0)//Don't attach handle to first item
-                        notificationSettingsLine[i].PropertyChanged += (sender, args) =>
-                        {
-                            // Only changes to Value matter to CanSave. Other property
-                            // notifications from the item are ignored.
-                            if (args.PropertyName == "Value")
-                            {
-                                RaisePropertyChanged(() => CanSave);
-                            }
-                        };
-                }
-            }
+            AttachCanSaveHandlers(NotificationSettingsLines);
         }
 
         private List<string> GetAvaliableSocials(string socConfig, SocialList socList)

@@ -92,26 +92,7 @@ namespace SolnoLor.Common.ViewModels
             // change the baseline that undo and change detection rely on.
             NotificationSettingsLines = SerializeHelper.DeepCopy(_initialNotificationSettingsLines);
             if (NotificationSettingsLines != null)
-            {
-                foreach (var item in NotificationSettingsLines)
-                {
-                    item.FirstItem.PropertyChanged += (o, e) =>
-                    {
-                        if (e.PropertyName == "Value")
-                            RaisePropertyChanged(() => CanSave);
-                    };
-                    item.SecondItem.PropertyChanged += (o, e) =>
-                    {
-                        if (e.PropertyName == "Value")
-                            RaisePropertyChanged(() => CanSave);
-                    };
-                    item.ThirdItem.PropertyChanged += (o, e) =>
-                    {
-                        if (e.PropertyName == "Value")
-                            RaisePropertyChanged(() => CanSave);
-                    };
-                }
-            }
+                AttachCanSaveHandlers();
             base.DoUndoCommand();
         }
 
@@ -166,10 +147,17 @@ namespace SolnoLor.Common.ViewModels
             // The baseline is copied after assigning the lines, so it matches exactly what is
             // shown.
             _initialNotificationSettingsLines = SerializeHelper.DeepCopy(NotificationSettingsLines);
+            AttachCanSaveHandlers();
+        }
+
+        /// <summary>
+        /// CanSave is recomputed on every Value change of any of the three items. Lines that undo
+        /// puts back get the same handlers in DoUndoCommand.
+        /// </summary>
+        private void AttachCanSaveHandlers()
+        {
             foreach (var item in NotificationSettingsLines)
             {
-                // CanSave is recomputed on every Value change of any of the three items. Lines
-                // that undo puts back get the same handlers in DoUndoCommand.
                 item.FirstItem.PropertyChanged += (o, e) =>
                 {
                     if (e.PropertyName == "Value")
