@@ -341,7 +341,7 @@ namespace SolnoLor.Utilities.Helpers
                     return CommonStrings.Tomorrow;
                 }
             }
-            return $"{dt.ToLocalTime().ToString(shortYear ? "dd.MM.yy HH:mm" : "dd.MM.yyyy HH:mm")}";
+            return $"{dt.ToString(shortYear ? "dd.MM.yy HH:mm" : "dd.MM.yyyy HH:mm")}";
         }
 
 		/// <summary>
