@@ -97,7 +97,7 @@ namespace AndroidHost
         /// <summary>The app's Resources folder in the repo (searched upward from here and from the program), else the one copied beside the app.</summary>
         static string FindResources(Assembly app, string folder)
         {
-            var relative = Path.Combine("006_SolnoLor", "src", folder, "Droid", "Resources");
+            var relative = Path.Combine("SolnoLor", "src", folder, "Droid", "Resources");
             foreach (var start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
                 for (var dir = new DirectoryInfo(start); dir != null; dir = dir.Parent)
                     if (Directory.Exists(Path.Combine(dir.FullName, relative)))
