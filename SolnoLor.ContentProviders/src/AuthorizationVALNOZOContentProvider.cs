@@ -252,7 +252,7 @@ namespace SolnoLor.ContentProviders
                                                                                                     string orgId = null,
                                                                                                     string branchId = null)
         {
-            var sequest = new CreateSessionV2Request();
+            var request = new CreateSessionV2Request();
             var parameters = new JsonParameter();
 
             parameters.AddEntry(ParameterNames.Valnozo.UserId, oid);
@@ -270,7 +270,7 @@ namespace SolnoLor.ContentProviders
             if (branchId.HasValue())
                 parameters.AddEntry("branchOid", branchId);
 
-            return await sequest.Execute(parameters);
+            return await request.Execute(parameters);
         }
 
         public async Task<BaseServiceResponse<AuthorizationVALNOZOOauthResult>> PreAuthorizeWithUrl(string urlWithFatCode, string deviceIdentificator, string deviceName, string deviceType)

@@ -217,28 +217,28 @@ namespace SolnoLor.ContentProviders.Map
 		{
 			var request = new GetRegionByGeoRequest ();
 
-			var decetIpParameter = new Parameter
+			var ipDetectParameter = new Parameter
 			{
 				Name = "neeedIpDetect",
 				Value = ipDetect,
 				Type = ParameterType.QueryString
 			};
 
-			var latitdue = new Parameter
+			var latitudeParameter = new Parameter
 			{
 				Name = ParameterNames.Map.LatitudeFull,
 				Value = latitude,
 				Type = ParameterType.QueryString
 			};
 
-			var longitude1 = new Parameter
+			var longitudeParameter = new Parameter
 			{
 				Name = ParameterNames.Map.LongitudeFull,
 				Value = longitude,
 				Type = ParameterType.QueryString
 			};
 
-			return await request.Execute (decetIpParameter, latitdue, longitude1);
+			return await request.Execute (ipDetectParameter, latitudeParameter, longitudeParameter);
 		}
 
 		public async Task<BaseServiceResponse<LayerList>> GetLayersList ()

@@ -93,12 +93,12 @@ namespace SolnoLor.ContentProviders.Services
         /// </summary>
         string GetFeedTypeString(FeedType[] types)
         {
-            var foo = new List<string>();
+            var typeNames = new List<string>();
             foreach (var t in types)
             {
-                foo.Add(t.ToString().ToUpper());
+                typeNames.Add(t.ToString().ToUpper());
             }
-            return string.Join(",", foo.ToArray());
+            return string.Join(",", typeNames.ToArray());
         }
 
         /// <summary>
@@ -287,8 +287,8 @@ namespace SolnoLor.ContentProviders.Services
         public async Task<BaseServiceResponse> CancelAppointment(string appointmentGuid, string eserviceId)
         {
             var request = new SAL.Requests.Orders.CancelAppointmentRequest(appointmentGuid);
-            var par2 = new Parameter { Name = "eserviceId", Value = eserviceId, Type = ParameterType.QueryString };
-            return await request.Execute(par2);
+            var eserviceIdParameter = new Parameter { Name = "eserviceId", Value = eserviceId, Type = ParameterType.QueryString };
+            return await request.Execute(eserviceIdParameter);
         }
 
         /// <summary>

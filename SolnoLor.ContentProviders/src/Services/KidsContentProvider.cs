@@ -37,9 +37,9 @@ namespace SolnoLor.ContentProviders.Services
         {
             // The update sends the ETag along with the body, and the child id in the URL comes
             // from child.Id rather than from a separate argument.
-            var requet = new UpdateChildrenRequest(child.ETag);
+            var request = new UpdateChildrenRequest(child.ETag);
            
-                return await requet.Execute(new Parameter { Value = child, Type = ParameterType.RequestBody }, new Parameter { Name = "user_id", Value = userOid, Type = ParameterType.UrlSegment }, new Parameter { Name = "child_id", Value = child.Id, Type = ParameterType.UrlSegment });
+                return await request.Execute(new Parameter { Value = child, Type = ParameterType.RequestBody }, new Parameter { Name = "user_id", Value = userOid, Type = ParameterType.UrlSegment }, new Parameter { Name = "child_id", Value = child.Id, Type = ParameterType.UrlSegment });
         }
 
         public async Task<BaseServiceResponse> DeleteChild(string userOid, int childOid)

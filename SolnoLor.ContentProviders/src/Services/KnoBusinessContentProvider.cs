@@ -30,9 +30,9 @@ namespace SolnoLor.ContentProviders.Services
 
             // The enum name is lower-cased before sending, so renaming an enum member changes the
             // value the server receives.
-            Parameter param2 = new Parameter() { Name = "type", Value = type.ToString().ToLower(), Type = ParameterType.QueryString };
+            Parameter typeParameter = new Parameter() { Name = "type", Value = type.ToString().ToLower(), Type = ParameterType.QueryString };
 
-            var response = await request.Execute(param2);
+            var response = await request.Execute(typeParameter);
 
             return response;
         }

@@ -18,7 +18,7 @@ namespace SolnoLor.Entities.JsonConverters
         }
 
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer) {
-            var eentities = new List<EntityEvent>();
+            var entities = new List<EntityEvent>();
             foreach (var b in JToken.ReadFrom(reader).Children<JProperty>()) {
                 EventType et;
                 // Kind names match case-insensitively; unknown kinds are skipped.
@@ -66,10 +66,10 @@ namespace SolnoLor.Entities.JsonConverters
                     }
                     index++;
                 }
-                eentities.Add(new EntityEvent(et, events));
+                entities.Add(new EntityEvent(et, events));
             }
 
-            return eentities;
+            return entities;
         }
 
         public override bool CanConvert(Type objectType) {

@@ -18,14 +18,14 @@ namespace SolnoLor.Entities.JsonConverters
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
             // A new dictionary is built for every read; the existing value is ignored.
-            var no_items = new Dictionary<string, string>();
+            var items = new Dictionary<string, string>();
 
             // JObject.Load throws when the current token is not an object, including null.
             foreach (var item in JObject.Load(reader))
             {
                 // Skips a key that was already added, so the first value is kept and Add never
                 // throws.
-                if (no_items.ContainsKey(item.Key))
+                if (items.ContainsKey(item.Key))
                     continue;
 
                 // Null, arrays and nested objects are dropped.
@@ -37,11 +37,11 @@ namespace SolnoLor.Entities.JsonConverters
                 {
                     // Values are turned into text, for example 5 becomes "5" and true becomes
                     // "True".
-                    no_items.Add(item.Key, item.Value.ToString());
+                    items.Add(item.Key, item.Value.ToString());
                 }
             }
 
-            return no_items;
+            return items;
         }
 
         public override bool CanConvert(Type objectType)
