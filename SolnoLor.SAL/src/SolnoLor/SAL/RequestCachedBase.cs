@@ -122,14 +122,13 @@ namespace SolnoLor.SAL
       }
 
       var response = await client.Execute<T>(request);
-      var restResponse1 = response;
-      var baseResponse1 = restResponse1.Data as BaseResponse;
+      var baseResponse1 = response.Data as BaseResponse;
       // Only OK responses without a business error are stored; any other status leaves the
       // existing record in place.
-      if ((baseResponse1 != null && !baseResponse1.HasError && restResponse1.StatusCode == HttpStatusCode.OK) ||
-          (baseResponse1 == null && restResponse1.StatusCode == HttpStatusCode.OK))
+      if ((baseResponse1 != null && !baseResponse1.HasError && response.StatusCode == HttpStatusCode.OK) ||
+          (baseResponse1 == null && response.StatusCode == HttpStatusCode.OK))
       {
-        await Cache(restResponse1, requestHash);
+        await Cache(response, requestHash);
       }
       else
       {
@@ -154,7 +153,7 @@ namespace SolnoLor.SAL
       }
 
       // Reached for a successful fresh response, or an error with no usable cache entry.
-      return restResponse1;
+      return response;
     }
 
     private async Task Cache(IRestResponse response, string requestHash)
