@@ -12,6 +12,7 @@ using SolnoLor.Entities.Extensions;
 using System;
 using System.Collections.Generic;
 using SolnoLor.SAL;
+using SolnoLor.Utilities;
 
 namespace SolnoLor.ContentProviders.Services
 {
@@ -127,7 +128,7 @@ namespace SolnoLor.ContentProviders.Services
             // user's region.
             var param1 = new Parameter { Name = "PLATFORMS_category", Value = "ANDROID", Type = ParameterType.QueryString };
             var param2 = new Parameter { Name = "PLATFORMS_filter", Value = "SINGLE", Type = ParameterType.QueryString };
-            var param3 = new Parameter { Name = ParameterNames.Catalog.UserSelectedRegion, Value = "00000000000", Type = ParameterType.QueryString };
+            var param3 = new Parameter { Name = ParameterNames.Catalog.UserSelectedRegion, Value = CommonConsts.DefaultRegion, Type = ParameterType.QueryString };
 
             var response = await requestGetListPririvan.Execute(param1, param2, param3);
 
