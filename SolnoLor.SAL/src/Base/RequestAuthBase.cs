@@ -77,60 +77,60 @@ namespace SolnoLor.SAL.Requests.Base
 
 		protected async Task<IRestResponse> ExecuteWithAuthCheck(RestRequest request, RestSharp.Portable.RestClient client)
 		{
-			CheckExecuteResponse x = await AuthCheck(request, client);
+			CheckExecuteResponse checkResult = await AuthCheck(request, client);
 			// Failed auth is ignored when the request does not require authorization, and the
 			// failed response is returned as is.
-			if (x.AuthFailed && IsAuthorizationRequired)
+			if (checkResult.AuthFailed && IsAuthorizationRequired)
 			{
 				if (await Mvx.Resolve<IRefreshSessionProvider>().RefreshTokens())
 				{
-					Uri u = client.BaseUrl;
+					Uri baseUrl = client.BaseUrl;
 					// After a token refresh a fresh client is built and kept in Client, keeping
 					// the old base address, and the request gets the new session id.
 					client = SetupClient();
-					client.BaseUrl = u;
+					client.BaseUrl = baseUrl;
 					Client = client;
 					SetAuthenticationCookie(request);
 
 					// Only one retry is made; a second auth failure, or a failed refresh, ends in
 					// a 401 exception that Execute maps to an error.
-					x = await AuthCheck(request, client);
-					if (!x.AuthFailed)
+					checkResult = await AuthCheck(request, client);
+					if (!checkResult.AuthFailed)
 					{
-						return x.Response;
+						return checkResult.Response;
 					}
 				}
 				throw new HttpRequestException("401 Unauthorized");
 			}
 
 
-			return x.Response;
+			return checkResult.Response;
 		}
 
 		protected async Task<IRestResponse<T>> ExecuteWithAuthCheck<T>(RestRequest request, RestSharp.Portable.RestClient client, Boolean isFromCacheOnly = false)
 		{
-			CheckExecuteResponse<T> x = await AuthCheck<T>(request, client, isFromCacheOnly);
-			if (x.AuthFailed && IsAuthorizationRequired)
+			CheckExecuteResponse<T> checkResult = await AuthCheck<T>(request, client, isFromCacheOnly);
+			if (checkResult.AuthFailed && IsAuthorizationRequired)
 			{
 				if (await Mvx.Resolve<IRefreshSessionProvider>().RefreshTokens())
 				{
-					Uri u = client.BaseUrl;
+					Uri baseUrl = client.BaseUrl;
 					client = SetupClient();
-					client.BaseUrl = u;
+					client.BaseUrl = baseUrl;
 					Client = client;
 					SetAuthenticationCookie(request);
 
-					x = await AuthCheck<T>(request, client, isFromCacheOnly);
-					if (!x.AuthFailed)
+					checkResult = await AuthCheck<T>(request, client, isFromCacheOnly);
+					if (!checkResult.AuthFailed)
 					{
-						return x.Response;
+						return checkResult.Response;
 					}
 				}
 				throw new HttpRequestException("401 Unauthorized");
 			}
 
 
-			return x.Response;
+			return checkResult.Response;
 		}
 
 		private async Task<CheckExecuteResponse> AuthCheck(RestRequest request, RestSharp.Portable.RestClient client)

@@ -220,8 +220,8 @@ namespace SolnoLor.SAL.Requests.Base
 			{
 				if (result.Headers.Any(x => x.Key?.ToLower() == "date"))
 				{
-					var rs = result.Headers.FirstOrDefault(x => x.Key.ToLower() == "date");
-					foreach (string respHeader in rs.Value)
+					var dateHeader = result.Headers.FirstOrDefault(x => x.Key.ToLower() == "date");
+					foreach (string respHeader in dateHeader.Value)
 					{
 						if (DateTime.TryParse(respHeader, out DateTime headerData))
 						{

@@ -47,7 +47,7 @@ namespace SolnoLor.SAL.Requests.Orgs
 
       // A branch id that does not parse as a long, including null or empty, leaves the branch out
       // of the body; for example "12" becomes 12.
-      var branchL = long.TryParse(branchId, out long branchLong);
+      var isBranchParsed = long.TryParse(branchId, out long branchLong);
 
       Request.AddBody(new CreateEmployeeRequestBody
       {
@@ -57,7 +57,7 @@ namespace SolnoLor.SAL.Requests.Orgs
         MiddleName = middleName,
         Snils = snils,
         AuthorityGrant = authorityGrant,
-        BranchId = branchL ? (long?)branchLong : null,
+        BranchId = isBranchParsed ? (long?)branchLong : null,
       });
       
     }
