@@ -94,7 +94,6 @@ namespace SolnoLor.Common.ViewModels.Entities.Orders
 
         public bool BlockDisplayAllowed => (Entity?.CurrentStatusHistory?.SendMessageAllowed ?? false) && !SendMessageRestricted;
 
-        //NGPGU-12297 'История обработки обращения в ФМС России'
         private bool SendMessageRestricted => Entity == null || Entity.StateOrgCode != "fms" || new[] {3, 4, 5, 10}.Contains(Entity.OrderStatusId);
 
         public bool IsCancelAllowed => Entity?.CurrentStatusHistory?.CancelAllowed ?? false;
