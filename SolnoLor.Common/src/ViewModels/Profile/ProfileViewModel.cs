@@ -740,8 +740,7 @@ namespace SolnoLor.Common.ViewModels.Profile
             get
             {
                 // Only null gives the placeholder. An empty value is shown as it is.
-                var output = Email?.Value ?? StringResources.ProfileView_EmptyEmail;
-                return output;
+                return Email?.Value ?? StringResources.ProfileView_EmptyEmail;
             }
         }
 
