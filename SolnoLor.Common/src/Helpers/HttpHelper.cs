@@ -111,7 +111,7 @@ namespace SolnoLor.Common.Helpers
 					str = "&";
 				}
 			}
-			return uri.ToString() + (object) stringBuilder;
+			return uri.ToString() + stringBuilder;
 		}
 	}
 }

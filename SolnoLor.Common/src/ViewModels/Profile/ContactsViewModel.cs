@@ -232,7 +232,7 @@ namespace SolnoLor.Common.ViewModels.Profile
                 // with the request.
                 await RefreshETag();
 
-                Address newAddr = (Address)_addressOfRegistration.DeepCopy();
+                Address newAddr = _addressOfRegistration.DeepCopy();
                 newAddr.Type = AddressType.AddressOfLiving;
                 response = await ProfileContentProvider.CreateOrUpdateAddress(newAddr, UserOid, _eTag);
 
