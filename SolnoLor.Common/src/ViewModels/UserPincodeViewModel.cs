@@ -204,7 +204,7 @@ namespace SolnoLor.Common.ViewModels
 				if (value == _pin)
 					return;
 
-				if (value.Length > 4)
+				if (value.Length > MaxPinLengt)
 					return;
 
 				_pin = value;
