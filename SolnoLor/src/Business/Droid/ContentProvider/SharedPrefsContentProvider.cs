@@ -69,30 +69,30 @@ namespace SolnoLor.Business.Droid.ContentProvider
                 var editor = PreferenceManager.GetDefaultSharedPreferences(this.Context.ApplicationContext).Edit();
                 foreach (var key in values.KeySet())
                 {
-                    Java.Lang.Object temp = values.Get(key);
-                    if (temp == null)
+                    Java.Lang.Object value = values.Get(key);
+                    if (value == null)
                     {
                         editor.Remove(key);
                     }
-                    if (temp is Java.Lang.String)
+                    if (value is Java.Lang.String)
                     {
-                        editor.PutString(key, (string)temp);
+                        editor.PutString(key, (string)value);
                     }
-                    if (temp is Java.Lang.Boolean)
+                    if (value is Java.Lang.Boolean)
                     {
-                        editor.PutBoolean(key, (bool)temp);
+                        editor.PutBoolean(key, (bool)value);
                     }
-                    if (temp is Java.Lang.Integer)
+                    if (value is Java.Lang.Integer)
                     {
-                        editor.PutInt(key, (int)temp);
+                        editor.PutInt(key, (int)value);
                     }
-                    if (temp is Java.Lang.Long)
+                    if (value is Java.Lang.Long)
                     {
-                        editor.PutLong(key, (long)temp);
+                        editor.PutLong(key, (long)value);
                     }
-                    if (temp is Java.Lang.Float)
+                    if (value is Java.Lang.Float)
                     {
-                        editor.PutFloat(key, (float)temp);
+                        editor.PutFloat(key, (float)value);
                     }
                 }
                 editor.Apply();
@@ -118,28 +118,28 @@ namespace SolnoLor.Business.Droid.ContentProvider
                     var row = matrixCursor.NewRow();
                     if (STRING_TYPE.Equals(type))
                     {
-                        var temp = sharedPreferences.GetString(key, null);
-                        row.Add(temp.ToString());
+                        var value = sharedPreferences.GetString(key, null);
+                        row.Add(value.ToString());
                     }
                     else if (BOOLEAN_TYPE.Equals(type))
                     {
-                        var temp = sharedPreferences.GetBoolean(key, false);
-                        row.Add(new Java.Lang.Boolean(temp));
+                        var value = sharedPreferences.GetBoolean(key, false);
+                        row.Add(new Java.Lang.Boolean(value));
                     }
                     else if (LONG_TYPE.Equals(type))
                     {
-                        var temp = sharedPreferences.GetLong(key, 0);
-                        row.Add(new Java.Lang.Long(temp));
+                        var value = sharedPreferences.GetLong(key, 0);
+                        row.Add(new Java.Lang.Long(value));
                     }
                     else if (INT_TYPE.Equals(type))
                     {
-                        var temp = sharedPreferences.GetInt(key, 0);
-                        row.Add(new Java.Lang.Integer(temp));
+                        var value = sharedPreferences.GetInt(key, 0);
+                        row.Add(new Java.Lang.Integer(value));
                     }
                     else if (FLOAT_TYPE.Equals(type))
                     {
-                        var temp = sharedPreferences.GetFloat(key, 0);
-                        row.Add(new Java.Lang.Float(temp));
+                        var value = sharedPreferences.GetFloat(key, 0);
+                        row.Add(new Java.Lang.Float(value));
                     }
                     else
                     {

@@ -15,18 +15,18 @@ namespace SolnoLor.Business.Droid.Plugins
 		/// </summary>
 		protected override Dialog CreateDialog(ConfirmConfig config)
 		{
-			if (config is CustomConfirmConfig c2)
+			if (config is CustomConfirmConfig customConfig)
 			{
 				var customTitle = AppCompatActivity.LayoutInflater.Inflate(Resource.Layout.layout_dialog_title, null, false);
 				customTitle.FindViewById<TextView>(Resource.Id.tv_dialog_title).SetText(config.Title, TextView.BufferType.Normal);
 
 				// A null style id becomes 0, which keeps the dialog theme of the activity.
-				return new Android.Support.V7.App.AlertDialog.Builder(AppCompatActivity, c2.AndroidStyleId ?? 0)
+				return new Android.Support.V7.App.AlertDialog.Builder(AppCompatActivity, customConfig.AndroidStyleId ?? 0)
 					.SetCancelable(false)
-					.SetMessage(c2.Message)
+					.SetMessage(customConfig.Message)
 					.SetCustomTitle(customTitle)
-					.SetPositiveButton(c2.OkText, (s, a) => config.OnAction(true))
-					.SetNegativeButton(c2.CancelText, (s, a) => config.OnAction(false))
+					.SetPositiveButton(customConfig.OkText, (s, a) => config.OnAction(true))
+					.SetNegativeButton(customConfig.CancelText, (s, a) => config.OnAction(false))
 					.Create();
 			}
 

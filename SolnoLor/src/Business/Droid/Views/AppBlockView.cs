@@ -42,14 +42,14 @@ namespace SolnoLor.Business.Droid.Views
                 case BanerLevel.None:
                 case BanerLevel.Essential:
                     _actionButton.Text = StringResources.Refresh;
-                    _actionButton.Click += (sender2, e2) => { GoToAppStore(); };
+                    _actionButton.Click += (sender, e) => { GoToAppStore(); };
                     break;
                 case BanerLevel.Additional:
                     _actionButton.Text = StringResources.Continue;
-                    _actionButton.Click += (sender2, e2) => { AppBlockVm.ActionCommand.Execute(); };
+                    _actionButton.Click += (sender, e) => { AppBlockVm.ActionCommand.Execute(); };
                     break;
                 default:
-                    _actionButton.Click += (sender2, e2) => { AppBlockVm.ActionCommand.Execute(); };
+                    _actionButton.Click += (sender, e) => { AppBlockVm.ActionCommand.Execute(); };
                     // Only unknown levels use the view model's button text, falling back to
                     // Continue.
                     _actionButton.Text = AppBlockVm.TextButton ?? StringResources.Continue;

@@ -306,7 +306,7 @@ namespace SolnoLor.Business.Droid.Views
                 : new DateTime(2000, 1, 1);
 
 
-            var d = new Extensions.DateTimePickerDialog(ParentActivity, (obj2, selDateArgs) =>
+            var d = new Extensions.DateTimePickerDialog(ParentActivity, (dialog, selDateArgs) =>
             {
                 ViewModel.PersonalData.BirthDate = selDateArgs.Date;
                 // Changing BirthDate on PersonalData does not notify by itself, so all properties

@@ -95,7 +95,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
                 // section.
                 foreach (var row in section.Rows)
                 {
-                    var item2 = new KndAdapterDetailItem(row) {
+                    var rowItem = new KndAdapterDetailItem(row) {
                         Title = row.Title,
                         Value = row.Subtitle,
                         ColorStyle = row.ColorStyle
@@ -103,27 +103,27 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters.KND
 
                     if (row.Type == DetailSection.ViewType.RiskDetailRow)
                     {
-                        item2.ViewType = AdapterRowType.RiskDetailRow;
+                        rowItem.ViewType = AdapterRowType.RiskDetailRow;
                     }
                     else if (row.Type == DetailSection.ViewType.ExpandableRow)
                     {
-                        item2.ViewType = AdapterRowType.ExpandableRow;
-                        item2.expandableInfo = row.ExpandableInfo;
+                        rowItem.ViewType = AdapterRowType.ExpandableRow;
+                        rowItem.expandableInfo = row.ExpandableInfo;
                     }
                     else if (row.Type == DetailSection.ViewType.TitleAndValue && (row.ColorStyle == DetailSection.ViewStyle.GrayDark || row.ColorStyle == DetailSection.ViewStyle.GrayLight))
                     {
-                        item2.ViewType = AdapterRowType.GrayStyleTitleValue;
+                        rowItem.ViewType = AdapterRowType.GrayStyleTitleValue;
                     }
                     else
                     {
-                        item2.ViewType = (AdapterRowType)row.Type;
+                        rowItem.ViewType = (AdapterRowType)row.Type;
                     }
 
                     // Multiline rows get a view type but are never added, so they never appear in
                     // this list.
                     if (row.Type != DetailSection.ViewType.Multiline)
                     {
-                        _items.Add(item2);
+                        _items.Add(rowItem);
                     }
                 }
             }
