@@ -136,7 +136,7 @@ namespace SolnoLor.Business.Droid.Views.Base
                 _actionBar = ((AppCompatActivity)(Context as MvxAppCompatActivity)).SupportActionBar;
                 if (ViewModel != null)
                 {
-                    var viewModel = (BusyCapableViewModel)ViewModel;
+                    var viewModel = ViewModel;
                     if (viewModel != null && !string.IsNullOrEmpty(viewModel.PageTitle.CapitalizeFirst()))
                     {
                         _actionBar.Title = viewModel.PageTitle.CapitalizeFirst();

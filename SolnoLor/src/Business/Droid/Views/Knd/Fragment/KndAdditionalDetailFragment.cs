@@ -58,13 +58,13 @@ namespace SolnoLor.Business.Droid.Views.Knd.Fragment
             // The lambda is never detached; the whole chain is null-conditional, so a missing item
             // or button does nothing on click.
             BottomAppealButton.Click += (sender, args) => {
-                (ViewModel as KndAdditionalDetailViewModel)?.Item?.BottomAppealButton?.DidSelect();
+                ViewModel?.Item?.BottomAppealButton?.DidSelect();
             };
 
             // The handler is added on every view creation and never removed, so a re-created view
             // adds another subscription.
             UpdateBottomButton();
-            ((KndAdditionalDetailViewModel)ViewModel).PropertyChanged += PropertyChanged;
+            ViewModel.PropertyChanged += PropertyChanged;
 
             return view;
         }
@@ -77,7 +77,7 @@ namespace SolnoLor.Business.Droid.Views.Knd.Fragment
 
         private void Setup()
         {
-            var viewModel = (KndAdditionalDetailViewModel)ViewModel;
+            var viewModel = ViewModel;
 
             if (viewModel == null)
                 return;
@@ -109,11 +109,11 @@ namespace SolnoLor.Business.Droid.Views.Knd.Fragment
         {
             // Returns early when the complaint button is hidden, so BottomAppealButton is only
             // read when it is shown.
-            BottomAppealLayout.SetBooleanVisibility(((KndAdditionalDetailViewModel)ViewModel).Item.ShowComplaintButton);
-            if (!((KndAdditionalDetailViewModel)ViewModel).Item.ShowComplaintButton)
+            BottomAppealLayout.SetBooleanVisibility(ViewModel.Item.ShowComplaintButton);
+            if (!ViewModel.Item.ShowComplaintButton)
                 return;
 
-            BottomAppealButton.Text = ((KndAdditionalDetailViewModel)ViewModel).Item.BottomAppealButton.Title;
+            BottomAppealButton.Text = ViewModel.Item.BottomAppealButton.Title;
         }
     }
 }
