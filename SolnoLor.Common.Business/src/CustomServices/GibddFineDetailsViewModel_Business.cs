@@ -171,8 +171,7 @@ namespace SolnoLor.Common.Business.ViewModels.CustomServices
 			var response = await _paymentContentProvider.GetChargeReceiptPdfAsync(Fine.FkNumber, 1, paymentAttribute != null);
 			// A null Content yields null, which DoGetTicketCommandAsync reports as a failed
 			// download.
-			var file = response.Content != null ? new File(response.Content.FileRaw) : null;
-			return file;
+			return response.Content != null ? new File(response.Content.FileRaw) : null;
 		}
 
 		protected override void ReloadFromBundle(IMvxBundle state)

@@ -91,8 +91,7 @@ namespace SolnoLor.Business.Droid
                 try
                 {
                     var context = Application.Context;
-                    var version = context.PackageManager.GetPackageInfo(context.PackageName, 0).VersionName;
-                    return version;
+                    return context.PackageManager.GetPackageInfo(context.PackageName, 0).VersionName;
                 }
                 catch (System.Exception e)
                 {

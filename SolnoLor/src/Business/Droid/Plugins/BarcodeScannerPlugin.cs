@@ -74,8 +74,7 @@ namespace SolnoLor.Business.Droid.Plugins
 
                 // The result is null when the scan ends without a result. Errors in setup or
                 // scanning give an empty string instead.
-                var result = (await _scanner.Scan(AppCondition.Instance.CurrentActivity, options))?.Text;
-                return result;
+                return (await _scanner.Scan(AppCondition.Instance.CurrentActivity, options))?.Text;
             }
             catch (Exception e)
             {

@@ -29,8 +29,7 @@ namespace SolnoLor.Business.Droid.Views
         {
             base.OnCreateView(inflater, container, savedInstanceState);
 
-            var view = this.BindingInflate(Resource.Layout.fragment_auto_verification, null);
-            return view;
+            return this.BindingInflate(Resource.Layout.fragment_auto_verification, null);
         }
 
         public override void OnResume()

@@ -22,8 +22,7 @@ namespace SolnoLor.Business.Droid.Views
         public override View OnCreateView(Android.Views.LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             base.OnCreateView(inflater, container, savedInstanceState);
-            var result = this.BindingInflate(Resource.Layout.splash_screen, null);
-            return result;
+            return this.BindingInflate(Resource.Layout.splash_screen, null);
         }
 
         /// <summary>
