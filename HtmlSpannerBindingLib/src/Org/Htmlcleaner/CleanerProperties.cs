@@ -11,13 +11,13 @@ namespace Org.Htmlcleaner {
 
 		// Metadata.xml XPath classfield reference: path="/api/package[@name='org.htmlcleaner']/class[@name='CleanerProperties']/field[@name='BOOL_ATT_EMPTY']"
 		[Register ("BOOL_ATT_EMPTY")]
-		public const string BoolAttEmpty = (string) "empty";
+		public const string BoolAttEmpty = "empty";
 		// Metadata.xml XPath classfield reference: path="/api/package[@name='org.htmlcleaner']/class[@name='CleanerProperties']/field[@name='BOOL_ATT_SELF']"
 		[Register ("BOOL_ATT_SELF")]
-		public const string BoolAttSelf = (string) "self";
+		public const string BoolAttSelf = "self";
 		// Metadata.xml XPath classfield reference: path="/api/package[@name='org.htmlcleaner']/class[@name='CleanerProperties']/field[@name='BOOL_ATT_TRUE']"
 		[Register ("BOOL_ATT_TRUE")]
-		public const string BoolAttTrue = (string) "true";
+		public const string BoolAttTrue = "true";
 
 		/// <summary>
 		/// Zero until the first access to class_ref. After that it holds the class reference that

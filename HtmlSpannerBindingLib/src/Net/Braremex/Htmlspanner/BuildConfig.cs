@@ -66,21 +66,21 @@ namespace Net.Braremex.Htmlspanner {
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='net.braremex.htmlspanner']/class[@name='BuildConfig']/field[@name='APPLICATION_ID']"
 		[Register ("APPLICATION_ID")]
-		public const string ApplicationId = (string) "net.braremex.htmlspanner";
+		public const string ApplicationId = "net.braremex.htmlspanner";
 		// Metadata.xml XPath field reference: path="/api/package[@name='net.braremex.htmlspanner']/class[@name='BuildConfig']/field[@name='BUILD_TYPE']"
 		[Register ("BUILD_TYPE")]
-		public const string BuildType = (string) "release";
+		public const string BuildType = "release";
 		// Metadata.xml XPath field reference: path="/api/package[@name='net.braremex.htmlspanner']/class[@name='BuildConfig']/field[@name='DEBUG']"
 		[Register ("DEBUG")]
-		public const bool Debug = (bool) false;
+		public const bool Debug = false;
 		// Metadata.xml XPath field reference: path="/api/package[@name='net.braremex.htmlspanner']/class[@name='BuildConfig']/field[@name='FLAVOR']"
 		[Register ("FLAVOR")]
-		public const string Flavor = (string) "";
+		public const string Flavor = "";
 		// Metadata.xml XPath field reference: path="/api/package[@name='net.braremex.htmlspanner']/class[@name='BuildConfig']/field[@name='VERSION_CODE']"
 		[Register ("VERSION_CODE")]
-		public const int VersionCode = (int) 5;
+		public const int VersionCode = 5;
 		// Metadata.xml XPath field reference: path="/api/package[@name='net.braremex.htmlspanner']/class[@name='BuildConfig']/field[@name='VERSION_NAME']"
 		[Register ("VERSION_NAME")]
-		public const string VersionName = (string) "";
+		public const string VersionName = "";
 	}
 }
