@@ -242,8 +242,8 @@ namespace org.dorvoria.SwipeOutView
 	    {
 	        // A positive X means the front view moved right, which shows the positive frame on the
 	        // left.
-	        var swipedLeft = (_frontView.GetX() > 0);
-	        if (swipedLeft)
+	        var swipedRight = (_frontView.GetX() > 0);
+	        if (swipedRight)
 	        {
 	            UpdateButtonsPosition(_positiveButtons, _frontView.GetX());
 	        }
@@ -255,9 +255,9 @@ namespace org.dorvoria.SwipeOutView
 
 	    private void UpdateButtonsPosition(IList<Button> buttons, float targetPosition)
 	    {
-	        var swipedLeft = (_frontView.GetX() > 0);
+	        var swipedRight = (_frontView.GetX() > 0);
 
-	        if (swipedLeft)
+	        if (swipedRight)
 	        {
                 _negativeFrame.Alpha = 0;
                 _positiveFrame.Alpha = 1;
@@ -281,7 +281,7 @@ namespace org.dorvoria.SwipeOutView
 					float position = 0;
 					float scale = 1.0f;
 
-					if (swipedLeft)
+					if (swipedRight)
 					{
 						// convert left
 						position = _frontView.GetX() - (width*(i + 1));
@@ -439,7 +439,7 @@ namespace org.dorvoria.SwipeOutView
 		private void GetOut(object sender, SwipeToDismissEventArgs ev)
 		{
 			
-			var swipedLeft = (_frontView.GetX () > 0);
+			var swipedRight = (_frontView.GetX () > 0);
 			
 			// The background slides up by its own height only after the front view is out, and
 			// only if no result is awaited and background animation is on.
@@ -451,7 +451,7 @@ namespace org.dorvoria.SwipeOutView
 
 				Visibility = ViewStates.Gone;
 			};
-			var animator = swipedLeft ? ObjectAnimator.OfFloat (_frontView, "x", _frontView.GetX (), _frontView.MeasuredWidth) : ObjectAnimator.OfFloat (_frontView, "x", _frontView.GetX (), -_frontView.MeasuredWidth);
+			var animator = swipedRight ? ObjectAnimator.OfFloat (_frontView, "x", _frontView.GetX (), _frontView.MeasuredWidth) : ObjectAnimator.OfFloat (_frontView, "x", _frontView.GetX (), -_frontView.MeasuredWidth);
 			animator.SetInterpolator (new DecelerateInterpolator ());
 			animator.SetDuration (400);
 			animator.AnimationEnd += delegate(object s, EventArgs e) {
@@ -471,8 +471,8 @@ namespace org.dorvoria.SwipeOutView
 
 		private void AnimatorUpdate (object sender, ValueAnimator.AnimatorUpdateEventArgs e)
 		{
-            var swipedLeft = (_frontView.GetX() > 0);
-            if (swipedLeft)
+            var swipedRight = (_frontView.GetX() > 0);
+            if (swipedRight)
             {
                 UpdateButtonsPosition(_positiveButtons, _frontView.GetX());
             }
