@@ -172,8 +172,8 @@ namespace org.dorvoria.SwipeOutView
         /// </summary>
         private void ListenerMove(object sender, MotionVector e)
         {
-            var isNegative = GetX() > 0;
-            if (isNegative){
+            var isPositive = GetX() > 0;
+            if (isPositive){
                 if (GetX() > AnchorLeft)
                 {
                     SetX(AnchorLeft);
@@ -238,8 +238,8 @@ namespace org.dorvoria.SwipeOutView
             ObjectAnimator animator;
             // The side is chosen from the current x, so the row opens toward the anchor on the
             // side it was dragged.
-            var isNegative = GetX() > 0;
-            if (isNegative)
+            var isPositive = GetX() > 0;
+            if (isPositive)
             {
                 animator = ObjectAnimator.OfFloat(this,
                     "x", GetX(), AnchorLeft);
