@@ -195,16 +195,14 @@ namespace org.dorvoria.SwipeOutView
                         var x = pointerCoords.X + oviewX;
                         var y = pointerCoords.Y + oviewY;
 
-                        var currentX = x;
-                        var dx = currentX - _lastTouchX;
+                        var dx = x - _lastTouchX;
                         // The touch delta is doubled, then scaled by _resistance. With a
                         // resistance of 1 the view moves twice as fast as the finger; below 1 it
                         // moves more slowly.
                         _viewX = _viewX + dx *  2 * _resistance;
                             
   
-                        var currentY = y;
-                        var dy = currentY - _lastTouchY;
+                        var dy = y - _lastTouchY;
                         _viewY = _viewY + dy * 2 * _resistance;
 
                         _motionVector = new MotionVector(oviewX, oviewY, _viewX, _viewY);                        
