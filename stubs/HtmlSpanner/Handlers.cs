@@ -1,4 +1,4 @@
-// Replacement for HtmlSpanner, the Java library that part 003 binds (working replacement): the tag handlers (styled text, wrapping attribute handlers, lists, links, line breaks) and the styles they apply.
+// Replacement for HtmlSpanner, the Java library that HtmlSpannerBindingLib binds (working replacement): the tag handlers (styled text, wrapping attribute handlers, lists, links, line breaks) and the styles they apply.
 using System;
 using Android.Graphics;
 using Android.Runtime;

@@ -1,4 +1,4 @@
-// Replacement for HtmlSpanner, the Java library that part 003 binds (working replacement): HTML to spanned text through tag handlers the app may replace, parsed with HtmlAgilityPack; the JNIEnv stand-in runs these classes for the Java ones.
+// Replacement for HtmlSpanner, the Java library that HtmlSpannerBindingLib binds (working replacement): HTML to spanned text through tag handlers the app may replace, parsed with HtmlAgilityPack; the JNIEnv stand-in runs these classes for the Java ones.
 using System;
 using System.Collections.Generic;
 using System.Linq;

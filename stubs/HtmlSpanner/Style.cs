@@ -1,4 +1,4 @@
-// Replacement for HtmlSpanner, the Java library that part 003 binds (working replacement): Style (an unchangeable set of text properties) and StyleValue with its units.
+// Replacement for HtmlSpanner, the Java library that HtmlSpannerBindingLib binds (working replacement): Style (an unchangeable set of text properties) and StyleValue with its units.
 using Android.Runtime;
 
 namespace HtmlSpannerJava

@@ -27,7 +27,7 @@ using SolnoLor.Utilities.TargetPlatform;
 namespace SolnoLor.Tests
 {
     /// <summary>
-    /// A fresh MvvmCross container holding what the 007 view models resolve, with empty settings,
+    /// A fresh MvvmCross container holding what the SolnoLor.Common view models resolve, with empty settings,
     /// a view dispatcher that records navigation requests, no network and an iPhone as the device.
     /// </summary>
     internal sealed class CommonTestPlatform : IMvxViewDispatcher, IMvxReachability, IMetrica, ITargetPlatform, IDeviceService
