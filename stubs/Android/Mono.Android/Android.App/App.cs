@@ -307,8 +307,7 @@ namespace Android.App
 
             public virtual AlertDialog Create()
             {
-                var dialog = new AlertDialog(Context) { Source = this };
-                return dialog;
+                return new AlertDialog(Context) { Source = this };
             }
 
             public AlertDialog Show()
