@@ -173,7 +173,7 @@ namespace SolnoLor.Common.Business.ViewModels.Catalog
 	            await frv.TryAutodefineRegionInSettings(!IsUnauthorized);
 
 	        IsRegionDefined = frv.IsRegionDefined;
-            _regionId = IsRegionDefined ? Settings.RegionEntry.Code : "00000000000";
+            _regionId = IsRegionDefined ? Settings.RegionEntry.Code : CommonConsts.DefaultRegion;
 
 
 			global::SolnoLor.Entities.Orgs.OrgDetails orgDetails; 

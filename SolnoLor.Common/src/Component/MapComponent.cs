@@ -29,7 +29,7 @@ namespace SolnoLor.Common.Component
         private readonly IMetrica _metrica;
         private readonly RegionEntry _defaultRegion = new RegionEntry
         {
-            Code = "00000000000",
+            Code = CommonConsts.DefaultRegion,
             Name = StringResources.RusFed
         };
         private readonly Lazy<IYandexContentProvider> _yandexContentProvider;
@@ -47,7 +47,7 @@ namespace SolnoLor.Common.Component
             _metrica = Mvx.Resolve<IMetrica>();
         }
 
-        public bool IsRegionDefined => Settings.RegionEntry != null && Settings.RegionEntry.Code != "00000000000";
+        public bool IsRegionDefined => Settings.RegionEntry != null && Settings.RegionEntry.Code != CommonConsts.DefaultRegion;
 
         public bool IsRegionAutodetected
         {
@@ -211,7 +211,7 @@ namespace SolnoLor.Common.Component
         public async Task<bool> AutoDetectRegion()
         {
             BaseServiceResponse<DetectRegionResult> response;
-            if (Settings.RegionEntry != null && Settings.RegionEntry.Code != "00000000000")
+            if (Settings.RegionEntry != null && Settings.RegionEntry.Code != CommonConsts.DefaultRegion)
             {
                 response = await _profileContentProvider.DetectRegion(Settings.RegionEntry.Code);
             }

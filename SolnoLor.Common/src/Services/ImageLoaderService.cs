@@ -11,6 +11,7 @@ using SolnoLor.ContentProviders.Face;
 using SolnoLor.Entities.Catalog;
 using SolnoLor.Entities.Extensions;
 using SolnoLor.Entities.OnlineCatalog;
+using SolnoLor.Utilities;
 
 namespace SolnoLor.Common.Services
 {
@@ -69,7 +70,7 @@ namespace SolnoLor.Common.Services
                 {
                     var catalogContentProvider = Mvx.Resolve<ICatalogContentProvider>();
                     // When no region is stored, an all-zero region code is requested.
-                    string regionCode = Helpers.Settings.RegionEntry == null ? "00000000000" : Helpers.Settings.RegionEntry.Code;
+                    string regionCode = Helpers.Settings.RegionEntry == null ? CommonConsts.DefaultRegion : Helpers.Settings.RegionEntry.Code;
                     var response = await catalogContentProvider.GetCatalogCategories(regionCode);
 
                     // Data is assumed non-null when there is no error.

@@ -11,6 +11,7 @@ using SolnoLor.SAL.Requests.Catalog;
 using SolnoLor.Entities.Catalog;
 using System;
 using SolnoLor.Entities.Map;
+using SolnoLor.Utilities;
 
 namespace SolnoLor.ContentProviders.Services
 {
@@ -40,7 +41,7 @@ namespace SolnoLor.ContentProviders.Services
 		    }, new Parameter
 		    {
 		        Name = ParameterNames.Catalog.UserSelectedRegion,
-		        Value = string.IsNullOrWhiteSpace(regionId) ? "00000000000" : regionId,
+		        Value = string.IsNullOrWhiteSpace(regionId) ? CommonConsts.DefaultRegion : regionId,
 		        Type = ParameterType.QueryString
 		    });
 
@@ -56,7 +57,7 @@ namespace SolnoLor.ContentProviders.Services
             var res = await request.Execute(new Parameter
             {
                 Name = ParameterNames.Region_Id,
-                Value = string.IsNullOrWhiteSpace(parentRegionId) ? "00000000000" : parentRegionId,
+                Value = string.IsNullOrWhiteSpace(parentRegionId) ? CommonConsts.DefaultRegion : parentRegionId,
                 Type = ParameterType.UrlSegment
             });
 
@@ -70,7 +71,7 @@ namespace SolnoLor.ContentProviders.Services
             var res = await request.Execute(new Parameter
             {
                 Name = ParameterNames.Region_Id,
-                Value = string.IsNullOrWhiteSpace(regionId) ? "00000000000" : regionId,
+                Value = string.IsNullOrWhiteSpace(regionId) ? CommonConsts.DefaultRegion : regionId,
                 Type = ParameterType.UrlSegment
             });
 
@@ -86,7 +87,7 @@ namespace SolnoLor.ContentProviders.Services
             var res = await request.Execute(new Parameter
             {
                 Name = ParameterNames.Region_Id,
-                Value = string.IsNullOrWhiteSpace(regionId) ? "00000000000" : regionId,
+                Value = string.IsNullOrWhiteSpace(regionId) ? CommonConsts.DefaultRegion : regionId,
                 Type = ParameterType.UrlSegment
             }, new Parameter
             {
@@ -111,7 +112,7 @@ namespace SolnoLor.ContentProviders.Services
             var result = await request.Execute(new Parameter
             {
                 Name = ParameterNames.Catalog.UserSelectedRegion,
-                Value = string.IsNullOrWhiteSpace(regionId) ? "00000000000" : regionId,
+                Value = string.IsNullOrWhiteSpace(regionId) ? CommonConsts.DefaultRegion : regionId,
                 Type = ParameterType.QueryString
             });
 
@@ -184,7 +185,7 @@ namespace SolnoLor.ContentProviders.Services
             new Parameter
             {
                 Name = ParameterNames.Catalog.UserSelectedRegion,
-                Value = string.IsNullOrWhiteSpace(regionId) ? "00000000000" : regionId,
+                Value = string.IsNullOrWhiteSpace(regionId) ? CommonConsts.DefaultRegion : regionId,
                 Type = ParameterType.QueryString
             },
             new Parameter
@@ -207,7 +208,7 @@ namespace SolnoLor.ContentProviders.Services
             new Parameter
             {
                 Name = ParameterNames.Catalog.UserSelectedRegion,
-                Value = string.IsNullOrWhiteSpace(regionId) ? "00000000000" : regionId,
+                Value = string.IsNullOrWhiteSpace(regionId) ? CommonConsts.DefaultRegion : regionId,
                 Type = ParameterType.QueryString
             },
             new Parameter

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using SolnoLor.Entities.JsonConverters;
+using SolnoLor.Utilities;
 
 namespace SolnoLor.Entities.CustomServices
 {
@@ -96,7 +97,7 @@ namespace SolnoLor.Entities.CustomServices
         {
             SubmitComponent = "GibddFines.FormStep1.Panel1.button";
             SubmitEvent = "submit";
-            UserSelectedRegion = "00000000000";
+            UserSelectedRegion = CommonConsts.DefaultRegion;
             SubmitEventNumber = "0";
             Form = new GibddCustomFormForm();
             Form.Mnemonic = "4360325d-7870-4124-afbf-1344d0a9bc1f";

@@ -3,6 +3,7 @@ using SolnoLor.Entities.JsonConverters;
 using SolnoLor.Entities.Payment;
 using System;
 using System.Collections.Generic;
+using SolnoLor.Utilities;
 
 namespace SolnoLor.Entities.CustomServices
 {
@@ -95,7 +96,7 @@ namespace SolnoLor.Entities.CustomServices
         {
             SubmitComponent = "fssp.FormStep1.Panel1.button";
             SubmitEvent = "submit";
-            UserSelectedRegion = "00000000000";
+            UserSelectedRegion = CommonConsts.DefaultRegion;
             SubmitEventNumber = "0";
             Form = new JudicalDebtCustomFormForm();
             Form.Mnemonic = "a4ba2c3e-ea69-476a-b3e5-bc186a52b628";

@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using SolnoLor.Utilities;
 
 namespace SolnoLor.Entities.CustomServices
 {
@@ -14,7 +15,7 @@ namespace SolnoLor.Entities.CustomServices
 		  // Zendatra.FormStep1.Panel1 prefix as the content fields.
 		  SubmitComponent = "Zendatra.FormStep1.Panel1.button";
 		  SubmitEvent = "submit";
-		  UserSelectedRegion = "00000000000";
+		  UserSelectedRegion = CommonConsts.DefaultRegion;
 		  SubmitEventNumber = "0";
 
 		  // Form and Context are created here so callers can fill in fields without null checks.

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Newtonsoft.Json;
+using SolnoLor.Utilities;
 
 namespace SolnoLor.Entities.OnlineCatalog
 {
@@ -67,7 +68,7 @@ namespace SolnoLor.Entities.OnlineCatalog
         /// default.
         /// </summary>
         [JsonIgnore]
-        public bool IsDefaultRegion => Region == "00000000000";
+        public bool IsDefaultRegion => Region == CommonConsts.DefaultRegion;
         [JsonIgnore]
         public bool IsLastItem { get; set; }
 

@@ -456,7 +456,7 @@ namespace SolnoLor.Common.ViewModels.Catalog
                 }
                 else
                 {
-                    _regionId = "00000000000";
+                    _regionId = CommonConsts.DefaultRegion;
                     RegionTitle = StringResources.NotDefined_male;
                 }
 

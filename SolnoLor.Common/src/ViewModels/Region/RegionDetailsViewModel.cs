@@ -10,6 +10,7 @@ using SolnoLor.Common.Messages;
 using SolnoLor.Common.ViewModels.Base;
 using SolnoLor.Common.ViewModels.Catalog;
 using SolnoLor.Utilities.TargetPlatform;
+using SolnoLor.Utilities;
 
 namespace SolnoLor.Common.ViewModels.Region
 {
@@ -53,7 +54,7 @@ namespace SolnoLor.Common.ViewModels.Region
         public bool IsRegionDetected
 		{
 			get { return Helpers.Settings.RegionEntry != null && 
-					  Helpers.Settings.RegionEntry.Code != "00000000000";}
+					  Helpers.Settings.RegionEntry.Code != CommonConsts.DefaultRegion;}
 		}
 
         public global::SolnoLor.Entities.Map.RegionEntry SelectedRegion

@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using SolnoLor.Utilities;
 
 namespace SolnoLor.Entities.CustomServices.Inn
 {
@@ -34,7 +35,7 @@ namespace SolnoLor.Entities.CustomServices.Inn
 
 		  // orderId is sent with a null value to start a new order.
 		  SetAttributeSafe("orderId");
-		  SetAttributeSafe("userSelectedRegion", "00000000000");
+		  SetAttributeSafe("userSelectedRegion", CommonConsts.DefaultRegion);
 		  SetAttributeSafe("targetId", "-10000000263");
 		  SetAttributeSafe("formMnemonic", "263");
 		  SetAttributeSafe("supportSignature", "false");
