@@ -123,7 +123,7 @@ namespace SolnoLor.Client.Droid.Views
 
             // A new dialog is built on every click so its initial date and limits reflect the
             // current IssueDate.
-            _issuedDateDialog = new DateTimePickerDialog(ParentActivity, (obj2, selDateArgs) =>
+            _issuedDateDialog = new DateTimePickerDialog(ParentActivity, (dialog, selDateArgs) =>
             {
                 ViewModel.CurrentCertificate.IssueDate = selDateArgs.Date;
             }, ViewModel.CurrentCertificate.IssueDate ?? DateTime.Today);

@@ -73,7 +73,7 @@ namespace SolnoLor.Client.Droid.Views
             // open, not later changes.
             if (_expiryDateDialog == null)
             {
-                _expiryDateDialog = new DateTimePickerDialog(ParentActivity, (obj2, selDateArgs) =>
+                _expiryDateDialog = new DateTimePickerDialog(ParentActivity, (dialog, selDateArgs) =>
                 {
                     ViewModel.ForeignPassport.ExpiryDate = selDateArgs.Date;
                 }, selectedDate);
@@ -102,7 +102,7 @@ namespace SolnoLor.Client.Droid.Views
 
             if (_issuedDateDialog == null)
             {
-                _issuedDateDialog = new DateTimePickerDialog(ParentActivity, (obj2, selDateArgs) =>
+                _issuedDateDialog = new DateTimePickerDialog(ParentActivity, (dialog, selDateArgs) =>
                 {
                     ViewModel.ForeignPassport.IssueDate = selDateArgs.Date;
                 }, selectedDate);

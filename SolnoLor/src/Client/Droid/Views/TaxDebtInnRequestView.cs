@@ -59,7 +59,7 @@ namespace SolnoLor.Client.Droid.Views
                    // When no date is set, the picker opens on 1 January 2000.
                    var birthDate = ViewModel.BirthDate != null ? (DateTime)ViewModel.BirthDate : new DateTime(2000, 1, 1);
                    var dtp = new DateTimePickerDialog(ParentActivity
-                                        , (obj2, selDateArgs) =>
+                                        , (dialog, selDateArgs) =>
                                         {
                                             ViewModel.BirthDate = selDateArgs.Date;
                                             ViewModel.RaiseAllPropertiesChanged();
@@ -80,7 +80,7 @@ namespace SolnoLor.Client.Droid.Views
             {
                 var birthDate = ViewModel.PassportIssueDate != null ? (DateTime)ViewModel.PassportIssueDate : new DateTime(2000, 1, 1);
                 var dtp = new DateTimePickerDialog(ParentActivity
-                                    , (obj2, selDateArgs) =>
+                                    , (dialog, selDateArgs) =>
                                     {
                                         ViewModel.PassportIssueDate = selDateArgs.Date;
                                         ViewModel.RaiseAllPropertiesChanged();

@@ -89,7 +89,7 @@ namespace SolnoLor.Client.Droid.Views.Profile
             if (_datePickerDialog == null)
 	        {
 	            _datePickerDialog = new Extensions.DateTimePickerDialog(ParentActivity,
-	                delegate (object obj2, DatePickerDialog.DateSetEventArgs selDateArgs)
+	                delegate (object dialog, DatePickerDialog.DateSetEventArgs selDateArgs)
 	                {
 	                    ViewModel.MedicalInsurance.ExpiryDate = selDateArgs.Date;
 	                }, date);

@@ -91,7 +91,7 @@ namespace SolnoLor.Client.Droid.Views.Profile
             if (_issuedDateDialog == null)
             {
                 _issuedDateDialog = new Extensions.DateTimePickerDialog(ParentActivity,
-                    delegate (object obj2, DatePickerDialog.DateSetEventArgs selDateArgs)
+                    delegate (object dialog, DatePickerDialog.DateSetEventArgs selDateArgs)
                     {
                         ViewModel.MilitaryId.IssueDate = selDateArgs.Date;
                     }, date);

@@ -145,7 +145,7 @@ namespace SolnoLor.Client.Droid.Views.Profile.Verification
                 var dateTimePickerDialog = new SolnoLor.Client.Droid.Extensions.DateTimePickerDialog(
                                                 this.Activity,
                                                 new EventHandler<DatePickerDialog.DateSetEventArgs>(
-                                                    (obj2, selDateArgs) =>
+                                                    (dialog, selDateArgs) =>
                                                     {
                                                         ViewModel.PersonalData.BirthDate = selDateArgs.Date;
                                                         // All properties are raised so every binding showing
