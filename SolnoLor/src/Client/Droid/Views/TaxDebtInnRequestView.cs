@@ -65,11 +65,11 @@ namespace SolnoLor.Client.Droid.Views
                                             ViewModel.RaiseAllPropertiesChanged();
                                         }
                                         , birthDate);
-                   Calendar minDate = Calendar.Instance;
+                   Calendar maxDate = Calendar.Instance;
                    // Only the year is moved back 14 years, so the latest date allowed is today's
                    // month and day 14 years ago.
-                   minDate.Set(CalendarField.Year, DateTime.Now.AddYears(-14).Year);
-                   dtp.SetMaxDate(minDate.TimeInMillis);
+                   maxDate.Set(CalendarField.Year, DateTime.Now.AddYears(-14).Year);
+                   dtp.SetMaxDate(maxDate.TimeInMillis);
                    dtp.Show();
                };
         }
@@ -78,14 +78,14 @@ namespace SolnoLor.Client.Droid.Views
         {
             View.FindViewById<TextView>(Resource.Id.issue_date).Click += (obj, args) =>
             {
-                var birthDate = ViewModel.PassportIssueDate != null ? (DateTime)ViewModel.PassportIssueDate : new DateTime(2000, 1, 1);
+                var issueDate = ViewModel.PassportIssueDate != null ? (DateTime)ViewModel.PassportIssueDate : new DateTime(2000, 1, 1);
                 var dtp = new DateTimePickerDialog(ParentActivity
                                     , (dialog, selDateArgs) =>
                                     {
                                         ViewModel.PassportIssueDate = selDateArgs.Date;
                                         ViewModel.RaiseAllPropertiesChanged();
                                     }
-                                    , birthDate);
+                                    , issueDate);
                 Calendar maxDate = Calendar.Instance;
                 // Sets the current year only, so the maximum date is effectively today.
                 maxDate.Set(CalendarField.Year, DateTime.Now.Year);
