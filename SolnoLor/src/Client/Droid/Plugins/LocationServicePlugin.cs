@@ -95,7 +95,7 @@ namespace SolnoLor.Client.Droid.Plugins
             else
             {
                 // Request code 10 is what the activity's permission result callback receives.
-                ActivityCompat.RequestPermissions(activity, new String[] { Android.Manifest.Permission.AccessFineLocation }, 10);
+                ActivityCompat.RequestPermissions(activity, new String[] { Android.Manifest.Permission.AccessFineLocation }, RequestCodes.PERMISSIONS_REQUEST_LOCATION);
             }
         }
     }
