@@ -280,13 +280,13 @@ namespace SolnoLor.Client.Droid.Views
 			get
 			{
 				var id = NO_ID_FOLDER;
-				var test = AppCondition.Instance.Settings.SupportAttachementsFolder + id + "/";
+				var folder = AppCondition.Instance.Settings.SupportAttachementsFolder + id + "/";
 				if (ViewModel.Message != null)
 				{
 					id = ViewModel.Message.Id.ToString();
-					test = AppCondition.Instance.Settings.SupportAttachementsFolder + id + "/";
+					folder = AppCondition.Instance.Settings.SupportAttachementsFolder + id + "/";
 				}
-				return test;
+				return folder;
 			}
 		}
 		public int GetMaxAttachmentCount()
