@@ -32,8 +32,7 @@ namespace SolnoLor.Client.Droid.Views
         /// </summary>
         public static ServiceListFragment NewInstance(MapViewModel viewModel)
         {
-            var bundle = new ServiceListFragment { ViewModel = viewModel };
-            return bundle;
+            return new ServiceListFragment { ViewModel = viewModel };
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
