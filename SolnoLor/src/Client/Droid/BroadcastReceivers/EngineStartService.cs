@@ -54,9 +54,9 @@ namespace SolnoLor.Client.Droid.BroadcastReceivers
                     {
                         // Brings the last activity back to the front; NewTask is required when
                         // starting an activity from a service context.
-                        var intent1 = new Intent(Application.ApplicationContext, AppCondition.Instance.CurrentActivity.GetType());
-                        intent1.AddFlags(ActivityFlags.NewTask);
-                        Application.ApplicationContext.StartActivity(intent1);
+                        var activityIntent = new Intent(Application.ApplicationContext, AppCondition.Instance.CurrentActivity.GetType());
+                        activityIntent.AddFlags(ActivityFlags.NewTask);
+                        Application.ApplicationContext.StartActivity(activityIntent);
                         var pushDataService = Mvx.Resolve<IPushDataService>();
                         pushDataService.ReportAppStartedWithPushParameters(navigationPushDataParameters);
                         return;

@@ -50,12 +50,12 @@ namespace SolnoLor.Client.Droid.Extensions
                 if (position != 0)
                     if (SelectedIndex == 1 && view.Tag.ToString() == "services_dashboard" || SelectedIndex == 0 && view.Tag.ToString() == "feed_dashboard")
                 {
-                    var params1 = Pager.LayoutParameters;
+                    var layoutParams = Pager.LayoutParameters;
                     int plus = System.Math.Abs((int)(diff * position));
                     int sign = DesiredHeights[SelectedIndex] > DesiredHeights[SelectedIndex == 0 ? 1 : 0] ? -1 : 1;
                     int realPlus = plus * sign;
-                    params1.Height = DesiredHeights[SelectedIndex] + realPlus;
-                    Pager.LayoutParameters = params1;
+                    layoutParams.Height = DesiredHeights[SelectedIndex] + realPlus;
+                    Pager.LayoutParameters = layoutParams;
                 }
             }
         }

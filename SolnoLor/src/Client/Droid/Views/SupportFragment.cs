@@ -247,7 +247,7 @@ namespace SolnoLor.Client.Droid.Views
 
         public void OnClickBurger(LayoutInflater inflater)
         {
-            var temp = ParentActivity as RootView;
+            var rootView = ParentActivity as RootView;
 
             // The burger is wired on phones and on tablets in portrait; in tablet landscape
             // nothing is attached.
@@ -257,19 +257,19 @@ namespace SolnoLor.Client.Droid.Views
                 {
                     BurgerContainer.Click += (sender, e) =>
                     {
-                        if (!temp.DrawerLayout.IsDrawerOpen((int)GravityFlags.Left))
+                        if (!rootView.DrawerLayout.IsDrawerOpen((int)GravityFlags.Left))
                         {
-                            temp.DrawerLayout.OpenDrawer((int)GravityFlags.Left);
+                            rootView.DrawerLayout.OpenDrawer((int)GravityFlags.Left);
                         } else
                         {
-                            temp.DrawerLayout.CloseDrawer((int)GravityFlags.Left);
+                            rootView.DrawerLayout.CloseDrawer((int)GravityFlags.Left);
                         }
                     };
-                    var drawerToggleCategory = new CustomActionBarDrawerToggle(ParentActivity, temp.DrawerLayout, FaqToolbar, Resource.Drawable.drawer, Resource.String.app_name);
+                    var drawerToggleCategory = new CustomActionBarDrawerToggle(ParentActivity, rootView.DrawerLayout, FaqToolbar, Resource.Drawable.drawer, Resource.String.app_name);
                     // Disabling the drawer indicator keeps the custom burger view as the only
                     // drawer control in the toolbar.
                     drawerToggleCategory.DrawerIndicatorEnabled = false;
-                    temp.DrawerLayout?.SetDrawerListener(drawerToggleCategory);
+                    rootView.DrawerLayout?.SetDrawerListener(drawerToggleCategory);
                     drawerToggleCategory.SyncState();
                 }
             }

@@ -123,9 +123,9 @@ namespace SolnoLor.Client.Droid.Views
 			ViewModel.Messages.CollectionChanged += (sender, e) => UpdateRecyclerViewDataSource();
 			ViewModel.OnDataLoaded += ViewModel_OnDataLoaded;
 
-			var temp = ViewModel as ISupportMessageWithAttachments;
-			if (temp!=null)
-				_attachements = temp.Attachments;
+			var attachmentsViewModel = ViewModel as ISupportMessageWithAttachments;
+			if (attachmentsViewModel!=null)
+				_attachements = attachmentsViewModel.Attachments;
 			// The attachment collection comes from the view model only when it implements
 			// ISupportMessageWithAttachments. If it does not, this subscription runs on a null
 			// field.

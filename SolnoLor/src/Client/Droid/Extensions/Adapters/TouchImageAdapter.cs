@@ -66,9 +66,9 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
 
                     // A body that is not valid Base64 throws FormatException here.
                     var imageBytes = Convert.FromBase64String(photo.Base64Body);
-                    var img1 = BitmapFactory.DecodeByteArray(imageBytes, 0,
+                    var bitmap = BitmapFactory.DecodeByteArray(imageBytes, 0,
                         imageBytes.Length);
-                    _img.SetImageBitmap(img1);
+                    _img.SetImageBitmap(bitmap);
                 }
                 // Keyed by photo, so a later page for the same photo replaces the entry.
                 _attachViews[photo] = view;

@@ -38,8 +38,8 @@ namespace SolnoLor.Client.Droid.Extensions.ValidateHelper
 			// Losing focus revalidates silently, without stealing focus back.
 			if (_control is EditText)
 			{
-				var control1 = _control as EditText;
-				(control1 as EditText).FocusChange += (object o, View.FocusChangeEventArgs e) =>
+				var editText = _control as EditText;
+				(editText as EditText).FocusChange += (object o, View.FocusChangeEventArgs e) =>
 				{
 					if (!e.HasFocus)
 					{
