@@ -104,8 +104,8 @@ namespace SolnoLor.Client.Droid.Views
 			}
 
 			_attchsLst = view.FindViewById<RecyclerView>(Resource.Id.attchsLst);
-			var mLayoutManager1 = new LinearLayoutManager(ParentActivity, LinearLayoutManager.Horizontal, false);
-			_attchsLst.SetLayoutManager(mLayoutManager1);
+			var layoutManager = new LinearLayoutManager(ParentActivity, LinearLayoutManager.Horizontal, false);
+			_attchsLst.SetLayoutManager(layoutManager);
 			AttachmentsError += AttErr;
 
 			Activity.Window.SetSoftInputMode(SoftInput.AdjustResize);

@@ -160,7 +160,7 @@ namespace SolnoLor.Client.Droid.Views.Profile
             }
         }
 
-        private void ViewModelOnPropertyChanged(object sender1, PropertyChangedEventArgs e)
+        private void ViewModelOnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             switch (e.PropertyName)
             {

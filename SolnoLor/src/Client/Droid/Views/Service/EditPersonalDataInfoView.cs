@@ -31,15 +31,15 @@ namespace SolnoLor.Client.Droid.Views.Service
 		{
 			var result = base.OnCreateView(inflater, container, savedInstanceState);
 			result = this.BindingInflate(Resource.Layout.view_bind_edit_info, null);
-			var container2 = result.FindViewById<LinearLayout>(Resource.Id.edit_services_info_container);
+			var infoContainer = result.FindViewById<LinearLayout>(Resource.Id.edit_services_info_container);
 			if (this.ViewModel != null)
 			{
 				// Cleared before refilling so a re-created view does not show the info points
 				// twice.
-				container2.RemoveAllViews();
+				infoContainer.RemoveAllViews();
 				foreach (var infoPoint in this.ViewModel.InfoPoints)
 				{
-					container2.AddView(this.GenerateView(infoPoint));
+					infoContainer.AddView(this.GenerateView(infoPoint));
 				}
 			}
 			return result;	
