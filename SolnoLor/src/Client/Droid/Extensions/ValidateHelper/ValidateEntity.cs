@@ -39,7 +39,7 @@ namespace SolnoLor.Client.Droid.Extensions.ValidateHelper
 			if (_control is EditText)
 			{
 				var editText = _control as EditText;
-				(editText as EditText).FocusChange += (object o, View.FocusChangeEventArgs e) =>
+				editText.FocusChange += (object o, View.FocusChangeEventArgs e) =>
 				{
 					if (!e.HasFocus)
 					{
