@@ -301,8 +301,8 @@ namespace org.dorvoria.SwipeOutView
                     break;
                 case MotionEventActions.Up:
                 case MotionEventActions.Cancel:
-                    // _motionVector is only set by Move, so an Up with no prior Move dereferences
-                    // null here.
+                    // _motionVector is only set by Move, so an Up with no prior Move logs the default
+                    // (zero) vector.
                     Android.Util.Log.Debug(TAG, "Vector: " + _motionVector.Magnitude);
                     Android.Util.Log.Debug(TAG, "UP/CANCEL");
                     if (_interceptableContainer != null)
