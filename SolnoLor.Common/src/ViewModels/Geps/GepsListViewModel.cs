@@ -252,7 +252,7 @@ namespace SolnoLor.Common.ViewModels.Geps
 		/// </summary>
 		private void DoShowFoldersCommand()
 		{
-			// Pulse #459478 на iOS: основной список ГЭПСа не закрывается при переходе в просмотр папок
+			// На iOS основной список ГЭПСа не закрывается при переходе в просмотр папок
 			if (Mvx.Resolve<ITargetPlatform>().Platform != Utilities.TargetPlatform.Platform.Droid)
 			{
 				if (_listType == GepsMessageType.Inbox)
