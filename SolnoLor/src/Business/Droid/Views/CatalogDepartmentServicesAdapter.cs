@@ -139,8 +139,8 @@ namespace SolnoLor.Business.Droid.Views
                     // The empty-items type gets a hint row with empty text.
                     return new HintViewHolder(hintView, "");
                 case 4:
-                    View view1 = layoutInflater.Inflate(Resource.Layout.row_hint, parent, false);
-                    return new HintViewHolder(view1, StringResources.SearchNoData);
+                    View noDataView = layoutInflater.Inflate(Resource.Layout.row_hint, parent, false);
+                    return new HintViewHolder(noDataView, StringResources.SearchNoData);
                 default:
                     View unknownView = layoutInflater.Inflate(Resource.Layout.row_catalog_departments_services, parent, false);
                     return new CatalogDepartmentServicesViewHolder(unknownView, _viewModel);

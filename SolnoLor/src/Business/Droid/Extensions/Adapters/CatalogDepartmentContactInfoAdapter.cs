@@ -286,8 +286,8 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
 
             // FromParts encodes the address as the scheme-specific part, and ACTION_SENDTO limits
             // the chooser to apps handling mailto.
-            var email2 = new Intent(Android.Content.Intent.ActionSendto, Android.Net.Uri.FromParts("mailto", email, null));
-            _context.StartActivity(Intent.CreateChooser(email2, "Отправить сообщение..."));
+            var emailIntent = new Intent(Android.Content.Intent.ActionSendto, Android.Net.Uri.FromParts("mailto", email, null));
+            _context.StartActivity(Intent.CreateChooser(emailIntent, "Отправить сообщение..."));
         }
     }
 }

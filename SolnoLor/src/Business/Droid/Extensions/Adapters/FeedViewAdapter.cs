@@ -96,7 +96,7 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
 
             var bHolder = holder as MvxRecyclerViewHolder;
             var bHeaderText = (holder as MvxRecyclerViewHolder)?.ItemView.FindViewById<TextView>(Resource.Id.item_banner_notification_title);
-            var bText2 = bHolder?.ItemView.FindViewById<TextView>(Resource.Id.item_banner_notification_body);
+            var bBodyText = bHolder?.ItemView.FindViewById<TextView>(Resource.Id.item_banner_notification_body);
             var bIcon = bHolder?.ItemView.FindViewById<ImageView>(Resource.Id.item_banner_notification_triangle);
             var bCard = bHolder?.ItemView.FindViewById<CardView>(Resource.Id.item_banner_notification);
             // The handler is removed before it is added, so a banner holder that is bound again
@@ -113,9 +113,9 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
                 bHeaderText.SetBooleanVisibility(!string.IsNullOrEmpty(_viewModel.BannerHeader));
             }
 
-            if (bText2 != null)
+            if (bBodyText != null)
             {
-                bText2.Text = _viewModel.BannerText;
+                bBodyText.Text = _viewModel.BannerText;
             }
 
             if (bIcon != null)

@@ -118,7 +118,7 @@ namespace SolnoLor.Business.Droid.Views.Profile
             return view;
         }
 
-        private void ViewModelOnPropertyChanged(object sender1, PropertyChangedEventArgs e)
+        private void ViewModelOnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             switch (e.PropertyName)
             {
