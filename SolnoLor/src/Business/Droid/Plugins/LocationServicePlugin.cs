@@ -104,7 +104,7 @@ namespace SolnoLor.Business.Droid.Plugins
             }
             else
             {
-                ActivityCompat.RequestPermissions(activity, new string[] { Manifest.Permission.AccessFineLocation }, 10);
+                ActivityCompat.RequestPermissions(activity, new string[] { Manifest.Permission.AccessFineLocation }, RequestCodes.PERMISSIONS_REQUEST_LOCATION);
             }
         }
     }
