@@ -406,11 +406,11 @@ namespace SolnoLor.Client.Droid.Extensions
 
                     if (useTextFormatted)
                     {
-                        var temp = new SpannableStringBuilder(workingTextFormatted);
-                        temp.Append(Ellipsis);
+                        var builder = new SpannableStringBuilder(workingTextFormatted);
+                        builder.Append(Ellipsis);
                         // The range covers the whole builder, so this only converts it back to
                         // ICharSequence with the ellipsis included.
-                        workingTextFormatted = temp.SubSequenceFormatted(0, workingTextFormatted.Length() + Ellipsis.Length);
+                        workingTextFormatted = builder.SubSequenceFormatted(0, workingTextFormatted.Length() + Ellipsis.Length);
                     }
 
                     ellipsized = true;

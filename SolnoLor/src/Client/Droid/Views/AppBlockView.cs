@@ -41,14 +41,14 @@ namespace SolnoLor.Client.Droid.Views
                 case BanerLevel.None:
                 case BanerLevel.FalloutUpdate:
                     _actionButton.Text = StringResources.Refresh;
-                    _actionButton.Click += (sender2, e2) => GoToAppStore();
+                    _actionButton.Click += (sender, e) => GoToAppStore();
                     break;
                 case BanerLevel.OldUpdate:
                     _actionButton.Text = StringResources.Continue;
-                    _actionButton.Click += (sender2, e2) => AppBlockVm.ActionCommand.Execute();
+                    _actionButton.Click += (sender, e) => AppBlockVm.ActionCommand.Execute();
                     break;
                 default:
-                    _actionButton.Click += (sender2, e2) => AppBlockVm.ActionCommand.Execute();
+                    _actionButton.Click += (sender, e) => AppBlockVm.ActionCommand.Execute();
                     _actionButton.Text = AppBlockVm.TextButton ?? StringResources.Continue;
                     break;
             }

@@ -460,13 +460,13 @@ namespace SolnoLor.Client.Droid.Extensions.PageIndicator
                     break;
 
                 case MotionEventCompat.ActionPointerUp:
-                    var pointerIndex2por = MotionEventCompat.GetActionIndex(ev);
-                    var pointerId = MotionEventCompat.GetPointerId(ev, pointerIndex2por);
+                    var liftedPointerIndex = MotionEventCompat.GetActionIndex(ev);
+                    var pointerId = MotionEventCompat.GetPointerId(ev, liftedPointerIndex);
                     if (pointerId == _mActivePointerId)
                     {
                         // If the lifted finger was the active one, tracking hands off to the other
                         // of the first two pointers.
-                        var newPointerIndex = pointerIndex2por == 0 ? 1 : 0;
+                        var newPointerIndex = liftedPointerIndex == 0 ? 1 : 0;
                         _mActivePointerId = MotionEventCompat.GetPointerId(ev, newPointerIndex);
                     }
 
