@@ -83,7 +83,7 @@ namespace SolnoLor.Client.Droid.Views.Base
                 _actionBar = (Context as MvxAppCompatActivity).SupportActionBar;
                 if (ViewModel != null)
                 {
-                    var vm = (BusyCapableViewModel)ViewModel;
+                    var vm = ViewModel;
 
                     // CapitalizeFirst is computed twice; the title is only set when the result is
                     // non-empty.
