@@ -92,8 +92,7 @@ namespace SolnoLor.Client.Droid
                 try
                 {
                     var context = Application.Context;
-                    var version = context.PackageManager.GetPackageInfo(context.PackageName, 0).VersionName;
-                    return version;
+                    return context.PackageManager.GetPackageInfo(context.PackageName, 0).VersionName;
                 }
                 catch (System.Exception e)
                 {
