@@ -180,8 +180,8 @@ namespace SolnoLor.Client.Droid.Extensions.Adapters
                     textViewBody.Clickable = false;
                 }
 
-                // Error and success headers use blue_primary; every other type is shown in red.
-                textViewHeader.SetTextColor(_orderPayment.FeeIssueType == FeeIssueType.Error || _orderPayment.FeeIssueType == FeeIssueType.Success ?
+                // Info and success headers use blue_primary; every other type is shown in red.
+                textViewHeader.SetTextColor(_orderPayment.FeeIssueType == FeeIssueType.Info || _orderPayment.FeeIssueType == FeeIssueType.Success ?
                     new Android.Graphics.Color(
                         ContextCompat.GetColor(textViewHeader.Context, Resource.Color.blue_primary)) :
                     new Android.Graphics.Color(
