@@ -176,8 +176,8 @@ namespace SolnoLor.Business.Droid.Extensions.Adapters
             }
             textViewBody.TextFormatted = s;
             textViewBody.MovementMethod = new LinkMovementMethod();
-            // Yellow and Red notices get the blue header colour; every other type gets red.
-            textViewHeader.SetTextColor(new Color(ContextCompat.GetColor(textViewHeader.Context, _orderPayment.FeeIssueType == FeeIssueType.Yellow || _orderPayment.FeeIssueType == FeeIssueType.Red
+            // Yellow notices get the blue header colour; every other type, Red included, gets red.
+            textViewHeader.SetTextColor(new Color(ContextCompat.GetColor(textViewHeader.Context, _orderPayment.FeeIssueType == FeeIssueType.Yellow
                                                                                                                 ? Resource.Color.new_blue_for_text
                                                                                                                 : Resource.Color.new_red_for_text
                                                                                          )));
