@@ -235,11 +235,11 @@ namespace SolnoLor.Common.Business.ViewModels
                     switch (rights)
                     {
                         case EmployeeAccessRights.FULL:
-                        case EmployeeAccessRights.VIEW:
+                        case EmployeeAccessRights.EDIT:
                             HintType = FormHintType.Default;
                             return true;
                         // show hint and return false;
-                        case EmployeeAccessRights.EDIT:
+                        case EmployeeAccessRights.VIEW:
                             HintType = FormHintType.EditRights;
                             return false;
                         case EmployeeAccessRights.WithoutAccess:

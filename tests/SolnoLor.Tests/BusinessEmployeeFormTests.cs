@@ -1,7 +1,19 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using MvvmCross.Platform;
 using SolnoLor.Common.Business;
+using SolnoLor.Common.Business.ViewModels;
 using SolnoLor.Common.Business.ViewModels.Employee;
+using SolnoLor.Common.Component;
+using SolnoLor.Common.Helpers;
 using SolnoLor.Common.Implementation;
+using SolnoLor.Common.Services;
+using SolnoLor.ContentProviders;
 using SolnoLor.ContentProviders.Employee;
+using SolnoLor.ContentProviders.Orgs;
+using SolnoLor.Entities.Base;
+using SolnoLor.Entities.OnlineCatalog;
+using SolnoLor.Entities.Orgs;
 using Xunit;
 
 namespace SolnoLor.Tests
@@ -106,6 +118,52 @@ namespace SolnoLor.Tests
 
             Assert.Equal("Проверьте правильность введенного адреса", ErrorAfterTyping(form, "CorporateContact", "ivanov.firma.ru"));
             Assert.False(form.IsCanSave);
+        }
+
+        /// <summary>
+        /// A private person's account opens a service for sole proprietors only: an employee with
+        /// edit rights gets the form, one with view rights only gets the edit-rights hint instead.
+        /// </summary>
+        [Fact]
+        public async Task SoleProprietorServiceFormOpensWithEditRightsOnly()
+        {
+            var edit = SoleProprietorServiceForm(EmployeeAccessRights.EDIT);
+            Assert.True(await edit.CheckValnozoLevel());
+            Assert.Equal(FormHintType.Default, edit.HintType);
+
+            var view = SoleProprietorServiceForm(EmployeeAccessRights.VIEW);
+            Assert.False(await view.CheckValnozoLevel());
+            Assert.Equal(FormHintType.EditRights, view.HintType);
+        }
+
+        private static WebFormServiceViewModel_Business SoleProprietorServiceForm(EmployeeAccessRights rights)
+        {
+            new CommonTestPlatform();
+            var person = new UserOrganization { Oid = "1", Type = SolnoLor.Entities.Orgs.Type.NaturalPerson };
+            Settings.UserOrganization = person;
+            var objects = Mvx.Resolve<ICommonObjectsService>();
+            objects.SetObject(new AccessRights { Rights = rights });
+            objects.SetObject(new UserOrgsListResponse { Elements = new List<UserOrganization> { person } });
+            var orgs = new PersonOrgs();
+            Mvx.RegisterSingleton<IOrganizationsContentProvider>(orgs);
+            Mvx.RegisterSingleton(new AccessRightsLoader());
+            var form = new WebFormServiceViewModel_Business(objects, new ProfileContentProvider(), null, orgs);
+            typeof(SolnoLor.Common.ViewModels.WebFormServiceViewModel).GetField("_currentService", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(form, new Service { ServiceRecipients = new List<string> { "SOLE_PROPRIETOR" } });
+            return form;
+        }
+
+        /// <summary>The selected account is a private person's.</summary>
+        private sealed class PersonOrgs : IOrganizationsContentProvider
+        {
+            public Task<BaseServiceResponse<OrgDetails>> GetOrgInfo(string orgId, string branchId) =>
+                Task.FromResult(new BaseServiceResponse<OrgDetails> { Data = new OrgDetails { Oid = orgId, Type = SolnoLor.Entities.Orgs.Type.NaturalPerson } });
+
+            public Task<BaseServiceResponse<UserOrgsListResponse>> GetUserOrgs(string usrId) => throw new System.NotSupportedException();
+            public Task<BaseServiceResponse<EmployeeGroups>> GetEmployeeGroups(string userId, string orgId) => throw new System.NotSupportedException();
+            public Task<BaseServiceResponse<EmployeeAttributes>> GetEmployeeAttributes(string userId, string orgId) => throw new System.NotSupportedException();
+            public Task<BaseServiceResponse<FullEmployeeAttributes>> GetEmployeeInfo(string userId, string orgId) => throw new System.NotSupportedException();
+            public Task<BaseServiceResponse> ChangeEmail(string orgId, string branchId, OrgContact contact) => throw new System.NotSupportedException();
         }
     }
 }
