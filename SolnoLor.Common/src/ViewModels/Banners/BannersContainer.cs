@@ -437,7 +437,7 @@ namespace SolnoLor.Common.ViewModels.Banners
 			// Get targeting mnemonics without CRITICAL
 			List<Banner> allTargetingBanners = await GetTargetingBanners(MainTargetMnemonic);
 
-			foreach (Banner banner in GetHardcodeBanners())
+			foreach (Banner banner in await GetHardcodeBanners())
 			{
 				if (!allTargetingBanners.Contains(banner, new BannerEqualityComparer(equalityCheckTypeApplied: false)))
 				{
@@ -478,7 +478,7 @@ namespace SolnoLor.Common.ViewModels.Banners
 			RaiseBannersProperyChanged();
 		}
 
-		private async void AddPermissionDisabledBanners(List<Banner> banners)
+		private async Task AddPermissionDisabledBanners(List<Banner> banners)
 		{
 			if (banners == null)
 			{
@@ -737,7 +737,7 @@ namespace SolnoLor.Common.ViewModels.Banners
 			}
 		}
 
-		private List<Banner> GetHardcodeBanners()
+		private async Task<List<Banner>> GetHardcodeBanners()
 		{
 
 			List<Banner> banners = new List<Banner>();
@@ -770,7 +770,7 @@ namespace SolnoLor.Common.ViewModels.Banners
 				}
 			}
 
-			AddPermissionDisabledBanners(banners);
+			await AddPermissionDisabledBanners(banners);
 
 			return banners;
 		}
@@ -799,7 +799,7 @@ namespace SolnoLor.Common.ViewModels.Banners
 		{
 			try
 			{
-				foreach (Banner banner in GetHardcodeBanners())
+				foreach (Banner banner in await GetHardcodeBanners())
 				{
 					AddBanner(banner);
 				}
