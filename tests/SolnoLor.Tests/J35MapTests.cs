@@ -1,3 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+using MvvmCross.Platform;
+using Newtonsoft.Json;
+using SolnoLor.Common.ViewModels.Map;
+using SolnoLor.ContentProviders.Face;
+using SolnoLor.Entities.Base;
+using SolnoLor.Entities.Map;
 using Xunit;
 
 namespace SolnoLor.Tests
@@ -101,6 +111,43 @@ namespace SolnoLor.Tests
                 Assert.Contains("#routeTimeDistance \"~ 105 м (0 мин)\"", route);
                 Assert.Contains("polyline 2 points 55.757,37.611 … 55.7579,37.6115", route);
             }
+        }
+
+        /// <summary>
+        /// A layer maps the offices' location and contacts from their own fields; an office without
+        /// the coordinates field gets its contacts and no location.
+        /// </summary>
+        [Fact]
+        public void J35OfficeWithoutMappedCoordinatesKeepsItsMappedContacts()
+        {
+            new CommonTestPlatform();
+            Mvx.RegisterSingleton<IMapContentProvider>(new MappedColumnsProvider());
+            var container = new MapContainer();
+            container.PrepareLayersFilter(null, null);
+            container.SetUserCoordinates(new List<double> { 37.61, 55.75 });
+            container.SetBounds(new List<List<double>> { new List<double> { 37.5, 55.7 }, new List<double> { 37.7, 55.8 } });
+
+            var office = container.ServiceCentersFiltered["co-9"].Entity;
+            Assert.Equal(new[] { "+74950000009" }, office.Contacts);
+            Assert.Null(office.Location);
+        }
+
+        private sealed class MappedColumnsProvider : IMapContentProvider
+        {
+            private static Task<BaseServiceResponse<T>> Answer<T>(string json) => Task.FromResult(new BaseServiceResponse<T> { Data = JsonConvert.DeserializeObject<T>(json) });
+
+            public Task<BaseServiceResponse<LayerList>> GetLayersList() => Answer<LayerList>("[{\"code\":\"co\",\"title\":\"Service centres\"}]");
+
+            public Task<BaseServiceResponse<LayerFilter>> GetLayerFilters(string layerCode) => Answer<LayerFilter>(
+                "{\"serviceUrl\":\"points\",\"constants\":[],\"filters\":[],\"sysColumnOverload\":[{\"code\":\"locationcoordinates\",\"field\":\"coords\"},{\"code\":\"contacts\",\"field\":\"phone\",\"fieldType\":\"simple\"}]}");
+
+            public Task<BaseServiceResponse<ServiceCenters>> GetPointsByServiceUrl(string serviceUrl, List<double> userCoords, int count, List<List<double>> bounds, List<string> oids, bool insideBounds = false) =>
+                Answer<ServiceCenters>("{\"services\":[{\"oid\":\"co-9\",\"officeName\":\"Centre Nikolskaya\",\"phone\":\"+74950000009\"}]}");
+
+            public Task<BaseServiceResponse<ServiceCenterResponse>> List(float longitude, float latitude, ServiceCenterType centerType, int pointsCount = 20) => throw new NotSupportedException();
+            public Task<BaseServiceResponse<ServiceCenterResponse>> ListByLocationSpanAsync(float cLongitude, float cLatitude, float bottomLeftLongitude, float bottomLeftLatitude, float topRightLongitude, float topRightLatitude, ServiceCenterType centerType, CancellationToken cancelToken) => throw new NotSupportedException();
+            public Task<BaseServiceResponse<ServiceCenter>> Details(long centerId) => throw new NotSupportedException();
+            public Task<BaseServiceResponse<RegionEntry>> GetRegionByGeoposition(double latitude, double longitude, bool ipDetect = false) => throw new NotSupportedException();
         }
 
         [Fact]

@@ -494,23 +494,28 @@ namespace SolnoLor.Common.ViewModels.Map
                                     if (serviceCenter.Entity.CommonValues.TryGetValue(crdsOverLoad.Field, out crdsVal) && crdsVal.Type == JTokenType.Array)
                                     {
                                         JTokenType type = crdsVal[0].Type;
-                                    }
-                                    List<float> crdsFloat = new List<float>();
-                                    List<double> crdsDouble = new List<double>();
-                                    foreach (var crd in crdsVal.Values())
-                                    {
-                                        var tmpStr = crd.ToString();
-                                        // Adding trailing zeros to a decimal leaves its numeric
-                                        // value the same. float.Parse and double.Parse use the
-                                        // current culture's decimal separator.
-                                        if (tmpStr.Contains(",") || tmpStr.Contains("."))
+                                        List<float> crdsFloat = new List<float>();
+                                        List<double> crdsDouble = new List<double>();
+                                        foreach (var crd in crdsVal.Values())
                                         {
-                                            tmpStr += "000";
+                                            var tmpStr = crd.ToString();
+                                            // Adding trailing zeros to a decimal leaves its numeric
+                                            // value the same. float.Parse and double.Parse use the
+                                            // current culture's decimal separator.
+                                            if (tmpStr.Contains(",") || tmpStr.Contains("."))
+                                            {
+                                                tmpStr += "000";
+                                            }
+                                            crdsFloat.Add(float.Parse(tmpStr));
+                                            crdsDouble.Add(double.Parse(tmpStr));
                                         }
-                                        crdsFloat.Add(float.Parse(tmpStr));
-                                        crdsDouble.Add(double.Parse(tmpStr));
+                                        serviceCenter.Entity.Location.Coordinates = crdsDouble;
                                     }
-                                    serviceCenter.Entity.Location.Coordinates = crdsDouble;
+                                    else
+                                    {
+                                        // Without the mapped coordinates the office gets no location.
+                                        serviceCenter.Entity.Location = null;
+                                    }
                                 }
 
                             }
