@@ -13,6 +13,7 @@ using Plugin.Settings.Abstractions;
 using RestSharp.Portable;
 using SolnoLor.Common.Services;
 using SolnoLor.ContentProviders;
+using SolnoLor.ContentProviders.Quiz;
 using SolnoLor.ContentProviders.Services;
 using SolnoLor.Data.Context;
 using SolnoLor.Data.Interface;
@@ -254,6 +255,20 @@ namespace SolnoLor.Tests
             Assert.Equal("/api/lk/v1/feeds/5", _fixture.Server.Requests.Single().Url.AbsolutePath);
             Assert.Equal("503", response.Error.Code);
             Assert.Equal("Сервис временно недоступен", response.Error.Message);
+        }
+
+        [Fact]
+        public async Task UnmappedQuizStatusLeavesTheGenericErrorOfTheTableAsItIs()
+        {
+            _fixture.Answer(418, "{}");
+            var quiz = await new QuizContentProvider().GetQuiz(false, "1");
+
+            Assert.Equal("418", quiz.Error.Code);
+
+            _fixture.Answer(200, "{\"error\":{\"code\":\"77\"}}");
+            var unknown = await new ProfileContentProvider().GetVehicles("oid-1");
+
+            Assert.Equal("400", unknown.Error.Code);
         }
 
         [Fact]

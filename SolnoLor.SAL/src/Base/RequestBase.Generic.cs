@@ -122,17 +122,16 @@ namespace SolnoLor.SAL.Requests.Base
                 if (restResponse.StatusCode != HttpStatusCode.OK && Client.BaseUrl!=null)
                 {
                     // For quiz and orders URLs, a non-200 status replaces any earlier error,
-                    // falling back to the "400" entry for unmapped codes. The Code is then
-                    // overwritten with the raw status.
+                    // falling back to the "400" entry for unmapped codes. A copy of the entry
+                    // then takes the raw status as its Code.
                     if (Client.BaseUrl.ToString() == RequestUrls.Quiz.BaseQuiz || Client.BaseUrl.ToString() == RequestUrls.Orders.ApiLkV1Orders)
                     {
                         var statusCode = ((int)restResponse.StatusCode).ToString();
                         response.Error = Constants.RequestErrors.HttpErrors.ContainsKey(statusCode)
                             ? Constants.RequestErrors.HttpErrors[statusCode]
                             : Constants.RequestErrors.HttpErrors["400"];
-                        // This writes into the Error instance held by the shared dictionary, so
-                        // the change is visible to later lookups of that key.
-                        response.Error.Code = statusCode;
+                        // The shared table entry stays as it is; the response gets its own Error.
+                        response.Error = new Error { Code = statusCode, Title = response.Error.Title, Message = response.Error.Message };
                     }
                 }
                 // An empty 204 is reported as an error with code "204", so callers must treat that
