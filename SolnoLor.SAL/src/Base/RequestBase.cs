@@ -67,9 +67,8 @@ namespace SolnoLor.SAL.Requests.Base
 					if (code.Contains("4") || code.Contains("5"))
 					{
 						result.Error = global::SolnoLor.SAL.Security.Constants.RequestErrors.HttpErrors.ContainsKey(code) ? global::SolnoLor.SAL.Security.Constants.RequestErrors.HttpErrors[code] : global::SolnoLor.SAL.Security.Constants.RequestErrors.HttpErrors["400"];
-						// This writes Code onto the shared Error object taken from the table, so
-						// the entry keeps that code afterwards.
-						result.Error.Code = code;
+						// A copy of the table entry takes the code, so the shared entry stays as it is.
+						result.Error = new Error { Code = code, Title = result.Error.Title, Message = result.Error.Message };
 					}
 				}
 
