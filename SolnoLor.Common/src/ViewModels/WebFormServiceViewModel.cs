@@ -870,7 +870,7 @@ namespace SolnoLor.Common.ViewModels
             return true;
         }
 
-        private static bool IsPortalUrl(string url)
+        public static bool IsPortalUrl(string url)
         {
             Uri uri;
             if (!Uri.TryCreate(url, UriKind.Absolute, out uri)

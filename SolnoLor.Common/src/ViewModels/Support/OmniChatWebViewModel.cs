@@ -200,7 +200,7 @@ namespace SolnoLor.Common.ViewModels.Support
             return false;
         }
 
-        private static bool IsPortalUrl(string url)
+        public static bool IsPortalUrl(string url)
         {
             Uri uri;
             if (string.IsNullOrEmpty(url) || !Uri.TryCreate(url, UriKind.Absolute, out uri))

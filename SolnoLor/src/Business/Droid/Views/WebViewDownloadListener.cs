@@ -73,8 +73,8 @@ namespace SolnoLor.Business.Droid.Views
 
             var request = new DownloadManager.Request(source);
             // Forwards the web form session cookie so authenticated downloads succeed outside the
-            // WebView.
-            if (!string.IsNullOrEmpty(viewModel.CookieString))
+            // WebView; only to the portal's hosts, never to another site's download address.
+            if (!string.IsNullOrEmpty(viewModel.CookieString) && WebFormServiceViewModel.IsPortalUrl(url))
             {
                 request.AddRequestHeader("Cookie", viewModel.CookieString);
             }

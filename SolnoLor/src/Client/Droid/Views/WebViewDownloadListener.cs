@@ -39,7 +39,7 @@ namespace SolnoLor.Client.Droid.Views
                     filename = "file";
             }
             var request = new DownloadManager.Request(uri);
-            if (!String.IsNullOrEmpty(viewModel.CookieString))
+            if (!String.IsNullOrEmpty(viewModel.CookieString) && WebFormServiceViewModel.IsPortalUrl(url))
                 request.AddRequestHeader("Cookie", viewModel.CookieString);
             request.SetDescription(filename);
             request.SetTitle("Загрузка");

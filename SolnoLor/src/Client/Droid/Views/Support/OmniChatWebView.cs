@@ -504,7 +504,7 @@ namespace SolnoLor.Client.Droid.Views.Support
 
 
         /// <summary>
-        /// Enqueues the download with DownloadManager, sending the session cookies, and opens the
+        /// Enqueues the download with DownloadManager, sending the session cookies to the portal, and opens the
         /// downloads list when it finishes. Without storage permission it returns quietly.
         /// </summary>
         public async void OnDownloadStart (string url, string userAgent, string contentDisposition, string mimetype, long contentLength)
@@ -542,9 +542,9 @@ namespace SolnoLor.Client.Droid.Views.Support
             var request = new DownloadManager.Request(uri);
             
             // Cookies are joined as "a=1; b=2;" so that DownloadManager's separate request carries
-            // the same session.
+            // the same session; they go only to the portal's hosts, not to another site's address.
             var cookieString = String.Join(" ", viewModel.Cookies.Select(x => $"{x.Key}={x.Value};"));
-            if (!string.IsNullOrEmpty(cookieString))
+            if (!string.IsNullOrEmpty(cookieString) && OmniChatWebViewModel.IsPortalUrl(url))
             {
                 request.AddRequestHeader("Cookie", cookieString);
             }
