@@ -107,6 +107,7 @@ namespace SolnoLor.Common.ViewModels.Profile
                     {
                         _addressOfLiving = null;
                         LivingAddress = string.Empty;
+                        RaisePropertyChanged(() => CanAdd);
                     }
                     else if (addr.Type == AddressType.AddressOfRegistration)
                     {
