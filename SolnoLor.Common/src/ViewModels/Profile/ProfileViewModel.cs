@@ -1318,7 +1318,7 @@ namespace SolnoLor.Common.ViewModels.Profile
                 ImageUrlPart = ProfileItemsImageMnemonics.Mail
             });
 
-            if (PersonalData.BiomethricVisible)
+            if (PersonalData?.BiomethricVisible == true)
             {
                 _additionalInformation.Add(new ProfileListItem
                 {
@@ -1328,7 +1328,7 @@ namespace SolnoLor.Common.ViewModels.Profile
                 });
             }
             
-            if (PersonalData.ConsentsVisible)
+            if (PersonalData?.ConsentsVisible == true)
             {
                 _additionalInformation.Add(new ProfileListItem
                 {
