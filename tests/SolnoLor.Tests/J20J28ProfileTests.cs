@@ -425,6 +425,20 @@ namespace SolnoLor.Tests
                 }
             }
         }
+        /// <summary>J27: a messenger channel's notification switch that the server refuses goes back to its state.</summary>
+        [Fact]
+        public void RefusedChannelNotificationSwitchGoesBack()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("client", url))
+            {
+                OpenProfile(app);
+                app.Do("tap Мессенджеры");
+                Assert.Contains("SwitchCompat \"Уведомления\" unchecked", app.Do("item fragment_social_list_recycler_view 1"));
+                // The stand-in server has no request that turns a channel's notifications on, so it answers with an error.
+                Assert.Contains("SwitchCompat \"Уведомления\" unchecked", app.Do("tap Уведомления"));
+            }
+        }
         /// <summary>
         /// J25: a picture picked from the gallery opens the avatar editor and is saved on the server
         /// (the avatar then opens in the editor at once); deleting it brings back the choice of a picture.

@@ -125,8 +125,8 @@ namespace SolnoLor.Common.ViewModels.Social
                 if (await ChangeNotificationStatus(value))
                 {
                     _notificationsEnabled = value;
-                    RaisePropertyChanged(() => NotificationsEnabled);
                 }
+                RaisePropertyChanged(() => NotificationsEnabled);
             }
         }
     }
