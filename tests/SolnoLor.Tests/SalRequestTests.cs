@@ -258,25 +258,14 @@ namespace SolnoLor.Tests
         }
 
         [Fact]
-        public async Task UnmappedQuizStatusLeavesTheGenericErrorOfTheTableAsItIs()
+        public async Task UnmappedStatusLeavesTheGenericErrorOfTheTableAsItIs()
         {
             _fixture.Answer(418, "{}");
             var quiz = await new QuizContentProvider().GetQuiz(false, "1");
-
-            Assert.Equal("418", quiz.Error.Code);
-
-            _fixture.Answer(200, "{\"error\":{\"code\":\"77\"}}");
-            var unknown = await new ProfileContentProvider().GetVehicles("oid-1");
-
-            Assert.Equal("400", unknown.Error.Code);
-        }
-
-        [Fact]
-        public async Task UnmappedStatusOfAnOrderCancelCheckLeavesTheGenericErrorOfTheTableAsItIs()
-        {
             _fixture.Answer(418, "{}");
             var check = await new OrderContentProvider().CancelOrderSMSCheck(1, "123456");
 
+            Assert.Equal("418", quiz.Error.Code);
             Assert.Equal("418", check.Error.Code);
 
             _fixture.Answer(200, "{\"error\":{\"code\":\"77\"}}");
