@@ -579,7 +579,7 @@ namespace SolnoLor.Common.ViewModels
 				{
 					Session.Instance.AccessToken = token;
 					var personalData = await _profileContentProvider.GetPersonalData(Settings.ValnozoOid);
-					if (personalData != null)
+					if (personalData?.Data != null)
 					{
 						var personalDataDecor = new PersonalDataDecor(personalData.Data);
 						Settings.FirstName = personalDataDecor.FirstName;
