@@ -261,8 +261,6 @@ namespace Android.Support.V7.Widget
             public bool Handled { get; set; }
 
             public string Query { get; }
-
-            public string NewText => Query;
         }
     }
 

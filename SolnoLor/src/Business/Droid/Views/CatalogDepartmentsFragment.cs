@@ -283,12 +283,12 @@ namespace SolnoLor.Business.Droid.Views
             // Marked handled so the SearchView does not launch its own search intent.
             e.Handled = true;
             // Kept so OnMenuItemActionCollapse can restore the submitted query.
-            _searchQuery = e.NewText;
+            _searchQuery = e.Query;
 
             if (ViewModel == null)
                 return;
 
-            ViewModel.SearchText = e.NewText;
+            ViewModel.SearchText = e.Query;
             UpdateVisibility();
         }
 

@@ -349,7 +349,7 @@ namespace SolnoLor.Business.Droid.Views
 
                 HideKeyboardWithDelay();
 
-                _searchQuery = e.NewText;
+                _searchQuery = e.Query;
                 ViewModel.SearchQuery = _searchQuery;
             };
 

@@ -379,12 +379,12 @@ namespace SolnoLor.Business.Droid.Views.Feed
         {
             // Marks the submit handled so the SearchView does not run its default submit action.
             e.Handled = true;
-            _searchQuery = e.NewText;
+            _searchQuery = e.Query;
             if (ViewModel == null)
             {
                 return;
             }
-            ViewModel.SearchText = e.NewText;
+            ViewModel.SearchText = e.Query;
             ViewModel.RefreshCommand.Execute();
         }
 

@@ -279,7 +279,7 @@ namespace SolnoLor.Business.Droid.Views.Knd
         private void OnQuerySubmit(object sender, SearchView.QueryTextSubmitEventArgs e)
         {
             e.Handled = true;
-            _searchQuery = e.NewText;
+            _searchQuery = e.Query;
 
             // The query is kept even when the adapter is missing, so a later adapter update still
             // uses it.

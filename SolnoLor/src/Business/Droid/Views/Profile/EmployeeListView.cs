@@ -220,7 +220,7 @@ namespace SolnoLor.Business.Droid.Views.Profile
         private void OnQuerySubmit(object sender, SearchView.QueryTextSubmitEventArgs e)
         {
             e.Handled = true;
-            _searchQuery = e.NewText;
+            _searchQuery = e.Query;
 
             if (ViewModel == null)
             {
