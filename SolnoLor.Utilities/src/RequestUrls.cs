@@ -149,8 +149,7 @@ namespace SolnoLor.Utilities
         }
 
         /// <summary>
-        /// There is no Custom case here, so Custom falls to default and throws, just like any
-        /// unlisted value.
+        /// Custom, like the test servers, gets the portal1 test address; unlisted values throw.
         /// </summary>
         public static string FgisdoUrl
         {
@@ -166,6 +165,7 @@ namespace SolnoLor.Utilities
                     case GuServer.Uat:
                     case GuServer.Express:
                     case GuServer.Demo1:
+                    case GuServer.Custom:
                         return "https://do-portal1.test.pririvan.ru/";
                     default:
                         throw new ArgumentOutOfRangeException();

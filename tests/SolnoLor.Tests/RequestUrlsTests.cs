@@ -55,5 +55,23 @@ namespace SolnoLor.Tests
                 }
             }
         }
+
+        [Fact]
+        public void CustomServerGivesTheTestAppealsPortal()
+        {
+            var savedServer = RequestUrls.CurrentServer;
+            try
+            {
+                RequestUrls.CurrentServer = GuServer.Uat;
+                var testPortal = RequestUrls.FgisdoUrl;
+                RequestUrls.CurrentServer = GuServer.Custom;
+
+                Assert.Equal(testPortal, RequestUrls.FgisdoUrl);
+            }
+            finally
+            {
+                RequestUrls.CurrentServer = savedServer;
+            }
+        }
     }
 }
