@@ -309,6 +309,16 @@ namespace SolnoLor.Tests
         }
 
         [Fact]
+        public async Task NoContentAnswerToTheOrderCancelCheckIsNoError()
+        {
+            _fixture.Answer(204, null);
+
+            var check = await new OrderContentProvider().CancelOrderSMSCheck(1, "123456");
+
+            Assert.False(check.HasError);
+        }
+
+        [Fact]
         public async Task UnreadableAnswerWithoutNetworkIsNoConnection()
         {
             _fixture.Answer(200, null);

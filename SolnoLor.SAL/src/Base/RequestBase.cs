@@ -62,9 +62,8 @@ namespace SolnoLor.SAL.Requests.Base
 				string code = ((int)response.StatusCode).ToString();
 				if (Client.IgnoreResponseStatusCode)
 				{
-					// Checks digits, not ranges: 204 contains "4" and also counts as an error,
-					// e.g. "204" falls back to the "400" entry.
-					if (code.Contains("4") || code.Contains("5"))
+					// Only 4xx and 5xx count as errors; 2xx and 304 do not.
+					if (code.StartsWith("4") || code.StartsWith("5"))
 					{
 						result.Error = global::SolnoLor.SAL.Security.Constants.RequestErrors.HttpErrors.ContainsKey(code) ? global::SolnoLor.SAL.Security.Constants.RequestErrors.HttpErrors[code] : global::SolnoLor.SAL.Security.Constants.RequestErrors.HttpErrors["400"];
 						// A copy of the table entry takes the code, so the shared entry stays as it is.
