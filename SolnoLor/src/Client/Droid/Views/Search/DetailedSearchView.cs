@@ -538,6 +538,9 @@ namespace SolnoLor.Client.Droid.Views.Search
 
                         Utils.SetBooleanVisibility(Separator, true);
 
+                        if (!item.Icon.HasValue())
+                            Icon.SetImageDrawable(null);
+
                         break;
 
                     case CategoryType.District:
