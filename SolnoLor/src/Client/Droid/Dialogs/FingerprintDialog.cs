@@ -145,12 +145,7 @@ namespace SolnoLor.Client.Droid.Dialogs
 		public override void OnPause()
 		{
 			base.OnPause();
-			// IsResumed is checked after base.OnPause, so it decides whether listening is stopped
-			// here or left for OnDestroy.
-			if (IsResumed)
-			{
-				_fingerprintUiHelper.StopListening();
-			}
+			_fingerprintUiHelper.StopListening();
 		}
 
 		public override void Show(Android.Support.V4.App.FragmentManager manager, string tag)
