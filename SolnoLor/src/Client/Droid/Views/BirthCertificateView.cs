@@ -11,11 +11,14 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Droid.BindingContext;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Droid.Shared.Attributes;
+using MvvmCross.Platform;
 using SolnoLor.Client.Droid.Extensions;
 using SolnoLor.Client.Droid.Views.Base;
 using SolnoLor.Common;
+using SolnoLor.Common.Services;
 using SolnoLor.Common.ViewModels;
 using SolnoLor.Common.ViewModels.Profile;
+using SolnoLor.Entities;
 
 namespace SolnoLor.Client.Droid.Views
 {
@@ -134,12 +137,13 @@ namespace SolnoLor.Client.Droid.Views
             cal.Set(Java.Util.CalendarField.Year, DateTime.Now.Year);
             _issuedDateDialog.SetMaxDate(cal.TimeInMillis);
 
-            if (ViewModel.CurrentCertificate.IssueDate != null)
+            var birthDate = Mvx.Resolve<ICommonObjectsService>().GetObject<PersonalData>()?.BirthDate;
+            if (birthDate != null)
             {
                 var minCal = Java.Util.Calendar.Instance;
-                // Java Calendar months start at 0, hence Month - 1; an existing issue date becomes
-                // the lowest selectable date.
-                minCal.Set(ViewModel.CurrentCertificate.IssueDate.Value.Year, ViewModel.CurrentCertificate.IssueDate.Value.Month - 1, ViewModel.CurrentCertificate.IssueDate.Value.Day);
+                // Java Calendar months start at 0, hence Month - 1; the person's birth date (from
+                // the cached personal data) is the lowest selectable date.
+                minCal.Set(birthDate.Value.Year, birthDate.Value.Month - 1, birthDate.Value.Day);
 
                 _issuedDateDialog.SetMinDate(minCal.TimeInMillis);
             }
