@@ -293,11 +293,6 @@ namespace SolnoLor.Common.ViewModels
                 IsWebViewVisible = false;
                 IsVisible = true;
             }
-
-            // Every path that runs to the end leaves this true, so the flags cleared by the
-            // branches above last only while ParseUrl is running. The early returns are the only
-            // way out that leaves it false.
-            NeedToProceedRedirect = true;
         }
 
         protected virtual void GoToRegistration()
