@@ -141,8 +141,8 @@ namespace SolnoLor.Business.Droid.Views.Profile
                         }));
                     break;
                 case nameof(ViewModel.InformationBlock):
-                    // A null InfoBlock, or a type not listed here, reaches the default branch and
-                    // throws.
+                    // A null InfoBlock leaves the icon as it was and SetInfoBlock hides the banner;
+                    // a type not listed here reaches the default branch and throws.
                     switch (ViewModel.InformationBlock?.Type)
                     {
                         case InformationBlockType.Attention:
@@ -161,6 +161,7 @@ namespace SolnoLor.Business.Droid.Views.Profile
                             InfoBlockIcon.SetImageResource(Resource.Drawable.moex);
                             break;
                         case InformationBlockType.None:
+                        case null:
                             break;
                         default:
                             throw new ArgumentOutOfRangeException();
