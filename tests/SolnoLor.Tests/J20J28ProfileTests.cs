@@ -530,5 +530,20 @@ namespace SolnoLor.Tests
                 Assert.Contains("recovery/", recovery);
             }
         }
+
+        /// <summary>J26: a card swiped aside and kept stays shown when another card is then swiped aside and deleted.</summary>
+        [Fact]
+        public void KeptCardStaysWhenAnotherIsDeleted()
+        {
+            using (StartSession.StartServer(out var url))
+            using (var app = StartSession.SignedIn("client", url))
+            {
+                OpenProfile(app);
+                app.Do("tap Bank cards", "swipe \"**** **** **** 1234\" left", "tap No", "swipe \"**** **** **** 5678\" left");
+                var after = app.Do("tap Yes");
+                Assert.Contains("ListView #creditcards_list items=1", after);
+                Assert.Contains("\"**** **** **** 1234\"", after);
+            }
+        }
     }
 }

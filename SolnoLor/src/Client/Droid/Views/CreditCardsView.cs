@@ -212,12 +212,15 @@ namespace SolnoLor.Client.Droid.Views
                 {
                     if (sender is View v)
                     {
-                        // Every swipe adds a RemoveConfirmed handler, so one confirmation reaches
-                        // every row that was swiped before it.
-                        _viewModel.RemoveConfirmed += (s, e) =>
+                        // Each swipe adds a RemoveConfirmed handler that removes itself on the
+                        // answer, so a confirmation reaches only the row swiped for it.
+                        EventHandler<bool> handler = null;
+                        handler = (s, e) =>
                         {
+                            _viewModel.RemoveConfirmed -= handler;
                             (sender as org.dorvoria.SwipeOutView.SwipeOutView).SetResult(e);
                         };
+                        _viewModel.RemoveConfirmed += handler;
                         _viewModel.DeleteCommand.Execute(Item);
                     }
                     // Returns false so the row is not dismissed right away; SetResult later
