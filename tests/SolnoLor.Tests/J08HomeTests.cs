@@ -1,6 +1,17 @@
 using System.IO;
 using System.Linq;
 using System.Threading;
+using MvvmCross.Platform;
+using SolnoLor.Common;
+using SolnoLor.Common.Component;
+using SolnoLor.Common.Services;
+using SolnoLor.Common.ViewModels.Entities;
+using SolnoLor.Common.ViewModels.Entities.Informers;
+using SolnoLor.ContentProviders;
+using SolnoLor.ContentProviders.Face;
+using SolnoLor.ContentProviders.Services.Business;
+using SolnoLor.Entities.Base;
+using SolnoLor.Entities.Informers;
 using Xunit;
 
 namespace SolnoLor.Tests
@@ -134,6 +145,24 @@ namespace SolnoLor.Tests
                 Assert.Contains("\"Rate button like\"", session.Do(away.Concat(new[] { "back" }).ToArray()));
                 Assert.Contains("intent android.intent.action.VIEW https://redirect.appmetrica", session.Do("tap Rate button like", "tap Yes"));
             }
+        }
+
+        /// <summary>
+        /// The fines card, when the short informers answer carries no fines (the service is not
+        /// active for the person), says that the service is not active rather than "not found".
+        /// </summary>
+        [Fact]
+        public void FinesLeftOutOfTheShortAnswerShowAsNotActive()
+        {
+            new CommonTestPlatform();
+            Mvx.RegisterType<IInformersContentProvider, InformersContentProvider_Business>();
+            Mvx.RegisterSingleton<IProfileComponent>(new ProfileComponent(Mvx.Resolve<ICommonObjectsService>(), new ProfileContentProvider(), null));
+            var provider = new InformersDataProvider();
+            var fines = new GibddInformerViewModel(provider);
+
+            provider.DataLoadedShort(provider, new BaseServiceResponse<InformerShortResponse> { Data = new InformerShortResponse { Result = new InformerResultContainer() } });
+
+            Assert.Equal(StringResources.Informers_GibddNotActive, fines.InfoString);
         }
     }
 }

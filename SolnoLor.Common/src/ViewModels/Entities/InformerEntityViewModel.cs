@@ -367,9 +367,8 @@ namespace SolnoLor.Common.ViewModels.Entities
         }
 
         /// <summary>
-        /// A null result is treated as an inactive service, and StatusLite is set before
-        /// ShortResult is cleared. Clearing ShortResult sets Total to 0, which then turns
-        /// StatusLite back to Ok.
+        /// A null result is treated as an inactive service. ShortResult is cleared first, because
+        /// clearing it sets Total to 0, which turns StatusLite to Ok; NotActive is set after it.
         /// </summary>
         protected void HandleDataLoadedShort(InformerShortResult shortResult)
         {
@@ -382,8 +381,8 @@ namespace SolnoLor.Common.ViewModels.Entities
             }
             else
             {
-                StatusLite = ServiceInformerStatus.NotActive;
                 ShortResult = null;
+                StatusLite = ServiceInformerStatus.NotActive;
             }
         }
 
