@@ -838,6 +838,13 @@ namespace SolnoLor.Common.ViewModels.Profile
                 // once the server answers.
                 await LoadDataAction();
 
+                // The information block that waited for fresh data is built now, unless the
+                // personal data could not be loaded either.
+                if (needLoadData && PersonalData != null)
+                {
+                    await UpdateInformationalBlock();
+                }
+
                 // LoadAllPersonalData may already have hidden the indicator on an error path, so
                 // it is hidden only when still busy.
                 if (IsBusy)
