@@ -305,9 +305,9 @@ namespace SolnoLor.Common.ViewModels.Profile
             }
             catch (Exception ex)
             {
-                // Only the stack trace is logged. The indicator shown above is not hidden on this
-                // path.
+                // Only the stack trace is logged; the indicator shown above is hidden.
                 MvxTrace.Trace(ex.StackTrace);
+                HideIndicator();
             }
         }
         /// <summary>
